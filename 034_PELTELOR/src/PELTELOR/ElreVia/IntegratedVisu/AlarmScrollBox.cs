@@ -811,7 +811,7 @@ namespace __Generated.visuelemsalarm
         }//__getFirstVisibleRow2//
         /// <summary>
         /// Returns true whenever Daq holds. Otherwise it returns true when there is no client, when
-        /// the client's eym flag is clear, or when Cdz is false.
+        /// the client's dwe flag is clear, or when IsMultiTouchEnabled is false.
         /// </summary>
         public virtual bool IsVisible(IGlobalContext GlobalContext)
         {
@@ -821,7 +821,7 @@ namespace __Generated.visuelemsalarm
             if( __ctxt.Visuelembase.Daq( GlobalContext ) ) {
                 return_0 = true;
             } else {
-                return_0 = !( this.Client != __ctxt.Visuelembase.Constants2.NullObject && this.Client.GlobalData.eym ) || !__ctxt.Visuelembase.Cdz( GlobalContext );
+                return_0 = !( this.Client != __ctxt.Visuelembase.Constants2.NullObject && this.Client.GlobalData.dwe ) || !__ctxt.Visuelembase.IsMultiTouchEnabled( GlobalContext );
             }
             __RESULT = return_0; //RET_VAL//
             return __RESULT;

@@ -480,7 +480,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
                 }
                 PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent routedEvent=elementEvent;
                 PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2 routedData=clientData;
-                bool handled=context.Visuelembase.EventFlags.RenderSettings.fmq(routedEvent, routedData, GlobalContext);
+                bool handled=context.Visuelembase.EventFlags.RenderSettings.HandleDataEvent(routedEvent, routedData, GlobalContext);
                 if (handled) {
                     result = true;
                     return result;
@@ -520,7 +520,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
                 }
                 // acu gets the event first; when it returns true the method stops before gje is
                 // told and before cub or the modifier bits are touched.
-                if (context.Visuelembase.EventFlags.RenderSettings.acu((keyEvent.Source == context.Cmpvisuhandler.EventKind.akn), keyEvent.Flags, keyEvent.Sequence, clientData, GlobalContext)) {
+                if (context.Visuelembase.EventFlags.RenderSettings.HandleCommand(keyEvent.Source, keyEvent.Flags, keyEvent.Sequence, clientData, GlobalContext)) {
                     result = true;
                     return result;
                 }
@@ -555,11 +555,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
                 // the akm branch below does not act on code 9 itself.
                 if (((keyEvent.Source == context.Cmpvisuhandler.EventKind.akm)
                             && ((keyEvent.Sequence == 0)) && ((keyEvent.Flags == 9))))  {
-                    clientData.InputData.cub = true;
+                    clientData.InputData.IsVisible = true;
                 }
                 // Read after the set above, and cub is kept in clientData across calls, so an akn
                 // code-9 event reaches ads only if an akm code-9 event came before it.
-                tabPressed = clientData.InputData.cub;
+                tabPressed = clientData.InputData.IsVisible;
                 if ((keyEvent.Source == context.Cmpvisuhandler.EventKind.akn)) {
                     if ((keyEvent.Sequence == 0)) {
                         handled = true;
@@ -569,7 +569,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
                             }
                             // cub is cleared on every akn code-9 event with afg 0, whether or not
                             // ads ran, so each akn needs its own preceding akm.
-                            clientData.InputData.cub = false;
+                            clientData.InputData.IsVisible = false;
                         }
                         else if ((keyEvent.Flags == 37)) {
                             context.Visuelembase.Commands.ItemHolder.ReplacePage(clientData, context.Visuelembase.Constants.StatusFive, context.Visuelembase.Constants.ModeOne, GlobalContext);
@@ -591,7 +591,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
                         }
                         else if ((keyEvent.Flags == 13)) {
                             context.Visuelembase.Commands.ItemHolder.RequestMode(clientData, keyEvent, GlobalContext);
-                            if (clientData.InputData.EditboxInput.exj(GlobalContext)) {
+                            if (clientData.InputData.EditboxInput.IsPending2(GlobalContext)) {
                                 context.Visuelembase.gas(clientData, GlobalContext);
                             }
                         }
@@ -618,7 +618,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
                     if (((keyEvent.Flags == 13)
                                 && ((keyEvent.Sequence) == 0))) {
                         context.Visuelembase.Commands.ItemHolder.RequestMode(clientData, keyEvent, GlobalContext);
-                        if (clientData.InputData.EditboxInput.exj(GlobalContext)) {
+                        if (clientData.InputData.EditboxInput.IsPending2(GlobalContext)) {
                             context.Visuelembase.gas(clientData, GlobalContext);
                         }
                         handled = true;

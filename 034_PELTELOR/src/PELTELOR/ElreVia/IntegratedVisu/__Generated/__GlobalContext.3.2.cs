@@ -22,7 +22,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
                 bool isTextInput = context.Visuelembase.IsSimpleKind(visuEvent, GlobalContext);
                 // This is the only path that returns true. Every other path returns false, whether
                 // or not the event was handled.
-                if (clientData.InputData.EditboxInput.fki(GlobalContext) & !clientData.InputData.EditboxInput.fte(GlobalContext) & isTextInput) {
+                if (clientData.InputData.EditboxInput.IsInputActive(GlobalContext) & !clientData.InputData.EditboxInput.IsPending2(GlobalContext) & isTextInput) {
                     result = true;
                     return result;
                 }
@@ -75,13 +75,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
                             // CommitElementLayout and CommitElementDirect always bracket the event
                             // handling between them. Keep each pair together.
                             context.Visuelembase.ApplyLayoutCore(visualisation, clientData, true, bounds, GlobalContext);
-                            handled = context.Visuelembase.EventFlags.RenderSettings.gqr(visuEvent, clientData, GlobalContext);
+                            handled = context.Visuelembase.EventFlags.RenderSettings.HandleMovement(visuEvent, clientData, GlobalContext);
                             context.Visuelembase.ApplyLayoutAltCore(visualisation, clientData, true, bounds, GlobalContext);
                         }
-                        clientData.InputData.Timers.gat(GlobalContext);
+                        clientData.InputData.Timers.ClearFlags(GlobalContext);
                         // Set before the layout commit and read again after handling, where a
                         // cleared flag triggers the reset below.
-                        clientData.InputData.bbv = !(visuEvent.Source == context.Cmpvisuhandler.EventKind.MouseMove) & !(visuEvent.Source == context.Cmpvisuhandler.EventKind.bnp);
+                        clientData.InputData.IsDirty = !(visuEvent.Source == context.Cmpvisuhandler.EventKind.MouseMove) & !(visuEvent.Source == context.Cmpvisuhandler.EventKind.bnp);
                         context.Visuelembase.ApplyLayoutCore(visualisation, clientData, clientData.IsPending, bounds, GlobalContext);
                         // Visual processing runs only if nothing has claimed the event and the
                         // command does not report it.
@@ -103,15 +103,15 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
                                 context.Visuelembase.ApplyLayoutAltCore(visualisation, clientData, true, bounds, GlobalContext);
                             }
                         }
-                        if ((visuEvent.Source == context.Cmpvisuhandler.EventKind.MouseMove | visuEvent.Source == context.Cmpvisuhandler.EventKind.bnp) & !clientData.InputData.bbv) {
+                        if ((visuEvent.Source == context.Cmpvisuhandler.EventKind.MouseMove | visuEvent.Source == context.Cmpvisuhandler.EventKind.bnp) & !clientData.InputData.IsDirty) {
                             // Resets input state when the flag set above was cleared during
                             // handling.
                             clientData.InputData.Scale = 1;
                             clientData.InputData.HoverElement = null;
                         }
                         if (visuEvent.Source == context.Cmpvisuhandler.EventKind.akn) {
-                            clientData.InputData.Timers.bmg(GlobalContext);
-                            clientData.InputData.Palette.bmd(GlobalContext);
+                            clientData.InputData.Timers.DetachFlagged(GlobalContext);
+                            clientData.InputData.Palette.ResetSlotFlags(GlobalContext);
                         }
                         return result;
                     }
@@ -148,11 +148,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
                 bool redrawn = false;
                 if ((visuEvent.Source == context.Cmpvisuhandler.EventKind.MouseDown) | (visuEvent.Source == context.Cmpvisuhandler.EventKind.MouseUp)) {
                     redrawn = false;
-                    if (!(ReferenceEquals(clientData.InputData.Timers.gao, context.Visuelembase.Constants2.NullObject))) {
-                        if ((handler = (clientData.InputData.Timers.gao as visuelembase.IElementLayoutHandler)) != null) {
+                    if (!(ReferenceEquals(clientData.InputData.Timers.CurrentElement, context.Visuelembase.Constants2.NullObject))) {
+                        if ((handler = (clientData.InputData.Timers.CurrentElement as visuelembase.IElementLayoutHandler)) != null) {
                             if (handler.ShouldRedraw(GlobalContext)) {
                                 redrawn = true;
-                                context.Visuelembase.Commands.ItemHolder.OpenElement(clientData, clientData.InputData.Timers.gao, GlobalContext);
+                                context.Visuelembase.Commands.ItemHolder.OpenElement(clientData, clientData.InputData.Timers.CurrentElement, GlobalContext);
                             }
                         }
                     }

@@ -78,11 +78,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 				}
 				
 				// edit box returns here
-				if (clientData.InputData.EditboxInput.eol(GlobalContext))
+				if (clientData.InputData.EditboxInput.IsInputActive(GlobalContext))
 				{
 					// The handle is read before the aff branches, so the final tf call receives it
 					// even for an unknown aff value.
-					iResultHandle = clientData.InputData.EditboxInput.cdw(GlobalContext);
+					iResultHandle = clientData.InputData.EditboxInput.GetDialogRect(GlobalContext);
 					if (elementEvent.Flags == 1)
 					{
 						VisuErrorReturn = clientData.InputData.EditboxInput.WriteInputString(ctxt.Visuelembase.GetEditboxInputString(elementEvent, GlobalContext).GetString(), clientData, GlobalContext);
@@ -97,7 +97,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 						}
 						else
 						{
-							clientData.InputData.EditboxInput.eyf(VisuErrorReturn, GlobalContext);
+							clientData.InputData.EditboxInput.UpdateDialogInfo(VisuErrorReturn, GlobalContext);
 						}
 					}
 					else if (elementEvent.Flags == 2)
@@ -114,7 +114,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 						}
 						else
 						{
-							clientData.InputData.EditboxInput.eyf(VisuErrorReturn, GlobalContext);
+							clientData.InputData.EditboxInput.UpdateDialogInfo(VisuErrorReturn, GlobalContext);
 						}
 					}
 					else
@@ -300,12 +300,23 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 			}
 			
 
+			/// <summary>
+			/// Ends the input that the client's edit box marked pending (old name gas, the _3S copy's hhn): the callers run it
+			/// when the edit box reports its pending mark (IsPending2, set by MarkPendingIfOpen while its dialog is open) after
+			/// the Enter key (HandleKeyInput) or after an element handled an event (ProcessEvent); CloseDialogState clears the
+			/// mark and marks the open dialog dismissed. No line gives its readable name or body.
+			/// </summary>
+			public void gas(__Generated.visuelembase.ClientData2 clientData, IGlobalContext GlobalContext)
+			{
+				clientData.InputData.EditboxInput.CloseDialogState(GlobalContext);
+			}
+
 			public bool NotifyInputEvent(__Generated.cmpvisuhandler.VisuEvent elementEvent, __Generated.visuelembase.ClientData2 clientData, IGlobalContext GlobalContext)
 			{
 				
 				bool Visu_NormalizeEvent = false;
 				__Generated.cmpvisuhandler.VisuEvent returnEvent = elementEvent;
-				clientData.InputData.Timers.fea(returnEvent, GlobalContext);
+				clientData.InputData.Timers.UpdateHandler(returnEvent, GlobalContext);
 				
 				
 				return Visu_NormalizeEvent;
@@ -339,7 +350,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 				
 				// The non-short-circuit & means ffb is evaluated even when the member link lookup
 				// failed; the block runs only when both are true.
-				if ((ctxt.Visuelembase.ffb(elementEvent, GlobalContext)) & tmpVisu_FindClientTypeMemberLink)
+				if ((ctxt.Visuelembase.gbu(elementEvent, GlobalContext)) & tmpVisu_FindClientTypeMemberLink)
 				{
 					//clone the actual data into the client specific data information
 					savedData = clientData.GlobalData.ChartMath.CloneSummary(mhClient.GetValue(GlobalContext), GlobalContext);
@@ -356,7 +367,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 					//copy the content back to the instance data (with new actual values)
 					clientData.GlobalData.ChartMath.CloneSummary(savedData, GlobalContext);
 					
-					if (ctxt.Visuelembase.ffc(elementEvent, GlobalContext))
+					if (ctxt.Visuelembase.gbv(elementEvent, GlobalContext))
 					{
 						__Generated.cmpvisuhandler.VisuEvent returnEvent = elementEvent;
 						clientData.InputData.Palette.ReleaseSlot(returnEvent, GlobalContext);
@@ -526,11 +537,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 					ctxt.Visuelembase.HandleKeyEvent(clientData, elementEvent, GlobalContext);
 					resultModified = true;
 				}
-				else if (elementEvent.Source == ctxt.Cmpvisuhandler.EventKind.MouseUp & clientData.InputData.cuf)
+				else if (elementEvent.Source == ctxt.Cmpvisuhandler.EventKind.MouseUp & clientData.InputData.IsEnabled)
 				{
 					// the createmode-flag was set for this instance of the visu element;
 					// after the first HandleInput, the missing initialization reset is done
-					clientData.InputData.cuf = false;
+					clientData.InputData.IsEnabled = false;
 				}
 				else
 				{
@@ -590,14 +601,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 						if (!resultModified & ctxt.Visuelembase.exs(elementEvent, GlobalContext))
 						{
 							__Generated.cmpvisuhandler.VisuEvent returnEvent = elementEvent;
-							clientData.InputData.Timers.fec(returnEvent, GlobalContext);
+							clientData.InputData.Timers.HandleHit(returnEvent, GlobalContext);
 						}
 					}
 					// This runs for every event in the standard branch, whether or not it was
 					// dispatched.
 					element.SetClientData(clientData, GlobalContext);
 					
-					if (clientData.InputData.EditboxInput.exj(GlobalContext))
+					if (clientData.InputData.EditboxInput.IsPending2(GlobalContext))
 					{
 						// gas runs only when exj reports true and the diz bit is clear in flags.
 						if ((flags & ctxt.Visuelembase.VariableNames.DefaultScale) == 0)
@@ -610,7 +621,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 				
 				// This runs for every branch except the early aof return. ajm is marked for
 				// sending when edi is false.
-				if (!ctxt.Visuelembase.edi(elementEvent.Area, GlobalContext))
+				if (!ctxt.Visuelembase.IsEmptyRect(elementEvent.Area, GlobalContext))
 				{
 					clientData.GlobalData.enl.enr = true;
 					clientData.GlobalData.Canvas.Invalidate(elementEvent.Area, GlobalContext);

@@ -138,6 +138,28 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
             RenderLocation = source.RenderLocation;
         }
 
+        /// <summary>
+        /// Releases the client when its last pending exchange has ended (old name dhh; no line gives its readable name or
+        /// body): ReadWordArray calls it when the client's exchange counter reaches 0, DispatchInputEvent after a bve event.
+        /// The clips that this painter still holds open for the client are dropped.
+        /// </summary>
+        public virtual void dhh(ClientData2 clientData, IGlobalContext GlobalContext)
+        {
+            savedClips.Clear();
+            savedHasClip.Clear();
+            HasClip = false;
+        }
+
+        /// <summary>
+        /// The object that the painter hands out under an id (VisuFbNativeElement asks for its binder under Constants2.bto;
+        /// the painters MeterElement7 and ItemList4 hold the same member). This painter holds no binder and no other object
+        /// under an id: null, as those painters answer, and the native element then draws only its frame.
+        /// </summary>
+        public virtual object GetObjectValue(long id, IGlobalContext GlobalContext)
+        {
+            return null;
+        }
+
         /// <summary>Sets the view (old ss) and returns the one that it replaces, which the callers set back afterwards.</summary>
         public virtual ZoomableElement CloneSummary(ZoomableElement view, IGlobalContext GlobalContext)
         {

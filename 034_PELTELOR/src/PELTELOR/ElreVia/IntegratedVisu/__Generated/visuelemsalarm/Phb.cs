@@ -1057,7 +1057,7 @@ public class Phb : __Generated.visuelemsalarm.Phc, __Generated.visuelembase.Ie, 
 
     Pui dataBlock = null;
 
-    if (context.Visuelembase.Cdz(GlobalContext) & qbq(GlobalContext))
+    if (context.Visuelembase.IsMultiTouchEnabled(GlobalContext) & qbq(GlobalContext))
     {
       if (pxz(GlobalContext))
       {
@@ -2518,7 +2518,7 @@ public class Phb : __Generated.visuelemsalarm.Phc, __Generated.visuelembase.Ie, 
 
     if (!context.Visuelemsalarm.Pqh.pqv)
     {
-      if (context.Visuelembase.Cdz(GlobalContext) & context.Visuelembase.Cgl(ami, GlobalContext))
+      if (context.Visuelembase.IsMultiTouchEnabled(GlobalContext) & context.Visuelembase.Cgl(ami, GlobalContext))
       {
         __Generated.cmpvisuhandler.VisuEvent checkedEvent = vk;
         // An active gesture takes the event before any click handling.
@@ -3082,7 +3082,7 @@ public class Phb : __Generated.visuelemsalarm.Phc, __Generated.visuelembase.Ie, 
 
     // True when ami is missing, ami.GlobalData.dle is false, or Cdz is false. Pqh.pqv forces true in
     // every case.
-    value = !(ami != context.Visuelembase.Constants2.NullObject && ami.GlobalData.dle) || !context.Visuelembase.Cdz(GlobalContext);
+    value = !(ami != context.Visuelembase.Constants2.NullObject && ami.GlobalData.dle) || !context.Visuelembase.IsMultiTouchEnabled(GlobalContext);
     if (context.Visuelemsalarm.Pqh.pqv)
     {
       value = true;

@@ -143,10 +143,21 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 	}
 
 	/// <summary>One selectable time (VisuStructTime, which __PublicObjectFactory creates for the host): its value yqc.</summary>
-	public class TimeStruct
+	public class TimeStruct : IGenericSetterProvider
 	{
 		public long yqc;
 		public TimeStruct(IGlobalContext GlobalContext) { yqc = 0L; }
+		/// <summary>
+		/// Sets the time by its key (the public factory creates the struct for the host, which sets it through this). No line
+		/// gives the IEC name of its one member: the key is its old name "yqc", lowercased as the other setters compare.
+		/// </summary>
+		public void SetValueGeneric(string key, object value)
+		{
+			if (key.ToLowerInvariant().Equals("yqc"))
+			{
+				yqc = System.Convert.ToInt64(value);
+			}
+		}
 		public virtual object __getDeepCopy(IGlobalContext GlobalContext)
 		{
 			TimeStruct result = new TimeStruct(GlobalContext);

@@ -3099,7 +3099,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 																	ValueBinding.WriteValue((float)index, Data, (short)0, GlobalContext);
 															}
 															result = true;
-															Data.InputData.cuf = true;
+															Data.InputData.IsEnabled = true;
 															globals.Visuelembase.ShapeToRectangle(ItemRect, rowArea, GlobalContext);
 															break;
 													}

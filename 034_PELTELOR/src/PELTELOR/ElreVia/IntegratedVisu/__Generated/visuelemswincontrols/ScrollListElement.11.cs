@@ -143,7 +143,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 			bool allowed = default(bool);
 			allowed = false;
 			if (context.Visuelembase.Daq(GlobalContext) == false) {
-				allowed = context.Visuelembase.Cdz(GlobalContext);
+				allowed = context.Visuelembase.IsMultiTouchEnabled(GlobalContext);
 			}
 			result = allowed;
 			return result;

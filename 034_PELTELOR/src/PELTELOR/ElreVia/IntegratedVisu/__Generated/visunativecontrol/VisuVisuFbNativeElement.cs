@@ -754,6 +754,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol {
         public long Interval;
         public PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle Handler;
         public bool IsDirty;
+        /// <summary>
+        /// Whether the first animation (the one that may make the element visible) has run: WebBrowserElement sets it from
+        /// channel 0's first rising edge and keeps it (old name uqk; no line gives its readable name).
+        /// </summary>
+        public bool uqk;
         public UpdateTimer(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
             __GlobalContext context = (__GlobalContext)(object)GlobalContext;
             Reset(false, false, GlobalContext);
@@ -768,6 +773,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol {
             this.Interval = (long)0L;
             this.Handler = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext);
             this.IsDirty = false;
+            this.uqk = false;
         }
 
         public virtual object __getDeepCopy(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
@@ -787,6 +793,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol {
             this.LastTick = source.LastTick;
             this.Interval = source.Interval;
             this.Handler = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)source.Handler.__getDeepCopy((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext);
+            this.uqk = source.uqk;
             this.IsDirty = source.IsDirty;
         }
 
