@@ -69,16 +69,17 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
             }
 
             /// <summary>
-            /// Folds a terminated buffer to upper case in place, character by character through ffu (old name gup; no line
-            /// gives its readable name or body): VisuController hands it the copy of the application name (EventFlags.guo)
-            /// that it takes at its first run, to convert in place; IEC names compare without case, and upper case is the
-            /// fold that the library has (ffu, ToUpperCase).
+            /// Converts a text in place to the 8-bit STRING form, each character up to the terminator masked to 8 bits as ffh
+            /// copies (old name gup; no line gives its readable name or body). Callers: VisuController (its copy of the
+            /// application name, guo, before it is used as a STRING) and AlarmTextFormatter (the "???" text before Printf
+            /// prints it through the STRING slot, type code 16).
             /// </summary>
             public void gup(char[] text, IGlobalContext GlobalContext)
             {
-                for (int index = 0; index < text.Length && text[index] != '\0'; index++)
+                int length = eba(text, GlobalContext);
+                for (int index = 0; index < length; index++)
                 {
-                    text[index] = (char)ffu((short)text[index], GlobalContext);
+                    text[index] = (char)(text[index] & 255);
                 }
             }
         }

@@ -156,6 +156,16 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
             PendingOutput = source.PendingOutput;
         }
 
+        /// <summary>
+        /// The object that the painter hands out under an id (VisuFbNativeElement asks for its binder under Constants2.bto;
+        /// the painters MeterElement7 and ItemList4 hold the same member). This painter holds no binder and no other object
+        /// under an id: null, as those painters answer, and the native element then draws only its frame.
+        /// </summary>
+        public virtual object GetObjectValue(long id, IGlobalContext GlobalContext)
+        {
+            return null;
+        }
+
         /// <summary>Sets the view (old ss) and returns the one that it replaces, which the callers set back afterwards.</summary>
         public virtual ZoomableElement CloneSummary(ZoomableElement view, IGlobalContext GlobalContext)
         {
