@@ -1083,7 +1083,7 @@ namespace visuelemswincontrols {
     public virtual void UpdateValues(IGlobalContext GlobalContext) {
       __GlobalContext _GlobalContext = (__GlobalContext) GlobalContext;
       _GlobalContext.Visuelembase.PrepareClient(Data, GlobalContext);
-      base.UpdateState(GlobalContext);
+      base.Update(GlobalContext);
       // The write is skipped when ValueVariable is the null instance, which is the case when no
       // value key created a real helper.
       if ((object) ValueVariable != _GlobalContext.Visuelembase.Constants2.NullObject) {
@@ -1109,7 +1109,7 @@ namespace visuelemswincontrols {
     /// Paints through the base element and passes on only the low 32 bits of its result. For
     /// example, a base result of -1 comes back as 4294967295, and 0x1_0000_0005 comes back as 5.
     /// </summary>
-    public virtual long Paint(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2 client, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.VisualElementState state, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.VisualElementState parentState, long offsetX, long offsetY, short[] clip, PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC parent, short layer, short options, short flags, IGlobalContext GlobalContext) {
+    public override long Paint(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2 client, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.VisualElementState state, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.VisualElementState parentState, long offsetX, long offsetY, short[] clip, PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC parent, short layer, short options, short flags, IGlobalContext GlobalContext) {
       __GlobalContext _GlobalContext = (__GlobalContext) GlobalContext;
       long _Result = 0;
       // The layer goes onto the element's own Data, not the client argument, and it is set

@@ -333,6 +333,81 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 				drawn &= clientData.GlobalData.ChartMath.DrawCharText(region, font, __Predefined.__IecString.__toCharArray(errorText), Commands.IsPaused, Constants2.bba | Constants2.bbd, true, clientData, clientData.PaintBuffer, GlobalContext);
 				return drawn;
 			}
+
+			/// <summary>
+			/// Whether an element keeps its own scrolling and registers no touch gesture (old name kus; no line gives
+			/// its readable name or body): the scroll bars' setting that Daq reads, as no line shows a setting of the
+			/// element's own. Where it holds, ComboBoxIntegerElement and AlarmTableElement drop their gesture id (-1),
+			/// ScrollListElement.9 its cursor's, and the frames, TabControlElement, SliderElement and the XY chart
+			/// register no gesture route or scroll template. The other reading, !IsMultiTouchEnabled, tests the
+			/// touch setting instead.
+			/// </summary>
+			public bool kus(object element, IGlobalContext GlobalContext)
+			{
+				return Daq(GlobalContext);
+			}
+
+			/// <summary>
+			/// The number of entries of a text list (old name prb; no line gives its readable name or body), as the
+			/// visualisation's text list provider (EventFlags.TextBinding, which the host sets) counts them; 0 where
+			/// none is set. ComboBoxIntegerElement takes it as its value count, handing the list's name and the name
+			/// it built (the same text after UpdateSourceMode's caller sets it, so it is not read).
+			/// </summary>
+			public short prb(__Predefined.__IecString listName, __Predefined.__IecString fullName, IGlobalContext GlobalContext)
+			{
+				if ((object) EventFlags.TextBinding == null)
+				{
+					return 0;
+				}
+				return EventFlags.TextBinding.GetNumberOfEntriesOfTextlist(listName, GlobalContext);
+			}
+
+			/// <summary>
+			/// The text ids that a text list uses, as LINT values (old name pro; no line gives its readable name or
+			/// body), from the text list provider as prb counts them; none where no provider is set.
+			/// ComboBoxIntegerElement takes them as its value array, indexed up to prb's count.
+			/// </summary>
+			public long[] pro(__Predefined.__IecString listName, IGlobalContext GlobalContext)
+			{
+				int[] ids = (object) EventFlags.TextBinding == null ? null : EventFlags.TextBinding.GetUsedTextids(listName, GlobalContext);
+				long[] values = new long[ids == null ? 0 : ids.Length];
+				for (int index = 0; index < values.Length; index++)
+				{
+					values[index] = ids[index];
+				}
+				return values;
+			}
+
+			/// <summary>
+			/// The two colour sets of a two-layer paint (old name jlt; no line gives its readable name or body): the
+			/// first layer takes the normal colours, the second the alarm colours of the element's style set, or, where
+			/// the element's colour variables are in use (the shape's IsDirty, which its setter key sets), the
+			/// variables' first and second pair. visuelems/VisualElement, VisualElement2, LineElement and
+			/// TextFieldElement paint with the first, then with the second, when the layer count is above 0.
+			/// </summary>
+			public void jlt(StyleSet styles, ElementShape shape, FilledColorScheme first, FilledColorScheme second, IGlobalContext GlobalContext)
+			{
+				first.PrimaryColor = styles.NormalColors.PrimaryColor;
+				first.SecondaryColor = styles.NormalColors.SecondaryColor;
+				second.PrimaryColor = styles.AlarmColors.PrimaryColor;
+				second.SecondaryColor = styles.AlarmColors.SecondaryColor;
+				if ((object) shape != Constants2.NullObject && shape.IsDirty)
+				{
+					first.PrimaryColor = shape.Source.Primary.PrimaryColor;
+					first.SecondaryColor = shape.Source.Primary.SecondaryColor;
+					second.PrimaryColor = shape.Source.Secondary.PrimaryColor;
+					second.SecondaryColor = shape.Source.Secondary.SecondaryColor;
+				}
+			}
+
+			/// <summary>
+			/// Readies a client for an element's paint or value update (old name kept: PrepareClient; no line gives
+			/// its body). WinControlElement2 calls it before its base update and paint; no line shows what it sets,
+			/// so it changes nothing.
+			/// </summary>
+			public void PrepareClient(ClientData2 clientData, IGlobalContext GlobalContext)
+			{
+			}
 		}
 	}
 }

@@ -70,6 +70,26 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 			}
 
 			/// <summary>
+			/// The characters of a UTF-8 text, counted as the text field counts them (old name Dhj, beside Dhk,
+			/// GetUtf8SequenceLength; no line gives its readable name or body): a sequence of four bytes counts as
+			/// two characters, as TextFieldElement's walk from a character index to a byte position counts them.
+			/// TextFieldElement keeps it as the caret state's Index beside the byte count of GetStringLength.
+			/// </summary>
+			public int Dhj(char[] text, IGlobalContext GlobalContext)
+			{
+				int length = GetStringLength(text, GlobalContext);
+				int position = 0;
+				int count = 0;
+				while (position < length)
+				{
+					short sequence = GetUtf8SequenceLength((short) text[position], GlobalContext);
+					count += sequence < 4 ? 1 : 2;
+					position += sequence;
+				}
+				return count;
+			}
+
+			/// <summary>
 			/// The length of a UTF-8 sequence by its lead byte (the callers' old name Dhk: the text field
 			/// steps through its UTF-8 text by it and counts a four-byte sequence as two characters).
 			/// Classifies by lead byte only: below 128 is one byte, below 224 two, below 240 three,

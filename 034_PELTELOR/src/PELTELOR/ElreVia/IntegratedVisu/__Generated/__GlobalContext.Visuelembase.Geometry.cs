@@ -491,6 +491,42 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 			}
 
 			/// <summary>
+			/// Whether a region holds no area: its corners lie on one horizontal or one vertical line (old name Cgs;
+			/// no line gives its readable name or body). SliderElement skips its paint for such bounds and takes a
+			/// ratio of 0 for such a thumb before it divides by the thumb's height or width; visuelems/VisualElement
+			/// draws such an outline as the line from corner 0 to corner 2 where Cgt holds too.
+			/// </summary>
+			public bool Cgs(ChildSlots region, IGlobalContext GlobalContext)
+			{
+				VisuRectangle rect = RegionToRect(region, GlobalContext);
+				return rect.BottomRight.X == rect.TopLeft.X || rect.BottomRight.Y == rect.TopLeft.Y;
+			}
+
+			/// <summary>
+			/// Whether a region's bottom right corner lies at or before its top left one on either axis, so that
+			/// the region holds nothing, an inverted one included (old name Cgt; no line gives its readable name or
+			/// body). SliderElement skips a tick label whose rectangle so fails (the label space less its margins);
+			/// visuelems/VisualElement tests an outline with Cgs and Cgt before it draws it as a line.
+			/// </summary>
+			public bool Cgt(ChildSlots region, IGlobalContext GlobalContext)
+			{
+				VisuPoint topLeft = region.Items[Constants2.CornerTopLeft];
+				VisuPoint bottomRight = region.Items[Constants2.CornerBottomRight];
+				return bottomRight.X <= topLeft.X || bottomRight.Y <= topLeft.Y;
+			}
+
+			/// <summary>
+			/// The move of a decoded gesture step in element coordinates (old name Cal; no line gives its readable
+			/// name or body): the step's move (origin and target) converted through the view's accessor that
+			/// ChartMath.bio hands over, as StepCommand.ComputeDelta converts it. ScrollListElement.8, Mcg,
+			/// AlarmTableElement and ComboBoxIntegerElement scroll their content by it after StepCommand.Execute.
+			/// </summary>
+			public VisuPoint Cal(visuelembase.StepCommand step, visuelembase.IValueAccessor accessor, IGlobalContext GlobalContext)
+			{
+				return step.ComputeDelta(step.Data.Move.Origin, step.Data.Move.Target, accessor, GlobalContext);
+			}
+
+			/// <summary>
 			/// Copies the points of source into target by value, with its count (WaitingCube copies each face
 			/// into a face list, and that into its scratch list, before it draws it): target keeps points of its
 			/// own, so what is done to them leaves the source's points as they are. Its array is reused while

@@ -10,6 +10,32 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 		public partial class __Visuelembase
 		{
 			/// <summary>
+			/// Whether an event is a gesture step (old name jhs; no line gives its readable name or body): one of the
+			/// kinds that StepCommand decodes, scale, move, point and the two headers. ComboBoxIntegerElement leaves
+			/// such an event to its gesture path (hpz), ScrollListElement.3 takes no pointer hit from it,
+			/// VisuFbInputBase2 counts it among the pointer events that an enabled element takes.
+			/// </summary>
+			public bool jhs(cmpvisuhandler.VisuEvent visuEvent, IGlobalContext GlobalContext)
+			{
+				cmpvisuhandler.EventKind kinds = ((__GlobalContext) GlobalContext).Cmpvisuhandler.EventKind;
+				long source = visuEvent.Source;
+				return source == kinds.bks || source == kinds.bkt || source == kinds.bku || source == kinds.bno
+					|| source == kinds.bnp || source == kinds.bnq || source == kinds.bnr;
+			}
+
+			/// <summary>
+			/// Whether an event is a gesture step of the gesture that an element registered (old name hpz; no line
+			/// gives its readable name or body): the element keeps the id that RouteEventWithFocus gave it, -1 for
+			/// none (ComboBoxIntegerElement's status flags, ScrollListElement.3's Cursor.ValueC, AlarmTableElement's
+			/// ListControl.Handle), and a gesture step carries its id in Flags, as StepCommand.Apply reads it.
+			/// The callers then run the step (HandleDragDrop, HandleInput2, TryHandleClick).
+			/// </summary>
+			public bool hpz(long handle, cmpvisuhandler.VisuEvent visuEvent, IGlobalContext GlobalContext)
+			{
+				return handle != -1 && jhs(visuEvent, GlobalContext) && (int) visuEvent.Flags == (int) handle;
+			}
+
+			/// <summary>
 			/// Whether an event comes from a touch contact, with the contact's id and whether it is the active contact (old name
 			/// fjh). VisualElementHandler.BuildEvent makes such an event: the contact id in the high word of Sequence, the
 			/// touch bit Constants2.bmq in its low word, and Constants2.bmr for the active contact; this reads them back.

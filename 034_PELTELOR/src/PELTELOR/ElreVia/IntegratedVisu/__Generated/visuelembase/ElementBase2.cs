@@ -629,6 +629,17 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
       return __result;
     }
     
+    /// <summary>
+    /// The paint that WinControlElement2.Paint hands on to its base with the client, the states, the offsets,
+    /// the clip, the parent, the layer, options and flags (the name it calls; no line gives its body): the
+    /// element's own paint with the flags as its paint flags, as the host hands them to Paint(long); 1 where it
+    /// drew, 0 where it did not.
+    /// </summary>
+    public virtual long Paint(ClientData2 client, VisualElementState state, VisualElementState parentState, long offsetX, long offsetY, short[] clip, PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC parent, short layer, short options, short flags, IGlobalContext GlobalContext)
+    {
+      return this.Paint((long)(flags & 65535), GlobalContext) ? 1L : 0L;
+    }
+    
     public virtual bool SetVisible(bool visible, IGlobalContext GlobalContext)
     {
       #region Local variables

@@ -14,6 +14,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
         public VisuRectangle[] Rectangles;
         public short Count;
         public bool IsInfinite;
+        public short Buffered;
 
         public ElementText(IGlobalContext GlobalContext)
         {
@@ -25,6 +26,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
             this.Rectangles = new VisuRectangle[0];
             this.Count = 0;
             this.IsInfinite = false;
+            this.Buffered = 0;
         }
 
         public virtual object __getDeepCopy(IGlobalContext GlobalContext)
@@ -44,6 +46,29 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
             }
             this.Count = source.Count;
             this.IsInfinite = source.IsInfinite;
+            this.Buffered = source.Buffered;
+        }
+
+        /// <summary>
+        /// Counts a cell whose content the client now draws from its off-screen buffer (old bzv; no line gives its
+        /// readable name or body, nor reads the count): the combo box, the list (ScrollListElement.8) and the
+        /// frame's other version call it after RenderTarget.byg while the cell is active.
+        /// </summary>
+        public virtual void bzv(IGlobalContext GlobalContext)
+        {
+            this.Buffered++;
+        }
+
+        /// <summary>
+        /// Counts such a cell off again (old bzw; no line gives its readable name or body): the same callers and
+        /// Mcg call it before RenderTarget.byh releases the cell's buffer, and clear their active flag.
+        /// </summary>
+        public virtual void bzw(IGlobalContext GlobalContext)
+        {
+            if (this.Buffered > 0)
+            {
+                this.Buffered--;
+            }
         }
 
         /// <summary>The client manager gives each client room for size rectangles.</summary>

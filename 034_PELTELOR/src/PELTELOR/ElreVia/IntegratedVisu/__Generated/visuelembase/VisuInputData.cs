@@ -25,6 +25,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 		public System.Boolean IsLocked;
 		public System.Int64 Ticks;
 		public System.Boolean IsCaptured;
+		/// <summary>
+		/// Set by the combo boxes (ComboBoxElement, ComboBoxIntegerElement) when a selection closes the list and
+		/// its value is written (old name cuf; no line gives its readable name, nor reads it).
+		/// </summary>
+		public System.Boolean cuf;
+		/// <summary>The layer that WinControlElement2.Paint sets before it paints (the name it writes; no other line reads it).</summary>
+		public ElementLayer Paint;
 		
 		public VisuInputData(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext){
 			__GlobalContext localGL;localGL = (__GlobalContext)GlobalContext;
@@ -59,6 +66,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 			IsLocked = false;
 			Ticks = 0;
 			IsCaptured = false;
+			cuf = false;
+			Paint = new ElementLayer(GlobalContext);
 		}
 		public virtual object __getDeepCopy(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext){
 			__GlobalContext localGL;localGL = (__GlobalContext)GlobalContext;
@@ -97,6 +106,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 			IsLocked = _inst_.IsLocked;
 			Ticks = _inst_.Ticks;
 			IsCaptured = _inst_.IsCaptured;
+			cuf = _inst_.cuf;
+			Paint = (ElementLayer)_inst_.Paint.__getDeepCopy(GlobalContext);
 		}
 		/// <summary>
 		/// Flags are ignored; every call rebuilds all members and returns false.

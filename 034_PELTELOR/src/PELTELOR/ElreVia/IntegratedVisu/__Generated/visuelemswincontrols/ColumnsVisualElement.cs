@@ -1325,7 +1325,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 				iItemToHighlight = highlightIndex;
 				// The old highlight rectangle is invalidated before anything changes, so the
 				// renderer repaints the row that loses the highlight.
-				pVisualElementIEC = GetElementInstance(GetActiveColumn(GlobalContext), iItemToHighlight, GlobalContext);
+				pVisualElementIEC = GetElementInstance(GetSelectedIndex2(GlobalContext), iItemToHighlight, GlobalContext);
 				if (pVisualElementIEC != k.Visuelembase.Constants2.NullObject)
 				{
 					rcItem = (VisuRectangle)pVisualElementIEC.GetSurroundingRect(GlobalContext);
@@ -1429,7 +1429,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 				// The new row is reported through selectedIndex before the element lookup, so the
 				// caller gets it even when no element exists at that row.
 				selectedIndex.value = iItemToHighlight;
-				pVisualElementIEC = GetElementInstance(GetActiveColumn(GlobalContext), iItemToHighlight, GlobalContext);
+				pVisualElementIEC = GetElementInstance(GetSelectedIndex2(GlobalContext), iItemToHighlight, GlobalContext);
 				if (pVisualElementIEC != k.Visuelembase.Constants2.NullObject)
 				{
 

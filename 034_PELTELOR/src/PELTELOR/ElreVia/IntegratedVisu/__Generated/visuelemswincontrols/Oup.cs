@@ -8,9 +8,9 @@ using PELTELOR.ElreVia.ConvertedIECCode;
 namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 {
   /// <summary>
-  /// Holds the ouq flag and the our value on top of Oak's fields.
+  /// Holds the ouq flag and the our value on top of ViewElementBase's fields.
   /// </summary>
-  public class Oup : Oak
+  public class Oup : ViewElementBase
   {
     public bool ouq;
     public short our;
@@ -38,24 +38,24 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
     } // End Procedure [__getDeepCopy]
 
     /// <summary>
-    /// obj must be an Oup. The arrays are copied into the existing ekz and ela instances, not
+    /// obj must be an Oup. The arrays are copied into the existing columnIds and rowIds instances, not
     /// replaced.
     /// </summary>
     public override void __MOVE(object obj, IGlobalContext GlobalContext)
     {
       PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols.Oup source = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols.Oup)(obj);
-      this.oal = source.oal;
-      this.oam = source.oam;
-      this.oan = source.oan;
-      this.oao = source.oao;
-      this.oap = source.oap;
-      this.oaq = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.DialogState2)(source.oaq.__getDeepCopy(GlobalContext));
-      this.oar = (Oas)(source.oar.__getDeepCopy(GlobalContext));
-      this.oaz = source.oaz;
-      this.oba = source.oba;
-      this.obb = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)(source.obb.__getDeepCopy(GlobalContext));
-      __ArrayCopy.__MOVE(source.ekz, this.ekz, GlobalContext);
-      __ArrayCopy.__MOVE(source.ela, this.ela, GlobalContext);
+      this.isInitialized = source.isInitialized;
+      this.isVisible = source.isVisible;
+      this.isEnabled = source.isEnabled;
+      this.hasFocus = source.hasFocus;
+      this.needsRedraw = source.needsRedraw;
+      this.zoomElement = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ZoomableElement)(source.zoomElement.__getDeepCopy(GlobalContext));
+      this.status = (ElementStatus)(source.status.__getDeepCopy(GlobalContext));
+      this.lastTimestamp = source.lastTimestamp;
+      this.currentTimestamp = source.currentTimestamp;
+      this.bounds = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)(source.bounds.__getDeepCopy(GlobalContext));
+      __ArrayCopy.__MOVE(source.columnIds, this.columnIds, GlobalContext);
+      __ArrayCopy.__MOVE(source.rowIds, this.rowIds, GlobalContext);
       this.ouq = source.ouq;
       this.our = source.our;
     } // End Procedure [__MOVE]

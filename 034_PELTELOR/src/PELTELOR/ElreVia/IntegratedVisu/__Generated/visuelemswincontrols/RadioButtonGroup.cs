@@ -32,7 +32,7 @@ using PELTELOR.ElreVia.IntegratedVisu.__Generated.visuinputs;
         public short Row;
         public short Column;
         public short LineCount;
-        public ElementSelection Selection;
+        public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems.ElementSelection Selection;
         public int ClientDataId;
         public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.OnlineVariableValue Animation;
         public short ColumnCount;
@@ -87,7 +87,7 @@ using PELTELOR.ElreVia.IntegratedVisu.__Generated.visuinputs;
             Row = (short)-1; 
             Column = (short)-1; 
             LineCount = (short)0; 
-            Selection =  new ElementSelection(GlobalContext);             
+            Selection =  new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems.ElementSelection(GlobalContext);             
             // -1 means no client data slot is assigned. Initialize changes it to 0 only when
             // client data is supported.
             ClientDataId = (int)-1; 
@@ -829,7 +829,7 @@ using PELTELOR.ElreVia.IntegratedVisu.__Generated.visuinputs;
             {
                 checksum = g.Visuelembase.VisuFctAddChecksum(checksum, Animation.GetChecksum(GlobalContext), GlobalContext) & 0xFFFFFFFF;
             }
-            checksum = g.Visuelembase.VisuFctAddChecksum(checksum, PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.INT_TO_DWORD(Selection.SelectedIndex), GlobalContext) & 0xFFFFFFFF;
+            checksum = g.Visuelembase.VisuFctAddChecksum(checksum, PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.INT_TO_DWORD(Selection.Index), GlobalContext) & 0xFFFFFFFF;
             checksum = g.Visuelembase.VisuFctAddChecksum(checksum, ErrorState, GlobalContext);
             
             GenReturn = checksum;
@@ -1393,7 +1393,7 @@ if (!Toggle.IsEnabled)
    
 				if (g.Visuelembase.IsPointInRegion(point, region, GlobalContext))
 				{
-					Selection.SelectedIndex = ItemIndex;
+					Selection.Index = ItemIndex;
 
 					HasSelection = true;
 					ulRetVal = true;
@@ -1431,7 +1431,7 @@ if (!Toggle.IsEnabled)
 	 {
 	  // A release counts only after a press inside the group or when the event's sequence flag is
 	  // set. Otherwise releases that started elsewhere are ignored.
-	  if (HasSelection | !((((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)visuEvent).Sequence & g.Visuelembase.Constants.SequenceFlag) == 0))
+	  if (HasSelection | !((((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)visuEvent).Sequence & g.Visuelembase.Constants2.bmq) == 0))
 	  {
 	   ToBoundingBox(Children.mas.jci[(int)ItemIndex].gyn, region, GlobalContext);
 
@@ -1440,7 +1440,7 @@ if (!Toggle.IsEnabled)
 	    // The value written is the item's zero-based index. Incrementing NavigationCount changes
 	    // the update checksum so the new checked state is repainted.
 	    Animation.WriteValue(ItemIndex, Data, (short)0, GlobalContext);
-	    Selection.SelectedIndex = ItemIndex;
+	    Selection.Index = ItemIndex;
 	    NavigationCount = (short)(NavigationCount + 1);
 
 	    // Clearing HasSelection disarms the group again, so the next release needs a new press.
@@ -1589,20 +1589,20 @@ return GenReturn;
 /// </summary>
 public virtual void MoveSelectionRight(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 {
- if (Selection.SelectedIndex < Children.mas.jcj - 1)
+ if (Selection.Index < Children.mas.jcj - 1)
  {
   if (Direction == 0)
   {
-   if (Selection.SelectedIndex % ColumnCount < ColumnCount - 1)
+   if (Selection.Index % ColumnCount < ColumnCount - 1)
    {
-    Selection.SelectedIndex = (short)(Selection.SelectedIndex + 1);
+    Selection.Index = (short)(Selection.Index + 1);
    }
   }
   else
   {
-   if (Selection.SelectedIndex + LineCount < Children.mas.jcj)
+   if (Selection.Index + LineCount < Children.mas.jcj)
    {
-    Selection.SelectedIndex = (short)(Selection.SelectedIndex + LineCount);
+    Selection.Index = (short)(Selection.Index + LineCount);
    }
   }
  }
@@ -1613,20 +1613,20 @@ public virtual void MoveSelectionRight(PELTELOR.ElreVia.ConvertedIECCode.IGlobal
 /// </summary>
 public virtual void MoveSelectionLeft(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 {
- if (Selection.SelectedIndex > 0)
+ if (Selection.Index > 0)
  {
   if (Direction == 0)
   {
-   if (Selection.SelectedIndex % ColumnCount > 0)
+   if (Selection.Index % ColumnCount > 0)
    {
-    Selection.SelectedIndex = (short)(Selection.SelectedIndex - 1);
+    Selection.Index = (short)(Selection.Index - 1);
    }
   }
   else
   {
-   if (!(Selection.SelectedIndex < LineCount))
+   if (!(Selection.Index < LineCount))
    {
-    Selection.SelectedIndex = (short)(Selection.SelectedIndex - LineCount);
+    Selection.Index = (short)(Selection.Index - LineCount);
    }
   }
  }
@@ -1638,20 +1638,20 @@ public virtual void MoveSelectionLeft(PELTELOR.ElreVia.ConvertedIECCode.IGlobalC
 /// </summary>
 public virtual void MoveSelectionDown(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 {
- if (Selection.SelectedIndex < Children.mas.jcj - 1)
+ if (Selection.Index < Children.mas.jcj - 1)
  {
   if (Direction == 0)
   {
-   if (Selection.SelectedIndex + ColumnCount < Children.mas.jcj)
+   if (Selection.Index + ColumnCount < Children.mas.jcj)
    {
-    Selection.SelectedIndex = (short)(Selection.SelectedIndex + ColumnCount);
+    Selection.Index = (short)(Selection.Index + ColumnCount);
    }
   }
   else
   {
-   if (Selection.SelectedIndex % LineCount < LineCount - 1)
+   if (Selection.Index % LineCount < LineCount - 1)
    {
-    Selection.SelectedIndex = (short)(Selection.SelectedIndex + 1);
+    Selection.Index = (short)(Selection.Index + 1);
    }
   }
  }
@@ -1856,20 +1856,20 @@ return GenReturn;
 /// </summary>
 public virtual void MoveSelectionUp(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 {
- if (Selection.SelectedIndex > 0)
+ if (Selection.Index > 0)
  {
   if (Direction == 0)
   {
-   if (!(Selection.SelectedIndex - ColumnCount < 0))
+   if (!(Selection.Index - ColumnCount < 0))
    {
-    Selection.SelectedIndex = (short)(Selection.SelectedIndex - ColumnCount);
+    Selection.Index = (short)(Selection.Index - ColumnCount);
    }
   }
   else
   {
-   if (Selection.SelectedIndex % LineCount > 0)
+   if (Selection.Index % LineCount > 0)
    {
-    Selection.SelectedIndex = (short)(Selection.SelectedIndex - 1);
+    Selection.Index = (short)(Selection.Index - 1);
    }
   }
  }
