@@ -80,20 +80,6 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 			}
 
 			/// <summary>
-			/// The two colour sets of a two-pass drawing (old name jlt; no line gives its readable name or body):
-			/// VisualElement, VisualElement2 and LineElement draw the element into buffer slots 0 and 1 with the first and
-			/// then the second set: the style set's normal colours, then its alarm colours. The shape is handed in and
-			/// read by no line.
-			/// </summary>
-			public void jlt(StyleSet styles, ElementShape shape, FilledColorScheme first, FilledColorScheme second, IGlobalContext GlobalContext)
-			{
-				first.PrimaryColor = styles.NormalColors.PrimaryColor & 4294967295L;
-				first.SecondaryColor = styles.NormalColors.SecondaryColor & 4294967295L;
-				second.PrimaryColor = styles.AlarmColors.PrimaryColor & 4294967295L;
-				second.SecondaryColor = styles.AlarmColors.SecondaryColor & 4294967295L;
-			}
-
-			/// <summary>
 			/// Makes the update rectangle hold the region too (old name Hy; no line gives its readable name or body):
 			/// VisualElement (kind 1) and ImageElement (kind 2) call it after Deq has grown the rectangle of the region,
 			/// before they invalidate it, so that no corner of the region is left out. The kind is read by no line.
@@ -141,18 +127,6 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 			public void ino(ClientData2 data, PELTELOR.ElreVia.VisuGenerated.IVisualisationIEC visualisation, IGlobalContext GlobalContext)
 			{
 				visualisation.SetVisuFlagsInternal(0L, 1L, GlobalContext);
-			}
-
-			/// <summary>
-			/// A test of an element that keeps it out of the event routing (old name kus; no line gives its readable name or
-			/// body), called with the element itself: where it holds, FrameVisualElement and TabControlElement offer no scroll
-			/// templates, the XY chart and the slider route no event (RouteEventWithFocus), the scroll list and the combo box
-			/// reset their cursor, and the alarm table drops its selection as where it cannot handle input. No line shows what
-			/// of the element it tests; false keeps the elements' normal flow, as IsInputLocked does.
-			/// </summary>
-			public bool kus(PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC element, IGlobalContext GlobalContext)
-			{
-				return false;
 			}
 
 			/// <summary>
@@ -299,27 +273,6 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 					}
 				}
 				return false;
-			}
-
-			/// <summary>
-			/// Whether the region has no width or no height (old name Cgs; no line gives its readable name or body): the
-			/// slider guards a division by the height and one by the width with it; VisualElement draws a plain line where
-			/// it and Cgt hold.
-			/// </summary>
-			public bool Cgs(ChildSlots region, IGlobalContext GlobalContext)
-			{
-				VisuRectangle rect = RegionToRect(region, GlobalContext);
-				return rect.TopLeft.X == rect.BottomRight.X || rect.TopLeft.Y == rect.BottomRight.Y;
-			}
-
-			/// <summary>
-			/// Whether the region is more than a point (old name Cgt; no line gives its readable name or body): VisualElement
-			/// draws a two-point line from corner 0 where both Cgs and it hold, a region with one side of length 0.
-			/// </summary>
-			public bool Cgt(ChildSlots region, IGlobalContext GlobalContext)
-			{
-				VisuRectangle rect = RegionToRect(region, GlobalContext);
-				return rect.TopLeft.X != rect.BottomRight.X || rect.TopLeft.Y != rect.BottomRight.Y;
 			}
 
 			/// <summary>

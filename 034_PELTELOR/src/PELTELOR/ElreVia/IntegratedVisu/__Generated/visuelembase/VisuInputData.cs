@@ -26,16 +26,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 		public System.Int64 Ticks;
 		public System.Boolean IsCaptured;
 		/// <summary>
-		/// The client's input flags that no line pairs with a declared field (old names; no line gives a readable name, nor
-		/// ties one to IsDirty, IsVisible or IsEnabled, which nothing reads): cub arms the tab key between its press and
-		/// release (__GlobalContext.2.cs), cuf swallows the next release after a combo box or date/time popup opened
-		/// (__GlobalContext.3.cs, the element handler), bbv marks a press that the pointer moves after (__GlobalContext.3.2.cs,
-		/// VisuFbInputBase2.g.cs, the scroll list and date/time elements), cxn is set while the page holder replays a
-		/// focused element's click (VisualElement3.RequestMode), cxp asks the element handler to replace the page once.
+		/// The client's input flags that no line pairs with a declared field (old names; no line gives a readable name): cxn is
+		/// set while the page holder replays a focused element's click (VisualElement3.RequestMode), cxp asks the element
+		/// handler to replace the page once. The old cub, cuf and bbv are IsVisible, IsEnabled and IsDirty (the top16b round).
 		/// </summary>
-		public System.Boolean cub;
-		public System.Boolean cuf;
-		public System.Boolean bbv;
 		public System.Boolean cxn;
 		public System.Boolean cxp;
 		/// <summary>An element that the element handler clears at the start of each painting cycle (old cro; no line reads it or gives its type or name).</summary>
@@ -46,6 +40,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 		/// pointer and key events and drops the others; nothing else created an ElementSnapshot).
 		/// </summary>
 		public ElementSnapshot dfl;
+		/// <summary>The layer that WinControlElement2.Paint sets before it paints (the name it writes; no other line reads it).</summary>
+		public ElementLayer Paint;
 		
 		public VisuInputData(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext){
 			__GlobalContext localGL;localGL = (__GlobalContext)GlobalContext;
@@ -80,13 +76,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 			IsLocked = false;
 			Ticks = 0;
 			IsCaptured = false;
-			cub = false;
-			cuf = false;
-			bbv = false;
 			cxn = false;
 			cxp = false;
 			cro = null;
 			dfl = new ElementSnapshot(GlobalContext);
+			Paint = new ElementLayer(GlobalContext);
 		}
 		public virtual object __getDeepCopy(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext){
 			__GlobalContext localGL;localGL = (__GlobalContext)GlobalContext;
@@ -125,13 +119,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 			IsLocked = _inst_.IsLocked;
 			Ticks = _inst_.Ticks;
 			IsCaptured = _inst_.IsCaptured;
-			cub = _inst_.cub;
-			cuf = _inst_.cuf;
-			bbv = _inst_.bbv;
 			cxn = _inst_.cxn;
 			cxp = _inst_.cxp;
 			cro = _inst_.cro;
 			dfl = (ElementSnapshot)_inst_.dfl.__getDeepCopy(GlobalContext);
+			Paint = (ElementLayer)_inst_.Paint.__getDeepCopy(GlobalContext);
 		}
 		/// <summary>
 		/// Flags are ignored; every call rebuilds all members and returns false.
