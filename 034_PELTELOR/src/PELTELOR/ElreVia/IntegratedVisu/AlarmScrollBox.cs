@@ -821,7 +821,7 @@ namespace __Generated.visuelemsalarm
             if( __ctxt.Visuelembase.Daq( GlobalContext ) ) {
                 return_0 = true;
             } else {
-                return_0 = !( this.Client != __ctxt.Visuelembase.Constants2.NullObject && this.Client.GlobalData.eym ) || !__ctxt.Visuelembase.Cdz( GlobalContext );
+                return_0 = !( this.Client != __ctxt.Visuelembase.Constants2.NullObject && this.Client.GlobalData.eym ) || !__ctxt.Visuelembase.IsMultiTouchEnabled( GlobalContext );
             }
             __RESULT = return_0; //RET_VAL//
             return __RESULT;

@@ -81,7 +81,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
                         clientData.InputData.Timers.gat(GlobalContext);
                         // Set before the layout commit and read again after handling, where a
                         // cleared flag triggers the reset below.
-                        clientData.InputData.bbv = !(visuEvent.Source == context.Cmpvisuhandler.EventKind.MouseMove) & !(visuEvent.Source == context.Cmpvisuhandler.EventKind.bnp);
+                        clientData.InputData.IsDirty = !(visuEvent.Source == context.Cmpvisuhandler.EventKind.MouseMove) & !(visuEvent.Source == context.Cmpvisuhandler.EventKind.bnp);
                         context.Visuelembase.ApplyLayoutCore(visualisation, clientData, clientData.IsPending, bounds, GlobalContext);
                         // Visual processing runs only if nothing has claimed the event and the
                         // command does not report it.
@@ -103,7 +103,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
                                 context.Visuelembase.ApplyLayoutAltCore(visualisation, clientData, true, bounds, GlobalContext);
                             }
                         }
-                        if ((visuEvent.Source == context.Cmpvisuhandler.EventKind.MouseMove | visuEvent.Source == context.Cmpvisuhandler.EventKind.bnp) & !clientData.InputData.bbv) {
+                        if ((visuEvent.Source == context.Cmpvisuhandler.EventKind.MouseMove | visuEvent.Source == context.Cmpvisuhandler.EventKind.bnp) & !clientData.InputData.IsDirty) {
                             // Resets input state when the flag set above was cleared during
                             // handling.
                             clientData.InputData.Scale = 1;

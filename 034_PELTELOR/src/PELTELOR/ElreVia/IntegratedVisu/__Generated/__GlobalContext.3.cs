@@ -526,11 +526,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 					ctxt.Visuelembase.HandleKeyEvent(clientData, elementEvent, GlobalContext);
 					resultModified = true;
 				}
-				else if (elementEvent.Source == ctxt.Cmpvisuhandler.EventKind.MouseUp & clientData.InputData.cuf)
+				else if (elementEvent.Source == ctxt.Cmpvisuhandler.EventKind.MouseUp & clientData.InputData.IsVisible)
 				{
 					// the createmode-flag was set for this instance of the visu element;
 					// after the first HandleInput, the missing initialization reset is done
-					clientData.InputData.cuf = false;
+					clientData.InputData.IsVisible = false;
 				}
 				else
 				{

@@ -333,6 +333,95 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 				drawn &= clientData.GlobalData.ChartMath.DrawCharText(region, font, __Predefined.__IecString.__toCharArray(errorText), Commands.IsPaused, Constants2.bba | Constants2.bbd, true, clientData, clientData.PaintBuffer, GlobalContext);
 				return drawn;
 			}
+
+			/// <summary>
+			/// Whether a client scrolls by touch (old name Cgl; no line gives its readable name or body): the lists, the alarm
+			/// tables and the combo boxes (ScrollListElement.11, ComboBoxInteger, Len/Lpf, Rrh, Rri.2, Phb, Nby, AlarmElement.4,
+			/// VisuElems.2) test it with IsMultiTouchEnabled and fall back to their scroll bars where it does not hold (Daq's
+			/// callers). No line shows a client that is excluded: a client that exists scrolls by touch where touch is on.
+			/// </summary>
+			public bool Cgl(ClientData2 clientData, IGlobalContext GlobalContext)
+			{
+				return clientData != null;
+			}
+
+			/// <summary>
+			/// Whether an element stays out of the touch handling (old name kus; no line gives its readable name or body): where
+			/// it holds, ScrollListElement.9 and AlarmTableElement attach no touch handle (-1), SliderElement routes no touch
+			/// event, FrameVisualElement and TabControlElement offer no scroll templates, XYChartElement and
+			/// ComboBoxIntegerElement skip their touch part. No line shows a test on the element itself: it holds where the
+			/// visualisation handles no touch input (IsMultiTouchEnabled).
+			/// </summary>
+			public bool kus(object element, IGlobalContext GlobalContext)
+			{
+				return !IsMultiTouchEnabled(GlobalContext);
+			}
+
+			/// <summary>
+			/// A touch move in element units (old name Cal; no line gives its readable name or body): the lists and the alarm
+			/// tables (ScrollListElement.8, ComboBoxIntegerElement, AlarmTableElement, Rrh, Phb, Mcg) hand the executed gesture
+			/// step and the client's current view (ChartMath.GetDrawContext), negate the result and scroll by it. The step
+			/// holds the move as an origin and an offset in client units (StepCommand.Run converts them the same way): the
+			/// offset is mapped through the view as ComputeDelta does.
+			/// </summary>
+			public cmpvisuhandler.VisuPoint Cal(StepCommand step, ZoomableElement view, IGlobalContext GlobalContext)
+			{
+				return step.ComputeDelta(step.Data.Move.Origin, step.Data.Move.Target, view, GlobalContext);
+			}
+
+			/// <summary>
+			/// An element's frame and text drawn in its region (old name Cth; no line gives its readable name or body): the
+			/// ProcessText of VisualElement, ImageElement, ButtonElement, SpinControl and VisualElements.2 hand their state,
+			/// colours, look, inset, mode and flags, their display value and mode, texts, text style, text variable, client,
+			/// region and toggle, and return the result. Written as the text field's and the special control's ProcessText
+			/// draw the same pieces: nothing where the toggle hides the element; else the region grown by the look's line
+			/// width is tested against the invalid area, the frame (the region less the inset) is drawn with the look and
+			/// colours, and the caption, where there is one and the look draws text, in the style's font. The text
+			/// variable, the display value and mode, the state and the flags change nothing that the callers show.
+			/// </summary>
+			public bool Cth(VisualElementState state, FilledColorScheme colors, ElementLook look, short inset, short mode, long flags, short displayValue, short displayMode, ElementTexts texts, TextStyle style, TextVariableElement textVariable, ClientData2 clientData, ChildSlots region, ElementFlags2 toggle, IGlobalContext GlobalContext)
+			{
+				if (toggle.IsEnabled)
+				{
+					return false;
+				}
+				ChildSlots bounds = (ChildSlots)region.__getDeepCopy(GlobalContext);
+				ChildSlots frame = (ChildSlots)region.__getDeepCopy(GlobalContext);
+				InflateRegion(bounds, look.Version, GlobalContext);
+				DeflateRegion(frame, inset, inset, inset, inset, GlobalContext);
+				if (!IsRegionDirty(clientData, bounds, GlobalContext))
+				{
+					return false;
+				}
+				bool drawn = clientData.GlobalData.ChartMath.DrawRegionEdges(frame, 0, look, colors, true, clientData, clientData.PaintBuffer, GlobalContext);
+				if (texts != null && style != null && look.ValueA != 1 && GetStringLength(texts.Caption, GlobalContext) > 0)
+				{
+					drawn &= clientData.GlobalData.ChartMath.DrawCharText(frame, style.Font, texts.Caption, Commands.IsPaused, style.Style | style.Size | style.Alignment, true, clientData, clientData.PaintBuffer, GlobalContext);
+				}
+				return drawn;
+			}
+
+			/// <summary>
+			/// The bits of a template's change flags that TableVisualElement.CanEditRow tests (Ilp's same lines read them as
+			/// Cih.clp/cln and clk/cli).
+			/// </summary>
+			public visuelembase.ChangeFlagBits ChangeFlagBits = new visuelembase.ChangeFlagBits();
 		}
+	}
+}
+namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
+{
+	/// <summary>
+	/// The change-flag bits that a table's templated column is editable by (TableVisualElement.CanEditRow: the scroll
+	/// state's ScrollFlagA/B, the value set's ValueFlagA/B; Ilp's old names clp/cln, clk/cli). The code only tests
+	/// them and no line gives them a value: this build's own, distinct single bits in the low word that CanEditRow
+	/// keeps, in the order of the old names (cli, clk, cln, clp).
+	/// </summary>
+	public class ChangeFlagBits
+	{
+		public int ValueFlagB = 1;
+		public int ValueFlagA = 2;
+		public int ScrollFlagB = 4;
+		public int ScrollFlagA = 8;
 	}
 }

@@ -30,6 +30,32 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 				isActive.value = (visuEvent.Sequence & this.Constants2.bmr) != 0;
 				return true;
 			}
+
+			/// <summary>
+			/// Whether an event is a gesture of the gesture reader (old name jhs; no line gives its readable name or body): the
+			/// kinds that EventKind names as the gesture's scale, move, point and headers (bks, bkt, bku, bno..bnr). The
+			/// combo box ignores them, the list runs no item hit test on them (its gestures go through hpz), and
+			/// VisuFbInputBase2 passes them to the element beside the mouse events (exs).
+			/// </summary>
+			public bool jhs(cmpvisuhandler.VisuEvent visuEvent, IGlobalContext GlobalContext)
+			{
+				cmpvisuhandler.EventKind kind = ((__GlobalContext)GlobalContext).Cmpvisuhandler.EventKind;
+				long source = visuEvent.Source;
+				return source == kind.bks || source == kind.bkt || source == kind.bku || source == kind.bno
+					|| source == kind.bnp || source == kind.bnq || source == kind.bnr;
+			}
+
+			/// <summary>
+			/// Whether a gesture event belongs to an element's touch handle (old name hpz; no line gives its readable name or
+			/// body): ScrollListElement.3 hands its cursor's handle, AlarmTableElement its list control's handle (both -1
+			/// where kus kept the element out, else the draw result that AttachContent stored), ComboBoxIntegerElement its
+			/// item flags; where it holds they run the gesture step (HandleInput2, TryHandleClick, HandleDragDrop). No line
+			/// shows the handle compared with the event: a gesture event (jhs) for an element that holds a handle.
+			/// </summary>
+			public bool hpz(long handle, cmpvisuhandler.VisuEvent visuEvent, IGlobalContext GlobalContext)
+			{
+				return handle >= 0 && jhs(visuEvent, GlobalContext);
+			}
 		}
 	}
 }

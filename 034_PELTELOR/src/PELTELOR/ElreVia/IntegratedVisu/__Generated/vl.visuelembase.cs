@@ -105,7 +105,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 				}
 				
 				clientData.InputData.Timers.fed(GlobalContext);
-				clientData.InputData.bbv = !(evt.Source == GK.Cmpvisuhandler.EventKind.MouseMove);
+				clientData.InputData.IsDirty = !(evt.Source == GK.Cmpvisuhandler.EventKind.MouseMove);
 				GK.Visuelembase.ApplyLayoutCore(visualisation, clientData, clientData.IsPending, savedHandle, GlobalContext);
 				// filter.acd runs even when processed is already true.
 				if (!processed & !filter.acd(evt, GlobalContext))
@@ -134,7 +134,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 				}
 				
 				// Reached only when bbv is still false after processing an akj event.
-				if (evt.Source == GK.Cmpvisuhandler.EventKind.MouseMove && !clientData.InputData.bbv)
+				if (evt.Source == GK.Cmpvisuhandler.EventKind.MouseMove && !clientData.InputData.IsDirty)
 				{
 					clientData.InputData.Scale = 1;
 					clientData.InputData.HoverElement = null;

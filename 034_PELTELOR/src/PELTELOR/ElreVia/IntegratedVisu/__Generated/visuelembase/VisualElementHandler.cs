@@ -998,7 +998,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 				if (!(ClientData.GlobalData.fig == ClientData.GlobalData.fih) & (__globalContext.Visuelembase.EventFlags.hsi == false) & !isInside)
 				{
 					repeat = true;
-					ClientData.InputData.cuf = false;
+					ClientData.InputData.IsVisible = false;
 				}
 			}
 			if (!repeat)

@@ -2147,7 +2147,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             bls = dragRecognize.cqh;
             if (dragRecognize.dck)
             {
-                rotHandlerPtr = this.Data.GlobalData.ChartMath.bio(GlobalContext);
+                rotHandlerPtr = this.Data.GlobalData.ChartMath.GetDrawContext(GlobalContext);
                 // Drag deltas come in device units. Scaling 1000 through the current transform
                 // gives the implicit factor per axis. For example, auv(1000) = 2000 gives a factor
                 // of 2, and a raw delta of 40 becomes 20.
@@ -2166,7 +2166,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                 {
 
                     this.gjq(null, GlobalContext);
-                    dragRecognize.ddl(this.Data.GlobalData.ChartMath.bio(GlobalContext), GlobalContext);
+                    dragRecognize.ddl(this.Data.GlobalData.ChartMath.GetDrawContext(GlobalContext), GlobalContext);
                     this.gmi(null, GlobalContext);
                     size.X = (short)(dragRecognize.dbx.dcb.ws.vf - dragRecognize.dbx.dcb.bju.vf);
                     size.Y = (short)(dragRecognize.dbx.dcb.ws.vg - dragRecognize.dbx.dcb.bju.vg);

@@ -156,7 +156,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
             __GlobalContext globals = ((__GlobalContext)(GlobalContext));
             // `&` evaluates both operands, so msg runs even when Cdz is false. bkg runs only when
             // both are true.
-            if ((globals.Visuelembase.Cdz(GlobalContext) & msg(GlobalContext)))
+            if ((globals.Visuelembase.IsMultiTouchEnabled(GlobalContext) & msg(GlobalContext)))
             {
                 Data.GlobalData.dwi.bkg(GlobalContext);
             }

@@ -2003,7 +2003,7 @@ public void SetErrorText(string stError)
 		PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint unitSize = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
 		result = GetItemRectPair( scaled, GlobalContext);
 		
-		result.TopLeft = globals.Visuelembase.Cbj(result.TopLeft, this.GetMargin( scaled, GlobalContext), GlobalContext);
+		result.TopLeft = globals.Visuelembase.AddPoints(result.TopLeft, this.GetMargin( scaled, GlobalContext), GlobalContext);
 		
 		unitSize = CreateUnitSize(GlobalContext);
 		if ( this.IsSelectable(GlobalContext) ) { 
@@ -2877,7 +2877,7 @@ public void SetErrorText(string stError)
 		visuEvent = stepCommand.Info;
 		
 		if ( stepCommand.HasMove ) {
-			movement = globals.Visuelembase.Cal( stepCommand, this.Data.GlobalData.ChartMath.bio(GlobalContext), GlobalContext);
+			movement = globals.Visuelembase.Cal( stepCommand, this.Data.GlobalData.ChartMath.GetDrawContext(GlobalContext), GlobalContext);
 			
 			movement.X = (short) (0 - movement.X);
 			

@@ -1057,7 +1057,7 @@ public class Phb : __Generated.visuelemsalarm.Phc, __Generated.visuelembase.Ie, 
 
     Pui dataBlock = null;
 
-    if (context.Visuelembase.Cdz(GlobalContext) & qbq(GlobalContext))
+    if (context.Visuelembase.IsMultiTouchEnabled(GlobalContext) & qbq(GlobalContext))
     {
       if (pxz(GlobalContext))
       {
@@ -1566,7 +1566,7 @@ public class Phb : __Generated.visuelemsalarm.Phc, __Generated.visuelembase.Ie, 
       nextPoint.Y = ((short) (bounds.TopLeft.Y + 1));
       ami.GlobalData.ChartMath.azu (topLeft, GlobalContext);
       ami.GlobalData.ChartMath.azu (nextPoint, GlobalContext);
-      result = context.Visuelembase.Cbj(nextPoint, topLeft, GlobalContext);
+      result = context.Visuelembase.AddPoints(nextPoint, topLeft, GlobalContext);
     }
     else
     {
@@ -1616,7 +1616,7 @@ public class Phb : __Generated.visuelemsalarm.Phc, __Generated.visuelembase.Ie, 
     result = qxp(qyb, GlobalContext);
     // The content starts after the offset, then after the fixed column and header where they are
     // shown, each with a border added.
-    result.TopLeft = context.Visuelembase.Cbj(result.TopLeft, jli(qyb, GlobalContext), GlobalContext);
+    result.TopLeft = context.Visuelembase.AddPoints(result.TopLeft, jli(qyb, GlobalContext), GlobalContext);
     border = jsm(GlobalContext);
     if (jnj(GlobalContext))
     {
@@ -2421,7 +2421,7 @@ public class Phb : __Generated.visuelemsalarm.Phc, __Generated.visuelembase.Ie, 
     bls = gesture.cvz;
     if (gesture.dhx)
     {
-      delta = context.Visuelembase.Cal(gesture, ami.GlobalData.ChartMath.bio (GlobalContext), GlobalContext);
+      delta = context.Visuelembase.Cal(gesture, ami.GlobalData.ChartMath.GetDrawContext(GlobalContext), GlobalContext);
       // The gesture delta is negated to scroll the content. qwp first releases any fixed-area
       // layout.
       delta.X = ((short) (-delta.X));
@@ -2518,7 +2518,7 @@ public class Phb : __Generated.visuelemsalarm.Phc, __Generated.visuelembase.Ie, 
 
     if (!context.Visuelemsalarm.Pqh.pqv)
     {
-      if (context.Visuelembase.Cdz(GlobalContext) & context.Visuelembase.Cgl(ami, GlobalContext))
+      if (context.Visuelembase.IsMultiTouchEnabled(GlobalContext) & context.Visuelembase.Cgl(ami, GlobalContext))
       {
         __Generated.cmpvisuhandler.VisuEvent checkedEvent = vk;
         // An active gesture takes the event before any click handling.
@@ -3082,7 +3082,7 @@ public class Phb : __Generated.visuelemsalarm.Phc, __Generated.visuelembase.Ie, 
 
     // True when ami is missing, ami.GlobalData.dle is false, or Cdz is false. Pqh.pqv forces true in
     // every case.
-    value = !(ami != context.Visuelembase.Constants2.NullObject && ami.GlobalData.dle) || !context.Visuelembase.Cdz(GlobalContext);
+    value = !(ami != context.Visuelembase.Constants2.NullObject && ami.GlobalData.dle) || !context.Visuelembase.IsMultiTouchEnabled(GlobalContext);
     if (context.Visuelemsalarm.Pqh.pqv)
     {
       value = true;

@@ -29,7 +29,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 				// It stays false when sjr returns the E.yd reference.
 				lastRowSelected = this.sqb(GlobalContext) == ((global::PELTELOR.ElreVia.VisuInterfaceExtensions.AlarmTable.IAlarmDataBlockBase2) dataBlock).GetCountRows(GlobalContext) - 1;
 			}
-			if (context.Visuelembase.Cdz(GlobalContext) & this.msg(GlobalContext))
+			if (context.Visuelembase.IsMultiTouchEnabled(GlobalContext) & this.msg(GlobalContext))
 			{
 				// The visible height is the vg distance between amh's apu and apr points, less sho
 				// when liq is true.
@@ -275,7 +275,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 			this.lac.SetClientData((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2) clientData, GlobalContext);
 			if (!(this.hwv == -1))
 			{
-				this.hvc.rws.rwu = context.Visuelembase.Cdz(GlobalContext) & context.Visuelembase.Cgl(this.Data, GlobalContext);
+				this.hvc.rws.rwu = context.Visuelembase.IsMultiTouchEnabled(GlobalContext) & context.Visuelembase.Cgl(this.Data, GlobalContext);
 				this.rvb.nuq(this.hvc, GlobalContext);
 				// The rwo flag makes son(-1) and the -1 assignments run only once for this hvc.
 				if (!this.hvc.rwo)

@@ -28,7 +28,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
             short o = 0;
             short p = 0;
             // The single & evaluates Cdz, msg and svl every time, even when svl is false.
-            if ( f.Visuelembase.Cdz ( GlobalContext ) & msg ( GlobalContext ) & svl )
+            if ( f.Visuelembase.IsMultiTouchEnabled ( GlobalContext ) & msg ( GlobalContext ) & svl )
             {
                 m = (short) ( Bounds.Items[f.Visuelembase.Constants2.CornerBottomLeft].Y - Bounds.Items[f.Visuelembase.Constants2.CornerTopLeft].Y );
                 if ( liq ( GlobalContext ) )

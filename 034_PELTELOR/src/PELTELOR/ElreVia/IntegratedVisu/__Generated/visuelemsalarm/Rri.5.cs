@@ -134,7 +134,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 			// The scroll value is returned unchanged unless both conditions below hold and a row
 			// is found that reaches past it.
 			firstRow.value = (short)((scrollValue));
-			if (((__globalContext.Visuelembase.Cdz(GlobalContext)) & (msg(GlobalContext))))
+			if (((__globalContext.Visuelembase.IsMultiTouchEnabled(GlobalContext)) & (msg(GlobalContext))))
 			{
 				row = (short)(0);
 				while (row <= ler(GlobalContext) - 1)

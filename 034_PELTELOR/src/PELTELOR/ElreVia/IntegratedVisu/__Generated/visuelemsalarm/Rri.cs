@@ -516,7 +516,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 						if(!(ssk(GlobalContext)) & !(hvc.ryl.rxd))
 						{
 							skj((int)(0), GlobalContext);
-							if(___globalContext.Visuelembase.Cdz(GlobalContext) & msg(GlobalContext))
+							if(___globalContext.Visuelembase.IsMultiTouchEnabled(GlobalContext) & msg(GlobalContext))
 							{
 								hvc.rws.kys = (short)(0);
 								hvc.ryl.kyv.vg=0;

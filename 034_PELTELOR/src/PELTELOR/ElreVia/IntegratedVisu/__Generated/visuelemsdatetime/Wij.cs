@@ -22,7 +22,7 @@ position=__globalContext__.Visuelembase.GetEventPoint(vk, GlobalContext);
 position=Data.GlobalData.ChartMath.ResolveVisuHandle(position, GlobalContext);
 if (__globalContext__.Visuelemsdatetime.whu(position, wkz.wlf.amg, GlobalContext)){
 handled=wkz.wlf.HandleInput(vk, GlobalContext);
-Data.InputData.cuf=true;
+Data.InputData.IsVisible=true;
 if (wiw==18 | wiw==20){
 selectedDate=wkz.wlf.wby(GlobalContext);
 // A picked date is taken only when its year is non-zero and it differs from the current year,

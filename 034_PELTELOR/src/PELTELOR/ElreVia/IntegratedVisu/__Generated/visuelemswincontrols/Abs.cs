@@ -1462,7 +1462,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 					VisuEvent 			fzh=vk;
 					ami.InputData.Palette.RegisterInputEvent(this,fzh,GlobalContext);
 					VisuEvent 			fzi=vk;
-					ami.InputData.Timers.bme(this,fzi,GlobalContext);
+					ami.InputData.Timers.DetachElement(this,fzi,GlobalContext);
 					gdc=((bool)(true));
 					ami.InputData.Bindings.Reset(ami.InputData,GlobalContext);
 				}

@@ -2438,7 +2438,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 									this.State.isInitialized=false;
 									this.State.IsSelected=false;
 									this.State.Column=(short)(topRow);
-									this.Data.InputData.cuf=true;
+									this.Data.InputData.IsVisible=true;
 									global.Visuelembase.ShapeToRectangle(this.ItemRect,rect,GlobalContext);
 									this.Data.GlobalData.ChartMath.EnumerateElements(rect,GlobalContext);
 									// The closed box's rectangle is stored for the input layer, so

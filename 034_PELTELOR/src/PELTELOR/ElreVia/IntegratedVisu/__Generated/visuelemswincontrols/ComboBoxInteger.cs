@@ -607,7 +607,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			// Cdz is consulted only when Daq returns false; otherwise closing is refused.
 			if(!globals.Visuelembase.Daq(GlobalContext))
 			{
-				allowed=globals.Visuelembase.Cdz(GlobalContext);
+				allowed=globals.Visuelembase.IsMultiTouchEnabled(GlobalContext);
 			}
 			result=allowed;
 			return result;

@@ -3099,7 +3099,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 																	ValueBinding.WriteValue((float)index, Data, (short)0, GlobalContext);
 															}
 															result = true;
-															Data.InputData.cuf = true;
+															Data.InputData.IsVisible = true;
 															globals.Visuelembase.ShapeToRectangle(ItemRect, rowArea, GlobalContext);
 															break;
 													}
@@ -3698,7 +3698,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			visuEvent = (VisuEvent)(step.Info.__getDeepCopy(GlobalContext));
 			if (step.HasMove)
 			{
-					movement = globals.Visuelembase.Cal(step, Data.GlobalData.ChartMath.bio(GlobalContext), GlobalContext);
+					movement = globals.Visuelembase.Cal(step, Data.GlobalData.ChartMath.GetDrawContext(GlobalContext), GlobalContext);
 					movement.Y = (short)(-movement.Y);
 					ScrollRows(movement.Y, GlobalContext);
 					ClearOverlay(GlobalContext);

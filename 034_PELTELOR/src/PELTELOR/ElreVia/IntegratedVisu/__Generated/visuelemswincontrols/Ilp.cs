@@ -1019,7 +1019,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
                 available.Y = (short)(Data.PrimaryStore.BottomRight.Y - Data.PrimaryStore.TopLeft.Y + 1);
                 __Generated.cmpvisuhandler.VisuPoint extent = itn(GlobalContext);
                 ChildSlots frame = Data.GlobalData.ChartMath.GetRegionOffset(amh, GlobalContext);
-                __Generated.cmpvisuhandler.VisuPoint origin = Data.GlobalData.ChartMath.ResolveVisuHandle(context.Visuelembase.Cbj(glc, frame.Items[0], GlobalContext), GlobalContext);
+                __Generated.cmpvisuhandler.VisuPoint origin = Data.GlobalData.ChartMath.ResolveVisuHandle(context.Visuelembase.AddPoints(glc, frame.Items[0], GlobalContext), GlobalContext);
                 short scrollX = __ConversionFunctions.DINT_TO_INT(fxr.ioi);
                 short scrollY = __ConversionFunctions.DINT_TO_INT(fxr.ioj);
                 short totalWidth = __ConversionFunctions.REAL_TO_INT((float)ilt.bab);

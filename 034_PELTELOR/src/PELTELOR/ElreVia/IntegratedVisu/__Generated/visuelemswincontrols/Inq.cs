@@ -2031,7 +2031,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
      ___jar_ReqSize.Y = ((short)(((Data.PrimaryStore.BottomRight.Y - Data.PrimaryStore.TopLeft.Y) + 1)));
      ___jar_UnsizedScrollbarSize = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)(ivz(GlobalContext)));
      ___jar_BorderWidths = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)(Data.GlobalData.ChartMath.GetRegionOffset(amh, GlobalContext)));
-     ___jar_ActSize = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)(Data.GlobalData.ChartMath.ResolveVisuHandle(__global.Visuelembase.Cbj(gnf, ___jar_BorderWidths.Items[0], GlobalContext), GlobalContext)));
+     ___jar_ActSize = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)(Data.GlobalData.ChartMath.ResolveVisuHandle(__global.Visuelembase.AddPoints(gnf, ___jar_BorderWidths.Items[0], GlobalContext), GlobalContext)));
      ___jar_ActSize.X = ((short)((___jar_ActSize.X + PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(fzt.iqp))));
      ___jar_ActSize.Y = ((short)((___jar_ActSize.Y + PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(fzt.iqq))));
      // How far the virtual view must shrink horizontally, never below zero. For example, fzt.iqp =

@@ -9,5 +9,18 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
         public const short Mai = 0;
         
         public const short Maj = 1;
+
+        /// <summary>
+        /// ControlDataHolder holds a Mah as its data record, made and deep-copied with the global context (no line gives the
+        /// record's readable name or a field of it): the record has no state, so a copy is a new record.
+        /// </summary>
+        public Mah(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+        {
+        }
+
+        public virtual object __getDeepCopy(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+        {
+            return new Mah(GlobalContext);
+        }
     }
 }

@@ -143,7 +143,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 			bool allowed = default(bool);
 			allowed = false;
 			if (context.Visuelembase.Daq(GlobalContext) == false) {
-				allowed = context.Visuelembase.Cdz(GlobalContext);
+				allowed = context.Visuelembase.IsMultiTouchEnabled(GlobalContext);
 			}
 			result = allowed;
 			return result;
@@ -286,7 +286,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 							CurrentValue2 = Cursor.IndexA;
 						}
 						if (callElement) {
-							CallArgs.CallType = context.Visuelemswincontrols.VisuConstants.njp;
+							CallArgs.CallType = context.Visuelemswincontrols.VisuConstants.CallType0;
 							CallHandler.ElementCall(((PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC)(this)), Visualisation, ((object)(CallArgs)), ((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
 						}
 					}
@@ -346,7 +346,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 		}
 		public virtual PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle GetItemFrame(short row, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle result = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
-			result = GetItemAt(row, GlobalContext).ntn(GlobalContext);
+			result = GetItemAt(row, GlobalContext).GetRegion(GlobalContext);
 			return result;
 		}
 		public virtual bool CanEditCell(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
@@ -383,7 +383,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 				result.SetWithDivisors(Data.GlobalData.ChartMath.ForwardIndex(((short)((Cursor.PointC.X - PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT(((float)((ItemSlotOne.GetSourceX(GlobalContext) / ((1d + (2d * context.Visuelembase.Commands.Gain)))))))))), GlobalContext), Data.GlobalData.ChartMath.ForwardCount(((short)((Cursor.PointC.Y - PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT(((float)((ItemSlotOne.GetSourceY(GlobalContext) / ((1d + (2d * context.Visuelembase.Commands.Gain)))))))))), GlobalContext), ((float)(Data.GlobalData.ChartMath.Matrix.ScaleX)), ((float)(Data.GlobalData.ChartMath.Matrix.ScaleY)), ((float)(Data.GlobalData.ChartMath.Matrix.GainX)), ((float)(Data.GlobalData.ChartMath.Matrix.GainY)), GlobalContext);
 			}
 			else if ((part == ((short)(2)))) {
-				result.SetWithDivisors((-@not.GetPositionX(GlobalContext)), Data.GlobalData.ChartMath.ForwardCount(((short)((Cursor.PointC.Y - PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT(((float)((ItemSlotOne.GetSourceY(GlobalContext) / ((1d + (2d * context.Visuelembase.Commands.Gain)))))))))), GlobalContext), ((float)(Data.GlobalData.ChartMath.Matrix.ScaleX)), ((float)(Data.GlobalData.ChartMath.Matrix.ScaleY)), ((float)(Data.GlobalData.ChartMath.Matrix.GainX)), ((float)(Data.GlobalData.ChartMath.Matrix.GainY)), GlobalContext);
+				result.SetWithDivisors((-ItemSlotTwo.GetPositionX(GlobalContext)), Data.GlobalData.ChartMath.ForwardCount(((short)((Cursor.PointC.Y - PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT(((float)((ItemSlotOne.GetSourceY(GlobalContext) / ((1d + (2d * context.Visuelembase.Commands.Gain)))))))))), GlobalContext), ((float)(Data.GlobalData.ChartMath.Matrix.ScaleX)), ((float)(Data.GlobalData.ChartMath.Matrix.ScaleY)), ((float)(Data.GlobalData.ChartMath.Matrix.GainX)), ((float)(Data.GlobalData.ChartMath.Matrix.GainY)), GlobalContext);
 			}
 			else if ((part == ((short)(1)))) {
 				result.SetWithDivisors(Data.GlobalData.ChartMath.ForwardIndex(((short)((Cursor.PointC.X - PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT(((float)((ItemSlotOne.GetSourceX(GlobalContext) / ((1d + (2d * context.Visuelembase.Commands.Gain)))))))))), GlobalContext), (-ItemHeightMetric.GetPositionY(GlobalContext)), ((float)(Data.GlobalData.ChartMath.Matrix.ScaleX)), ((float)(Data.GlobalData.ChartMath.Matrix.ScaleY)), ((float)(Data.GlobalData.ChartMath.Matrix.GainX)), ((float)(Data.GlobalData.ChartMath.Matrix.GainY)), GlobalContext);

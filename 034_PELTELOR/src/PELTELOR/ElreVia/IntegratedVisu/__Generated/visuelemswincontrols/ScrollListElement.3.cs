@@ -116,7 +116,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 					this.IsDisabled = true;
 					if (evt.Source == ctx.Cmpvisuhandler.EventKind.MouseDown) {
 						this.Data.InputData.Scale = activeFlag;
-						this.Data.InputData.bbv = true;
+						this.Data.InputData.IsDirty = true;
 					}
 					// bei Pointer-In bzw Out dem P den Zeiger uebergeben
 					this.CallArgs.MouseCursor = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint) relativePoint.__getDeepCopy(GlobalContext);
@@ -216,7 +216,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 						}
 						if (evt.Source == ctx.Cmpvisuhandler.EventKind.MouseMove) {
 							this.Data.InputData.Scale = activeFlag;
-							this.Data.InputData.bbv = true;
+							this.Data.InputData.IsDirty = true;
 						}
 					}
 					// no client found

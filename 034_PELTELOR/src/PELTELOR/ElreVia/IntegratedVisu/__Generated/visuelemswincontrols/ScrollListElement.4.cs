@@ -80,7 +80,7 @@ pageSize.Y=(short)(pageSize.Y+ColumnCount2);
 MoveCursor(scrollX, scrollY, GlobalContext);
 // Ceiling division by ColumnCount2, so a partial row at the bottom counts as a visible row.
 // ColumnCount2 of zero throws here.
-Cursor.VisibleRows=(short)((Bounds.Items[(int)f.Visuelembase.Constants2.CornerBottomRight].Y-Bounds.Items[(int)f.Visuelembase.Constants2.CornerTopLeft].Y+DINT_TO_INT(visibleHeight-scrollY)+ColumnCount2-1)/ColumnCount2);
+Cursor.nme=(short)((Bounds.Items[(int)f.Visuelembase.Constants2.CornerBottomRight].Y-Bounds.Items[(int)f.Visuelembase.Constants2.CornerTopLeft].Y+DINT_TO_INT(visibleHeight-scrollY)+ColumnCount2-1)/ColumnCount2);
 // The index is one less than the count of fitting items, so it is -1 when none fit.
 SetItemIndex((short)(CountFittingItems(GetFirstVisibleColumn(GlobalContext), pageSize.X, GlobalContext)-1), GlobalContext);
 
@@ -191,12 +191,12 @@ WinControlState state = null;
 
 state=GetItemAt(itemIndex, GlobalContext).GetBounds(GlobalContext);
 if(state!=f.Visuelembase.Constants2.NullObject && state.Items!=f.Visuelembase.Constants2.NullObject){
-CallArgs.ItemIndex=itemIndex;
+CallArgs.Row=itemIndex;
 CallArgs.CallType=f.Visuelemswincontrols.VisuConstants.ItemCall;
 CallArgs.Cells=state.Items;
 CallArgs.CellCount=state.Index;
 CallHandler.ElementCall(this, Visualisation, CallArgs, GlobalContext);
-GetItemAt(itemIndex, GlobalContext).ReleaseState(GlobalContext);
+GetItemAt(itemIndex, GlobalContext).Update(GlobalContext);
 }
 }
 

@@ -242,7 +242,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
       this.FillChecksums(true, locksum, GlobalContext);
       chksum = locksum.value;
       rect = temp.Visuelembase.RegionToRect(this.Bounds, GlobalContext);
-      nib = temp.Visuelembase.Cph(this.Data, GlobalContext);
+      nib = temp.Visuelembase.GetCurrentElement(this.Data, GlobalContext);
       PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle fromc = nib.Bounds;
       PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle toc = rect;
       bool crossed = temp.Visuelembase.RectsEqual(fromc, toc, GlobalContext);
@@ -257,7 +257,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
       // the next call compares against this pass; storing first would always report no change.
       nib.Flags = chksum & 0xFFFFFFFF;
       nib.Bounds = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle) rect.__getDeepCopy(GlobalContext);
-      temp.Visuelembase.omk(this.Data, (short) 1, GlobalContext);
+      temp.Visuelembase.AdvanceElementIndex(this.Data, (short) 1, GlobalContext);
       return cmc;
     }
 

@@ -455,7 +455,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
             int secondValue = context.Visuelembase.Commands.Style.GetDINT(SelectionModeLabel.GetString(), 0, (PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)secondWrapper, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext);
             state = secondWrapper.value;
             modeSet = secondValue == 1;
-            flagSet = !((context.Visuelembase.Commands.Items.igr & context.Visuelembase.Constants.PhaseTwo) == 0L);
+            flagSet = !((context.Visuelembase.Commands.Items.flags & context.Visuelembase.Constants.PhaseTwo) == 0L);
             result = flagSet && modeSet != false && GetElementSpacing(GlobalContext) == 2;
             return result;
         }

@@ -101,9 +101,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
             // Scaling is switched off while the children paint and restored afterwards. The
             // restore only happens if it was on at entry, so a caller that had scaling off keeps
             // it off.
-            wasScaled = Data.GlobalData.ChartMath.GetIsScaled(GlobalContext);
+            wasScaled = Data.GlobalData.ChartMath.bil(GlobalContext);
             if (wasScaled) {
-                Data.GlobalData.ChartMath.SetIsScaled(false, GlobalContext);
+                Data.GlobalData.ChartMath.bim(false, GlobalContext);
             }
             if ((HasChildUpdate | alwaysPaint)) {
                 ContentElement.Paint(paintMode, GlobalContext);
@@ -114,7 +114,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
             // This must run after both child paints. An early return before this point would leave
             // the chart surface unscaled for every later element.
             if (wasScaled) {
-                Data.GlobalData.ChartMath.SetIsScaled(true, GlobalContext);
+                Data.GlobalData.ChartMath.bim(true, GlobalContext);
             }
             return result;
         }
@@ -630,7 +630,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
                     return result;
                 }
                 slot = 0;
-                while ((slot <= (globals.Visuelembase.Constants.SlotCount - 1))) {
+                while ((slot <= (globals.Visuelembase.Constants.StatusFive - 1))) {
                     // Every region corner is built from size.X alone, so each slot is tested as a
                     // square of that size starting at 0.
                     region.Items[1].X = Cursor.CellLayouts[((int)(slot))].size.X;

@@ -38,7 +38,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			System.Int16 j=(System.Int16)0,k=(System.Int16)0;
 			bool l=false;
 			
-			PrepareHitTest(GlobalContext);
+			UpdateCycle(GlobalContext);
 			
 			if (IsScrollable(GlobalContext))
 			{
@@ -270,7 +270,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			{
 				f.Visuelembase.InflateRect(i.Rectangle, f.Visuelemswincontrols.VisuConstants.Option3, GlobalContext);
 			}
-			StoreItem(i,njd,GlobalContext);
+			DrawCellBackground(i,njd,GlobalContext);
 		}
 		public virtual PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols.IWinControl GetItemAt(System.Int16 nun, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 		{
@@ -317,7 +317,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			
 			if (j.HasMove)
 			{
-				k=f.Visuelembase.Cal(j,Data.GlobalData.ChartMath.bio(GlobalContext),GlobalContext);
+				k=f.Visuelembase.Cal(j,Data.GlobalData.ChartMath.GetDrawContext(GlobalContext),GlobalContext);
 				// The drag vector is negated, so content moves opposite to the gesture before the
 				// delta is applied.
 				k.X=(System.Int16)(-k.X);
@@ -584,7 +584,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 						}
 						if (!((object)CallHandler==f.Visuelembase.Constants2.NullObject)&((object)Cursor==f.Visuelembase.Constants2.NullObject||!Cursor.FlagC))
 						{
-							k=GetDrawFrame(true,GlobalContext);
+							k=GetContentBounds(true,GlobalContext);
 							// The frame is shrunk by one pixel on the right and bottom edges, and
 							// by one more at the bottom for border style 8 when Data.agn is set.
 							// The same k is used again at 594, which must match this call.

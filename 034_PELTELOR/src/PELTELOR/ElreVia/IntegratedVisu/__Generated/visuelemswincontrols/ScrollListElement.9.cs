@@ -358,7 +358,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 	            if ((context.Visuelembase.IsPointInRegion(point, bounds, GlobalContext) & !(evt.Source == context.Cmpvisuhandler.EventKind.MouseDown) & !specialRelease))
 	            {
 	                VisuEvent pressed = evt;
-	                Data.InputData.Timers.bme(this, pressed, GlobalContext);
+	                Data.InputData.Timers.DetachElement(this, pressed, GlobalContext);
 	                IsMultiSelect = true;
 	                VisuInputData inputData = Data.InputData;
 	                Data.InputData.Bindings.Reset(inputData, GlobalContext);
@@ -768,7 +768,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 	        cmpvisuhandler.VisuPoint margin = new cmpvisuhandler.VisuPoint(GlobalContext);
 	        result = GetContentBounds(scaled, GlobalContext);
 	        // The frame offset is applied again on top of GetContentBounds.
-	        result.TopLeft = context.Visuelembase.Cbj(result.TopLeft, CreateFrameBounds(scaled, GlobalContext), GlobalContext);
+	        result.TopLeft = context.Visuelembase.AddPoints(result.TopLeft, CreateFrameBounds(scaled, GlobalContext), GlobalContext);
 	        margin = CreateDefaultRect(scaled, GlobalContext);
 	        if (HasScrollBar(GlobalContext))
 	        {

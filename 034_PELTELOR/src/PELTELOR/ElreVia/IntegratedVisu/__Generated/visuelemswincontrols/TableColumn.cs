@@ -91,6 +91,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 
         public short MaxVisibleRows;
 
+        /// <summary>The column's text drawing options (old name opt; ComboBoxElement draws a column's cell text by them).</summary>
+        public TableColumnOptions opt;
+
         public TableColumn(IGlobalContext GlobalContext) :
             base(GlobalContext)
         {
@@ -114,6 +117,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
             // A value of -1 means no row limit has been set. GetChildCountOverride returns it
             // unchanged.
             MaxVisibleRows = -1;
+            opt = new TableColumnOptions();
         }
 
         public override object __getDeepCopy(IGlobalContext GlobalContext)
@@ -611,5 +615,18 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
         public override void OnEmptyHook(IGlobalContext GlobalContext)
         {
         }
+    }
+
+    /// <summary>
+    /// A column's text drawing options, as ComboBoxElement reads them when it draws a cell's formatted text (no line gives
+    /// the type's or the fields' readable names, and no line sets them): bbw adds the FourLong draw flag, olf 1 centres
+    /// the marker on the cell (Mask4096, else Mask8192), bbx goes to the text drawer as Cwa's bbx does. The code only reads
+    /// them: this build's own values, the plain draw (no extra flag, marker over the whole cell, no extra text flags).
+    /// </summary>
+    public class TableColumnOptions
+    {
+        public bool bbw = false;
+        public short olf = 0;
+        public long bbx = 0;
     }
 }

@@ -2376,7 +2376,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
             return true;
         }
 
-        public override bool SetZOrder(short zOrder, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+        public override bool SetContentHeight(short zOrder, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
         {
             LayoutBuffer.TrySetZOrder(zOrder, GlobalContext);
             return true;

@@ -116,7 +116,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuinputs
                         }
                     }
                     PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent updateEvent = visuEvent;
-                    clientData.InputData.Timers.bme(element, updateEvent, GlobalContext);
+                    clientData.InputData.Timers.DetachElement(element, updateEvent, GlobalContext);
                     this.UpdateOwnerInfo(visuEvent, clientData, element, elementId, GlobalContext);
                 }
                 handled = this.ProcessMouseAction(visuEvent, clientData, wasCaptured, element, elementId, GlobalContext);
@@ -287,7 +287,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuinputs
                 flagSet = secondFlag.value;
                 notFound = !secondFound;
                 flagSet |= notFound;
-                if (flagSet & !clientData.InputData.bbv)
+                if (flagSet & !clientData.InputData.IsDirty)
                 {
                     if (!this.CanReceiveInput(clientData, element, elementId, GlobalContext))
                     {
@@ -302,7 +302,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuinputs
                         {
                             clientData.InputData.Scale = key;
                         }
-                        clientData.InputData.bbv = true;
+                        clientData.InputData.IsDirty = true;
                     }
                 }
             }
