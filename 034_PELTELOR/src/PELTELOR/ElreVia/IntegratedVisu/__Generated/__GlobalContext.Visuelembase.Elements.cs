@@ -88,7 +88,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 			/// Whether touch input keeps the scroll bars (old name Daq): the setting General.MultitouchWithScrollbars,
 			/// which VisuController reads once at its first run into EventFlags.gxq, the one flag that no other line
 			/// reads. The callers keep their scroll bars, list box and scroll margins where it holds, and fall back
-			/// to the client's touch scrolling (kpr, Cgl, Cdz) where it does not.
+			/// to the client's touch scrolling (kpr, Cgl, IsMultiTouchEnabled) where it does not.
 			/// </summary>
 			public bool Daq(IGlobalContext GlobalContext)
 			{
@@ -100,6 +100,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 			/// General.TouchhandlingFlags, which VisuController reads once at its first run into EventFlags.gxp, the
 			/// one touch setting besides Daq's that no other line reads; nonzero where touch handling is on. Where it
 			/// holds, a pressed switch in a visualisation is released only by the touch that pressed it.
+			/// Old name Cdz: the lists, combo boxes and alarm tables scroll by touch where it holds with Cgl (Daq's
+			/// callers fall back to it), the one (IGlobalContext) touch test that stands.
 			/// </summary>
 			public bool IsMultiTouchEnabled(IGlobalContext GlobalContext)
 			{

@@ -604,7 +604,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			bool result=false;
 			bool allowed=false;
 			allowed=false;
-			// Cdz is consulted only when Daq returns false; otherwise closing is refused.
+			// IsMultiTouchEnabled is consulted only when Daq returns false; otherwise closing is refused.
 			if(!globals.Visuelembase.Daq(GlobalContext))
 			{
 				allowed=globals.Visuelembase.IsMultiTouchEnabled(GlobalContext);

@@ -183,7 +183,7 @@ return result;
 
 /// <summary>
 /// The item state is only released on the path where it was usable; a null state or null Items
-/// skips the call and the release.
+/// skips the call and the item's Update.
 /// </summary>
 public virtual void DispatchElementCall( short itemIndex, short column, IGlobalContext GlobalContext){
 __Generated.__GlobalContext f = (__Generated.__GlobalContext)GlobalContext;
