@@ -88,7 +88,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 			/// Whether touch input keeps the scroll bars (old name Daq): the setting General.MultitouchWithScrollbars,
 			/// which VisuController reads once at its first run into EventFlags.gxq, the one flag that no other line
 			/// reads. The callers keep their scroll bars, list box and scroll margins where it holds, and fall back
-			/// to the client's touch scrolling (kpr, Cgl, Cdz) where it does not.
+			/// to the client's touch scrolling (kpr, Cgl, IsMultiTouchEnabled) where it does not.
 			/// </summary>
 			public bool Daq(IGlobalContext GlobalContext)
 			{
@@ -100,6 +100,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 			/// General.TouchhandlingFlags, which VisuController reads once at its first run into EventFlags.gxp, the
 			/// one touch setting besides Daq's that no other line reads; nonzero where touch handling is on. Where it
 			/// holds, a pressed switch in a visualisation is released only by the touch that pressed it.
+			/// Old name Cdz: the lists, combo boxes and alarm tables scroll by touch where it holds with Cgl (Daq's
+			/// callers fall back to it), the one (IGlobalContext) touch test that stands.
 			/// </summary>
 			public bool IsMultiTouchEnabled(IGlobalContext GlobalContext)
 			{
@@ -335,19 +337,6 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 			}
 
 			/// <summary>
-			/// Whether an element keeps its own scrolling and registers no touch gesture (old name kus; no line gives
-			/// its readable name or body): the scroll bars' setting that Daq reads, as no line shows a setting of the
-			/// element's own. Where it holds, ComboBoxIntegerElement and AlarmTableElement drop their gesture id (-1),
-			/// ScrollListElement.9 its cursor's, and the frames, TabControlElement, SliderElement and the XY chart
-			/// register no gesture route or scroll template. The other reading, !IsMultiTouchEnabled, tests the
-			/// touch setting instead.
-			/// </summary>
-			public bool kus(object element, IGlobalContext GlobalContext)
-			{
-				return Daq(GlobalContext);
-			}
-
-			/// <summary>
 			/// The number of entries of a text list (old name prb; no line gives its readable name or body), as the
 			/// visualisation's text list provider (EventFlags.TextBinding, which the host sets) counts them; 0 where
 			/// none is set. ComboBoxIntegerElement takes it as its value count, handing the list's name and the name
@@ -408,6 +397,52 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 			public void PrepareClient(ClientData2 clientData, IGlobalContext GlobalContext)
 			{
 			}
+
+			/// <summary>
+			/// Whether an element stays out of the touch handling (old name kus; no line gives its readable name or body): where
+			/// it holds, ScrollListElement.9 and AlarmTableElement attach no touch handle (-1), SliderElement routes no touch
+			/// event, FrameVisualElement and TabControlElement offer no scroll templates, XYChartElement and
+			/// ComboBoxIntegerElement skip their touch part. No line shows a test on the element itself: it holds where the
+			/// visualisation handles no touch input (IsMultiTouchEnabled).
+			/// </summary>
+			public bool kus(object element, IGlobalContext GlobalContext)
+			{
+				return !IsMultiTouchEnabled(GlobalContext);
+			}
+
+			/// <summary>
+			/// A touch move in element units (old name Cal; no line gives its readable name or body): the lists and the alarm
+			/// tables (ScrollListElement.8, ComboBoxIntegerElement, AlarmTableElement, Rrh, Phb, Mcg) hand the executed gesture
+			/// step and the client's current view (ChartMath.GetDrawContext), negate the result and scroll by it. The step
+			/// holds the move as an origin and an offset in client units (StepCommand.Run converts them the same way): the
+			/// offset is mapped through the view as ComputeDelta does.
+			/// </summary>
+			public cmpvisuhandler.VisuPoint Cal(StepCommand step, ZoomableElement view, IGlobalContext GlobalContext)
+			{
+				return step.ComputeDelta(step.Data.Move.Origin, step.Data.Move.Target, view, GlobalContext);
+			}
+
+			/// <summary>
+			/// The bits of a template's change flags that TableVisualElement.CanEditRow tests (Ilp's same lines read them as
+			/// Cih.clp/cln and clk/cli).
+			/// </summary>
+			public visuelembase.ChangeFlagBits ChangeFlagBits = new visuelembase.ChangeFlagBits();
 		}
+	}
+}
+namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
+{
+	/// <summary>
+	/// The change-flag bits that a table's templated column is editable by (TableVisualElement.CanEditRow: the scroll
+	/// state's ScrollFlagA/B, the value set's ValueFlagA/B; Ilp's old names clp/cln, clk/cli). The code only tests
+	/// them and no line gives them a value: this build's own, distinct single bits in the low word that CanEditRow
+	/// keeps, in the order of the old names (cli, clk, cln, clp).
+	/// </summary>
+	public class ChangeFlagBits
+	{
+		public int ValueFlagB = 1;
+		public int ValueFlagA = 2;
+		public int ScrollFlagB = 4;
+		public int ScrollFlagA = 8;
 	}
 }

@@ -516,17 +516,6 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 			}
 
 			/// <summary>
-			/// The move of a decoded gesture step in element coordinates (old name Cal; no line gives its readable
-			/// name or body): the step's move (origin and target) converted through the view's accessor that
-			/// ChartMath.bio hands over, as StepCommand.ComputeDelta converts it. ScrollListElement.8, Mcg,
-			/// AlarmTableElement and ComboBoxIntegerElement scroll their content by it after StepCommand.Execute.
-			/// </summary>
-			public VisuPoint Cal(visuelembase.StepCommand step, visuelembase.IValueAccessor accessor, IGlobalContext GlobalContext)
-			{
-				return step.ComputeDelta(step.Data.Move.Origin, step.Data.Move.Target, accessor, GlobalContext);
-			}
-
-			/// <summary>
 			/// Copies the points of source into target by value, with its count (WaitingCube copies each face
 			/// into a face list, and that into its scratch list, before it draws it): target keeps points of its
 			/// own, so what is done to them leaves the source's points as they are. Its array is reused while

@@ -56,6 +56,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 				isActive.value = (visuEvent.Sequence & this.Constants2.bmr) != 0;
 				return true;
 			}
+
 		}
 	}
 }

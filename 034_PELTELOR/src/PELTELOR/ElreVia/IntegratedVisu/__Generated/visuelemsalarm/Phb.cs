@@ -1566,7 +1566,7 @@ public class Phb : __Generated.visuelemsalarm.Phc, __Generated.visuelembase.Ie, 
       nextPoint.Y = ((short) (bounds.TopLeft.Y + 1));
       ami.GlobalData.ChartMath.azu (topLeft, GlobalContext);
       ami.GlobalData.ChartMath.azu (nextPoint, GlobalContext);
-      result = context.Visuelembase.Cbj(nextPoint, topLeft, GlobalContext);
+      result = context.Visuelembase.AddPoints(nextPoint, topLeft, GlobalContext);
     }
     else
     {
@@ -1616,7 +1616,7 @@ public class Phb : __Generated.visuelemsalarm.Phc, __Generated.visuelembase.Ie, 
     result = qxp(qyb, GlobalContext);
     // The content starts after the offset, then after the fixed column and header where they are
     // shown, each with a border added.
-    result.TopLeft = context.Visuelembase.Cbj(result.TopLeft, jli(qyb, GlobalContext), GlobalContext);
+    result.TopLeft = context.Visuelembase.AddPoints(result.TopLeft, jli(qyb, GlobalContext), GlobalContext);
     border = jsm(GlobalContext);
     if (jnj(GlobalContext))
     {
@@ -2421,7 +2421,7 @@ public class Phb : __Generated.visuelemsalarm.Phc, __Generated.visuelembase.Ie, 
     bls = gesture.cvz;
     if (gesture.dhx)
     {
-      delta = context.Visuelembase.Cal(gesture, ami.GlobalData.ChartMath.bio (GlobalContext), GlobalContext);
+      delta = context.Visuelembase.Cal(gesture, ami.GlobalData.ChartMath.GetDrawContext(GlobalContext), GlobalContext);
       // The gesture delta is negated to scroll the content. qwp first releases any fixed-area
       // layout.
       delta.X = ((short) (-delta.X));

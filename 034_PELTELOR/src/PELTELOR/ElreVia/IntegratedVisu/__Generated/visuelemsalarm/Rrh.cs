@@ -1234,7 +1234,7 @@ __GlobalContext f = (__GlobalContext) GlobalContext;
 PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle retValue = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
 PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint spacing = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
 retValue = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)(tni(tgd, GlobalContext));
-retValue.TopLeft = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)(f.Visuelembase.Cbj(retValue.TopLeft, lqc(tgd, GlobalContext), GlobalContext));
+retValue.TopLeft = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)(f.Visuelembase.AddPoints(retValue.TopLeft, lqc(tgd, GlobalContext), GlobalContext));
 spacing = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)(lms(GlobalContext));
 if(lkt(GlobalContext)) {
 if(tgd) {
@@ -1906,7 +1906,7 @@ dragInfo.dyo = bls;
 dragInfo.alb(GlobalContext);
 bls = dragInfo.dyo;
 if(dragInfo.dyh) {
-delta = f.Visuelembase.Cal(dragInfo, Data.GlobalData.ChartMath.bio(GlobalContext), GlobalContext);
+delta = f.Visuelembase.Cal(dragInfo, Data.GlobalData.ChartMath.GetDrawContext(GlobalContext), GlobalContext);
 delta.X = (short)(-delta.X);
 delta.Y = (short)(-delta.Y);
 tlh(GlobalContext);

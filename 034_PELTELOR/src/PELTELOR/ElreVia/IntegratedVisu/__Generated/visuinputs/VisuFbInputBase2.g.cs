@@ -116,7 +116,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuinputs
                         }
                     }
                     PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent updateEvent = visuEvent;
-                    clientData.InputData.Timers.bme(element, updateEvent, GlobalContext);
+                    clientData.InputData.Timers.DetachElement(element, updateEvent, GlobalContext);
                     this.UpdateOwnerInfo(visuEvent, clientData, element, elementId, GlobalContext);
                 }
                 handled = this.ProcessMouseAction(visuEvent, clientData, wasCaptured, element, elementId, GlobalContext);
