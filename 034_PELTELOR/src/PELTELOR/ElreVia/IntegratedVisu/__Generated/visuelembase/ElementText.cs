@@ -14,6 +14,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
         public VisuRectangle[] Rectangles;
         public short Count;
         public bool IsInfinite;
+        /// <summary>
+        /// The flag that SetClipping sets and IsRedrawSuppressed reads (old names ckx/ckw, Gko.cs): no line gives its
+        /// readable name or where it is set true; the element handler and the dialog manager clear it before a cycle's
+        /// invalidation and skip their update-rectangle pass while it holds.
+        /// </summary>
+        public bool RedrawSuppressed;
 
         public ElementText(IGlobalContext GlobalContext)
         {
@@ -25,6 +31,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
             this.Rectangles = new VisuRectangle[0];
             this.Count = 0;
             this.IsInfinite = false;
+            this.RedrawSuppressed = false;
         }
 
         public virtual object __getDeepCopy(IGlobalContext GlobalContext)
@@ -44,6 +51,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
             }
             this.Count = source.Count;
             this.IsInfinite = source.IsInfinite;
+            this.RedrawSuppressed = source.RedrawSuppressed;
         }
 
         /// <summary>The client manager gives each client room for size rectangles.</summary>
@@ -78,6 +86,25 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
         public virtual void cdu(VisuRectangle rect, long flags, IGlobalContext GlobalContext)
         {
             this.Invalidate(rect, GlobalContext);
+        }
+
+        /// <summary>
+        /// Sets the redraw-suppressed flag (SetClipping, old ckx; VisualElementHandler.RefreshClientState and
+        /// FbDialogManager call it with false). No line gives its body: the setter of the flag that IsRedrawSuppressed reads.
+        /// </summary>
+        public virtual void SetClipping(bool suppressed, IGlobalContext GlobalContext)
+        {
+            this.RedrawSuppressed = suppressed;
+        }
+
+        /// <summary>
+        /// Whether the redraw is suppressed (IsRedrawSuppressed, old ckw; VisualElementHandler and FbDialogManager skip
+        /// GetUpdateRects and Update while it holds, unless a full redraw is forced). No line gives its body: the getter
+        /// of the flag that SetClipping sets.
+        /// </summary>
+        public virtual bool IsRedrawSuppressed(IGlobalContext GlobalContext)
+        {
+            return this.RedrawSuppressed;
         }
 
         public virtual void Addinfinite(IGlobalContext GlobalContext)

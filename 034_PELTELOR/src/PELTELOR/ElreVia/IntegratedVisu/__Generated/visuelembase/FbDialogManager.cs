@@ -1380,7 +1380,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
           vPaint = true;
         }
       }
-      vScaledPaint = vInstanceGlobalContext.Visuelembase.IsScaledPaint(pFlags, GlobalContext);
+      vScaledPaint = vInstanceGlobalContext.Visuelembase.Cxl(pFlags, GlobalContext);
       if (vScaledPaint && Client.HasFocus && !Client.IsPending)
       {
         vMatrixBackup = Client.GlobalData.ChartMath.GetDrawContext(GlobalContext);
@@ -2266,7 +2266,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
       vCurrentCanvas = Client.PaintBuffer;
       // Asserts that the paint level does not exceed the theme's minimum paint level before any
       // dialog is painted.
-      vInstanceGlobalContext.Visuelembase.Assert(Client.Info.PaintLevel <= vInstanceGlobalContext.Visuelembase.Commands.MinPaintLevel, GlobalContext);
+      vInstanceGlobalContext.Visuelembase.Assert(Client.Info.Revision <= vInstanceGlobalContext.Visuelembase.Commands.MinPaintLevel, GlobalContext);
       for (vCounterActiveDialog = 0; vCounterActiveDialog <= ElementTree.Tracker.GetCount(GlobalContext) - 1; vCounterActiveDialog++)
       {
         vActiveDialog = ElementTree.Tracker.GetAt(vCounterActiveDialog, GlobalContext);

@@ -35,7 +35,7 @@ public class StyleFlags
 public class BoxedValue
 {
 	public object content;
-	public Payload value;
+	public VisuElementData value;
 	public BoxedValue(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 	{
 		__GlobalContext __globalcontext = (__GlobalContext)GlobalContext;
@@ -46,7 +46,7 @@ public class BoxedValue
 	{
 		__GlobalContext __globalcontext = (__GlobalContext)GlobalContext;
 		content = null;
-		value = new Payload(GlobalContext);
+		value = new VisuElementData(GlobalContext);
 	}
 	
 	public virtual object __getDeepCopy(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
@@ -62,7 +62,7 @@ public class BoxedValue
 		BoxedValue obj_t = (BoxedValue)obj;
 		// content is shared by reference, while value gets its own deep copy.
 		this.content = obj_t.content;
-		this.value = (Payload)obj_t.value.__getDeepCopy(GlobalContext);
+		this.value = (VisuElementData)obj_t.value.__getDeepCopy(GlobalContext);
 	}
 	
 	/// <summary>
@@ -77,12 +77,12 @@ public class BoxedValue
 }
 public class CellTable
 {
-	public CellItem[] Cells;
+	public ListEntry[] Cells;
 	public int Mode;
 	public short Priority;
 	public short Limit;
 	public long Timestamp;
-	public ItemCollection Items;
+	public ElementList Items;
 	public CellTable(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 	{
 		__GlobalContext __globalcontext = (__GlobalContext)GlobalContext;
@@ -100,14 +100,14 @@ public class CellTable
 		// Fills all ten entries, so Cells never holds a null entry after __init.
 		for (__count = 0; __count <= 9; __count++)
 		{
-			Cells[__count] = new CellItem(GlobalContext);
+			Cells[__count] = new ListEntry(GlobalContext);
 		}
 		Mode = 1;
 		Priority = 0;
 		// Limit starts equal to the ten allocated cells.
 		Limit = 10;
 		__this.Timestamp = 0L;
-		__this.Items = new ItemCollection(GlobalContext);
+		__this.Items = new ElementList(GlobalContext);
 	}
 	
 	public virtual object __getDeepCopy(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
@@ -128,7 +128,7 @@ public class CellTable
 		this.Priority = obj_t.Priority;
 		this.Limit = obj_t.Limit;
 		this.Timestamp = obj_t.Timestamp;
-		this.Items = (ItemCollection)obj_t.Items.__getDeepCopy(GlobalContext);
+		this.Items = (ElementList)obj_t.Items.__getDeepCopy(GlobalContext);
 	}
 	
 	public virtual void ResetToDefaults(bool reInit, bool coldReInit, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
@@ -181,11 +181,11 @@ public class CellTable
 		i = 0;
 		// The condition !(i > count - 1) is the same as i < count, so an empty Items collection
 		// skips the loop and the result stays 0.
-		for (; !(i > Items.czq(GlobalContext) - 1); i++)
+		for (; !(i > Items.GetCount(GlobalContext) - 1); i++)
 		{
 			// Each step keeps the running maximum masked to 16 bits, so the result is always in
 			// 0..65535.
-			result = System.Math.Max(result, Items.cyi(i, GlobalContext).egs.Slot) & 65535;
+			result = System.Math.Max(result, Items.GetAt(i, GlobalContext).Payload.Mode) & 65535;
 		}
 		return result;
 	}

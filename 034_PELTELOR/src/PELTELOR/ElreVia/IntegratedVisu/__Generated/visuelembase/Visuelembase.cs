@@ -58,7 +58,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 
         public virtual void SetValue(object value, IGlobalContext GlobalContext)
         {
-            Payload payload = new Payload(GlobalContext);
+            VisuElementData payload = new VisuElementData(GlobalContext);
             short i = 0;
         }
 

@@ -1,0 +1,85 @@
+namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
+{
+	using PELTELOR.ElreVia.ConvertedIECCode;
+	using PELTELOR.ElreVia.VisuGenerated;
+	using PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase;
+	using VisuPoint = PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint;
+	using VisuRectangle = PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle;
+
+	/// <summary>
+	/// The element base library's functions on a client that the dialog manager (visuelembase/FbDialogManager.cs) calls
+	/// and no piece held (the other versions fty.cs and Fcr.cs call them under old names, without a body). No line gives
+	/// their bodies: each is written in the plainest form that its callers' use implies. They wait on ClientData2 (left out).
+	/// </summary>
+	public partial class __GlobalContext
+	{
+		public partial class __Visuelembase
+		{
+			/// <summary>
+			/// Hands the client's focus to an element (ResetFocus; the dialog manager calls it with null when it closes a
+			/// dialog that is not an element owner and before it opens a modal one): the client's FocusElement takes it,
+			/// null clearing it. No line gives the body.
+			/// </summary>
+			public void ResetFocus(ClientData2 client, IVisualElementIEC element, IGlobalContext GlobalContext)
+			{
+				client.InputData.FocusElement = element;
+			}
+
+			/// <summary>
+			/// Takes a restored input state (RestoreAnimation; the dialog manager calls it right after it copies the state
+			/// saved at the dialog's opening back into the client's InputData.Animation, before the close callbacks): the
+			/// client's input data is marked changed, so the next cycle runs on the restored state. No line gives the body.
+			/// </summary>
+			public void RestoreAnimation(ClientData2 client, IGlobalContext GlobalContext)
+			{
+				client.InputData.IsDirty = true;
+			}
+
+			/// <summary>
+			/// Invalidates a range of element stack positions of a client (InvalidateRange; the dialog manager hands it a
+			/// dialog's element range, or Commands.FullRangeStart..FullRangeEnd for an element owner, when the dialog asks for
+			/// a full invalidation). No line gives the body or maps a stack position to a rectangle: the client's whole
+			/// invalid area is taken, which holds every range; an empty range (to before from) invalidates nothing.
+			/// </summary>
+			public void InvalidateRange(int from, int to, ClientData2 client, IGlobalContext GlobalContext)
+			{
+				if (to < from)
+				{
+					return;
+				}
+				client.GlobalData.Canvas.Addinfinite(GlobalContext);
+			}
+
+			/// <summary>
+			/// Updates a dialog's elements for a client (UpdateDialogElements, Fcr.cs' fiu; the dialog manager calls it between
+			/// painting a dialog and showing its window): the dialog takes the client and updates, as the manager itself does
+			/// for a modal dialog that it opens (SetClientData, then Update). No line gives the body.
+			/// </summary>
+			public void UpdateDialogElements(IVisualisationDialogIEC dialog, ClientData2 client, IGlobalContext GlobalContext)
+			{
+				if (dialog == null)
+				{
+					return;
+				}
+				((IVisualElementIEC) dialog).SetClientData((IVisuStructClientData) client, GlobalContext);
+				((IVisualElementIEC) dialog).Update(GlobalContext);
+			}
+
+			/// <summary>
+			/// Fits a client's area to its visualisation (AdjustClientArea; the dialog manager hands it a copy of the client's
+			/// PrimaryStore and the focused visualisation's size before it fills a dialog's shade): the area keeps its top left
+			/// and takes the visualisation's size; changed tells whether it differed, index the client's Flags. No line gives
+			/// the body, and the one caller reads none of the results.
+			/// </summary>
+			public void AdjustClientArea(ClientData2 client, VisuPoint visuSize, VisuRectangle area, BoolWrapper changed, ShortWrapper index, IGlobalContext GlobalContext)
+			{
+				short right = (short) (area.TopLeft.X + visuSize.X - 1);
+				short bottom = (short) (area.TopLeft.Y + visuSize.Y - 1);
+				changed.value = area.BottomRight.X != right || area.BottomRight.Y != bottom;
+				area.BottomRight.X = right;
+				area.BottomRight.Y = bottom;
+				index.value = client.Flags;
+			}
+		}
+	}
+}

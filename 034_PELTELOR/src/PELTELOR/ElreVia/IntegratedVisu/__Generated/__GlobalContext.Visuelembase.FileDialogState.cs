@@ -1,0 +1,21 @@
+// The element base library's holder field FileDialogState with its flag IsRegistered: the dialog manager
+// (visuelembase/FbDialogManager.cs, RegisterDialog) sets it when the dialog named "FileOpenSave" is registered, as the
+// other versions set fty.cs' Fes.fgt and Fcr.cs' Epi.erj. No line reads it, names its class or gives it another value,
+// and the constructor (__GlobalContext.2.2.cs) does not create it: it stands here, created with the holder, false at start.
+namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
+{
+	public class FileDialogState
+	{
+		public bool IsRegistered;
+	}
+}
+namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
+{
+	public partial class __GlobalContext
+	{
+		public partial class __Visuelembase
+		{
+			public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FileDialogState FileDialogState = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FileDialogState();
+		}
+	}
+}
