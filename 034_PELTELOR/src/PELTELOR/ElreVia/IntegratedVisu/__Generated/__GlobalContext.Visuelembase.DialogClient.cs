@@ -80,6 +80,17 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 				area.BottomRight.Y = bottom;
 				index.value = client.Flags;
 			}
+
+			/// <summary>
+			/// Whether a client scrolls by touch (old name kpr; FrameVisualElement returns its raw overflow without scroll-bar
+			/// margins where it holds and Daq does not, TouchHandlingElement marks its view dirty by it where Daq does not
+			/// hold). No field of the client data holds it and no line gives the body: the visualisation's touch handling
+			/// setting (IsMultiTouchEnabled, EventFlags.gxp) serves every client.
+			/// </summary>
+			public bool kpr(ClientData2 client, IGlobalContext GlobalContext)
+			{
+				return IsMultiTouchEnabled(GlobalContext);
+			}
 		}
 	}
 }

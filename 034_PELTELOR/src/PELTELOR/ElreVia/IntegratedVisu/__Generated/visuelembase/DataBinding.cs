@@ -85,14 +85,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
         public virtual void Update(IGlobalContext GlobalContext)
         {
             __GlobalContext __globCtx = ((__GlobalContext)(GlobalContext));
-            if (((((this.Version == __globCtx.Visuelembase.Commands.bw) 
-                        && (this.FirstSetting == __globCtx.Visuelembase.Commands.SettingsManager.GetDintValue(__globCtx.Visuelembase.VariableNames.drj.GetString(), __globCtx.Visuelembase.VariableNames.drk, GlobalContext))) 
-                        && (this.Revision == __globCtx.Visuelembase.Commands.Pump.lp(GlobalContext))) 
-                        && (this.SecondSetting == __globCtx.Visuelembase.Commands.SettingsManager.GetDintValue(__globCtx.Visuelembase.VariableNames.dwo.GetString(), __globCtx.Visuelembase.VariableNames.dxd, GlobalContext))) == false)
+            if (((((this.Version == __globCtx.Visuelembase.Commands.Counter) 
+                        && (this.FirstSetting == __globCtx.Visuelembase.Commands.SettingsManager.GetDintValue(__globCtx.Visuelembase.VariableNames.NoPoolObjectsKey.GetString(), __globCtx.Visuelembase.VariableNames.NoPoolObjectsLimit, GlobalContext))) 
+                        && (this.Revision == __globCtx.Visuelembase.Commands.Pump.Capacity(GlobalContext))) 
+                        && (this.SecondSetting == __globCtx.Visuelembase.Commands.SettingsManager.GetDintValue(__globCtx.Visuelembase.VariableNames.PaintbufferSizeKey.GetString(), __globCtx.Visuelembase.VariableNames.PaintbufferLimit, GlobalContext))) == false)
             {
                 // Only a difference in the second setting sets Changed; a change in version,
                 // revision or the first setting refreshes without setting it.
-                if ((this.SecondSetting != __globCtx.Visuelembase.Commands.SettingsManager.GetDintValue(__globCtx.Visuelembase.VariableNames.dwo.GetString(), __globCtx.Visuelembase.VariableNames.dxd, GlobalContext)))
+                if ((this.SecondSetting != __globCtx.Visuelembase.Commands.SettingsManager.GetDintValue(__globCtx.Visuelembase.VariableNames.PaintbufferSizeKey.GetString(), __globCtx.Visuelembase.VariableNames.PaintbufferLimit, GlobalContext)))
                 {
                     // Changed is never cleared here, so it stays true until SetChanged(false) is
                     // called.
@@ -121,10 +121,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
         {
             __GlobalContext __globCtx = ((__GlobalContext)(GlobalContext));
             bool result = false;
-            this.Version = __globCtx.Visuelembase.Commands.bw;
-            this.FirstSetting = __globCtx.Visuelembase.Commands.SettingsManager.GetDintValue(__globCtx.Visuelembase.VariableNames.drj.GetString(), __globCtx.Visuelembase.VariableNames.drk, GlobalContext);
-            this.Revision = __globCtx.Visuelembase.Commands.Pump.lp(GlobalContext);
-            this.SecondSetting = __globCtx.Visuelembase.Commands.SettingsManager.GetDintValue(__globCtx.Visuelembase.VariableNames.dwo.GetString(), __globCtx.Visuelembase.VariableNames.dxd, GlobalContext);
+            this.Version = __globCtx.Visuelembase.Commands.Counter;
+            this.FirstSetting = __globCtx.Visuelembase.Commands.SettingsManager.GetDintValue(__globCtx.Visuelembase.VariableNames.NoPoolObjectsKey.GetString(), __globCtx.Visuelembase.VariableNames.NoPoolObjectsLimit, GlobalContext);
+            this.Revision = __globCtx.Visuelembase.Commands.Pump.Capacity(GlobalContext);
+            this.SecondSetting = __globCtx.Visuelembase.Commands.SettingsManager.GetDintValue(__globCtx.Visuelembase.VariableNames.PaintbufferSizeKey.GetString(), __globCtx.Visuelembase.VariableNames.PaintbufferLimit, GlobalContext);
             return result;
         }
     }

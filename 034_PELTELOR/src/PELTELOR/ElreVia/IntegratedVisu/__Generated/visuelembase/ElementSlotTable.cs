@@ -94,7 +94,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 			Source = clientData;
 			
 			// The threshold comes from a configured setting.
-			Threshold = context.Visuelembase.Commands.SettingsManager.GetDintValue(context.Visuelembase.Dri.dwj.GetString(), context.Visuelembase.Dri.dwk, (IGlobalContext)GlobalContext);
+			Threshold = context.Visuelembase.Commands.SettingsManager.GetDintValue(context.Visuelembase.VariableNames.WebSocketUpdateRateKey.GetString(), context.Visuelembase.VariableNames.WebSocketBufferSize, (IGlobalContext)GlobalContext);
 			
 			// Leaves a safety margin below the configured value. For example, 500 becomes 490,
 			// while 100 becomes 90 and 50 becomes 45. Integer division truncates, so 15 becomes

@@ -2,9 +2,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 {
     /// <summary>
     /// An interface of the element base library (VisuAccess.cs registers one; the converted program holds one).
-    /// It stood nowhere; no caller reads a member through it.
+    /// It stood nowhere; its members are those that VisuElement.cs (moved in from _3S) calls through it, in the callers'
+    /// forms (no line gives their readable names otherwise). Left out with ClientData2, which they take.
     /// </summary>
     public interface IElementStateQuery
     {
+        bool IsElementSelected(ClientData2 client, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+        bool IsElementEnabled(ClientData2 client, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+        bool IsElementVisible(ClientData2 client, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+        bool IsElementInRange(long value, ClientData2 client, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
     }
 }

@@ -316,7 +316,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
                             && (this.LastPropertyState.PropertyId == propertyId)));
                 // On a cache hit, result keeps its initial false instead of returning the earlier
                 // value, so a repeated read within one cycle reports false.
-                if (((__globCtx.Visuelembase.Ear.grj != this.LastPropertyCycle) 
+                if (((__globCtx.Visuelembase.VisuController.CycleCounter != this.LastPropertyCycle) 
                             || (sameState == false)))
                 {
                     result = this.PropertyHandler.GetPropertyValue(state, GlobalContext);
@@ -324,7 +324,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
                 
                 // The cycle and state are stored on every call, hit or miss, so the cache always
                 // reflects the most recent request.
-                this.LastPropertyCycle = __globCtx.Visuelembase.Ear.grj;
+                this.LastPropertyCycle = __globCtx.Visuelembase.VisuController.CycleCounter;
                 this.LastPropertyState = ((ElementState3)(state.__getDeepCopy(GlobalContext)));
             }
             

@@ -27,7 +27,7 @@ public interface IElementPainter : PELTELOR.ElreVia.IntegratedVisu.__Generated.v
 	bool
 	SetTextPair(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString firstText, PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString secondText, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.RenderTarget commandBuffer, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
 	bool
-	ApplyStyle(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementStyle style, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.RenderTarget commandBuffer, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+	ApplyStyle(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TextStyle style, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.RenderTarget commandBuffer, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
 	/// <summary>
 	/// pointCount is passed apart from the PointList and is a short, so one call can name at most
 	/// 32767 points. Unlike DrawPolyline, there is no forceRedraw or closed flag.
@@ -58,7 +58,7 @@ public interface IElementPainter : PELTELOR.ElreVia.IntegratedVisu.__Generated.v
 	/// textFlags is a long.
 	/// </summary>
 	bool
-	DrawText(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots area, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementStyle style, char[] text, bool wordWrap, long textFlags, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2 clientData,
+	DrawText(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots area, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TextStyle style, char[] text, bool wordWrap, long textFlags, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2 clientData,
 	PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.RenderTarget commandBuffer, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
 	/// <summary>
 	/// Identical to FormatText except for the added Ekn source parameter.
@@ -74,7 +74,7 @@ public interface IElementPainter : PELTELOR.ElreVia.IntegratedVisu.__Generated.v
 	/// Same as DrawText plus forceRedraw.
 	/// </summary>
 	bool
-	DrawTextExtended(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots area, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementStyle style, char[] text, bool wordWrap, long textFlags, bool forceRedraw,
+	DrawTextExtended(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots area, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TextStyle style, char[] text, bool wordWrap, long textFlags, bool forceRedraw,
 	PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2 clientData, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.RenderTarget commandBuffer, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
 	/// <summary>
 	/// Same parameter and return types as IVisuStateHandler.MapArea, but a different name. A class

@@ -107,7 +107,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuinputs
                     PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent trackEvent = visuEvent;
                     clientData.InputData.Timers.AttachElement(element, trackEvent, GlobalContext);
                     PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent checkEvent = visuEvent;
-                    bool isEntered = clientData.InputData.Timers.gaz(element, checkEvent, GlobalContext);
+                    bool isEntered = clientData.InputData.Timers.ConfirmPending(element, checkEvent, GlobalContext);
                     if (isEntered)
                     {
                         if (!this.IsElementEnabled(element, visuEvent, GlobalContext))
@@ -116,7 +116,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuinputs
                         }
                     }
                     PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent updateEvent = visuEvent;
-                    clientData.InputData.Timers.bme(element, updateEvent, GlobalContext);
+                    clientData.InputData.Timers.IsAttached(element, updateEvent, GlobalContext);
                     this.UpdateOwnerInfo(visuEvent, clientData, element, elementId, GlobalContext);
                 }
                 handled = this.ProcessMouseAction(visuEvent, clientData, wasCaptured, element, elementId, GlobalContext);
@@ -128,7 +128,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuinputs
                     if (globals.Visuelembase.exs(visuEvent, GlobalContext))
                     {
                         PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent leaveEvent = visuEvent;
-                        clientData.InputData.Timers.bmi(element, leaveEvent, GlobalContext);
+                        clientData.InputData.Timers.DetachElement(element, leaveEvent, GlobalContext);
                     }
                     if (globals.Visuelembase.gbu(visuEvent, GlobalContext))
                     {
@@ -287,7 +287,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuinputs
                 flagSet = secondFlag.value;
                 notFound = !secondFound;
                 flagSet |= notFound;
-                if (flagSet & !clientData.InputData.bbv)
+                if (flagSet & !clientData.InputData.IsVisible)
                 {
                     if (!this.CanReceiveInput(clientData, element, elementId, GlobalContext))
                     {
@@ -302,7 +302,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuinputs
                         {
                             clientData.InputData.Scale = key;
                         }
-                        clientData.InputData.bbv = true;
+                        clientData.InputData.IsVisible = true;
                     }
                 }
             }
@@ -389,7 +389,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuinputs
             bool handled = false;
             if (visuEvent.Source == globals.Cmpvisuhandler.EventKind.akl)
             {
-                if (visuEvent.Flags == PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.WORD_TO_DWORD(globals.Visuelembase.Dri.dvo))
+                if (visuEvent.Flags == PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.WORD_TO_DWORD(globals.Visuelembase.VariableNames.StepOne))
                 {
                     this.ExecuteMouseEnter(clientData, element, elementId, GlobalContext);
                 }

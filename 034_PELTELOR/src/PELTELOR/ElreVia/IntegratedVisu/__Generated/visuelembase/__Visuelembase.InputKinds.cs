@@ -1,0 +1,53 @@
+namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
+{
+	using PELTELOR.ElreVia.ConvertedIECCode;
+	using PELTELOR.ElreVia.VisuGenerated;
+
+	/// <summary>
+	/// The element base library's event and element tests that the input base (visuinputs/VisuFbInputBase2.g.cs) calls
+	/// and no piece held. ProcessMouseAction swallows an event for an input-locked element where it is a mouse event
+	/// (exs), jhs, jht or hpu: the other input kinds of the EventKind run beside exs' MouseDown/MouseUp/MouseMove.
+	/// No line gives their readable names or bodies: written under the old names (IsInputLocked under the callers'
+	/// readable one), in the plainest form of that use; the one-to-one choice of kinds is this build's reading.
+	/// </summary>
+	public partial class __GlobalContext
+	{
+		public partial class __Visuelembase
+		{
+			/// <summary>Whether an event is a key event (old name jhs): the key down and up kinds and the typed text.</summary>
+			public bool jhs(cmpvisuhandler.VisuEvent visuEvent, IGlobalContext GlobalContext)
+			{
+				__GlobalContext context = (__GlobalContext) GlobalContext;
+				return visuEvent.Source == context.Cmpvisuhandler.EventKind.akm
+					|| visuEvent.Source == context.Cmpvisuhandler.EventKind.akn
+					|| visuEvent.Source == context.Cmpvisuhandler.EventKind.KeyText;
+			}
+
+			/// <summary>Whether an event is a double click (old name jht; the input base runs ExecuteMouseDblClick for aki).</summary>
+			public bool jht(cmpvisuhandler.VisuEvent visuEvent, IGlobalContext GlobalContext)
+			{
+				__GlobalContext context = (__GlobalContext) GlobalContext;
+				return visuEvent.Source == context.Cmpvisuhandler.EventKind.aki;
+			}
+
+			/// <summary>Whether an event is one of the drag kinds (old name hpu; bve, bvf, bvg, which the frames and tables take as presses and moves).</summary>
+			public bool hpu(cmpvisuhandler.VisuEvent visuEvent, IGlobalContext GlobalContext)
+			{
+				__GlobalContext context = (__GlobalContext) GlobalContext;
+				return visuEvent.Source == context.Cmpvisuhandler.EventKind.bve
+					|| visuEvent.Source == context.Cmpvisuhandler.EventKind.bvf
+					|| visuEvent.Source == context.Cmpvisuhandler.EventKind.bvg;
+			}
+
+			/// <summary>
+			/// Whether an element's input is locked (IsInputLocked; VisuFbInputBase2.IsElementEnabled, GroupBoxElement and
+			/// GroupElement take no input while it holds, EditBoxInput.HasElementGone counts its element gone by it). No line
+			/// gives its work or a state that locks an element: no element is locked, which keeps every caller's input flow.
+			/// </summary>
+			public bool IsInputLocked(IVisualElementIEC element, IGlobalContext GlobalContext)
+			{
+				return false;
+			}
+		}
+	}
+}
