@@ -8,8 +8,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 
 	/// <summary>
 	/// The element base library's functions on a client that the dialog manager (visuelembase/FbDialogManager.cs) calls
-	/// and no piece held (the other versions fty.cs and Fcr.cs call them under old names, without a body). No line gives
-	/// their bodies: each is written in the plainest form that its callers' use implies. They wait on ClientData2 (left out).
+	/// and no piece held (the other versions fty.cs and Fcr.cs call them under old names, without a body), with the touch
+	/// scrolling test and the visualisation's change mark. No line gives their bodies: each is written in the plainest
+	/// form that its callers' use implies. They wait on ClientData2 and the core holders (left out).
 	/// </summary>
 	public partial class __GlobalContext
 	{
@@ -90,6 +91,18 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 			public bool kpr(ClientData2 client, IGlobalContext GlobalContext)
 			{
 				return IsMultiTouchEnabled(GlobalContext);
+			}
+
+			/// <summary>
+			/// Marks the visualisation changed after an element's transform changed (InvalidateVisu, old kva; the transforms
+			/// of VisualElementsBase.cs and VisuElmtTransparency.cs call it before they transform their points, TabControlElement,
+			/// FrameVisualElement ("delete background") and GroupElement when their update counter changed, before they
+			/// invalidate their rectangles). No line gives its work or what it clears: the visualisation context's IsDirty, which
+			/// no other line sets, takes the mark.
+			/// </summary>
+			public void InvalidateVisu(IGlobalContext GlobalContext)
+			{
+				EventFlags.IsDirty = true;
 			}
 		}
 	}
