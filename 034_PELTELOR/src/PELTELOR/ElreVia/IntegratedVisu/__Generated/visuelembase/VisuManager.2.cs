@@ -434,7 +434,7 @@ public virtual Int16 SetMainVisu(VisuGenerated.IVisuStructClientData clientData,
 					// again leaves the client and its counter alone.
 					if ((((Int64)index) != ((Int64)((ClientData2)clientData).GlobalData.by.GetCurrent(GlobalContext))))
 					{
-						__GLOBALS.Visuelembase.ino(((ClientData2)clientData), null, GlobalContext);
+						__GLOBALS.Visuelembase.ResetFocus(((ClientData2)clientData), null, GlobalContext);
 						((ClientData2)clientData).GlobalData.by.Push(index, GlobalContext);
 						this.RefreshNames(((ClientData2)clientData), GlobalContext);
 						((ClientData2)clientData).GlobalData.by.SetStopPoint(GlobalContext);
