@@ -107,3 +107,25 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 		}
 	}
 }
+// The element base library's holder Dgm: bundledcode.cs' Mzy registers each new instance of itself in gsm when it is set
+// up (arm), and the alarm list (visuelemsalarm/ALLAP_1.Rri.cs) hands the item pool whether gsl is above 0. No line of either
+// tree declares the holder, names its class, reads gsm or gives gsl a value, and the constructor (__GlobalContext.2.2.cs)
+// does not create it: it stands here, created with the holder, under its old names; gsl stays 0.
+namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
+{
+	public class Dgm
+	{
+		public Mzy gsm;
+		public int gsl;
+	}
+}
+namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
+{
+	public partial class __GlobalContext
+	{
+		public partial class __Visuelembase
+		{
+			public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dgm Dgm = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dgm();
+		}
+	}
+}

@@ -48,6 +48,21 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 			{
 				return false;
 			}
+
+			/// <summary>
+			/// The area that an event brings (old names fdr and gaf; VisualElementBase.ShowTooltip and visuelembase.5.cs take
+			/// the tooltip event's area with the display mode before they store and redraw it, and __GlobalContext.3.cs reads
+			/// the client's stores with it). No line gives the body: the event's own Area is copied into the rectangle; the mode,
+			/// which no line shows read, is handed on unread.
+			/// </summary>
+			public void fdr(cmpvisuhandler.VisuEvent visuEvent, short mode, cmpvisuhandler.VisuRectangle area, IGlobalContext GlobalContext)
+			{
+				if (visuEvent == null || visuEvent.Area == null)
+				{
+					return;
+				}
+				area.__MOVE(visuEvent.Area, GlobalContext);
+			}
 		}
 	}
 }

@@ -229,7 +229,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
             short _prj_visuelembase_Uzt_2_uzx_cnt_0 = 0;
             short _prj_visuelembase_Uzt_2_uzx_remainingcnt_0 = 0;
             _prj_visuelembase_Uzt_2_uzx_cnt_0 = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(__globalContext.Stringutils.eba(gvg.value, GlobalContext));
-            _prj_visuelembase_Uzt_2_uzx_src_0 = __globalContext.Visuelembase.emg(__globalContext.Visuelembase.Commands.SystemName.value, gvg.value, GlobalContext);
+            _prj_visuelembase_Uzt_2_uzx_src_0 = __globalContext.Visuelembase.fsa(__globalContext.Visuelembase.Commands.SystemName.value, gvg.value, GlobalContext);
             _prj_visuelembase_Uzt_2_uzx_remainingcnt_0 = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(__globalContext.Visuelembase.GetStringLength(_prj_visuelembase_Uzt_2_uzx_src_0, GlobalContext));
             if (_prj_visuelembase_Uzt_2_uzx_remainingcnt_0 > ((short) 0))
             {

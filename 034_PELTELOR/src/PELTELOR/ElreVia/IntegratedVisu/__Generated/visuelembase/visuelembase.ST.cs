@@ -181,7 +181,7 @@ public class ScrollBarElement : IActivatable
     Slider.Counters.Layer = (short)0;
     Slider.ValueVariable = ScrollLink;
     // The link value is 4 passed through the INT_TO_DWORD conversion and masked to 32 bits.
-    ScrollLink.dg = (PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.INT_TO_DWORD((short)4)&0xFFFFFFFF)&0xFFFFFFFF;
+    ScrollLink.RawValue = (PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.INT_TO_DWORD((short)4)&0xFFFFFFFF)&0xFFFFFFFF;
     Slider.SetModified(true ,GlobalContext);
     Slider.Masks.ColorMaskHigh = (__ctxt.Visuelembase.Commands.Style.GetColor(__ctxt.Visuelembase.StyleKeys.ElementControlColor.GetString() ,4292137160L ,(PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)null ,(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext)&0xFFFFFFFF)&0xFFFFFFFF;
     Slider.MinValue = 0.0f;

@@ -1,0 +1,43 @@
+namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
+{
+	using PELTELOR.ElreVia.ConvertedIECCode;
+	using PELTELOR.ElreVia.VisuGenerated;
+
+	public partial class __GlobalContext
+	{
+		public partial class __Visuelembase
+		{
+			/// <summary>
+			/// The element slots that one element takes (old name kyj; DialogElementCounter sums it over the elements of each
+			/// dialog, as GetElementCount's callers keep "the sum over the dialogs"): one for the element, and, for an element
+			/// that is itself a visualisation, one more for each element that it holds. No line gives the body.
+			/// </summary>
+			public int kyj(IVisualElementIEC element, IGlobalContext GlobalContext)
+			{
+				IVisualisationIEC visualisation = element as IVisualisationIEC;
+				if (visualisation == null)
+				{
+					return element == null ? 0 : 1;
+				}
+				return 1 + (int) GetElementCount(visualisation, GlobalContext);
+			}
+
+			/// <summary>
+			/// The largest element count of the first count visualisations (old name kyg; ElementCountTracker keeps the largest
+			/// that it is handed, "the largest count of the registered visualisations"). No line gives the body.
+			/// </summary>
+			public int kyg(IVisualisationIEC[] visualisations, short count, IGlobalContext GlobalContext)
+			{
+				int largest = 0;
+				for (int index = 0; visualisations != null && index < count && index < visualisations.Length; index++)
+				{
+					if (visualisations[index] != null)
+					{
+						largest = System.Math.Max(largest, (int) GetElementCount(visualisations[index], GlobalContext));
+					}
+				}
+				return largest;
+			}
+		}
+	}
+}
