@@ -104,6 +104,17 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 			{
 				EventFlags.IsDirty = true;
 			}
+
+			/// <summary>
+			/// Makes a client the one that the host's drawing works for (old name dsp; GuardTypes.Draw and RenderTarget's
+			/// overflow command hand it their client before the background is drawn through the host, which takes no client).
+			/// No line gives the body: the visualisation context's FontCache, which __GlobalContext.3.2.cs sets to the client
+			/// for the nested element call in the same way, takes it.
+			/// </summary>
+			public void dsp(ClientData2 client, IGlobalContext GlobalContext)
+			{
+				EventFlags.FontCache = client;
+			}
 		}
 	}
 }

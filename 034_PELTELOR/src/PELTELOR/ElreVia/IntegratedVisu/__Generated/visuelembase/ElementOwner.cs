@@ -8,12 +8,15 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
     /// manager hands it on and has it refresh (fty.cs calls cpz on a Cql where the _3S FbDialogManager calls HandleAction;
     /// the dialog Mpq implements cpz where VisualDialog, its other version, has UpdateClientData, the same refresh of the
     /// child and reset of the paint state). ctu/ctv are GetPaintFlags/CreateDialogState, the members of VisualDialog at the
-    /// places and in the forms of Mpq's ctu/ctv.
+    /// places and in the forms of Mpq's ctu/ctv. UpdateGroupElement is the one that VisualContainer calls on a visualisation that
+    /// is an ElementOwner where it renders the element array itself otherwise (its old name there RenderSelf): VisualDialog's
+    /// member of that form, which hands its child the client's container to edit.
     /// </summary>
     public interface ElementOwner
     {
         bool UpdateClientData(IGlobalContext GlobalContext);
         long GetPaintFlags(ClientData2 clientData, VisualElementState state1, VisualElementState state2, long flags, long mode, short[] stack, IVisualElementIEC element, short primarySlot, short secondarySlot, short level, IGlobalContext GlobalContext);
         ZoomableElement CreateDialogState(ClientData2 clientData, IGlobalContext GlobalContext);
+        void UpdateGroupElement(IGlobalContext GlobalContext);
     }
 }

@@ -348,7 +348,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
                 owner = visualisation as ElementOwner;
                 if (owner != null)
                 {
-                    owner.RenderSelf(GlobalContext);
+                    owner.UpdateGroupElement(GlobalContext);
                 }
                 else
                 {

@@ -63,6 +63,26 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 				}
 				area.__MOVE(visuEvent.Area, GlobalContext);
 			}
+
+			/// <summary>
+			/// Whether the event at the queue's head is taken (old name gxk; VisuEventProvider hands back no event where it does
+			/// not hold). No line gives the body: the event's own IsActive.
+			/// </summary>
+			public bool gxk(cmpvisuhandler.VisuEvent visuEvent, IGlobalContext GlobalContext)
+			{
+				return visuEvent.IsActive;
+			}
+
+			/// <summary>
+			/// An element's visibility and enabling (QueryElementState; VisualContainer renders an element of its array only
+			/// where both hold). No line gives the body or a state of the element that hides or disables it here: an element
+			/// that stands is visible and enabled.
+			/// </summary>
+			public void QueryElementState(IVisualElementIEC element, BoolWrapper isVisible, BoolWrapper isEnabled, IGlobalContext GlobalContext)
+			{
+				isVisible.value = element != null;
+				isEnabled.value = element != null;
+			}
 		}
 	}
 }
