@@ -30,3 +30,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
     {
     }
 }
+namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
+{
+    /// <summary>
+    /// The interface that TextVariableElement implements beside IVariableResetter and IGenericSetterProvider. It stands
+    /// nowhere, and no line calls a member through it or casts to it: it stands with none, as a marker.
+    /// </summary>
+    public interface IVisuFbAnalyzeTextVarsConverted
+    {
+    }
+}

@@ -2,7 +2,6 @@ using System.Windows.Forms;
 using System.Xml.Serialization;
 using PELTELOR.ElreVia.VisuGenerated;
 using PELTELOR.ElreVia.ConvertedIECCode;
-using ScriptComponent = PELTELOR.ElreVia.VisuComponent.ScriptComponent;
 using __Predefined = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined;
 namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
     /// <summary>
