@@ -115,6 +115,48 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 			{
 				EventFlags.FontCache = client;
 			}
+
+			/// <summary>
+			/// The date and time parts into a date/time value (old name jlm; the date/time text's Initialize converts the parts
+			/// that GetSystemTime read into its Time, WriteTimer the parts that it is handed, with its UTC offset, which it reads
+			/// back). No line gives the body: the parts are copied field by field (Milliseconds into Millisecond), the finer parts
+			/// start at 0 (WriteTimer sets Microsecond itself after the call), and the offset is the value's UtcOffset.
+			/// </summary>
+			public void jlm(SysTimeDate time, systimertc.SystemTimeDateValues values, ShortWrapper utcOffset, IGlobalContext GlobalContext)
+			{
+				time.Year = values.Year;
+				time.Month = values.Month;
+				time.Day = values.Day;
+				time.Hour = values.Hour;
+				time.Minute = values.Minute;
+				time.Second = values.Second;
+				time.Millisecond = values.Milliseconds;
+				time.Microsecond = 0;
+				time.Nanosecond = 0;
+				time.DayOfWeek = values.DayOfWeek;
+				time.DayOfYear = values.DayOfYear;
+				time.UtcOffset = utcOffset.value;
+			}
+
+			/// <summary>
+			/// A date/time value into its parts (old name fwu; DynamicValue.ReadVariable fills the caller's parts and the
+			/// microsecond and nanosecond wrappers from the value that CreateValue gives). No line gives the body: jlm's copy
+			/// the other way.
+			/// </summary>
+			public void fwu(SysTimeDate source, systimertc.SystemTimeDateValues values, IntWrapper microsecond, IntWrapper nanosecond, IGlobalContext GlobalContext)
+			{
+				values.Year = source.Year;
+				values.Month = source.Month;
+				values.Day = source.Day;
+				values.Hour = source.Hour;
+				values.Minute = source.Minute;
+				values.Second = source.Second;
+				values.Milliseconds = source.Millisecond;
+				values.DayOfWeek = source.DayOfWeek;
+				values.DayOfYear = source.DayOfYear;
+				microsecond.value = source.Microsecond;
+				nanosecond.value = source.Nanosecond;
+			}
 		}
 	}
 }
