@@ -2,17 +2,53 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 {
     // The types that the painter interfaces of visuinterfaces.cs (IElementPainter.FormatTextWithSource's source,
     // IAdvancedElementPainter.DrawFrame's settings, IElementGroup.MoveElement's bounds) take and that stand nowhere.
-    // No line implements or calls those members, reads a member of these types or gives them readable names: they
-    // stand under the names that the interfaces give them, with no members.
+    // No line implements or calls those members or gives them readable names: they stand under the names that the
+    // interfaces give them, Ekn and ScaledRect with no members (none is read), Ds with the three colours that the
+    // lists read and write.
 
     /// <summary>The text source that IElementPainter.FormatTextWithSource takes beside FormatText's arguments.</summary>
     public class Ekn
     {
     }
 
-    /// <summary>The frame settings that IAdvancedElementPainter.DrawFrame takes.</summary>
+    /// <summary>
+    /// The frame colours that IAdvancedElementPainter.DrawFrame takes (the meters' arc painter, visuelemmeter/arc.cs, takes it
+    /// in the same place of the same form): the list and the combo box (Ngi, Mcg) set tw from the style's
+    /// Element-Control-Color, lh from its -Bright form and afj from lh, and deep-copy it; the alarm table reads tw. No line
+    /// gives their readable names or another member: the three colours under their old names, created at 0 and copied.
+    /// </summary>
     public class Ds
     {
+        public long tw;
+        public long lh;
+        public long afj;
+
+        public Ds(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+        {
+            this.__init(GlobalContext);
+        }
+
+        public virtual void __init(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+        {
+            this.tw = 0L;
+            this.lh = 0L;
+            this.afj = 0L;
+        }
+
+        public virtual object __getDeepCopy(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+        {
+            Ds copy = new Ds(GlobalContext);
+            copy.__MOVE(this, GlobalContext);
+            return copy;
+        }
+
+        public virtual void __MOVE(object obj, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+        {
+            Ds source = (Ds)obj;
+            this.tw = source.tw;
+            this.lh = source.lh;
+            this.afj = source.afj;
+        }
     }
 
     /// <summary>The bounds that IElementGroup.MoveElement takes with an element's rectangle and position.</summary>
