@@ -28,12 +28,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 
 			/// <summary>
 			/// Takes a restored input state (RestoreAnimation; the dialog manager calls it right after it copies the state
-			/// saved at the dialog's opening back into the client's InputData.Animation, before the close callbacks): the
-			/// client's input data is marked changed, so the next cycle runs on the restored state. No line gives the body.
+			/// saved at the dialog's opening back into the client's InputData.Animation, before the close callbacks). No line
+			/// gives its work: the assignment before the call restores the state, and nothing further is done.
 			/// </summary>
 			public void RestoreAnimation(ClientData2 client, IGlobalContext GlobalContext)
 			{
-				client.InputData.IsDirty = true;
 			}
 
 			/// <summary>

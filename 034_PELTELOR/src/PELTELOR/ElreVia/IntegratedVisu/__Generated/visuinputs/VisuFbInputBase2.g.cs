@@ -116,7 +116,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuinputs
                         }
                     }
                     PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent updateEvent = visuEvent;
-                    clientData.InputData.Timers.IsAttached(element, updateEvent, GlobalContext);
+                    clientData.InputData.Timers.DetachElement(element, updateEvent, GlobalContext);
                     this.UpdateOwnerInfo(visuEvent, clientData, element, elementId, GlobalContext);
                 }
                 handled = this.ProcessMouseAction(visuEvent, clientData, wasCaptured, element, elementId, GlobalContext);
@@ -128,7 +128,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuinputs
                     if (globals.Visuelembase.exs(visuEvent, GlobalContext))
                     {
                         PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent leaveEvent = visuEvent;
-                        clientData.InputData.Timers.DetachElement(element, leaveEvent, GlobalContext);
+                        clientData.InputData.Timers.ReleaseElement(element, leaveEvent, GlobalContext);
                     }
                     if (globals.Visuelembase.gbu(visuEvent, GlobalContext))
                     {
@@ -287,7 +287,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuinputs
                 flagSet = secondFlag.value;
                 notFound = !secondFound;
                 flagSet |= notFound;
-                if (flagSet & !clientData.InputData.IsVisible)
+                if (flagSet & !clientData.InputData.IsDirty)
                 {
                     if (!this.CanReceiveInput(clientData, element, elementId, GlobalContext))
                     {
@@ -302,7 +302,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuinputs
                         {
                             clientData.InputData.Scale = key;
                         }
-                        clientData.InputData.IsVisible = true;
+                        clientData.InputData.IsDirty = true;
                     }
                 }
             }
