@@ -9,17 +9,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
     /// to the capacity that the client manager hands to Initialize; Addinfinite, or a rectangle beyond the capacity, makes
     /// the whole client invalid. It stood nowhere and is written from its callers, with the members that they call.
     /// </summary>
-    public class ElementText
+    public partial class ElementText
     {
         public VisuRectangle[] Rectangles;
         public short Count;
         public bool IsInfinite;
-        /// <summary>
-        /// The flag that SetClipping sets and IsRedrawSuppressed reads (old names ckx/ckw, Gko.cs): no line gives its
-        /// readable name or where it is set true; the element handler and the dialog manager clear it before a cycle's
-        /// invalidation and skip their update-rectangle pass while it holds.
-        /// </summary>
-        public bool RedrawSuppressed;
 
         public ElementText(IGlobalContext GlobalContext)
         {
@@ -31,7 +25,6 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
             this.Rectangles = new VisuRectangle[0];
             this.Count = 0;
             this.IsInfinite = false;
-            this.RedrawSuppressed = false;
         }
 
         public virtual object __getDeepCopy(IGlobalContext GlobalContext)
@@ -89,22 +82,34 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
         }
 
         /// <summary>
-        /// Sets the redraw-suppressed flag (SetClipping, old ckx; VisualElementHandler.RefreshClientState and
-        /// FbDialogManager call it with false). No line gives its body: the setter of the flag that IsRedrawSuppressed reads.
+        /// Invalidates a rectangle with flags and a bool (old name cvx; no line gives its readable name): the element
+        /// handler hands it the animated focus frame's stored rectangles, grown by the frame's margin, with 0 and true,
+        /// where the other callers call Invalidate and cdu. The invalid area keeps rectangles only: the rectangle is invalidated.
         /// </summary>
-        public virtual void SetClipping(bool suppressed, IGlobalContext GlobalContext)
+        public virtual void cvx(VisuRectangle rect, long flags, bool force, IGlobalContext GlobalContext)
         {
-            this.RedrawSuppressed = suppressed;
+            this.Invalidate(rect, GlobalContext);
         }
 
+        /// <summary>Whether the client's redraw is suppressed: SetClipping sets it.</summary>
+        public bool RedrawSuppressed;
+
         /// <summary>
-        /// Whether the redraw is suppressed (IsRedrawSuppressed, old ckw; VisualElementHandler and FbDialogManager skip
-        /// GetUpdateRects and Update while it holds, unless a full redraw is forced). No line gives its body: the getter
-        /// of the flag that SetClipping sets.
+        /// Whether the client's redraw is suppressed (old ckw; the element handler and the dialog manager skip the
+        /// visualisation's GetUpdateRects and Update while it is). No line gives its body: it reports what SetClipping set.
         /// </summary>
         public virtual bool IsRedrawSuppressed(IGlobalContext GlobalContext)
         {
             return this.RedrawSuppressed;
+        }
+
+        /// <summary>
+        /// Sets whether the client's redraw is suppressed (old ckx; the element handler's RefreshClientState and the dialog
+        /// manager call it with false). No line gives its body: the flag that IsRedrawSuppressed reports.
+        /// </summary>
+        public virtual void SetClipping(bool suppressed, IGlobalContext GlobalContext)
+        {
+            this.RedrawSuppressed = suppressed;
         }
 
         public virtual void Addinfinite(IGlobalContext GlobalContext)
@@ -112,6 +117,28 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
             this.IsInfinite = true;
             this.Count = 0;
         }
+
+        /// <summary>
+        /// Begins a paint of the whole element (old names bzv and bzw; no line gives their readable names or bodies): the list
+        /// (ScrollListElement.8, ComboBoxIntegerElement, Len) and the alarm table (AlarmElement.4) bracket a paint with them
+        /// while they add the paint flag All (16) and drop it after. Inside the bracket the whole client counts as invalid,
+        /// so every piece tested against this area is drawn; bzw gives back the area that stood before.
+        /// </summary>
+        public virtual void bzv(IGlobalContext GlobalContext)
+        {
+            this.savedCount = this.Count;
+            this.savedInfinite = this.IsInfinite;
+            this.IsInfinite = true;
+        }
+
+        public virtual void bzw(IGlobalContext GlobalContext)
+        {
+            this.Count = this.savedCount;
+            this.IsInfinite = this.savedInfinite;
+        }
+
+        private short savedCount;
+        private bool savedInfinite;
 
         public virtual void Reset(IGlobalContext GlobalContext)
         {
