@@ -70,6 +70,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 				{
 					HasRun = true;
 				}
+
+				/// <summary>
+				/// The refresh after a configuration change (old name gse; DataBinding.Refresh calls it after it takes a new
+				/// snapshot of the element count, the pool's capacity and the two settings). No line gives its body.
+				/// </summary>
+				public virtual void gse(IGlobalContext GlobalContext)
+				{
+				}
 			}
 		}
 	}

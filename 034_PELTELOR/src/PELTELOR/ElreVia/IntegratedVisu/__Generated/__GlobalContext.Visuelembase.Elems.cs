@@ -109,16 +109,6 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 			}
 
 			/// <summary>
-			/// Called by FrameVisualElement, GroupElement and TabControlElement where they "delete background" before a
-			/// repaint (old name kva, renamed InvalidateVisu; VisualElementsBase's transform runs it where ReferenceTransform
-			/// runs kva). No line shows what it clears or hands back: the callers invalidate their area themselves on the
-			/// lines after, so the body is empty.
-			/// </summary>
-			public void InvalidateVisu(IGlobalContext GlobalContext)
-			{
-			}
-
-			/// <summary>
 			/// Tells a frame's screen that it is no longer the current one (old name ino; no line gives its readable name or
 			/// body): FrameVisualElement calls it, "notify old visu of inactive state", before it moves its start index to
 			/// the new screen, which it makes current with SetVisuFlagsInternal(DefaultOneAlt (1), 1); the old screen's flag
@@ -158,41 +148,6 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 			}
 
 			/// <summary>
-			/// The client data size that a child element adds (old name kyj; no line gives its readable name or body):
-			/// GroupElement adds it up over its children. No interface declares an element's additional client data
-			/// size, so a child adds none.
-			/// </summary>
-			public int kyj(PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC element, IGlobalContext GlobalContext)
-			{
-				return 0;
-			}
-
-			/// <summary>
-			/// The client data size that the screens of a frame add (old name kyg; no line gives its readable name or body):
-			/// FrameVisualElement's, kyj added up over the first count screens, as GroupElement adds it over its children.
-			/// </summary>
-			public int kyg(PELTELOR.ElreVia.VisuGenerated.IVisualisationIEC[] elements, short count, IGlobalContext GlobalContext)
-			{
-				int total = 0;
-				for (int index = 0; index < count; index++)
-				{
-					total += kyj(elements[index], GlobalContext);
-				}
-				return total;
-			}
-
-			/// <summary>
-			/// Whether the client scrolls by touch (old name kpr; no line gives its readable name or body, and no field of
-			/// the client data holds it): FrameVisualElement repaints a captured frame and leaves out the scroll bar margins
-			/// where it holds and Daq (touch with scroll bars) does not. The setting General.TouchhandlingFlags, as
-			/// IsMultiTouchEnabled reads it, for every client.
-			/// </summary>
-			public bool kpr(ClientData2 data, IGlobalContext GlobalContext)
-			{
-				return IsMultiTouchEnabled(GlobalContext);
-			}
-
-			/// <summary>
 			/// Refreshes a client's frame (old name kuw; no line gives its readable name or body): FrameVisualElement's
 			/// RefreshFrame calls it with the client data and null before ApplyFrameUpdate, which does the frame's work.
 			/// No line shows more, so the body is empty.
@@ -220,15 +175,6 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 			public bool ldv(VisuEvent inputEvent, PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC child, bool enabled, IGlobalContext GlobalContext)
 			{
 				return enabled && child.HandleInput(inputEvent, GlobalContext);
-			}
-
-			/// <summary>
-			/// Whether an element's input is locked (GroupElement, GroupBoxElement, VisuFbInputBase2, EditBoxInput; the
-			/// old gac; no line gives its body or shows where such a lock is kept): no element is locked.
-			/// </summary>
-			public bool IsInputLocked(object element, IGlobalContext GlobalContext)
-			{
-				return false;
 			}
 
 			/// <summary>

@@ -77,15 +77,6 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 			}
 
 			/// <summary>
-			/// Whether a client handle names a client (old hae): the client cursor fetches the client only when it does, and
-			/// sets the handle to -1 where there is no event; VisuController dispatches a queued event only then.
-			/// </summary>
-			public bool hae(short clientHandle, IGlobalContext GlobalContext)
-			{
-				return clientHandle >= 0;
-			}
-
-			/// <summary>
 			/// Paints the visualisation, or the dialog host, with the paint flags (old hgx; VisualElementHandler.ForwardToVisuElement:
 			/// 4 before the pass, 65536, 3, and the dialog host's 458760 and 11 after it), each bound to the client first, as the
 			/// handler binds them before it updates them. argument is the first dialog slot that the handler hands with the host;
