@@ -112,12 +112,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm {
             System.Boolean offsetChanged = false;
             System.Int32 offset = 0;
             // When both conditions hold, the whole update is skipped and nothing is refreshed.
-            if ((IsEditable(GlobalContext) & Data.ViewRange.ddl)) {
+            if ((IsEditable(GlobalContext) & Data.ViewRange.IsOpen)) {
                 return result;
             } 
             tableData = GetTableData(GlobalContext);
             // The scroll state is refreshed from the current data count before any layout work.
-            if (SelectionState.ListControl.vfu) {
+            if (SelectionState.ListControl.IsPressed) {
                 BoolWrapper visible = new BoolWrapper(false);
                 short visibleRowCount = ComputeVisibleRowCount(visible, GlobalContext);
                 Rows.UpdateScrollState(tableData.GetDataCount(GlobalContext), visibleRowCount, GlobalContext);

@@ -233,14 +233,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
                 // again for index 0.
                 if ((ActiveRow != -1)) {
                     
-                    context.Visuelembase.Commands.Pump.SetItem(ActiveRow, (0 < context.Visuelembase.EventFlags.isi), GlobalContext);
+                    context.Visuelembase.Commands.Pump.SetItem(ActiveRow, (0 < context.Visuelembase.EventFlags.Priority), GlobalContext);
                     
                     ActiveRow = 0;
                 }
                 
                 if ((FocusColumnIndex != -1)) {
                     
-                    context.Visuelembase.Commands.Pump.SetItem(FocusColumnIndex, (0 < context.Visuelembase.EventFlags.isi), GlobalContext);
+                    context.Visuelembase.Commands.Pump.SetItem(FocusColumnIndex, (0 < context.Visuelembase.EventFlags.Priority), GlobalContext);
                     
                     FocusColumnIndex = 0;
                 }

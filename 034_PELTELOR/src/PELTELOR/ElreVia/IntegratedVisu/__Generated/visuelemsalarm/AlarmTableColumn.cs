@@ -95,7 +95,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 			{
 				if(!((int) this.ClientDataHandle == (int) -1))
 				{
-					_GC.Visuelembase.Commands.Pump.SetItem((int) this.ClientDataHandle, (bool) ((int) 0 < (int) _GC.Visuelembase.EventFlags.isi), (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext) GlobalContext);
+					_GC.Visuelembase.Commands.Pump.SetItem((int) this.ClientDataHandle, (bool) ((int) 0 < (int) _GC.Visuelembase.EventFlags.Priority), (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext) GlobalContext);
 					this.ClientDataHandle = (int) 0;
 				}
 			}

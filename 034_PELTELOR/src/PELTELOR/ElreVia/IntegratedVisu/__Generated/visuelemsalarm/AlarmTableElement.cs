@@ -2003,7 +2003,7 @@ public void SetErrorText(string stError)
 		PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint unitSize = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
 		result = GetItemRectPair( scaled, GlobalContext);
 		
-		result.TopLeft = globals.Visuelembase.Cbj(result.TopLeft, this.GetMargin( scaled, GlobalContext), GlobalContext);
+		result.TopLeft = globals.Visuelembase.AddPoints(result.TopLeft, this.GetMargin( scaled, GlobalContext), GlobalContext);
 		
 		unitSize = CreateUnitSize(GlobalContext);
 		if ( this.IsSelectable(GlobalContext) ) { 
@@ -2877,7 +2877,7 @@ public void SetErrorText(string stError)
 		visuEvent = stepCommand.Info;
 		
 		if ( stepCommand.HasMove ) {
-			movement = globals.Visuelembase.Cal( stepCommand, this.Data.GlobalData.ChartMath.bio(GlobalContext), GlobalContext);
+			movement = globals.Visuelembase.Cal( stepCommand, this.Data.GlobalData.ChartMath.GetDrawContext(GlobalContext), GlobalContext);
 			
 			movement.X = (short) (0 - movement.X);
 			
@@ -2992,7 +2992,7 @@ public void SetErrorText(string stError)
 			
 			// The corner converted by nly is subtracted, then x and y are added. OnItemRendered
 			// passes the negated margin for x and y.
-			newInvalidateBounds.elz( -SelectionState.ListControl.Tooltip.ForwardIndex(boundRight, GlobalContext) + x, -SelectionState.ListControl.Tooltip.ForwardCount(boundBottom, GlobalContext) + y, (float) ( SelectionState.ListControl.Tooltip.ekq ), (float) ( SelectionState.ListControl.Tooltip.ekr ), (float) ( SelectionState.ListControl.Tooltip.ekx ), (float) ( SelectionState.ListControl.Tooltip.eky ), GlobalContext);
+			newInvalidateBounds.SetWithDivisors( -SelectionState.ListControl.Tooltip.ForwardIndex(boundRight, GlobalContext) + x, -SelectionState.ListControl.Tooltip.ForwardCount(boundBottom, GlobalContext) + y, (float) ( SelectionState.ListControl.Tooltip.ScaleX ), (float) ( SelectionState.ListControl.Tooltip.ScaleY ), (float) ( SelectionState.ListControl.Tooltip.GainX ), (float) ( SelectionState.ListControl.Tooltip.GainY ), GlobalContext);
 			
 			Data.GlobalData.ChartMath.CloneSummary( newInvalidateBounds, GlobalContext);
 		}

@@ -416,7 +416,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 			HasMultiLineText_2 = false;
 			if (!(OwnGlobalContext.Visuelembase.Daq(GlobalContext)))
 			{
-				HasMultiLineText_2 = OwnGlobalContext.Visuelembase.Cdz(GlobalContext);
+				HasMultiLineText_2 = OwnGlobalContext.Visuelembase.IsMultiTouchEnabled(GlobalContext);
 			}
 			HasMultiLineText = HasMultiLineText_2;
 			return HasMultiLineText;

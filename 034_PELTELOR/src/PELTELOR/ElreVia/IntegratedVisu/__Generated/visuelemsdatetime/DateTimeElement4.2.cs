@@ -172,7 +172,7 @@ tmp = dummy15.value;
                 tmp_out.value = tmp;
                 // The color comes from the MainElementColor style key rather than a fixed
                 // DatePicker key, so it follows the theme's main element color.
-                Style.Element.Appearance.Counter = (uint)(lGlobalContext.Visuelembase.Commands.Style.GetColor(lGlobalContext.Visuelembase.StyleKeys.MainElementColor.GetString(), 4288256409, tmp_out, GlobalContext));
+                Style.Element.Appearance.Counter = (uint)(lGlobalContext.Visuelembase.Commands.Style.GetColor(lGlobalContext.Visuelembase.StyleKeys.ElementControlColor.GetString(), 4288256409, tmp_out, GlobalContext));
                 tmp = tmp_out.value;
 }
             }

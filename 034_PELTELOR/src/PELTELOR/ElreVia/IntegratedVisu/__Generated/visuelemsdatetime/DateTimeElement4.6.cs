@@ -440,7 +440,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
                                                 if ((this.HitTestCell(index, shape, point, GlobalContext) 
                                                             != 0)) {
                                                     this.Data.InputData.Scale = 2;
-                                                    this.Data.InputData.bbv = true;
+                                                    this.Data.InputData.IsDirty = true;
                                                     handled = true;
                                                     eventRaised = (eventRaised || globals.Visuelembase.EndInputHandling((handled & !eventRaised), ((VisuEvent)(structEvent)), this.Data, this, GlobalContext));
                                                     return handled;
@@ -458,7 +458,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
                                             if (Calendar.IsHeld) {
                                                 if (this.TryDrawCell(point, GlobalContext)) {
                                                     this.Data.InputData.Scale = 2;
-                                                    this.Data.InputData.bbv = true;
+                                                    this.Data.InputData.IsDirty = true;
                                                     handled = true;
                                                     eventRaised = (eventRaised || globals.Visuelembase.EndInputHandling((handled & !eventRaised), ((VisuEvent)(structEvent)), this.Data, this, GlobalContext));
                                                 }

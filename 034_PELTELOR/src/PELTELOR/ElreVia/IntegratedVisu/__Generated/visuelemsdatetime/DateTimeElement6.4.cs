@@ -287,7 +287,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 					if (__global.Visuelemsdatetime.IsPointInRect(point, Host.Footer.Position, GlobalContext)) { 
 						CurrentValue = __Predefined.__ConversionFunctions.INT_TO_UINT(GetCurrentValue(GlobalContext)) & 0xFFFF;
 						result = Host.Footer.HandleInput(visuEvent, GlobalContext);
-						Data.InputData.cuf = true;
+						Data.InputData.IsEnabled = true;
 
 						// For these styles a picked date is taken over only when its year is
 						// nonzero and it differs from the stored day, month or year.

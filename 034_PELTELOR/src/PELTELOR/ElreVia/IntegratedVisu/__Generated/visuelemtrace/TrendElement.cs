@@ -117,7 +117,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
 			TrendElement f = (TrendElement)obj;
 			Graph = (FPlotBlock)f.Graph.__getDeepCopy( GlobalContext);
 			LineCount = f.LineCount;
-			ipi = (visuelembase.ElementHandle)f.ipi.__getDeepCopy( GlobalContext);
+			Toggle = (ElementFlags2)f.Toggle.__getDeepCopy( GlobalContext);
 			Data = f.Data;
 			tooltip = (ElementTexts)f.tooltip.__getDeepCopy( GlobalContext);
 			Visualisation = f.Visualisation;
@@ -136,7 +136,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
 			FillColor = f.FillColor;
 			BackColor = f.BackColor;
 			IsEnabled = f.IsEnabled;
-			qvy = (Rect)f.qvy.__getDeepCopy( GlobalContext);
+			Bounds = (ShapePoint)f.Bounds.__getDeepCopy( GlobalContext);
 			Bounds = (ShapePoint)f.Bounds.__getDeepCopy( GlobalContext);
 			IsDirty = f.IsDirty;
 			WorkingRect = (ChildSlots)f.WorkingRect.__getDeepCopy( GlobalContext);
@@ -954,7 +954,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
             base.Update( GlobalContext);
             if (xrightbound)
             {
-                Graph.ElementBase = (ShapePoint)(qvy.__getDeepCopy(GlobalContext));
+                Graph.ElementBase = (ShapePoint)(Bounds.__getDeepCopy(GlobalContext));
             }
             ShowGraph = true;
             if (!(f.Visuelembase.Constants2.NullObject == Trace))
@@ -1123,7 +1123,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
             }
             if (f.Visuelembase.Constants2.NullObject != ChildElements.StartTime)
             {
-                ChildElements.StartTime.rzk(10 < TraceData.rva, GlobalContext);
+                ChildElements.StartTime.SetEnabled(10 < TraceData.CountDataPoints, GlobalContext);
             }
             // The snapshot of ces taken here is what HasStateChanged tests for 30440 on the next
             // pass.
@@ -1186,7 +1186,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
             if (f.Visuelembase.Constants2.NullObject != ChildElements.StartTime)
 			{
 				ChildElements.StartTime.SetSource(ElementSink, GlobalContext);
-				ChildElements.StartTime.rzq(true, GlobalContext);
+				ChildElements.StartTime.SetAbsolute(true, GlobalContext);
 				ChildElements.StartTime.SetAbsoluteTimestamps(1 == TimeSettings.mode, GlobalContext);
 				ChildElements.StartTime.SetTimeMode(ShowTimeStamps, f.Visuelembase.sdh(AxisGeometry.GetColors(GlobalContext), GlobalContext), f.Visuelembase.sdi(AxisGeometry.GetLineStyle(GlobalContext), GlobalContext), GlobalContext);
 			}

@@ -209,13 +209,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 				if (ChartState.IsAnimated)  // IF
 				{
 					// When no AllowZoom variable is bound, zoom is allowed by default.
-					if ((object)AnimationRoot.Options.AllowZoom == global.Visuelembase.Constants2.NullObject)  // IF
+					if ((object)AnimationRoot.Series.ValueSource == global.Visuelembase.Constants2.NullObject)  // IF
 					{
 						apply = true;  // BOOL
 					}
 					else
 					{
-						apply = AnimationRoot.Options.AllowZoom.GetValue(GlobalContext);  // BOOL
+						apply = AnimationRoot.Series.ValueSource.GetValue(GlobalContext);  // BOOL
 					}  // END_IF
 					if (apply)  // IF
 					{

@@ -347,7 +347,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
       curve = (CurveWorkingData)DataProvider.GetPntWorkingDataCurve( curveIndex, GlobalContext );
       if ( !ReferenceEquals(curve,ctx.Visuelembase.Constants2.NullObject) ) {
          if ( curve.Enabled & (curve.VisuData.ChartType==0|curve.VisuData.ChartType==1|curve.VisuData.ChartType==2) ) {
-            if ( curve.VisuData.aahz==1 ) {
+            if ( curve.VisuData.Scale==1 ) {
                startSegment = (short)(curve.SampleCount-1);
             }
             else {
