@@ -98,28 +98,6 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
             return this.IsInfinite ? (short)1 : this.Count;
         }
 
-        /// <summary>How deep the list paints that bzv and bzw bracket are nested (0 outside them).</summary>
-        public short ListPaintDepth;
-
-        /// <summary>
-        /// Begins a list paint (old name bzv; no line gives its readable name or body): the alarm element calls it
-        /// in list mode just before it paints its base with bit 16 of the paint flags, and bzw right after. The
-        /// callers show nothing of its work on the invalid region; it records that a list paint is running.
-        /// </summary>
-        public virtual void bzv(IGlobalContext GlobalContext)
-        {
-            this.ListPaintDepth++;
-        }
-
-        /// <summary>Ends the list paint that bzv began (old name bzw; no line gives its readable name or body).</summary>
-        public virtual void bzw(IGlobalContext GlobalContext)
-        {
-            if (this.ListPaintDepth > 0)
-            {
-                this.ListPaintDepth--;
-            }
-        }
-
         /// <summary>Whether the region (its corners' bounding box) meets the invalid area, so that it must be drawn.</summary>
         public virtual bool tj(ChildSlots region, IGlobalContext GlobalContext)
         {
