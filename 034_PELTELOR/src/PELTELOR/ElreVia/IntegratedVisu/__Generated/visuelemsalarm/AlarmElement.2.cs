@@ -117,7 +117,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm {
             } 
             tableData = GetTableData(GlobalContext);
             // The scroll state is refreshed from the current data count before any layout work.
-            if (SelectionState.ListControl.vfu) {
+            if (SelectionState.ListControl.IsPressed) {
                 BoolWrapper visible = new BoolWrapper(false);
                 short visibleRowCount = ComputeVisibleRowCount(visible, GlobalContext);
                 Rows.UpdateScrollState(tableData.GetDataCount(GlobalContext), visibleRowCount, GlobalContext);

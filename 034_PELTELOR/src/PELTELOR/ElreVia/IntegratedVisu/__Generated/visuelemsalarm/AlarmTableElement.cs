@@ -2992,7 +2992,7 @@ public void SetErrorText(string stError)
 			
 			// The corner converted by nly is subtracted, then x and y are added. OnItemRendered
 			// passes the negated margin for x and y.
-			newInvalidateBounds.elz( -SelectionState.ListControl.Tooltip.ForwardIndex(boundRight, GlobalContext) + x, -SelectionState.ListControl.Tooltip.ForwardCount(boundBottom, GlobalContext) + y, (float) ( SelectionState.ListControl.Tooltip.ekq ), (float) ( SelectionState.ListControl.Tooltip.ekr ), (float) ( SelectionState.ListControl.Tooltip.ekx ), (float) ( SelectionState.ListControl.Tooltip.eky ), GlobalContext);
+			newInvalidateBounds.SetWithDivisors( -SelectionState.ListControl.Tooltip.ForwardIndex(boundRight, GlobalContext) + x, -SelectionState.ListControl.Tooltip.ForwardCount(boundBottom, GlobalContext) + y, (float) ( SelectionState.ListControl.Tooltip.ScaleX ), (float) ( SelectionState.ListControl.Tooltip.ScaleY ), (float) ( SelectionState.ListControl.Tooltip.GainX ), (float) ( SelectionState.ListControl.Tooltip.GainY ), GlobalContext);
 			
 			Data.GlobalData.ChartMath.CloneSummary( newInvalidateBounds, GlobalContext);
 		}
