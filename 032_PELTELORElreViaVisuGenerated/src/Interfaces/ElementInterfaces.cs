@@ -94,7 +94,13 @@ namespace PELTELOR.ElreVia.VisuGenerated
     public interface IDynamicArrayElementGetterProvider { }
     public interface IECGenericAccess { }
     public interface IEmbeddedVisualElement { }
-    public interface IEventQueue { }
+    /// <summary>The visualisation's event queue, into which the host posts the client's input (visuelembase.EventQueue's form):
+    /// the kind (the values of cmpvisuhandler.EventKind), its two parameters, the client, the area that the event makes the
+    /// client repaint (none when empty) and the data that it carries.</summary>
+    public interface IEventQueue
+    {
+        void PostEvent(long source, long flags, long sequence, long clientId, IVisuStructSimpleRectangle area, short[] data, int dataCount, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+    }
     /// <summary>A frame element: the visualisations it shows and the one shown for a client (in FrameVisualElement's form).</summary>
     public interface IFrameElement : IFrameElementBase
     {
@@ -114,9 +120,25 @@ namespace PELTELOR.ElreVia.VisuGenerated
         IVisualElementIEC CreateElement(string stTypeName, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
     }
     public interface IGeneratedElementObjectFactory2 { }
-    public interface IGeneratedPaintResult { }
+    /// <summary>The paint commands of a cycle that the host draws (__PaintResultClass's form): valid until the host releases them.</summary>
+    public interface IGeneratedPaintResult
+    {
+        bool IsPaintInformationValid { get; }
+        byte[] PaintInformation { get; }
+        int AvailableCommandCount { get; }
+        void ReleasePaintInformation();
+    }
     public interface IGeneratedPaintResult2 { }
-    public interface IGeneratedVisualizationInstance2 { }
+    /// <summary>A generated visualisation as the host runs it (__VisualizationInstanceClass's form): its client, its cycle,
+    /// the paint commands that the cycle leaves and the queue that takes the client's input.</summary>
+    public interface IGeneratedVisualizationInstance2
+    {
+        PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext { get; }
+        IEventQueue EventQueue { get; }
+        IGeneratedPaintResult PaintResult { get; }
+        IVisuStructClientData CreateOrGetClient();
+        void CyclicCall();
+    }
     public interface IGenericAccess { }
     /// <summary>The host's input handling that an input block (visuinputs.VisuFbInputBase2) hands the element's mouse events
     /// and dialog/capture notifications to, by element id, in the form of its calls.</summary>
@@ -219,6 +241,8 @@ namespace PELTELOR.ElreVia.VisuGenerated
         IVisuStructColors CreateIVisuStructColors(long lColor, long lAlarmColor, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext globalContext);
         IVisuStructElementLook CreateIVisuStructElementLook(short sLineWidth, long lFillFlags, long lFrameFlags, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext globalContext);
         IVisuStructPoint CreateIVisuStructPoint(short sX, short sY, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext globalContext);
+        /// <summary>The rectangle of the two corners (the host hands an event's area so).</summary>
+        IVisuStructSimpleRectangle CreateIVisuStructSimpleRectangle(IVisuStructPoint topLeft, IVisuStructPoint bottomRight, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext globalContext);
         IVisuStructTextProperties CreateIVisuStructTextProperties(short sHorizontalAlignment, short sVerticalAlignment, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext globalContext);
         IVisuStructFont CreateIVisuStructFont(short sSize, long lFlags, long lColor, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext globalContext);
         /// <summary>Creates the complex input of that IEC type name, or null (the public object factory asks its extensions so).</summary>

@@ -161,6 +161,7 @@ namespace ElreVia.VisualEditorCommands
             public IVisuStructColors CreateIVisuStructColors(long lColor, long lAlarmColor, IGlobalContext globalContext) => null;
             public IVisuStructElementLook CreateIVisuStructElementLook(short sLineWidth, long lFillFlags, long lFrameFlags, IGlobalContext globalContext) => null;
             public IVisuStructPoint CreateIVisuStructPoint(short sX, short sY, IGlobalContext globalContext) => null;
+            public IVisuStructSimpleRectangle CreateIVisuStructSimpleRectangle(IVisuStructPoint topLeft, IVisuStructPoint bottomRight, IGlobalContext globalContext) => null;
             public IVisuStructTextProperties CreateIVisuStructTextProperties(short sHorizontalAlignment, short sVerticalAlignment, IGlobalContext globalContext) => null;
             public IVisuStructFont CreateIVisuStructFont(short sSize, long lFlags, long lColor, IGlobalContext globalContext) => null;
             public IComplexInputGenericAccess CreateComplexInput(string stTypeName, IGlobalContext globalContext) => null;

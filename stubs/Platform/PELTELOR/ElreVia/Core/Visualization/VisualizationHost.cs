@@ -1,0 +1,142 @@
+// Stand-in for the host's visualisation runtime: loads a generated visualisation (the assembly
+// PELTELOR.ElreVia.IntegratedVisu, 034), creates its __VisualizationInstanceClass and its client, runs its cycle, draws
+// the paint commands that each cycle leaves into a picture (PaintCommandDecoder) and posts the client's mouse and key
+// events, and the answers to its text measuring, into its event queue. The platform does not reference the generated
+// code nor the interfaces between them (032, which references the platform), so it reaches both by name, through the
+// interfaces' members (VisuGenerated's IGeneratedVisualizationInstance2, IGeneratedPaintResult, IEventQueue,
+// IVisuGeneratedAssemblyObjectFactory).
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Linq;
+using System.Reflection;
+using System.Runtime.ExceptionServices;
+
+namespace PELTELOR.ElreVia.Core.Visualization
+{
+    public class VisualizationHost
+    {
+        private const string GENERATED_ASSEMBLY = "PELTELOR.ElreVia.IntegratedVisu";
+        private const string INTERFACES_ASSEMBLY = "PELTELOR.ElreVia.VisuGenerated";
+        private const string INSTANCE_CLASS = "PELTELOR.ElreVia.IntegratedVisu.__Generated.__PublicAccess.__VisualizationInstanceClass";
+        private const string OBJECT_FACTORY_CLASS = "PELTELOR.ElreVia.IntegratedVisu.__Generated.__PublicAccess.__PublicObjectFactory";
+        private const string INSTANCE = "IGeneratedVisualizationInstance2";
+        private const string PAINT_RESULT = "IGeneratedPaintResult";
+        private const string EVENT_QUEUE = "IEventQueue";
+        private const string OBJECT_FACTORY = "IVisuGeneratedAssemblyObjectFactory";
+
+        // The event kinds that the generated code reads (its cmpvisuhandler/EventKind.cs, this build's values): a pointer
+        // event carries its point in Flags (X in the upper, Y in the lower 16 bits, as GetEventPoint reads it), a key event
+        // the key code in Flags and the modifiers in Sequence, the text measuring answer the request's handle in Flags and
+        // the size, packed as a point, in Sequence.
+        public const long EventMouseDown = 2;
+        public const long EventMouseUp = 4;
+        public const long EventMouseDoubleClick = 8;
+        public const long EventMouseMove = 16;
+        public const long EventKeyDown = 128;
+        public const long EventKeyUp = 256;
+        public const long EventMeasureResult = 8388608;
+        // The modifier bits of a key event (the element base's DefaultOne and DefaultFour, which the callers test for
+        // shift and control).
+        private const long MODIFIER_SHIFT = 1;
+        private const long MODIFIER_CONTROL = 4;
+        // The client that CreateOrGetClient gives is the client manager's first (GetClientData's index 0).
+        private const long CLIENT = 0;
+        // The client's size when the visualisation sets none (the client width and height keys' defaults).
+        private const int CLIENT_WIDTH = 1024;
+        private const int CLIENT_HEIGHT = 768;
+
+        private readonly Assembly _interfaces;
+        private readonly object _instance;
+        private readonly object _objectFactory;
+        private readonly object _globalContext;
+        private readonly PaintCommandDecoder _decoder = new PaintCommandDecoder();
+
+        public VisualizationHost()
+        {
+            Assembly generated = Load(GENERATED_ASSEMBLY);
+            _interfaces = Load(INTERFACES_ASSEMBLY);
+            Type instanceClass = generated.GetType(INSTANCE_CLASS);
+            if (instanceClass == null)
+                throw new InvalidOperationException("The generated visualisation '" + GENERATED_ASSEMBLY + "' holds no " + INSTANCE_CLASS + ".");
+            _instance = Activator.CreateInstance(instanceClass);
+            _objectFactory = Activator.CreateInstance(generated.GetType(OBJECT_FACTORY_CLASS, true));
+            _globalContext = Call(_instance, INSTANCE, "GlobalContext");
+            if (Call(_instance, INSTANCE, "CreateOrGetClient") == null)
+                throw new InvalidOperationException("The generated visualisation gives no client.");
+            Picture = new Bitmap(CLIENT_WIDTH, CLIENT_HEIGHT);
+            using (Graphics graphics = Graphics.FromImage(Picture))
+                graphics.Clear(Color.White);
+        }
+
+        /// <summary>What the visualisation has drawn so far; each cycle draws its commands over it.</summary>
+        public Bitmap Picture { get; }
+
+        /// <summary>Runs one cycle and draws the paint commands that it leaves; returns the number of commands drawn.</summary>
+        public int RunCycle()
+        {
+            Call(_instance, INSTANCE, "CyclicCall");
+            object paintResult = Call(_instance, INSTANCE, "PaintResult");
+            if (paintResult == null || !(bool)Call(paintResult, PAINT_RESULT, "IsPaintInformationValid"))
+                return 0;
+            int nDrawn;
+            using (Graphics graphics = Graphics.FromImage(Picture))
+            {
+                nDrawn = _decoder.Draw((byte[])Call(paintResult, PAINT_RESULT, "PaintInformation"),
+                    (int)Call(paintResult, PAINT_RESULT, "AvailableCommandCount"), graphics);
+            }
+            Call(paintResult, PAINT_RESULT, "ReleasePaintInformation");
+            foreach (KeyValuePair<short, Size> measured in _decoder.MeasuredTexts)
+                PostEvent(EventMeasureResult, measured.Key, PackPoint(measured.Value.Width, measured.Value.Height));
+            return nDrawn;
+        }
+
+        /// <summary>A pointer event of the kind at the client point.</summary>
+        public void PostPointer(long lKind, int nX, int nY)
+        {
+            PostEvent(lKind, PackPoint(nX, nY), 0);
+        }
+
+        /// <summary>A key pressed or released: its virtual key code and the modifiers held.</summary>
+        public void PostKey(bool bDown, int nKeyCode, bool bShift, bool bControl)
+        {
+            PostEvent(bDown ? EventKeyDown : EventKeyUp, nKeyCode, (bShift ? MODIFIER_SHIFT : 0) | (bControl ? MODIFIER_CONTROL : 0));
+        }
+
+        private void PostEvent(long lKind, long lFlags, long lSequence)
+        {
+            // The event's area is empty: the client's input makes no area repaint by itself.
+            object topLeft = Call(_objectFactory, OBJECT_FACTORY, "CreateIVisuStructPoint", (short)0, (short)0, _globalContext);
+            object bottomRight = Call(_objectFactory, OBJECT_FACTORY, "CreateIVisuStructPoint", (short)0, (short)0, _globalContext);
+            object area = Call(_objectFactory, OBJECT_FACTORY, "CreateIVisuStructSimpleRectangle", topLeft, bottomRight, _globalContext);
+            Call(Call(_instance, INSTANCE, "EventQueue"), EVENT_QUEUE, "PostEvent", lKind, lFlags, lSequence, CLIENT, area, null, 0, _globalContext);
+        }
+
+        private static long PackPoint(int nX, int nY)
+        {
+            return ((long)(nX & 0xFFFF) << 16) | (long)(nY & 0xFFFF);
+        }
+
+        /// <summary>The member of the interface (of 032) on the object: a property's value or a method's result.</summary>
+        private object Call(object target, string stInterface, string stMember, params object[] arguments)
+        {
+            Type type = _interfaces.GetType("PELTELOR.ElreVia.VisuGenerated." + stInterface, true);
+            try
+            {
+                PropertyInfo property = type.GetProperty(stMember);
+                return property != null ? property.GetValue(target, null) : type.GetMethod(stMember).Invoke(target, arguments);
+            }
+            catch (TargetInvocationException e)
+            {
+                ExceptionDispatchInfo.Capture(e.InnerException).Throw();
+                throw;
+            }
+        }
+
+        /// <summary>The assembly as the profile loaded it, else from beside the program.</summary>
+        private static Assembly Load(string stName)
+        {
+            return AppDomain.CurrentDomain.GetAssemblies().FirstOrDefault(a => a.GetName().Name == stName) ?? Assembly.Load(stName);
+        }
+    }
+}
