@@ -24,7 +24,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 			/// VisualElement, ImageElement and ButtonElement with the look, colours, texts, text style, tooltip, client
 			/// data, region and toggle state. Nothing is drawn while the toggle is enabled or where the region, grown by
 			/// the line width, lies outside the area to paint; otherwise the region's edges are drawn in the mode, and
-			/// the caption (filled in by the tooltip variable where there is one) where the look's ValueA is not 1.
+			/// the caption (filled in by the tooltip variable where there is one) where the look's ValueA is not 1 and
+			/// texts are handed (the spin control and VisualElements.2 hand none).
 			/// The offset, the flags and the value (GetDisplayValue) are handed in by the callers and read by no line.
 			/// </summary>
 			public bool Cth(VisualElementState state, FilledColorScheme colors, ElementLook look, short offset, short mode, long flags, short value, short shapeMode, ElementTexts texts, TextStyle style, TextVariableElement tooltip, ClientData2 data, ChildSlots region, ElementFlags2 toggle, IGlobalContext GlobalContext)
@@ -40,7 +41,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 					return false;
 				}
 				data.GlobalData.ChartMath.DrawRegionEdges(region, shapeMode, look, colors, true, data, data.PaintBuffer, GlobalContext);
-				if (look.ValueA != 1 && GetStringLength(texts.Caption, GlobalContext) > 0)
+				if ((object) texts != Constants2.NullObject && look.ValueA != 1 && GetStringLength(texts.Caption, GlobalContext) > 0)
 				{
 					char[] text = texts.Caption;
 					if ((object) tooltip != Constants2.NullObject)
@@ -280,11 +281,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 			/// <summary>
 			/// Whether the client scrolls by touch (old name Cgl; no line gives its readable name or body): the combo box
 			/// allows its drop-down, the scroll list takes its off-screen path and VisuElems.2's element is visible where it
-			/// holds and Daq does not; kpr's answer.
+			/// holds and Daq does not; the alarm lists test it beside IsMultiTouchEnabled: a client that exists.
 			/// </summary>
 			public bool Cgl(ClientData2 data, IGlobalContext GlobalContext)
 			{
-				return kpr(data, GlobalContext);
+				return data != null;
 			}
 
 			/// <summary>

@@ -36,23 +36,6 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
         public static readonly global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString __lit23 = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString((System.String) "8");
         public static readonly global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString __lit24 = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString((System.String) "9");
 
-        /// <summary>
-        /// The library's default image names (__lit0..__lit2: Bvw's defaults for its three states;
-        /// __lit25..__lit28: Cwa's for its caption and its handle's three states, drawn through the renderer's ry by
-        /// name in the visualisation's namespace where the element names none of its own) and the face name of
-        /// Cii.4's background text (__lit14). The library hides its strings from a reader and no line gives
-        /// them (none is decoded); this build carries none of the library's images: empty names, so that no
-        /// default image is drawn and the text takes the renderer's default face.
-        /// </summary>
-        public static readonly global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString __lit0 = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString();
-        public static readonly global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString __lit1 = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString();
-        public static readonly global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString __lit2 = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString();
-        public static readonly global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString __lit14 = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString();
-        public static readonly global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString __lit25 = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString();
-        public static readonly global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString __lit26 = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString();
-        public static readonly global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString __lit27 = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString();
-        public static readonly global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString __lit28 = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString();
-
         /// <summary>The mnvisuelem library's globals that the constructor creates.</summary>
         public partial class __Mnvisuelem
         {

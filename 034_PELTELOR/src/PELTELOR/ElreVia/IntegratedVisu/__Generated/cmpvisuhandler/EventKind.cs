@@ -99,7 +99,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler
         public long bnq;
         public long bnr;
         /// <summary>
-        /// No line gives its value either: this build's own, 2^21, a power of two that the kinds above leave free. The
+        /// No line gives its value either: this build's own, 1, which no kind above and no source compared with an event's
+        /// Source (InputSource 2^22, deu 2^21, the Code5xx codes) holds. The
         /// client cursor (ClientCursor.ProcessPending) hands each leading event of this kind to the visualisation's
         /// RenderSettings.HandleInvalidation.
         /// </summary>
@@ -146,7 +147,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler
             this.bnp = 536870912;
             this.bnq = 1073741824;
             this.bnr = 2147483648;
-            this.bkv = 2097152;
+            this.bkv = 1;
         }
     }
 }

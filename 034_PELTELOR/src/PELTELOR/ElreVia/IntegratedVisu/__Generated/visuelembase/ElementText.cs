@@ -122,23 +122,31 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
         /// Begins a paint of the whole element (old names bzv and bzw; no line gives their readable names or bodies): the list
         /// (ScrollListElement.8, ComboBoxIntegerElement, Len) and the alarm table (AlarmElement.4) bracket a paint with them
         /// while they add the paint flag All (16) and drop it after. Inside the bracket the whole client counts as invalid,
-        /// so every piece tested against this area is drawn; bzw gives back the area that stood before.
+        /// so every piece tested against this area is drawn; bzw gives back the area that stood before. Brackets nest (Fyi
+        /// opens two and closes both): the outermost bzv saves the area, the outermost bzw gives it back.
         /// </summary>
         public virtual void bzv(IGlobalContext GlobalContext)
         {
-            this.savedCount = this.Count;
-            this.savedInfinite = this.IsInfinite;
+            if (this.savedDepth++ == 0)
+            {
+                this.savedCount = this.Count;
+                this.savedInfinite = this.IsInfinite;
+            }
             this.IsInfinite = true;
         }
 
         public virtual void bzw(IGlobalContext GlobalContext)
         {
-            this.Count = this.savedCount;
-            this.IsInfinite = this.savedInfinite;
+            if (this.savedDepth > 0 && --this.savedDepth == 0)
+            {
+                this.Count = this.savedCount;
+                this.IsInfinite = this.savedInfinite;
+            }
         }
 
         private short savedCount;
         private bool savedInfinite;
+        private int savedDepth;
 
         public virtual void Reset(IGlobalContext GlobalContext)
         {

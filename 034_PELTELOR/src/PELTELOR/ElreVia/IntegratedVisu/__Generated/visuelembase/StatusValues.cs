@@ -46,7 +46,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 		/// dialog's slot; UpdateModeShift: one that moves the slots above a closed dialog down) and the flags that it
 		/// hands the page holder (Commands.Items): FocusChanged and FocusInit to ShowPage, DialogListChanged to
 		/// ProcessFlags/ClearFlagByte, which act on that bit only (old Cv.dfd). The manager only compares and hands them
-		/// on and no line gives them a value; this build's own, distinct modes and single bits.
+		/// on and no line gives them a value: the modes are the two that the key handler hands ReplacePage, ModeOne (every
+		/// key) and ModeThree (Tab after a modifier's release); the flags this build's own single bits.
 		/// </summary>
 		public long UpdateModeCheck;
 		public long UpdateModeShift;
@@ -59,14 +60,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 		/// </summary>
 		public long DefaultColor;
 		/// <summary>
-		/// The page holder's own flags (VisualElement3): cwg the one that Activate hands ShowPage, cwh and cwi the two bits
-		/// that ShowPage tests (without cwh the stored rectangles move down, without cwi the parent element is cleared).
-		/// No line gives them a value or a readable name, nor ties them to the dialog manager's FocusChanged/FocusInit:
-		/// this build's own, single bits beside those.
+		/// The page holder's own flags (VisualElement3): cwg the one that Activate hands ShowPage, cwh the bit that ShowPage
+		/// tests beside FocusChanged (without cwh the stored rectangles move down). No line gives them a value or a
+		/// readable name: this build's own, single bits beside the dialog manager's.
 		/// </summary>
 		public long cwg;
 		public long cwh;
-		public long cwi;
 
 		public StatusValues(IGlobalContext GlobalContext) {
 			StatusOne = (long) 1;
@@ -104,14 +103,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 			StateDefault = (long) 1;
 			MaxShort = (short) 32767;
 			UpdateModeCheck = (long) 1;
-			UpdateModeShift = (long) 2;
+			UpdateModeShift = (long) 3;
 			DialogListChanged = (long) 1;
 			FocusChanged = (long) 2;
 			FocusInit = (long) 4;
 			DefaultColor = 4278190080L;
 			cwg = (long) 8;
 			cwh = (long) 16;
-			cwi = (long) 32;
 		}
 		public void __Init(IGlobalContext GlobalContext) {
 			__GlobalContext @__cGlobalContext = (__GlobalContext) GlobalContext;

@@ -123,8 +123,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 		public __IecString PaintDeactiveElementsGrayedOutKey;
 		/// <summary>
 		/// The setting of the shade's alpha that the dialog manager lays over the background of a modal dialog (read
-		/// beside UseBackgroundForModalDialogKey, default 200). No line gives its key text; this build's own, in the
-		/// form of the keys beside it.
+		/// beside UseBackgroundForModalDialogKey, default 200). No line gives its key text: an empty key, as EmptyKey,
+		/// which no setting holds, so the lookup gives its default.
 		/// </summary>
 		public __IecString ShadeAlpha;
 		/// <summary>
@@ -262,7 +262,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 			UseBackgroundForModalDialogKey = new __IecString("General.UseBackgroundForModalDialog");
 			AnimationDurationKey = new __IecString("General.AnimationDuration");
 			PaintDeactiveElementsGrayedOutKey = new __IecString("General.PaintDeactiveElementsGrayedOut");
-			ShadeAlpha = new __IecString("General.ModalDialogShadeAlpha");
+			ShadeAlpha = new __IecString("");
 		}
 		public void __Init(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 		{

@@ -371,7 +371,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
         /// <summary>
         /// The mouse bit of an event's Sequence (the dialog manager's MatchElement and hit test tell mouse input from
         /// other input by it; the _3S copy reads it from the same holder, Defaults); no line gives it a value, this
-        /// build's own.
+        /// build's own: 2^13, a low-word bit that no other Sequence test uses (the high word holds a touch contact's id).
         /// </summary>
         public long MouseInputMask;
         
@@ -520,7 +520,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
             this.btm = 2;
             this.btn = 3;
             this.bto = 4;
-            this.MouseInputMask = 65536;
+            this.MouseInputMask = 8192;
         }
         
         /// <summary>

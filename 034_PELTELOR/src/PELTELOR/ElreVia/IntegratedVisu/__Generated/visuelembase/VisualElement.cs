@@ -175,17 +175,6 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
         }
 
         /// <summary>
-        /// The accessor of the current view (old bio; no line gives its readable name or body): the view's own
-        /// choice of accessor, ZoomableElement.SelectChild (its plain, offset or scaled child, or itself). The
-        /// lists, the table, the alarm table and ComboBoxIntegerElement hand it to Cal to turn a gesture's move
-        /// into element coordinates; the frames' other version reads the view's scale through it.
-        /// </summary>
-        public virtual IValueAccessor bio(IGlobalContext GlobalContext)
-        {
-            return Matrix.SelectChild(GlobalContext);
-        }
-
-        /// <summary>
         /// Readies the renderer for a client's paint into its buffer (the name that WinControlElement2.PreparePaint
         /// calls; no line gives its body): no line shows what it sets, so it changes nothing and gives false, as
         /// its one caller returns.
