@@ -194,6 +194,15 @@ namespace PELTELOR.ElreVia.VisuGenerated
         IVisuStructPoint VisuFctMeasureStringOfflineSynchronously(char[] text, string fontName, short fontSize, long fontFlags, bool option, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
         long[] GetUsedLINTTextids(string textList);
     }
+    /// <summary>
+    /// The host's drawing of a visualisation's background and static elements (the element base library's paint pass calls
+    /// it through the instance class; no line gives the host's body or the three leading arguments' types, which the one
+    /// caller hands as null).
+    /// </summary>
+    public interface IRequiredExternalMethods10
+    {
+        bool Visu_FctDrawBackgroundAndStaticElements2Converted(object visualisation, object element, object target, string name, IVisuStructPoint offset, long flags, long x, long y, bool useCache, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+    }
     /// <summary>The host's text measurer (the generated TextMeasurer is one).</summary>
     public interface IStringApproxMeasurer
     {

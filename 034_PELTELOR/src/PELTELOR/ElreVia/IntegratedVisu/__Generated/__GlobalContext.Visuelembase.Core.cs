@@ -129,6 +129,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
                 return ((__GlobalContext) GlobalContext).__theglobalvisualizationinstance__.VisuFctMeasureStringOfflineSynchronously(text, fontName, fontSize, fontFlags, option, GlobalContext);
             }
 
+            /// <summary>The host's drawing of the background and static elements (GuardTypes.cs' Draw, after dsp hands it the client).</summary>
+            public bool Visu_FctDrawBackgroundAndStaticElements2Converted(object visualisation, object element, object target, string name, PELTELOR.ElreVia.VisuGenerated.IVisuStructPoint offset, long flags, long x, long y, bool useCache, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+            {
+                return ((__GlobalContext) GlobalContext).__theglobalvisualizationinstance__.Visu_FctDrawBackgroundAndStaticElements2Converted(visualisation, element, target, name, offset, flags, x, y, useCache);
+            }
+
             public long VisuFctSysTimeRtcConvertUtcToDate(long utcTime, PELTELOR.ElreVia.VisuGenerated.ISysTimeDate date, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
             {
                 return ((__GlobalContext) GlobalContext).__theglobalvisualizationinstance__.VisuFctSysTimeRtcConvertUtcToDate(utcTime, date);

@@ -156,6 +156,111 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 				microsecond.value = source.Microsecond;
 				nanosecond.value = source.Nanosecond;
 			}
+
+			/// <summary>
+			/// A date/time value into the ElementLayout field of its IEC type (old name fwq; no line gives its readable name or
+			/// body). Callers: TimeInputParser.StoreValue (the parsed value; false fails the parse), TextWriterElement (an LTIME
+			/// into Duration, read as nanoseconds) and fwv. The fields are those that DynamicValue.ProcessValue reads back per
+			/// type: DATE 18 Rotation, DT 20 Scale (seconds since 1970, as DateTimeVariable's split scales them by 1E9), LDATE
+			/// 33 Shift, LDT 34 Spacing (nanoseconds since 1970), TIME 7 Opacity, TOD 19 Delay (milliseconds, as zmn counts
+			/// them), LTIME 32 Duration, LTOD 35 Extent (nanoseconds, with the parts' micro- and nanoseconds). A duration counts
+			/// its days, a time of day not, a date not its time. False for any other type and a date that is none.
+			/// </summary>
+			public bool fwq(short type, visuelembase.SysTimeDate time, ElementLayout layout, IGlobalContext GlobalContext)
+			{
+				long milliseconds = ((((long) time.Hour * 60 + time.Minute) * 60 + time.Second) * 1000) + time.Millisecond;
+				long subMillisecond = (long) time.Microsecond * 1000 + time.Nanosecond;
+				long duration = milliseconds + (long) time.Day * 86400000L;
+				if (type == 7) { layout.Opacity = duration; return true; }
+				if (type == 19) { layout.Delay = milliseconds; return true; }
+				if (type == VariableNames.ScalarCodeThirtyTwo) { layout.Duration = duration * 1000000L + subMillisecond; return true; }
+				if (type == VariableNames.ScalarCodeThirtyFive) { layout.Extent = milliseconds * 1000000L + subMillisecond; return true; }
+				bool dateOnly = type == 18 || type == VariableNames.ScalarCodeThirtyThree;
+				if (!(dateOnly || type == 20 || type == VariableNames.ScalarCodeThirtyFour))
+				{
+					return false;
+				}
+				if (time.Year < 1970 || time.Year > 9999 || time.Month < 1 || time.Month > 12 || time.Day < 1 || time.Day > System.DateTime.DaysInMonth(time.Year, time.Month))
+				{
+					return false;
+				}
+				long days = (long) (new System.DateTime(time.Year, time.Month, time.Day) - new System.DateTime(1970, 1, 1)).TotalDays;
+				long seconds = days * 86400L + (dateOnly ? 0 : milliseconds / 1000);
+				if (type == 18) { layout.Rotation = seconds; }
+				else if (type == 20) { layout.Scale = seconds; }
+				else if (type == VariableNames.ScalarCodeThirtyThree) { layout.Shift = seconds * 1000000000L; }
+				else { layout.Spacing = (seconds * 1000L + milliseconds % 1000) * 1000000L + subMillisecond; }
+				return true;
+			}
+
+			/// <summary>
+			/// The ElementLayout field of an IEC type into a date/time value, fwq's inverse (old name jdg; no line gives its
+			/// readable name or body). Caller: TimeInputParser.StoreValue, which merges the parsed parts into the value that
+			/// stands before it hands it back to fwq. A duration keeps its days in Day (DateTimeVariable's split); a date and
+			/// time gets its calendar parts, day of week (0 Sunday) and day of year; any other type leaves the value alone.
+			/// </summary>
+			public void jdg(ElementLayout value, short type, visuelembase.SysTimeDate target, IGlobalContext GlobalContext)
+			{
+				long nanoseconds;
+				bool isDate = false;
+				if (type == 7) { nanoseconds = value.Opacity * 1000000L; }
+				else if (type == 19) { nanoseconds = value.Delay * 1000000L; }
+				else if (type == VariableNames.ScalarCodeThirtyTwo) { nanoseconds = value.Duration; }
+				else if (type == VariableNames.ScalarCodeThirtyFive) { nanoseconds = value.Extent; }
+				else if (type == 18) { nanoseconds = value.Rotation * 1000000000L; isDate = true; }
+				else if (type == 20) { nanoseconds = value.Scale * 1000000000L; isDate = true; }
+				else if (type == VariableNames.ScalarCodeThirtyThree) { nanoseconds = value.Shift; isDate = true; }
+				else if (type == VariableNames.ScalarCodeThirtyFour) { nanoseconds = value.Spacing; isDate = true; }
+				else { return; }
+				target.Nanosecond = (int) (nanoseconds % 1000);
+				target.Microsecond = (int) (nanoseconds / 1000 % 1000);
+				long milliseconds = nanoseconds / 1000000L;
+				target.Millisecond = (int) (milliseconds % 1000);
+				target.Second = (int) (milliseconds / 1000 % 60);
+				target.Minute = (int) (milliseconds / 60000 % 60);
+				target.Hour = (int) (milliseconds / 3600000 % 24);
+				if (!isDate)
+				{
+					target.Day = (int) (milliseconds / 86400000L);
+					return;
+				}
+				System.DateTime date = new System.DateTime(1970, 1, 1).AddDays(milliseconds / 86400000L);
+				target.Year = date.Year;
+				target.Month = date.Month;
+				target.Day = date.Day;
+				target.DayOfWeek = (int) date.DayOfWeek;
+				target.DayOfYear = date.DayOfYear;
+			}
+
+			/// <summary>
+			/// The parts of a date/time with their micro- and nanoseconds into the ElementLayout field of the type (old name
+			/// fwv; no line gives its readable name or body). Caller: DynamicValue.ProcessValue, which then writes the field of
+			/// the type back to the variable. fwq on the parts, as jlm joins them.
+			/// </summary>
+			public bool fwv(int microsecond, int nanosecond, short type, systimertc.SystemTimeDateValues values, ElementLayout target, IGlobalContext GlobalContext)
+			{
+				visuelembase.SysTimeDate time = new visuelembase.SysTimeDate(GlobalContext);
+				jlm(time, values, new ShortWrapper((short) 0), GlobalContext);
+				time.Microsecond = microsecond;
+				time.Nanosecond = nanosecond;
+				return fwq(type, time, target, GlobalContext);
+			}
+
+			/// <summary>
+			/// Sends the element still bound to an input slot the special release (old name gba; no line gives its readable name
+			/// or body). Caller: VisualElementGroup.DetachSlot, which hands the element the client just before, so that it can
+			/// handle an event, and then clears the slot. The event is the one that ToggleInputElement, the input base and the
+			/// scroll list take as the special release: EventKind.akl with VariableNames.StepTwo. (The other reading, no work,
+			/// leaves the client handed for nothing.)
+			/// </summary>
+			public void gba(ClientData2 client, ElementBinding binding, IGlobalContext GlobalContext)
+			{
+				__GlobalContext context = (__GlobalContext) GlobalContext;
+				cmpvisuhandler.VisuEvent release = new cmpvisuhandler.VisuEvent(GlobalContext);
+				release.Source = context.Cmpvisuhandler.EventKind.akl;
+				release.Flags = VariableNames.StepTwo;
+				binding.blu.HandleInput(release, GlobalContext);
+			}
 		}
 	}
 }

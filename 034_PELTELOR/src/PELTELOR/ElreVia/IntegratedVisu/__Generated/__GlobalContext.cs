@@ -10,6 +10,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated {
 		/// value.
 		/// </summary>
 		public static readonly global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString EmptyText = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString((System.String) "");
+		/// <summary>
+		/// The literal that a format code starts from (__lit1: visuelembase.5.cs, where a marker is followed by a format
+		/// code). The library hides its strings from a reader and no file of the first commit declares any __litN literal
+		/// nor gives its text (none is decoded): empty, as __GlobalContextMnVisuElements' literals.
+		/// </summary>
+		public static readonly global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString __lit1 = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString();
 		public static readonly global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString PercentSign = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString((System.String) "%");
 		/// <summary>
 		/// The LongMonth fields skip May, and this field carries the full name for that month. The

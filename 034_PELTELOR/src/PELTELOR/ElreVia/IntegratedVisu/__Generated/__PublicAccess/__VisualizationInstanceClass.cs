@@ -171,6 +171,16 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.__PublicAccess {
         this._externalMethods.Visu_FctGetDialogInterfaceConverted(dialog);
     }
 
+    /// <summary>
+    /// The function requires an user code (version 10 of the host interface; without it nothing is drawn and the result is false)
+    /// </summary>
+    public System.Boolean Visu_FctDrawBackgroundAndStaticElements2Converted(System.Object visualisation, System.Object element, System.Object target, System.String name, IVisuStructPoint offset, System.Int64 flags, System.Int64 x, System.Int64 y, System.Boolean useCache) {
+      IRequiredExternalMethods10 externalMethods10 = this._externalMethods as IRequiredExternalMethods10;
+      if (null != externalMethods10) {
+        return externalMethods10.Visu_FctDrawBackgroundAndStaticElements2Converted(visualisation, element, target, name, offset, flags, x, y, useCache, (IGlobalContext)_globalContext);
+      } else return false;
+    }
+
     public System.Boolean FormatPrintf(System.Char[] buffer, System.Int32 bufferSize, System.Int64 bufferLength, System.Char[] format,
       System.Object argument, System.Int64 argumentType) {
       // Without version 3 of the host interface this returns false and the buffer is not written.

@@ -17,5 +17,28 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 		{
 			((__GlobalContext)GlobalContext).Visuelembase.dsp(clientData, GlobalContext);
 		}
+
+        /// <summary>
+        /// Hands the client two values, a text and the list's online variables (old name amb; no line gives its readable name
+        /// or body): ElementList3.Dispatch passes its array with its ElementCount, of which only the first ElementCount are
+        /// meant, and a variable. One result, as the buffer's other calls write theirs: the two values, the text, the count
+        /// and the names of the first count variables; the variable is handed on by no line, so nothing of it is written.
+        /// </summary>
+        public virtual bool amb(long firstValue, long secondValue, __Predefined.__IecString text, OnlineVariableElement2[] elements, short count, VariableBase2 variable, IGlobalContext GlobalContext)
+        {
+            if (!BeginCall(CommandAmb, GlobalContext))
+            {
+                return false;
+            }
+            WriteArgument(firstValue, GlobalContext);
+            WriteArgument(secondValue, GlobalContext);
+            WriteArgument(text.value, GlobalContext);
+            WriteArgument(count, GlobalContext);
+            for (int index = 0; index < count && elements != null && index < elements.Length; index++)
+            {
+                WriteArgument((elements[index].VariableName ?? "").ToCharArray(), GlobalContext);
+            }
+            return WriteLengthField(GlobalContext);
+        }
     }
 }

@@ -43,6 +43,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
         public const long CommandSubmitRegion = 103;
         /// <summary>This build's own number for app's result (no line gives it).</summary>
         public const long CommandApp = 104;
+        /// <summary>This build's own number for ann's result (no line gives it; the next free after VisualElement.CommandAun).</summary>
+        public const long CommandAnn = 106;
+        /// <summary>This build's own number for amb's result (no line gives it).</summary>
+        public const long CommandAmb = 107;
 
         /// <summary>
         /// Opens a clip at the rectangle around what the caller paints next (old of: the draw contexts' AddClipRect, the
@@ -243,6 +247,16 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
         public virtual bool app(VisuRectangle rect, bool flag, IGlobalContext GlobalContext)
         {
             return WriteCall(CommandApp, GlobalContext, rect.TopLeft.X, rect.TopLeft.Y, rect.BottomRight.X, rect.BottomRight.Y, flag);
+        }
+
+        /// <summary>
+        /// Tells the client about one of its native controls, its id and the message (old name ann; no line gives its readable
+        /// name or body): NativeControlManager sends Constants2.btm, the redraw or removal, with the entry's id before it drops
+        /// the entry. One result with the id and the message, as the buffer's other calls write theirs.
+        /// </summary>
+        public virtual bool ann(long id, long message, IGlobalContext GlobalContext)
+        {
+            return WriteCall(CommandAnn, GlobalContext, id, message);
         }
 
         /// <summary>Starts a result with the command's number; false once the buffer has overflowed (the renderer starts its

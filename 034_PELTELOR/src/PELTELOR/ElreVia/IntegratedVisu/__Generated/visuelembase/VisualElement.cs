@@ -91,6 +91,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
         public const long CommandRenderTextBlock = 77;
         /// <summary>This build's own number for the result of aun (no line gives it; the next free after RenderTarget.CommandApp).</summary>
         public const long CommandAun = 105;
+        /// <summary>This build's own number for the result of DrawTable (no line gives it; the next free after RenderTarget.CommandAmb).</summary>
+        public const long CommandDrawTable = 108;
 
         /// <summary>The current view: the transform from element to client coordinates.</summary>
         public ZoomableElement Matrix;
@@ -862,6 +864,32 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
         public virtual bool aun(ChildSlots region, short startAngle, short sweepAngle, short mode, ElementLook look, FilledColorScheme colors, long fillColor, short angle, cmpvisuhandler.VisuPoint offset, short gradientMode, short offsetX, short offsetY, long frameColor, bool flag1, bool flag2, bool flag3, ClientData2 clientData, RenderTarget target, IGlobalContext GlobalContext)
         {
             return WriteCommand(target, CommandAun, GlobalContext, region, startAngle, sweepAngle, mode, look, colors, fillColor, angle, offset, gradientMode, offsetX, offsetY, frameColor, flag1, flag2, flag3);
+        }
+
+        /// <summary>
+        /// Asks the client to open its file dialog (old name DrawTable as the caller names it; no line gives its body):
+        /// EditboxInputState's file input, only at the client, hands the file name, the folder, the mode, the four filters,
+        /// its option, its callback and a zero and sets its target only when the call succeeds. Written as the renderer's
+        /// other calls, one result with its arguments; the caller's null is handed on by no line, so nothing of it is written.
+        /// </summary>
+        public virtual bool DrawTable(__Predefined.__IecString fileName, __Predefined.__IecString path, short mode, __Predefined.__IecString[] filters, bool option, long callback, long value, object data, RenderTarget target, IGlobalContext GlobalContext)
+        {
+            if (!BeginCommand(target, CommandDrawTable, GlobalContext))
+            {
+                return false;
+            }
+            WriteArgument(target, fileName, GlobalContext);
+            WriteArgument(target, path, GlobalContext);
+            WriteArgument(target, mode, GlobalContext);
+            target.WriteWord((short)filters.Length, GlobalContext);
+            foreach (__Predefined.__IecString filter in filters)
+            {
+                WriteArgument(target, filter, GlobalContext);
+            }
+            WriteArgument(target, option, GlobalContext);
+            WriteArgument(target, callback, GlobalContext);
+            WriteArgument(target, value, GlobalContext);
+            return target.WriteLengthField(GlobalContext);
         }
 
         /// <summary>

@@ -123,7 +123,7 @@ public class ScrollBarElement : IActivatable
   {
     long __result = 0;
     long __functemp1 = 0;
-    __functemp1 = (Slider.Times.tw&0xFFFFFFFF)&0xFFFFFFFF;
+    __functemp1 = (Slider.Times.StartTicks&0xFFFFFFFF)&0xFFFFFFFF;
     __result = __functemp1;
     return __result;
   }
