@@ -480,7 +480,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 							inFormat = true;
 							// The format starts from a fixed literal rather than the marker char
 							// itself, and the following chars are appended to it.
-							format.__MOVE(__GlobalContext.__lit1);
+							format.__MOVE(__GlobalContext.PercentSign);
 						}
 					}
 				}
