@@ -194,6 +194,14 @@ namespace PELTELOR.ElreVia.VisuGenerated
         IVisuStructPoint VisuFctMeasureStringOfflineSynchronously(char[] text, string fontName, short fontSize, long fontFlags, bool option, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
         long[] GetUsedLINTTextids(string textList);
     }
+    /// <summary>
+    /// The alarm text library's placeholder replacement (the host function that the alarm element's
+    /// BuildAlarmText calls through the instance class): replaces the placeholders in the buffer, in place.
+    /// </summary>
+    public interface IRequiredExternalMethods10
+    {
+        bool ReplaceAlarmPlaceholdersConverted(char[] buffer, object alarm, string mode, int flags, string extra, char[] caption, char[] displayText, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+    }
     /// <summary>The host's text measurer (the generated TextMeasurer is one).</summary>
     public interface IStringApproxMeasurer
     {

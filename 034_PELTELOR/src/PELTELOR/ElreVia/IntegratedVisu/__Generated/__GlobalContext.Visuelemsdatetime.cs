@@ -15,6 +15,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
         public partial class __Visuelemsdatetime
         {
             public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime.Xcy Xcy;
+            /// <summary>The time selector's text list holder (old name Ysm); no line creates it, so it is made here.</summary>
+            public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime.Ysm Ysm = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime.Ysm();
 
             /// <summary>
             /// The date/time picker that holds the input focus (old names __Zed__zhu, ReleasingOwner) and the one

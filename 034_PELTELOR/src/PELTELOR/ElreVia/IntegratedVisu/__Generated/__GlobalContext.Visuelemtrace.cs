@@ -33,6 +33,15 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
             }
 
             public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace.NullState __Tos__NullState;
+            /// <summary>
+            /// The axis config of a trace axis (old name tcf; TraceConfigHelper.ConvertAxisSettings2 and
+            /// TraceFbConfigHelper.ConvertAxisSettings, the callers, take it as a PlotAxisConfig and hand it on).
+            /// No line gives its readable name or body, nor what it takes from the settings: a fresh config.
+            /// </summary>
+            public PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IVisuStructPlotAxisConfig tcf(PELTELOR.ElreVia.VisuInterfaceExtensions.Trace.IAxisSettings axisSettings, short axisIndex, bool flag, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+            {
+                return new PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotAxisConfig(GlobalContext);
+            }
             public bool HasAdditionalYAxes(PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IPlotDiagram diagram, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
             {
                 bool result;

@@ -171,6 +171,19 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.__PublicAccess {
         this._externalMethods.Visu_FctGetDialogInterfaceConverted(dialog);
     }
 
+    /// <summary>
+    /// The alarm text's placeholder replacement: the host replaces the placeholders in the text's buffer.
+    /// Without version 10 of the host interface the text stays as it is and false is returned.
+    /// </summary>
+    public System.Boolean ReplaceAlarmPlaceholdersConverted(System.Char[] buffer, System.Object alarm, System.String mode, System.Int32 flags, System.String extra, System.Char[] caption, System.Char[] displayText) {
+      IRequiredExternalMethods10 externalMethods10 = this._externalMethods as IRequiredExternalMethods10;
+      if (null == externalMethods10) {
+        return false;
+      }
+      return
+        externalMethods10.ReplaceAlarmPlaceholdersConverted(buffer, alarm, mode, flags, extra, caption, displayText, (IGlobalContext)_globalContext);
+    }
+
     public System.Boolean FormatPrintf(System.Char[] buffer, System.Int32 bufferSize, System.Int64 bufferLength, System.Char[] format,
       System.Object argument, System.Int64 argumentType) {
       // Without version 3 of the host interface this returns false and the buffer is not written.

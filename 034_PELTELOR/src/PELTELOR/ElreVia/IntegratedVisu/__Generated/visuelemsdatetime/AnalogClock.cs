@@ -1924,7 +1924,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                         if (((__IecString.__LEN(this.imageId) > 0) 
                                     && (this.settings.Label.xzm.xzo == false)))
                         {
-                            renderer.DrawTextAt(new __IecString(this.Visualisation.GetNamespace(((IGlobalContext)(GlobalContext)))), this.imageId, clockArea, (this.imageFlags | __globalcontext.Visuelembase.Constants2.FourLong), textLayer, 0L, this.settings.Label.xzm.mds, this.Data, target, GlobalContext);
+                            renderer.ry(new __IecString(this.Visualisation.GetNamespace(((IGlobalContext)(GlobalContext)))), this.imageId, clockArea, (this.imageFlags | __globalcontext.Visuelembase.Constants2.FourLong), textLayer, 0L, this.settings.Label.xzm.mds, true, this.Data, target, GlobalContext);
                         }
                     }
                     // Scale mode 0 saves the current draw context before zooming. It must be

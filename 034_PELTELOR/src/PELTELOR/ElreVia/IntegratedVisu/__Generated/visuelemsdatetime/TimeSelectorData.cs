@@ -202,4 +202,36 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 			return result;
 		}
 	}
+
+	/// <summary>
+	/// The texts of the selector's items (old name, as TimeSelectorElement names the type of its LabelTexts field).
+	/// No line gives its readable members or bodies: yqu, which the paint calls for each item with the item's value
+	/// and a flag, gives the value's text, as no line names a text list for the items; the flag stays as the caller
+	/// set it, as no line shows what would set it.
+	/// </summary>
+	public class LabelTextProvider
+	{
+		/// <summary>The global time control mode, taken over from SelectorConfigData.tjf when the element initialises.</summary>
+		public bool tjf;
+		public LabelTextProvider(IGlobalContext GlobalContext) { tjf = false; }
+		public char[] yqu(long value, BoolWrapper active, IGlobalContext GlobalContext)
+		{
+			return value.ToString(System.Globalization.CultureInfo.InvariantCulture).ToCharArray();
+		}
+		public virtual object __getDeepCopy(IGlobalContext GlobalContext)
+		{
+			LabelTextProvider result = new LabelTextProvider(GlobalContext);
+			result.tjf = tjf;
+			return result;
+		}
+	}
+
+	/// <summary>
+	/// The text list of the time selector's "none" item (old names Ysm/ysn: TimeSelectorElement reads the text
+	/// TimeSelector_All from it). No line gives the list's name: this build's own, distinct from the alarm's lists.
+	/// </summary>
+	public class Ysm
+	{
+		public PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString ysn = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString("VisuElemsDateTime.TL_TimeSelector");
+	}
 }

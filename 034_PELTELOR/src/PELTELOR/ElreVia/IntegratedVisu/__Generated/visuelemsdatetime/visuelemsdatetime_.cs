@@ -846,6 +846,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
         public DateTimeValue Value;
         
         public DateTimeRange2 Dropdown;
+
+        /// <summary>
+        /// The element's text style (DateTimeElement6.UpdateFormat measures "0" in its font, as TimeSelectorElement
+        /// measures in its TextStyle's). No line gives its readable name in this record nor sets it: a default style.
+        /// </summary>
+        public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TextStyle TextStyle;
         
         public ElementState(IGlobalContext GlobalContext) {
             __GlobalContext ctx = ((__GlobalContext)(GlobalContext));
@@ -860,6 +866,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
             this.Secondary = new DateTimeElement7(GlobalContext);
             this.Value = new DateTimeValue(GlobalContext);
             this.Dropdown = new DateTimeRange2(GlobalContext);
+            this.TextStyle = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TextStyle(GlobalContext);
         }
         
         public virtual object __getDeepCopy(IGlobalContext GlobalContext) {
@@ -879,6 +886,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
             this.Secondary = ((DateTimeElement7)(source.Secondary.__getDeepCopy(GlobalContext)));
             this.Value = ((DateTimeValue)(source.Value.__getDeepCopy(GlobalContext)));
             this.Dropdown = ((DateTimeRange2)(source.Dropdown.__getDeepCopy(GlobalContext)));
+            this.TextStyle = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TextStyle)(source.TextStyle.__getDeepCopy(GlobalContext)));
         }
         
         /// <summary>

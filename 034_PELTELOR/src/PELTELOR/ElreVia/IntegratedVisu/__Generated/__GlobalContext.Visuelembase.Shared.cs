@@ -1,0 +1,39 @@
+namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
+{
+	using PELTELOR.ElreVia.ConvertedIECCode;
+
+	/// <summary>
+	/// The element base library's shared holder (old name Shared), which no piece held: DateTimeElement6.3.cs,
+	/// the one caller, initialises its Calendar when the date picker first lays out its footer. No line gives its
+	/// readable name, its class or its constructor's line: it stands under its old name and is made here.
+	/// </summary>
+	public partial class __GlobalContext
+	{
+		public partial class __Visuelembase
+		{
+			public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Shared Shared = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Shared();
+		}
+	}
+}
+
+namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
+{
+	using PELTELOR.ElreVia.ConvertedIECCode;
+
+	/// <summary>The shared holder's one member that a line reads, the calendar (see __Visuelembase.Shared).</summary>
+	public class Shared
+	{
+		public SharedCalendar Calendar = new SharedCalendar();
+	}
+
+	/// <summary>
+	/// The shared calendar that the date picker initialises. No line shows its state nor what Initialize does:
+	/// it changes nothing.
+	/// </summary>
+	public class SharedCalendar
+	{
+		public void Initialize(IGlobalContext GlobalContext)
+		{
+		}
+	}
+}
