@@ -618,7 +618,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 		public GridPosition gridPosition;
 		public Offsets offsets;
 		public visuelembase.TextBuffer textBuffer;
-		public TextStyle textStyle;
+		public visuelemsdatetime.TextStyle textStyle;
 		public SysTimeDate sysTimeDate;
 		public SampleBuffer sampleBuffer;
 		/// <summary>
@@ -1196,7 +1196,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 			gridPosition=new GridPosition(GlobalContext);
 			offsets=new Offsets(GlobalContext);
 			textBuffer=new visuelembase.TextBuffer(GlobalContext);
-			textStyle=new TextStyle(GlobalContext);
+			textStyle=new visuelemsdatetime.TextStyle(GlobalContext);
 			sysTimeDate=new SysTimeDate(GlobalContext);
 			// sampleBuffer is the last object created. If its constructor throws, every field
 			// above is already set but this instance is never returned to the caller.

@@ -297,7 +297,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                     try
                     {
                         __value = ((object)(values[__id]));
-                        this.settings.Label.mdj = new __IecString(((string)(__value)));
+                        this.settings.Label.Content = new __IecString(((string)(__value)));
                     }
                     catch
                     {
@@ -309,7 +309,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                     try
                     {
                         __value = ((object)(values[__id]));
-                        this.settings.Label.xzm.mdj = new __IecString(((string)(__value)));
+                        this.settings.Label.Style.Text = new __IecString(((string)(__value)));
                     }
                     catch
                     {
@@ -325,13 +325,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                         if (((__value is string) 
                                     && long.TryParse(((string)(__value)), out __tmp12)))
                         {
-                            this.settings.Label.xzm.mds = __tmp12;
+                            this.settings.Label.Style.BackColor = __tmp12;
                         }
                         else
                         {
                             if ((!(__value is string)))
                             {
-                                this.settings.Label.xzm.mds = System.Convert.ToInt64(__value);
+                                this.settings.Label.Style.BackColor = System.Convert.ToInt64(__value);
                             }
                         }
                     }
@@ -347,7 +347,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                         __value = ((object)(values[__id]));
                         if ((__value is bool))
                         {
-                            this.settings.Label.xzm.xzo = ((bool)(__value));
+                            this.settings.Label.Style.IsBold = ((bool)(__value));
                         }
                     }
                     catch
@@ -364,13 +364,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                         if (((__value is string) 
                                     && long.TryParse(((string)(__value)), out __tmp15)))
                         {
-                            this.settings.Label.xzm.lsu = __tmp15;
+                            this.settings.Label.Style.ForeColor = __tmp15;
                         }
                         else
                         {
                             if ((!(__value is string)))
                             {
-                                this.settings.Label.xzm.lsu = System.Convert.ToInt64(__value);
+                                this.settings.Label.Style.ForeColor = System.Convert.ToInt64(__value);
                             }
                         }
                     }
@@ -388,13 +388,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                         if (((__value is string) 
                                     && short.TryParse(((string)(__value)), out __tmp13)))
                         {
-                            this.settings.Position.xzr = __tmp13;
+                            this.settings.Position.Left = __tmp13;
                         }
                         else
                         {
                             if ((!(__value is string)))
                             {
-                                this.settings.Position.xzr = System.Convert.ToInt16(__value);
+                                this.settings.Position.Left = System.Convert.ToInt16(__value);
                             }
                         }
                     }
@@ -412,13 +412,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                         if (((__value is string) 
                                     && long.TryParse(((string)(__value)), out __tmp14)))
                         {
-                            this.settings.Position.xzs = __tmp14;
+                            this.settings.Position.Top = __tmp14;
                         }
                         else
                         {
                             if ((!(__value is string)))
                             {
-                                this.settings.Position.xzs = System.Convert.ToInt64(__value);
+                                this.settings.Position.Top = System.Convert.ToInt64(__value);
                             }
                         }
                     }
@@ -436,13 +436,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                         if (((__value is string) 
                                     && long.TryParse(((string)(__value)), out __tmp16)))
                         {
-                            this.settings.Position.xzt = __tmp16;
+                            this.settings.Position.Width = __tmp16;
                         }
                         else
                         {
                             if ((!(__value is string)))
                             {
-                                this.settings.Position.xzt = System.Convert.ToInt64(__value);
+                                this.settings.Position.Width = System.Convert.ToInt64(__value);
                             }
                         }
                     }
@@ -460,13 +460,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                         if (((__value is string) 
                                     && long.TryParse(((string)(__value)), out __tmp17)))
                         {
-                            this.settings.Position.sxo = __tmp17;
+                            this.settings.Position.Height = __tmp17;
                         }
                         else
                         {
                             if ((!(__value is string)))
                             {
-                                this.settings.Position.sxo = System.Convert.ToInt64(__value);
+                                this.settings.Position.Height = System.Convert.ToInt64(__value);
                             }
                         }
                     }
@@ -484,13 +484,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                         if (((__value is string) 
                                     && short.TryParse(((string)(__value)), out __tmp18)))
                         {
-                            this.settings.Border.xzw = __tmp18;
+                            this.settings.Border.Thickness = __tmp18;
                         }
                         else
                         {
                             if ((!(__value is string)))
                             {
-                                this.settings.Border.xzw = System.Convert.ToInt16(__value);
+                                this.settings.Border.Thickness = System.Convert.ToInt16(__value);
                             }
                         }
                     }
@@ -508,13 +508,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                         if (((__value is string) 
                                     && long.TryParse(((string)(__value)), out __tmp27)))
                         {
-                            this.settings.Border.ane = __tmp27;
+                            this.settings.Border.Color = __tmp27;
                         }
                         else
                         {
                             if ((!(__value is string)))
                             {
-                                this.settings.Border.ane = System.Convert.ToInt64(__value);
+                                this.settings.Border.Color = System.Convert.ToInt64(__value);
                             }
                         }
                     }
@@ -532,13 +532,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                         if (((__value is string) 
                                     && short.TryParse(((string)(__value)), out __tmp19)))
                         {
-                            this.settings.Border.vi = __tmp19;
+                            this.settings.Border.Style = __tmp19;
                         }
                         else
                         {
                             if ((!(__value is string)))
                             {
-                                this.settings.Border.vi = System.Convert.ToInt16(__value);
+                                this.settings.Border.Style = System.Convert.ToInt16(__value);
                             }
                         }
                     }
@@ -554,7 +554,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                         __value = ((object)(values[__id]));
                         if ((__value is bool))
                         {
-                            this.settings.Border.lvt = ((bool)(__value));
+                            this.settings.Border.IsRounded = ((bool)(__value));
                         }
                     }
                     catch
@@ -571,13 +571,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                         if (((__value is string) 
                                     && short.TryParse(((string)(__value)), out __tmp6)))
                         {
-                            this.settings.Value.yab = __tmp6;
+                            this.settings.Value.Index = __tmp6;
                         }
                         else
                         {
                             if ((!(__value is string)))
                             {
-                                this.settings.Value.yab = System.Convert.ToInt16(__value);
+                                this.settings.Value.Index = System.Convert.ToInt16(__value);
                             }
                         }
                     }
@@ -591,7 +591,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                     try
                     {
                         __value = ((object)(values[__id]));
-                        this.settings.Value.yad.FaceName = new __IecString(((string)(__value)));
+                        this.settings.Value.Element.FaceName = new __IecString(((string)(__value)));
                     }
                     catch
                     {
@@ -607,13 +607,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                         if (((__value is string) 
                                     && short.TryParse(((string)(__value)), out __tmp7)))
                         {
-                            this.settings.Value.yad.Height = __tmp7;
+                            this.settings.Value.Element.Height = __tmp7;
                         }
                         else
                         {
                             if ((!(__value is string)))
                             {
-                                this.settings.Value.yad.Height = System.Convert.ToInt16(__value);
+                                this.settings.Value.Element.Height = System.Convert.ToInt16(__value);
                             }
                         }
                     }
@@ -631,13 +631,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                         if (((__value is string) 
                                     && long.TryParse(((string)(__value)), out __tmp20)))
                         {
-                            this.settings.Value.yad.Style = __tmp20;
+                            this.settings.Value.Element.Style = __tmp20;
                         }
                         else
                         {
                             if ((!(__value is string)))
                             {
-                                this.settings.Value.yad.Style = System.Convert.ToInt64(__value);
+                                this.settings.Value.Element.Style = System.Convert.ToInt64(__value);
                             }
                         }
                     }
@@ -655,13 +655,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                         if (((__value is string) 
                                     && long.TryParse(((string)(__value)), out __tmp21)))
                         {
-                            this.settings.Value.yad.Weight = __tmp21;
+                            this.settings.Value.Element.Weight = __tmp21;
                         }
                         else
                         {
                             if ((!(__value is string)))
                             {
-                                this.settings.Value.yad.Weight = System.Convert.ToInt64(__value);
+                                this.settings.Value.Element.Weight = System.Convert.ToInt64(__value);
                             }
                         }
                     }
@@ -679,13 +679,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                         if (((__value is string) 
                                     && long.TryParse(((string)(__value)), out __tmp8)))
                         {
-                            this.settings.Value.yad.Color = __tmp8;
+                            this.settings.Value.Element.Color = __tmp8;
                         }
                         else
                         {
                             if ((!(__value is string)))
                             {
-                                this.settings.Value.yad.Color = System.Convert.ToInt64(__value);
+                                this.settings.Value.Element.Color = System.Convert.ToInt64(__value);
                             }
                         }
                     }
@@ -703,13 +703,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                         if (((__value is string) 
                                     && long.TryParse(((string)(__value)), out __tmp22)))
                         {
-                            this.settings.Color.ane = __tmp22;
+                            this.settings.Color.Value = __tmp22;
                         }
                         else
                         {
                             if ((!(__value is string)))
                             {
-                                this.settings.Color.ane = System.Convert.ToInt64(__value);
+                                this.settings.Color.Value = System.Convert.ToInt64(__value);
                             }
                         }
                     }
@@ -727,13 +727,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                         if (((__value is string) 
                                     && short.TryParse(((string)(__value)), out __tmp2)))
                         {
-                            this.settings.Model.mqv = __tmp2;
+                            this.settings.Model.Mode = __tmp2;
                         }
                         else
                         {
                             if ((!(__value is string)))
                             {
-                                this.settings.Model.mqv = System.Convert.ToInt16(__value);
+                                this.settings.Model.Mode = System.Convert.ToInt16(__value);
                             }
                         }
                     }
@@ -751,13 +751,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                         if (((__value is string) 
                                     && short.TryParse(((string)(__value)), out __tmp3)))
                         {
-                            this.settings.Model.mqy.yag = __tmp3;
+                            this.settings.Model.Layout.Width = __tmp3;
                         }
                         else
                         {
                             if ((!(__value is string)))
                             {
-                                this.settings.Model.mqy.yag = System.Convert.ToInt16(__value);
+                                this.settings.Model.Layout.Width = System.Convert.ToInt16(__value);
                             }
                         }
                     }
@@ -775,13 +775,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                         if (((__value is string) 
                                     && short.TryParse(((string)(__value)), out __tmp5)))
                         {
-                            this.settings.Model.mqy.yah = __tmp5;
+                            this.settings.Model.Layout.Height = __tmp5;
                         }
                         else
                         {
                             if ((!(__value is string)))
                             {
-                                this.settings.Model.mqy.yah = System.Convert.ToInt16(__value);
+                                this.settings.Model.Layout.Height = System.Convert.ToInt16(__value);
                             }
                         }
                     }
@@ -799,13 +799,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                         if (((__value is string) 
                                     && short.TryParse(((string)(__value)), out __tmp9)))
                         {
-                            this.settings.Model.mqy.yai = __tmp9;
+                            this.settings.Model.Layout.Spacing = __tmp9;
                         }
                         else
                         {
                             if ((!(__value is string)))
                             {
-                                this.settings.Model.mqy.yai = System.Convert.ToInt16(__value);
+                                this.settings.Model.Layout.Spacing = System.Convert.ToInt16(__value);
                             }
                         }
                     }
@@ -1169,7 +1169,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
             handWidth = __ConversionFunctions.DINT_TO_INT(((int)((handLength * 0.75))));
             // The angle is converted to radians before the call. The pivot squares, centre colours, the
             // style value and the scale factor all go to the shared hand painter.
-            __globalcontext.Visuelembase.Commands.Drawer.DrawByMode(hand, this.Data.GlobalData.ChartMath, this.Data.PaintBuffer, this.Data, false, handLength, handWidth, this.GetClockSize(0, GlobalContext), this.centerPoint, ((float)(__globalcontext.Visuelembase.DegreesToRadians(angle, GlobalContext))), false, ((float)(0)), ((float)(0)), this.pivotInner, this.pivotOuter, colors, this.centerColors, isSecondHand, this.settings.Position.xzr, this.drawStyle, handPoints, scale, GlobalContext);
+            __globalcontext.Visuelembase.Commands.Drawer.DrawByMode(hand, this.Data.GlobalData.ChartMath, this.Data.PaintBuffer, this.Data, false, handLength, handWidth, this.GetClockSize(0, GlobalContext), this.centerPoint, ((float)(__globalcontext.Visuelembase.DegreesToRadians(angle, GlobalContext))), false, ((float)(0)), ((float)(0)), this.pivotInner, this.pivotOuter, colors, this.centerColors, isSecondHand, this.settings.Position.Left, this.drawStyle, handPoints, scale, GlobalContext);
             return msg;
         }
         
@@ -1354,7 +1354,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                             + ((area.Items[1].X - area.Items[0].X) / 2))));
             middle.Y = ((short)((area.Items[0].Y 
                             + ((area.Items[3].Y - area.Items[0].Y) / 2))));
-            if ((this.settings.Value.yab == 2))
+            if ((this.settings.Value.Index == 2))
             {
                 for (hour = 1; (hour <= 12); hour = ((short)((hour + 1))))
                 {
@@ -1366,7 +1366,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
             }
             else
             {
-                if ((this.settings.Value.yab == 1))
+                if ((this.settings.Value.Index == 1))
                 {
                     for (hour = 3; (hour <= 12); hour = ((short)((hour + 3))))
                     {
@@ -1502,21 +1502,21 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
             // colour starts as that shade when shadows are on.
             if (this.drawShadow)
             {
-                shadowColor = (__globalcontext.Visuelembase.AdjustBrightness(this.settings.Border.ane, 80, GlobalContext) & 4294967295L);
+                shadowColor = (__globalcontext.Visuelembase.AdjustBrightness(this.settings.Border.Color, 80, GlobalContext) & 4294967295L);
                 colors.PrimaryColor = (shadowColor & 4294967295L);
             }
             else
             {
-                colors.PrimaryColor = (this.settings.Border.ane & 4294967295L);
+                colors.PrimaryColor = (this.settings.Border.Color & 4294967295L);
             }
-            colors.SecondaryColor = (this.settings.Border.ane & 4294967295L);
+            colors.SecondaryColor = (this.settings.Border.Color & 4294967295L);
             middle.X = ((short)((area.Items[0].X 
                             + ((area.Items[1].X - area.Items[0].X) / 2))));
             middle.Y = ((short)((area.Items[0].Y 
                             + ((area.Items[3].Y - area.Items[0].Y) / 2))));
-            if ((this.settings.Border.xzw == 2))
+            if ((this.settings.Border.Thickness == 2))
             {
-                lineWidth = this.settings.Border.vi;
+                lineWidth = this.settings.Border.Style;
                 // Ticks are placed 6 degrees apart. Every fifth tick uses the longer form 1 and a
                 // line width 2 pixels thicker.
                 for (tickIndex = 0; (tickIndex <= 60); tickIndex = ((short)((tickIndex + 1))))
@@ -1531,7 +1531,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                     }
                     else
                     {
-                        this.BuildTick(bounds, tick, this.settings.Border.xzw, 0, GlobalContext);
+                        this.BuildTick(bounds, tick, this.settings.Border.Thickness, 0, GlobalContext);
                     }
                     this.RotateTick(tick, middle, ((short)((tickIndex * 6))), GlobalContext);
                     // The two rotated points are copied into a separate two-point line. The tick
@@ -1549,22 +1549,22 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                         colors.PrimaryColor = (shadowColor & 4294967295L);
                         this.Data.GlobalData.ChartMath.DrawPolygon(tick, 1, look, colors, this.Data, this.Data.PaintBuffer, GlobalContext);
                         look.Version = ((short)((look.Version - 2)));
-                        colors.PrimaryColor = (this.settings.Border.ane & 4294967295L);
+                        colors.PrimaryColor = (this.settings.Border.Color & 4294967295L);
                     }
                     this.Data.GlobalData.ChartMath.DrawPolygon(tickLine, 1, look, colors, this.Data, this.Data.PaintBuffer, GlobalContext);
                 }
             }
             else
             {
-                if ((this.settings.Border.xzw == 1))
+                if ((this.settings.Border.Thickness == 1))
                 {
-                    lineWidth = this.settings.Border.vi;
+                    lineWidth = this.settings.Border.Style;
                     // Twelve ticks are placed 30 degrees apart. Ticks 0, 3, 6 and 9 (the quarter
                     // hours) get 2 extra pixels of width.
                     for (tickIndex = 0; (tickIndex <= 11); tickIndex = ((short)((tickIndex + 1))))
                     {
                         look.Version = lineWidth;
-                        this.BuildTick(bounds, tick, this.settings.Border.xzw, 0, GlobalContext);
+                        this.BuildTick(bounds, tick, this.settings.Border.Thickness, 0, GlobalContext);
                         this.RotateTick(tick, middle, ((short)((tickIndex * 30))), GlobalContext);
                         linePoints[0] = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)(tick.Points[0].__getDeepCopy(GlobalContext)));
                         linePoints[1] = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)(tick.Points[1].__getDeepCopy(GlobalContext)));
@@ -1589,14 +1589,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                             colors.PrimaryColor = (shadowColor & 4294967295L);
                             this.Data.GlobalData.ChartMath.DrawPolygon(tick, 1, look, colors, this.Data, this.Data.PaintBuffer, GlobalContext);
                             look.Version = ((short)((look.Version - 2)));
-                            colors.PrimaryColor = (this.settings.Border.ane & 4294967295L);
+                            colors.PrimaryColor = (this.settings.Border.Color & 4294967295L);
                         }
                         this.Data.GlobalData.ChartMath.DrawPolygon(tickLine, 1, look, colors, this.Data, this.Data.PaintBuffer, GlobalContext);
                     }
                 }
                 else
                 {
-                    if ((this.settings.Border.xzw == 3))
+                    if ((this.settings.Border.Thickness == 3))
                     {
                         // Square marks always use line width 1. Border.vi sets the square size
                         // here instead of the width.
@@ -1615,11 +1615,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                             if (isMainTick)
                             {
                                 // Quarter-hour squares are 2 pixels larger than the others.
-                                this.BuildTick(bounds, tick, this.settings.Border.xzw, ((short)((this.settings.Border.vi + 2))), GlobalContext);
+                                this.BuildTick(bounds, tick, this.settings.Border.Thickness, ((short)((this.settings.Border.Style + 2))), GlobalContext);
                             }
                             else
                             {
-                                this.BuildTick(bounds, tick, this.settings.Border.xzw, this.settings.Border.vi, GlobalContext);
+                                this.BuildTick(bounds, tick, this.settings.Border.Thickness, this.settings.Border.Style, GlobalContext);
                             }
                             // The side length is taken before rotation, while the two tick points
                             // still differ in X by exactly the size.
@@ -1642,7 +1642,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                                 colors.PrimaryColor = (shadowColor & 4294967295L);
                                 this.Data.GlobalData.ChartMath.DrawElementFrame(square, 2, look, colors, this.Data, this.Data.PaintBuffer, GlobalContext);
                                 look.Version = ((short)((look.Version - 2)));
-                                colors.PrimaryColor = (this.settings.Border.ane & 4294967295L);
+                                colors.PrimaryColor = (this.settings.Border.Color & 4294967295L);
                             }
                             this.Data.GlobalData.ChartMath.DrawElementFrame(square, 2, look, colors, this.Data, this.Data.PaintBuffer, GlobalContext);
                         }
@@ -1920,11 +1920,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                     if (paintIntoOffscreen)
                     {
                         // The background image is only drawn when an image id is set and the frame
-                        // option Label.xzm.xzo is off.
+                        // option Label.Style.IsBold is off.
                         if (((__IecString.__LEN(this.imageId) > 0) 
-                                    && (this.settings.Label.xzm.xzo == false)))
+                                    && (this.settings.Label.Style.IsBold == false)))
                         {
-                            renderer.ry(new __IecString(this.Visualisation.GetNamespace(((IGlobalContext)(GlobalContext)))), this.imageId, clockArea, (this.imageFlags | __globalcontext.Visuelembase.Constants2.FourLong), textLayer, 0L, this.settings.Label.xzm.mds, true, this.Data, target, GlobalContext);
+                            renderer.ry(new __IecString(this.Visualisation.GetNamespace(((IGlobalContext)(GlobalContext)))), this.imageId, clockArea, (this.imageFlags | __globalcontext.Visuelembase.Constants2.FourLong), textLayer, 0L, this.settings.Label.Style.BackColor, true, this.Data, target, GlobalContext);
                         }
                     }
                     // Scale mode 0 saves the current draw context before zooming. It must be
@@ -1983,18 +1983,18 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                     this.GetClockRect(localBounds, clockArea, 0, GlobalContext);
                     if (paintIntoOffscreen)
                     {
-                        // The frame is drawn using the colour from Label.xzm.lsu for both colours.
-                        if (this.settings.Label.xzm.xzo)
+                        // The frame is drawn using the colour from Label.Style.ForeColor for both colours.
+                        if (this.settings.Label.Style.IsBold)
                         {
                             look.ValueB = 5L;
                             look.ValueA = 0L;
-                            frameColors.PrimaryColor = (this.settings.Label.xzm.lsu & 4294967295L);
+                            frameColors.PrimaryColor = (this.settings.Label.Style.ForeColor & 4294967295L);
                             frameColors.SecondaryColor = (frameColors.PrimaryColor & 4294967295L);
                             renderer.DrawRegionEdges(clockArea, 2, look, frameColors, edgeFlag, this.Data, target, GlobalContext);
                             look.ValueB = 0L;
                         }
                         // A scale type of 0 draws no ticks at all. Numbers are still drawn.
-                        if ((this.settings.Border.xzw != 0))
+                        if ((this.settings.Border.Thickness != 0))
                         {
                             // useFloatDrawing is set in Initialize from a drawing flag and selects
                             // the floating-point drawing variant.
@@ -2097,21 +2097,21 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
             __GlobalContext __globalcontext = ((__GlobalContext)(GlobalContext));
             __IecString ret_temp = new __IecString();
             __IecString styleName = new __IecString();
-            if (this.settings.Label.xzm.mdj.Equals("<default>"))
+            if (this.settings.Label.Style.Text.Equals("<default>"))
             {
-                styleName.__MOVE(__globalcontext.Visuelembase.GetStyleIdentifier(this.settings.Label.mdj, GlobalContext));
+                styleName.__MOVE(__globalcontext.Visuelembase.GetStyleIdentifier(this.settings.Label.Content, GlobalContext));
                 // Example: a style name S gives "__VisualizationStyle.S".
                 ret_temp.__MOVE(__IecString.__CONCAT("__VisualizationStyle.", styleName));
             }
             else
             {
-                if (this.settings.Label.xzm.mdj.Equals(""))
+                if (this.settings.Label.Style.Text.Equals(""))
                 {
                     ret_temp.__MOVE(__GlobalContext.EmptyText);
                 }
                 else
                 {
-                    ret_temp.__MOVE(this.settings.Label.xzm.mdj);
+                    ret_temp.__MOVE(this.settings.Label.Style.Text);
                 }
             }
             return ret_temp;
@@ -2261,20 +2261,20 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
             }
             else
             {
-                hourColor = (this.settings.Position.xzs & 4294967295L);
-                minuteColor = (this.settings.Position.xzt & 4294967295L);
-                secondColor = (this.settings.Position.sxo & 4294967295L);
-                this.borderColor = (this.settings.Border.ane & 4294967295L);
-                centerColor = (this.settings.Color.ane & 4294967295L);
-                this.numberFont = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FontSettings)(this.settings.Value.yad.__getDeepCopy(GlobalContext)));
+                hourColor = (this.settings.Position.Top & 4294967295L);
+                minuteColor = (this.settings.Position.Width & 4294967295L);
+                secondColor = (this.settings.Position.Height & 4294967295L);
+                this.borderColor = (this.settings.Border.Color & 4294967295L);
+                centerColor = (this.settings.Color.Value & 4294967295L);
+                this.numberFont = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FontSettings)(this.settings.Value.Element.__getDeepCopy(GlobalContext)));
                 // Model.mqv equal to 1 uses the element's own insets and hand length. Any other
                 // value falls back to the style values even when the colours come from the
                 // element.
-                if ((this.settings.Model.mqv == 1))
+                if ((this.settings.Model.Mode == 1))
                 {
-                    this.scaleInset = this.settings.Model.mqy.yah;
-                    this.numberInset = this.settings.Model.mqy.yag;
-                    this.handLengthPercent = this.settings.Model.mqy.yai;
+                    this.scaleInset = this.settings.Model.Layout.Height;
+                    this.numberInset = this.settings.Model.Layout.Width;
+                    this.handLengthPercent = this.settings.Model.Layout.Spacing;
                 }
                 else
                 {
@@ -2284,7 +2284,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                 }
             }
             // The element setting is the default. A style entry can then override it.
-            this.drawShadow = this.settings.Border.lvt;
+            this.drawShadow = this.settings.Border.IsRounded;
             defaultValue.__MOVE(__GlobalContext.FalseText);
             styleValue = new __IecString(__globalcontext.Visuelembase.Commands.Style.GetString(__globalcontext.Visuelembase.StyleKeys.ElementClock3DLines.GetString(), defaultValue.GetString(), result, GlobalContext));
             // The style value only applies when the lookup reports the expected result. Any string
@@ -2464,27 +2464,27 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                 // The hour hand scale depends on the pair of Position.xzr and drawStyle. Any pair
                 // not listed keeps 1.0.
                 scale = 1.0f;
-                if (((this.settings.Position.xzr == 0) 
+                if (((this.settings.Position.Left == 0) 
                             && (this.drawStyle == 0)))
                 {
                     scale = 1.5f;
                 }
                 else
                 {
-                    if (((this.settings.Position.xzr == 1) 
+                    if (((this.settings.Position.Left == 1) 
                                 && (this.drawStyle == 1)))
                     {
                         scale = 1.8f;
                     }
                     else
                     {
-                        if ((this.settings.Position.xzr == 3))
+                        if ((this.settings.Position.Left == 3))
                         {
                             scale = 1.8f;
                         }
                         else
                         {
-                            if ((this.settings.Position.xzr == 4))
+                            if ((this.settings.Position.Left == 4))
                             {
                                 if ((this.drawStyle == 0))
                                 {
@@ -2497,7 +2497,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                             }
                             else
                             {
-                                if ((this.settings.Position.xzr == 5))
+                                if ((this.settings.Position.Left == 5))
                                 {
                                     scale = 1.8f;
                                 }
@@ -2521,14 +2521,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                 // The minute hand has its own scale table. Any pair of Position.xzr and drawStyle
                 // not listed keeps 1.0.
                 scale = 1.0f;
-                if (((this.settings.Position.xzr == 0) 
+                if (((this.settings.Position.Left == 0) 
                             && (this.drawStyle == 1)))
                 {
                     scale = 0.8f;
                 }
                 else
                 {
-                    if ((this.settings.Position.xzr == 1))
+                    if ((this.settings.Position.Left == 1))
                     {
                         if ((this.drawStyle == 0))
                         {
@@ -2541,20 +2541,20 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                     }
                     else
                     {
-                        if ((this.settings.Position.xzr == 3))
+                        if ((this.settings.Position.Left == 3))
                         {
                             scale = 1.5f;
                         }
                         else
                         {
-                            if (((this.settings.Position.xzr == 4) 
+                            if (((this.settings.Position.Left == 4) 
                                         && (this.drawStyle == 1)))
                             {
                                 scale = 3f;
                             }
                             else
                             {
-                                if ((this.settings.Position.xzr == 2))
+                                if ((this.settings.Position.Left == 2))
                                 {
                                     if ((this.drawStyle == 0))
                                     {
@@ -2582,13 +2582,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                                 + 90)));
                 // The second hand has its own scale table. Any pair not listed keeps 1.0.
                 scale = 1.0f;
-                if ((this.settings.Position.xzr == 0))
+                if ((this.settings.Position.Left == 0))
                 {
                     scale = 0.5f;
                 }
                 else
                 {
-                    if ((this.settings.Position.xzr == 2))
+                    if ((this.settings.Position.Left == 2))
                     {
                         if ((this.drawStyle == 0))
                         {
@@ -2601,7 +2601,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                     }
                     else
                     {
-                        if ((this.settings.Position.xzr == 1))
+                        if ((this.settings.Position.Left == 1))
                         {
                             if ((this.drawStyle == 0))
                             {
@@ -2614,19 +2614,19 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                         }
                         else
                         {
-                            if ((this.settings.Position.xzr == 3))
+                            if ((this.settings.Position.Left == 3))
                             {
                                 scale = 0.7f;
                             }
                             else
                             {
-                                if ((this.settings.Position.xzr == 4))
+                                if ((this.settings.Position.Left == 4))
                                 {
                                     scale = 0.6f;
                                 }
                                 else
                                 {
-                                    if ((this.settings.Position.xzr == 5))
+                                    if ((this.settings.Position.Left == 5))
                                     {
                                         scale = 0.4f;
                                     }
@@ -2758,21 +2758,21 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
             look.LineWidth = 2;
             if (this.drawShadow)
             {
-                shadowColor = (__globalcontext.Visuelembase.AdjustBrightness(this.settings.Border.ane, 80, GlobalContext) & 4294967295L);
+                shadowColor = (__globalcontext.Visuelembase.AdjustBrightness(this.settings.Border.Color, 80, GlobalContext) & 4294967295L);
                 colors.PrimaryColor = (shadowColor & 4294967295L);
             }
             else
             {
-                colors.PrimaryColor = (this.settings.Border.ane & 4294967295L);
+                colors.PrimaryColor = (this.settings.Border.Color & 4294967295L);
             }
-            colors.SecondaryColor = (this.settings.Border.ane & 4294967295L);
+            colors.SecondaryColor = (this.settings.Border.Color & 4294967295L);
             middle.X = ((short)((area.Items[0].X 
                             + ((area.Items[1].X - area.Items[0].X) / 2))));
             middle.Y = ((short)((area.Items[0].Y 
                             + ((area.Items[3].Y - area.Items[0].Y) / 2))));
-            if ((this.settings.Border.xzw == 2))
+            if ((this.settings.Border.Thickness == 2))
             {
-                lineWidth = this.settings.Border.vi;
+                lineWidth = this.settings.Border.Style;
                 for (tickIndex = 0; (tickIndex <= 60); tickIndex = ((short)((tickIndex + 1))))
                 {
                     look.Version = lineWidth;
@@ -2783,7 +2783,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                     }
                     else
                     {
-                        this.BuildTickFloat(bounds, tick, this.settings.Border.xzw, 0, GlobalContext);
+                        this.BuildTickFloat(bounds, tick, this.settings.Border.Thickness, 0, GlobalContext);
                     }
                     this.RotateTickFloat(tick, middle, ((short)((tickIndex * 6))), GlobalContext);
                     linePoints[0] = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Point2D)(tick.vertices[0].__getDeepCopy(GlobalContext)));
@@ -2796,20 +2796,20 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                         colors.PrimaryColor = (shadowColor & 4294967295L);
                         this.Data.GlobalData.ChartMath.RenderPolygonPath(tick, 1, look, colors, false, false, this.Data, this.Data.PaintBuffer, GlobalContext);
                         look.Version = ((short)((look.Version - 2)));
-                        colors.PrimaryColor = (this.settings.Border.ane & 4294967295L);
+                        colors.PrimaryColor = (this.settings.Border.Color & 4294967295L);
                     }
                     this.Data.GlobalData.ChartMath.RenderPolygonPath(tickLine, 1, look, colors, false, false, this.Data, this.Data.PaintBuffer, GlobalContext);
                 }
             }
             else
             {
-                if ((this.settings.Border.xzw == 1))
+                if ((this.settings.Border.Thickness == 1))
                 {
-                    lineWidth = this.settings.Border.vi;
+                    lineWidth = this.settings.Border.Style;
                     for (tickIndex = 0; (tickIndex <= 11); tickIndex = ((short)((tickIndex + 1))))
                     {
                         look.Version = lineWidth;
-                        this.BuildTickFloat(bounds, tick, this.settings.Border.xzw, 0, GlobalContext);
+                        this.BuildTickFloat(bounds, tick, this.settings.Border.Thickness, 0, GlobalContext);
                         this.RotateTickFloat(tick, middle, ((short)((tickIndex * 30))), GlobalContext);
                         linePoints[0] = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Point2D)(tick.vertices[0].__getDeepCopy(GlobalContext)));
                         linePoints[1] = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Point2D)(tick.vertices[1].__getDeepCopy(GlobalContext)));
@@ -2834,14 +2834,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                             colors.PrimaryColor = (shadowColor & 4294967295L);
                             this.Data.GlobalData.ChartMath.RenderPolygonPath(tick, 1, look, colors, false, false, this.Data, this.Data.PaintBuffer, GlobalContext);
                             look.Version = ((short)((look.Version - 2)));
-                            colors.PrimaryColor = (this.settings.Border.ane & 4294967295L);
+                            colors.PrimaryColor = (this.settings.Border.Color & 4294967295L);
                         }
                         this.Data.GlobalData.ChartMath.RenderPolygonPath(tickLine, 1, look, colors, false, false, this.Data, this.Data.PaintBuffer, GlobalContext);
                     }
                 }
                 else
                 {
-                    if ((this.settings.Border.xzw == 3))
+                    if ((this.settings.Border.Thickness == 3))
                     {
                         look.Version = 1;
                         for (tickIndex = 0; (tickIndex <= 11); tickIndex = ((short)((tickIndex + 1))))
@@ -2857,11 +2857,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                                         | isMainTick);
                             if (isMainTick)
                             {
-                                this.BuildTickFloat(bounds, tick, this.settings.Border.xzw, ((short)((this.settings.Border.vi + 2))), GlobalContext);
+                                this.BuildTickFloat(bounds, tick, this.settings.Border.Thickness, ((short)((this.settings.Border.Style + 2))), GlobalContext);
                             }
                             else
                             {
-                                this.BuildTickFloat(bounds, tick, this.settings.Border.xzw, this.settings.Border.vi, GlobalContext);
+                                this.BuildTickFloat(bounds, tick, this.settings.Border.Thickness, this.settings.Border.Style, GlobalContext);
                             }
                             // Measured before rotation, as in DrawScale, so it equals the
                             // requested size.
@@ -2882,7 +2882,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                                 colors.PrimaryColor = (shadowColor & 4294967295L);
                                 this.Data.GlobalData.ChartMath.RenderDisplayed(square, 2, look, colors, false, this.Data, this.Data.PaintBuffer, true, GlobalContext);
                                 look.Version = ((short)((look.Version - 2)));
-                                colors.PrimaryColor = (this.settings.Border.ane & 4294967295L);
+                                colors.PrimaryColor = (this.settings.Border.Color & 4294967295L);
                             }
                             this.Data.GlobalData.ChartMath.RenderDisplayed(square, 2, look, colors, false, this.Data, this.Data.PaintBuffer, true, GlobalContext);
                         }
