@@ -203,6 +203,14 @@ namespace PELTELOR.ElreVia.VisuGenerated
     {
         bool Visu_FctDrawBackgroundAndStaticElements2Converted(object visualisation, object element, object target, string name, IVisuStructPoint offset, long flags, long x, long y, bool useCache, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
     }
+    /// <summary>
+    /// The alarm text library's placeholder replacement (the host function that the alarm element's
+    /// BuildAlarmText calls through the instance class): replaces the placeholders in the buffer, in place.
+    /// </summary>
+    public interface IRequiredExternalMethods11
+    {
+        bool ReplaceAlarmPlaceholdersConverted(char[] buffer, object alarm, string mode, int flags, string extra, char[] caption, char[] displayText, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+    }
     /// <summary>The host's text measurer (the generated TextMeasurer is one).</summary>
     public interface IStringApproxMeasurer
     {
