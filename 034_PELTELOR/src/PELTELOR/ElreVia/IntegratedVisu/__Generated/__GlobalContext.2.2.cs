@@ -113,6 +113,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 			this.Visuelemsalarm.AlarmStateCodes = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm.AlarmStateCodes(this);
 			this.Visuelemsalarm.AlarmSortConstants = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm.AlarmSortConstants(this);
 			this.Visuelemsalarm.AlarmColumnTitles = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm.AlarmColumnTitles(this);
+			this.Visuelemsalarm.AlarmTableConstants = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm.AlarmTableConstants(this);
+			this.Visuelemsalarm.Sxq = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm.Sxq(this);
+			this.Alarmmanager.Ama = new PELTELOR.ElreVia.IntegratedVisu.__Generated.alarmmanager.Ama(this);
+			this.Visufplot.Poe = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.Poe(this);
+			this.Visuelemsdatetime.Xcy = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime.Xcy(this);
+			this.Visuelemxychart.Trg = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart.Trg(this);
+			this.Visuelemxychart.Xdh = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart.Xdh(this);
 			this.Alarmmanager.Messages = new PELTELOR.ElreVia.IntegratedVisu.__Generated.alarmmanager.AlarmManagerData(this);
 			this.Stringutils.FormatCodeRange = new PELTELOR.ElreVia.IntegratedVisu.__Generated.stringutils.FormatCodeRange(this);
 			this.Alarmmanager.AlarmState = new PELTELOR.ElreVia.IntegratedVisu.__Generated.alarmmanager.AlarmStorageConfig(this);
@@ -637,6 +644,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 			this.Visuelemsalarm.AlarmStateCodes.__Init(this);
 			this.Visuelemsalarm.AlarmSortConstants.__Init(this);
 			this.Visuelemsalarm.AlarmColumnTitles.__Init(this);
+			this.Visuelemsalarm.AlarmTableConstants.__Init(this);
+			this.Visuelemsalarm.Sxq.__Init(this);
+			this.Alarmmanager.Ama.__Init(this);
+			this.Visufplot.Poe.__Init(this);
+			this.Visuelemsdatetime.Xcy.__Init(this);
+			this.Visuelemxychart.Trg.__Init(this);
+			this.Visuelemxychart.Xdh.__Init(this);
 			this.Visuelemsdatetime.DefaultRange.__Init(this);
 			this.Visuelemsdatetime.VisuDateTimeFormat.__Init(this);
 			this.Visuelemsdatetime.DateTimeMasks.__Init(this);
