@@ -11,6 +11,8 @@ using System.Drawing;
 using System.Linq;
 using System.Reflection;
 using System.Runtime.ExceptionServices;
+using System.Runtime.Remoting.Messaging;
+using System.Runtime.Remoting.Proxies;
 
 namespace PELTELOR.ElreVia.Core.Visualization
 {
@@ -62,6 +64,12 @@ namespace PELTELOR.ElreVia.Core.Visualization
             _instance = Activator.CreateInstance(instanceClass);
             _objectFactory = Activator.CreateInstance(generated.GetType(OBJECT_FACTORY_CLASS, true));
             _globalContext = Call(_instance, INSTANCE, "GlobalContext");
+            // The runtime's settings, which the generated code reads from Visuelembase.Commands.SettingsManager (its
+            // IVisuSettingsMgr) before it gives a client or runs a cycle: this host keeps none, so every key reads as
+            // the default that the caller gives.
+            object commands = Field(Field(_globalContext, "Visuelembase"), "Commands");
+            FieldInfo settings = commands.GetType().GetField("SettingsManager");
+            settings.SetValue(commands, new NoSettings(settings.FieldType).GetTransparentProxy());
             if (Call(_instance, INSTANCE, "CreateOrGetClient") == null)
                 throw new InvalidOperationException("The generated visualisation gives no client.");
             Picture = new Bitmap(CLIENT_WIDTH, CLIENT_HEIGHT);
@@ -130,6 +138,23 @@ namespace PELTELOR.ElreVia.Core.Visualization
             {
                 ExceptionDispatchInfo.Capture(e.InnerException).Throw();
                 throw;
+            }
+        }
+
+        private static object Field(object target, string stName)
+        {
+            return target.GetType().GetField(stName).GetValue(target);
+        }
+
+        /// <summary>The settings of a runtime that has none set: each Get*Value(key, default, context) gives its default.</summary>
+        private class NoSettings : RealProxy
+        {
+            public NoSettings(Type settingsInterface) : base(settingsInterface) { }
+
+            public override IMessage Invoke(IMessage message)
+            {
+                IMethodCallMessage call = (IMethodCallMessage)message;
+                return new ReturnMessage(call.GetArg(1), null, 0, call.LogicalCallContext, call);
             }
         }
 
