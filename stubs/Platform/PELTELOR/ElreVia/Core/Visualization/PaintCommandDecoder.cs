@@ -24,6 +24,7 @@ namespace PELTELOR.ElreVia.Core.Visualization
         private const int CommandClippedText = 6;
         private const int CommandPushClip = 7;
         private const int CommandPopClip = 8;
+        private const int CommandCoj = 56;
         private const int CommandDrawArc = 73;
         private const int CommandMeasureText = 74;
         private const int CommandClipRect = 78;
@@ -88,6 +89,9 @@ namespace PELTELOR.ElreVia.Core.Visualization
                 case CommandUnclipRect:
                     if (_clips.Count > 0)
                         graphics.Restore(_clips.Pop());
+                    return true;
+                case CommandCoj:
+                    DrawCoj(graphics);
                     return true;
                 case CommandDrawArc:
                     DrawArc(graphics);
@@ -165,6 +169,23 @@ namespace PELTELOR.ElreVia.Core.Visualization
                     graphics.DrawString(stText, font, brush, bounds, format);
                 }
             }
+        }
+
+        /// <summary>The element's region (ChartMath.coj): the region's four corners, the display mode, the look (line width,
+        /// style), the frame and the fill colour, two flags and two values. What the display mode changes stands on no
+        /// line, so every mode is drawn alike: the region filled with the fill colour and framed with the frame colour.</summary>
+        private void DrawCoj(Graphics graphics)
+        {
+            Rectangle bounds = Bounds(ReadPoints(4));
+            ReadDWord();
+            int nLineWidth = (int)ReadDWord();
+            ReadDWord();
+            Color frame = ToColor(ReadDWord());
+            Color fill = ToColor(ReadDWord());
+            using (Brush brush = new SolidBrush(fill))
+                graphics.FillRectangle(brush, bounds);
+            using (Pen pen = new Pen(frame, Math.Max(1, nLineWidth)))
+                graphics.DrawRectangle(pen, bounds);
         }
 
         /// <summary>The arc: the region's four corners, the start and sweep angle in degrees (clockwise from three o'clock,

@@ -44,6 +44,8 @@ namespace PELTELOR.ElreVia.Core.Visualization
         private const long MODIFIER_CONTROL = 4;
         // The client that CreateOrGetClient gives is the client manager's first (GetClientData's index 0).
         private const long CLIENT = 0;
+        // The client's flag that the host clears to activate it.
+        private const int CLIENT_INACTIVE = 4;
         // The client's size when the visualisation sets none (the client width and height keys' defaults).
         private const int CLIENT_WIDTH = 1024;
         private const int CLIENT_HEIGHT = 768;
@@ -70,8 +72,13 @@ namespace PELTELOR.ElreVia.Core.Visualization
             object commands = Field(Field(_globalContext, "Visuelembase"), "Commands");
             FieldInfo settings = commands.GetType().GetField("SettingsManager");
             settings.SetValue(commands, new NoSettings(settings.FieldType).GetTransparentProxy());
-            if (Call(_instance, INSTANCE, "CreateOrGetClient") == null)
+            object client = Call(_instance, INSTANCE, "CreateOrGetClient");
+            if (client == null)
                 throw new InvalidOperationException("The generated visualisation gives no client.");
+            // Activating the client is the host's: its flags start with bit 4 set, which makes the element handler skip
+            // the client's cycle, and no line of the generated code clears it.
+            short sFlags = (short)client.GetType().GetMethod("Get_flags").Invoke(client, null);
+            client.GetType().GetMethod("Set_flags").Invoke(client, new object[] { (short)(sFlags & ~CLIENT_INACTIVE) });
             Picture = new Bitmap(CLIENT_WIDTH, CLIENT_HEIGHT);
             using (Graphics graphics = Graphics.FromImage(Picture))
                 graphics.Clear(Color.White);
