@@ -84,6 +84,9 @@ namespace PELTELOR.ElreVia.Core.Visualization
                 graphics.Clear(Color.White);
         }
 
+        /// <summary>The generated visualisation's global context (its IGlobalContext), in which its pages and elements are made.</summary>
+        public object GlobalContext => _globalContext;
+
         /// <summary>What the visualisation has drawn so far; each cycle draws its commands over it.</summary>
         public Bitmap Picture { get; }
 
