@@ -24,7 +24,9 @@ namespace PELTELOR.ElreVia.Core.Visualization
         private const int CommandClippedText = 6;
         private const int CommandPushClip = 7;
         private const int CommandPopClip = 8;
+        private const int CommandRenderWithClipping = 41;
         private const int CommandCoj = 56;
+        private const int CommandDfz = 60;
         private const int CommandDrawArc = 73;
         private const int CommandMeasureText = 74;
         private const int CommandClipRect = 78;
@@ -90,8 +92,14 @@ namespace PELTELOR.ElreVia.Core.Visualization
                     if (_clips.Count > 0)
                         graphics.Restore(_clips.Pop());
                     return true;
+                case CommandRenderWithClipping:
+                    DrawRenderWithClipping(graphics);
+                    return true;
                 case CommandCoj:
                     DrawCoj(graphics);
+                    return true;
+                case CommandDfz:
+                    DrawDfz(graphics);
                     return true;
                 case CommandDrawArc:
                     DrawArc(graphics);
@@ -186,6 +194,57 @@ namespace PELTELOR.ElreVia.Core.Visualization
                 graphics.FillRectangle(brush, bounds);
             using (Pen pen = new Pen(frame, Math.Max(1, nLineWidth)))
                 graphics.DrawRectangle(pen, bounds);
+        }
+
+        /// <summary>A raised cell (RenderWithClipping, as DrawColoredElementCore draws a button or an alarm table's header
+        /// cell): a flag, the pressed flag, the edge width, the region's four corners, the draw flag, the clip mode and the
+        /// three colours (face, light edge, dark edge); the region is filled with the face, its top and left edges drawn
+        /// light and its bottom and right ones dark, the other way round while pressed.</summary>
+        private void DrawRenderWithClipping(Graphics graphics)
+        {
+            ReadWord();
+            bool bPressed = ReadWord() != 0;
+            int nEdge = Math.Max(1, (int)ReadDWord());
+            Rectangle bounds = Bounds(ReadPoints(4));
+            ReadWord();
+            ReadDWord();
+            Color face = ToColor(ReadDWord());
+            Color light = ToColor(ReadDWord());
+            Color dark = ToColor(ReadDWord());
+            using (Brush brush = new SolidBrush(face))
+                graphics.FillRectangle(brush, bounds);
+            using (Brush topLeft = new SolidBrush(bPressed ? dark : light))
+            using (Brush bottomRight = new SolidBrush(bPressed ? light : dark))
+            {
+                graphics.FillRectangle(topLeft, bounds.Left, bounds.Top, bounds.Width, nEdge);
+                graphics.FillRectangle(topLeft, bounds.Left, bounds.Top, nEdge, bounds.Height);
+                graphics.FillRectangle(bottomRight, bounds.Left, bounds.Bottom - nEdge, bounds.Width, nEdge);
+                graphics.FillRectangle(bottomRight, bounds.Right - nEdge, bounds.Top, nEdge, bounds.Height);
+            }
+        }
+
+        /// <summary>A cell's text (ChartMath.dfz, the alarm table's header and row cells): the cell's four corners, the font,
+        /// the text (UTF-8), the wide string flag, the text flags, the highlight flag and a flag; the text is drawn in the
+        /// cell in the font's colour, aligned by the text flags, clipped to the cell.</summary>
+        private void DrawDfz(Graphics graphics)
+        {
+            Rectangle bounds = Bounds(ReadPoints(4));
+            Color color;
+            using (Font font = ReadFont(out color))
+            {
+                string stText = ReadUtf8();
+                ReadWord();
+                long lFlags = ReadDWord();
+                using (StringFormat format = new StringFormat())
+                using (Brush brush = new SolidBrush(color))
+                {
+                    format.Alignment = ToAlignment(lFlags & TextFlagsHorizontal);
+                    format.LineAlignment = ToAlignment((lFlags & TextFlagsVertical) >> 2);
+                    if ((lFlags & TextFlagWordBreak) == 0)
+                        format.FormatFlags |= StringFormatFlags.NoWrap;
+                    graphics.DrawString(stText, font, brush, bounds, format);
+                }
+            }
         }
 
         /// <summary>The arc: the region's four corners, the start and sweep angle in degrees (clockwise from three o'clock,

@@ -72,6 +72,11 @@ namespace PELTELOR.ElreVia.Core.Visualization
             object commands = Field(Field(_globalContext, "Visuelembase"), "Commands");
             FieldInfo settings = commands.GetType().GetField("SettingsManager");
             settings.SetValue(commands, new NoSettings(settings.FieldType).GetTransparentProxy());
+            // The online access to the controller's variables (EventHub.OnlineManager, an IVisuOnlineManager), which the
+            // elements register their bound variables with: this host serves them from Variables.
+            object eventHub = Field(Field(_globalContext, "Visuelembase"), "EventHub");
+            FieldInfo onlineManager = eventHub.GetType().GetField("OnlineManager");
+            onlineManager.SetValue(eventHub, new OnlineVariables(onlineManager.FieldType, Variables, null).GetTransparentProxy());
             object client = Call(_instance, INSTANCE, "CreateOrGetClient");
             if (client == null)
                 throw new InvalidOperationException("The generated visualisation gives no client.");
@@ -86,6 +91,10 @@ namespace PELTELOR.ElreVia.Core.Visualization
 
         /// <summary>The generated visualisation's global context (its IGlobalContext), in which its pages and elements are made.</summary>
         public object GlobalContext => _globalContext;
+
+        /// <summary>The controller's variables by name, as the elements read and write them; one not here reads as not good
+        /// (the variable of a controller that is not connected).</summary>
+        public Dictionary<string, object> Variables { get; } = new Dictionary<string, object>();
 
         /// <summary>What the visualisation has drawn so far; each cycle draws its commands over it.</summary>
         public Bitmap Picture { get; }
@@ -165,6 +174,51 @@ namespace PELTELOR.ElreVia.Core.Visualization
             {
                 IMethodCallMessage call = (IMethodCallMessage)message;
                 return new ReturnMessage(call.GetArg(1), null, 0, call.LogicalCallContext, call);
+            }
+        }
+
+        /// <summary>The online manager (without a variable name) and its variables (with one): RegisterVariable(element, name,
+        /// context) gives the variable of that name; a variable is good while Variables holds it, reads its value and
+        /// writes into it; other members give their type's default.</summary>
+        private class OnlineVariables : RealProxy
+        {
+            private readonly Dictionary<string, object> _variables;
+            private readonly string _stName;
+
+            public OnlineVariables(Type onlineInterface, Dictionary<string, object> variables, string stName) : base(onlineInterface)
+            {
+                _variables = variables;
+                _stName = stName;
+            }
+
+            public override IMessage Invoke(IMessage message)
+            {
+                IMethodCallMessage call = (IMethodCallMessage)message;
+                Type returnType = ((MethodInfo)call.MethodBase).ReturnType;
+                object value;
+                bool bGood = _stName != null && _variables.TryGetValue(_stName, out value);
+                object result = returnType == typeof(void) || !returnType.IsValueType ? null : Activator.CreateInstance(returnType);
+                switch (call.MethodName)
+                {
+                    case "RegisterVariable":
+                        result = new OnlineVariables(returnType, _variables, (string)call.GetArg(1)).GetTransparentProxy();
+                        break;
+                    case "IsGood":
+                        result = bGood;
+                        break;
+                    case "GetValue":
+                    case "GetValueAsString":
+                    case "GetValueAsDouble":
+                        if (bGood)
+                            result = returnType == typeof(object) ? _variables[_stName] : Convert.ChangeType(_variables[_stName], returnType, System.Globalization.CultureInfo.InvariantCulture);
+                        break;
+                    case "WriteValue":
+                    case "WriteValueAsString":
+                    case "WriteValueAsDouble":
+                        _variables[_stName] = call.GetArg(0);
+                        break;
+                }
+                return new ReturnMessage(result, null, 0, call.LogicalCallContext, call);
             }
         }
 
