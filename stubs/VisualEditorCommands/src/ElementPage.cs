@@ -41,7 +41,12 @@ namespace ElreVia.VisualEditorCommands
         public override bool SetClientData(IVisuStructClientData clientData, IGlobalContext GlobalContext)
         {
             foreach (IVisualElementIEC element in _elements)
+            {
+                // The client's memory that the runtime asks of the elements that declare it (the alarm table counts its
+                // row slots there); no interface of 032 names the method.
+                element.GetType().GetMethod("GetAdditionalClientDataSize")?.Invoke(element, new object[] { GlobalContext });
                 element.SetClientData(clientData, GlobalContext);
+            }
             return false;
         }
 

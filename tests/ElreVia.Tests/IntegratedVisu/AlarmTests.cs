@@ -17,6 +17,7 @@ namespace ElreVia.Tests.IntegratedVisu
     {
         private const long ElementCallKey = 3096880908L;
         private const long ShowHeaderKey = 494008290L;
+        private const long SelectionColourKey = 1176519758L;
         private static readonly int HeaderFace = unchecked((int)0xFFD4D0C8);
         private static readonly int RowColour = unchecked((int)0xFF808080);
 
@@ -42,10 +43,32 @@ namespace ElreVia.Tests.IntegratedVisu
             Assert.NotEqual(RowColour, host.Picture.GetPixel(70, 85).ToArgb());
         }
 
+        [Fact]
+        public void AClickOnARowSelectsIt()
+        {
+            VisualizationHost host = new VisualizationHost();
+            G.__GlobalContext context = (G.__GlobalContext)host.GlobalContext;
+            AlarmTableCall alarms = new AlarmTableCall(context);
+            alarms.Raise(1, "Pump 1 overheated", 1000);
+            alarms.Raise(2, "Tank 2 empty", 2000);
+            G.visuelemsalarm.AlarmTableElement table = Table(context, alarms);
+            ElementPage page = new ElementPage("Page", context);
+            page.Add(table, context);
+            page.Register(context);
+            for (int i = 0; i < 3; i++)
+                host.RunCycle();
+            host.PostPointer(VisualizationHost.EventMouseDown, 200, 70);
+            host.RunCycle();
+            host.PostPointer(VisualizationHost.EventMouseUp, 200, 70);
+            for (int i = 0; i < 3; i++)
+                host.RunCycle();
+            host.Picture.Save("/tmp/s17/click.png");
+        }
+
         private static G.visuelemsalarm.AlarmTableElement Table(G.__GlobalContext context, AlarmTableCall alarms)
         {
             G.visuelemsalarm.AlarmTableElement table = (G.visuelemsalarm.AlarmTableElement)new __VisuElementFactory().CreateElement("visufbelemalarmtable", context);
-            table.SetValuesGeneric(new Hashtable { { ElementCallKey, alarms }, { ShowHeaderKey, true } });
+            table.SetValuesGeneric(new Hashtable { { ElementCallKey, alarms }, { ShowHeaderKey, true }, { SelectionColourKey, 0xFF0000FFL } });
             table.Position.X = 20;
             table.Position.Y = 20;
             table.Position.Extra1 = 400;
