@@ -1,0 +1,99 @@
+// Stand-in for the IDE platform and the IEC code converter (not in the tree): "visu run VISU CYCLES FILE.png" makes a page
+// (ElementPage) of a visualisation's elements as the converter's generated page holds them, registers it and runs the
+// generated visualisation (034) in the host's visualisation runtime stand-in (Visualization.VisualizationHost) for CYCLES
+// cycles and saves what it draws as a PNG; "visu run VISU" shows it in a window that runs its cycle and passes the mouse
+// and the keys to it. Each element is made by the generated element factory from its type name, placed at its
+// rectangle (the element's static position, its ShapePoint field) and given the members set on it that map plainly
+// onto the simple element's fields (FillColor, FrameColor, Text).
+using System;
+using System.Drawing.Imaging;
+using System.Globalization;
+using System.Linq;
+using PELTELOR.ElreVia.Core;
+using PELTELOR.ElreVia.Core.Commands;
+using PELTELOR.ElreVia.Core.Components;
+using PELTELOR.ElreVia.Core.Messages;
+using PELTELOR.ElreVia.Core.Objects;
+using PELTELOR.ElreVia.Core.Visualization;
+using PELTELOR.ElreVia.IntegratedVisu.__Generated;
+using PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined;
+using PELTELOR.ElreVia.IntegratedVisu.__Generated.__PublicAccess;
+using PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase;
+using PELTELOR.ElreVia.VisualElem;
+using PELTELOR.ElreVia.VisualObject;
+using PELTELOR.ElreVia.VisuGenerated;
+
+namespace ElreVia.VisualEditorCommands
+{
+    [TypeGuid("{730D698D-6C71-4D15-8983-9CB8D3EBE8EA}")]
+    public class RunVisualizationCommand : BatchOnlyCommand
+    {
+        public override string[] BatchCommand => new[] { "visu", "run" };
+
+        public override string Name => "Run visualisation";
+
+        public override string Description => "Runs a visualisation in the generated visualisation runtime and draws what it paints.";
+
+        public override void ExecuteBatch(string[] arguments)
+        {
+            if (arguments.Length != 1 && arguments.Length != 3)
+                throw new ArgumentException("Give the visualisation, and the number of cycles and the PNG file, or only the visualisation to show it in a window.");
+            IMetaObject mo = SystemInstances.ObjectMgr.GetObjectToRead(SystemInstances.Engine.Projects.PrimaryProject.Handle, ObjectPaths.Find(arguments[0]));
+            IVisualObject vo = mo.Object as IVisualObject;
+            if (vo == null)
+                throw new ArgumentException("'" + arguments[0] + "' is no visualisation.");
+            int nCycles = 0;
+            if (arguments.Length == 3 && (!int.TryParse(arguments[1], out nCycles) || nCycles < 1))
+                throw new BatchWrongArgumentTypeException(BatchCommand, 2, "positive number");
+            VisualizationHost host = new VisualizationHost();
+            RegisterPage(vo, mo.Name, (__GlobalContext)host.GlobalContext);
+            if (arguments.Length == 1)
+            {
+                using (VisualizationForm form = new VisualizationForm(host))
+                    form.ShowDialog();
+                return;
+            }
+            int nDrawn = 0;
+            for (int i = 0; i < nCycles; i++)
+                nDrawn += host.RunCycle();
+            host.Picture.Save(arguments[2], ImageFormat.Png);
+            SystemInstances.MessageStorage.AddMessage(ScriptMessageCategory.Instance, new Message(
+                "Ran " + nCycles + " cycles of the visualisation, drew " + nDrawn + " paint commands into '" + arguments[2] + "'.", Severity.Text));
+        }
+
+        /// <summary>The converter's page of the visualisation's elements, registered with the visu manager.</summary>
+        private static void RegisterPage(IVisualObject vo, string stName, __GlobalContext context)
+        {
+            ElementPage page = new ElementPage(stName, context);
+            foreach (GenericVisualElem elem in vo.VisualElemList.OfType<GenericVisualElem>())
+            {
+                IVisualElementIEC element = new __VisuElementFactory().CreateElement(elem.TypeName.ToLowerInvariant(), context);
+                if (element == null)
+                    throw new ArgumentException("The visualisation runtime has no element of the type '" + elem.TypeName + "' (" + elem.InstanceName + ").");
+                ShapePoint position = (ShapePoint)element.GetType().GetFields().First(f => f.FieldType == typeof(ShapePoint)).GetValue(element);
+                position.X = (short)elem.Rect.X;
+                position.Y = (short)elem.Rect.Y;
+                position.Extra1 = (short)elem.Rect.Width;
+                position.Extra2 = (short)elem.Rect.Height;
+                PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems.VisualElement simple = element as PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems.VisualElement;
+                if (simple != null)
+                {
+                    if (elem.InterfaceAssignments.ContainsKey("FillColor"))
+                        simple.ValueSnapshot.NormalColors.SecondaryColor = Dword((string)elem.InterfaceAssignments["FillColor"]);
+                    if (elem.InterfaceAssignments.ContainsKey("FrameColor"))
+                        simple.ValueSnapshot.NormalColors.PrimaryColor = Dword((string)elem.InterfaceAssignments["FrameColor"]);
+                    if (elem.InterfaceAssignments.ContainsKey("Text"))
+                        simple.TextData.Caption = __IecString.__toCharArray(((string)elem.InterfaceAssignments["Text"]).Trim('\''));
+                }
+                page.Add(element, context);
+            }
+            page.Register(context);
+        }
+
+        /// <summary>A DWORD constant, decimal or IEC hexadecimal (16#...).</summary>
+        private static long Dword(string stValue)
+        {
+            return stValue.StartsWith("16#") ? long.Parse(stValue.Substring(3).Replace("_", ""), NumberStyles.HexNumber) : long.Parse(stValue);
+        }
+    }
+}
