@@ -4,7 +4,7 @@
 // cycles and saves what it draws as a PNG; "visu run VISU" shows it in a window that runs its cycle and passes the mouse
 // and the keys to it. Each element is made by the generated element factory from its type name, placed at its
 // rectangle (the element's static position, its ShapePoint field) and given the members set on it that map plainly
-// onto the simple element's fields (FillColor, FrameColor, Text).
+// onto the simple element's fields (m_StaticType, FillColor, FrameColor, Text).
 using System;
 using System.Drawing.Imaging;
 using System.Globalization;
@@ -78,6 +78,8 @@ namespace ElreVia.VisualEditorCommands
                 PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems.VisualElement simple = element as PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems.VisualElement;
                 if (simple != null)
                 {
+                    if (elem.InterfaceAssignments.ContainsKey("m_StaticType"))
+                        simple.DisplayMode = Convert.ToInt16(new __EnumValueLookup().GetEnumValue("VISUENUMSIMPLETYPE", (string)elem.InterfaceAssignments["m_StaticType"]));
                     if (elem.InterfaceAssignments.ContainsKey("FillColor"))
                         simple.ValueSnapshot.NormalColors.SecondaryColor = Dword((string)elem.InterfaceAssignments["FillColor"]);
                     if (elem.InterfaceAssignments.ContainsKey("FrameColor"))

@@ -1,0 +1,37 @@
+using System.Drawing;
+using System.IO;
+using ElreVia.Tests.TextEditing;
+using Xunit;
+
+namespace ElreVia.Tests.IntegratedVisu
+{
+    /// <summary>
+    /// A project's visualisation run in the host from the batch commands: its elements become a registered page of
+    /// elements made by the generated factory, and the host's cycles draw them at their places in their colours.
+    /// </summary>
+    [Collection("TextEditing")]
+    public class PageRunTests
+    {
+        [Fact]
+        public void RunningAVisualisationDrawsItsElementsAtTheirPlacesInTheirColours()
+        {
+            Ide.Start();
+            string stApp = Ide.Unique("App"), stFile = Path.Combine(Path.GetTempPath(), stApp + ".png");
+            Host.Batch("object add Application " + stApp);
+            Host.Batch("object addbelow " + stApp + " Visualization");
+            Host.Batch("visu element " + stApp + "/Visualization VisuFbElemSimple R1 100 50 200 100");
+            Host.Batch("visu property " + stApp + "/Visualization R1 FillColor 16#FFFF0000");
+            Host.Batch("visu element " + stApp + "/Visualization VisuFbElemSimple R2 400 50 100 100");
+            Host.Batch("visu property " + stApp + "/Visualization R2 FillColor 16#FF00FF00");
+            Host.Batch("visu run " + stApp + "/Visualization 3 " + stFile);
+
+            using (Bitmap picture = new Bitmap(stFile))
+            {
+                Assert.Equal(Color.Red.ToArgb(), picture.GetPixel(200, 100).ToArgb());
+                Assert.Equal(Color.Lime.ToArgb(), picture.GetPixel(450, 100).ToArgb());
+                Assert.Equal(Color.White.ToArgb(), picture.GetPixel(350, 100).ToArgb());
+            }
+            File.Delete(stFile);
+        }
+    }
+}
