@@ -1,6 +1,6 @@
 // Stand-in for a project's page as the IEC code converter (not in the tree) generates it from a visualisation: a page on
 // the element library's page base (034's VisualisationElement) holding the elements that it is given, which it hands the
-// cycle's calls on to, registered with the visu manager as a generated page's registration does.
+// cycle's calls and the client's input events on to, registered with the visu manager as a generated page's registration does.
 using System.Collections.Generic;
 using PELTELOR.ElreVia.ConvertedIECCode;
 using PELTELOR.ElreVia.IntegratedVisu.__Generated;
@@ -56,6 +56,17 @@ namespace ElreVia.VisualEditorCommands
         {
             foreach (IVisualElementIEC element in _elements)
                 element.Paint(flags, GlobalContext);
+            return false;
+        }
+
+        /// <summary>Hands the client's event to the elements, the topmost first, until one takes it (as a group hands it to its children).</summary>
+        public override bool HandleInput(IVisuStructEvent inputEvent, IGlobalContext GlobalContext)
+        {
+            for (int i = _elements.Count - 1; i >= 0; i--)
+            {
+                if (_elements[i].HandleInput(inputEvent, GlobalContext))
+                    return true;
+            }
             return false;
         }
 

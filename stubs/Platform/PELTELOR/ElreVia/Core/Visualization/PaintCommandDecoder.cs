@@ -24,7 +24,12 @@ namespace PELTELOR.ElreVia.Core.Visualization
         private const int CommandClippedText = 6;
         private const int CommandPushClip = 7;
         private const int CommandPopClip = 8;
+        private const int CommandDrawStyledRegion = 26;
+        private const int CommandDrawTextAligned = 27;
+        private const int CommandRenderWithClipping = 41;
         private const int CommandCoj = 56;
+        private const int CommandDfz = 60;
+        private const int CommandDrawText2 = 70;
         private const int CommandDrawArc = 73;
         private const int CommandMeasureText = 74;
         private const int CommandClipRect = 78;
@@ -35,6 +40,14 @@ namespace PELTELOR.ElreVia.Core.Visualization
         private const long TextFlagsHorizontal = 3;
         private const long TextFlagsVertical = 12;
         private const long TextFlagWordBreak = 256;
+
+        // The display modes of the element's region (VISUENUMSIMPLETYPE), the polygon types (VISUENUMPOLYGONTYPE), and the
+        // corner radius that this host gives a rounded rectangle whose element leaves it to the host (-1).
+        private const int ModeRoundRect = 1;
+        private const int ModeEllipse = 2;
+        private const int PolygonTypePolygon = 0;
+        private const int PolygonTypeBeziers = 2;
+        private const int DefaultCornerRadius = 10;
 
         private readonly Stack<GraphicsState> _clips = new Stack<GraphicsState>();
         private byte[] _data;
@@ -74,8 +87,10 @@ namespace PELTELOR.ElreVia.Core.Visualization
                     DrawShape(graphics, true);
                     return true;
                 case CommandFrame:
-                case CommandPolygon:
                     DrawShape(graphics, false);
+                    return true;
+                case CommandPolygon:
+                    DrawPolygon(graphics);
                     return true;
                 case CommandText:
                 case CommandClippedText:
@@ -93,6 +108,17 @@ namespace PELTELOR.ElreVia.Core.Visualization
                 case CommandCoj:
                     DrawCoj(graphics);
                     return true;
+                case CommandDrawStyledRegion:
+                    DrawStyledRegion(graphics, false);
+                    return true;
+                case CommandRenderWithClipping:
+                    DrawStyledRegion(graphics, true);
+                    return true;
+                case CommandDrawTextAligned:
+                case CommandDfz:
+                case CommandDrawText2:
+                    DrawAlignedText(graphics);
+                    return true;
                 case CommandDrawArc:
                     DrawArc(graphics);
                     return true;
@@ -105,17 +131,47 @@ namespace PELTELOR.ElreVia.Core.Visualization
         }
 
         /// <summary>
-        /// The shapes: the point count and the points, the line width (word), the line style (not drawn), the fill and the
-        /// frame colour, the flags (1 clip, 2 closed). Rectangles and filled polygons are filled, frames and polygons not.
+        /// The shapes: the point count and the points, the line width (word), the line style (not drawn), the frame (the
+        /// colours' primary) and the fill colour, the flags (1 clip, 2 closed). Rectangles and filled polygons are filled,
+        /// frames not.
         /// </summary>
         private void DrawShape(Graphics graphics, bool bFill)
         {
             Point[] points = ReadPoints(ReadWord());
             int nLineWidth = ReadWord();
             ReadDWord();
-            Color fill = ToColor(ReadDWord());
             Color frame = ToColor(ReadDWord());
+            Color fill = ToColor(ReadDWord());
             bool bClosed = (ReadWord() & 2) != 0;
+            DrawPoints(graphics, points, nLineWidth, frame, bFill ? fill : Color.Empty, bClosed);
+        }
+
+        /// <summary>
+        /// DrawPolygonEdges' polygon: laid out as the shapes, but its word after the points is the polygon's type
+        /// (VISUENUMPOLYGONTYPE; its callers hand 0 or 1, the group box's frame lines and a flat simple element 1, the
+        /// polygon element its configured type): a polygon is filled, a polyline not, Bezier curves drawn as their curve;
+        /// one pixel wide.
+        /// </summary>
+        private void DrawPolygon(Graphics graphics)
+        {
+            Point[] points = ReadPoints(ReadWord());
+            int nType = ReadWord();
+            ReadDWord();
+            Color frame = ToColor(ReadDWord());
+            Color fill = ToColor(ReadDWord());
+            bool bClosed = (ReadWord() & 2) != 0;
+            if (nType == PolygonTypeBeziers && points.Length >= 4 && points.Length % 3 == 1)
+            {
+                using (Pen pen = new Pen(frame))
+                    graphics.DrawBeziers(pen, points);
+                return;
+            }
+            DrawPoints(graphics, points, 1, frame, nType == PolygonTypePolygon ? fill : Color.Empty, bClosed);
+        }
+
+        private static void DrawPoints(Graphics graphics, Point[] points, int nLineWidth, Color frame, Color fill, bool bClosed)
+        {
+            bool bFill = !fill.IsEmpty;
             if (bFill && points.Length >= 3)
             {
                 using (Brush brush = new SolidBrush(fill))
@@ -157,39 +213,111 @@ namespace PELTELOR.ElreVia.Core.Visualization
                         text.Append((char)_data[_position + i]);
                     stText = text.ToString();
                 }
-                using (StringFormat format = new StringFormat())
-                using (Brush brush = new SolidBrush(color))
-                {
-                    format.Alignment = ToAlignment(lFlags & TextFlagsHorizontal);
-                    format.LineAlignment = ToAlignment((lFlags & TextFlagsVertical) >> 2);
-                    if ((lFlags & TextFlagWordBreak) == 0)
-                        format.FormatFlags |= StringFormatFlags.NoWrap;
-                    if (!bClip)
-                        format.FormatFlags |= StringFormatFlags.NoClip;
-                    graphics.DrawString(stText, font, brush, bounds, format);
-                }
+                DrawString(graphics, stText, font, color, bounds, lFlags, bClip);
             }
         }
 
-        /// <summary>The element's region (ChartMath.coj): the region's four corners, the display mode, the look (line width,
-        /// style), the frame and the fill colour, two flags and two values. What the display mode changes stands on no
-        /// line, so every mode is drawn alike: the region filled with the fill colour and framed with the frame colour.</summary>
+        /// <summary>The renderer's aligned texts (DrawTextAligned, dfz, DrawText2): the region's four corners, the font, the
+        /// text (UTF-8), the unicode flag, the text flags, then one or two flags (not drawn); drawn inside the region.</summary>
+        private void DrawAlignedText(Graphics graphics)
+        {
+            Rectangle bounds = Bounds(ReadPoints(4));
+            Color color;
+            using (Font font = ReadFont(out color))
+            {
+                string stText = ReadUtf8();
+                ReadWord();
+                DrawString(graphics, stText, font, color, bounds, ReadDWord(), true);
+            }
+        }
+
+        private static void DrawString(Graphics graphics, string stText, Font font, Color color, Rectangle bounds, long lFlags, bool bClip)
+        {
+            using (StringFormat format = new StringFormat())
+            using (Brush brush = new SolidBrush(color))
+            {
+                format.Alignment = ToAlignment(lFlags & TextFlagsHorizontal);
+                format.LineAlignment = ToAlignment((lFlags & TextFlagsVertical) >> 2);
+                if ((lFlags & TextFlagWordBreak) == 0)
+                    format.FormatFlags |= StringFormatFlags.NoWrap;
+                if (!bClip)
+                    format.FormatFlags |= StringFormatFlags.NoClip;
+                graphics.DrawString(stText, font, brush, bounds, format);
+            }
+        }
+
+        /// <summary>The element's region (ChartMath.coj): the region's four corners, the display mode (VISUENUMSIMPLETYPE:
+        /// rectangle, rounded rectangle, ellipse), the look (line width, style), the frame and the fill colour, two flags
+        /// and the corner's two radii (the element's gap; -1 leaves them to the host). The region is filled with the fill
+        /// colour and framed with the frame colour in the mode's shape.</summary>
         private void DrawCoj(Graphics graphics)
         {
             Rectangle bounds = Bounds(ReadPoints(4));
-            ReadDWord();
+            int nMode = (int)ReadDWord();
             int nLineWidth = (int)ReadDWord();
             ReadDWord();
             Color frame = ToColor(ReadDWord());
             Color fill = ToColor(ReadDWord());
-            using (Brush brush = new SolidBrush(fill))
+            ReadWord();
+            ReadWord();
+            int nRadiusX = (int)ReadDWord();
+            int nRadiusY = (int)ReadDWord();
+            using (GraphicsPath path = new GraphicsPath())
+            {
+                if (nMode == ModeEllipse)
+                    path.AddEllipse(bounds);
+                else if (nMode == ModeRoundRect)
+                    AddRoundRect(path, bounds, nRadiusX > 0 ? nRadiusX : DefaultCornerRadius, nRadiusY > 0 ? nRadiusY : DefaultCornerRadius);
+                else
+                    path.AddRectangle(bounds);
+                using (Brush brush = new SolidBrush(fill))
+                    graphics.FillPath(brush, path);
+                using (Pen pen = new Pen(frame, Math.Max(1, nLineWidth)))
+                    graphics.DrawPath(pen, path);
+            }
+        }
+
+        private static void AddRoundRect(GraphicsPath path, Rectangle bounds, int nRadiusX, int nRadiusY)
+        {
+            int nWidth = Math.Max(1, Math.Min(2 * nRadiusX, bounds.Width));
+            int nHeight = Math.Max(1, Math.Min(2 * nRadiusY, bounds.Height));
+            path.AddArc(bounds.Left, bounds.Top, nWidth, nHeight, 180, 90);
+            path.AddArc(bounds.Right - nWidth, bounds.Top, nWidth, nHeight, 270, 90);
+            path.AddArc(bounds.Right - nWidth, bounds.Bottom - nHeight, nWidth, nHeight, 0, 90);
+            path.AddArc(bounds.Left, bounds.Bottom - nHeight, nWidth, nHeight, 90, 90);
+            path.CloseFigure();
+        }
+
+        /// <summary>The raised control region (DrawStyledRegion, RenderWithClipping: a button's face): a flag (not drawn),
+        /// the pressed flag, the edge width (double word), the region's four corners, the force flag, RenderWithClipping's
+        /// clip mode (double word, not drawn) and the three colours: face, light and dark edge. The face is filled; a raised
+        /// region has its light edge top and left and its dark edge bottom and right, a pressed one the other way round.</summary>
+        private void DrawStyledRegion(Graphics graphics, bool bClipMode)
+        {
+            ReadWord();
+            bool bPressed = ReadWord() != 0;
+            int nEdge = Math.Max(1, (int)ReadDWord());
+            Rectangle bounds = Bounds(ReadPoints(4));
+            ReadWord();
+            if (bClipMode)
+                ReadDWord();
+            Color face = ToColor(ReadDWord());
+            Color light = ToColor(ReadDWord());
+            Color dark = ToColor(ReadDWord());
+            using (Brush brush = new SolidBrush(face))
                 graphics.FillRectangle(brush, bounds);
-            using (Pen pen = new Pen(frame, Math.Max(1, nLineWidth)))
-                graphics.DrawRectangle(pen, bounds);
+            using (Brush topLeft = new SolidBrush(bPressed ? dark : light))
+            using (Brush bottomRight = new SolidBrush(bPressed ? light : dark))
+            {
+                graphics.FillRectangle(topLeft, bounds.Left, bounds.Top, bounds.Width, nEdge);
+                graphics.FillRectangle(topLeft, bounds.Left, bounds.Top, nEdge, bounds.Height);
+                graphics.FillRectangle(bottomRight, bounds.Left, bounds.Bottom - nEdge, bounds.Width, nEdge);
+                graphics.FillRectangle(bottomRight, bounds.Right - nEdge, bounds.Top, nEdge, bounds.Height);
+            }
         }
 
         /// <summary>The arc: the region's four corners, the start and sweep angle in degrees (clockwise from three o'clock,
-        /// as the group box's corners take them), the mode, the look (line width, style), the fill and frame colour, the
+        /// as the group box's corners take them), the mode, the look (line width, style), the frame and fill colour, the
         /// clip and the closed flag; a closed arc is drawn as its pie's outline.</summary>
         private void DrawArc(Graphics graphics)
         {
@@ -199,8 +327,8 @@ namespace PELTELOR.ElreVia.Core.Visualization
             ReadWord();
             int nLineWidth = (int)ReadDWord();
             ReadDWord();
-            ReadDWord();
             Color frame = ToColor(ReadDWord());
+            ReadDWord();
             ReadWord();
             bool bClosed = ReadWord() != 0;
             if (bounds.Width <= 0 || bounds.Height <= 0)

@@ -1,0 +1,158 @@
+using System.Collections;
+using System.Drawing;
+using PELTELOR.ElreVia.Core.Visualization;
+using G = PELTELOR.ElreVia.IntegratedVisu.__Generated;
+using PELTELOR.ElreVia.IntegratedVisu.__Generated.__PublicAccess;
+using PELTELOR.ElreVia.VisuGenerated;
+using ElreVia.VisualEditorCommands;
+using Xunit;
+
+namespace ElreVia.Tests.IntegratedVisu
+{
+    /// <summary>
+    /// The basic elements (visuelems) as the host runs them: made by the element factory, given their values as a generated
+    /// page gives them (SetValuesGeneric with the elements' value ids), on a page registered with the visu manager, cycled by
+    /// the host stand-in, their paint commands drawn into its picture, the client's mouse events posted into its queue.
+    /// </summary>
+    public class ShapesTests
+    {
+        // The value ids that the elements' SetValuesGeneric reads (the same ids in every element of the family).
+        private const long DisplayMode = 564465120L;
+        private const long X = 1649127785L;
+        private const long Y = 357335551L;
+        private const long Width = 2422045748L;
+        private const long Height = 2134141914L;
+        private const long FrameColor = 494569607L;
+        private const long FillColor = 2812299069L;
+        private const long Caption = 390574330L;
+        private const long HasFocusFrame = 394923068L;
+
+        private static IVisualElementIEC Run(VisualizationHost host, string stType, Hashtable values)
+        {
+            G.__GlobalContext context = (G.__GlobalContext)host.GlobalContext;
+            IVisualElementIEC element = new __VisuElementFactory().CreateElement(stType, context);
+            values[X] = 100;
+            values[Y] = 50;
+            if (!values.ContainsKey(Width))
+                values[Width] = 200;
+            values[Height] = values.ContainsKey(Height) ? values[Height] : 100;
+            // As the generated page sets them, on the element's own class (no interface declares the call).
+            element.GetType().GetMethod("SetValuesGeneric", new[] { typeof(Hashtable) }).Invoke(element, new object[] { values });
+            ElementPage page = new ElementPage("Page", context);
+            page.Add(element, context);
+            page.Register(context);
+            for (int i = 0; i < 3; i++)
+                host.RunCycle();
+            return element;
+        }
+
+        private static bool Holds(Bitmap picture, Color color, int nLeft, int nTop, int nRight, int nBottom)
+        {
+            for (int x = nLeft; x <= nRight; x++)
+                for (int y = nTop; y <= nBottom; y++)
+                    if (picture.GetPixel(x, y).ToArgb() == color.ToArgb())
+                        return true;
+            return false;
+        }
+
+        /// <summary>The simple element in its shape modes (VISUENUMSIMPLETYPE: rectangle, rounded rectangle, ellipse; a flat
+        /// one is a line): filled with its fill colour inside, its frame colour at the edge; the corner of the region belongs
+        /// to the rectangle only.</summary>
+        [Theory]
+        [InlineData(0, 100, true)]
+        [InlineData(1, 100, false)]
+        [InlineData(2, 100, false)]
+        [InlineData(0, 0, false)]
+        public void TheSimpleElementDrawsItsShape(short sMode, int nHeight, bool bCornerFilled)
+        {
+            VisualizationHost host = new VisualizationHost();
+            Run(host, "visufbelemsimple", new Hashtable { { DisplayMode, sMode }, { Height, nHeight }, { FrameColor, 0xFF0000FFL }, { FillColor, 0xFFFF0000L } });
+            Assert.Equal(nHeight > 0 ? Color.Red.ToArgb() : Color.White.ToArgb(), host.Picture.GetPixel(200, 100).ToArgb());
+            Assert.Equal(bCornerFilled ? Color.Red.ToArgb() : Color.White.ToArgb(), host.Picture.GetPixel(102, 52).ToArgb());
+            Assert.Equal(Color.Blue.ToArgb(), host.Picture.GetPixel(200, 50).ToArgb());
+        }
+
+        /// <summary>The polygon element in its types (VISUENUMPOLYGONTYPE): a polygon filled inside its frame, a polyline only
+        /// its lines.</summary>
+        [Theory]
+        [InlineData(0, true)]
+        [InlineData(1, false)]
+        public void ThePolygonElementDrawsItsType(short sType, bool bFilled)
+        {
+            VisualizationHost host = new VisualizationHost();
+            G.__GlobalContext context = (G.__GlobalContext)host.GlobalContext;
+            G.cmpvisuhandler.VisuPoint[] points = new G.cmpvisuhandler.VisuPoint[3];
+            short[] coordinates = { 100, 50, 300, 50, 200, 150 };
+            for (int i = 0; i < points.Length; i++)
+                points[i] = new G.cmpvisuhandler.VisuPoint(context) { X = coordinates[2 * i], Y = coordinates[2 * i + 1] };
+            Run(host, "visufbelempolygon", new Hashtable { { 1602607585L, points }, { 2567711679L, (short)3 }, { DisplayMode, sType }, { FrameColor, 0xFF0000FFL }, { FillColor, 0xFFFF0000L } });
+            Assert.Equal(bFilled ? Color.Red.ToArgb() : Color.White.ToArgb(), host.Picture.GetPixel(200, 80).ToArgb());
+            Assert.Equal(Color.Blue.ToArgb(), host.Picture.GetPixel(200, 50).ToArgb());
+        }
+
+        /// <summary>The elements that draw a frame, an arc or a caption by the renderer's other commands: a frame and a tab
+        /// control (their place's frame in the control colour and a text, DrawText2 and DrawTextAligned), a pie (DrawArc),
+        /// a group box with its caption measured by the host (MeasureText) and its frame lines.</summary>
+        [Theory]
+        [InlineData("visufbframe", 0xFFD4D0C8L, 98, 98, 102, 102)]
+        [InlineData("visufbtabcontrol", 0xFFD4D0C8L, 98, 60, 106, 140)]
+        [InlineData("visufbelempie", 0xFF000000L, 97, 95, 103, 105)]
+        [InlineData("visufbgroupbox", 0xFF6A6864L, 100, 140, 300, 152)]
+        public void TheElementDrawsItsParts(string stType, long lColor, int nLeft, int nTop, int nRight, int nBottom)
+        {
+            VisualizationHost host = new VisualizationHost();
+            Run(host, stType, new Hashtable { { Caption, "Box" }, { HasFocusFrame, true } });
+            Assert.True(Holds(host.Picture, Color.FromArgb(unchecked((int)lColor)), nLeft, nTop, nRight, nBottom));
+        }
+
+        /// <summary>The structs that the host builds through the public object factory (032's IVisuGeneratedAssemblyObjectFactory)
+        /// as the elements read them: its points tested against a drawn rectangle (IVisualElementIEC.ContainsPoint), a font
+        /// that the element fills with its text font (GetTextProperties), colours, a look and text properties in the fields
+        /// that the renderer and the elements read.</summary>
+        [Fact]
+        public void TheHostsStructsReachTheElements()
+        {
+            VisualizationHost host = new VisualizationHost();
+            G.__GlobalContext context = (G.__GlobalContext)host.GlobalContext;
+            IVisuGeneratedAssemblyObjectFactory factory = new __PublicObjectFactory();
+            IVisualElementIEC rectangle = Run(host, "visufbelemsimple", new Hashtable());
+            Assert.True(rectangle.ContainsPoint(factory.CreateIVisuStructPoint(200, 100, context), context));
+            Assert.False(rectangle.ContainsPoint(factory.CreateIVisuStructPoint(50, 25, context), context));
+            IVisuStructFont font = factory.CreateIVisuStructFont(30, 0, 0xFF00FF00L, context);
+            Assert.Equal(30, ((G.visuelembase.FontSettings)font).Height);
+            rectangle.GetTextProperties(font, new PELTELOR.ElreVia.ConvertedIECCode.LongWrapper(0), new PELTELOR.ElreVia.ConvertedIECCode.LongWrapper(0), context);
+            Assert.NotEqual(30, ((G.visuelembase.FontSettings)font).Height);
+            G.visuelembase.FilledColorScheme colors = (G.visuelembase.FilledColorScheme)factory.CreateIVisuStructColors(0xFF0000FFL, 0xFFFF0000L, context);
+            Assert.Equal(new[] { 0xFF0000FFL, 0xFFFF0000L }, new[] { colors.PrimaryColor, colors.SecondaryColor });
+            G.visuelembase.ElementLook look = (G.visuelembase.ElementLook)factory.CreateIVisuStructElementLook(3, 1, 5, context);
+            Assert.Equal(new[] { 3L, 1L, 5L }, new[] { look.Version, look.ValueA, look.ValueB });
+            G.visuelembase.TextStyle text = (G.visuelembase.TextStyle)factory.CreateIVisuStructTextProperties(1, 4, context);
+            Assert.Equal(new[] { 1L, 4L }, new[] { (long)text.Style, (long)text.Size });
+            G.cmpvisuhandler.VisuRectangle area = (G.cmpvisuhandler.VisuRectangle)factory.CreateIVisuStructSimpleRectangle(
+                factory.CreateIVisuStructPoint(1, 2, context), factory.CreateIVisuStructPoint(3, 4, context), context);
+            Assert.Equal(new short[] { 1, 2, 3, 4 }, new[] { area.TopLeft.X, area.TopLeft.Y, area.BottomRight.X, area.BottomRight.Y });
+        }
+
+        /// <summary>A button drawn as a raised face with its caption; a mouse press on it arms it and draws it pressed (its
+        /// dark edge top left), the release raises it again.</summary>
+        [Fact]
+        public void AButtonIsPressedByAClick()
+        {
+            VisualizationHost host = new VisualizationHost();
+            G.visuelems.ButtonElement button = (G.visuelems.ButtonElement)Run(host, "visufbelembutton", new Hashtable { { Caption, "Start" } });
+            Color face = host.Picture.GetPixel(150, 70);
+            Color raisedTopEdge = host.Picture.GetPixel(150, 50);
+            Assert.NotEqual(Color.White.ToArgb(), face.ToArgb());
+            Assert.True(Holds(host.Picture, Color.Black, 180, 90, 220, 110));
+            host.PostPointer(VisualizationHost.EventMouseDown, 200, 100);
+            host.RunCycle();
+            Assert.True(button.ConfirmState.Armed);
+            Color pressedTopEdge = host.Picture.GetPixel(150, 50);
+            Assert.NotEqual(raisedTopEdge.ToArgb(), pressedTopEdge.ToArgb());
+            host.PostPointer(VisualizationHost.EventMouseUp, 200, 100);
+            host.RunCycle();
+            Assert.False(button.ConfirmState.Armed);
+            Assert.Equal(raisedTopEdge.ToArgb(), host.Picture.GetPixel(150, 50).ToArgb());
+        }
+    }
+}
