@@ -92,16 +92,21 @@ namespace ElreVia.Tests.IntegratedVisu
 
         /// <summary>The elements that draw a frame, an arc or a caption by the renderer's other commands: a frame and a tab
         /// control (their place's frame in the control colour and a text, DrawText2 and DrawTextAligned), a pie (DrawArc),
-        /// a group box with its caption measured by the host (MeasureText) and its frame lines.</summary>
+        /// a group box with its caption measured by the host (MeasureText) and its frame lines; one without a caption
+        /// measures an empty text.</summary>
         [Theory]
-        [InlineData("visufbframe", 0xFFD4D0C8L, 98, 98, 102, 102)]
-        [InlineData("visufbtabcontrol", 0xFFD4D0C8L, 98, 60, 106, 140)]
-        [InlineData("visufbelempie", 0xFF000000L, 97, 95, 103, 105)]
-        [InlineData("visufbgroupbox", 0xFF6A6864L, 100, 140, 300, 152)]
-        public void TheElementDrawsItsParts(string stType, long lColor, int nLeft, int nTop, int nRight, int nBottom)
+        [InlineData("visufbframe", "Box", 0xFFD4D0C8L, 98, 98, 102, 102)]
+        [InlineData("visufbtabcontrol", "Box", 0xFFD4D0C8L, 98, 60, 106, 140)]
+        [InlineData("visufbelempie", "Box", 0xFF000000L, 97, 95, 103, 105)]
+        [InlineData("visufbgroupbox", "Box", 0xFF6A6864L, 100, 140, 300, 152)]
+        [InlineData("visufbgroupbox", null, 0xFF6A6864L, 100, 140, 300, 152)]
+        public void TheElementDrawsItsParts(string stType, string stCaption, long lColor, int nLeft, int nTop, int nRight, int nBottom)
         {
             VisualizationHost host = new VisualizationHost();
-            Run(host, stType, new Hashtable { { Caption, "Box" }, { HasFocusFrame, true } });
+            Hashtable values = new Hashtable { { HasFocusFrame, true } };
+            if (stCaption != null)
+                values[Caption] = stCaption;
+            Run(host, stType, values);
             Assert.True(Holds(host.Picture, Color.FromArgb(unchecked((int)lColor)), nLeft, nTop, nRight, nBottom));
         }
 

@@ -770,7 +770,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
         public virtual short MeasureText(FontSettings font, char[] text, bool unicode, RenderTarget target, IGlobalContext GlobalContext)
         {
             short handle = (short)(MeasureHandle >= short.MaxValue ? 1 : MeasureHandle + 1);
-            if (!WriteCommand(target, CommandMeasureText, GlobalContext, handle, font, unicode, text))
+            if (!WriteCommand(target, CommandMeasureText, GlobalContext, handle, font, unicode, text ?? new char[0]))
             {
                 return -1;
             }
