@@ -1,18 +1,22 @@
 // Stand-in for the host's visualisation runtime: loads a generated visualisation (the assembly
 // PELTELOR.ElreVia.IntegratedVisu, 034), creates its __VisualizationInstanceClass and its client, runs its cycle, draws
 // the paint commands that each cycle leaves into a picture (PaintCommandDecoder) and posts the client's mouse and key
-// events, and the answers to its text measuring, into its event queue. The platform does not reference the generated
+// events, and the answers to its text measuring, into its event queue; its online manager serves the controller's
+// variables from Variables. The platform does not reference the generated
 // code nor the interfaces between them (032, which references the platform), so it reaches both by name, through the
 // interfaces' members (VisuGenerated's IGeneratedVisualizationInstance2, IGeneratedPaintResult, IEventQueue,
 // IVisuGeneratedAssemblyObjectFactory).
 using System;
 using System.Collections.Generic;
 using System.Drawing;
+using System.Globalization;
 using System.Linq;
 using System.Reflection;
 using System.Runtime.ExceptionServices;
+using System.Runtime.Remoting;
 using System.Runtime.Remoting.Messaging;
 using System.Runtime.Remoting.Proxies;
+using System.Text.RegularExpressions;
 
 namespace PELTELOR.ElreVia.Core.Visualization
 {
@@ -72,6 +76,15 @@ namespace PELTELOR.ElreVia.Core.Visualization
             object commands = Field(Field(_globalContext, "Visuelembase"), "Commands");
             FieldInfo settings = commands.GetType().GetField("SettingsManager");
             settings.SetValue(commands, new NoSettings(settings.FieldType).GetTransparentProxy());
+            // The online manager (Visuelembase.EventHub.OnlineManager) with which the elements register the controller's
+            // variables that they show and write: the host's, no line of the generated code sets it. It serves Variables.
+            object eventHub = Field(Field(_globalContext, "Visuelembase"), "EventHub");
+            FieldInfo onlineManager = eventHub.GetType().GetField("OnlineManager");
+            onlineManager.SetValue(eventHub, new OnlineManager(onlineManager.FieldType, Variables).GetTransparentProxy());
+            // The host's functions (IRequiredExternalMethods) that the instance forwards to: the instance reads them from
+            // its _externalMethods, which only the host sets.
+            FieldInfo externalMethods = instanceClass.GetField("_externalMethods");
+            externalMethods.SetValue(_instance, new ExternalMethods(externalMethods.FieldType).GetTransparentProxy());
             object client = Call(_instance, INSTANCE, "CreateOrGetClient");
             if (client == null)
                 throw new InvalidOperationException("The generated visualisation gives no client.");
@@ -86,6 +99,9 @@ namespace PELTELOR.ElreVia.Core.Visualization
 
         /// <summary>The generated visualisation's global context (its IGlobalContext), in which its pages and elements are made.</summary>
         public object GlobalContext => _globalContext;
+
+        /// <summary>The controller's variables by name, as the elements' online variables read and write them.</summary>
+        public Dictionary<string, object> Variables { get; } = new Dictionary<string, object>(StringComparer.OrdinalIgnoreCase);
 
         /// <summary>What the visualisation has drawn so far; each cycle draws its commands over it.</summary>
         public Bitmap Picture { get; }
@@ -165,6 +181,150 @@ namespace PELTELOR.ElreVia.Core.Visualization
             {
                 IMethodCallMessage call = (IMethodCallMessage)message;
                 return new ReturnMessage(call.GetArg(1), null, 0, call.LogicalCallContext, call);
+            }
+        }
+
+        /// <summary>The host's functions (IRequiredExternalMethods): this host keeps no text lists, so each dynamic text
+        /// reads as empty (the translator then keeps the element's own text); it formats a real (the scales' labels); it
+        /// answers no other call.</summary>
+        private class ExternalMethods : RealProxy
+        {
+            public ExternalMethods(Type methodsInterface) : base(methodsInterface) { }
+
+            public override IMessage Invoke(IMessage message)
+            {
+                IMethodCallMessage call = (IMethodCallMessage)message;
+                if (call.MethodName == "Visu_FctBufferPrintfRealConverted")
+                    return new ReturnMessage(PrintfReal(new string((char[])call.GetArg(0)).Split('\0')[0], (float)call.GetArg(1)).ToCharArray(), null, 0, call.LogicalCallContext, call);
+                if (call.MethodName != "DynamicTextGetTextW" && call.MethodName != "DynamicTextGetDefaultTextW")
+                    return new ReturnMessage(new NotSupportedException("The host stand-in does not answer " + call.MethodName + "."), call);
+                return new ReturnMessage("", null, 0, call.LogicalCallContext, call);
+            }
+
+            /// <summary>The format (a C printf format) with its conversion of one real (f, e, g, d or i, with flags - and 0, a width
+            /// and a precision) replaced by the value, and %% by %.</summary>
+            private static string PrintfReal(string stFormat, float fValue)
+            {
+                bool bDone = false;
+                return Regex.Replace(stFormat, @"%([-+ 0#]*)(\d*)(?:\.(\d+))?([fFeEgGdi%])", match =>
+                {
+                    if (match.Groups[4].Value == "%")
+                        return "%";
+                    if (bDone)
+                        return match.Value;
+                    bDone = true;
+                    int nPrecision = match.Groups[3].Success ? int.Parse(match.Groups[3].Value) : 6;
+                    string stText;
+                    switch (char.ToLowerInvariant(match.Groups[4].Value[0]))
+                    {
+                        case 'f':
+                            stText = fValue.ToString("F" + nPrecision, CultureInfo.InvariantCulture);
+                            break;
+                        case 'e':
+                            stText = fValue.ToString("0." + new string('0', nPrecision) + "e+00", CultureInfo.InvariantCulture);
+                            break;
+                        case 'g':
+                            stText = fValue.ToString("G" + Math.Max(1, nPrecision), CultureInfo.InvariantCulture);
+                            break;
+                        default:
+                            stText = ((long)fValue).ToString(CultureInfo.InvariantCulture);
+                            break;
+                    }
+                    if (match.Groups[1].Value.Contains("+") && fValue >= 0)
+                        stText = "+" + stText;
+                    int nWidth = match.Groups[2].Value.Length > 0 ? int.Parse(match.Groups[2].Value) : 0;
+                    if (match.Groups[1].Value.Contains("-"))
+                        return stText.PadRight(nWidth);
+                    return match.Groups[1].Value.Contains("0") && !stText.StartsWith("-") ? stText.PadLeft(nWidth, '0') : stText.PadLeft(nWidth);
+                });
+            }
+        }
+
+        /// <summary>The online manager (IVisuOnlineManager, IVisuOnlineManager2): each variable registered, with or without
+        /// a conversion, is an online variable on the host's Variables.</summary>
+        private class OnlineManager : RealProxy, IRemotingTypeInfo
+        {
+            private readonly Dictionary<string, object> _variables;
+
+            public OnlineManager(Type managerInterface, Dictionary<string, object> variables) : base(managerInterface)
+            {
+                _variables = variables;
+            }
+
+            public string TypeName { get; set; }
+
+            public bool CanCastTo(Type fromType, object o)
+            {
+                return fromType.Name.StartsWith("IVisuOnlineManager");
+            }
+
+            public override IMessage Invoke(IMessage message)
+            {
+                IMethodCallMessage call = (IMethodCallMessage)message;
+                Type variableInterface = ((MethodInfo)call.MethodBase).ReturnType;
+                object variable = new OnlineVariable(variableInterface, _variables, (string)call.GetArg(1)).GetTransparentProxy();
+                return new ReturnMessage(variable, null, 0, call.LogicalCallContext, call);
+            }
+        }
+
+        /// <summary>A registered variable (IVisuOnlineVariable, 2 and 3): good while Variables holds its name; a value written
+        /// keeps the type of the value that it replaces; its checksum is its value's hash.</summary>
+        private class OnlineVariable : RealProxy, IRemotingTypeInfo
+        {
+            private readonly Dictionary<string, object> _variables;
+            private readonly string _stName;
+
+            public OnlineVariable(Type variableInterface, Dictionary<string, object> variables, string stName) : base(variableInterface)
+            {
+                _variables = variables;
+                _stName = stName;
+            }
+
+            public string TypeName { get; set; }
+
+            public bool CanCastTo(Type fromType, object o)
+            {
+                return fromType.Name.StartsWith("IVisuOnlineVariable");
+            }
+
+            public override IMessage Invoke(IMessage message)
+            {
+                IMethodCallMessage call = (IMethodCallMessage)message;
+                Type returnType = ((MethodInfo)call.MethodBase).ReturnType;
+                object value;
+                bool bGood = _variables.TryGetValue(_stName, out value);
+                object result = null;
+                switch (call.MethodName)
+                {
+                    case "IsGood":
+                    case "AssertHasType":
+                        result = bGood;
+                        break;
+                    case "GetState":
+                        result = bGood ? PELTELOR.ElreVia.Core.Online.VarRefState.OK : PELTELOR.ElreVia.Core.Online.VarRefState.NOT_AVAILABLE;
+                        break;
+                    case "GetValue":
+                    case "GetValueAsDouble":
+                    case "GetValueAsLong":
+                    case "GetValueAsString":
+                        result = value;
+                        break;
+                    case "GetChecksum":
+                        result = value == null ? 0L : value.GetHashCode() & 0xFFFFFFFFL;
+                        break;
+                    case "GetType":
+                        // 29: a variable that gives no IEC type code.
+                        result = 29;
+                        break;
+                    case "WriteValue":
+                    case "WriteValueAsDouble":
+                    case "WriteValueAsString":
+                        _variables[_stName] = value == null ? call.GetArg(0) : Convert.ChangeType(call.GetArg(0), value.GetType(), CultureInfo.InvariantCulture);
+                        break;
+                }
+                if (returnType != typeof(void) && !returnType.IsInstanceOfType(result))
+                    result = result == null ? (returnType.IsValueType ? Activator.CreateInstance(returnType) : null) : Convert.ChangeType(result, returnType, CultureInfo.InvariantCulture);
+                return new ReturnMessage(result, null, 0, call.LogicalCallContext, call);
             }
         }
 
