@@ -306,8 +306,11 @@ namespace PELTELOR.ElreVia.Core.Visualization
                     case "GetValue":
                     case "GetValueAsDouble":
                     case "GetValueAsLong":
-                    case "GetValueAsString":
                         result = value;
+                        break;
+                    case "GetValueAsString":
+                        // A BOOL as the toggle input compares it: "true" or "false".
+                        result = value is bool ? ((bool)value ? "true" : "false") : value;
                         break;
                     case "GetChecksum":
                         result = value == null ? 0L : value.GetHashCode() & 0xFFFFFFFFL;
