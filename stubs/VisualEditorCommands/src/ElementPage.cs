@@ -59,6 +59,16 @@ namespace ElreVia.VisualEditorCommands
             return false;
         }
 
+        /// <summary>Hands the client's input event to the elements in order until one handles it, as a group hands it to its
+        /// children.</summary>
+        public override bool HandleInput(IVisuStructEvent inputEvent, IGlobalContext GlobalContext)
+        {
+            foreach (IVisualElementIEC element in _elements)
+                if (element.HandleInput(inputEvent, GlobalContext))
+                    return true;
+            return false;
+        }
+
         public override IVisuTextTranslator GetTranslator(IGlobalContext GlobalContext)
         {
             return ((__GlobalContext)GlobalContext).Visuelembase.Commands.Frames;

@@ -58,22 +58,33 @@ namespace ElreVia.Tests.IntegratedVisu
             Assert.EndsWith(stImage, lamp.ActiveText.GetString());
         }
 
-        [Theory]
-        [InlineData(true, false)]
-        [InlineData(false, true)]
-        public void TheSwitchsToggleInputInvertsItsVariableOnAClickInside(bool bBefore, bool bAfter)
+        [Fact]
+        public void EachClickOnThePushSwitchTogglesItsVariableAndItsImage()
         {
             VisualizationHost host = new VisualizationHost();
-            host.Variables[VARIABLE] = bBefore;
+            host.Variables[VARIABLE] = false;
             G.__GlobalContext context = (G.__GlobalContext)host.GlobalContext;
-            IVisualElementIEC pushSwitch = (IVisualElementIEC)Place(host, "visufbelempushswitch");
+            G.visuinputs.ToggleInputElement input = new G.visuinputs.ToggleInputElement(context);
+            input.Behavior = (G.visuinputs.ToggleInput)new __PublicObjectFactory().CreateComplexInput("visu_toggleinput", context);
+            ((G.visuinputs.ToggleInputVariable)input.Behavior).SetValuesGeneric(new Hashtable { { 1186196937L, VARIABLE } });
+            G.visuelemsspecialcontrols.PushSwitchElement pushSwitch = (G.visuelemsspecialcontrols.PushSwitchElement)Place(host, "visufbelempushswitch");
+            pushSwitch.SetValuesGeneric(new Hashtable { { 2831247615L, input } });
             host.RunCycle();
-            G.visuinputs.ToggleInput toggle = (G.visuinputs.ToggleInput)new __PublicObjectFactory().CreateComplexInput("visu_toggleinput", context);
-            ((G.visuinputs.ToggleInputVariable)toggle).SetValuesGeneric(new Hashtable { { 1186196937L, VARIABLE } });
-            G.cmpvisuhandler.VisuPoint inside = new G.cmpvisuhandler.VisuPoint(context) { X = 150, Y = 150 };
-            toggle.HandleEnter(inside, pushSwitch, context);
-            toggle.HandleHover(inside, pushSwitch, context);
-            Assert.Equal(bAfter, host.Variables[VARIABLE]);
+            Click(host);
+            Assert.Equal(true, host.Variables[VARIABLE]);
+            Assert.EndsWith("-On", pushSwitch.ActiveText.GetString());
+            Click(host);
+            Assert.Equal(false, host.Variables[VARIABLE]);
+            Assert.EndsWith("-Off", pushSwitch.ActiveText.GetString());
+        }
+
+        private static void Click(VisualizationHost host)
+        {
+            host.PostPointer(VisualizationHost.EventMouseDown, 150, 150);
+            host.RunCycle();
+            host.PostPointer(VisualizationHost.EventMouseUp, 150, 150);
+            host.RunCycle();
+            host.RunCycle();
         }
 
         [Fact]
