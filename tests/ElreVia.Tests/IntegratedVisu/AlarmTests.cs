@@ -19,7 +19,8 @@ namespace ElreVia.Tests.IntegratedVisu
         private const long ShowHeaderKey = 494008290L;
         private const long SelectionColourKey = 1176519758L;
         private static readonly int HeaderFace = unchecked((int)0xFFD4D0C8);
-        private static readonly int RowColour = unchecked((int)0xFF808080);
+        private static readonly int RowColour = Color.White.ToArgb();
+        private static readonly int SelectionColour = Color.Blue.ToArgb();
 
         [Fact]
         public void TheTableDrawsItsHeaderAndARowPerActiveAlarm()
@@ -38,9 +39,9 @@ namespace ElreVia.Tests.IntegratedVisu
             host.Picture.Save("/tmp/s17/table.png");
             // The header cell in the face colour, a row for each alarm in the row colour, and no third row.
             Assert.Equal(HeaderFace, host.Picture.GetPixel(70, 24).ToArgb());
-            Assert.Equal(RowColour, host.Picture.GetPixel(70, 45).ToArgb());
-            Assert.Equal(RowColour, host.Picture.GetPixel(70, 65).ToArgb());
-            Assert.NotEqual(RowColour, host.Picture.GetPixel(70, 85).ToArgb());
+            Assert.Equal(RowColour, host.Picture.GetPixel(65, 45).ToArgb());
+            Assert.Equal(RowColour, host.Picture.GetPixel(65, 65).ToArgb());
+            Assert.NotEqual(RowColour, host.Picture.GetPixel(65, 85).ToArgb());
         }
 
         [Fact]
@@ -63,6 +64,8 @@ namespace ElreVia.Tests.IntegratedVisu
             for (int i = 0; i < 3; i++)
                 host.RunCycle();
             host.Picture.Save("/tmp/s17/click.png");
+            Assert.Equal(RowColour, host.Picture.GetPixel(65, 45).ToArgb());
+            Assert.Equal(SelectionColour, host.Picture.GetPixel(65, 65).ToArgb());
         }
 
         private static G.visuelemsalarm.AlarmTableElement Table(G.__GlobalContext context, AlarmTableCall alarms)
