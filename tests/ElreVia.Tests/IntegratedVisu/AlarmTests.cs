@@ -36,7 +36,6 @@ namespace ElreVia.Tests.IntegratedVisu
             page.Register(context);
             for (int i = 0; i < 5; i++)
                 host.RunCycle();
-            host.Picture.Save("/tmp/s17/table.png");
             // The header cell in the face colour, a row for each alarm in the row colour, and no third row.
             Assert.Equal(HeaderFace, host.Picture.GetPixel(70, 24).ToArgb());
             Assert.Equal(RowColour, host.Picture.GetPixel(65, 45).ToArgb());
@@ -63,9 +62,47 @@ namespace ElreVia.Tests.IntegratedVisu
             host.PostPointer(VisualizationHost.EventMouseUp, 200, 70);
             for (int i = 0; i < 3; i++)
                 host.RunCycle();
-            host.Picture.Save("/tmp/s17/click.png");
             Assert.Equal(RowColour, host.Picture.GetPixel(65, 45).ToArgb());
             Assert.Equal(SelectionColour, host.Picture.GetPixel(65, 65).ToArgb());
+        }
+
+        [Fact]
+        public void TheBannerShowsTheLatestAlarm()
+        {
+            VisualizationHost host = new VisualizationHost();
+            G.__GlobalContext context = (G.__GlobalContext)host.GlobalContext;
+            AlarmTableCall alarms = new AlarmTableCall(context);
+            alarms.Raise(1, "Pump 1 overheated", 1000);
+            alarms.Raise(2, "Tank 2 empty", 2000);
+            G.visuelemsalarm.AlarmVisualElement banner = (G.visuelemsalarm.AlarmVisualElement)new __VisuElementFactory().CreateElement("visufbelemalarmbanner", context);
+            banner.SetValuesGeneric(new Hashtable { { ElementCallKey, alarms } });
+            banner.Position.X = 20;
+            banner.Position.Y = 20;
+            banner.Position.Extra1 = 400;
+            banner.Position.Extra2 = 30;
+            G.visuelemsalarm.AlarmListItem message = (G.visuelemsalarm.AlarmListItem)new __PublicObjectFactory().CreateInstance("visufbalarmbannercolumn", context);
+            message.SetValueGeneric("width", 300);
+            message.SetValueGeneric("datatype", 7);
+            message.SetValueGeneric("selected", true);
+            banner.Columns.Items = new[] { message };
+            banner.Columns.SelectedIndex = 1;
+            ElementPage page = new ElementPage("Page", context);
+            page.Add(banner, context);
+            page.Register(context);
+            for (int i = 0; i < 5; i++)
+                host.RunCycle();
+            // One row, in the row colour, with the latest alarm's text in it.
+            Assert.Equal(RowColour, host.Picture.GetPixel(25, 25).ToArgb());
+            Assert.True(HasText(host.Picture, new Rectangle(100, 22, 140, 26)));
+        }
+
+        private static bool HasText(Bitmap picture, Rectangle area)
+        {
+            for (int x = area.Left; x < area.Right; x++)
+                for (int y = area.Top; y < area.Bottom; y++)
+                    if (picture.GetPixel(x, y).GetBrightness() < 0.3f)
+                        return true;
+            return false;
         }
 
         private static G.visuelemsalarm.AlarmTableElement Table(G.__GlobalContext context, AlarmTableCall alarms)
