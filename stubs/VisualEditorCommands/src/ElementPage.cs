@@ -59,6 +59,15 @@ namespace ElreVia.VisualEditorCommands
             return false;
         }
 
+        /// <summary>Hands the client's input event to the elements in turn, until one takes it.</summary>
+        public override bool HandleInput(IVisuStructEvent inputEvent, IGlobalContext GlobalContext)
+        {
+            foreach (IVisualElementIEC element in _elements)
+                if (element.HandleInput(inputEvent, GlobalContext))
+                    return true;
+            return false;
+        }
+
         public override IVisuTextTranslator GetTranslator(IGlobalContext GlobalContext)
         {
             return ((__GlobalContext)GlobalContext).Visuelembase.Commands.Frames;

@@ -24,6 +24,8 @@ namespace PELTELOR.ElreVia.Core.Visualization
         private const int CommandClippedText = 6;
         private const int CommandPushClip = 7;
         private const int CommandPopClip = 8;
+        private const int CommandRenderLayeredCore = 37;
+        private const int CommandSetElementState = 45;
         private const int CommandCoj = 56;
         private const int CommandDrawArc = 73;
         private const int CommandMeasureText = 74;
@@ -87,6 +89,13 @@ namespace PELTELOR.ElreVia.Core.Visualization
                     return true;
                 case CommandPopClip:
                 case CommandUnclipRect:
+                    if (_clips.Count > 0)
+                        graphics.Restore(_clips.Pop());
+                    return true;
+                case CommandRenderLayeredCore:
+                    PushZoom(graphics);
+                    return true;
+                case CommandSetElementState:
                     if (_clips.Count > 0)
                         graphics.Restore(_clips.Pop());
                     return true;
@@ -225,6 +234,22 @@ namespace PELTELOR.ElreVia.Core.Visualization
                 SizeF size = graphics.MeasureString(ReadUtf8(), font);
                 MeasuredTexts.Add(new KeyValuePair<short, Size>(sHandle, Size.Ceiling(size)));
             }
+        }
+
+        /// <summary>The zoom that an element sets around its drawing (the clock's scale mode 1, a frame's referenced page):
+        /// the size of its own coordinates, the client rectangle that they are drawn into, the fixed flag (the frame's: not
+        /// scaled, only moved), two scroll flags and the scroll step (not drawn). SetElementState (45), with the same
+        /// arguments, ends it.</summary>
+        private void PushZoom(Graphics graphics)
+        {
+            Point size = ReadPoints(1)[0];
+            Point[] rect = ReadPoints(2);
+            bool bFixed = ReadWord() != 0;
+            _clips.Push(graphics.Save());
+            graphics.SetClip(Rectangle.FromLTRB(rect[0].X, rect[0].Y, rect[1].X + 1, rect[1].Y + 1), CombineMode.Intersect);
+            graphics.TranslateTransform(rect[0].X, rect[0].Y);
+            if (!bFixed && size.X > 0 && size.Y > 0)
+                graphics.ScaleTransform((float)(rect[1].X - rect[0].X) / size.X, (float)(rect[1].Y - rect[0].Y) / size.Y);
         }
 
         private void PushClip(Graphics graphics, Point[] corners)

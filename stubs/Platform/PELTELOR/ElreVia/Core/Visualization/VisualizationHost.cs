@@ -26,6 +26,7 @@ namespace PELTELOR.ElreVia.Core.Visualization
         private const string PAINT_RESULT = "IGeneratedPaintResult";
         private const string EVENT_QUEUE = "IEventQueue";
         private const string OBJECT_FACTORY = "IVisuGeneratedAssemblyObjectFactory";
+        private const string EXTERNAL_METHODS = "IRequiredExternalMethods";
 
         // The event kinds that the generated code reads (its cmpvisuhandler/EventKind.cs, this build's values): a pointer
         // event carries its point in Flags (X in the upper, Y in the lower 16 bits, as GetEventPoint reads it), a key event
@@ -72,6 +73,10 @@ namespace PELTELOR.ElreVia.Core.Visualization
             object commands = Field(Field(_globalContext, "Visuelembase"), "Commands");
             FieldInfo settings = commands.GetType().GetField("SettingsManager");
             settings.SetValue(commands, new NoSettings(settings.FieldType).GetTransparentProxy());
+            // The host functions that the instance asks (its _externalMethods, an IRequiredExternalMethods): the text lists'
+            // lookups (DynamicTextGetTextW and ...DefaultTextW), which the elements ask for their texts and formats.
+            instanceClass.GetField("_externalMethods").SetValue(_instance,
+                new NoTextLists(_interfaces.GetType("PELTELOR.ElreVia.VisuGenerated." + EXTERNAL_METHODS, true)).GetTransparentProxy());
             object client = Call(_instance, INSTANCE, "CreateOrGetClient");
             if (client == null)
                 throw new InvalidOperationException("The generated visualisation gives no client.");
@@ -165,6 +170,21 @@ namespace PELTELOR.ElreVia.Core.Visualization
             {
                 IMethodCallMessage call = (IMethodCallMessage)message;
                 return new ReturnMessage(call.GetArg(1), null, 0, call.LogicalCallContext, call);
+            }
+        }
+
+        /// <summary>The host functions of a runtime without text lists: each text lookup finds no text and gives the empty
+        /// text, on which the callers keep their own text. No other function is answered here.</summary>
+        private class NoTextLists : RealProxy
+        {
+            public NoTextLists(Type externalMethods) : base(externalMethods) { }
+
+            public override IMessage Invoke(IMessage message)
+            {
+                IMethodCallMessage call = (IMethodCallMessage)message;
+                if (!call.MethodName.StartsWith("DynamicTextGet"))
+                    return new ReturnMessage(new NotSupportedException("The host stand-in does not answer " + call.MethodName + "."), call);
+                return new ReturnMessage(string.Empty, null, 0, call.LogicalCallContext, call);
             }
         }
 

@@ -1,0 +1,89 @@
+using System;
+using System.Drawing;
+using PELTELOR.ElreVia.Core.Visualization;
+using G = PELTELOR.ElreVia.IntegratedVisu.__Generated;
+using PELTELOR.ElreVia.IntegratedVisu.__Generated.__PublicAccess;
+using PELTELOR.ElreVia.VisuGenerated;
+using ElreVia.VisualEditorCommands;
+using Xunit;
+
+namespace ElreVia.Tests.IntegratedVisu
+{
+    /// <summary>
+    /// The date/time family as the host runs it: each element made by the factory at 100,50 (300 x 300) on a page, cycled by
+    /// the host stand-in, its paint commands drawn into the host's picture, mouse input posted into the client's queue.
+    /// </summary>
+    public class DateTimeTests
+    {
+        private static VisualizationHost Run(string stTypeName, out IVisualElementIEC element)
+        {
+            VisualizationHost host = new VisualizationHost();
+            G.__GlobalContext context = (G.__GlobalContext)host.GlobalContext;
+            element = new __VisuElementFactory().CreateElement(stTypeName, context);
+            G.visuelembase.ShapePoint position = ((G.visuelembase.PositionedVisualElement)element).Position;
+            position.X = 100;
+            position.Y = 50;
+            position.Extra1 = 300;
+            position.Extra2 = 300;
+            ElementPage page = new ElementPage("Page", context);
+            page.Add(element, context);
+            page.Register(context);
+            Cycles(host);
+            return host;
+        }
+
+        private static void Cycles(VisualizationHost host)
+        {
+            for (int i = 0; i < 5; i++)
+                host.RunCycle();
+        }
+
+        /// <summary>The pixels of the area that are not white.</summary>
+        private static int Drawn(Bitmap picture, Rectangle area)
+        {
+            int nDrawn = 0;
+            for (int x = area.Left; x < area.Right; x++)
+                for (int y = area.Top; y < area.Bottom; y++)
+                    if (picture.GetPixel(x, y).ToArgb() != Color.White.ToArgb())
+                        nDrawn++;
+            return nDrawn;
+        }
+
+        [Fact]
+        public void TheAnalogClockDrawsItsFaceAndHandsForItsTimeInItsRectangle()
+        {
+            // No variable is bound and the system time is not chosen: the clock shows its default time, 12:15:30.
+            IVisualElementIEC clock;
+            Bitmap picture = Run("visufbanalogclockelement", out clock).Picture;
+            // Its scale-mode zoom (commands 37/45) puts the clock's own square into the element's rectangle: the centre
+            // at 250,200, the minute ticks on the circle, nothing outside the rectangle.
+            Assert.True(Drawn(picture, new Rectangle(245, 50, 10, 12)) > 0, "the tick at 12");
+            Assert.True(Drawn(picture, new Rectangle(245, 195, 10, 10)) > 0, "the centre");
+            Assert.Equal(0, Drawn(picture, new Rectangle(0, 0, 100, 768)));
+            // The second hand points down to 30 s, the minute hand right to 15 min, the hour hand up; the lower left
+            // quarter near the centre stays empty.
+            Assert.True(Drawn(picture, new Rectangle(245, 260, 10, 20)) > 0, "the second hand");
+            Assert.True(Drawn(picture, new Rectangle(290, 195, 20, 10)) > 0, "the minute hand");
+            Assert.True(Drawn(picture, new Rectangle(250, 150, 10, 20)) > 0, "the hour hand");
+            Assert.Equal(0, Drawn(picture, new Rectangle(190, 210, 50, 50)));
+        }
+
+        [Fact]
+        public void TheCalendarDrawsTheMonthAndSelectsTheDayClicked()
+        {
+            // The calendar shows the current month, weeks from Monday, in six rows of 300/7 wide cells below its header.
+            DateTime today = DateTime.Today;
+            int nDay = today.Day == 15 ? 16 : 15;
+            int nCell = ((int)new DateTime(today.Year, today.Month, 1).DayOfWeek + 6) % 7 + nDay - 1;
+            Point cell = new Point(100 + (int)((nCell % 7 + 0.5) * 300 / 7), 132 + (int)((nCell / 7 + 0.5) * 218 / 6));
+            IVisualElementIEC calendar;
+            VisualizationHost host = Run("visufbcalendarelement", out calendar);
+            Assert.True(Drawn(host.Picture, new Rectangle(cell.X - 10, cell.Y - 6, 20, 12)) > 0, "the day's number");
+            Assert.Equal(Color.White.ToArgb(), host.Picture.GetPixel(cell.X - 16, cell.Y).ToArgb());
+            host.PostPointer(VisualizationHost.EventMouseDown, cell.X, cell.Y);
+            host.PostPointer(VisualizationHost.EventMouseUp, cell.X, cell.Y);
+            Cycles(host);
+            Assert.NotEqual(Color.White.ToArgb(), host.Picture.GetPixel(cell.X - 16, cell.Y).ToArgb());
+        }
+    }
+}
