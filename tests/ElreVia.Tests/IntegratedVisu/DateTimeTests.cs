@@ -79,6 +79,8 @@ namespace ElreVia.Tests.IntegratedVisu
             IVisualElementIEC calendar;
             VisualizationHost host = Run("visufbcalendarelement", out calendar);
             Assert.True(Drawn(host.Picture, new Rectangle(cell.X - 10, cell.Y - 6, 20, 12)) > 0, "the day's number");
+            // The header is a control face (command 41) in the control colour.
+            Assert.Equal(unchecked((int)0xFFD4D0C8), host.Picture.GetPixel(150, 60).ToArgb());
             Assert.Equal(Color.White.ToArgb(), host.Picture.GetPixel(cell.X - 16, cell.Y).ToArgb());
             host.PostPointer(VisualizationHost.EventMouseDown, cell.X, cell.Y);
             host.PostPointer(VisualizationHost.EventMouseUp, cell.X, cell.Y);

@@ -25,6 +25,7 @@ namespace PELTELOR.ElreVia.Core.Visualization
         private const int CommandPushClip = 7;
         private const int CommandPopClip = 8;
         private const int CommandRenderLayeredCore = 37;
+        private const int CommandRenderWithClipping = 41;
         private const int CommandSetElementState = 45;
         private const int CommandCoj = 56;
         private const int CommandDrawArc = 73;
@@ -94,6 +95,9 @@ namespace PELTELOR.ElreVia.Core.Visualization
                     return true;
                 case CommandRenderLayeredCore:
                     PushZoom(graphics);
+                    return true;
+                case CommandRenderWithClipping:
+                    DrawControlFace(graphics);
                     return true;
                 case CommandSetElementState:
                     if (_clips.Count > 0)
@@ -233,6 +237,31 @@ namespace PELTELOR.ElreVia.Core.Visualization
                 ReadWord();
                 SizeF size = graphics.MeasureString(ReadUtf8(), font);
                 MeasuredTexts.Add(new KeyValuePair<short, Size>(sHandle, Size.Ceiling(size)));
+            }
+        }
+
+        /// <summary>A control's face in the classic look (the element base's DrawColoredElementCore for visual style 0): a flag,
+        /// the pressed flag, a value, the region's four corners, the force flag, the clip mode and the three colours (the
+        /// control colour, its bright and its dark shade). The region is filled with the control colour and edged raised with
+        /// the bright shade at the top left and the dark one at the bottom right, sunken (the shades swapped) when pressed.</summary>
+        private void DrawControlFace(Graphics graphics)
+        {
+            ReadWord();
+            bool bPressed = ReadWord() != 0;
+            ReadDWord();
+            Rectangle bounds = Bounds(ReadPoints(4));
+            ReadWord();
+            ReadDWord();
+            Color face = ToColor(ReadDWord());
+            Color bright = ToColor(ReadDWord());
+            Color dark = ToColor(ReadDWord());
+            using (Brush brush = new SolidBrush(face))
+                graphics.FillRectangle(brush, bounds);
+            using (Pen topLeft = new Pen(bPressed ? dark : bright))
+            using (Pen bottomRight = new Pen(bPressed ? bright : dark))
+            {
+                graphics.DrawLines(topLeft, new[] { new Point(bounds.Left, bounds.Bottom), bounds.Location, new Point(bounds.Right, bounds.Top) });
+                graphics.DrawLines(bottomRight, new[] { new Point(bounds.Right, bounds.Top), new Point(bounds.Right, bounds.Bottom), new Point(bounds.Left, bounds.Bottom) });
             }
         }
 
