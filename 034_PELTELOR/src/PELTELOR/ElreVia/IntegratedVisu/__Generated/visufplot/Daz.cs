@@ -15,11 +15,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
       public IDisplayDriver plm;
       public float qcd;
       public float qce;
-      public Pmq qcf;
-      public Pmq qcg;
-      public Pmq qch;
-      public Pmq qci;
-      public Pmq qcj;
+      public PlotPen qcf;
+      public PlotPen qcg;
+      public PlotPen qch;
+      public PlotPen qci;
+      public PlotPen qcj;
       public Plz qck;
       public FontInfo qcl;
       public IPen qcq;
@@ -52,11 +52,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
          this.plm = null;
          this.qcd = 0f;
          this.qce = 0f;
-         this.qcf = new Pmq(GlobalContext);
-         this.qcg = new Pmq(GlobalContext);
-         this.qch = new Pmq(GlobalContext);
-         this.qci = new Pmq(GlobalContext);
-         this.qcj = new Pmq(GlobalContext);
+         this.qcf = new PlotPen(GlobalContext);
+         this.qcg = new PlotPen(GlobalContext);
+         this.qch = new PlotPen(GlobalContext);
+         this.qci = new PlotPen(GlobalContext);
+         this.qcj = new PlotPen(GlobalContext);
          this.qck = new Plz(GlobalContext);
          this.qcl = new FontInfo(GlobalContext);
          // The interface fields alias the concrete objects created just above, so configuring
@@ -99,11 +99,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
          this.plm = source.plm;
          this.qcd = (float)source.qcd;
          this.qce = (float)source.qce;
-         this.qcf = (Pmq)source.qcf.__getDeepCopy(GlobalContext);
-         this.qcg = (Pmq)source.qcg.__getDeepCopy(GlobalContext);
-         this.qch = (Pmq)source.qch.__getDeepCopy(GlobalContext);
-         this.qci = (Pmq)source.qci.__getDeepCopy(GlobalContext);
-         this.qcj = (Pmq)source.qcj.__getDeepCopy(GlobalContext);
+         this.qcf = (PlotPen)source.qcf.__getDeepCopy(GlobalContext);
+         this.qcg = (PlotPen)source.qcg.__getDeepCopy(GlobalContext);
+         this.qch = (PlotPen)source.qch.__getDeepCopy(GlobalContext);
+         this.qci = (PlotPen)source.qci.__getDeepCopy(GlobalContext);
+         this.qcj = (PlotPen)source.qcj.__getDeepCopy(GlobalContext);
          this.qck = (Plz)source.qck.__getDeepCopy(GlobalContext);
          this.qcl = (FontInfo)source.qcl.__getDeepCopy(GlobalContext);
          this.qcq = source.qcq;
@@ -184,14 +184,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
          start = (PlotVector)start.__getDeepCopy(GlobalContext);
          end = (PlotVector)end.__getDeepCopy(GlobalContext);
          float height = 0f;
-         Pmq segmentPen = new Pmq(GlobalContext);
+         PlotPen segmentPen = new PlotPen(GlobalContext);
          IDrawContext4 drawContext4 = null;
          short lineMode = 0;
          height = (float)System.Math.Abs((float)start.Y - (float)end.Y);
          // Segments shorter than a pixel are dropped.
          if (height >= 1f) {
             if (((float)start.Y > (float)end.Y)) {
-               ((Pmq)segmentPen).pjz = (color & 4294967295L);
+               ((PlotPen)segmentPen).color = (color & 4294967295L);
                drawContext4 = drawContext as IDrawContext4;
                if (drawContext4 != null) {
                   lineMode = ((bool)(this.qdr)) ? ((short)2) : ((short)1);
@@ -505,14 +505,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
       public virtual void SetConfig(IVisuStructPlotAxisConfig config, IGlobalContext GlobalContext) {
          __GlobalContext context = (__GlobalContext)GlobalContext;
          config = (PlotAxisConfig)((PlotAxisConfig)config).__getDeepCopy(GlobalContext);
-         Pjy penConfig = new Pjy(GlobalContext);
+         PenConfig penConfig = new PenConfig(GlobalContext);
          if (((int)(((PlotAxisConfig)qca).AxisKind) == (int)((PlotAxisConfig)config).AxisKind)) {
             qca = (PlotAxisConfig)((PlotAxisConfig)config).__getDeepCopy(GlobalContext);
-            // The axis line pen gets the config colour with pka 0. The other pens take the tick
+            // The axis line pen gets the config colour with Width 0. The other pens take the tick
             // and grid pen configs directly.
             qcv.SetColor(((PlotAxisConfig)qca).Offset, GlobalContext);
-            ((Pjy)penConfig).pjz = (((PlotAxisConfig)qca).Offset & 4294967295L);
-            ((Pjy)penConfig).pka = 0;
+            ((PenConfig)penConfig).Color = (((PlotAxisConfig)qca).Offset & 4294967295L);
+            ((PenConfig)penConfig).Width = 0;
             qcq.ApplyConfig((IVisuStructPenConfig)(penConfig), GlobalContext);
             qcr.ApplyConfig((IVisuStructPenConfig)(((PlotAxisConfig)qca).Limits.Minimum), GlobalContext);
             qcs.ApplyConfig((IVisuStructPenConfig)(((PlotAxisConfig)qca).Limits.Maximum), GlobalContext);
@@ -563,7 +563,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
          __GlobalContext context = (__GlobalContext)GlobalContext;
          config = (PlotAxisConfig)config.__getDeepCopy(GlobalContext);
          position = (PlotVector)position.__getDeepCopy(GlobalContext);
-         Pjy penConfig = new Pjy(GlobalContext);
+         PenConfig penConfig = new PenConfig(GlobalContext);
          // qca must be set before SetConfig, since SetConfig only accepts a config of the same
          // type as qca.
          this.qca = (PlotAxisConfig)config.__getDeepCopy(GlobalContext);
@@ -572,8 +572,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
          this.plm = (IDisplayDriver)(displayDriver);
          this.qcd = 0f;
          this.qce = 0f;
-         ((Pjy)penConfig).pjz = (context.Visuelembase.Constants2.ColorArgbRed & 4294967295L);
-         ((Pjy)penConfig).pka = 0;
+         ((PenConfig)penConfig).Color = (context.Visuelembase.Constants2.ColorArgbRed & 4294967295L);
+         ((PenConfig)penConfig).Width = 0;
          qcq.ApplyConfig((IVisuStructPenConfig)(penConfig), GlobalContext);
          qcr.ApplyConfig((IVisuStructPenConfig)(penConfig), GlobalContext);
          qcs.ApplyConfig((IVisuStructPenConfig)(penConfig), GlobalContext);
