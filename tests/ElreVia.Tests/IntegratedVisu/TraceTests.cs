@@ -1,0 +1,109 @@
+using System.Collections;
+using System.Collections.Generic;
+using System.Drawing;
+using PELTELOR.ElreVia.ConvertedIECCode;
+using PELTELOR.ElreVia.Core.Visualization;
+using G = PELTELOR.ElreVia.IntegratedVisu.__Generated;
+using PELTELOR.ElreVia.IntegratedVisu.__Generated.__PublicAccess;
+using PELTELOR.ElreVia.VisuGenerated;
+using ElreVia.VisualEditorCommands;
+using Xunit;
+
+namespace ElreVia.Tests.IntegratedVisu
+{
+    /// <summary>
+    /// The trace family through the host: the runtime trace element made by the factory on a page, given its trace (the
+    /// complex element call that the host hands in under the element's Trace key), cycled by the host and drawn into its picture.
+    /// </summary>
+    public class TraceTests
+    {
+        /// <summary>
+        /// The host's part of the trace: on the element's init call (ValueTen) it adds a plot of recorded values to the
+        /// element's plot (m_fplot), on each update call (ValueOne) it records one value and sets the time window.
+        /// </summary>
+        private class RecordingTrace : IComplexElementCall
+        {
+            private G.visuelemtrace.PlotTraceData _data;
+            private int _nSamples;
+            public readonly List<short> CallTypes = new List<short>();
+
+            public bool ElementCall(IVisualElementIEC element, IVisualisationIEC visualisation, long flags, IGlobalContext context)
+            {
+                return false;
+            }
+
+            public bool ElementCall(IVisualElementIEC element, IVisualisationIEC visualisation, object callParams, IGlobalContext context)
+            {
+                short sCallType = ((G.visuelemtrace.VisuTraceElement)callParams).CallType;
+                CallTypes.Add(sCallType);
+                G.visufplot.FPlotBlock plot = (G.visufplot.FPlotBlock)((G.visuelemtrace.TraceElement)element).GetValueGeneric("m_fplot");
+                if (sCallType == 10)
+                {
+                    _data = new G.visuelemtrace.PlotTraceData(context);
+                    _data.Initialize(16, context);
+                    _data.SetLastUsedIndex(-1, context);
+                    G.visufplot.PlotConfig config = new G.visufplot.PlotConfig(context);
+                    config.Data = _data;
+                    config.RendererIndex = 1;
+                    config.PenConfig.Color = 0xFFFF0000L;
+                    G.visufplot.Plot curve = new G.visufplot.Plot(context);
+                    curve.Initialize(config, plot.DisplayDriver, context);
+                    G.visufplot.PlotAxisConfig axisConfig = new G.visufplot.PlotAxisConfig(context);
+                    axisConfig.AxisKind = 1;
+                    axisConfig.Spacing = 1;
+                    G.visufplot.Daz axis = new G.visufplot.Daz(context);
+                    axis.Initialize(axisConfig, new G.visufplot.PlotVector(context), 1, plot.DisplayDriver, context);
+                    plot.AddPlot(axis, plot.PlotDiagram, curve, config, context);
+                }
+                if (sCallType == 1 && _data != null)
+                {
+                    _nSamples++;
+                    _data.AddSample(_nSamples * 10, _nSamples % 2 == 0 ? 20 : 80, context);
+                    G.visufplot.PlotInterval window = new G.visufplot.PlotInterval(context);
+                    window.End = 70;
+                    plot.AxisScaler.SetXRange(window, context);
+                    plot.ScaleAxes(context);
+                }
+                return true;
+            }
+
+            public void PreprocessDynamicArray(ref object[] array) { }
+        }
+
+        [Fact]
+        public void TheTraceDrawsItsAxesAndTheValuesRecordedOverCycles()
+        {
+            VisualizationHost host = new VisualizationHost();
+            G.__GlobalContext context = (G.__GlobalContext)host.GlobalContext;
+            G.visuelemtrace.TraceElement trace = (G.visuelemtrace.TraceElement)new __VisuElementFactory().CreateElement("visufbelemruntimetrace", context);
+            RecordingTrace recording = new RecordingTrace();
+            // The position, size and trace as the host sets them (the element's setter keys).
+            trace.SetValuesGeneric(new Hashtable { { 1649127785L, (short)50 }, { 357335551L, (short)40 }, { 2422045748L, (short)400 },
+                { 2134141914L, (short)300 }, { 4036688549L, recording } });
+            ElementPage page = new ElementPage("Page", context);
+            page.Add(trace, context);
+            page.Register(context);
+            for (int i = 0; i < 6; i++)
+                host.RunCycle();
+            Assert.Equal(new short[] { 0, 10, 18, 1, 13 }, recording.CallTypes.GetRange(0, 5).ToArray());
+            Assert.Equal(Color.Beige.ToArgb(), host.Picture.GetPixel(100, 100).ToArgb());
+            Assert.Equal(Color.Black.ToArgb(), host.Picture.GetPixel(200, 334).ToArgb());
+            // The values 20 (at 20 ms) and 80 (at 30 ms) are marked in the curve's red at the foot and the top of the plot.
+            Assert.Equal(Color.Red.ToArgb(), host.Picture.GetPixel(161, 318).ToArgb());
+            Assert.Equal(Color.Red.ToArgb(), host.Picture.GetPixel(215, 61).ToArgb());
+        }
+
+        [Fact]
+        public void AnAxisTakesTheLimitPensOfItsConfig()
+        {
+            G.__GlobalContext context = (G.__GlobalContext)new VisualizationHost().GlobalContext;
+            G.visufplot.PlotAxisConfig config = new G.visufplot.PlotAxisConfig(context);
+            config.Limits.Minimum.Color = 0xFF00FF00L;
+            config.Limits.Maximum.Color = 0xFF0000FFL;
+            G.visufplot.Daz axis = new G.visufplot.Daz(context);
+            axis.Initialize(config, new G.visufplot.PlotVector(context), 1, null, context);
+            Assert.Equal(0xFF00FF00L, axis.qcr.GetColor(context));
+            Assert.Equal(0xFF0000FFL, axis.qcs.GetColor(context));
+        }
+    }
+}
