@@ -93,6 +93,44 @@ namespace ElreVia.Tests.IntegratedVisu
             Assert.Equal(Color.Red.ToArgb(), host.Picture.GetPixel(215, 61).ToArgb());
         }
 
+        /// <summary>A trace manager's variable as the host's trace gives it: its name, colour and graph type.</summary>
+        private class Variable : PELTELOR.ElreVia.VisuInterfaceExtensions.Trace.ITraceMgrVariable, PELTELOR.ElreVia.VisuInterfaceExtensions.Trace.ITraceMgrVariable2, PELTELOR.ElreVia.VisuInterfaceExtensions.Trace.ITraceMgrVariable3
+        {
+            private readonly string _stName;
+            private readonly int _nColor;
+            public Variable(string stName, int nColor) { _stName = stName; _nColor = nColor; }
+            public short GetGraphType(IGlobalContext context) => 1;
+            public int GetGraphColor(IGlobalContext context) => _nColor;
+            public bool IsActivateMinWarning(IGlobalContext context) => false;
+            public bool IsActivateMaxWarning(IGlobalContext context) => false;
+            public float GetMinWarningArea(IGlobalContext context) => 0;
+            public float GetMaxWarningArea(IGlobalContext context) => 0;
+            public int GetMinColor(IGlobalContext context) => 0;
+            public int GetMaxColor(IGlobalContext context) => 0;
+            public string GetVariableName(IGlobalContext context) => _stName;
+            public bool IsVisible(IGlobalContext context) => true;
+        }
+
+        [Fact]
+        public void TheLegendDrawsAnEntryForEachVariable()
+        {
+            VisualizationHost host = new VisualizationHost();
+            G.__GlobalContext context = (G.__GlobalContext)host.GlobalContext;
+            G.visuelemtrace.TraceLegendElement legend = (G.visuelemtrace.TraceLegendElement)new __VisuElementFactory().CreateElement("visufbelemlegenddisplayer", context);
+            legend.Bounds.X = 50; legend.Bounds.Y = 40; legend.Bounds.Extra1 = 300; legend.Bounds.Extra2 = 100;
+            ElementPage page = new ElementPage("Page", context);
+            page.Add(legend, context);
+            page.Register(context);
+            // The trend hands its legend the trace's variables.
+            legend.SetVariables(new PELTELOR.ElreVia.VisuInterfaceExtensions.Trace.ITraceMgrVariable[] { new Variable("PLC_PRG.rLevel", unchecked((int)0xFFFF0000)), new Variable("PLC_PRG.nCount", unchecked((int)0xFF0000FF)) }, new bool[] { true, true }, 2, context);
+            for (int i = 0; i < 4; i++)
+                host.RunCycle();
+            // Each entry is a line in the variable's colour before its name.
+            Assert.Equal(Color.Red.ToArgb(), host.Picture.GetPixel(60, 90).ToArgb());
+            Assert.Equal(Color.Blue.ToArgb(), host.Picture.GetPixel(210, 90).ToArgb());
+            Assert.Equal(Color.White.ToArgb(), host.Picture.GetPixel(60, 95).ToArgb());
+        }
+
         [Fact]
         public void AnAxisTakesTheLimitPensOfItsConfig()
         {
