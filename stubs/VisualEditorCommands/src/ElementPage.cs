@@ -59,6 +59,13 @@ namespace ElreVia.VisualEditorCommands
             return false;
         }
 
+        public override bool HandleInput(IVisuStructEvent inputEvent, IGlobalContext GlobalContext)
+        {
+            foreach (IVisualElementIEC element in _elements)
+                element.HandleInput(inputEvent, GlobalContext);
+            return false;
+        }
+
         public override IVisuTextTranslator GetTranslator(IGlobalContext GlobalContext)
         {
             return ((__GlobalContext)GlobalContext).Visuelembase.Commands.Frames;

@@ -71,20 +71,26 @@ namespace ElreVia.Tests.IntegratedVisu
         }
 
         [Fact]
-        public void TheTraceDrawsItsAxesAndTheValuesRecordedOverCycles()
+        public void TheTraceDrawsItsAxesTheValuesRecordedOverCyclesAndTheCursorAtThePointer()
         {
             VisualizationHost host = new VisualizationHost();
             G.__GlobalContext context = (G.__GlobalContext)host.GlobalContext;
             G.visuelemtrace.TraceElement trace = (G.visuelemtrace.TraceElement)new __VisuElementFactory().CreateElement("visufbelemruntimetrace", context);
             RecordingTrace recording = new RecordingTrace();
-            // The position, size and trace as the host sets them (the element's setter keys).
+            // The position, size, trace and cursor switch as the host sets them (the element's setter keys).
             trace.SetValuesGeneric(new Hashtable { { 1649127785L, (short)50 }, { 357335551L, (short)40 }, { 2422045748L, (short)400 },
-                { 2134141914L, (short)300 }, { 4036688549L, recording } });
+                { 2134141914L, (short)300 }, { 4036688549L, recording }, { 84403240L, true } });
             ElementPage page = new ElementPage("Page", context);
             page.Add(trace, context);
             page.Register(context);
             for (int i = 0; i < 6; i++)
                 host.RunCycle();
+            Assert.Equal(Color.Beige.ToArgb(), host.Picture.GetPixel(300, 200).ToArgb());
+            // With the cursor on (the element's IsDirty key), a mouse move over the plot puts the cursor line there.
+            host.PostPointer(VisualizationHost.EventMouseMove, 300, 200);
+            host.RunCycle();
+            host.RunCycle();
+            Assert.Equal(Color.Black.ToArgb(), host.Picture.GetPixel(300, 200).ToArgb());
             Assert.Equal(new short[] { 0, 10, 18, 1, 13 }, recording.CallTypes.GetRange(0, 5).ToArray());
             Assert.Equal(Color.Beige.ToArgb(), host.Picture.GetPixel(100, 100).ToArgb());
             Assert.Equal(Color.Black.ToArgb(), host.Picture.GetPixel(200, 334).ToArgb());
