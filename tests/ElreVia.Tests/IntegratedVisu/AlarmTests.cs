@@ -1,0 +1,126 @@
+using System.Collections;
+using System.Drawing;
+using PELTELOR.ElreVia.Core.Visualization;
+using G = PELTELOR.ElreVia.IntegratedVisu.__Generated;
+using PELTELOR.ElreVia.IntegratedVisu.__Generated.__PublicAccess;
+using ElreVia.VisualEditorCommands;
+using Xunit;
+
+namespace ElreVia.Tests.IntegratedVisu
+{
+    /// <summary>
+    /// The alarm family through the host: an alarm table made by the element factory on a page, its columns made by the
+    /// object factory, the runtime's alarm table call (the host's stand-in) handing it the active alarms, cycles of the
+    /// instance drawn into the host's picture, and clicks posted to the client.
+    /// </summary>
+    public class AlarmTests
+    {
+        private const long ElementCallKey = 3096880908L;
+        private const long ShowHeaderKey = 494008290L;
+        private const long SelectionColourKey = 1176519758L;
+        private static readonly int HeaderFace = unchecked((int)0xFFD4D0C8);
+        private static readonly int RowColour = Color.White.ToArgb();
+        private static readonly int SelectionColour = Color.Blue.ToArgb();
+
+        [Fact]
+        public void TheTableDrawsItsHeaderAndARowPerActiveAlarm()
+        {
+            VisualizationHost host = new VisualizationHost();
+            G.__GlobalContext context = (G.__GlobalContext)host.GlobalContext;
+            AlarmTableCall alarms = new AlarmTableCall(context);
+            alarms.Raise(1, "Pump 1 overheated", 1000);
+            alarms.Raise(2, "Tank 2 empty", 2000);
+            G.visuelemsalarm.AlarmTableElement table = Table(context, alarms);
+            ElementPage page = new ElementPage("Page", context);
+            page.Add(table, context);
+            page.Register(context);
+            for (int i = 0; i < 5; i++)
+                host.RunCycle();
+            // The header cell in the face colour, a row for each alarm in the row colour, and no third row.
+            Assert.Equal(HeaderFace, host.Picture.GetPixel(70, 24).ToArgb());
+            Assert.Equal(RowColour, host.Picture.GetPixel(65, 45).ToArgb());
+            Assert.Equal(RowColour, host.Picture.GetPixel(65, 65).ToArgb());
+            Assert.NotEqual(RowColour, host.Picture.GetPixel(65, 85).ToArgb());
+        }
+
+        [Fact]
+        public void AClickOnARowSelectsIt()
+        {
+            VisualizationHost host = new VisualizationHost();
+            G.__GlobalContext context = (G.__GlobalContext)host.GlobalContext;
+            AlarmTableCall alarms = new AlarmTableCall(context);
+            alarms.Raise(1, "Pump 1 overheated", 1000);
+            alarms.Raise(2, "Tank 2 empty", 2000);
+            G.visuelemsalarm.AlarmTableElement table = Table(context, alarms);
+            ElementPage page = new ElementPage("Page", context);
+            page.Add(table, context);
+            page.Register(context);
+            for (int i = 0; i < 3; i++)
+                host.RunCycle();
+            host.PostPointer(VisualizationHost.EventMouseDown, 200, 70);
+            host.RunCycle();
+            host.PostPointer(VisualizationHost.EventMouseUp, 200, 70);
+            for (int i = 0; i < 3; i++)
+                host.RunCycle();
+            Assert.Equal(RowColour, host.Picture.GetPixel(65, 45).ToArgb());
+            Assert.Equal(SelectionColour, host.Picture.GetPixel(65, 65).ToArgb());
+        }
+
+        [Fact]
+        public void TheBannerShowsTheLatestAlarm()
+        {
+            VisualizationHost host = new VisualizationHost();
+            G.__GlobalContext context = (G.__GlobalContext)host.GlobalContext;
+            AlarmTableCall alarms = new AlarmTableCall(context);
+            alarms.Raise(1, "Pump 1 overheated", 1000);
+            alarms.Raise(2, "Tank 2 empty", 2000);
+            G.visuelemsalarm.AlarmVisualElement banner = (G.visuelemsalarm.AlarmVisualElement)new __VisuElementFactory().CreateElement("visufbelemalarmbanner", context);
+            banner.SetValuesGeneric(new Hashtable { { ElementCallKey, alarms } });
+            banner.Position.X = 20;
+            banner.Position.Y = 20;
+            banner.Position.Extra1 = 400;
+            banner.Position.Extra2 = 30;
+            G.visuelemsalarm.AlarmListItem message = (G.visuelemsalarm.AlarmListItem)new __PublicObjectFactory().CreateInstance("visufbalarmbannercolumn", context);
+            message.SetValueGeneric("width", 300);
+            message.SetValueGeneric("datatype", 7);
+            message.SetValueGeneric("selected", true);
+            banner.Columns.Items = new[] { message };
+            banner.Columns.SelectedIndex = 1;
+            ElementPage page = new ElementPage("Page", context);
+            page.Add(banner, context);
+            page.Register(context);
+            for (int i = 0; i < 5; i++)
+                host.RunCycle();
+            // One row, in the row colour, with the latest alarm's text in it.
+            Assert.Equal(RowColour, host.Picture.GetPixel(25, 25).ToArgb());
+            Assert.True(HasText(host.Picture, new Rectangle(100, 22, 140, 26)));
+        }
+
+        private static bool HasText(Bitmap picture, Rectangle area)
+        {
+            for (int x = area.Left; x < area.Right; x++)
+                for (int y = area.Top; y < area.Bottom; y++)
+                    if (picture.GetPixel(x, y).GetBrightness() < 0.3f)
+                        return true;
+            return false;
+        }
+
+        private static G.visuelemsalarm.AlarmTableElement Table(G.__GlobalContext context, AlarmTableCall alarms)
+        {
+            G.visuelemsalarm.AlarmTableElement table = (G.visuelemsalarm.AlarmTableElement)new __VisuElementFactory().CreateElement("visufbelemalarmtable", context);
+            table.SetValuesGeneric(new Hashtable { { ElementCallKey, alarms }, { ShowHeaderKey, true }, { SelectionColourKey, 0xFF0000FFL } });
+            table.Position.X = 20;
+            table.Position.Y = 20;
+            table.Position.Extra1 = 400;
+            table.Position.Extra2 = 200;
+            G.visuelemsalarm.AlarmTableHeaderColumn message = (G.visuelemsalarm.AlarmTableHeaderColumn)new __PublicObjectFactory().CreateInstance("visufbalarmtablecolumn", context);
+            message.SetValueGeneric("title.pstcolumntitle", "Message\0".ToCharArray());
+            message.SetValueGeneric("width", 300);
+            message.SetValueGeneric("datatype", 7);
+            message.SetValueGeneric("selected", true);
+            table.ItemCollection.Columns = new[] { message };
+            table.ItemCollection.SelectedIndex = 1;
+            return table;
+        }
+    }
+}
