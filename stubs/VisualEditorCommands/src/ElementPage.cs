@@ -1,6 +1,6 @@
 // Stand-in for a project's page as the IEC code converter (not in the tree) generates it from a visualisation: a page on
 // the element library's page base (034's VisualisationElement) holding the elements that it is given, which it hands the
-// cycle's calls on to, registered with the visu manager as a generated page's registration does.
+// cycle's calls (and the client's input) on to, registered with the visu manager as a generated page's registration does.
 using System.Collections.Generic;
 using PELTELOR.ElreVia.ConvertedIECCode;
 using PELTELOR.ElreVia.IntegratedVisu.__Generated;
@@ -56,6 +56,16 @@ namespace ElreVia.VisualEditorCommands
         {
             foreach (IVisualElementIEC element in _elements)
                 element.Paint(flags, GlobalContext);
+            return false;
+        }
+
+        public override bool HandleInput(IVisuStructEvent inputEvent, IGlobalContext GlobalContext)
+        {
+            foreach (IVisualElementIEC element in _elements)
+            {
+                if (element.HandleInput(inputEvent, GlobalContext))
+                    return true;
+            }
             return false;
         }
 

@@ -24,6 +24,8 @@ namespace PELTELOR.ElreVia.Core.Visualization
         private const int CommandClippedText = 6;
         private const int CommandPushClip = 7;
         private const int CommandPopClip = 8;
+        private const int CommandDrawTextWithRange = 28;
+        private const int CommandRenderWithClipping = 41;
         private const int CommandCoj = 56;
         private const int CommandDrawArc = 73;
         private const int CommandMeasureText = 74;
@@ -39,6 +41,9 @@ namespace PELTELOR.ElreVia.Core.Visualization
         private readonly Stack<GraphicsState> _clips = new Stack<GraphicsState>();
         private byte[] _data;
         private int _position;
+
+        /// <summary>The visualisation's images by id (its image pool), which command 28 draws.</summary>
+        public Dictionary<string, Image> Images { get; } = new Dictionary<string, Image>();
 
         /// <summary>The MeasureText requests of the last Draw: each request's handle with the size of its text.</summary>
         public List<KeyValuePair<short, Size>> MeasuredTexts { get; } = new List<KeyValuePair<short, Size>>();
@@ -89,6 +94,12 @@ namespace PELTELOR.ElreVia.Core.Visualization
                 case CommandUnclipRect:
                     if (_clips.Count > 0)
                         graphics.Restore(_clips.Pop());
+                    return true;
+                case CommandDrawTextWithRange:
+                    DrawImage(graphics);
+                    return true;
+                case CommandRenderWithClipping:
+                    DrawEdge(graphics);
                     return true;
                 case CommandCoj:
                     DrawCoj(graphics);
@@ -186,6 +197,46 @@ namespace PELTELOR.ElreVia.Core.Visualization
                 graphics.FillRectangle(brush, bounds);
             using (Pen pen = new Pen(frame, Math.Max(1, nLineWidth)))
                 graphics.DrawRectangle(pen, bounds);
+        }
+
+        /// <summary>The image (ChartMath.DrawTextWithRange): the namespace and the id (the image's name is both joined), the
+        /// region's four corners, the flags, the layer and the rest (not drawn); the image is stretched over the region, an
+        /// id that the pool lacks draws nothing.</summary>
+        private void DrawImage(Graphics graphics)
+        {
+            string stId = ReadUtf8();
+            stId += ReadUtf8();
+            Rectangle bounds = Bounds(ReadPoints(4));
+            Image image;
+            if (Images.TryGetValue(stId, out image))
+                graphics.DrawImage(image, Rectangle.FromLTRB(bounds.Left, bounds.Top, bounds.Right + 1, bounds.Bottom + 1));
+        }
+
+        /// <summary>The three-dimensional edge (ChartMath.RenderWithClipping, as DrawColoredElementCore hands it): a flag, the
+        /// pressed flag, the edge width, the region's four corners, the draw flag, the clip mode and the colours (the face,
+        /// the light and the dark edge). The face is filled; a raised edge is light at the top and left and dark at the bottom
+        /// and right, a pressed one the other way round.</summary>
+        private void DrawEdge(Graphics graphics)
+        {
+            ReadWord();
+            bool bPressed = ReadWord() != 0;
+            int nWidth = Math.Max(1, (int)ReadDWord());
+            Rectangle bounds = Bounds(ReadPoints(4));
+            ReadWord();
+            ReadDWord();
+            Color face = ToColor(ReadDWord());
+            Color light = ToColor(ReadDWord());
+            Color dark = ToColor(ReadDWord());
+            using (Brush brush = new SolidBrush(face))
+                graphics.FillRectangle(brush, Rectangle.FromLTRB(bounds.Left, bounds.Top, bounds.Right + 1, bounds.Bottom + 1));
+            using (Brush topLeft = new SolidBrush(bPressed ? dark : light))
+            using (Brush bottomRight = new SolidBrush(bPressed ? light : dark))
+            {
+                graphics.FillRectangle(topLeft, bounds.Left, bounds.Top, bounds.Width + 1, nWidth);
+                graphics.FillRectangle(topLeft, bounds.Left, bounds.Top, nWidth, bounds.Height + 1);
+                graphics.FillRectangle(bottomRight, bounds.Left, bounds.Bottom + 1 - nWidth, bounds.Width + 1, nWidth);
+                graphics.FillRectangle(bottomRight, bounds.Right + 1 - nWidth, bounds.Top, nWidth, bounds.Height + 1);
+            }
         }
 
         /// <summary>The arc: the region's four corners, the start and sweep angle in degrees (clockwise from three o'clock,

@@ -72,6 +72,15 @@ namespace PELTELOR.ElreVia.Core.Visualization
             object commands = Field(Field(_globalContext, "Visuelembase"), "Commands");
             FieldInfo settings = commands.GetType().GetField("SettingsManager");
             settings.SetValue(commands, new NoSettings(settings.FieldType).GetTransparentProxy());
+            // The host's functions that the generated code calls through the instance (its IRequiredExternalMethods,
+            // which the instance calls without a test): this host keeps no text lists, so a text is found in none.
+            FieldInfo externalMethods = instanceClass.GetField("_externalMethods");
+            externalMethods.SetValue(_instance, new HostMethods(externalMethods.FieldType).GetTransparentProxy());
+            // The controller's variables, which the elements register by name with the online manager
+            // (Visuelembase.EventHub.OnlineManager, an IVisuOnlineManager) and read and write through it.
+            object eventHub = Field(Field(_globalContext, "Visuelembase"), "EventHub");
+            FieldInfo onlineManager = eventHub.GetType().GetField("OnlineManager");
+            onlineManager.SetValue(eventHub, new OnlineManager(onlineManager.FieldType, _interfaces.GetType("PELTELOR.ElreVia.VisuGenerated.IVisuOnlineVariable", true), Variables).GetTransparentProxy());
             object client = Call(_instance, INSTANCE, "CreateOrGetClient");
             if (client == null)
                 throw new InvalidOperationException("The generated visualisation gives no client.");
@@ -86,6 +95,12 @@ namespace PELTELOR.ElreVia.Core.Visualization
 
         /// <summary>The generated visualisation's global context (its IGlobalContext), in which its pages and elements are made.</summary>
         public object GlobalContext => _globalContext;
+
+        /// <summary>The controller's variables by name, as the elements read and write them.</summary>
+        public Dictionary<string, object> Variables { get; } = new Dictionary<string, object>();
+
+        /// <summary>The visualisation's images by id (the image pool), which the paint commands draw.</summary>
+        public Dictionary<string, Image> Images => _decoder.Images;
 
         /// <summary>What the visualisation has drawn so far; each cycle draws its commands over it.</summary>
         public Bitmap Picture { get; }
@@ -165,6 +180,90 @@ namespace PELTELOR.ElreVia.Core.Visualization
             {
                 IMethodCallMessage call = (IMethodCallMessage)message;
                 return new ReturnMessage(call.GetArg(1), null, 0, call.LogicalCallContext, call);
+            }
+        }
+
+        /// <summary>The host's functions: a text list's text is found in none (""), the others give their type's default.</summary>
+        private class HostMethods : RealProxy
+        {
+            public HostMethods(Type externalMethods) : base(externalMethods) { }
+
+            public override IMessage Invoke(IMessage message)
+            {
+                IMethodCallMessage call = (IMethodCallMessage)message;
+                Type returnType = ((MethodInfo)call.MethodBase).ReturnType;
+                object result = returnType == typeof(string) ? "" : returnType.IsValueType && returnType != typeof(void) ? Activator.CreateInstance(returnType) : null;
+                return new ReturnMessage(result, null, 0, call.LogicalCallContext, call);
+            }
+        }
+
+        /// <summary>The online manager: each variable that an element registers reads and writes the host's Variables.</summary>
+        private class OnlineManager : RealProxy
+        {
+            private readonly Type _variable;
+            private readonly Dictionary<string, object> _variables;
+
+            public OnlineManager(Type onlineManager, Type variable, Dictionary<string, object> variables) : base(onlineManager)
+            {
+                _variable = variable;
+                _variables = variables;
+            }
+
+            public override IMessage Invoke(IMessage message)
+            {
+                IMethodCallMessage call = (IMethodCallMessage)message;
+                object variable = new OnlineVariable(_variable, (string)call.GetArg(1), _variables).GetTransparentProxy();
+                return new ReturnMessage(variable, null, 0, call.LogicalCallContext, call);
+            }
+        }
+
+        /// <summary>A registered variable (IVisuOnlineVariable): good while the host holds a value of its name; a value
+        /// written keeps the type of the value held.</summary>
+        private class OnlineVariable : RealProxy
+        {
+            private readonly string _stName;
+            private readonly Dictionary<string, object> _variables;
+
+            public OnlineVariable(Type variable, string stName, Dictionary<string, object> variables) : base(variable)
+            {
+                _stName = stName;
+                _variables = variables;
+            }
+
+            public override IMessage Invoke(IMessage message)
+            {
+                IMethodCallMessage call = (IMethodCallMessage)message;
+                object value = null;
+                bool bGood = _stName != null && _variables.TryGetValue(_stName, out value);
+                object result = null;
+                switch (call.MethodName)
+                {
+                    case "IsGood":
+                        result = bGood;
+                        break;
+                    case "GetState":
+                        result = bGood ? Online.VarRefState.OK : Online.VarRefState.NOT_AVAILABLE;
+                        break;
+                    case "GetValue":
+                        result = value;
+                        break;
+                    case "GetValueAsDouble":
+                        result = bGood ? Convert.ToDouble(value) : 0.0;
+                        break;
+                    case "GetValueAsString":
+                        result = bGood ? Convert.ToString(value, System.Globalization.CultureInfo.InvariantCulture) : "";
+                        break;
+                    case "GetChecksum":
+                        result = bGood ? (long)(uint)value.GetHashCode() : 0L;
+                        break;
+                    case "WriteValue":
+                    case "WriteValueAsDouble":
+                    case "WriteValueAsString":
+                        if (bGood)
+                            _variables[_stName] = Convert.ChangeType(call.GetArg(0), value.GetType(), System.Globalization.CultureInfo.InvariantCulture);
+                        break;
+                }
+                return new ReturnMessage(result, null, 0, call.LogicalCallContext, call);
             }
         }
 

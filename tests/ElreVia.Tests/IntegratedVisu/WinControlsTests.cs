@@ -1,0 +1,78 @@
+using System.Collections;
+using System.Drawing;
+using PELTELOR.ElreVia.Core.Visualization;
+using G = PELTELOR.ElreVia.IntegratedVisu.__Generated;
+using PELTELOR.ElreVia.IntegratedVisu.__Generated.__PublicAccess;
+using PELTELOR.ElreVia.VisuGenerated;
+using ElreVia.VisualEditorCommands;
+using Xunit;
+
+namespace ElreVia.Tests.IntegratedVisu
+{
+    /// <summary>
+    /// The window controls (visuelemswincontrols, the text editor, the native controls) as the host runs them: each made by
+    /// the element factory on a page, its variable held by the host, cycled, drawn into the host's picture and clicked or
+    /// typed at through the host's event queue.
+    /// </summary>
+    public class WinControlsTests
+    {
+        private readonly VisualizationHost _host = new VisualizationHost();
+        private G.__GlobalContext Context => (G.__GlobalContext)_host.GlobalContext;
+
+        private T Place<T>(string stTypeName, int nX, int nY, int nWidth, int nHeight)
+        {
+            object element = new __VisuElementFactory().CreateElement(stTypeName, Context);
+            G.visuelembase.ShapePoint position = (G.visuelembase.ShapePoint)element.GetType().GetField("Position").GetValue(element);
+            position.X = (short)nX;
+            position.Y = (short)nY;
+            position.Extra1 = (short)nWidth;
+            position.Extra2 = (short)nHeight;
+            ElementPage page = new ElementPage("Page", Context);
+            page.Add((IVisualElementIEC)element, Context);
+            page.Register(Context);
+            return (T)element;
+        }
+
+        private void Cycles(int nCount)
+        {
+            for (int i = 0; i < nCount; i++)
+                _host.RunCycle();
+        }
+
+        private void Click(int nX, int nY)
+        {
+            _host.PostPointer(VisualizationHost.EventMouseDown, nX, nY);
+            Cycles(2);
+            _host.PostPointer(VisualizationHost.EventMouseUp, nX, nY);
+            Cycles(3);
+        }
+
+        private static Bitmap Solid(Color color)
+        {
+            Bitmap image = new Bitmap(4, 4);
+            using (Graphics graphics = Graphics.FromImage(image))
+                graphics.Clear(color);
+            return image;
+        }
+
+        [Fact]
+        public void ACheckBoxClickedTogglesItsVariableAndDrawsTheOtherImage()
+        {
+            _host.Images["__VisualizationStyle.CheckboxUnchecked"] = Solid(Color.Red);
+            _host.Images["__VisualizationStyle.CheckboxChecked"] = Solid(Color.Lime);
+            _host.Variables["PLC_PRG.bCheck"] = false;
+            G.visuelemswincontrols.StyledVisualElement checkBox = Place<G.visuelemswincontrols.StyledVisualElement>("visufbcheckbox", 100, 50, 200, 20);
+            // The page hands the variable as the converter's code does: by its property's key.
+            Hashtable values = new Hashtable { { 743958181L, "PLC_PRG.bCheck" } };
+            checkBox.CreateAnimationInstances(values, Context);
+            checkBox.SetValuesGeneric(values);
+            Cycles(3);
+            _host.Picture.Save("/tmp/wc17/t-check0.png");
+            Assert.Equal(Color.Red.ToArgb(), _host.Picture.GetPixel(105, 55).ToArgb());
+            Click(105, 55);
+            _host.Picture.Save("/tmp/wc17/t-check1.png");
+            Assert.Equal(true, _host.Variables["PLC_PRG.bCheck"]);
+            Assert.Equal(Color.Lime.ToArgb(), _host.Picture.GetPixel(105, 55).ToArgb());
+        }
+    }
+}
