@@ -74,5 +74,19 @@ namespace ElreVia.Tests.IntegratedVisu
             Assert.Equal(true, _host.Variables["PLC_PRG.bCheck"]);
             Assert.Equal(Color.Lime.ToArgb(), _host.Picture.GetPixel(105, 55).ToArgb());
         }
+        [Fact]
+        public void ASpinControlsUpButtonStepsItsVariableByTheIncrement()
+        {
+            _host.Variables["PLC_PRG.nValue"] = (short)5;
+            _host.Variables["PLC_PRG.nStep"] = (short)2;
+            G.visuelemswincontrols.SpinControl spin = Place<G.visuelemswincontrols.SpinControl>("visufbelemspincontrol", 100, 50, 200, 100);
+            Hashtable values = new Hashtable { { 397264524L, "PLC_PRG.nValue" }, { 1653691745L, "PLC_PRG.nStep" } };
+            spin.CreateAnimationInstances(values, Context);
+            spin.SetValuesGeneric(values);
+            Cycles(3);
+            Click(275, 75);
+            _host.Picture.Save("/tmp/wc17/t-spin.png");
+            Assert.Equal((short)7, _host.Variables["PLC_PRG.nValue"]);
+        }
     }
 }

@@ -24,6 +24,7 @@ namespace PELTELOR.ElreVia.Core.Visualization
         private const int CommandClippedText = 6;
         private const int CommandPushClip = 7;
         private const int CommandPopClip = 8;
+        private const int CommandDrawTextAligned = 27;
         private const int CommandDrawTextWithRange = 28;
         private const int CommandRenderWithClipping = 41;
         private const int CommandCoj = 56;
@@ -94,6 +95,9 @@ namespace PELTELOR.ElreVia.Core.Visualization
                 case CommandUnclipRect:
                     if (_clips.Count > 0)
                         graphics.Restore(_clips.Pop());
+                    return true;
+                case CommandDrawTextAligned:
+                    DrawTextAligned(graphics);
                     return true;
                 case CommandDrawTextWithRange:
                     DrawImage(graphics);
@@ -197,6 +201,27 @@ namespace PELTELOR.ElreVia.Core.Visualization
                 graphics.FillRectangle(brush, bounds);
             using (Pen pen = new Pen(frame, Math.Max(1, nLineWidth)))
                 graphics.DrawRectangle(pen, bounds);
+        }
+
+        /// <summary>The aligned text (ChartMath.DrawTextAligned): the region's four corners, the font, the text (UTF-8), a
+        /// flag, the text flags (as the texts' flags) and two flags; the text is clipped to the region.</summary>
+        private void DrawTextAligned(Graphics graphics)
+        {
+            Rectangle bounds = Bounds(ReadPoints(4));
+            Color color;
+            using (Font font = ReadFont(out color))
+            using (StringFormat format = new StringFormat())
+            using (Brush brush = new SolidBrush(color))
+            {
+                string stText = ReadUtf8();
+                ReadWord();
+                long lFlags = ReadDWord();
+                format.Alignment = ToAlignment(lFlags & TextFlagsHorizontal);
+                format.LineAlignment = ToAlignment((lFlags & TextFlagsVertical) >> 2);
+                if ((lFlags & TextFlagWordBreak) == 0)
+                    format.FormatFlags |= StringFormatFlags.NoWrap;
+                graphics.DrawString(stText, font, brush, bounds, format);
+            }
         }
 
         /// <summary>The image (ChartMath.DrawTextWithRange): the namespace and the id (the image's name is both joined), the

@@ -8,11 +8,14 @@
 using System;
 using System.Collections.Generic;
 using System.Drawing;
+using System.Globalization;
 using System.Linq;
 using System.Reflection;
 using System.Runtime.ExceptionServices;
+using System.Runtime.Remoting;
 using System.Runtime.Remoting.Messaging;
 using System.Runtime.Remoting.Proxies;
+using System.Text.RegularExpressions;
 
 namespace PELTELOR.ElreVia.Core.Visualization
 {
@@ -183,7 +186,8 @@ namespace PELTELOR.ElreVia.Core.Visualization
             }
         }
 
-        /// <summary>The host's functions: a text list's text is found in none (""), the others give their type's default.</summary>
+        /// <summary>The host's functions: a text list's text is found in none (""), a variable is printed with its format
+        /// (Visu_FctPrintfForVisuStringConverted), the others give their type's default.</summary>
         private class HostMethods : RealProxy
         {
             public HostMethods(Type externalMethods) : base(externalMethods) { }
@@ -193,7 +197,33 @@ namespace PELTELOR.ElreVia.Core.Visualization
                 IMethodCallMessage call = (IMethodCallMessage)message;
                 Type returnType = ((MethodInfo)call.MethodBase).ReturnType;
                 object result = returnType == typeof(string) ? "" : returnType.IsValueType && returnType != typeof(void) ? Activator.CreateInstance(returnType) : null;
+                if (call.MethodName == "Visu_FctPrintfForVisuStringConverted")
+                    result = Printf(new string((char[])call.GetArg(0)).Split('\0')[0], ((OnlineVariable)RemotingServices.GetRealProxy(call.GetArg(1))).Value).ToCharArray();
                 return new ReturnMessage(result, null, 0, call.LogicalCallContext, call);
+            }
+
+            /// <summary>The format's conversions (printf's flags, width, precision and d, i, u, x, X, f, e, g, s, c) each
+            /// with the one value; %% is a percent sign.</summary>
+            private static string Printf(string stFormat, object value)
+            {
+                CultureInfo invariant = CultureInfo.InvariantCulture;
+                return Regex.Replace(stFormat, @"%([-+ 0#]*)(\d*)(?:\.(\d+))?([a-zA-Z%])", match =>
+                {
+                    string stPrecision = match.Groups[3].Value;
+                    string stText;
+                    switch (match.Groups[4].Value)
+                    {
+                        case "%": return "%";
+                        case "d": case "i": case "u": stText = Convert.ToInt64(value, invariant).ToString(invariant); break;
+                        case "x": case "X": stText = Convert.ToInt64(value, invariant).ToString(match.Groups[4].Value, invariant); break;
+                        case "f": case "F": case "e": case "E": case "g": case "G":
+                            stText = Convert.ToDouble(value, invariant).ToString(match.Groups[4].Value.ToUpperInvariant() + (stPrecision == "" ? "6" : stPrecision), invariant);
+                            break;
+                        default: stText = Convert.ToString(value, invariant); break;
+                    }
+                    int nWidth = match.Groups[2].Value == "" ? 0 : int.Parse(match.Groups[2].Value);
+                    return match.Groups[1].Value.Contains("-") ? stText.PadRight(nWidth) : stText.PadLeft(nWidth, match.Groups[1].Value.Contains("0") ? '0' : ' ');
+                });
             }
         }
 
@@ -223,6 +253,17 @@ namespace PELTELOR.ElreVia.Core.Visualization
         {
             private readonly string _stName;
             private readonly Dictionary<string, object> _variables;
+
+            /// <summary>The value held under the variable's name, or null.</summary>
+            public object Value
+            {
+                get
+                {
+                    object value;
+                    _variables.TryGetValue(_stName, out value);
+                    return value;
+                }
+            }
 
             public OnlineVariable(Type variable, string stName, Dictionary<string, object> variables) : base(variable)
             {
