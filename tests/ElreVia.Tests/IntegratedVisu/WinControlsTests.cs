@@ -88,5 +88,21 @@ namespace ElreVia.Tests.IntegratedVisu
             _host.Picture.Save("/tmp/wc17/t-spin.png");
             Assert.Equal((short)7, _host.Variables["PLC_PRG.nValue"]);
         }
+        [Fact]
+        public void ASliderClickedBesideItsThumbMovesItsVariable()
+        {
+            _host.Variables["PLC_PRG.nPosition"] = (short)0;
+            _host.Variables["PLC_PRG.nStep"] = (short)10;
+            G.visuelemswincontrols.SliderElement slider = Place<G.visuelemswincontrols.SliderElement>("visufbelemslider", 100, 50, 300, 40);
+            // The variable, the step's variable, the range 0..100.
+            Hashtable values = new Hashtable { { 397264524L, "PLC_PRG.nPosition" }, { 2541109501L, "PLC_PRG.nStep" }, { 1404881523L, 0 }, { 3837067714L, 100 } };
+            slider.CreateAnimationInstances(values, Context);
+            slider.SetValuesGeneric(values);
+            Cycles(3);
+            _host.Picture.Save("/tmp/wc17/t-slider0.png");
+            Click(350, 70);
+            _host.Picture.Save("/tmp/wc17/t-slider1.png");
+            Assert.Equal((short)10, _host.Variables["PLC_PRG.nPosition"]);
+        }
     }
 }

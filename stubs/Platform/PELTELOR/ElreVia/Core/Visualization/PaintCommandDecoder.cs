@@ -26,7 +26,9 @@ namespace PELTELOR.ElreVia.Core.Visualization
         private const int CommandPopClip = 8;
         private const int CommandDrawTextAligned = 27;
         private const int CommandDrawTextWithRange = 28;
+        private const int CommandRenderLayeredCore = 37;
         private const int CommandRenderWithClipping = 41;
+        private const int CommandSetElementState = 45;
         private const int CommandCoj = 56;
         private const int CommandDrawArc = 73;
         private const int CommandMeasureText = 74;
@@ -101,6 +103,19 @@ namespace PELTELOR.ElreVia.Core.Visualization
                     return true;
                 case CommandDrawTextWithRange:
                     DrawImage(graphics);
+                    return true;
+                case CommandRenderLayeredCore:
+                    // The element's own layer (the slider's UpdateHandleRect): its size, its rectangle's two corners,
+                    // three flags and a value; what follows is drawn relative to the rectangle and clipped to it, up to
+                    // SetElementState.
+                    ReadPoints(1);
+                    Point[] corners = ReadPoints(2);
+                    PushClip(graphics, corners);
+                    graphics.TranslateTransform(corners[0].X, corners[0].Y);
+                    return true;
+                case CommandSetElementState:
+                    if (_clips.Count > 0)
+                        graphics.Restore(_clips.Pop());
                     return true;
                 case CommandRenderWithClipping:
                     DrawEdge(graphics);
