@@ -67,10 +67,8 @@ namespace ElreVia.Tests.IntegratedVisu
             checkBox.CreateAnimationInstances(values, Context);
             checkBox.SetValuesGeneric(values);
             Cycles(3);
-            _host.Picture.Save("/tmp/wc17/t-check0.png");
             Assert.Equal(Color.Red.ToArgb(), _host.Picture.GetPixel(105, 55).ToArgb());
             Click(105, 55);
-            _host.Picture.Save("/tmp/wc17/t-check1.png");
             Assert.Equal(true, _host.Variables["PLC_PRG.bCheck"]);
             Assert.Equal(Color.Lime.ToArgb(), _host.Picture.GetPixel(105, 55).ToArgb());
         }
@@ -85,7 +83,6 @@ namespace ElreVia.Tests.IntegratedVisu
             spin.SetValuesGeneric(values);
             Cycles(3);
             Click(275, 75);
-            _host.Picture.Save("/tmp/wc17/t-spin.png");
             Assert.Equal((short)7, _host.Variables["PLC_PRG.nValue"]);
         }
         [Fact]
@@ -99,10 +96,24 @@ namespace ElreVia.Tests.IntegratedVisu
             slider.CreateAnimationInstances(values, Context);
             slider.SetValuesGeneric(values);
             Cycles(3);
-            _host.Picture.Save("/tmp/wc17/t-slider0.png");
             Click(350, 70);
-            _host.Picture.Save("/tmp/wc17/t-slider1.png");
             Assert.Equal((short)10, _host.Variables["PLC_PRG.nPosition"]);
+        }
+        [Theory]
+        [InlineData(75, 5)]
+        [InlineData(125, 3)]
+        public void ASpinControlWritesNoStepBeyondItsLimits(int nButtonY, short sExpected)
+        {
+            _host.Variables["PLC_PRG.nValue"] = (short)5;
+            _host.Variables["PLC_PRG.nStep"] = (short)2;
+            G.visuelemswincontrols.SpinControl spin = Place<G.visuelemswincontrols.SpinControl>("visufbelemspincontrol", 100, 50, 200, 100);
+            // The variable, the increment's variable, the limits 0..6.
+            Hashtable values = new Hashtable { { 397264524L, "PLC_PRG.nValue" }, { 1653691745L, "PLC_PRG.nStep" }, { 576042468L, 0 }, { 651134158L, 6 } };
+            spin.CreateAnimationInstances(values, Context);
+            spin.SetValuesGeneric(values);
+            Cycles(3);
+            Click(275, nButtonY);
+            Assert.Equal(sExpected, _host.Variables["PLC_PRG.nValue"]);
         }
     }
 }

@@ -26,10 +26,13 @@ namespace PELTELOR.ElreVia.Core.Visualization
         private const int CommandPopClip = 8;
         private const int CommandDrawTextAligned = 27;
         private const int CommandDrawTextWithRange = 28;
+        private const int CommandPopDialog = 29;
+        private const int CommandPushDialog = 31;
         private const int CommandRenderLayeredCore = 37;
         private const int CommandRenderWithClipping = 41;
         private const int CommandSetElementState = 45;
         private const int CommandCoj = 56;
+        private const int CommandDfz = 60;
         private const int CommandDrawArc = 73;
         private const int CommandMeasureText = 74;
         private const int CommandClipRect = 78;
@@ -100,6 +103,17 @@ namespace PELTELOR.ElreVia.Core.Visualization
                     return true;
                 case CommandDrawTextAligned:
                     DrawTextAligned(graphics);
+                    return true;
+                case CommandDfz:
+                    // The list's texts (the combo box's list entries): written as DrawTextAligned's.
+                    DrawTextAligned(graphics);
+                    return true;
+                case CommandPushDialog:
+                    PushDialog(graphics);
+                    return true;
+                case CommandPopDialog:
+                    if (_clips.Count > 0)
+                        graphics.Restore(_clips.Pop());
                     return true;
                 case CommandDrawTextWithRange:
                     DrawImage(graphics);
@@ -216,6 +230,28 @@ namespace PELTELOR.ElreVia.Core.Visualization
                 graphics.FillRectangle(brush, bounds);
             using (Pen pen = new Pen(frame, Math.Max(1, nLineWidth)))
                 graphics.DrawRectangle(pen, bounds);
+        }
+
+        /// <summary>A dialog (FbDialogManager's PushDialog, up to PopDialog): its size, the rectangle's two corners that it is
+        /// drawn into, the scale and keep-ratio flags, a flag and a value; what follows is drawn relative to the rectangle and
+        /// clipped to it, scaled from the dialog's size to the rectangle's where the scale flag is set.</summary>
+        private void PushDialog(Graphics graphics)
+        {
+            Point size = ReadPoints(1)[0];
+            Point[] corners = ReadPoints(2);
+            bool bScale = ReadWord() != 0;
+            bool bKeepRatio = ReadWord() != 0;
+            PushClip(graphics, corners);
+            graphics.TranslateTransform(corners[0].X, corners[0].Y);
+            if (!bScale || size.X <= 0 || size.Y <= 0)
+                return;
+            float fScaleX = (float)(corners[1].X - corners[0].X) / size.X;
+            float fScaleY = (float)(corners[1].Y - corners[0].Y) / size.Y;
+            if (bKeepRatio)
+                fScaleX = fScaleY = Math.Min(fScaleX, fScaleY);
+            // An empty rectangle (no scale) shows nothing of the dialog: the clip already hides it.
+            if (fScaleX > 0 && fScaleY > 0)
+                graphics.ScaleTransform(fScaleX, fScaleY);
         }
 
         /// <summary>The aligned text (ChartMath.DrawTextAligned): the region's four corners, the font, the text (UTF-8), a
