@@ -1,7 +1,8 @@
 // Stand-in for the host's visualisation runtime: loads a generated visualisation (the assembly
 // PELTELOR.ElreVia.IntegratedVisu, 034), creates its __VisualizationInstanceClass and its client, runs its cycle, draws
 // the paint commands that each cycle leaves into a picture (PaintCommandDecoder) and posts the client's mouse and key
-// events, and the answers to its text measuring, into its event queue. The platform does not reference the generated
+// events, and the answers to its text measuring, into its event queue; it answers the generated code's host functions
+// and holds the controller's variables that the elements read and write. The platform does not reference the generated
 // code nor the interfaces between them (032, which references the platform), so it reaches both by name, through the
 // interfaces' members (VisuGenerated's IGeneratedVisualizationInstance2, IGeneratedPaintResult, IEventQueue,
 // IVisuGeneratedAssemblyObjectFactory).
@@ -202,8 +203,8 @@ namespace PELTELOR.ElreVia.Core.Visualization
                 return new ReturnMessage(result, null, 0, call.LogicalCallContext, call);
             }
 
-            /// <summary>The format's conversions (printf's flags, width, precision and d, i, u, x, X, f, e, g, s, c) each
-            /// with the one value; %% is a percent sign.</summary>
+            /// <summary>The format's conversions (printf's flags, width, precision and d, i, u, x, X, f, e, g; any
+            /// other letter prints the value as text) each with the one value; %% is a percent sign.</summary>
             private static string Printf(string stFormat, object value)
             {
                 CultureInfo invariant = CultureInfo.InvariantCulture;
