@@ -26,6 +26,9 @@ namespace PELTELOR.ElreVia.Core.Visualization
         private const int CommandPopClip = 8;
         private const int CommandDrawStyledRegion = 26;
         private const int CommandDrawTextAligned = 27;
+        private const int CommandDrawTextWithRange = 28;
+        private const int CommandPopDialog = 29;
+        private const int CommandPushDialog = 31;
         private const int CommandRenderWithClipping = 41;
         private const int CommandRenderLayeredCore = 37;
         private const int CommandSetElementState = 45;
@@ -54,6 +57,9 @@ namespace PELTELOR.ElreVia.Core.Visualization
         private readonly Stack<GraphicsState> _clips = new Stack<GraphicsState>();
         private byte[] _data;
         private int _position;
+
+        /// <summary>The visualisation's images by id (its image pool), which command 28 draws.</summary>
+        public Dictionary<string, Image> Images { get; } = new Dictionary<string, Image>();
 
         /// <summary>The MeasureText requests of the last Draw: each request's handle with the size of its text.</summary>
         public List<KeyValuePair<short, Size>> MeasuredTexts { get; } = new List<KeyValuePair<short, Size>>();
@@ -113,6 +119,16 @@ namespace PELTELOR.ElreVia.Core.Visualization
                 case CommandSetElementState:
                     if (_clips.Count > 0)
                         graphics.Restore(_clips.Pop());
+                    return true;
+                case CommandPushDialog:
+                    PushDialog(graphics);
+                    return true;
+                case CommandPopDialog:
+                    if (_clips.Count > 0)
+                        graphics.Restore(_clips.Pop());
+                    return true;
+                case CommandDrawTextWithRange:
+                    DrawImage(graphics);
                     return true;
                 case CommandCoj:
                     DrawCoj(graphics);
@@ -323,6 +339,41 @@ namespace PELTELOR.ElreVia.Core.Visualization
                 graphics.FillRectangle(bottomRight, bounds.Left, bounds.Bottom - nEdge, bounds.Width, nEdge);
                 graphics.FillRectangle(bottomRight, bounds.Right - nEdge, bounds.Top, nEdge, bounds.Height);
             }
+        }
+
+        /// <summary>A dialog (FbDialogManager's PushDialog, up to PopDialog): its size, the rectangle's two corners that it is
+        /// drawn into, the scale and keep-ratio flags, a flag and a value; what follows is drawn relative to the rectangle and
+        /// clipped to it, scaled from the dialog's size to the rectangle's where the scale flag is set.</summary>
+        private void PushDialog(Graphics graphics)
+        {
+            Point size = ReadPoints(1)[0];
+            Point[] corners = ReadPoints(2);
+            bool bScale = ReadWord() != 0;
+            bool bKeepRatio = ReadWord() != 0;
+            PushClip(graphics, corners);
+            graphics.TranslateTransform(corners[0].X, corners[0].Y);
+            if (!bScale || size.X <= 0 || size.Y <= 0)
+                return;
+            float fScaleX = (float)(corners[1].X - corners[0].X) / size.X;
+            float fScaleY = (float)(corners[1].Y - corners[0].Y) / size.Y;
+            if (bKeepRatio)
+                fScaleX = fScaleY = Math.Min(fScaleX, fScaleY);
+            // An empty rectangle (no scale) shows nothing of the dialog: the clip already hides it.
+            if (fScaleX > 0 && fScaleY > 0)
+                graphics.ScaleTransform(fScaleX, fScaleY);
+        }
+
+        /// <summary>The image (ChartMath.DrawTextWithRange): the namespace and the id (the image's name is both joined), the
+        /// region's four corners, the flags, the layer and the rest (not drawn); the image is stretched over the region, an
+        /// id that the pool lacks draws nothing.</summary>
+        private void DrawImage(Graphics graphics)
+        {
+            string stId = ReadUtf8();
+            stId += ReadUtf8();
+            Rectangle bounds = Bounds(ReadPoints(4));
+            Image image;
+            if (Images.TryGetValue(stId, out image))
+                graphics.DrawImage(image, Rectangle.FromLTRB(bounds.Left, bounds.Top, bounds.Right + 1, bounds.Bottom + 1));
         }
 
         /// <summary>The arc: the region's four corners, the start and sweep angle in degrees (clockwise from three o'clock,

@@ -103,6 +103,9 @@ namespace PELTELOR.ElreVia.Core.Visualization
         /// <summary>The controller's variables by name, as the elements' online variables read and write them.</summary>
         public Dictionary<string, object> Variables { get; } = new Dictionary<string, object>(StringComparer.OrdinalIgnoreCase);
 
+        /// <summary>The visualisation's images by id (its image pool), which the decoder draws for command 28.</summary>
+        public Dictionary<string, Image> Images => _decoder.Images;
+
         /// <summary>What the visualisation has drawn so far; each cycle draws its commands over it.</summary>
         public Bitmap Picture { get; }
 
@@ -195,18 +198,21 @@ namespace PELTELOR.ElreVia.Core.Visualization
             {
                 IMethodCallMessage call = (IMethodCallMessage)message;
                 if (call.MethodName == "Visu_FctBufferPrintfRealConverted")
-                    return new ReturnMessage(PrintfReal(new string((char[])call.GetArg(0)).Split('\0')[0], (float)call.GetArg(1)).ToCharArray(), null, 0, call.LogicalCallContext, call);
+                    return new ReturnMessage(Printf(new string((char[])call.GetArg(0)).Split('\0')[0], call.GetArg(1)).ToCharArray(), null, 0, call.LogicalCallContext, call);
+                // A variable's value in the element's format (the spin control's and the text fields' texts).
+                if (call.MethodName == "Visu_FctPrintfForVisuStringConverted")
+                    return new ReturnMessage(Printf(new string((char[])call.GetArg(0)).Split('\0')[0], ((OnlineVariable)RemotingServices.GetRealProxy(call.GetArg(1))).Value).ToCharArray(), null, 0, call.LogicalCallContext, call);
                 if (call.MethodName != "DynamicTextGetTextW" && call.MethodName != "DynamicTextGetDefaultTextW")
                     return new ReturnMessage(new NotSupportedException("The host stand-in does not answer " + call.MethodName + "."), call);
                 return new ReturnMessage("", null, 0, call.LogicalCallContext, call);
             }
 
-            /// <summary>The format (a C printf format) with its conversion of one real (f, e, g, d or i, with flags - and 0, a width
-            /// and a precision) replaced by the value, and %% by %.</summary>
-            private static string PrintfReal(string stFormat, float fValue)
+            /// <summary>The format (a C printf format) with its conversion of one value (f, e, g, d, i, u, x, X or s, with flags - + and 0,
+            /// a width and a precision) replaced by the value, and %% by %.</summary>
+            private static string Printf(string stFormat, object value)
             {
                 bool bDone = false;
-                return Regex.Replace(stFormat, @"%([-+ 0#]*)(\d*)(?:\.(\d+))?([fFeEgGdi%])", match =>
+                return Regex.Replace(stFormat, @"%([-+ 0#]*)(\d*)(?:\.(\d+))?([fFeEgGdiuxXs%])", match =>
                 {
                     if (match.Groups[4].Value == "%")
                         return "%";
@@ -214,16 +220,26 @@ namespace PELTELOR.ElreVia.Core.Visualization
                         return match.Value;
                     bDone = true;
                     int nPrecision = match.Groups[3].Success ? int.Parse(match.Groups[3].Value) : 6;
+                    if (match.Groups[4].Value == "s")
+                        return Convert.ToString(value, CultureInfo.InvariantCulture);
+                    double fValue = Convert.ToDouble(value, CultureInfo.InvariantCulture);
                     string stText;
-                    switch (char.ToLowerInvariant(match.Groups[4].Value[0]))
+                    switch (match.Groups[4].Value[0])
                     {
+                        case 'x':
+                        case 'X':
+                            stText = ((long)fValue).ToString(match.Groups[4].Value, CultureInfo.InvariantCulture);
+                            break;
                         case 'f':
+                        case 'F':
                             stText = fValue.ToString("F" + nPrecision, CultureInfo.InvariantCulture);
                             break;
                         case 'e':
+                        case 'E':
                             stText = fValue.ToString("0." + new string('0', nPrecision) + "e+00", CultureInfo.InvariantCulture);
                             break;
                         case 'g':
+                        case 'G':
                             stText = fValue.ToString("G" + Math.Max(1, nPrecision), CultureInfo.InvariantCulture);
                             break;
                         default:
@@ -281,6 +297,17 @@ namespace PELTELOR.ElreVia.Core.Visualization
             }
 
             public string TypeName { get; set; }
+
+            /// <summary>The variable's value in the host's Variables (null while it holds none).</summary>
+            public object Value
+            {
+                get
+                {
+                    object value;
+                    _variables.TryGetValue(_stName, out value);
+                    return value;
+                }
+            }
 
             public bool CanCastTo(Type fromType, object o)
             {

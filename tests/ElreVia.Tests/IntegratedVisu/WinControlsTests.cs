@@ -1,0 +1,119 @@
+using System.Collections;
+using System.Drawing;
+using PELTELOR.ElreVia.Core.Visualization;
+using G = PELTELOR.ElreVia.IntegratedVisu.__Generated;
+using PELTELOR.ElreVia.IntegratedVisu.__Generated.__PublicAccess;
+using PELTELOR.ElreVia.VisuGenerated;
+using ElreVia.VisualEditorCommands;
+using Xunit;
+
+namespace ElreVia.Tests.IntegratedVisu
+{
+    /// <summary>
+    /// The window controls (visuelemswincontrols, the text editor, the native controls) as the host runs them: each made by
+    /// the element factory on a page, its variable held by the host, cycled, drawn into the host's picture and clicked or
+    /// typed at through the host's event queue.
+    /// </summary>
+    public class WinControlsTests
+    {
+        private readonly VisualizationHost _host = new VisualizationHost();
+        private G.__GlobalContext Context => (G.__GlobalContext)_host.GlobalContext;
+
+        private T Place<T>(string stTypeName, int nX, int nY, int nWidth, int nHeight)
+        {
+            object element = new __VisuElementFactory().CreateElement(stTypeName, Context);
+            G.visuelembase.ShapePoint position = (G.visuelembase.ShapePoint)element.GetType().GetField("Position").GetValue(element);
+            position.X = (short)nX;
+            position.Y = (short)nY;
+            position.Extra1 = (short)nWidth;
+            position.Extra2 = (short)nHeight;
+            ElementPage page = new ElementPage("Page", Context);
+            page.Add((IVisualElementIEC)element, Context);
+            page.Register(Context);
+            return (T)element;
+        }
+
+        private void Cycles(int nCount)
+        {
+            for (int i = 0; i < nCount; i++)
+                _host.RunCycle();
+        }
+
+        private void Click(int nX, int nY)
+        {
+            _host.PostPointer(VisualizationHost.EventMouseDown, nX, nY);
+            Cycles(2);
+            _host.PostPointer(VisualizationHost.EventMouseUp, nX, nY);
+            Cycles(3);
+        }
+
+        private static Bitmap Solid(Color color)
+        {
+            Bitmap image = new Bitmap(4, 4);
+            using (Graphics graphics = Graphics.FromImage(image))
+                graphics.Clear(color);
+            return image;
+        }
+
+        [Fact]
+        public void ACheckBoxClickedTogglesItsVariableAndDrawsTheOtherImage()
+        {
+            _host.Images["__VisualizationStyle.CheckboxUnchecked"] = Solid(Color.Red);
+            _host.Images["__VisualizationStyle.CheckboxChecked"] = Solid(Color.Lime);
+            _host.Variables["PLC_PRG.bCheck"] = false;
+            G.visuelemswincontrols.StyledVisualElement checkBox = Place<G.visuelemswincontrols.StyledVisualElement>("visufbcheckbox", 100, 50, 200, 20);
+            // The page hands the variable as the converter's code does: by its property's key.
+            Hashtable values = new Hashtable { { 743958181L, "PLC_PRG.bCheck" } };
+            checkBox.CreateAnimationInstances(values, Context);
+            checkBox.SetValuesGeneric(values);
+            Cycles(3);
+            Assert.Equal(Color.Red.ToArgb(), _host.Picture.GetPixel(105, 55).ToArgb());
+            Click(105, 55);
+            Assert.Equal(true, _host.Variables["PLC_PRG.bCheck"]);
+            Assert.Equal(Color.Lime.ToArgb(), _host.Picture.GetPixel(105, 55).ToArgb());
+        }
+        [Fact]
+        public void ASpinControlsUpButtonStepsItsVariableByTheIncrement()
+        {
+            _host.Variables["PLC_PRG.nValue"] = (short)5;
+            _host.Variables["PLC_PRG.nStep"] = (short)2;
+            G.visuelemswincontrols.SpinControl spin = Place<G.visuelemswincontrols.SpinControl>("visufbelemspincontrol", 100, 50, 200, 100);
+            Hashtable values = new Hashtable { { 397264524L, "PLC_PRG.nValue" }, { 1653691745L, "PLC_PRG.nStep" } };
+            spin.CreateAnimationInstances(values, Context);
+            spin.SetValuesGeneric(values);
+            Cycles(3);
+            Click(275, 75);
+            Assert.Equal((short)7, _host.Variables["PLC_PRG.nValue"]);
+        }
+        [Fact]
+        public void ASliderClickedBesideItsThumbMovesItsVariable()
+        {
+            _host.Variables["PLC_PRG.nPosition"] = (short)0;
+            _host.Variables["PLC_PRG.nStep"] = (short)10;
+            G.visuelemswincontrols.SliderElement slider = Place<G.visuelemswincontrols.SliderElement>("visufbelemslider", 100, 50, 300, 40);
+            // The variable, the step's variable, the range 0..100.
+            Hashtable values = new Hashtable { { 397264524L, "PLC_PRG.nPosition" }, { 2541109501L, "PLC_PRG.nStep" }, { 1404881523L, 0 }, { 3837067714L, 100 } };
+            slider.CreateAnimationInstances(values, Context);
+            slider.SetValuesGeneric(values);
+            Cycles(3);
+            Click(350, 70);
+            Assert.Equal((short)10, _host.Variables["PLC_PRG.nPosition"]);
+        }
+        [Theory]
+        [InlineData(75, 5)]
+        [InlineData(125, 3)]
+        public void ASpinControlWritesNoStepBeyondItsLimits(int nButtonY, short sExpected)
+        {
+            _host.Variables["PLC_PRG.nValue"] = (short)5;
+            _host.Variables["PLC_PRG.nStep"] = (short)2;
+            G.visuelemswincontrols.SpinControl spin = Place<G.visuelemswincontrols.SpinControl>("visufbelemspincontrol", 100, 50, 200, 100);
+            // The variable, the increment's variable, the limits 0..6.
+            Hashtable values = new Hashtable { { 397264524L, "PLC_PRG.nValue" }, { 1653691745L, "PLC_PRG.nStep" }, { 576042468L, 0 }, { 651134158L, 6 } };
+            spin.CreateAnimationInstances(values, Context);
+            spin.SetValuesGeneric(values);
+            Cycles(3);
+            Click(275, nButtonY);
+            Assert.Equal(sExpected, _host.Variables["PLC_PRG.nValue"]);
+        }
+    }
+}
