@@ -52,6 +52,15 @@ namespace ElreVia.VisualEditorCommands
             return false;
         }
 
+        /// <summary>Asks each element for the areas that it repaints, under the element numbers after the page's own (as a
+        /// group numbers its children).</summary>
+        public override bool GetUpdateRects(short index, IGlobalContext GlobalContext)
+        {
+            for (int i = 0; i < _elements.Count; i++)
+                _elements[i].GetUpdateRects((short)(index + i + 1), GlobalContext);
+            return false;
+        }
+
         public override bool Paint(long flags, IGlobalContext GlobalContext)
         {
             foreach (IVisualElementIEC element in _elements)

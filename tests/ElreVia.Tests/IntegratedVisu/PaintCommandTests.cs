@@ -81,5 +81,32 @@ namespace ElreVia.Tests.IntegratedVisu
             Assert.Equal(7, decoder.MeasuredTexts[0].Key);
             Assert.True(decoder.MeasuredTexts[0].Value.Width > 0 && decoder.MeasuredTexts[0].Value.Height > 0);
         }
-    }
+    
+        /// <summary>The invalid regions as the paint buffer's pi writes them: the whole client, or each rectangle with its
+        /// bottom right corner, is cleared to the background; what lies outside stays.</summary>
+        [Theory]
+        [InlineData(true, 0xFFFFFF)]
+        [InlineData(false, 0xFF0000)]
+        public void ClearsTheInvalidRegions(bool bInfinite, int nOutside)
+        {
+            __GlobalContext context = new __GlobalContext();
+            RenderTarget target = new RenderTarget(context);
+            target.Initialize(new byte[1024], 1024, context);
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementText canvas = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementText(context);
+            canvas.Initialize(2, new VisuRectangle[2], context);
+            canvas.Invalidate(Rect(context, 10, 10, 29, 29), context);
+            if (bInfinite)
+                canvas.Addinfinite(context);
+            target.pi(canvas, context);
+            using (Bitmap picture = new Bitmap(60, 60))
+            using (Graphics graphics = Graphics.FromImage(picture))
+            {
+                graphics.Clear(Color.Red);
+                Assert.Equal(1, new PaintCommandDecoder().Draw(target.pv(context), target.pt(context), graphics));
+                Assert.Equal(Color.White.ToArgb(), picture.GetPixel(20, 20).ToArgb());
+                Assert.Equal(Color.White.ToArgb(), picture.GetPixel(29, 29).ToArgb());
+                Assert.Equal(nOutside, picture.GetPixel(45, 45).ToArgb() & 0xFFFFFF);
+            }
+        }
+}
 }

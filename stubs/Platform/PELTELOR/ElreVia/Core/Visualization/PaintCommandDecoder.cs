@@ -34,8 +34,10 @@ namespace PELTELOR.ElreVia.Core.Visualization
         private const int CommandDrawText2 = 70;
         private const int CommandDrawArc = 73;
         private const int CommandMeasureText = 74;
+        private const int CommandAppendTextRecord = 75;
         private const int CommandClipRect = 78;
         private const int CommandUnclipRect = 79;
+        private const int CommandInvalidRegions = 92;
 
         // The text flags: the horizontal alignment in the low two bits (TextHorizontalAlign 0..2), the vertical one in the
         // next two (the element base's 0, 4, 8), TextFlags.WordBreak.
@@ -58,10 +60,19 @@ namespace PELTELOR.ElreVia.Core.Visualization
         /// <summary>The MeasureText requests of the last Draw: each request's handle with the size of its text.</summary>
         public List<KeyValuePair<short, Size>> MeasuredTexts { get; } = new List<KeyValuePair<short, Size>>();
 
+        /// <summary>The AppendTextRecord requests of the last Draw: each record's offset with its answer, the right edge of the
+        /// text up to each character and last the text's height.</summary>
+        public List<KeyValuePair<short, short[]>> TextRecords { get; } = new List<KeyValuePair<short, short[]>>();
+
+        // The client's background, which the invalid regions are cleared to (the style's Visualization-Background-Color
+        // default, white).
+        private static readonly Color Background = Color.White;
+
         /// <summary>Draws the first commandCount results of data; returns the number of results drawn or measured.</summary>
         public int Draw(byte[] data, int commandCount, Graphics graphics)
         {
             MeasuredTexts.Clear();
+            TextRecords.Clear();
             _data = data;
             int nStart = 0;
             int nDrawn = 0;
@@ -133,6 +144,12 @@ namespace PELTELOR.ElreVia.Core.Visualization
                     return true;
                 case CommandMeasureText:
                     MeasureText(graphics);
+                    return true;
+                case CommandAppendTextRecord:
+                    MeasureTextRecord(graphics);
+                    return true;
+                case CommandInvalidRegions:
+                    ClearRegions(graphics);
                     return true;
                 default:
                     return false;
@@ -361,6 +378,54 @@ namespace PELTELOR.ElreVia.Core.Visualization
                 ReadWord();
                 SizeF size = graphics.MeasureString(ReadUtf8(), font);
                 MeasuredTexts.Add(new KeyValuePair<short, Size>(sHandle, Size.Ceiling(size)));
+            }
+        }
+
+        /// <summary>The text record request (AppendTextRecord): the offset of its answer, the count (the text's length + 1),
+        /// the font, the unicode flag and the text (UTF-8), answered in TextRecords.</summary>
+        private void MeasureTextRecord(Graphics graphics)
+        {
+            short sOffset = (short)ReadWord();
+            int nCount = ReadWord();
+            Color color;
+            using (Font font = ReadFont(out color))
+            {
+                ReadWord();
+                string stText = ReadUtf8();
+                short[] answer = new short[Math.Max(1, nCount)];
+                for (int i = 0; i < answer.Length - 1; i++)
+                    answer[i] = (short)(i < stText.Length ? Math.Ceiling(MeasureWidth(graphics, stText.Substring(0, i + 1), font)) : 0);
+                answer[answer.Length - 1] = (short)Math.Ceiling(graphics.MeasureString(stText, font).Height);
+                TextRecords.Add(new KeyValuePair<short, short[]>(sOffset, answer));
+            }
+        }
+
+        /// <summary>The width of the text's glyphs, without the padding that MeasureString adds.</summary>
+        private static float MeasureWidth(Graphics graphics, string stText, Font font)
+        {
+            using (StringFormat format = new StringFormat(StringFormat.GenericTypographic))
+            {
+                format.FormatFlags |= StringFormatFlags.MeasureTrailingSpaces;
+                return graphics.MeasureString(stText, font, PointF.Empty, format).Width;
+            }
+        }
+
+        /// <summary>The regions that the cycle repaints (the paint buffer's pi, written before the elements paint): whether the
+        /// whole client is invalid (word), the count (word) and each rectangle's corners; each is cleared to the background,
+        /// so that what an element drew there before and no longer draws is gone.</summary>
+        private void ClearRegions(Graphics graphics)
+        {
+            bool bAll = ReadWord() != 0;
+            int nCount = ReadWord();
+            using (Brush brush = new SolidBrush(Background))
+            {
+                if (bAll)
+                    graphics.FillRectangle(brush, graphics.VisibleClipBounds);
+                for (int i = 0; i < nCount; i++)
+                {
+                    Point[] corners = ReadPoints(2);
+                    graphics.FillRectangle(brush, Rectangle.FromLTRB(corners[0].X, corners[0].Y, corners[1].X + 1, corners[1].Y + 1));
+                }
             }
         }
 

@@ -42,6 +42,7 @@ namespace PELTELOR.ElreVia.Core.Visualization
         public const long EventKeyDown = 128;
         public const long EventKeyUp = 256;
         public const long EventMeasureResult = 8388608;
+        public const long EventTextRecords = 16777216;
         // The modifier bits of a key event (the element base's DefaultOne and DefaultFour, which the callers test for
         // shift and control).
         private const long MODIFIER_SHIFT = 1;
@@ -53,6 +54,7 @@ namespace PELTELOR.ElreVia.Core.Visualization
         // The client's size when the visualisation sets none (the client width and height keys' defaults).
         private const int CLIENT_WIDTH = 1024;
         private const int CLIENT_HEIGHT = 768;
+        private const int ELEMENT_SLOTS = 64;
 
         private readonly Assembly _interfaces;
         private readonly object _instance;
@@ -85,6 +87,10 @@ namespace PELTELOR.ElreVia.Core.Visualization
             // its _externalMethods, which only the host sets.
             FieldInfo externalMethods = instanceClass.GetField("_externalMethods");
             externalMethods.SetValue(_instance, new ExternalMethods(externalMethods.FieldType).GetTransparentProxy());
+            // The element slots of the client (Commands.Counter, which the runtime sets to the visualisation's element count
+            // before it makes a client; no line of the built tree sets it): without them no element reports the area
+            // that it repaints (GetUpdateRects). The host knows no element count, so it gives room for ELEMENT_SLOTS.
+            commands.GetType().GetField("Counter").SetValue(commands, ELEMENT_SLOTS);
             object client = Call(_instance, INSTANCE, "CreateOrGetClient");
             if (client == null)
                 throw new InvalidOperationException("The generated visualisation gives no client.");
@@ -122,6 +128,8 @@ namespace PELTELOR.ElreVia.Core.Visualization
             Call(paintResult, PAINT_RESULT, "ReleasePaintInformation");
             foreach (KeyValuePair<short, Size> measured in _decoder.MeasuredTexts)
                 PostEvent(EventMeasureResult, measured.Key, PackPoint(measured.Value.Width, measured.Value.Height));
+            if (_decoder.TextRecords.Count > 0)
+                PostTextRecords(_decoder.TextRecords);
             return nDrawn;
         }
 
@@ -137,13 +145,30 @@ namespace PELTELOR.ElreVia.Core.Visualization
             PostEvent(bDown ? EventKeyDown : EventKeyUp, nKeyCode, (bShift ? MODIFIER_SHIFT : 0) | (bControl ? MODIFIER_CONTROL : 0));
         }
 
-        private void PostEvent(long lKind, long lFlags, long lSequence)
+        private void PostEvent(long lKind, long lFlags, long lSequence, short[] data = null)
         {
             // The event's area is empty: the client's input makes no area repaint by itself.
             object topLeft = Call(_objectFactory, OBJECT_FACTORY, "CreateIVisuStructPoint", (short)0, (short)0, _globalContext);
             object bottomRight = Call(_objectFactory, OBJECT_FACTORY, "CreateIVisuStructPoint", (short)0, (short)0, _globalContext);
             object area = Call(_objectFactory, OBJECT_FACTORY, "CreateIVisuStructSimpleRectangle", topLeft, bottomRight, _globalContext);
-            Call(Call(_instance, INSTANCE, "EventQueue"), EVENT_QUEUE, "PostEvent", lKind, lFlags, lSequence, CLIENT, area, null, 0, _globalContext);
+            Call(Call(_instance, INSTANCE, "EventQueue"), EVENT_QUEUE, "PostEvent", lKind, lFlags, lSequence, CLIENT, area, data, data == null ? 0 : data.Length, _globalContext);
+        }
+
+        /// <summary>The answer to a batch of text records (the bve event): its Data holds one byte in each element (as
+        /// ByteBuffer reads it), low byte first; at each record's offset its count, then its words.</summary>
+        private void PostTextRecords(List<KeyValuePair<short, short[]>> records)
+        {
+            short[] data = new short[records.Max(r => r.Key + 2 * (r.Value.Length + 1))];
+            foreach (KeyValuePair<short, short[]> record in records)
+            {
+                int nAt = record.Key;
+                foreach (short sWord in new[] { (short)record.Value.Length }.Concat(record.Value))
+                {
+                    data[nAt++] = (short)(sWord & 0xFF);
+                    data[nAt++] = (short)((sWord >> 8) & 0xFF);
+                }
+            }
+            PostEvent(EventTextRecords, 0, 0, data);
         }
 
         private static long PackPoint(int nX, int nY)
