@@ -13,11 +13,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
         /// </summary>
         public partial class __Stringutils
         {
-            /// <summary>Characters before the first terminator (the whole buffer if there is none).</summary>
+            /// <summary>Characters before the first terminator (the whole buffer if there is none; 0 for the null object, a
+            /// label without text, as eap reads it empty).</summary>
             public int eba(char[] text, IGlobalContext GlobalContext)
             {
                 int length = 0;
-                while (length < text.Length && text[length] != '\0')
+                while (text != null && length < text.Length && text[length] != '\0')
                 {
                     length++;
                 }

@@ -806,6 +806,9 @@ public partial class XYChartElement : RectangleElement, IVisualElementIEC3, ICli
 
 
     public virtual void HandleClientChange(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2 client, visuelemxychart.ChartState state, ConvertedIECCode.IGlobalContext GlobalContext) {
+        // The client's axis and curve records: the chart data buffers, as SetClientData hands them on its later calls.
+        state.AxisSettings = ( ( __GlobalContext )GlobalContext ).Visuelemxychart.ChartDataBuffers.Points;
+        state.SeriesSettings = ( ( __GlobalContext )GlobalContext ).Visuelemxychart.ChartDataBuffers.Markers;
     }
 
 
