@@ -25,7 +25,9 @@ namespace ElreVia.Tests.IntegratedVisu
             XYChartDataProvider provider = new XYChartDataProvider(host.Variables, context);
             provider.AddAxis("Y", 0, 100, context);
             provider.AddAxis("X", 0, 100, context);
-            provider.AddCurve("Curve", "Y", "PLC_PRG.aX", "PLC_PRG.aY", context).Color = unchecked((int)0xFFFF0000);
+            G.visuelemxychart.CurveVisuData curve = provider.AddCurve("Curve", "Y", "PLC_PRG.aX", "PLC_PRG.aY", context);
+            curve.Color = unchecked((int)0xFFFF0000);
+            curve.PointStyle = 1;
             chart.SetValuesGeneric(new Hashtable { { 1649127785L, (short)50 }, { 357335551L, (short)40 }, { 2422045748L, (short)400 },
                 { 2134141914L, (short)300 }, { 1147327394L, provider } });
             ElementPage page = new ElementPage("Page", context);
@@ -33,7 +35,36 @@ namespace ElreVia.Tests.IntegratedVisu
             page.Register(context);
             for (int i = 0; i < 6; i++)
                 host.RunCycle();
-            host.Picture.Save("/tmp/s17xy-chart.png");
+            // The point (50, 100) is marked in the curve's red at the top of the plot, the X axis runs along its foot in black.
+            Assert.Equal(Color.Red.ToArgb(), host.Picture.GetPixel(259, 52).ToArgb());
+            Assert.Equal(Color.Black.ToArgb(), host.Picture.GetPixel(200, 314).ToArgb());
+            Assert.NotEqual(Color.Red.ToArgb(), host.Picture.GetPixel(160, 180).ToArgb());
+        }
+
+        /// <summary>A curve's index window (IndexMin..IndexMax, 0..0 for all) is clipped to the borders of its X (10 values) and
+        /// Y (5 values) arrays; a window outside them makes the curve out of range (true, 0..0).</summary>
+        [Theory]
+        [InlineData(0, 0, false, 0, 4)]
+        [InlineData(2, 8, false, 2, 4)]
+        [InlineData(6, 9, true, 0, 0)]
+        public void ACurvesWindowIsClippedToItsArrays(int nMin, int nMax, bool bOutOfRange, int nLower, int nUpper)
+        {
+            VisualizationHost host = new VisualizationHost();
+            G.__GlobalContext context = (G.__GlobalContext)host.GlobalContext;
+            host.Variables["X"] = new float[10];
+            host.Variables["Y"] = new float[5];
+            XYChartDataProvider provider = new XYChartDataProvider(host.Variables, context);
+            provider.AddCurve("Curve", "Y", "X", "Y", context);
+            G.visuelemxychart.CurveWorkingData curve = (G.visuelemxychart.CurveWorkingData)provider.GetPntWorkingDataCurve(0, context);
+            curve.DataProvider = provider.GetDataProviderCurve(0, context);
+            curve.VisuData.IndexMin = nMin;
+            curve.VisuData.IndexMax = nMax;
+            G.visuelemxychart.XYChartElement chart = (G.visuelemxychart.XYChartElement)new __VisuElementFactory().CreateElement("visufbelemxychart", context);
+            chart.DataProvider = provider;
+            PELTELOR.ElreVia.ConvertedIECCode.IntWrapper lower = new PELTELOR.ElreVia.ConvertedIECCode.IntWrapper();
+            PELTELOR.ElreVia.ConvertedIECCode.IntWrapper upper = new PELTELOR.ElreVia.ConvertedIECCode.IntWrapper();
+            Assert.Equal(bOutOfRange, chart.GetCurveRange(0, lower, upper, context));
+            Assert.Equal(new[] { nLower, nUpper }, new[] { lower.value, upper.value });
         }
     }
 }

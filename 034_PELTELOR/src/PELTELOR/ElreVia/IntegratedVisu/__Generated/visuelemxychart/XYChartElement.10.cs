@@ -264,6 +264,15 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 											{
 												ChartState.SeriesSettings[(int)curveIndex].Segments = curveData.Segments;
 											}
+											else
+											{
+												// A running visualisation's clients each get their own segment list, one segment per sample.
+												ChartState.SeriesSettings[(int)curveIndex].Segments = __ArrayCopy.__CREATE_69(new int[] { curveData.SampleCount }, GlobalContext);
+												for (segmentIndex = (short)0; segmentIndex < curveData.SampleCount; segmentIndex = (short)(segmentIndex + 1))
+												{
+													ChartState.SeriesSettings[(int)curveIndex].Segments[(int)segmentIndex] = new CurveSegment(GlobalContext);
+												}
+											}
 											if (ChartState.SeriesSettings[(int)curveIndex].Segments != globals.Visuelembase.Constants2.NullObject)
 											{
 												segmentIndex = (short)0;

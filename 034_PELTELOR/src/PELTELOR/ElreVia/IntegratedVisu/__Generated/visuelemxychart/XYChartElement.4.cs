@@ -123,8 +123,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
                      // Only enabled curves whose CurveId differs from the cached value count as
                      // changed. The cache is updated so the same difference is not reported again
                      // next cycle.
-                     if ( curve.Enabled & !(curve.VisuData.Id==ChartState.SeriesSettings[curveIndex].CurveId) ) {
-                        ChartState.SeriesSettings[curveIndex].CurveId = curve.VisuData.Id&65535;
+                     if ( curve.Enabled & !(curve.Order==ChartState.SeriesSettings[curveIndex].CurveId) ) {
+                        ChartState.SeriesSettings[curveIndex].CurveId = curve.Order&65535;
                         ChartState.SeriesSettings[curveIndex].IsVisible = true;
                         curvesChanged = true;
                      }
