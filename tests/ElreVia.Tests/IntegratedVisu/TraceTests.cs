@@ -99,6 +99,87 @@ namespace ElreVia.Tests.IntegratedVisu
             Assert.Equal(Color.Red.ToArgb(), host.Picture.GetPixel(215, 61).ToArgb());
         }
 
+        /// <summary>
+        /// The host's trace of a trend: on the init call (ValueTen) it adds a plot of recorded values to the trend's plot; asked
+        /// (ValueThirteen) while the trend waits (state 1) or follows (5), it records a value and reports the new data range
+        /// (states 2 and 6); asked for the window's data (21) in state 3 or 7, it scales the time axis to the window (4, 8).
+        /// </summary>
+        private class RecordingTrend : IComplexElementCall
+        {
+            private G.visuelemtrace.PlotTraceData _data;
+            private int _nSamples;
+
+            public bool ElementCall(IVisualElementIEC element, IVisualisationIEC visualisation, long flags, IGlobalContext context)
+            {
+                return false;
+            }
+
+            public bool ElementCall(IVisualElementIEC element, IVisualisationIEC visualisation, object callParams, IGlobalContext context)
+            {
+                G.visuelemtrace.VisuTraceComplexElement param = (G.visuelemtrace.VisuTraceComplexElement)callParams;
+                G.visufplot.FPlotBlock plot = (G.visufplot.FPlotBlock)((G.visuelemtrace.TrendElement)element).GetValueGeneric("m_fplot");
+                if (param.CallType == 10)
+                {
+                    _data = new G.visuelemtrace.PlotTraceData(context);
+                    _data.Initialize(16, context);
+                    _data.SetLastUsedIndex(-1, context);
+                    G.visufplot.PlotConfig config = new G.visufplot.PlotConfig(context);
+                    config.Data = _data;
+                    config.RendererIndex = 1;
+                    config.PenConfig.Color = 0xFFFF0000L;
+                    G.visufplot.Plot curve = new G.visufplot.Plot(context);
+                    curve.Initialize(config, plot.DisplayDriver, context);
+                    G.visufplot.PlotAxisConfig axisConfig = new G.visufplot.PlotAxisConfig(context);
+                    axisConfig.AxisKind = 1;
+                    axisConfig.Spacing = 1;
+                    G.visufplot.Daz axis = new G.visufplot.Daz(context);
+                    axis.Initialize(axisConfig, new G.visufplot.PlotVector(context), 1, plot.DisplayDriver, context);
+                    plot.AddPlot(axis, plot.PlotDiagram, curve, config, context);
+                }
+                if (param.CallType == 13 && (param.ComplexCallState == 1 || param.ComplexCallState == 5) && _nSamples < 6)
+                {
+                    _nSamples++;
+                    _data.AddSample(_nSamples * 10, _nSamples % 2 == 0 ? 20 : 80, context);
+                    param.LiTimestampFrom = 0;
+                    param.LiTimestampTo = _nSamples * 10;
+                    param.ComplexCallState = (short)(param.ComplexCallState + 1);
+                }
+                if (param.CallType == 21 && (param.ComplexCallState == 3 || param.ComplexCallState == 7))
+                {
+                    G.visufplot.PlotInterval window = new G.visufplot.PlotInterval(context);
+                    window.Start = param.LiTimestampFrom;
+                    window.End = param.LiTimestampTo;
+                    plot.AxisScaler.SetXRange(window, context);
+                    plot.ScaleAxes(context);
+                    param.ComplexCallState = (short)(param.ComplexCallState + 1);
+                }
+                return true;
+            }
+
+            public void PreprocessDynamicArray(ref object[] array) { }
+        }
+
+        [Fact]
+        public void TheTrendMovedOnByTheHostsTraceDrawsItsDiagramAndTimeAxis()
+        {
+            VisualizationHost host = new VisualizationHost();
+            G.__GlobalContext context = (G.__GlobalContext)host.GlobalContext;
+            G.visuelemtrace.TrendElement trend = (G.visuelemtrace.TrendElement)new __VisuElementFactory().CreateElement("visufbelemtrend", context);
+            trend.SetValuesGeneric(new Hashtable { { 1649127785L, (short)50 }, { 357335551L, (short)40 }, { 2422045748L, (short)400 },
+                { 2134141914L, (short)300 }, { 4036688549L, new RecordingTrend() } });
+            ElementPage page = new ElementPage("Page", context);
+            page.Add(trend, context);
+            page.Register(context);
+            for (int i = 0; i < 20; i++)
+                host.RunCycle();
+            // Moved on by the host's trace, the trend lays out and draws its diagram and time axis (the values themselves
+            // are not drawn yet: the trend reports them out of its view range).
+            Assert.NotEqual(1, trend.TraceData.ComplexCallState);
+            Assert.Equal(60L, trend.TraceData.LiTimestampTo);
+            Assert.Equal(Color.Beige.ToArgb(), host.Picture.GetPixel(270, 100).ToArgb());
+            Assert.Equal(Color.Black.ToArgb(), host.Picture.GetPixel(270, 335).ToArgb());
+        }
+
         /// <summary>A trace manager's variable as the host's trace gives it: its name, colour and graph type.</summary>
         private class Variable : PELTELOR.ElreVia.VisuInterfaceExtensions.Trace.ITraceMgrVariable, PELTELOR.ElreVia.VisuInterfaceExtensions.Trace.ITraceMgrVariable2, PELTELOR.ElreVia.VisuInterfaceExtensions.Trace.ITraceMgrVariable3
         {
