@@ -24,6 +24,8 @@ namespace PELTELOR.ElreVia.Core.Visualization
         private const int CommandClippedText = 6;
         private const int CommandPushClip = 7;
         private const int CommandPopClip = 8;
+        private const int CommandDrawHandleFrame = 23;
+        private const int CommandDrawHandleOutline = 24;
         private const int CommandDrawStyledRegion = 26;
         private const int CommandDrawTextAligned = 27;
         private const int CommandRenderWithClipping = 41;
@@ -110,7 +112,16 @@ namespace PELTELOR.ElreVia.Core.Visualization
                 case CommandRenderLayeredCore:
                     PushZoom(graphics);
                     return true;
+                case CommandDrawHandleOutline:
+                    // A surface of the size, the meters' and bar display's drawing in its own coordinates, shown at the
+                    // rectangle (like 37; 23 ends it).
+                    PushZoom(graphics);
+                    return true;
                 case CommandSetElementState:
+                    if (_clips.Count > 0)
+                        graphics.Restore(_clips.Pop());
+                    return true;
+                case CommandDrawHandleFrame:
                     if (_clips.Count > 0)
                         graphics.Restore(_clips.Pop());
                     return true;

@@ -1,0 +1,69 @@
+using System.Collections;
+using System.Drawing;
+using PELTELOR.ElreVia.Core.Visualization;
+using G = PELTELOR.ElreVia.IntegratedVisu.__Generated;
+using PELTELOR.ElreVia.IntegratedVisu.__Generated.__PublicAccess;
+using PELTELOR.ElreVia.VisuGenerated;
+using ElreVia.VisualEditorCommands;
+using Xunit;
+
+namespace ElreVia.Tests.IntegratedVisu
+{
+    /// <summary>
+    /// The meters and bar displays (visuelemmeter) as the host runs them: made by the factory, set up through their
+    /// SetValuesGeneric ids as a generated page sets them (X, Y, width, height, the value 2216112), on a registered page,
+    /// cycled by the host, drawn into its picture.
+    /// </summary>
+    public class MetersTests
+    {
+        private static void Run(VisualizationHost host, string stTypeName, Hashtable values)
+        {
+            G.__GlobalContext context = (G.__GlobalContext)host.GlobalContext;
+            object element = new __VisuElementFactory().CreateElement(stTypeName, context);
+            values[1649127785L] = 100;
+            values[357335551L] = 100;
+            values[2422045748L] = 200;
+            values[2134141914L] = 150;
+            element.GetType().GetMethod("CreateAnimationInstances").Invoke(element, new object[] { values, context });
+            element.GetType().GetMethod("SetValuesGeneric").Invoke(element, new object[] { values });
+            ElementPage page = new ElementPage("Page", context);
+            page.Add((IVisualElementIEC)element, context);
+            page.Register(context);
+            for (int i = 0; i < 3; i++)
+                host.RunCycle();
+        }
+
+        private static bool Drawn(Bitmap picture, int nLeft, int nTop, int nRight, int nBottom)
+        {
+            for (int x = nLeft; x <= nRight; x++)
+                for (int y = nTop; y <= nBottom; y++)
+                    if (picture.GetPixel(x, y).ToArgb() != Color.White.ToArgb())
+                        return true;
+            return false;
+        }
+
+        /// <summary>The 180 degree meter's needle from the hub (200, 170) at the value's angle: a tenth of the scale up
+        /// from the left end, nine tenths near the right end.</summary>
+        [Theory]
+        [InlineData(10F, true)]
+        [InlineData(90F, false)]
+        public void TheMeterDrawsItsNeedleAtTheValuesAngle(float fValue, bool bLeft)
+        {
+            VisualizationHost host = new VisualizationHost();
+            Run(host, "visufbelemmeter180", new Hashtable { { 2216112L, fValue } });
+            Assert.Equal(bLeft, Drawn(host.Picture, 160, 150, 185, 166));
+            Assert.Equal(!bLeft, Drawn(host.Picture, 215, 150, 240, 166));
+        }
+
+        /// <summary>The bar display draws its bar on a surface of its own (24 ... 23) in the surface's coordinates: the
+        /// host shows it at the element's place, not at the client's corner.</summary>
+        [Fact]
+        public void TheBarDisplayDrawsItsBarInItsPlace()
+        {
+            VisualizationHost host = new VisualizationHost();
+            Run(host, "visufbelembardisplay", new Hashtable());
+            Assert.Equal(Color.Lime.ToArgb(), host.Picture.GetPixel(150, 133).ToArgb());
+            Assert.False(Drawn(host.Picture, 0, 0, 99, 99));
+        }
+    }
+}
