@@ -65,5 +65,21 @@ namespace ElreVia.Tests.IntegratedVisu
             Assert.Equal(Color.Lime.ToArgb(), host.Picture.GetPixel(150, 133).ToArgb());
             Assert.False(Drawn(host.Picture, 0, 0, 99, 99));
         }
+            /// <summary>The potentiometer dragged from its top to its left side writes the value at the pointer's angle, below
+        /// the one it started from, into its variable (id 397264524) through the host's online manager.</summary>
+        [Fact]
+        public void DraggingThePotentiometerChangesItsVariable()
+        {
+            VisualizationHost host = new VisualizationHost();
+            host.Variables["PLC_PRG.rPot"] = 50.0F;
+            Run(host, "visufbelempotentiometer", new Hashtable { { 397264524L, "PLC_PRG.rPot" } });
+            host.PostPointer(VisualizationHost.EventMouseDown, 200, 110);
+            host.RunCycle();
+            host.PostPointer(VisualizationHost.EventMouseMove, 120, 175);
+            host.RunCycle();
+            host.PostPointer(VisualizationHost.EventMouseUp, 120, 175);
+            host.RunCycle();
+            Assert.InRange((float)host.Variables["PLC_PRG.rPot"], 0F, 49F);
+        }
     }
 }
