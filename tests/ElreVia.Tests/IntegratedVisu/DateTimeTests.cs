@@ -1,4 +1,5 @@
 using System;
+using System.Collections;
 using System.Drawing;
 using PELTELOR.ElreVia.Core.Visualization;
 using G = PELTELOR.ElreVia.IntegratedVisu.__Generated;
@@ -86,6 +87,34 @@ namespace ElreVia.Tests.IntegratedVisu
             host.PostPointer(VisualizationHost.EventMouseUp, cell.X, cell.Y);
             Cycles(host);
             Assert.NotEqual(Color.White.ToArgb(), host.Picture.GetPixel(cell.X - 16, cell.Y).ToArgb());
+        }
+    
+        [Theory]
+        [InlineData((short)20, true)]
+        [InlineData((short)29, false)]
+        public void ThePickerShowsItsVariableInTheCellsOfItsFormatOnlyWhenTheVariablesTypeIsKnown(short sType, bool bShown)
+        {
+            // The picker bound through its SetValuesGeneric ids (X, Y, width, height, the variable) with no format: for a
+            // DATE_AND_TIME (20) it takes "dd.MM.yyyy HH:mm:ss" and draws its cells in the field left of the arrow; with no
+            // type code (29) it waits and draws no cell. (Left of x 226 lies its dropdown calendar, painted at 0,0 unopened.)
+            VisualizationHost host = new VisualizationHost();
+            host.Variables["PLC_PRG.dtValue"] = 1700000000.0;
+            host.VariableTypes["PLC_PRG.dtValue"] = sType;
+            G.__GlobalContext context = (G.__GlobalContext)host.GlobalContext;
+            object picker = new __VisuElementFactory().CreateElement("visufbdatetimepicker", context);
+            Hashtable values = new Hashtable { { 1649127785L, 100 }, { 357335551L, 50 }, { 2422045748L, 300 }, { 2134141914L, 40 }, { 2234502574L, "PLC_PRG.dtValue" } };
+            picker.GetType().GetMethod("CreateAnimationInstances").Invoke(picker, new object[] { values, context });
+            picker.GetType().GetMethod("SetValuesGeneric").Invoke(picker, new object[] { values });
+            ElementPage page = new ElementPage("Page", context);
+            page.Add((IVisualElementIEC)picker, context);
+            page.Register(context);
+            Cycles(host);
+            int nText = 0;
+            for (int x = 230; x < 355; x++)
+                for (int y = 55; y < 85; y++)
+                    if (host.Picture.GetPixel(x, y).R < 100)
+                        nText++;
+            Assert.Equal(bShown, nText > 0);
         }
     }
 }

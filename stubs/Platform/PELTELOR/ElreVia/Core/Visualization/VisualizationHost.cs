@@ -80,7 +80,7 @@ namespace PELTELOR.ElreVia.Core.Visualization
             // variables that they show and write: the host's, no line of the generated code sets it. It serves Variables.
             object eventHub = Field(Field(_globalContext, "Visuelembase"), "EventHub");
             FieldInfo onlineManager = eventHub.GetType().GetField("OnlineManager");
-            onlineManager.SetValue(eventHub, new OnlineManager(onlineManager.FieldType, Variables).GetTransparentProxy());
+            onlineManager.SetValue(eventHub, new OnlineManager(onlineManager.FieldType, Variables, VariableTypes).GetTransparentProxy());
             // The host's functions (IRequiredExternalMethods) that the instance forwards to: the instance reads them from
             // its _externalMethods, which only the host sets.
             FieldInfo externalMethods = instanceClass.GetField("_externalMethods");
@@ -102,6 +102,10 @@ namespace PELTELOR.ElreVia.Core.Visualization
 
         /// <summary>The controller's variables by name, as the elements' online variables read and write them.</summary>
         public Dictionary<string, object> Variables { get; } = new Dictionary<string, object>(StringComparer.OrdinalIgnoreCase);
+
+        /// <summary>The IEC type codes of those variables that give one (IVisuOnlineVariable2.GetType; the date/time picker
+        /// edits only a variable whose type it knows, 20 a DATE_AND_TIME as its seconds).</summary>
+        public Dictionary<string, short> VariableTypes { get; } = new Dictionary<string, short>(StringComparer.OrdinalIgnoreCase);
 
         /// <summary>What the visualisation has drawn so far; each cycle draws its commands over it.</summary>
         public Bitmap Picture { get; }
@@ -245,10 +249,12 @@ namespace PELTELOR.ElreVia.Core.Visualization
         private class OnlineManager : RealProxy, IRemotingTypeInfo
         {
             private readonly Dictionary<string, object> _variables;
+            private readonly Dictionary<string, short> _types;
 
-            public OnlineManager(Type managerInterface, Dictionary<string, object> variables) : base(managerInterface)
+            public OnlineManager(Type managerInterface, Dictionary<string, object> variables, Dictionary<string, short> types) : base(managerInterface)
             {
                 _variables = variables;
+                _types = types;
             }
 
             public string TypeName { get; set; }
@@ -262,7 +268,7 @@ namespace PELTELOR.ElreVia.Core.Visualization
             {
                 IMethodCallMessage call = (IMethodCallMessage)message;
                 Type variableInterface = ((MethodInfo)call.MethodBase).ReturnType;
-                object variable = new OnlineVariable(variableInterface, _variables, (string)call.GetArg(1)).GetTransparentProxy();
+                object variable = new OnlineVariable(variableInterface, _variables, _types, (string)call.GetArg(1)).GetTransparentProxy();
                 return new ReturnMessage(variable, null, 0, call.LogicalCallContext, call);
             }
         }
@@ -272,11 +278,13 @@ namespace PELTELOR.ElreVia.Core.Visualization
         private class OnlineVariable : RealProxy, IRemotingTypeInfo
         {
             private readonly Dictionary<string, object> _variables;
+            private readonly Dictionary<string, short> _types;
             private readonly string _stName;
 
-            public OnlineVariable(Type variableInterface, Dictionary<string, object> variables, string stName) : base(variableInterface)
+            public OnlineVariable(Type variableInterface, Dictionary<string, object> variables, Dictionary<string, short> types, string stName) : base(variableInterface)
             {
                 _variables = variables;
+                _types = types;
                 _stName = stName;
             }
 
@@ -317,7 +325,8 @@ namespace PELTELOR.ElreVia.Core.Visualization
                         break;
                     case "GetType":
                         // 29: a variable that gives no IEC type code.
-                        result = 29;
+                        short sType;
+                        result = _types.TryGetValue(_stName, out sType) ? sType : (short)29;
                         break;
                     case "WriteValue":
                     case "WriteValueAsDouble":
