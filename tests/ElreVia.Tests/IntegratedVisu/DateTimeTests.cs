@@ -116,5 +116,31 @@ namespace ElreVia.Tests.IntegratedVisu
                         nText++;
             Assert.Equal(bShown, nText > 0);
         }
+    
+        [Fact]
+        public void AClockAndACalendarOnOnePageFitThePaintBuffer()
+        {
+            // The host's Memory.PaintbufferSize: in 20000 bytes (the runtime's default) the cycle overflows and the writer
+            // drops the calendar's last days. The calendar at 400,50 draws the 28th in its cell.
+            VisualizationHost host = new VisualizationHost();
+            G.__GlobalContext context = (G.__GlobalContext)host.GlobalContext;
+            ElementPage page = new ElementPage("Page", context);
+            foreach (string stTypeName in new[] { "visufbanalogclockelement", "visufbcalendarelement" })
+            {
+                IVisualElementIEC element = new __VisuElementFactory().CreateElement(stTypeName, context);
+                G.visuelembase.ShapePoint position = ((G.visuelembase.PositionedVisualElement)element).Position;
+                position.X = (short)(stTypeName == "visufbcalendarelement" ? 400 : 50);
+                position.Y = 50;
+                position.Extra1 = 300;
+                position.Extra2 = 300;
+                page.Add(element, context);
+            }
+            page.Register(context);
+            Cycles(host);
+            DateTime today = DateTime.Today;
+            int nCell = ((int)new DateTime(today.Year, today.Month, 1).DayOfWeek + 6) % 7 + 27;
+            Point cell = new Point(400 + (int)((nCell % 7 + 0.5) * 300 / 7), 132 + (int)((nCell / 7 + 0.5) * 218 / 6));
+            Assert.True(Drawn(host.Picture, new Rectangle(cell.X - 10, cell.Y - 6, 20, 12)) > 0, "the 28th");
+        }
     }
 }

@@ -176,14 +176,20 @@ namespace PELTELOR.ElreVia.Core.Visualization
             return target.GetType().GetField(stName).GetValue(target);
         }
 
-        /// <summary>The settings of a runtime that has none set: each Get*Value(key, default, context) gives its default.</summary>
+        /// <summary>The settings of a runtime that has none set but the paint buffer's size: each Get*Value(key, default, context)
+        /// gives its default, Memory.PaintbufferSize gives PAINT_BUFFER_SIZE (the client's buffer is made once in that size;
+        /// no line grows it or sends it in parts, and 20000 bytes drop most of a page with a clock and a calendar).</summary>
         private class NoSettings : RealProxy
         {
+            private const int PAINT_BUFFER_SIZE = 100000;
+
             public NoSettings(Type settingsInterface) : base(settingsInterface) { }
 
             public override IMessage Invoke(IMessage message)
             {
                 IMethodCallMessage call = (IMethodCallMessage)message;
+                if ((call.GetArg(0) as string) == "Memory.PaintbufferSize")
+                    return new ReturnMessage(PAINT_BUFFER_SIZE, null, 0, call.LogicalCallContext, call);
                 return new ReturnMessage(call.GetArg(1), null, 0, call.LogicalCallContext, call);
             }
         }
