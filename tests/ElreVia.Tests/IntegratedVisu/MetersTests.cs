@@ -65,7 +65,8 @@ namespace ElreVia.Tests.IntegratedVisu
             Assert.Equal(Color.Lime.ToArgb(), host.Picture.GetPixel(150, 133).ToArgb());
             Assert.False(Drawn(host.Picture, 0, 0, 99, 99));
         }
-            /// <summary>The potentiometer dragged from its top to its left side writes the value at the pointer's angle, below
+
+        /// <summary>The potentiometer dragged from its top to its left side writes the value at the pointer's angle, below
         /// the one it started from, into its variable (id 397264524) through the host's online manager.</summary>
         [Fact]
         public void DraggingThePotentiometerChangesItsVariable()

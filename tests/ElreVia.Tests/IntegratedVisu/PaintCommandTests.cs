@@ -81,7 +81,7 @@ namespace ElreVia.Tests.IntegratedVisu
             Assert.Equal(7, decoder.MeasuredTexts[0].Key);
             Assert.True(decoder.MeasuredTexts[0].Value.Width > 0 && decoder.MeasuredTexts[0].Value.Height > 0);
         }
-    
+
         /// <summary>The invalid regions as the paint buffer's pi writes them: the whole client, or each rectangle with its
         /// bottom right corner, is cleared to the background; what lies outside stays.</summary>
         [Theory]
@@ -108,5 +108,5 @@ namespace ElreVia.Tests.IntegratedVisu
                 Assert.Equal(nOutside, picture.GetPixel(45, 45).ToArgb() & 0xFFFFFF);
             }
         }
-}
+    }
 }

@@ -72,6 +72,7 @@ namespace ElreVia.Tests.IntegratedVisu
             Assert.Equal(true, _host.Variables["PLC_PRG.bCheck"]);
             Assert.Equal(Color.Lime.ToArgb(), _host.Picture.GetPixel(105, 55).ToArgb());
         }
+
         [Fact]
         public void ASpinControlsUpButtonStepsItsVariableByTheIncrement()
         {
@@ -85,6 +86,7 @@ namespace ElreVia.Tests.IntegratedVisu
             Click(275, 75);
             Assert.Equal((short)7, _host.Variables["PLC_PRG.nValue"]);
         }
+
         [Fact]
         public void ASliderClickedBesideItsThumbMovesItsVariable()
         {
@@ -99,6 +101,7 @@ namespace ElreVia.Tests.IntegratedVisu
             Click(350, 70);
             Assert.Equal((short)10, _host.Variables["PLC_PRG.nPosition"]);
         }
+
         [Theory]
         [InlineData(75, 5)]
         [InlineData(125, 3)]

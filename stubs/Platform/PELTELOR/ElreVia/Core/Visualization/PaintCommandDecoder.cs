@@ -31,8 +31,8 @@ namespace PELTELOR.ElreVia.Core.Visualization
         private const int CommandDrawTextWithRange = 28;
         private const int CommandPopDialog = 29;
         private const int CommandPushDialog = 31;
-        private const int CommandRenderWithClipping = 41;
         private const int CommandRenderLayeredCore = 37;
+        private const int CommandRenderWithClipping = 41;
         private const int CommandSetElementState = 45;
         private const int CommandCoj = 56;
         private const int CommandDfz = 60;
@@ -123,34 +123,24 @@ namespace PELTELOR.ElreVia.Core.Visualization
                     return true;
                 case CommandPopClip:
                 case CommandUnclipRect:
+                case CommandSetElementState:
+                case CommandPopDialog:
+                case CommandDrawHandleFrame:
+                    // The end of a clip, of an element's zoom (37), of a dialog (31) or of a surface (24).
                     if (_clips.Count > 0)
                         graphics.Restore(_clips.Pop());
                     return true;
                 case CommandRenderLayeredCore:
-                    PushZoom(graphics);
-                    return true;
                 case CommandDrawHandleOutline:
-                    // A surface of the size, the meters' and bar display's drawing in its own coordinates, shown at the
-                    // rectangle (like 37; 23 ends it).
+                    // An element's zoom, or a surface of the size (the meters' and bar display's drawing in its own
+                    // coordinates, 23 ends it), shown at the rectangle.
                     PushZoom(graphics);
-                    return true;
-                case CommandSetElementState:
-                    if (_clips.Count > 0)
-                        graphics.Restore(_clips.Pop());
                     return true;
                 case CommandPushDialog:
                     PushDialog(graphics);
                     return true;
-                case CommandPopDialog:
-                    if (_clips.Count > 0)
-                        graphics.Restore(_clips.Pop());
-                    return true;
                 case CommandDrawTextWithRange:
                     DrawImage(graphics);
-                    return true;
-                case CommandDrawHandleFrame:
-                    if (_clips.Count > 0)
-                        graphics.Restore(_clips.Pop());
                     return true;
                 case CommandCoj:
                     DrawCoj(graphics);
