@@ -3,9 +3,10 @@
 // generated visualisation (034) in the host's visualisation runtime stand-in (Visualization.VisualizationHost) for CYCLES
 // cycles and saves what it draws as a PNG; "visu run VISU" shows it in a window that runs its cycle and passes the mouse
 // and the keys to it. Each element is made by the generated element factory from its type name, placed at its
-// rectangle (the element's static position, its ShapePoint field) and given the members set on it that map plainly
-// onto the simple element's fields (m_StaticType, FillColor, FrameColor, Text).
+// rectangle (X, Y, width and height through its SetValuesGeneric ids, as the converter's page sets them) and given
+// the members set on it that map plainly onto the simple element's fields (m_StaticType, FillColor, FrameColor, Text).
 using System;
+using System.Collections;
 using System.Drawing.Imaging;
 using System.Globalization;
 using System.Linq;
@@ -70,11 +71,8 @@ namespace ElreVia.VisualEditorCommands
                 IVisualElementIEC element = new __VisuElementFactory().CreateElement(elem.TypeName.ToLowerInvariant(), context);
                 if (element == null)
                     throw new ArgumentException("The visualisation runtime has no element of the type '" + elem.TypeName + "' (" + elem.InstanceName + ").");
-                ShapePoint position = (ShapePoint)element.GetType().GetFields().First(f => f.FieldType == typeof(ShapePoint)).GetValue(element);
-                position.X = (short)elem.Rect.X;
-                position.Y = (short)elem.Rect.Y;
-                position.Extra1 = (short)elem.Rect.Width;
-                position.Extra2 = (short)elem.Rect.Height;
+                element.GetType().GetMethod("SetValuesGeneric").Invoke(element, new object[] { new Hashtable {
+                    { 1649127785L, elem.Rect.X }, { 357335551L, elem.Rect.Y }, { 2422045748L, elem.Rect.Width }, { 2134141914L, elem.Rect.Height } } });
                 PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems.VisualElement simple = element as PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems.VisualElement;
                 if (simple != null)
                 {

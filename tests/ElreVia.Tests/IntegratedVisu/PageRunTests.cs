@@ -23,6 +23,7 @@ namespace ElreVia.Tests.IntegratedVisu
             Host.Batch("visu property " + stApp + "/Visualization R1 FillColor 16#FFFF0000");
             Host.Batch("visu element " + stApp + "/Visualization VisuFbElemSimple R2 400 50 100 100");
             Host.Batch("visu property " + stApp + "/Visualization R2 FillColor 16#FF00FF00");
+            Host.Batch("visu element " + stApp + "/Visualization VisuFbComboBoxInteger C1 100 200 120 60");
             Host.Batch("visu run " + stApp + "/Visualization 3 " + stFile);
 
             using (Bitmap picture = new Bitmap(stFile))
@@ -30,6 +31,8 @@ namespace ElreVia.Tests.IntegratedVisu
                 Assert.Equal(Color.Red.ToArgb(), picture.GetPixel(200, 100).ToArgb());
                 Assert.Equal(Color.Lime.ToArgb(), picture.GetPixel(450, 100).ToArgb());
                 Assert.Equal(Color.White.ToArgb(), picture.GetPixel(350, 100).ToArgb());
+                // The combo box placed through its own SetValuesGeneric ids: its drop-down arrow at its right side.
+                Assert.Equal(Color.Black.ToArgb(), picture.GetPixel(190, 230).ToArgb());
             }
             File.Delete(stFile);
         }
