@@ -87,6 +87,15 @@ namespace ElreVia.VisualEditorCommands
                     if (elem.InterfaceAssignments.ContainsKey("Text"))
                         simple.TextData.Caption = __IecString.__toCharArray(((string)elem.InterfaceAssignments["Text"]).Trim('\''));
                 }
+                // A line holds its two points in its point list (its ShapePoint's X/Y stand in for both when it holds no
+                // two): the element's own points, else its rectangle's diagonal from the top left corner.
+                PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems.VisuElement2 line = element as PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems.VisuElement2;
+                if (line != null)
+                {
+                    System.Drawing.Point[] points = elem.Points.Length == 2 ? elem.Points : new[] { elem.Rect.Location, new System.Drawing.Point(elem.Rect.Right, elem.Rect.Bottom) };
+                    line.PointData.Points = points.Select(p => new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(context) { X = (short)p.X, Y = (short)p.Y }).ToArray();
+                    line.PointData.Count = 2;
+                }
                 page.Add(element, context);
             }
             page.Register(context);

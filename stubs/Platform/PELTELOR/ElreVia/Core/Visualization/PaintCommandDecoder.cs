@@ -58,6 +58,11 @@ namespace PELTELOR.ElreVia.Core.Visualization
         private const int PolygonTypeBeziers = 2;
         private const int DefaultCornerRadius = 10;
 
+        // The region's diagonals that the line element hands as the shape of DrawRegionEdges (visuelems.VisuElement2: 4 while
+        // its points run down to the right, IsLowered, the corners 0-2 of GetCornerPoints; 3 the corners 3-1).
+        private const int ShapeDiagonalUp = 3;
+        private const int ShapeDiagonalDown = 4;
+
         private readonly Stack<GraphicsState> _clips = new Stack<GraphicsState>();
         private byte[] _data;
         private int _position;
@@ -174,31 +179,37 @@ namespace PELTELOR.ElreVia.Core.Visualization
         }
 
         /// <summary>
-        /// The shapes: the point count and the points, the line width (word), the line style (not drawn), the frame (the
-        /// colours' primary) and the fill colour, the flags (1 clip, 2 closed). Rectangles and filled polygons are filled,
-        /// frames not.
+        /// The shapes: the point count and the points, the region's shape (word: the line element's 4 and 3 draw the
+        /// diagonal from the top left and from the bottom left corner), the line width (word), the line style (not drawn),
+        /// the frame (the colours' primary) and the fill colour, the flags (1 clip, 2 closed). Rectangles and filled
+        /// polygons are filled, frames and diagonals not.
         /// </summary>
         private void DrawShape(Graphics graphics, bool bFill)
         {
             Point[] points = ReadPoints(ReadWord());
+            int nShape = ReadWord();
             int nLineWidth = ReadWord();
             ReadDWord();
             Color frame = ToColor(ReadDWord());
             Color fill = ToColor(ReadDWord());
             bool bClosed = (ReadWord() & 2) != 0;
-            DrawPoints(graphics, points, nLineWidth, frame, bFill ? fill : Color.Empty, bClosed);
+            if (points.Length == 4 && (nShape == ShapeDiagonalDown || nShape == ShapeDiagonalUp))
+                DrawPoints(graphics, nShape == ShapeDiagonalDown ? new[] { points[0], points[2] } : new[] { points[3], points[1] }, nLineWidth, frame, Color.Empty, false);
+            else
+                DrawPoints(graphics, points, nLineWidth, frame, bFill ? fill : Color.Empty, bClosed);
         }
 
         /// <summary>
         /// DrawPolygonEdges' polygon: laid out as the shapes, but its word after the points is the polygon's type
         /// (VISUENUMPOLYGONTYPE; its callers hand 0 or 1, the group box's frame lines and a flat simple element 1, the
-        /// polygon element its configured type): a polygon is filled, a polyline not, Bezier curves drawn as their curve;
-        /// one pixel wide.
+        /// polygon element its configured type): a polygon is filled, a polyline not, Bezier curves drawn as their curve
+        /// (one pixel wide).
         /// </summary>
         private void DrawPolygon(Graphics graphics)
         {
             Point[] points = ReadPoints(ReadWord());
             int nType = ReadWord();
+            int nLineWidth = ReadWord();
             ReadDWord();
             Color frame = ToColor(ReadDWord());
             Color fill = ToColor(ReadDWord());
@@ -209,7 +220,7 @@ namespace PELTELOR.ElreVia.Core.Visualization
                     graphics.DrawBeziers(pen, points);
                 return;
             }
-            DrawPoints(graphics, points, 1, frame, nType == PolygonTypePolygon ? fill : Color.Empty, bClosed);
+            DrawPoints(graphics, points, nLineWidth, frame, nType == PolygonTypePolygon ? fill : Color.Empty, bClosed);
         }
 
         private static void DrawPoints(Graphics graphics, Point[] points, int nLineWidth, Color frame, Color fill, bool bClosed)

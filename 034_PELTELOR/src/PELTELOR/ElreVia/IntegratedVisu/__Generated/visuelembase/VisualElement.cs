@@ -937,7 +937,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
             return WriteShape(command, points.Points, count, lineWidth, look, colors, clip, closed, target, GlobalContext);
         }
 
-        /// <summary>One shape result: the point count and the points, the line (width in client units, style), the two colours and the flags.</summary>
+        /// <summary>One shape result: the point count and the points, the caller's short (a region's shape, 3 and 4 its
+        /// diagonals as the line element hands them; a polygon's type), the look's line (width Version in client units, style
+        /// ValueB), the two colours and the flags.</summary>
         private bool WriteShape(long command, cmpvisuhandler.VisuPoint[] points, short count, short lineWidth, ElementLook look, FilledColorScheme colors, bool clip, bool closed, RenderTarget target, IGlobalContext GlobalContext)
         {
             if (!BeginCommand(target, command, GlobalContext))
@@ -950,8 +952,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
                 target.WriteWord(points[index].X, GlobalContext);
                 target.WriteWord(points[index].Y, GlobalContext);
             }
-            target.WriteWord(Matrix.ForwardValue(lineWidth, GlobalContext), GlobalContext);
-            target.WriteDWord(look.LineStyle, GlobalContext);
+            target.WriteWord(lineWidth, GlobalContext);
+            target.WriteWord(Matrix.ForwardValue(look.Version, GlobalContext), GlobalContext);
+            target.WriteDWord(look.ValueB, GlobalContext);
             target.WriteDWord(colors.PrimaryColor, GlobalContext);
             target.WriteDWord(colors.SecondaryColor, GlobalContext);
             target.WriteWord((clip ? 1 : 0) | (closed ? 2 : 0), GlobalContext);
