@@ -3,8 +3,8 @@
 // generated visualisation (034) in the host's visualisation runtime stand-in (Visualization.VisualizationHost) for CYCLES
 // cycles and saves what it draws as a PNG; "visu run VISU" shows it in a window that runs its cycle and passes the mouse
 // and the keys to it. Each element is made by the generated element factory from its type name, placed at its
-// rectangle (the element's static position, its ShapePoint field) and given the members set on it that map plainly
-// onto the simple element's fields (m_StaticType, FillColor, FrameColor, Text).
+// rectangle (the element's static position, its ShapePoint field; a line also its two points) and given the members set
+// on it that map plainly onto the simple element's fields (m_StaticType, FillColor, FrameColor, Text).
 using System;
 using System.Drawing.Imaging;
 using System.Globalization;
