@@ -3,8 +3,9 @@
 // generated visualisation (034) in the host's visualisation runtime stand-in (Visualization.VisualizationHost) for CYCLES
 // cycles and saves what it draws as a PNG; "visu run VISU" shows it in a window that runs its cycle and passes the mouse
 // and the keys to it. Each element is made by the generated element factory from its type name, placed at its
-// rectangle (X, Y, width and height through its SetValuesGeneric ids, as the converter's page sets them) and given
-// the members set on it that map plainly onto the simple element's fields (m_StaticType, FillColor, FrameColor, Text).
+// rectangle (X, Y, width and height through its SetValuesGeneric ids, as the converter's page sets them; a line also its
+// two points) and given the members set on it that map plainly onto the simple element's fields (m_StaticType,
+// FillColor, FrameColor, Text).
 using System;
 using System.Collections;
 using System.Drawing.Imaging;
@@ -83,6 +84,15 @@ namespace ElreVia.VisualEditorCommands
                         simple.ValueSnapshot.NormalColors.PrimaryColor = Dword((string)elem.InterfaceAssignments["FrameColor"]);
                     if (elem.InterfaceAssignments.ContainsKey("Text"))
                         simple.TextData.Caption = __IecString.__toCharArray(((string)elem.InterfaceAssignments["Text"]).Trim('\''));
+                }
+                // A line holds its two points in its point list (its ShapePoint's X/Y stand in for both when it holds no
+                // two): the element's own points, else its rectangle's diagonal from the top left corner.
+                PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems.VisuElement2 line = element as PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems.VisuElement2;
+                if (line != null)
+                {
+                    System.Drawing.Point[] points = elem.Points.Length == 2 ? elem.Points : new[] { elem.Rect.Location, new System.Drawing.Point(elem.Rect.Right, elem.Rect.Bottom) };
+                    line.PointData.Points = points.Select(p => new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(context) { X = (short)p.X, Y = (short)p.Y }).ToArray();
+                    line.PointData.Count = 2;
                 }
                 page.Add(element, context);
             }
