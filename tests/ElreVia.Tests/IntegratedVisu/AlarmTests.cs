@@ -18,6 +18,8 @@ namespace ElreVia.Tests.IntegratedVisu
         private const long ElementCallKey = 3096880908L;
         private const long ShowHeaderKey = 494008290L;
         private const long SelectionColourKey = 1176519758L;
+        private const long AcknowledgeSelectedKey = 428520879L;
+        private const long AcknowledgeAllKey = 4175809346L;
         private static readonly int HeaderFace = unchecked((int)0xFFD4D0C8);
         private static readonly int RowColour = Color.White.ToArgb();
         private static readonly int SelectionColour = Color.Blue.ToArgb();
@@ -64,6 +66,61 @@ namespace ElreVia.Tests.IntegratedVisu
                 host.RunCycle();
             Assert.Equal(RowColour, host.Picture.GetPixel(65, 45).ToArgb());
             Assert.Equal(SelectionColour, host.Picture.GetPixel(65, 65).ToArgb());
+        }
+
+        [Fact]
+        public void TheSelectedAlarmAcknowledgedTakesItsAcknowledgedColour()
+        {
+            VisualizationHost host = new VisualizationHost();
+            G.__GlobalContext context = (G.__GlobalContext)host.GlobalContext;
+            AlarmTableCall alarms = new AlarmTableCall(context);
+            ActiveAlarm first = alarms.Raise(1, "Pump 1 overheated", 1000, "Error");
+            ActiveAlarm second = alarms.Raise(2, "Tank 2 empty", 2000, "Error");
+            alarms.StateOptions[4] = new G.visuelemsalarm.AlarmDisplayOptions(context) { BackgroundColor = 0xFF00FF00L };
+            G.visuelemsalarm.AlarmTableElement table = Table(context, alarms);
+            table.SetValuesGeneric(new Hashtable { { AcknowledgeSelectedKey, "PLC_PRG.bAckSelected" } });
+            host.Variables["PLC_PRG.bAckSelected"] = false;
+            ElementPage page = new ElementPage("Page", context);
+            page.Add(table, context);
+            page.Register(context);
+            for (int i = 0; i < 3; i++)
+                host.RunCycle();
+            // The second row (the first alarm) selected and acknowledged, then the first row selected.
+            host.PostPointer(VisualizationHost.EventMouseDown, 200, 70);
+            host.RunCycle();
+            host.PostPointer(VisualizationHost.EventMouseUp, 200, 70);
+            host.RunCycle();
+            host.Variables["PLC_PRG.bAckSelected"] = true;
+            for (int i = 0; i < 3; i++)
+                host.RunCycle();
+            host.PostPointer(VisualizationHost.EventMouseDown, 200, 50);
+            host.RunCycle();
+            host.PostPointer(VisualizationHost.EventMouseUp, 200, 50);
+            for (int i = 0; i < 3; i++)
+                host.RunCycle();
+            Assert.True(first.IsAcknowledged);
+            Assert.False(second.IsAcknowledged);
+            Assert.Equal(Color.Lime.ToArgb(), host.Picture.GetPixel(65, 65).ToArgb());
+        }
+
+        [Fact]
+        public void AcknowledgeAllAcknowledgesEveryAlarmAndIsReset()
+        {
+            VisualizationHost host = new VisualizationHost();
+            G.__GlobalContext context = (G.__GlobalContext)host.GlobalContext;
+            AlarmTableCall alarms = new AlarmTableCall(context);
+            ActiveAlarm first = alarms.Raise(1, "Pump 1 overheated", 1000, "Error");
+            ActiveAlarm second = alarms.Raise(2, "Tank 2 empty", 2000, "Error");
+            G.visuelemsalarm.AlarmTableElement table = Table(context, alarms);
+            table.SetValuesGeneric(new Hashtable { { AcknowledgeAllKey, "PLC_PRG.bAckAll" } });
+            host.Variables["PLC_PRG.bAckAll"] = true;
+            ElementPage page = new ElementPage("Page", context);
+            page.Add(table, context);
+            page.Register(context);
+            for (int i = 0; i < 3; i++)
+                host.RunCycle();
+            Assert.True(first.IsAcknowledged && second.IsAcknowledged);
+            Assert.Equal(false, host.Variables["PLC_PRG.bAckAll"]);
         }
 
         [Fact]

@@ -134,8 +134,6 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
             bool __vs = false;
             __IecString __text = new __IecString();
             this.EnsureVariables(GlobalContext);
-            // HasVariable3 is never set by EnsureVariables, so after a Reset this check is false
-            // unless something sets the flag from outside.
             if (this.HasVariable3 && this.Variable3.IsGood(GlobalContext))
             {
                 __text.__MOVE(this.Variable3.GetValueAsString(GlobalContext));
@@ -192,7 +190,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
                 // A name counts only when it is neither the E.yd sentinel nor empty.
                 this.HasVariable1 = (this.VariableName1 != __Gf.Visuelembase.Constants2.NullObject && this.VariableName1 != "");
                 this.HasVariable2 = (this.VariableName2 != __Gf.Visuelembase.Constants2.NullObject && this.VariableName2 != "");
-                // Variable3 is left out here, so its flag and variable stay as they were.
+                this.HasVariable3 = (this.VariableName3 != __Gf.Visuelembase.Constants2.NullObject && this.VariableName3 != "");
                 this.HasVariable4 = (this.VariableName4 != __Gf.Visuelembase.Constants2.NullObject && this.VariableName4 != "");
                 this.HasVariable5 = (this.VariableName5 != __Gf.Visuelembase.Constants2.NullObject && this.VariableName5 != "");
                 if (this.HasVariable1)
@@ -204,6 +202,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
                 {
                     this.Variable2 = __Gf.Visuelembase.EventHub.OnlineManager.RegisterVariable(this.OwningElement, this.VariableName2, GlobalContext);
                     this.Variable2.Resume(GlobalContext);
+                }
+                if (this.HasVariable3)
+                {
+                    this.Variable3 = __Gf.Visuelembase.EventHub.OnlineManager.RegisterVariable(this.OwningElement, this.VariableName3, GlobalContext);
+                    this.Variable3.Resume(GlobalContext);
                 }
                 if (this.HasVariable4)
                 {
