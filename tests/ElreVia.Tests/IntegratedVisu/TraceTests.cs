@@ -100,9 +100,10 @@ namespace ElreVia.Tests.IntegratedVisu
         }
 
         /// <summary>
-        /// The host's trace of a trend: on the init call (ValueTen) it adds a plot of recorded values to the trend's plot; asked
-        /// (ValueThirteen) while the trend waits (state 1) or follows (5), it records a value and reports the new data range
-        /// (states 2 and 6); asked for the window's data (21) in state 3 or 7, it scales the time axis to the window (4, 8).
+        /// The host's trace of a trend: on the init call (ValueTen) it adds a plot of recorded values to the trend's plot, drawn as
+        /// a line (mode 1, no limits); asked (ValueThirteen) while the trend waits (state 1) or follows (5), it records a value
+        /// (one a second, in microseconds, six in all) and reports the data range (states 2 and 6), the same range once no
+        /// value is new; asked for the window's data (21) in state 3 or 7, it scales the time axis to the window (4, 8).
         /// </summary>
         private class RecordingTrend : IComplexElementCall
         {
@@ -126,6 +127,7 @@ namespace ElreVia.Tests.IntegratedVisu
                     G.visufplot.PlotConfig config = new G.visufplot.PlotConfig(context);
                     config.Data = _data;
                     config.RendererIndex = 1;
+                    config.Mode = 1;
                     config.PenConfig.Color = 0xFFFF0000L;
                     G.visufplot.Plot curve = new G.visufplot.Plot(context);
                     curve.Initialize(config, plot.DisplayDriver, context);
@@ -136,12 +138,15 @@ namespace ElreVia.Tests.IntegratedVisu
                     axis.Initialize(axisConfig, new G.visufplot.PlotVector(context), 1, plot.DisplayDriver, context);
                     plot.AddPlot(axis, plot.PlotDiagram, curve, config, context);
                 }
-                if (param.CallType == 13 && (param.ComplexCallState == 1 || param.ComplexCallState == 5) && _nSamples < 6)
+                if (param.CallType == 13 && (param.ComplexCallState == 1 || param.ComplexCallState == 5))
                 {
-                    _nSamples++;
-                    _data.AddSample(_nSamples * 10, _nSamples % 2 == 0 ? 20 : 80, context);
+                    if (_nSamples < 6)
+                    {
+                        _nSamples++;
+                        _data.AddSample(_nSamples * 1000000L, _nSamples % 2 == 0 ? 20 : 80, context);
+                    }
                     param.LiTimestampFrom = 0;
-                    param.LiTimestampTo = _nSamples * 10;
+                    param.LiTimestampTo = _nSamples * 1000000L;
                     param.ComplexCallState = (short)(param.ComplexCallState + 1);
                 }
                 if (param.CallType == 21 && (param.ComplexCallState == 3 || param.ComplexCallState == 7))
@@ -160,7 +165,7 @@ namespace ElreVia.Tests.IntegratedVisu
         }
 
         [Fact]
-        public void TheTrendMovedOnByTheHostsTraceDrawsItsDiagramAndTimeAxis()
+        public void TheTrendMovedOnByTheHostsTraceDrawsItsRecordedValuesAsACurve()
         {
             VisualizationHost host = new VisualizationHost();
             G.__GlobalContext context = (G.__GlobalContext)host.GlobalContext;
@@ -172,12 +177,25 @@ namespace ElreVia.Tests.IntegratedVisu
             page.Register(context);
             for (int i = 0; i < 20; i++)
                 host.RunCycle();
-            // Moved on by the host's trace, the trend lays out and draws its diagram and time axis (the values themselves
-            // are not drawn yet: the trend reports them out of its view range).
+            // Moved on by the host's trace, the trend lays out its diagram and time axis and asks for the window of its
+            // default width (10 s) up to the last value: 1 s (80) lies in its middle, 6 s (20) at its right edge.
             Assert.NotEqual(1, trend.TraceData.ComplexCallState);
-            Assert.Equal(60L, trend.TraceData.LiTimestampTo);
-            Assert.Equal(Color.Beige.ToArgb(), host.Picture.GetPixel(270, 100).ToArgb());
+            Assert.Equal(-4000000L, trend.TraceData.LiTimestampFrom);
+            Assert.Equal(6000000L, trend.TraceData.LiTimestampTo);
+            Assert.Equal(Color.Beige.ToArgb(), host.Picture.GetPixel(150, 200).ToArgb());
             Assert.Equal(Color.Black.ToArgb(), host.Picture.GetPixel(270, 335).ToArgb());
+            // The values as one open line in the curve's red: from 80 at 1 s (270, 64) down to 20 at 2 s (302, 322), and no
+            // line back from the last value to the first.
+            Assert.True(HasRed(host.Picture, 286, 180, 206));
+            Assert.False(HasRed(host.Picture, 290, 80, 112));
+        }
+
+        private static bool HasRed(Bitmap picture, int x, int yTop, int yBottom)
+        {
+            for (int y = yTop; y <= yBottom; y++)
+                if (picture.GetPixel(x, y).ToArgb() == Color.Red.ToArgb())
+                    return true;
+            return false;
         }
 
         /// <summary>A trace manager's variable as the host's trace gives it: its name, colour and graph type.</summary>

@@ -55,6 +55,7 @@ namespace PELTELOR.ElreVia.Core.Visualization
         private const int ModeRoundRect = 1;
         private const int ModeEllipse = 2;
         private const int PolygonTypePolygon = 0;
+        private const int PolygonTypePolyline = 1;
         private const int PolygonTypeBeziers = 2;
         private const int DefaultCornerRadius = 10;
 
@@ -192,8 +193,8 @@ namespace PELTELOR.ElreVia.Core.Visualization
         /// <summary>
         /// DrawPolygonEdges' polygon: laid out as the shapes, but its word after the points is the polygon's type
         /// (VISUENUMPOLYGONTYPE; its callers hand 0 or 1, the group box's frame lines and a flat simple element 1, the
-        /// polygon element its configured type): a polygon is filled, a polyline not, Bezier curves drawn as their curve;
-        /// one pixel wide.
+        /// polygon element its configured type): a polygon is filled, a polyline not and never joined back to its start (a
+        /// plot's curve, type 1, comes with the closed flag), Bezier curves drawn as their curve; one pixel wide.
         /// </summary>
         private void DrawPolygon(Graphics graphics)
         {
@@ -209,7 +210,7 @@ namespace PELTELOR.ElreVia.Core.Visualization
                     graphics.DrawBeziers(pen, points);
                 return;
             }
-            DrawPoints(graphics, points, 1, frame, nType == PolygonTypePolygon ? fill : Color.Empty, bClosed);
+            DrawPoints(graphics, points, 1, frame, nType == PolygonTypePolygon ? fill : Color.Empty, bClosed && nType != PolygonTypePolyline);
         }
 
         private static void DrawPoints(Graphics graphics, Point[] points, int nLineWidth, Color frame, Color fill, bool bClosed)
