@@ -1,5 +1,6 @@
 using System.Collections;
 using System.Drawing;
+using System.Linq;
 using PELTELOR.ElreVia.Core.Visualization;
 using G = PELTELOR.ElreVia.IntegratedVisu.__Generated;
 using PELTELOR.ElreVia.IntegratedVisu.__Generated.__PublicAccess;
@@ -35,10 +36,12 @@ namespace ElreVia.Tests.IntegratedVisu
             page.Register(context);
             for (int i = 0; i < 6; i++)
                 host.RunCycle();
-            // The point (50, 100) is marked in the curve's red at the top of the plot, the X axis runs along its foot in black.
+            // The point (50, 100) is marked in the curve's red at the top of the plot, the X axis runs along its foot in black;
+            // the curve's line (line type 0) joins (0, 0) at (70, 314) to it.
             Assert.Equal(Color.Red.ToArgb(), host.Picture.GetPixel(259, 52).ToArgb());
             Assert.Equal(Color.Black.ToArgb(), host.Picture.GetPixel(200, 314).ToArgb());
             Assert.NotEqual(Color.Red.ToArgb(), host.Picture.GetPixel(160, 180).ToArgb());
+            Assert.True(Enumerable.Range(180, 20).Any(y => host.Picture.GetPixel(160, y).ToArgb() == Color.Red.ToArgb()));
         }
 
         /// <summary>A curve's index window (IndexMin..IndexMax, 0..0 for all) is clipped to the borders of its X (10 values) and

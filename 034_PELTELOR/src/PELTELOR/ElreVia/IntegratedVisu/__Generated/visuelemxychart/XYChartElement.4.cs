@@ -366,7 +366,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
                      color = curve.MinX&4294967295;
                      if ( curve.VisuData.ChartType==0 ) {
                         if ( curve.VisuData.LineType==0 ) {
-                           if ( !ctx.Visuelembase.Commands.IsRunning ) {
+                           if ( ctx.Visuelembase.Commands.IsRunning ) {
                               valueIndex = 0;
                               pointIndex = 0;
                               while ( !(pointIndex>pointCount-1) ) {
@@ -389,7 +389,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
                         // The step is drawn horizontal first: from (x0,y0) to (x1,y0), then to
                         // (x1,y1).
                         if ( curve.VisuData.LineType==1 ) {
-                           if ( !ctx.Visuelembase.Commands.IsRunning ) {
+                           if ( ctx.Visuelembase.Commands.IsRunning ) {
                               valueIndex = 0;
                               pointIndex = 0;
                               while ( !(pointIndex>pointCount-1) ) {
@@ -416,7 +416,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
                         // The step is drawn vertical first: from (x0,y0) to (x0,y1), then to
                         // (x1,y1).
                         if ( curve.VisuData.LineType==2 ) {
-                           if ( !ctx.Visuelembase.Commands.IsRunning ) {
+                           if ( ctx.Visuelembase.Commands.IsRunning ) {
                               valueIndex = 0;
                               pointIndex = 0;
                               while ( !(pointIndex>pointCount-1) ) {
