@@ -517,10 +517,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
     }
     
     /// <summary>
-    /// Lays the thumb out again when SetModified or an input marked the values as changed; true then.
+    /// Takes Bounds from Position (the stand-alone bar's SetValuesGeneric and the text editor write
+    /// only Position before they call Update, as PositionedVisualElement.Update recalculates its
+    /// Bounds), then lays the thumb out again when SetModified or an input marked the values as
+    /// changed; true then.
     /// </summary>
     public override bool Update(IGlobalContext GlobalContext)
     {
+      this.UpdateLayout(GlobalContext);
       bool __result = base.Update(GlobalContext);
       if (this.IsDirty)
       {

@@ -517,6 +517,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 
         public virtual bool PopDialog(cmpvisuhandler.VisuPoint point, cmpvisuhandler.VisuRectangle rect, bool flag1, bool flag2, bool flag3, int value, RenderTarget target, IGlobalContext GlobalContext)
         {
+            if (target == null)
+            {
+                Matrix.FitInRect(point, rect, flag2, !flag1, 0, GlobalContext);
+            }
             return WriteCommand(target, CommandPopDialog, GlobalContext, point, rect, flag1, flag2, flag3, value);
         }
 
@@ -525,8 +529,18 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
             return WriteCommand(target, CommandPopScaledDialog, GlobalContext, point, rect, flag1, flag2, flag3, value);
         }
 
+        /// <summary>
+        /// Places a dialog (or a frame's or group's content) of the size in the rectangle, scaled with flag1, its
+        /// proportions kept with flag2: the host does it for the commands that follow in the paint buffer. Without a
+        /// paint buffer (the input pass and the dialogs' update areas, which call it "so the event coordinates map the
+        /// same way") nothing is written and the view itself takes the placement, until PopDialog undoes it.
+        /// </summary>
         public virtual bool PushDialog(cmpvisuhandler.VisuPoint point, cmpvisuhandler.VisuRectangle rect, bool flag1, bool flag2, bool flag3, int value, RenderTarget target, IGlobalContext GlobalContext)
         {
+            if (target == null)
+            {
+                Matrix.UnfitInRect(point, rect, flag2, !flag1, 0, GlobalContext);
+            }
             return WriteCommand(target, CommandPushDialog, GlobalContext, point, rect, flag1, flag2, flag3, value);
         }
 
