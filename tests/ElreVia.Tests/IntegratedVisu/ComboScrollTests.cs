@@ -46,7 +46,7 @@ namespace ElreVia.Tests.IntegratedVisu
         }
 
         [Fact]
-        public void AComboBoxOpensItsListBelowItsFieldAndAClickedItemIsWritten()
+        public void AComboBoxOpensItsListBelowItsFieldAndAClickedItemIsWrittenAndClosesIt()
         {
             _host.Variables["PLC_PRG.nValue"] = (short)1;
             // The variable, X, Y, width, height: the field 100,50 200 x 20.
@@ -59,6 +59,8 @@ namespace ElreVia.Tests.IntegratedVisu
             // Its rows are 31 high from the field's bottom (70): the third row is item 2.
             Click(150, 70 + 2 * 31 + 15);
             Assert.Equal(2, System.Convert.ToInt32(_host.Variables["PLC_PRG.nValue"]));
+            // The list closed: its area is cleared (the dialog's update area, now in client coordinates).
+            Assert.Equal(Color.White.ToArgb(), _host.Picture.GetPixel(101, 300).ToArgb());
         }
 
         [Fact]
