@@ -41,6 +41,7 @@ namespace PELTELOR.ElreVia.Core.Visualization
         public const long EventMouseMove = 16;
         public const long EventKeyDown = 128;
         public const long EventKeyUp = 256;
+        public const long EventKeyText = 32;
         public const long EventMeasureResult = 8388608;
         public const long EventTextRecords = 16777216;
         // The modifier bits of a key event (the element base's DefaultOne and DefaultFour, which the callers test for
@@ -150,6 +151,13 @@ namespace PELTELOR.ElreVia.Core.Visualization
         public void PostKey(bool bDown, int nKeyCode, bool bShift, bool bControl)
         {
             PostEvent(bDown ? EventKeyDown : EventKeyUp, nKeyCode, (bShift ? MODIFIER_SHIFT : 0) | (bControl ? MODIFIER_CONTROL : 0));
+        }
+
+        /// <summary>A character typed (between its key's down and up): its code in Flags, where a key event has its key code
+        /// (the client's last-input record, ElementSnapshot.Capture, keeps both as its first code).</summary>
+        public void PostKeyText(char cTyped)
+        {
+            PostEvent(EventKeyText, cTyped, 0);
         }
 
         private void PostEvent(long lKind, long lFlags, long lSequence, short[] data = null)

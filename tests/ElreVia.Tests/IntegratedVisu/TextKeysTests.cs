@@ -1,0 +1,82 @@
+using System.Collections;
+using System.Drawing;
+using PELTELOR.ElreVia.Core.Visualization;
+using G = PELTELOR.ElreVia.IntegratedVisu.__Generated;
+using PELTELOR.ElreVia.IntegratedVisu.__Generated.__PublicAccess;
+using PELTELOR.ElreVia.VisuGenerated;
+using ElreVia.VisualEditorCommands;
+using Xunit;
+
+namespace ElreVia.Tests.IntegratedVisu
+{
+    /// <summary>
+    /// Keys typed at the window controls through the host: key down and up (PostKey) and the typed character (PostKeyText,
+    /// EventKind.KeyText), posted into the client's event queue one cycle apart, as a user types.
+    /// </summary>
+    public class TextKeysTests
+    {
+        private readonly VisualizationHost _host = new VisualizationHost();
+        private G.__GlobalContext Context => (G.__GlobalContext)_host.GlobalContext;
+
+        private void Cycles(int nCount)
+        {
+            for (int i = 0; i < nCount; i++)
+                _host.RunCycle();
+        }
+
+        private bool HasTextPixel()
+        {
+            for (int x = 150; x < 250; x++)
+                for (int y = 55; y < 75; y++)
+                    if (_host.Picture.GetPixel(x, y).GetBrightness() < 0.5f)
+                        return true;
+            return false;
+        }
+
+        [Fact]
+        public void ATextFieldClickedTakesTheTypedKeysAndMovesItsCaretVariable()
+        {
+            _host.Variables["PLC_PRG.sText"] = "Hello";
+            _host.Variables["PLC_PRG.nCaret"] = 0f;
+            // Place and size, the caption (a format), the text variable, its wTextVarValid 2 (TextVariableElement formats
+            // the caption with the variable only with that bit, VariableNames.SwitchTwo; else "%s" is drawn), the caret's
+            // output variable.
+            Hashtable values = new Hashtable { { 1649127785L, 100 }, { 357335551L, 50 }, { 2422045748L, 200 }, { 2134141914L, 30 },
+                { 390574330L, "%s" }, { 2477733581L, "PLC_PRG.sText" }, { 2589246937L, 2 }, { 905179711L, "PLC_PRG.nCaret" } };
+            G.visuelemswincontrols.TextFieldElement field = (G.visuelemswincontrols.TextFieldElement)new __VisuElementFactory().CreateElement("visufbelemtextfield", Context);
+            field.CreateAnimationInstances(values, Context);
+            field.SetValuesGeneric(values);
+            ElementPage page = new ElementPage("Page", Context);
+            page.Add(field, Context);
+            page.Register(Context);
+            Cycles(3);
+            Assert.True(HasTextPixel());
+            _host.PostPointer(VisualizationHost.EventMouseDown, 110, 60);
+            Cycles(2);
+            _host.PostPointer(VisualizationHost.EventMouseUp, 110, 60);
+            Cycles(3);
+            Assert.NotNull(Context.Visuelemswincontrols.ActiveWinControl);
+            G.visuelembase.ClientData2 data = (G.visuelembase.ClientData2)field.GetClientData(Context);
+            foreach (char cTyped in "abc")
+            {
+                _host.PostKey(true, char.ToUpperInvariant(cTyped), false, false);
+                _host.PostKeyText(cTyped);
+                Cycles(2);
+                // The client's record of its last input (ElementSnapshot.Capture) holds the typed character.
+                Assert.Equal(32L, data.InputData.dfl.Kind);
+                Assert.Equal((long)cTyped, data.InputData.dfl.FirstCode);
+                _host.PostKey(false, char.ToUpperInvariant(cTyped), false, false);
+                Cycles(1);
+            }
+            // No line of the field reads a typed character: its text stays its variable's. End (35, read on its release)
+            // puts the caret after the fifth character; Enter (13) gives the focus back.
+            Assert.Equal("Hello", _host.Variables["PLC_PRG.sText"]);
+            _host.PostKey(false, 35, false, false);
+            Cycles(2);
+            Assert.Equal(6f, _host.Variables["PLC_PRG.nCaret"]);
+            _host.PostKey(false, 13, false, false);
+            Cycles(2);
+            Assert.Null(Context.Visuelemswincontrols.ActiveWinControl);
+        }
+    }
+}
