@@ -1,17 +1,15 @@
 using System.Collections;
-using System.Drawing;
 using PELTELOR.ElreVia.Core.Visualization;
 using G = PELTELOR.ElreVia.IntegratedVisu.__Generated;
 using PELTELOR.ElreVia.IntegratedVisu.__Generated.__PublicAccess;
-using PELTELOR.ElreVia.VisuGenerated;
 using ElreVia.VisualEditorCommands;
 using Xunit;
 
 namespace ElreVia.Tests.IntegratedVisu
 {
     /// <summary>
-    /// Keys typed at the window controls through the host: key down and up (PostKey) and the typed character (PostKeyText,
-    /// EventKind.KeyText), posted into the client's event queue one cycle apart, as a user types.
+    /// Keys typed at a text field through the host: key down and up (PostKey) and the typed character (PostKeyText,
+    /// EventKind.KeyText), posted into the client's event queue as a user types.
     /// </summary>
     public class TextKeysTests
     {
@@ -24,23 +22,36 @@ namespace ElreVia.Tests.IntegratedVisu
                 _host.RunCycle();
         }
 
-        private bool HasTextPixel()
+        private void Click(int nX, int nY)
         {
-            for (int x = 150; x < 250; x++)
+            _host.PostPointer(VisualizationHost.EventMouseDown, nX, nY);
+            Cycles(2);
+            _host.PostPointer(VisualizationHost.EventMouseUp, nX, nY);
+            Cycles(3);
+        }
+
+        /// <summary>The width of the dark pixels inside the field (100, 50, 200 x 30): its text, with the caret in it.</summary>
+        private int TextWidth()
+        {
+            int nLeft = int.MaxValue, nRight = int.MinValue;
+            for (int x = 103; x < 297; x++)
                 for (int y = 55; y < 75; y++)
                     if (_host.Picture.GetPixel(x, y).GetBrightness() < 0.5f)
-                        return true;
-            return false;
+                    {
+                        nLeft = System.Math.Min(nLeft, x);
+                        nRight = System.Math.Max(nRight, x);
+                    }
+            return nRight - nLeft;
         }
 
         [Fact]
-        public void ATextFieldClickedTakesTheTypedKeysAndMovesItsCaretVariable()
+        public void ATextFieldClickedTakesTheTypedKeysAndDrawsItsTextAroundTheCaret()
         {
             _host.Variables["PLC_PRG.sText"] = "Hello";
             _host.Variables["PLC_PRG.nCaret"] = 0f;
             // Place and size, the caption (a format), the text variable, its wTextVarValid 2 (TextVariableElement formats
             // the caption with the variable only with that bit, VariableNames.SwitchTwo; else "%s" is drawn), the caret's
-            // output variable.
+            // output variable (without one the field keeps no caret).
             Hashtable values = new Hashtable { { 1649127785L, 100 }, { 357335551L, 50 }, { 2422045748L, 200 }, { 2134141914L, 30 },
                 { 390574330L, "%s" }, { 2477733581L, "PLC_PRG.sText" }, { 2589246937L, 2 }, { 905179711L, "PLC_PRG.nCaret" } };
             G.visuelemswincontrols.TextFieldElement field = (G.visuelemswincontrols.TextFieldElement)new __VisuElementFactory().CreateElement("visufbelemtextfield", Context);
@@ -50,12 +61,12 @@ namespace ElreVia.Tests.IntegratedVisu
             page.Add(field, Context);
             page.Register(Context);
             Cycles(3);
-            Assert.True(HasTextPixel());
-            _host.PostPointer(VisualizationHost.EventMouseDown, 110, 60);
-            Cycles(2);
-            _host.PostPointer(VisualizationHost.EventMouseUp, 110, 60);
-            Cycles(3);
-            Assert.NotNull(Context.Visuelemswincontrols.ActiveWinControl);
+            int nWidth = TextWidth();
+            // A click in the text's middle puts the caret after "He": the text is drawn in two segments around it (the
+            // second where the first ended), as wide as before.
+            Click(200, 60);
+            Assert.Equal(3f, _host.Variables["PLC_PRG.nCaret"]);
+            Assert.InRange(TextWidth(), nWidth - 3, nWidth + 3);
             G.visuelembase.ClientData2 data = (G.visuelembase.ClientData2)field.GetClientData(Context);
             foreach (char cTyped in "abc")
             {

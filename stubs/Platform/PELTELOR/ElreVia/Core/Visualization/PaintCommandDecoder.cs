@@ -40,6 +40,7 @@ namespace PELTELOR.ElreVia.Core.Visualization
         private const int CommandDrawArc = 73;
         private const int CommandMeasureText = 74;
         private const int CommandAppendTextRecord = 75;
+        private const int CommandRenderPolyBounds = 76;
         private const int CommandClipRect = 78;
         private const int CommandUnclipRect = 79;
         private const int CommandInvalidRegions = 92;
@@ -49,6 +50,10 @@ namespace PELTELOR.ElreVia.Core.Visualization
         private const long TextFlagsHorizontal = 3;
         private const long TextFlagsVertical = 12;
         private const long TextFlagWordBreak = 256;
+        // A line drawn in segments (the text field's text around its caret, the element base's avo/avp): more text follows
+        // on the line, this segment goes on where the previous one ended.
+        private const long TextFlagFollowed = 65536;
+        private const long TextFlagContinued = 131072;
 
         // The display modes of the element's region (VISUENUMSIMPLETYPE), the polygon types (VISUENUMPOLYGONTYPE), and the
         // corner radius that this host gives a rounded rectangle whose element leaves it to the host (-1).
@@ -59,6 +64,9 @@ namespace PELTELOR.ElreVia.Core.Visualization
         private const int DefaultCornerRadius = 10;
 
         private readonly Stack<GraphicsState> _clips = new Stack<GraphicsState>();
+        // Where the last segment of a line ended (its right edge, its region's top and height): the next segment and the
+        // caret's block (76) go there.
+        private RectangleF _segmentEnd;
         private byte[] _data;
         private int _position;
 
@@ -168,6 +176,9 @@ namespace PELTELOR.ElreVia.Core.Visualization
                 case CommandInvalidRegions:
                     ClearRegions(graphics);
                     return true;
+                case CommandRenderPolyBounds:
+                    DrawSegmentBlock(graphics);
+                    return true;
                 default:
                     return false;
             }
@@ -256,8 +267,46 @@ namespace PELTELOR.ElreVia.Core.Visualization
                         text.Append((char)_data[_position + i]);
                     stText = text.ToString();
                 }
-                DrawString(graphics, stText, font, color, bounds, lFlags, bClip);
+                if ((lFlags & (TextFlagFollowed | TextFlagContinued)) != 0)
+                    DrawSegment(graphics, stText, font, color, bounds, lFlags);
+                else
+                    DrawString(graphics, stText, font, color, bounds, lFlags, bClip);
             }
+        }
+
+        /// <summary>A segment of a line: from the region's left, or where the previous segment ended, as wide as the text
+        /// records measure it (its glyphs, no padding), so that the caret offsets that they answer fall between its
+        /// characters.</summary>
+        private void DrawSegment(Graphics graphics, string stText, Font font, Color color, Rectangle bounds, long lFlags)
+        {
+            float fLeft = (lFlags & TextFlagContinued) != 0 ? _segmentEnd.Right : bounds.Left;
+            RectangleF area = new RectangleF(fLeft, bounds.Top, Math.Max(1, bounds.Right - fLeft), bounds.Height);
+            using (StringFormat format = new StringFormat(StringFormat.GenericTypographic))
+            using (Brush brush = new SolidBrush(color))
+            {
+                format.LineAlignment = ToAlignment((lFlags & TextFlagsVertical) >> 2);
+                format.FormatFlags |= StringFormatFlags.NoWrap | StringFormatFlags.MeasureTrailingSpaces;
+                graphics.DrawString(stText, font, brush, area, format);
+            }
+            _segmentEnd = new RectangleF(fLeft, bounds.Top, MeasureWidth(graphics, stText, font), bounds.Height);
+        }
+
+        /// <summary>The caret's or a selection's block where the last segment ended (RenderPolyBounds): width and height, three
+        /// values (not drawn), the flags, the look (line width, style) and the frame and fill colours; filled from one pixel
+        /// below the segment's top.</summary>
+        private void DrawSegmentBlock(Graphics graphics)
+        {
+            int nWidth = ReadWord();
+            int nHeight = ReadWord();
+            ReadWord();
+            ReadWord();
+            ReadWord();
+            ReadDWord();
+            ReadDWord();
+            ReadDWord();
+            ReadDWord();
+            using (Brush brush = new SolidBrush(ToColor(ReadDWord())))
+                graphics.FillRectangle(brush, _segmentEnd.Right, _segmentEnd.Top + 1, Math.Max(1, nWidth), Math.Max(1, nHeight));
         }
 
         /// <summary>The renderer's aligned texts (DrawTextAligned, dfz, DrawText2): the region's four corners, the font, the
