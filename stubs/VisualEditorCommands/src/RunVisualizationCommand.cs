@@ -5,9 +5,10 @@
 // and the keys to it. Each element is made by the generated element factory from its type name, placed at its
 // rectangle (X, Y, width and height through its SetValuesGeneric ids, as the converter's page sets them; a line also its
 // two points) and given the members set on it that map plainly onto the simple element's fields (m_StaticType,
-// FillColor, FrameColor, Text).
+// FillColor, FrameColor, Text); an alarm table or banner gets its own alarm table call, an XY chart its own data provider.
 using System;
 using System.Collections;
+using System.Collections.Generic;
 using System.Drawing.Imaging;
 using System.Globalization;
 using System.Linq;
@@ -47,7 +48,7 @@ namespace ElreVia.VisualEditorCommands
             if (arguments.Length == 3 && (!int.TryParse(arguments[1], out nCycles) || nCycles < 1))
                 throw new BatchWrongArgumentTypeException(BatchCommand, 2, "positive number");
             VisualizationHost host = new VisualizationHost();
-            RegisterPage(vo, mo.Name, (__GlobalContext)host.GlobalContext);
+            RegisterPage(vo, mo.Name, (__GlobalContext)host.GlobalContext, host.Variables);
             if (arguments.Length == 1)
             {
                 using (VisualizationForm form = new VisualizationForm(host))
@@ -63,7 +64,7 @@ namespace ElreVia.VisualEditorCommands
         }
 
         /// <summary>The converter's page of the visualisation's elements, registered with the visu manager.</summary>
-        private static void RegisterPage(IVisualObject vo, string stName, __GlobalContext context)
+        private static void RegisterPage(IVisualObject vo, string stName, __GlobalContext context, IDictionary<string, object> variables)
         {
             ElementPage page = new ElementPage(stName, context);
             foreach (GenericVisualElem elem in vo.VisualElemList.OfType<GenericVisualElem>())
@@ -73,6 +74,19 @@ namespace ElreVia.VisualEditorCommands
                     throw new ArgumentException("The visualisation runtime has no element of the type '" + elem.TypeName + "' (" + elem.InstanceName + ").");
                 element.GetType().GetMethod("SetValuesGeneric").Invoke(element, new object[] { new Hashtable {
                     { 1649127785L, elem.Rect.X }, { 357335551L, elem.Rect.Y }, { 2422045748L, elem.Rect.Width }, { 2134141914L, elem.Rect.Height } } });
+                // The host's side of the elements that call it, one for each element under its complex element call id: the
+                // alarm table and banner their alarm table call (no alarm raised), the XY chart its data provider with a Y axis
+                // and the X axis (last), as 138's code generation gives every chart (XY_ERR_NoAxesX/Y without them), in the
+                // axis settings' default range 0..100, and no curve.
+                if (element is PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm.AlarmElement)
+                    element.GetType().GetMethod("SetValuesGeneric").Invoke(element, new object[] { new Hashtable { { 3096880908L, new AlarmTableCall(context) } } });
+                if (element is PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart.XYChartElement)
+                {
+                    XYChartDataProvider provider = new XYChartDataProvider(variables, context);
+                    provider.AddAxis("", 0, 100, context);
+                    provider.AddAxis("", 0, 100, context);
+                    element.GetType().GetMethod("SetValuesGeneric").Invoke(element, new object[] { new Hashtable { { 1147327394L, provider } } });
+                }
                 PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems.VisualElement simple = element as PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems.VisualElement;
                 if (simple != null)
                 {

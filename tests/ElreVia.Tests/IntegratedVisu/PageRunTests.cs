@@ -36,5 +36,44 @@ namespace ElreVia.Tests.IntegratedVisu
             }
             File.Delete(stFile);
         }
+
+        [Fact]
+        public void TheAlarmTableRunsWithTheHostsAlarmTableCallAndDrawsItsFaceAtItsPlace()
+        {
+            Ide.Start();
+            string stApp = Ide.Unique("App"), stFile = Path.Combine(Path.GetTempPath(), stApp + ".png");
+            Host.Batch("object add Application " + stApp);
+            Host.Batch("object addbelow " + stApp + " Visualization");
+            Host.Batch("visu element " + stApp + "/Visualization VisuFbElemAlarmTable A1 100 50 300 150");
+            Host.Batch("visu run " + stApp + "/Visualization 3 " + stFile);
+
+            using (Bitmap picture = new Bitmap(stFile))
+            {
+                // With no alarm raised, the table's face in its rectangle, white beside it.
+                Assert.Equal(unchecked((int)0xFFD4D0C8), picture.GetPixel(250, 125).ToArgb());
+                Assert.Equal(Color.White.ToArgb(), picture.GetPixel(450, 125).ToArgb());
+            }
+            File.Delete(stFile);
+        }
+
+        [Fact]
+        public void TheXYChartRunsWithTheHostsDataProviderAndDrawsItsAxesAtItsPlace()
+        {
+            Ide.Start();
+            string stApp = Ide.Unique("App"), stFile = Path.Combine(Path.GetTempPath(), stApp + ".png");
+            Host.Batch("object add Application " + stApp);
+            Host.Batch("object addbelow " + stApp + " Visualization");
+            Host.Batch("visu element " + stApp + "/Visualization VisuFbElemXYChart X1 100 50 400 300");
+            Host.Batch("visu run " + stApp + "/Visualization 3 " + stFile);
+
+            using (Bitmap picture = new Bitmap(stFile))
+            {
+                // The X axis along the plot's foot and the Y axis at its left side (the default range 0..100), white beside the chart.
+                Assert.Equal(Color.Black.ToArgb(), picture.GetPixel(300, 324).ToArgb());
+                Assert.Equal(Color.Black.ToArgb(), picture.GetPixel(119, 200).ToArgb());
+                Assert.Equal(Color.White.ToArgb(), picture.GetPixel(550, 200).ToArgb());
+            }
+            File.Delete(stFile);
+        }
     }
 }
