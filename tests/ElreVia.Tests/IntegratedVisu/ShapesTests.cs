@@ -159,5 +159,20 @@ namespace ElreVia.Tests.IntegratedVisu
             Assert.False(button.ConfirmState.Armed);
             Assert.Equal(raisedTopEdge.ToArgb(), host.Picture.GetPixel(150, 50).ToArgb());
         }
+
+        /// <summary>A simple element moved between cycles (its rectangle moved and rebuilt by SetPosition2) is drawn at its
+        /// new place and its old area is cleared: its update counter folds its region, so that GetUpdateRects names the new
+        /// area and the old one.</summary>
+        [Fact]
+        public void AMovedSimpleElementLeavesNoOldArea()
+        {
+            VisualizationHost host = new VisualizationHost();
+            G.visuelems.VisualElement rectangle = (G.visuelems.VisualElement)Run(host, "visufbelemsimple", new Hashtable { { FillColor, 0xFFFF0000L } });
+            rectangle.GeometryData.X = 400;
+            rectangle.SetPosition2(0, 0, (G.__GlobalContext)host.GlobalContext);
+            host.RunCycle();
+            Assert.Equal(Color.Red.ToArgb(), host.Picture.GetPixel(450, 100).ToArgb());
+            Assert.Equal(Color.White.ToArgb(), host.Picture.GetPixel(150, 100).ToArgb());
+        }
     }
 }

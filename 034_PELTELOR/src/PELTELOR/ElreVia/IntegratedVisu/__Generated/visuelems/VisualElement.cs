@@ -1509,8 +1509,8 @@ public class VisualElement : StatefulVisualElement, IElementLayoutHandler, IVisu
         }
         /// <summary>
         /// Combines the checksums of every sub-object that exists into one 32-bit value. Any change
-        /// in animation, colour set, scroll, choice, range, text handler, resolved text or error
-        /// code changes the result and triggers a redraw in GetUpdateRects.
+        /// in animation, colour set, scroll, choice, range, text handler, resolved text, the
+        /// element's region or error code changes the result and triggers a redraw in GetUpdateRects.
         /// </summary>
         public override long GetUpdateCounter(IGlobalContext GlobalContext)
         {
@@ -1548,6 +1548,7 @@ public class VisualElement : StatefulVisualElement, IElementLayoutHandler, IVisu
                 tmpChecksum = __globalcontext.Visuelembase.Bn(ResourceText, ElementState, GlobalContext) & 0xFFFFFFFF;
             }
             retVal__ = __globalcontext.Visuelembase.VisuFctAddChecksum(retVal__, tmpChecksum, GlobalContext) & 0xFFFFFFFF;
+            retVal__ = __globalcontext.Visuelembase.VisuFctAddChecksum(retVal__, __globalcontext.Visuelembase.lae(CurrentRect.Items, 4, GlobalContext), GlobalContext) & 0xFFFFFFFF;
             
             retVal__ = __globalcontext.Visuelembase.Dam(retVal__, this, GlobalContext) & 0xFFFFFFFF;
             
