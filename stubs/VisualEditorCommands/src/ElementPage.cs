@@ -26,9 +26,12 @@ namespace ElreVia.VisualEditorCommands
             element.Initialize(this, context);
         }
 
-        /// <summary>Registers the page with the visu manager, as the generated registration of a page does.</summary>
+        /// <summary>Registers the page with the visu manager, as the generated registration of a page does. Its elements are
+        /// numbered first, as a group numbers its children (the numbering request), after the page's own number 0: the
+        /// number that GetUpdateRects hands them and that they keep as their input's index.</summary>
         public void Register(IGlobalContext context)
         {
+            ((__GlobalContext)context).Visuelembase.Visu_FctAssignElemNumbers(_elements.ToArray(), (short)_elements.Count, 1, context);
             ((__GlobalContext)context).Visuelembase.Commands.Component.RegisterVisu(this, context);
         }
 

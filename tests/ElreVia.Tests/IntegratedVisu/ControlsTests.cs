@@ -66,12 +66,14 @@ namespace ElreVia.Tests.IntegratedVisu
             G.__GlobalContext context = (G.__GlobalContext)host.GlobalContext;
             G.visuinputs.ToggleInputElement input = new G.visuinputs.ToggleInputElement(context);
             input.Behavior = (G.visuinputs.ToggleInput)new __PublicObjectFactory().CreateComplexInput("visu_toggleinput", context);
-            ((G.visuinputs.ToggleInputVariable)input.Behavior).SetValuesGeneric(new Hashtable { { 1186196937L, VARIABLE } });
+            host.Variables["PLC_PRG.bInput"] = false;
+            ((G.visuinputs.ToggleInputVariable)input.Behavior).SetValuesGeneric(new Hashtable { { 1186196937L, "PLC_PRG.bInput" } });
             G.visuelemsspecialcontrols.PushSwitchElement pushSwitch = (G.visuelemsspecialcontrols.PushSwitchElement)Place(host, "visufbelempushswitch");
             pushSwitch.SetValuesGeneric(new Hashtable { { 2831247615L, input } });
             host.RunCycle();
             Click(host);
             Assert.Equal(true, host.Variables[VARIABLE]);
+            Assert.Equal(true, host.Variables["PLC_PRG.bInput"]);
             Assert.EndsWith("-On", pushSwitch.ActiveText.GetString());
             Click(host);
             Assert.Equal(false, host.Variables[VARIABLE]);

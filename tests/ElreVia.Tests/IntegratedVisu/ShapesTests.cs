@@ -174,5 +174,26 @@ namespace ElreVia.Tests.IntegratedVisu
             Assert.Equal(Color.Red.ToArgb(), host.Picture.GetPixel(450, 100).ToArgb());
             Assert.Equal(Color.White.ToArgb(), host.Picture.GetPixel(150, 100).ToArgb());
         }
+
+        /// <summary>The invisible input (visufbeleminvisibleinput) draws nothing while the visualisation runs and hands a
+        /// click in its place to its input (a toggle input on a variable) under the number that the page gave it: the click
+        /// inverts the variable.</summary>
+        [Fact]
+        public void AClickOnTheInvisibleInputReachesItsInput()
+        {
+            VisualizationHost host = new VisualizationHost();
+            G.__GlobalContext context = (G.__GlobalContext)host.GlobalContext;
+            host.Variables["PLC_PRG.bInput"] = false;
+            G.visuinputs.ToggleInputElement input = new G.visuinputs.ToggleInputElement(context);
+            input.Behavior = (G.visuinputs.ToggleInput)new __PublicObjectFactory().CreateComplexInput("visu_toggleinput", context);
+            ((G.visuinputs.ToggleInputVariable)input.Behavior).SetValuesGeneric(new Hashtable { { 1186196937L, "PLC_PRG.bInput" } });
+            Run(host, "visufbeleminvisibleinput", new Hashtable { { 2831247615L, input } });
+            Assert.False(Holds(host.Picture, Color.Black, 100, 50, 300, 150));
+            host.PostPointer(VisualizationHost.EventMouseDown, 200, 100);
+            host.RunCycle();
+            host.PostPointer(VisualizationHost.EventMouseUp, 200, 100);
+            host.RunCycle();
+            Assert.Equal(true, host.Variables["PLC_PRG.bInput"]);
+        }
     }
 }
