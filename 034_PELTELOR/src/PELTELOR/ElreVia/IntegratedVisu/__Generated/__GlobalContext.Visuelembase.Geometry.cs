@@ -123,6 +123,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 			/// True when the point lies inside the region, edges included (old name Cl). The region is the element's
 			/// four corners after its transform (the callers hit-test "where it is drawn"), so a turned element is a
 			/// tilted quadrangle: the point is inside when it lies on the same side of all four edges, taken in corner order.
+			/// An empty region (its corners on one line, as a part that is not laid out) holds no point.
 			/// </summary>
 			public bool IsPointInRegion(VisuPoint point, ChildSlots region, IGlobalContext GlobalContext)
 			{
@@ -134,7 +135,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 					anyLeft |= cross > 0;
 					anyRight |= cross < 0;
 				}
-				return !(anyLeft && anyRight);
+				return !(anyLeft && anyRight) && (anyLeft || anyRight);
 			}
 
 			/// <summary>

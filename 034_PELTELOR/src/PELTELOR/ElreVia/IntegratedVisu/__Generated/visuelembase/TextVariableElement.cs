@@ -370,9 +370,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
   __GlobalContext context = (__GlobalContext)GlobalContext;
   char[] retValue = null;
   RegisterVariables(GlobalContext);
-  // Formatting runs only when TypeCode has the dvg bit; otherwise the previous PrintfBuffer,
+  // Formatting runs only when TypeCode has the text bit (1); otherwise the previous PrintfBuffer,
   // possibly null, is returned unchanged.
-  if( (TypeCode & context.Visuelembase.VariableNames.SwitchTwo) != 0) {
+  if( (TypeCode & context.Visuelembase.VariableNames.SwitchOne) != 0) {
    PrintfBuffer = this.Buffer.Caption;
    PrintfBuffer = context.Visuelembase.Visu_FctPrintfForVisuStringConverted(PrintfBuffer, this.ValueVariable, GlobalContext);
    Buffer.Caption = PrintfBuffer;
@@ -391,7 +391,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
  public override void Commit(IGlobalContext GlobalContext) {
   __GlobalContext context = (__GlobalContext)GlobalContext;
   RegisterVariables(GlobalContext);
-  if( (this.TypeCode & context.Visuelembase.VariableNames.SwitchTwo) != 0) {
+  if( (this.TypeCode & context.Visuelembase.VariableNames.SwitchOne) != 0) {
    this.PrintfBuffer = this.Buffer.Caption;
    this.PrintfBuffer = context.Visuelembase.Visu_FctPrintfForVisuStringConverted(PrintfBuffer, this.ValueVariable, GlobalContext);
    this.Buffer.Caption = PrintfBuffer;

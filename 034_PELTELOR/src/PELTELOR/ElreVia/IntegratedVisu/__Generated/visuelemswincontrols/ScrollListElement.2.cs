@@ -101,7 +101,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
             ColumnLayout.IsEnabled = IsDirty2(GlobalContext);
             ColumnLayout.Priority = GetElementSpacing(GlobalContext);
             ColumnLayout.ForeColor = GetLayoutMask(GlobalContext) & 4294967295L;
-            UpdateLayout(GlobalContext);
+            UpdateElementLayout(GlobalContext);
             return result;
         }
 
