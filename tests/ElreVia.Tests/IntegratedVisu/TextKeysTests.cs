@@ -49,11 +49,11 @@ namespace ElreVia.Tests.IntegratedVisu
         {
             _host.Variables["PLC_PRG.sText"] = "Hello";
             _host.Variables["PLC_PRG.nCaret"] = 0f;
-            // Place and size, the caption (a format), the text variable, its wTextVarValid 2 (TextVariableElement formats
-            // the caption with the variable only with that bit, VariableNames.SwitchTwo; else "%s" is drawn), the caret's
+            // Place and size, the caption (a format), the text variable, its wTextVarValid 1 (TextVariableElement formats
+            // the caption with the variable only with that bit, VariableNames.SwitchOne; else "%s" is drawn), the caret's
             // output variable (without one the field keeps no caret).
             Hashtable values = new Hashtable { { 1649127785L, 100 }, { 357335551L, 50 }, { 2422045748L, 200 }, { 2134141914L, 30 },
-                { 390574330L, "%s" }, { 2477733581L, "PLC_PRG.sText" }, { 2589246937L, 2 }, { 905179711L, "PLC_PRG.nCaret" } };
+                { 390574330L, "%s" }, { 2477733581L, "PLC_PRG.sText" }, { 2589246937L, 1 }, { 905179711L, "PLC_PRG.nCaret" } };
             G.visuelemswincontrols.TextFieldElement field = (G.visuelemswincontrols.TextFieldElement)new __VisuElementFactory().CreateElement("visufbelemtextfield", Context);
             field.CreateAnimationInstances(values, Context);
             field.SetValuesGeneric(values);
