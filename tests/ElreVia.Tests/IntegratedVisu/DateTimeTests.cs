@@ -116,6 +116,41 @@ namespace ElreVia.Tests.IntegratedVisu
                         nText++;
             Assert.Equal(bShown, nText > 0);
         }
+
+        /// <summary>The picker bound as the page binds it (X, Y, width, height, the variable) to PLC_PRG.dtValue, a
+        /// DATE_AND_TIME (20) holding the seconds given, at 100,50 (300 x 40, the arrow at 360..400), cycled.</summary>
+        private static VisualizationHost Picker(double fSeconds)
+        {
+            VisualizationHost host = new VisualizationHost();
+            host.Variables["PLC_PRG.dtValue"] = fSeconds;
+            host.VariableTypes["PLC_PRG.dtValue"] = 20;
+            G.__GlobalContext context = (G.__GlobalContext)host.GlobalContext;
+            object picker = new __VisuElementFactory().CreateElement("visufbdatetimepicker", context);
+            Hashtable values = new Hashtable { { 1649127785L, 100 }, { 357335551L, 50 }, { 2422045748L, 300 }, { 2134141914L, 40 }, { 2234502574L, "PLC_PRG.dtValue" } };
+            picker.GetType().GetMethod("CreateAnimationInstances").Invoke(picker, new object[] { values, context });
+            picker.GetType().GetMethod("SetValuesGeneric").Invoke(picker, new object[] { values });
+            ElementPage page = new ElementPage("Page", context);
+            page.Add((IVisualElementIEC)picker, context);
+            page.Register(context);
+            Cycles(host);
+            return host;
+        }
+
+        [Fact]
+        public void ThePickerShowsTheDateOfItsVariable()
+        {
+            // 14.11.2023 22:13:20 and 25.12.2024 05:07:09: the cells (x 226..360, left of them lies the dropdown
+            // calendar painted unopened) show each value's parts, so the two fields differ; read as 0 both showed
+            // 00.00.0000 00:00:00.
+            Bitmap first = Picker(1700000000).Picture;
+            Bitmap second = Picker(1735103229).Picture;
+            int nDiffering = 0;
+            for (int x = 226; x < 360; x++)
+                for (int y = 55; y < 85; y++)
+                    if (first.GetPixel(x, y) != second.GetPixel(x, y))
+                        nDiffering++;
+            Assert.True(nDiffering > 0);
+        }
     
         [Fact]
         public void AClockAndACalendarOnOnePageFitThePaintBuffer()

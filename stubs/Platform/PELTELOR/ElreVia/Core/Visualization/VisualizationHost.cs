@@ -223,15 +223,37 @@ namespace PELTELOR.ElreVia.Core.Visualization
         }
 
         /// <summary>The host's functions (IRequiredExternalMethods): this host keeps no text lists, so each dynamic text
-        /// reads as empty (the translator then keeps the element's own text); it formats a real (the scales' labels); it
+        /// reads as empty (the translator then keeps the element's own text); it formats a real (the scales' labels); of
+        /// IRequiredExternalMethods7 it splits a time stamp into its date's parts (a date/time variable's value); it
         /// answers no other call.</summary>
-        private class ExternalMethods : RealProxy
+        private class ExternalMethods : RealProxy, IRemotingTypeInfo
         {
             public ExternalMethods(Type methodsInterface) : base(methodsInterface) { }
+
+            public string TypeName { get; set; }
+
+            public bool CanCastTo(Type fromType, object o)
+            {
+                return fromType.Name == "IRequiredExternalMethods" || fromType.Name == "IRequiredExternalMethods7";
+            }
 
             public override IMessage Invoke(IMessage message)
             {
                 IMethodCallMessage call = (IMethodCallMessage)message;
+                if (call.MethodName == "Visu_FctBufferPrintf_LRealConverted")
+                    return new ReturnMessage(Printf(new string((char[])call.GetArg(0)).Split('\0')[0], call.GetArg(1)).ToCharArray(), null, 0, call.LogicalCallContext, call);
+                // The UTC time stamp (nanoseconds since 1970, as DateTimeVariable.ConvertToDateTime hands it) into the
+                // date's fields (a SysTimeDate, reached by name; day of week 0 Sunday); 0: no error.
+                if (call.MethodName == "VisuFctSysTimeRtcConvertUtcToDate")
+                {
+                    DateTime time = new DateTime(1970, 1, 1).AddTicks((long)call.GetArg(0) / 100);
+                    object date = call.GetArg(1);
+                    foreach (KeyValuePair<string, int> part in new Dictionary<string, int> { { "Year", time.Year }, { "Month", time.Month }, { "Day", time.Day },
+                        { "Hour", time.Hour }, { "Minute", time.Minute }, { "Second", time.Second }, { "Millisecond", time.Millisecond },
+                        { "DayOfWeek", (int)time.DayOfWeek }, { "DayOfYear", time.DayOfYear } })
+                        date.GetType().GetField(part.Key).SetValue(date, part.Value);
+                    return new ReturnMessage(0L, null, 0, call.LogicalCallContext, call);
+                }
                 if (call.MethodName == "Visu_FctBufferPrintfRealConverted")
                     return new ReturnMessage(Printf(new string((char[])call.GetArg(0)).Split('\0')[0], call.GetArg(1)).ToCharArray(), null, 0, call.LogicalCallContext, call);
                 // A variable's value in the element's format (the spin control's and the text fields' texts).
