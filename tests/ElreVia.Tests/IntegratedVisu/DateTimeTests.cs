@@ -151,6 +151,21 @@ namespace ElreVia.Tests.IntegratedVisu
                         nDiffering++;
             Assert.True(nDiffering > 0);
         }
+
+        [Fact]
+        public void ThePickersDropdownOpensOnTheArrowAndWritesTheDayClicked()
+        {
+            // A click on the arrow opens the calendar of 14.11.2023 below the field (at 175,91; weeks from Monday, cells 32 x 27
+            // from 175,151); a click on the 20th (Monday of the fourth row) writes 20.11.2023 22:13:20, 6 days on.
+            VisualizationHost host = Picker(1700000000);
+            host.PostPointer(VisualizationHost.EventMouseDown, 380, 70);
+            host.PostPointer(VisualizationHost.EventMouseUp, 380, 70);
+            Cycles(host);
+            host.PostPointer(VisualizationHost.EventMouseDown, 191, 246);
+            host.PostPointer(VisualizationHost.EventMouseUp, 191, 246);
+            Cycles(host);
+            Assert.Equal(1700000000.0 + 6 * 86400, host.Variables["PLC_PRG.dtValue"]);
+        }
     
         [Fact]
         public void AClockAndACalendarOnOnePageFitThePaintBuffer()

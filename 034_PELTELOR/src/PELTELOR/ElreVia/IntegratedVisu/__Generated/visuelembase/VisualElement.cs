@@ -515,8 +515,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
             return WriteCommand(target, CommandDrawTextWithRange, GlobalContext, text1, text2, region, value1, layer, value2, value3, flag);
         }
 
+        /// <summary>Ends PushDialog with the same arguments: the view as before it where PushDialog changed it, else the end written.</summary>
         public virtual bool PopDialog(cmpvisuhandler.VisuPoint point, cmpvisuhandler.VisuRectangle rect, bool flag1, bool flag2, bool flag3, int value, RenderTarget target, IGlobalContext GlobalContext)
         {
+            if (target == null)
+            {
+                Matrix.FitInRect(point, rect, flag1, flag2, 0, GlobalContext);
+            }
             return WriteCommand(target, CommandPopDialog, GlobalContext, point, rect, flag1, flag2, flag3, value);
         }
 
@@ -525,8 +530,19 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
             return WriteCommand(target, CommandPopScaledDialog, GlobalContext, point, rect, flag1, flag2, flag3, value);
         }
 
+        /// <summary>
+        /// What follows, of the size (point), in the rectangle. With a paint buffer the push is written and the host's painter
+        /// draws what follows into the rectangle (31 to 29), the view stays. With none (FbDialogManager.DispatchKeyEvent pushes
+        /// a dialog so before it hands an event on to it) the view maps the size into the rectangle (its corner the offset,
+        /// scaled unless flag2, keeping the ratio where flag1, as GroupElement's and Cru's display modes 0 and 2 give them), so
+        /// ResolveVisuHandle gives the event's point in the dialog.
+        /// </summary>
         public virtual bool PushDialog(cmpvisuhandler.VisuPoint point, cmpvisuhandler.VisuRectangle rect, bool flag1, bool flag2, bool flag3, int value, RenderTarget target, IGlobalContext GlobalContext)
         {
+            if (target == null)
+            {
+                Matrix.UnfitInRect(point, rect, flag1, flag2, 0, GlobalContext);
+            }
             return WriteCommand(target, CommandPushDialog, GlobalContext, point, rect, flag1, flag2, flag3, value);
         }
 
