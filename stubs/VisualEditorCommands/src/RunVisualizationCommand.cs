@@ -3,9 +3,12 @@
 // generated visualisation (034) in the host's visualisation runtime stand-in (Visualization.VisualizationHost) for CYCLES
 // cycles and saves what it draws as a PNG; "visu run VISU" shows it in a window that runs its cycle and passes the mouse
 // and the keys to it. Each element is made by the generated element factory from its type name, placed at its
-// rectangle (the element's static position, its ShapePoint field) and given the members set on it that map plainly
-// onto the simple element's fields (m_StaticType, FillColor, FrameColor, Text).
+// rectangle (X, Y, width and height through its SetValuesGeneric ids, as the converter's page sets them; a line also its
+// two points) and given the members set on it that map plainly onto the simple element's fields (m_StaticType,
+// FillColor, FrameColor, Text); an alarm table or banner gets its own alarm table call, an XY chart its own data provider.
 using System;
+using System.Collections;
+using System.Collections.Generic;
 using System.Drawing.Imaging;
 using System.Globalization;
 using System.Linq;
@@ -18,7 +21,6 @@ using PELTELOR.ElreVia.Core.Visualization;
 using PELTELOR.ElreVia.IntegratedVisu.__Generated;
 using PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined;
 using PELTELOR.ElreVia.IntegratedVisu.__Generated.__PublicAccess;
-using PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase;
 using PELTELOR.ElreVia.VisualElem;
 using PELTELOR.ElreVia.VisualObject;
 using PELTELOR.ElreVia.VisuGenerated;
@@ -46,7 +48,7 @@ namespace ElreVia.VisualEditorCommands
             if (arguments.Length == 3 && (!int.TryParse(arguments[1], out nCycles) || nCycles < 1))
                 throw new BatchWrongArgumentTypeException(BatchCommand, 2, "positive number");
             VisualizationHost host = new VisualizationHost();
-            RegisterPage(vo, mo.Name, (__GlobalContext)host.GlobalContext);
+            RegisterPage(vo, mo.Name, (__GlobalContext)host.GlobalContext, host.Variables);
             if (arguments.Length == 1)
             {
                 using (VisualizationForm form = new VisualizationForm(host))
@@ -62,7 +64,7 @@ namespace ElreVia.VisualEditorCommands
         }
 
         /// <summary>The converter's page of the visualisation's elements, registered with the visu manager.</summary>
-        private static void RegisterPage(IVisualObject vo, string stName, __GlobalContext context)
+        private static void RegisterPage(IVisualObject vo, string stName, __GlobalContext context, IDictionary<string, object> variables)
         {
             ElementPage page = new ElementPage(stName, context);
             foreach (GenericVisualElem elem in vo.VisualElemList.OfType<GenericVisualElem>())
@@ -70,11 +72,21 @@ namespace ElreVia.VisualEditorCommands
                 IVisualElementIEC element = new __VisuElementFactory().CreateElement(elem.TypeName.ToLowerInvariant(), context);
                 if (element == null)
                     throw new ArgumentException("The visualisation runtime has no element of the type '" + elem.TypeName + "' (" + elem.InstanceName + ").");
-                ShapePoint position = (ShapePoint)element.GetType().GetFields().First(f => f.FieldType == typeof(ShapePoint)).GetValue(element);
-                position.X = (short)elem.Rect.X;
-                position.Y = (short)elem.Rect.Y;
-                position.Extra1 = (short)elem.Rect.Width;
-                position.Extra2 = (short)elem.Rect.Height;
+                element.GetType().GetMethod("SetValuesGeneric").Invoke(element, new object[] { new Hashtable {
+                    { 1649127785L, elem.Rect.X }, { 357335551L, elem.Rect.Y }, { 2422045748L, elem.Rect.Width }, { 2134141914L, elem.Rect.Height } } });
+                // The host's side of the elements that call it, one for each element under its complex element call id: the
+                // alarm table and banner their alarm table call (no alarm raised), the XY chart its data provider with a Y axis
+                // and the X axis (last), as 138's code generation gives every chart (XY_ERR_NoAxesX/Y without them), in the
+                // axis settings' default range 0..100, and no curve.
+                if (element is PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm.AlarmElement)
+                    element.GetType().GetMethod("SetValuesGeneric").Invoke(element, new object[] { new Hashtable { { 3096880908L, new AlarmTableCall(context) } } });
+                if (element is PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart.XYChartElement)
+                {
+                    XYChartDataProvider provider = new XYChartDataProvider(variables, context);
+                    provider.AddAxis("", 0, 100, context);
+                    provider.AddAxis("", 0, 100, context);
+                    element.GetType().GetMethod("SetValuesGeneric").Invoke(element, new object[] { new Hashtable { { 1147327394L, provider } } });
+                }
                 PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems.VisualElement simple = element as PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems.VisualElement;
                 if (simple != null)
                 {
@@ -86,6 +98,15 @@ namespace ElreVia.VisualEditorCommands
                         simple.ValueSnapshot.NormalColors.PrimaryColor = Dword((string)elem.InterfaceAssignments["FrameColor"]);
                     if (elem.InterfaceAssignments.ContainsKey("Text"))
                         simple.TextData.Caption = __IecString.__toCharArray(((string)elem.InterfaceAssignments["Text"]).Trim('\''));
+                }
+                // A line holds its two points in its point list (its ShapePoint's X/Y stand in for both when it holds no
+                // two): the element's own points, else its rectangle's diagonal from the top left corner.
+                PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems.VisuElement2 line = element as PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems.VisuElement2;
+                if (line != null)
+                {
+                    System.Drawing.Point[] points = elem.Points.Length == 2 ? elem.Points : new[] { elem.Rect.Location, new System.Drawing.Point(elem.Rect.Right, elem.Rect.Bottom) };
+                    line.PointData.Points = points.Select(p => new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(context) { X = (short)p.X, Y = (short)p.Y }).ToArray();
+                    line.PointData.Count = 2;
                 }
                 page.Add(element, context);
             }

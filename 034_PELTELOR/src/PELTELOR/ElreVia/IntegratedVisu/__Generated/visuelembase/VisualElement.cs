@@ -515,12 +515,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
             return WriteCommand(target, CommandDrawTextWithRange, GlobalContext, text1, text2, region, value1, layer, value2, value3, flag);
         }
 
-        /// <summary>Ends PushDialog with the same arguments: the view as before it where PushDialog changed it, else the end written.</summary>
         public virtual bool PopDialog(cmpvisuhandler.VisuPoint point, cmpvisuhandler.VisuRectangle rect, bool flag1, bool flag2, bool flag3, int value, RenderTarget target, IGlobalContext GlobalContext)
         {
             if (target == null)
             {
-                Matrix.FitInRect(point, rect, flag1, flag2, 0, GlobalContext);
+                Matrix.FitInRect(point, rect, flag2, !flag1, 0, GlobalContext);
             }
             return WriteCommand(target, CommandPopDialog, GlobalContext, point, rect, flag1, flag2, flag3, value);
         }
@@ -531,17 +530,16 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
         }
 
         /// <summary>
-        /// What follows, of the size (point), in the rectangle. With a paint buffer the push is written and the host's painter
-        /// draws what follows into the rectangle (31 to 29), the view stays. With none (FbDialogManager.DispatchKeyEvent pushes
-        /// a dialog so before it hands an event on to it) the view maps the size into the rectangle (its corner the offset,
-        /// scaled unless flag2, keeping the ratio where flag1, as GroupElement's and Cru's display modes 0 and 2 give them), so
-        /// ResolveVisuHandle gives the event's point in the dialog.
+        /// Places a dialog (or a frame's or group's content) of the size in the rectangle, scaled with flag1, its
+        /// proportions kept with flag2: the host does it for the commands that follow in the paint buffer. Without a
+        /// paint buffer (the input pass and the dialogs' update areas, which call it "so the event coordinates map the
+        /// same way") nothing is written and the view itself takes the placement, until PopDialog undoes it.
         /// </summary>
         public virtual bool PushDialog(cmpvisuhandler.VisuPoint point, cmpvisuhandler.VisuRectangle rect, bool flag1, bool flag2, bool flag3, int value, RenderTarget target, IGlobalContext GlobalContext)
         {
             if (target == null)
             {
-                Matrix.UnfitInRect(point, rect, flag1, flag2, 0, GlobalContext);
+                Matrix.UnfitInRect(point, rect, flag2, !flag1, 0, GlobalContext);
             }
             return WriteCommand(target, CommandPushDialog, GlobalContext, point, rect, flag1, flag2, flag3, value);
         }
@@ -953,7 +951,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
             return WriteShape(command, points.Points, count, lineWidth, look, colors, clip, closed, target, GlobalContext);
         }
 
-        /// <summary>One shape result: the point count and the points, the line (width in client units, style), the two colours and the flags.</summary>
+        /// <summary>One shape result: the point count and the points, the caller's short (a region's shape, 3 and 4 its
+        /// diagonals as the line element hands them; a polygon's type), the look's line (width Version in client units, style
+        /// ValueB), the two colours and the flags.</summary>
         private bool WriteShape(long command, cmpvisuhandler.VisuPoint[] points, short count, short lineWidth, ElementLook look, FilledColorScheme colors, bool clip, bool closed, RenderTarget target, IGlobalContext GlobalContext)
         {
             if (!BeginCommand(target, command, GlobalContext))
@@ -966,8 +966,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
                 target.WriteWord(points[index].X, GlobalContext);
                 target.WriteWord(points[index].Y, GlobalContext);
             }
-            target.WriteWord(Matrix.ForwardValue(lineWidth, GlobalContext), GlobalContext);
-            target.WriteDWord(look.LineStyle, GlobalContext);
+            target.WriteWord(lineWidth, GlobalContext);
+            target.WriteWord(Matrix.ForwardValue(look.Version, GlobalContext), GlobalContext);
+            target.WriteDWord(look.ValueB, GlobalContext);
             target.WriteDWord(colors.PrimaryColor, GlobalContext);
             target.WriteDWord(colors.SecondaryColor, GlobalContext);
             target.WriteWord((clip ? 1 : 0) | (closed ? 2 : 0), GlobalContext);
