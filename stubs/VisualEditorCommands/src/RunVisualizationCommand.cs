@@ -5,7 +5,8 @@
 // and the keys to it. Each element is made by the generated element factory from its type name, placed at its
 // rectangle (X, Y, width and height through its SetValuesGeneric ids, as the converter's page sets them; a line also its
 // two points) and given the members set on it that map plainly onto the simple element's fields (m_StaticType,
-// FillColor, FrameColor, Text); an alarm table or banner gets its own alarm table call, an XY chart its own data provider.
+// FillColor, FrameColor, Text); an alarm table or banner gets its own alarm table call, an XY chart its own data provider,
+// a trace or trend its own trace call (100's, as "visu trace" makes it).
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -86,6 +87,14 @@ namespace ElreVia.VisualEditorCommands
                     provider.AddAxis("", 0, 100, context);
                     provider.AddAxis("", 0, 100, context);
                     element.GetType().GetMethod("SetValuesGeneric").Invoke(element, new object[] { new Hashtable { { 1147327394L, provider } } });
+                }
+                // The trace and the trend the program's own trace call (100's TraceComplexElementCall, by its TypeGuid) under
+                // their Trace id, with the host's parameters as `visu trace` gives them.
+                if (element is PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace.TraceElement || element is PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace.TrendElement)
+                {
+                    IComplexElementCall call = (IComplexElementCall)ComponentManager.Singleton.CreateInstance(VisuTraceCommand.TRACE_COMPLEX_ELEMENT_CALL);
+                    ((IComplexElementCallInitialized)call).Initialize(new VisuTraceCommand.TraceHost(elem, vo.MetaObject.ParentObjectGuid));
+                    element.GetType().GetMethod("SetValuesGeneric").Invoke(element, new object[] { new Hashtable { { 4036688549L, call } } });
                 }
                 PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems.VisualElement simple = element as PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems.VisualElement;
                 if (simple != null)

@@ -75,5 +75,27 @@ namespace ElreVia.Tests.IntegratedVisu
             }
             File.Delete(stFile);
         }
+
+        [Fact]
+        public void TheTraceRunsWithTheProgramsTraceCallAndDrawsItsDiagramAtItsPlace()
+        {
+            Ide.Start();
+            string stApp = Ide.Unique("App"), stFile = Path.Combine(Path.GetTempPath(), stApp + ".png");
+            Host.Batch("object add Application " + stApp);
+            Host.Batch("object addbelow " + stApp + " Visualization");
+            Host.Batch("visu element " + stApp + "/Visualization VisuFbElemRuntimeTrace T1 100 50 400 250");
+            Host.Batch("visu run " + stApp + "/Visualization 3 " + stFile);
+
+            using (Bitmap picture = new Bitmap(stFile))
+            {
+                // Handed 100's trace call, the element takes its trace path and lays out its diagram: the plot area, its
+                // Y axis at the left and its time axis at the foot, white beside the element.
+                Assert.Equal(unchecked((int)0xFFF5F5DC), picture.GetPixel(300, 175).ToArgb());
+                Assert.Equal(Color.Black.ToArgb(), picture.GetPixel(160, 175).ToArgb());
+                Assert.Equal(Color.Black.ToArgb(), picture.GetPixel(300, 294).ToArgb());
+                Assert.Equal(Color.White.ToArgb(), picture.GetPixel(550, 175).ToArgb());
+            }
+            File.Delete(stFile);
+        }
     }
 }
