@@ -4,8 +4,11 @@
 // cycles and saves what it draws as a PNG; "visu run VISU" shows it in a window that runs its cycle and passes the mouse
 // and the keys to it. Each element is made by the generated element factory from its type name, placed at its
 // rectangle (the element's static position, its ShapePoint field) and given the members set on it that map plainly
-// onto the simple element's fields (m_StaticType, FillColor, FrameColor, Text).
+// onto the simple element's fields (m_StaticType, FillColor, FrameColor, Text), and those named by a value id of the
+// generated element (SetValuesGeneric's keys, e.g. an image element's image 3332245745). The host's image pool gets the
+// images of the project's image pools by their ids.
 using System;
+using System.Collections;
 using System.Drawing.Imaging;
 using System.Globalization;
 using System.Linq;
@@ -15,6 +18,7 @@ using PELTELOR.ElreVia.Core.Components;
 using PELTELOR.ElreVia.Core.Messages;
 using PELTELOR.ElreVia.Core.Objects;
 using PELTELOR.ElreVia.Core.Visualization;
+using PELTELOR.ElreVia.ImagePool;
 using PELTELOR.ElreVia.IntegratedVisu.__Generated;
 using PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined;
 using PELTELOR.ElreVia.IntegratedVisu.__Generated.__PublicAccess;
@@ -46,6 +50,12 @@ namespace ElreVia.VisualEditorCommands
             if (arguments.Length == 3 && (!int.TryParse(arguments[1], out nCycles) || nCycles < 1))
                 throw new BatchWrongArgumentTypeException(BatchCommand, 2, "positive number");
             VisualizationHost host = new VisualizationHost();
+            foreach (Guid guid in SystemInstances.ObjectMgr.GetAllObjects(mo.ProjectHandle).Where(g => typeof(ImagePoolObject).IsAssignableFrom(SystemInstances.ObjectMgr.GetMetaObjectStub(mo.ProjectHandle, g).ObjectType)))
+            {
+                ImagePoolObject pool = (ImagePoolObject)SystemInstances.ObjectMgr.GetObjectToRead(mo.ProjectHandle, guid).Object;
+                foreach (IImagePoolItem item in pool.Items)
+                    host.Images[item.Id] = pool.GetImageFromID(item.Id);
+            }
             RegisterPage(vo, mo.Name, (__GlobalContext)host.GlobalContext);
             if (arguments.Length == 1)
             {
@@ -87,6 +97,12 @@ namespace ElreVia.VisualEditorCommands
                     if (elem.InterfaceAssignments.ContainsKey("Text"))
                         simple.TextData.Caption = __IecString.__toCharArray(((string)elem.InterfaceAssignments["Text"]).Trim('\''));
                 }
+                Hashtable values = new Hashtable();
+                long lId;
+                foreach (DictionaryEntry member in elem.InterfaceAssignments)
+                    if (long.TryParse((string)member.Key, out lId))
+                        values[lId] = ((string)member.Value).Trim('\'');
+                element.GetType().GetMethod("SetValuesGeneric")?.Invoke(element, new object[] { values });
                 page.Add(element, context);
             }
             page.Register(context);

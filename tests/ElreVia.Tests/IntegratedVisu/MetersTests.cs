@@ -55,6 +55,17 @@ namespace ElreVia.Tests.IntegratedVisu
             Assert.Equal(!bLeft, Drawn(host.Picture, 210, 158, 225, 166));
         }
 
+        /// <summary>The 180 degree meter's scale labels, printed in the format that the page gives (id 1500670465, the scale's
+        /// Layout.Caption) at the ends of its major ticks, are drawn on the first cycles: "0" left of the scale, "100" right of it.</summary>
+        [Fact]
+        public void TheMeterDrawsItsScaleLabelsOnTheFirstCycles()
+        {
+            VisualizationHost host = new VisualizationHost();
+            Run(host, "visufbelemmeter180", new Hashtable { { 2216112L, 10F }, { 1500670465L, "%.0f" } });
+            Assert.True(Drawn(host.Picture, 125, 160, 145, 180));
+            Assert.True(Drawn(host.Picture, 255, 160, 280, 180));
+        }
+
         /// <summary>The bar display draws its bar on a surface of its own (24 ... 23) in the surface's coordinates: the
         /// host shows it at the element's place, not at the client's corner.</summary>
         [Fact]

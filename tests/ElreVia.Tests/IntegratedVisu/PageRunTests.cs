@@ -1,6 +1,12 @@
+using System;
 using System.Drawing;
+using System.Drawing.Imaging;
 using System.IO;
 using ElreVia.Tests.TextEditing;
+using PELTELOR.ElreVia.Core;
+using PELTELOR.ElreVia.Core.External;
+using PELTELOR.ElreVia.Core.Objects;
+using PELTELOR.ElreVia.ImagePool;
 using Xunit;
 
 namespace ElreVia.Tests.IntegratedVisu
@@ -32,6 +38,38 @@ namespace ElreVia.Tests.IntegratedVisu
                 Assert.Equal(Color.White.ToArgb(), picture.GetPixel(350, 100).ToArgb());
             }
             File.Delete(stFile);
+        }
+
+        /// <summary>An image element named by its image's value id shows the picture that the project's image pool holds
+        /// under that id, stretched over its rectangle.</summary>
+        [Fact]
+        public void AnImageElementDrawsThePicturesOfTheProjectsImagePool()
+        {
+            Ide.Start();
+            string stApp = Ide.Unique("App"), stFile = Path.Combine(Path.GetTempPath(), stApp + ".png"), stImage = Path.Combine(Path.GetTempPath(), stApp + "_logo.png");
+            using (Bitmap logo = new Bitmap(4, 4))
+            {
+                using (Graphics graphics = Graphics.FromImage(logo))
+                    graphics.Clear(Color.Blue);
+                logo.Save(stImage, ImageFormat.Png);
+            }
+            Host.Batch("object add Application " + stApp);
+            Guid poolGuid = SystemInstances.ObjectMgr.AddObject(Ide.Project, Ide.Find(stApp), Guid.NewGuid(), new ImagePoolObject(), "Images", -1);
+            IMetaObject mo = SystemInstances.ObjectMgr.GetObjectToModify(Ide.Project, poolGuid);
+            ((IImagePoolObject3)mo.Object).AddNewItem("Logo", stImage, true, false, AutoUpdateMode.Ignore);
+            SystemInstances.ObjectMgr.SetObject(mo, true, null);
+            Host.Batch("object addbelow " + stApp + " Visualization");
+            Host.Batch("visu element " + stApp + "/Visualization VisuFbElemImage I1 100 50 80 60");
+            Host.Batch("visu property " + stApp + "/Visualization I1 3332245745 'Logo'");
+            Host.Batch("visu run " + stApp + "/Visualization 3 " + stFile);
+
+            using (Bitmap picture = new Bitmap(stFile))
+            {
+                Assert.Equal(Color.Blue.ToArgb(), picture.GetPixel(140, 80).ToArgb());
+                Assert.Equal(Color.White.ToArgb(), picture.GetPixel(250, 80).ToArgb());
+            }
+            File.Delete(stFile);
+            File.Delete(stImage);
         }
     }
 }

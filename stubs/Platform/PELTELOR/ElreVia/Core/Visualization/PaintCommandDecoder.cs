@@ -36,6 +36,7 @@ namespace PELTELOR.ElreVia.Core.Visualization
         private const int CommandSetElementState = 45;
         private const int CommandCoj = 56;
         private const int CommandDfz = 60;
+        private const int CommandRy = 68;
         private const int CommandDrawText2 = 70;
         private const int CommandDrawArc = 73;
         private const int CommandMeasureText = 74;
@@ -140,6 +141,7 @@ namespace PELTELOR.ElreVia.Core.Visualization
                     PushDialog(graphics);
                     return true;
                 case CommandDrawTextWithRange:
+                case CommandRy:
                     DrawImage(graphics);
                     return true;
                 case CommandCoj:
