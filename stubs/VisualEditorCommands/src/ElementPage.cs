@@ -29,6 +29,9 @@ namespace ElreVia.VisualEditorCommands
         /// <summary>Registers the page with the visu manager, as the generated registration of a page does.</summary>
         public void Register(IGlobalContext context)
         {
+            // The elements' numbers (the numbering request that a group hands its children), after the page's own as in
+            // GetUpdateRects: an element with an input hands its events to the input only under its number.
+            ((__GlobalContext)context).Visuelembase.Visu_FctAssignElemNumbers(_elements.ToArray(), (short)_elements.Count, 1, context);
             ((__GlobalContext)context).Visuelembase.Commands.Component.RegisterVisu(this, context);
         }
 

@@ -63,12 +63,9 @@ namespace ElreVia.Tests.IntegratedVisu
         {
             VisualizationHost host = new VisualizationHost();
             host.Variables[VARIABLE] = false;
-            G.__GlobalContext context = (G.__GlobalContext)host.GlobalContext;
-            G.visuinputs.ToggleInputElement input = new G.visuinputs.ToggleInputElement(context);
-            input.Behavior = (G.visuinputs.ToggleInput)new __PublicObjectFactory().CreateComplexInput("visu_toggleinput", context);
-            ((G.visuinputs.ToggleInputVariable)input.Behavior).SetValuesGeneric(new Hashtable { { 1186196937L, VARIABLE } });
+            // Its own variable (743958181, Place): the switch inverts it itself; a toggle input on the same variable would
+            // invert it a second time.
             G.visuelemsspecialcontrols.PushSwitchElement pushSwitch = (G.visuelemsspecialcontrols.PushSwitchElement)Place(host, "visufbelempushswitch");
-            pushSwitch.SetValuesGeneric(new Hashtable { { 2831247615L, input } });
             host.RunCycle();
             Click(host);
             Assert.Equal(true, host.Variables[VARIABLE]);

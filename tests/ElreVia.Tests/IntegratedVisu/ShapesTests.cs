@@ -159,5 +159,25 @@ namespace ElreVia.Tests.IntegratedVisu
             Assert.False(button.ConfirmState.Armed);
             Assert.Equal(raisedTopEdge.ToArgb(), host.Picture.GetPixel(150, 50).ToArgb());
         }
+
+        /// <summary>A button whose input is a toggle input on a variable (id 2831247615, as the push switch's): a click on it
+        /// writes TRUE into the variable through the host's online manager.</summary>
+        [Fact]
+        public void AClickOnAButtonWritesTrueIntoItsVariable()
+        {
+            VisualizationHost host = new VisualizationHost();
+            host.Variables["PLC_PRG.bStart"] = false;
+            G.__GlobalContext context = (G.__GlobalContext)host.GlobalContext;
+            G.visuinputs.ToggleInputElement input = new G.visuinputs.ToggleInputElement(context);
+            input.Behavior = (G.visuinputs.ToggleInput)new __PublicObjectFactory().CreateComplexInput("visu_toggleinput", context);
+            ((G.visuinputs.ToggleInputVariable)input.Behavior).SetValuesGeneric(new Hashtable { { 1186196937L, "PLC_PRG.bStart" } });
+            Run(host, "visufbelembutton", new Hashtable { { Caption, "Start" }, { 2831247615L, input } });
+            host.PostPointer(VisualizationHost.EventMouseDown, 200, 100);
+            host.RunCycle();
+            host.PostPointer(VisualizationHost.EventMouseUp, 200, 100);
+            host.RunCycle();
+            host.RunCycle();
+            Assert.Equal(true, host.Variables["PLC_PRG.bStart"]);
+        }
     }
 }
