@@ -6,7 +6,9 @@
 // rectangle (X, Y, width and height through its SetValuesGeneric ids, as the converter's page sets them; a line also its
 // two points) and given the members set on it that map plainly onto the simple element's fields (m_StaticType,
 // FillColor, FrameColor, Text); an alarm table or banner gets its own alarm table call, an XY chart its own data provider,
-// a trace or trend its own trace call (100's, as "visu trace" makes it).
+// a trace or trend its own trace call (100's, as "visu trace" makes it); members named by a value id of the generated
+// element (SetValuesGeneric's keys, e.g. an image element's image 3332245745) go to it under that id. The host's image
+// pool gets the images of the project's image pools by their ids.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -19,6 +21,7 @@ using PELTELOR.ElreVia.Core.Components;
 using PELTELOR.ElreVia.Core.Messages;
 using PELTELOR.ElreVia.Core.Objects;
 using PELTELOR.ElreVia.Core.Visualization;
+using PELTELOR.ElreVia.ImagePool;
 using PELTELOR.ElreVia.IntegratedVisu.__Generated;
 using PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined;
 using PELTELOR.ElreVia.IntegratedVisu.__Generated.__PublicAccess;
@@ -49,6 +52,12 @@ namespace ElreVia.VisualEditorCommands
             if (arguments.Length == 3 && (!int.TryParse(arguments[1], out nCycles) || nCycles < 1))
                 throw new BatchWrongArgumentTypeException(BatchCommand, 2, "positive number");
             VisualizationHost host = new VisualizationHost();
+            foreach (Guid guid in SystemInstances.ObjectMgr.GetAllObjects(mo.ProjectHandle).Where(g => typeof(ImagePoolObject).IsAssignableFrom(SystemInstances.ObjectMgr.GetMetaObjectStub(mo.ProjectHandle, g).ObjectType)))
+            {
+                ImagePoolObject pool = (ImagePoolObject)SystemInstances.ObjectMgr.GetObjectToRead(mo.ProjectHandle, guid).Object;
+                foreach (IImagePoolItem item in pool.Items)
+                    host.Images[item.Id] = pool.GetImageFromID(item.Id);
+            }
             RegisterPage(vo, mo.Name, (__GlobalContext)host.GlobalContext, host.Variables);
             if (arguments.Length == 1)
             {
@@ -117,6 +126,12 @@ namespace ElreVia.VisualEditorCommands
                     line.PointData.Points = points.Select(p => new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(context) { X = (short)p.X, Y = (short)p.Y }).ToArray();
                     line.PointData.Count = 2;
                 }
+                Hashtable values = new Hashtable();
+                long lId;
+                foreach (DictionaryEntry member in elem.InterfaceAssignments)
+                    if (long.TryParse((string)member.Key, out lId))
+                        values[lId] = ((string)member.Value).Trim('\'');
+                element.GetType().GetMethod("SetValuesGeneric")?.Invoke(element, new object[] { values });
                 page.Add(element, context);
             }
             page.Register(context);
