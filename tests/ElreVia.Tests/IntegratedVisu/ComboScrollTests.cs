@@ -64,6 +64,29 @@ namespace ElreVia.Tests.IntegratedVisu
         }
 
         [Fact]
+        public void AComboBoxsOpenListShowsItsItemTextsInsideItsFrame()
+        {
+            _host.Variables["PLC_PRG.nValue"] = (short)1;
+            Place("visufbcomboboxinteger", new Hashtable { { 397264524L, "PLC_PRG.nValue" }, { 1649127785L, 100 }, { 357335551L, 50 },
+                { 2422045748L, 200 }, { 2134141914L, 20 } });
+            Cycles(3);
+            Click(150, 60);
+            // The list's frame (56) is drawn after its rows without a fill (its look's fill flags 1): the item texts "0".."9"
+            // stay, each in its row of 31 from the field's bottom (70), dark on the rows' background (before: all white).
+            for (int nRow = 0; nRow < 10; nRow++)
+            {
+                int nDark = 0;
+                for (int nX = 102; nX < 299; nX++)
+                    for (int nY = 71 + nRow * 31; nY < 100 + nRow * 31; nY++)
+                        if (_host.Picture.GetPixel(nX, nY).GetBrightness() < 0.3f)
+                            nDark++;
+                Assert.True(nDark > 0, "row " + nRow);
+            }
+            // The frame itself still runs down the list's left edge.
+            Assert.Equal(unchecked((int)0xFFC3C4CB), _host.Picture.GetPixel(101, 300).ToArgb());
+        }
+
+        [Fact]
         public void AScrollBarDrawsItsPartsAndItsStartArrowStepsItsValue()
         {
             _host.Variables["PLC_PRG.nScroll"] = (short)50;

@@ -24,7 +24,7 @@ namespace ElreVia.Tests.IntegratedVisu
             return rect;
         }
 
-        /// <summary>One shape result as the renderer's WriteShape writes it: the corners, the shape, the line, the frame and fill colours,
+        /// <summary>One shape result as the renderer's WriteShape writes it: the corners, the shape, the look (width, fill and frame flags), the frame and fill colours,
         /// the flags (closed).</summary>
         private static void Shape(RenderTarget target, __GlobalContext context, long command, long fill, long frame, short left, short top, short right, short bottom)
         {
@@ -37,6 +37,7 @@ namespace ElreVia.Tests.IntegratedVisu
             }
             target.WriteWord(0, context);
             target.WriteWord(1, context);
+            target.WriteDWord(0, context);
             target.WriteDWord(0, context);
             target.WriteDWord(frame, context);
             target.WriteDWord(fill, context);

@@ -69,6 +69,11 @@ namespace PELTELOR.ElreVia.Core.Visualization
         private const int ShapeDiagonalUp = 3;
         private const int ShapeDiagonalDown = 4;
 
+        // The look's fill flags (ElementLook.ValueA) that leave a shape unfilled (a frame drawn over what it surrounds, an
+        // outline after a fill) and its frame flags (ValueB, the line style) that draw no frame (a fill without a border).
+        private const long FillFlagsNone = 1;
+        private const long FrameFlagsNone = 5;
+
         private readonly Stack<GraphicsState> _clips = new Stack<GraphicsState>();
         // Where the last segment of a line ended (its right edge, its region's top and height): the next segment and the
         // caret's block (76) go there.
@@ -192,7 +197,7 @@ namespace PELTELOR.ElreVia.Core.Visualization
 
         /// <summary>
         /// The shapes: the point count and the points, the region's shape (word: the line element's 4 and 3 draw the
-        /// diagonal from the top left and from the bottom left corner), the line width (word), the line style (not drawn),
+        /// diagonal from the top left and from the bottom left corner), the line width (word), the fill and frame flags,
         /// the frame (the colours' primary) and the fill colour, the flags (1 clip, 2 closed). Rectangles and filled
         /// polygons are filled, frames and diagonals not.
         /// </summary>
@@ -201,9 +206,8 @@ namespace PELTELOR.ElreVia.Core.Visualization
             Point[] points = ReadPoints(ReadWord());
             int nShape = ReadWord();
             int nLineWidth = ReadWord();
-            ReadDWord();
-            Color frame = ToColor(ReadDWord());
-            Color fill = ToColor(ReadDWord());
+            Color frame, fill;
+            ReadLookColors(out frame, out fill);
             bool bClosed = (ReadWord() & 2) != 0;
             if (points.Length == 4 && (nShape == ShapeDiagonalDown || nShape == ShapeDiagonalUp))
                 DrawPoints(graphics, nShape == ShapeDiagonalDown ? new[] { points[0], points[2] } : new[] { points[3], points[1] }, nLineWidth, frame, Color.Empty, false);
@@ -222,9 +226,8 @@ namespace PELTELOR.ElreVia.Core.Visualization
             Point[] points = ReadPoints(ReadWord());
             int nType = ReadWord();
             int nLineWidth = ReadWord();
-            ReadDWord();
-            Color frame = ToColor(ReadDWord());
-            Color fill = ToColor(ReadDWord());
+            Color frame, fill;
+            ReadLookColors(out frame, out fill);
             bool bClosed = (ReadWord() & 2) != 0;
             if (nType == PolygonTypeBeziers && points.Length >= 4 && points.Length % 3 == 1)
             {
@@ -243,7 +246,7 @@ namespace PELTELOR.ElreVia.Core.Visualization
                 using (Brush brush = new SolidBrush(fill))
                     graphics.FillPolygon(brush, points);
             }
-            if (points.Length < 2)
+            if (points.Length < 2 || frame.IsEmpty)
                 return;
             using (Pen pen = new Pen(frame, Math.Max(1, nLineWidth)))
             {
@@ -304,7 +307,7 @@ namespace PELTELOR.ElreVia.Core.Visualization
         }
 
         /// <summary>The caret's or a selection's block where the last segment ended (RenderPolyBounds): width and height, three
-        /// values (not drawn), the flags, the look (line width, style) and the frame and fill colours; filled from one pixel
+        /// values (not drawn), the flags, the look (line width, fill and frame flags) and the frame and fill colours; filled from one pixel
         /// below the segment's top.</summary>
         private void DrawSegmentBlock(Graphics graphics)
         {
@@ -313,6 +316,7 @@ namespace PELTELOR.ElreVia.Core.Visualization
             ReadWord();
             ReadWord();
             ReadWord();
+            ReadDWord();
             ReadDWord();
             ReadDWord();
             ReadDWord();
@@ -351,7 +355,7 @@ namespace PELTELOR.ElreVia.Core.Visualization
         }
 
         /// <summary>The element's region (ChartMath.coj): the region's four corners, the display mode (VISUENUMSIMPLETYPE:
-        /// rectangle, rounded rectangle, ellipse), the look (line width, style), the frame and the fill colour, two flags
+        /// rectangle, rounded rectangle, ellipse), the look (line width, fill and frame flags), the frame and the fill colour, two flags
         /// and the corner's two radii (the element's gap; -1 leaves them to the host). The region is filled with the fill
         /// colour and framed with the frame colour in the mode's shape.</summary>
         private void DrawCoj(Graphics graphics)
@@ -359,9 +363,8 @@ namespace PELTELOR.ElreVia.Core.Visualization
             Rectangle bounds = Bounds(ReadPoints(4));
             int nMode = (int)ReadDWord();
             int nLineWidth = (int)ReadDWord();
-            ReadDWord();
-            Color frame = ToColor(ReadDWord());
-            Color fill = ToColor(ReadDWord());
+            Color frame, fill;
+            ReadLookColors(out frame, out fill);
             ReadWord();
             ReadWord();
             int nRadiusX = (int)ReadDWord();
@@ -456,7 +459,7 @@ namespace PELTELOR.ElreVia.Core.Visualization
         }
 
         /// <summary>The arc: the region's four corners, the start and sweep angle in degrees (clockwise from three o'clock,
-        /// as the group box's corners take them), the mode, the look (line width, style), the frame and fill colour, the
+        /// as the group box's corners take them), the mode, the look (line width, fill and frame flags), the frame and fill colour, the
         /// clip and the closed flag; a closed arc is drawn as its pie's outline.</summary>
         private void DrawArc(Graphics graphics)
         {
@@ -465,9 +468,8 @@ namespace PELTELOR.ElreVia.Core.Visualization
             int nSweep = ReadWord();
             ReadWord();
             int nLineWidth = (int)ReadDWord();
-            ReadDWord();
-            Color frame = ToColor(ReadDWord());
-            ReadDWord();
+            Color frame, fill;
+            ReadLookColors(out frame, out fill);
             ReadWord();
             bool bClosed = ReadWord() != 0;
             if (bounds.Width <= 0 || bounds.Height <= 0)
@@ -581,6 +583,20 @@ namespace PELTELOR.ElreVia.Core.Visualization
         private static StringAlignment ToAlignment(long lAlignment)
         {
             return lAlignment == 1 ? StringAlignment.Center : lAlignment == 2 ? StringAlignment.Far : StringAlignment.Near;
+        }
+
+        /// <summary>The look's fill and frame flags, then the frame and the fill colour; where the flags draw no frame or no
+        /// fill, its colour is transparent (Color.Empty).</summary>
+        private void ReadLookColors(out Color frame, out Color fill)
+        {
+            bool bFill = ReadDWord() != FillFlagsNone;
+            bool bFrame = ReadDWord() != FrameFlagsNone;
+            frame = ToColor(ReadDWord());
+            fill = ToColor(ReadDWord());
+            if (!bFrame)
+                frame = Color.Empty;
+            if (!bFill)
+                fill = Color.Empty;
         }
 
         private static Color ToColor(long lArgb)

@@ -847,7 +847,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
         /// editor and the text field, with three offsets that they pass (the caret offset, the padding), the text flags
         /// (Constants2.avq, the block at the text's place), the look and the colours.
         /// The command (CommandRenderPolyBounds, 76), after the result's size and number: width, height and the three
-        /// values (words), the flags (double word), the look's line width and style and the two colours (double words).
+        /// values (words), the flags (double word), the look's line width, fill and frame flags and the two colours (double words).
         /// </summary>
         public virtual bool RenderPolyBounds(short width, short height, short value1, short value2, short value3, long textFlags, ElementLook look, FilledColorScheme colors, ClientData2 clientData, RenderTarget target, IGlobalContext GlobalContext)
         {
@@ -952,8 +952,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
         }
 
         /// <summary>One shape result: the point count and the points, the caller's short (a region's shape, 3 and 4 its
-        /// diagonals as the line element hands them; a polygon's type), the look's line (width Version in client units, style
-        /// ValueB), the two colours and the flags.</summary>
+        /// diagonals as the line element hands them; a polygon's type), the look (width Version in client units, fill flags
+        /// ValueA, frame flags ValueB), the two colours and the flags.</summary>
         private bool WriteShape(long command, cmpvisuhandler.VisuPoint[] points, short count, short lineWidth, ElementLook look, FilledColorScheme colors, bool clip, bool closed, RenderTarget target, IGlobalContext GlobalContext)
         {
             if (!BeginCommand(target, command, GlobalContext))
@@ -968,6 +968,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
             }
             target.WriteWord(lineWidth, GlobalContext);
             target.WriteWord(Matrix.ForwardValue(look.Version, GlobalContext), GlobalContext);
+            target.WriteDWord(look.ValueA, GlobalContext);
             target.WriteDWord(look.ValueB, GlobalContext);
             target.WriteDWord(colors.PrimaryColor, GlobalContext);
             target.WriteDWord(colors.SecondaryColor, GlobalContext);
@@ -1023,7 +1024,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
         /// <summary>
         /// One result of a call whose arguments are written in order: a BOOL, INT as a word, DINT/LINT as a double
         /// word, REAL as a real; texts as UTF-8 with their byte count; points, rectangles, regions and point lists
-        /// mapped into client coordinates; a look as its line width and style, colours as the two colours, a font as
+        /// mapped into client coordinates; a look as its line width, fill and frame flags, colours as the two colours, a font as
         /// in WriteText, a layer as its layer and offset, times as their three tick counts.
         /// </summary>
         private bool WriteCommand(RenderTarget target, long command, IGlobalContext GlobalContext, params object[] args)
@@ -1102,8 +1103,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
             }
             else if (arg is ElementLook)
             {
-                target.WriteDWord(((ElementLook)arg).LineWidth, GlobalContext);
-                target.WriteDWord(((ElementLook)arg).LineStyle, GlobalContext);
+                target.WriteDWord(Matrix.ForwardValue(((ElementLook)arg).Version, GlobalContext), GlobalContext);
+                target.WriteDWord(((ElementLook)arg).ValueA, GlobalContext);
+                target.WriteDWord(((ElementLook)arg).ValueB, GlobalContext);
             }
             else if (arg is FilledColorScheme)
             {
