@@ -44,6 +44,14 @@ namespace PELTELOR.ElreVia.Core.Visualization
         public const long EventKeyText = 32;
         public const long EventMeasureResult = 8388608;
         public const long EventTextRecords = 16777216;
+        // The edit box's result (ako): Flags 1 the text committed (Data: its bytes, one in each element, in the system's ANSI
+        // code page, ended by a zero, as GetEditboxInputString reads it), 2 the box left with Escape.
+        public const long EventEditboxResult = 512;
+        private const long EDITBOX_COMMIT = 1;
+        private const long EDITBOX_ESCAPE = 2;
+        private const int KEY_BACK = 8;
+        private const int KEY_ENTER = 13;
+        private const int KEY_ESCAPE = 27;
         // The modifier bits of a key event (the element base's DefaultOne and DefaultFour, which the callers test for
         // shift and control).
         private const long MODIFIER_SHIFT = 1;
@@ -62,6 +70,8 @@ namespace PELTELOR.ElreVia.Core.Visualization
         private readonly object _objectFactory;
         private readonly object _globalContext;
         private readonly PaintCommandDecoder _decoder = new PaintCommandDecoder();
+        private readonly object _client;
+        private bool _bEditBoxSelected;
 
         public VisualizationHost()
         {
@@ -93,6 +103,7 @@ namespace PELTELOR.ElreVia.Core.Visualization
             // that it repaints (GetUpdateRects). The host knows no element count, so it gives room for ELEMENT_SLOTS.
             commands.GetType().GetField("Counter").SetValue(commands, ELEMENT_SLOTS);
             object client = Call(_instance, INSTANCE, "CreateOrGetClient");
+            _client = client;
             if (client == null)
                 throw new InvalidOperationException("The generated visualisation gives no client.");
             // Activating the client is the host's: its flags start with bit 4 set, which makes the element handler skip
@@ -120,6 +131,14 @@ namespace PELTELOR.ElreVia.Core.Visualization
         /// <summary>What the visualisation has drawn so far; each cycle draws its commands over it.</summary>
         public Bitmap Picture { get; }
 
+        /// <summary>The text of the edit box that this host holds open (null while none is open): the client asks for one by
+        /// its edit box input (InputData.EditboxInput, which the element's input binds to a variable, SetVariables); no
+        /// paint command asks for it.</summary>
+        public string EditBoxText { get; private set; }
+
+        /// <summary>Where the open edit box stands (the edit box input's GetDialogRect, client coordinates).</summary>
+        public Rectangle EditBoxArea { get; private set; }
+
         /// <summary>Runs one cycle and draws the paint commands that it leaves; returns the number of commands drawn.</summary>
         public int RunCycle()
         {
@@ -138,6 +157,7 @@ namespace PELTELOR.ElreVia.Core.Visualization
                 PostEvent(EventMeasureResult, measured.Key, PackPoint(measured.Value.Width, measured.Value.Height));
             if (_decoder.TextRecords.Count > 0)
                 PostTextRecords(_decoder.TextRecords);
+            OpenEditBox();
             return nDrawn;
         }
 
@@ -150,6 +170,11 @@ namespace PELTELOR.ElreVia.Core.Visualization
         /// <summary>A key pressed or released: its virtual key code and the modifiers held.</summary>
         public void PostKey(bool bDown, int nKeyCode, bool bShift, bool bControl)
         {
+            if (EditBoxText != null)
+            {
+                TypeIntoEditBox(bDown, nKeyCode);
+                return;
+            }
             PostEvent(bDown ? EventKeyDown : EventKeyUp, nKeyCode, (bShift ? MODIFIER_SHIFT : 0) | (bControl ? MODIFIER_CONTROL : 0));
         }
 
@@ -157,7 +182,53 @@ namespace PELTELOR.ElreVia.Core.Visualization
         /// (the client's last-input record, ElementSnapshot.Capture, keeps both as its first code).</summary>
         public void PostKeyText(char cTyped)
         {
+            if (EditBoxText != null)
+            {
+                // The box opens with its text selected: the first character replaces it.
+                EditBoxText = (_bEditBoxSelected ? "" : EditBoxText) + cTyped;
+                _bEditBoxSelected = false;
+                return;
+            }
             PostEvent(EventKeyText, cTyped, 0);
+        }
+
+        /// <summary>Opens an edit box while the client's edit box input is active (bound to a variable, IsInputActive), with
+        /// its text (GetValueText: the variable's value as SetVariables formats it) at its rectangle; forgets it once the
+        /// input is reset.</summary>
+        private void OpenEditBox()
+        {
+            object inputData = _client.GetType().GetMethod("Get_inputdata").Invoke(_client, null);
+            object editBox = inputData.GetType().GetMethod("Get_editboxinput").Invoke(inputData, null);
+            if (!(bool)editBox.GetType().GetMethod("IsInputActive").Invoke(editBox, new[] { _globalContext }))
+            {
+                EditBoxText = null;
+                return;
+            }
+            if (EditBoxText != null)
+                return;
+            object text = editBox.GetType().GetMethod("GetValueText").Invoke(editBox, new[] { _globalContext });
+            object rect = editBox.GetType().GetMethod("GetDialogRect").Invoke(editBox, new[] { _globalContext });
+            object topLeft = Field(rect, "TopLeft"), bottomRight = Field(rect, "BottomRight");
+            Func<object, string, int> coordinate = (point, stName) => Convert.ToInt32(Field(point, stName));
+            EditBoxArea = Rectangle.FromLTRB(coordinate(topLeft, "X"), coordinate(topLeft, "Y"), coordinate(bottomRight, "X"), coordinate(bottomRight, "Y"));
+            EditBoxText = (string)text.GetType().GetMethod("GetString").Invoke(text, null);
+            _bEditBoxSelected = true;
+        }
+
+        /// <summary>A key at the open edit box: Backspace takes its last character, Enter sends its text, Escape leaves it; the
+        /// box closes with its result.</summary>
+        private void TypeIntoEditBox(bool bDown, int nKeyCode)
+        {
+            if (!bDown)
+                return;
+            if (nKeyCode == KEY_BACK && EditBoxText.Length > 0)
+                EditBoxText = _bEditBoxSelected ? "" : EditBoxText.Substring(0, EditBoxText.Length - 1);
+            if (nKeyCode == KEY_ENTER)
+                PostEvent(EventEditboxResult, EDITBOX_COMMIT, 0, System.Text.Encoding.Default.GetBytes(EditBoxText + "\0").Select(b => (short)b).ToArray());
+            if (nKeyCode == KEY_ESCAPE)
+                PostEvent(EventEditboxResult, EDITBOX_ESCAPE, 0);
+            if (nKeyCode == KEY_ENTER || nKeyCode == KEY_ESCAPE)
+                EditBoxText = null;
         }
 
         private void PostEvent(long lKind, long lFlags, long lSequence, short[] data = null)
@@ -245,6 +316,12 @@ namespace PELTELOR.ElreVia.Core.Visualization
                 // A variable's value in the element's format (the spin control's and the text fields' texts).
                 if (call.MethodName == "Visu_FctPrintfForVisuStringConverted")
                     return new ReturnMessage(Printf(new string((char[])call.GetArg(0)).Split('\0')[0], ((OnlineVariable)RemotingServices.GetRealProxy(call.GetArg(1))).Value).ToCharArray(), null, 0, call.LogicalCallContext, call);
+                // The edit box's text written to its variable (the type of the value that it replaces).
+                if (call.MethodName == "Visu_FctWriteValueIfValidConverted")
+                {
+                    ((OnlineVariable)RemotingServices.GetRealProxy(call.GetArg(1))).Write(call.GetArg(0));
+                    return new ReturnMessage((short)0, null, 0, call.LogicalCallContext, call);
+                }
                 if (call.MethodName != "DynamicTextGetTextW" && call.MethodName != "DynamicTextGetDefaultTextW")
                     return new ReturnMessage(new NotSupportedException("The host stand-in does not answer " + call.MethodName + "."), call);
                 return new ReturnMessage("", null, 0, call.LogicalCallContext, call);
@@ -359,6 +436,12 @@ namespace PELTELOR.ElreVia.Core.Visualization
             public bool CanCastTo(Type fromType, object o)
             {
                 return fromType.Name.StartsWith("IVisuOnlineVariable");
+            }
+
+            /// <summary>Writes the value in the type of the one that it replaces.</summary>
+            public void Write(object newValue)
+            {
+                _variables[_stName] = Value == null ? newValue : Convert.ChangeType(newValue, Value.GetType(), CultureInfo.InvariantCulture);
             }
 
             public override IMessage Invoke(IMessage message)
