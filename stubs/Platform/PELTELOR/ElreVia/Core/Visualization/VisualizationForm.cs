@@ -21,7 +21,7 @@ namespace PELTELOR.ElreVia.Core.Visualization
             _timer.Interval = CYCLE_MILLISECONDS;
             _timer.Tick += (sender, e) =>
             {
-                if (_host.RunCycle() > 0)
+                if (_host.RunCycle() > 0 || _host.EditBoxText != null)
                     Invalidate();
             };
         }
@@ -71,6 +71,14 @@ namespace PELTELOR.ElreVia.Core.Visualization
         {
             base.OnKeyDown(e);
             _host.PostKey(true, (int)e.KeyCode, e.Shift, e.Control);
+        }
+
+        protected override void OnKeyPress(KeyPressEventArgs e)
+        {
+            base.OnKeyPress(e);
+            // The character typed; Enter, Escape and Backspace go as keys (OnKeyDown).
+            if (!char.IsControl(e.KeyChar))
+                _host.PostKeyText(e.KeyChar);
         }
 
         protected override void OnKeyUp(KeyEventArgs e)

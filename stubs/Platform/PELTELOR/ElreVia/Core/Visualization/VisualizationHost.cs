@@ -158,6 +158,16 @@ namespace PELTELOR.ElreVia.Core.Visualization
             if (_decoder.TextRecords.Count > 0)
                 PostTextRecords(_decoder.TextRecords);
             OpenEditBox();
+            if (EditBoxText != null)
+            {
+                // The open box over the picture: a white field in a frame with its text.
+                using (Graphics graphics = Graphics.FromImage(Picture))
+                {
+                    graphics.FillRectangle(Brushes.White, EditBoxArea);
+                    graphics.DrawRectangle(Pens.Black, EditBoxArea);
+                    graphics.DrawString(EditBoxText, SystemFonts.DefaultFont, Brushes.Black, EditBoxArea);
+                }
+            }
             return nDrawn;
         }
 
