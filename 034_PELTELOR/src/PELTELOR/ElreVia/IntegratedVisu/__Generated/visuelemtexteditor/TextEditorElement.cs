@@ -107,6 +107,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
 
         public short scrollBarWidth;
 
+        // The handle of the request that measures the font's character (MeasureText), whose answer
+        // HandleInput takes.
+        public short measureHandle;
+
         protected long errorState = 0;
 
         protected string errorText = "???";
@@ -174,6 +178,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
             inputMode = 1;
             cursor = new CursorState(GlobalContext);
             scrollBarWidth = 20;
+            measureHandle = -1;
         }
 
         /// <summary>
@@ -1081,10 +1086,32 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
             return result;
         }
 
+        /// <summary>
+        /// Reads up to lineCount rows of the buffer from offset: each row's start offset into the
+        /// line index, rows split at the new-line character. state.Start is the count read.
+        /// </summary>
         public virtual bool ReadLines(long offset, short lineCount, LongWrapper linesRead, IGlobalContext GlobalContext)
         {
+            __GlobalContext Temp = (__GlobalContext)GlobalContext;
             bool result;
             result = false;
+            short row = 0;
+            long start = offset;
+            while (row < lineCount && start <= textBuffer.EndOffset)
+            {
+                lineIndex.SetValueAt(row, start, GlobalContext);
+                row++;
+                while (start < textBuffer.EndOffset && textBuffer.Data[start] != Temp.Visuelemtexteditor.TextEditorDefaults.NewLineCharacter)
+                {
+                    start++;
+                }
+                start++;
+            }
+            lineIndex.Length = row;
+            lineIndex.SetLastUsedIndex((short)(row - 1), GlobalContext);
+            state.Start = row;
+            linesRead.value = row;
+            result = (0 < row);
             return result;
         }
 
@@ -1440,10 +1467,29 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
             this.ReadLines(state.Elapsed, state.TabWidth, linesRead, GlobalContext);
         }
 
+        /// <summary>
+        /// The count of characters of a loaded row up to its new-line character (with trimmed,
+        /// without the carriage returns and spaces at its end); 0 for a row not loaded.
+        /// </summary>
         public virtual short GetLineLength(short row, bool trimmed, IGlobalContext GlobalContext)
         {
+            __GlobalContext Temp = (__GlobalContext)GlobalContext;
             short result;
             result = 0;
+            if (0 <= row && row < state.Start)
+            {
+                long start = lineIndex.GetValueAt(row, GlobalContext);
+                long end = start;
+                while (end < textBuffer.EndOffset && textBuffer.Data[end] != Temp.Visuelemtexteditor.TextEditorDefaults.NewLineCharacter)
+                {
+                    end++;
+                }
+                while (trimmed && start < end && (textBuffer.Data[end - 1] == Temp.Visuelemtexteditor.TextEditorDefaults.CarriageReturnCharacter || textBuffer.Data[end - 1] == Temp.Visuelemtexteditor.TextEditorDefaults.SpaceCharacter))
+                {
+                    end--;
+                }
+                result = (short)(end - start);
+            }
             return result;
         }
 
@@ -1864,6 +1910,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
 
         public override bool PaintContent(long paintFlags, IGlobalContext GlobalContext)
         {
+            __GlobalContext Temp = (__GlobalContext)GlobalContext;
             bool result;
             result = false;
             FilledColorScheme colors;
@@ -1876,6 +1923,33 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
             if (this.HasTextVariable(GlobalContext))
             {
                 this.PublishState(GlobalContext);
+            }
+            // The character size of the (fixed-pitch) font is asked of the host once (until a
+            // request is made); when it is known, each loaded row is drawn in its line of the text area.
+            if (state.CharHeight < 0.001f)
+            {
+                if (measureHandle < 0)
+                {
+                    measureHandle = Data.GlobalData.ChartMath.MeasureText(font, "X\0".ToCharArray(), Temp.Visuelembase.Commands.IsPaused, Data.PaintBuffer, GlobalContext);
+                }
+            }
+            else
+            {
+                ShortWrapper bottom = new ShortWrapper((short)(0));
+                ChildSlots textArea = this.GetTextArea(bottom, GlobalContext);
+                long textColor = font.Color;
+                for (short row = 0; row < state.Start; row++)
+                {
+                    ChildSlots rowArea = (ChildSlots)textArea.__getDeepCopy(GlobalContext);
+                    rowArea.Items[Temp.Visuelembase.Constants2.CornerTopLeft].Y = __ConversionFunctions.REAL_TO_INT(textArea.Items[Temp.Visuelembase.Constants2.CornerTopLeft].Y + row * state.CharHeight);
+                    rowArea.Items[Temp.Visuelembase.Constants2.CornerTopRight].Y = rowArea.Items[Temp.Visuelembase.Constants2.CornerTopLeft].Y;
+                    rowArea.Items[Temp.Visuelembase.Constants2.CornerBottomLeft].Y = __ConversionFunctions.REAL_TO_INT(rowArea.Items[Temp.Visuelembase.Constants2.CornerTopLeft].Y + state.CharHeight);
+                    rowArea.Items[Temp.Visuelembase.Constants2.CornerBottomRight].Y = rowArea.Items[Temp.Visuelembase.Constants2.CornerBottomLeft].Y;
+                    short length = this.GetLineLength(row, false, GlobalContext);
+                    char[] text = new char[length + 1];
+                    System.Array.Copy(textBuffer.Data, lineIndex.GetValueAt(row, GlobalContext), text, 0, length);
+                    this.DrawLineWithCaret(row, this.SkipChars(text, this.GetFirstVisibleColumn(GlobalContext), GlobalContext), rowArea, colors, textColor, look, Temp.Visuelembase.Commands.IsPaused, (short)(0), GlobalContext);
+                }
             }
             // Caret blink: the visible flag toggles when more than 500 ms of TickCount have passed
             // since the last toggle. IsCaretVisible requires this flag, so the caret shows and
@@ -2322,6 +2396,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
             visuStyle = (Temp.Visuelembase.GetVisuMode(GlobalContext));
             editorState.Initialize(GlobalContext);
             this.LayoutScrollBars(GlobalContext);
+            // The scroll bars' values are the state's first visible column and row, under the names
+            // that the state (an IVariableOwner) serves.
+            horizontalScrollValue.SetVariable("m_ifirstvisiblecolumn", state, GlobalContext);
+            verticalScrollValue.SetVariable("m_difirstvisiblerow", state, GlobalContext);
             font.FaceName.__MOVE(fontSettings.FontName);
             // Point size to pixel height at 96/72 scale, with integer division. Example: 12 gives
             // 16, 10 gives 13.
@@ -2756,8 +2834,22 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
             return result;
         }
 
+        /// <summary>
+        /// Takes the text variable's value (TextBinding.TextValue, key 4132196440) into the primary
+        /// buffer when it differs from the buffer; the rows are read again on the next cycle (the
+        /// pending reload of Process).
+        /// </summary>
         public virtual void UpdateTextVariable(IGlobalContext GlobalContext)
         {
+            string text = bindings.TextBinding.GetText(GlobalContext).GetString();
+            if (textBuffer.Data == null || !text.Equals(new string(textBuffer.Data, 0, (int)textBuffer.EndOffset)))
+            {
+                textBuffer.Data = (text + "\0").ToCharArray();
+                textBuffer.EndOffset = text.Length;
+                lineIndex.SetText(textBuffer.Data, GlobalContext);
+                state.Elapsed = 0;
+                state.IsRunning = true;
+            }
         }
 
         /// <summary>
@@ -3556,8 +3648,21 @@ linesRead;
 
         public override bool HandleInput(IVisuStructEvent inputEvent, IGlobalContext GlobalContext)
         {
+            __GlobalContext Temp = (__GlobalContext)GlobalContext;
             bool result;
             result = false;
+            // The host's answer to the font's measuring: the character size, and from it the
+            // visible rows and columns; the rows are read again.
+            Offsets size = new Offsets(GlobalContext);
+            if (Temp.Visuelembase.TryGetMeasureResult((VisuEvent)inputEvent, measureHandle, size, GlobalContext))
+            {
+                state.CharWidth = size.X;
+                state.CharHeight = size.Y;
+                this.ComputeVisibleRows(GlobalContext);
+                this.ComputeVisibleColumns(GlobalContext);
+                state.IsRunning = true;
+                return result;
+            }
             return result;
         }
 
@@ -3666,10 +3771,17 @@ linesRead;
             Data.GlobalData.ChartMath.DrawText(area, font, text, clip, Temp.Visuelembase.Constants2.avp, Data, Data.PaintBuffer, GlobalContext);
         }
 
+        /// <summary>
+        /// The text after its first count characters (the rest of a row after the caret or the
+        /// selection), ending at the text's zero.
+        /// </summary>
         public virtual char[] SkipChars(char[] text, short count, IGlobalContext GlobalContext)
         {
             char[] result;
             result = null;
+            int skipped = System.Math.Min(System.Math.Max((int)count, 0), System.Array.IndexOf(text, '\0') < 0 ? text.Length : System.Array.IndexOf(text, '\0'));
+            result = new char[text.Length - skipped];
+            System.Array.Copy(text, skipped, result, 0, result.Length);
             return result;
         }
 

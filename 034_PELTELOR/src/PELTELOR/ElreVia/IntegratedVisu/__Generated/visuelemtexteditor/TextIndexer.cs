@@ -100,14 +100,33 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
             }
         }
         
+        /// <summary>
+        /// The entry at index; 0 outside the entries held (Values is null after reset).
+        /// </summary>
         public virtual long GetValueAt(short index, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
         {
             long result = 0;
+            if (this.Values != null && 0 <= index && index < this.Values.Length)
+            {
+                result = this.Values[index];
+            }
             return result;
         }
         
+        /// <summary>
+        /// Sets the entry at index, growing Values (at least Size entries) and Length to hold it.
+        /// </summary>
         public virtual void SetValueAt(short index, long value, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
         {
+            if (this.Values == null || this.Values.Length <= index)
+            {
+                System.Array.Resize(ref this.Values, System.Math.Max(index + 1, this.Size));
+            }
+            this.Values[index] = value;
+            if (this.Length <= index)
+            {
+                this.Length = ((short)(index + 1));
+            }
         }
         
         public virtual short GetLastUsedIndex(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)

@@ -137,8 +137,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
             return result;
         }
         
+        /// <summary>
+        /// Writes the code position at the character index value (the row painters cut a row at
+        /// the caret with a 0 there).
+        /// </summary>
         public virtual void WriteSegment(char[] data, short position, long value, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
         {
+            data[value] = ((char)(position));
         }
         
         public virtual long ScanSegment(PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper positionRef, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor.TextBuffer buffer, bool forward, long value, PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper lengthRef, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
@@ -214,8 +219,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
             return result;
         }
         
+        /// <summary>
+        /// Puts the character code back at the index value (what FindIndex read before WriteSegment).
+        /// </summary>
         public virtual void InsertSegment(char[] data, int code, long value, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
         {
+            data[value] = ((char)(code));
         }
         
         public virtual short GetState(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
@@ -233,9 +242,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
             return result;
         }
         
+        /// <summary>
+        /// The character code at position.
+        /// </summary>
         public virtual int FindIndex(char[] data, short position, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
         {
             int result = 0;
+            result = data[position];
             return result;
         }
         

@@ -1,0 +1,61 @@
+using System.Collections;
+using System.Drawing;
+using PELTELOR.ElreVia.Core.Visualization;
+using G = PELTELOR.ElreVia.IntegratedVisu.__Generated;
+using PELTELOR.ElreVia.IntegratedVisu.__Generated.__PublicAccess;
+using ElreVia.VisualEditorCommands;
+using Xunit;
+
+namespace ElreVia.Tests.IntegratedVisu
+{
+    /// <summary>
+    /// The text editor (visufbelemtexteditor) through the host: its text variable (TextBinding.TextValue) in the host's
+    /// variables, cycles of the instance drawn into the host's picture.
+    /// </summary>
+    public class TextEditorTests
+    {
+        private const long TextKey = 4132196440L;
+        private const string VARIABLE = "PLC_PRG.sText";
+
+        [Fact]
+        public void TheEditorDrawsTheTextOfItsVariable()
+        {
+            VisualizationHost host = new VisualizationHost();
+            G.__GlobalContext context = (G.__GlobalContext)host.GlobalContext;
+            host.Variables[VARIABLE] = "ab\ncd";
+            Editor(host, context);
+            // Two rows of text one character height (19 here) apart, and nothing below them.
+            Assert.True(Dark(host, 102, 52, 100, 17) > 10);
+            Assert.True(Dark(host, 102, 71, 100, 17) > 10);
+            Assert.Equal(0, Dark(host, 102, 90, 100, 17));
+        }
+
+        private static G.visuelemtexteditor.TextEditorElement Editor(VisualizationHost host, G.__GlobalContext context)
+        {
+            G.visuelemtexteditor.TextEditorElement editor = (G.visuelemtexteditor.TextEditorElement)new __VisuElementFactory().CreateElement("visufbelemtexteditor", context);
+            editor.CreateAnimationInstances(new Hashtable { { TextKey, VARIABLE } }, context);
+            editor.SetValuesGeneric(new Hashtable { { TextKey, VARIABLE } });
+            editor.Position.X = 100;
+            editor.Position.Y = 50;
+            editor.Position.Extra1 = 300;
+            editor.Position.Extra2 = 200;
+            ElementPage page = new ElementPage("Page", context);
+            page.Add(editor, context);
+            page.Register(context);
+            for (int i = 0; i < 5; i++)
+                host.RunCycle();
+            return editor;
+        }
+
+        // The count of dark pixels (text) in the rectangle.
+        private static int Dark(VisualizationHost host, int nX, int nY, int nWidth, int nHeight)
+        {
+            int nCount = 0;
+            for (int x = nX; x < nX + nWidth; x++)
+                for (int y = nY; y < nY + nHeight; y++)
+                    if (host.Picture.GetPixel(x, y).GetBrightness() < 0.3f)
+                        nCount++;
+            return nCount;
+        }
+    }
+}
