@@ -30,6 +30,28 @@ namespace ElreVia.Tests.IntegratedVisu
             Assert.Equal(0, Dark(host, 102, 90, 100, 17));
         }
 
+        [Fact]
+        public void AClickPlacesTheCaretAndATypedCharacterIsInsertedThereAndWrittenBack()
+        {
+            VisualizationHost host = new VisualizationHost();
+            G.__GlobalContext context = (G.__GlobalContext)host.GlobalContext;
+            host.Variables[VARIABLE] = "ab\ncd";
+            G.visuelemtexteditor.TextEditorElement editor = Editor(host, context);
+            // A click in the second row, right of its first character (10 wide here).
+            host.PostPointer(VisualizationHost.EventMouseDown, 115, 78);
+            host.RunCycle();
+            host.PostPointer(VisualizationHost.EventMouseUp, 115, 78);
+            host.RunCycle();
+            Assert.Equal(1, (int)editor.state.SelectionStartRow);
+            Assert.Equal(1, (int)editor.state.SelectionStartColumn);
+            host.PostKeyText('X');
+            for (int i = 0; i < 3; i++)
+                host.RunCycle();
+            host.Picture.Save("/tmp/te18b/typed.png");
+            Assert.Equal("ab\ncXd", host.Variables[VARIABLE]);
+            Assert.Equal(2, (int)editor.state.SelectionStartColumn);
+        }
+
         private static G.visuelemtexteditor.TextEditorElement Editor(VisualizationHost host, G.__GlobalContext context)
         {
             G.visuelemtexteditor.TextEditorElement editor = (G.visuelemtexteditor.TextEditorElement)new __VisuElementFactory().CreateElement("visufbelemtexteditor", context);

@@ -2515,8 +2515,16 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
             return result;
         }
 
+        /// <summary>
+        /// Writes the buffer's text to the text variable (TextBinding.TextValue).
+        /// </summary>
         public virtual void WriteBack(IGlobalContext GlobalContext)
         {
+            __GlobalContext Temp = (__GlobalContext)GlobalContext;
+            if (!(Temp.Visuelembase.Constants2.NullObject == (object)bindings.TextBinding.TextValue))
+            {
+                bindings.TextBinding.TextValue.SetValue(new __IecString(new string(textBuffer.Data, 0, (int)textBuffer.EndOffset)), GlobalContext);
+            }
         }
 
         /// <summary>
@@ -2610,8 +2618,21 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
             return result;
         }
 
+        /// <summary>
+        /// Inserts the first count characters of text into the buffer at the caret (its row's
+        /// start, plus its column, at most the row's length) and reads the rows again.
+        /// </summary>
         public virtual void InsertChars(char[] text, long textLength, short count, IGlobalContext GlobalContext)
         {
+            long offset = lineIndex.GetValueAt(state.SelectionStartRow, GlobalContext) + System.Math.Min(GetFirstVisibleColumn(GlobalContext) + state.SelectionStartColumn, GetCurrentLineLength(GlobalContext));
+            char[] data = new char[textBuffer.EndOffset + count + 1];
+            System.Array.Copy(textBuffer.Data, 0, data, 0, offset);
+            System.Array.Copy(text, 0, data, offset, count);
+            System.Array.Copy(textBuffer.Data, offset, data, offset + count, textBuffer.EndOffset - offset + 1);
+            textBuffer.Data = data;
+            textBuffer.EndOffset = textBuffer.EndOffset + count;
+            lineIndex.SetText(textBuffer.Data, GlobalContext);
+            this.ReadLines(state.Elapsed, state.TabWidth, new LongWrapper(0), GlobalContext);
         }
 
         /// <summary>
@@ -2755,8 +2776,15 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
         {
         }
 
+        /// <summary>
+        /// A typed character: inserted at the caret, the caret moved after it (as the Right key
+        /// moves it), and the text written back to its variable.
+        /// </summary>
         public virtual void HandleCharacter(long key, IGlobalContext GlobalContext)
         {
+            this.InsertChars(new char[] { (char)key }, 1, (short)(1), GlobalContext);
+            this.HandleNavigationKey(39, true, GlobalContext);
+            this.WriteBack(GlobalContext);
         }
 
         public override void Deactivate(IGlobalContext GlobalContext)
@@ -3662,6 +3690,33 @@ linesRead;
                 this.ComputeVisibleColumns(GlobalContext);
                 state.IsRunning = true;
                 return result;
+            }
+            // Pointer events to HandleMouse: a press that it takes starts a drag (isSelecting), the
+            // moves of which it takes until the release. Keys only while the editor has the focus:
+            // the navigation keys (33 to 40) and the typed characters.
+            VisuEvent visuEvent = (VisuEvent)inputEvent;
+            if (visuEvent.Source == Temp.Cmpvisuhandler.EventKind.MouseDown)
+            {
+                result = this.HandleMouse(visuEvent, GlobalContext);
+                isSelecting = result;
+            }
+            else if (visuEvent.Source == Temp.Cmpvisuhandler.EventKind.MouseUp || (visuEvent.Source == Temp.Cmpvisuhandler.EventKind.MouseMove && isSelecting))
+            {
+                result = this.HandleMouse(visuEvent, GlobalContext);
+                isSelecting = isSelecting && visuEvent.Source == Temp.Cmpvisuhandler.EventKind.MouseMove;
+            }
+            else if (this.HasFocus(GlobalContext))
+            {
+                if (visuEvent.Source == Temp.Cmpvisuhandler.EventKind.akm && 33 <= visuEvent.Flags && visuEvent.Flags <= 40)
+                {
+                    this.HandleNavigationKey(visuEvent.Flags, true, GlobalContext);
+                    result = true;
+                }
+                else if (visuEvent.Source == Temp.Cmpvisuhandler.EventKind.KeyText)
+                {
+                    this.HandleCharacter(visuEvent.Flags, GlobalContext);
+                    result = true;
+                }
             }
             return result;
         }
