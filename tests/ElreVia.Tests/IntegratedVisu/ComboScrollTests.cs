@@ -87,6 +87,20 @@ namespace ElreVia.Tests.IntegratedVisu
         }
 
         [Fact]
+        public void AComboBoxOpensItsListBelowItsFieldWhereItFitsTheClient()
+        {
+            _host.Variables["PLC_PRG.nValue"] = (short)1;
+            // The field at 100,400: its list (311 high) fits below it in the client of 768 (the host's size event);
+            // with no client size it opened above it (as there was room above).
+            Place("visufbcomboboxinteger", new Hashtable { { 397264524L, "PLC_PRG.nValue" }, { 1649127785L, 100 }, { 357335551L, 400 },
+                { 2422045748L, 200 }, { 2134141914L, 20 } });
+            Cycles(3);
+            Click(150, 410);
+            Assert.Equal(unchecked((int)0xFFC3C4CB), _host.Picture.GetPixel(101, 600).ToArgb());
+            Assert.Equal(Color.White.ToArgb(), _host.Picture.GetPixel(101, 200).ToArgb());
+        }
+
+        [Fact]
         public void AScrollBarDrawsItsPartsAndItsStartArrowStepsItsValue()
         {
             _host.Variables["PLC_PRG.nScroll"] = (short)50;

@@ -60,9 +60,16 @@ namespace ElreVia.Tests.IntegratedVisu
             ElementPage page = new ElementPage("Page", context);
             page.Add(rectangle, context);
             page.Register(context);
-            // What stood in the element's area before (its update area reaches one pixel around what it draws).
+            // The new client's first cycle repaints its whole area (the client size event that the host posts invalidates it).
+            host.Picture.SetPixel(400, 100, Color.Blue);
+            host.RunCycle();
+            Assert.Equal(Color.White.ToArgb(), host.Picture.GetPixel(400, 100).ToArgb());
+            // What stood in the element's area before (its update area reaches one pixel around what it draws); moved down by
+            // one, the element repaints its old and new areas only.
             host.Picture.SetPixel(300, 100, Color.Blue);
             host.Picture.SetPixel(400, 100, Color.Blue);
+            rectangle.GeometryData.Y = 51;
+            rectangle.SetPosition2(0, 0, context);
             host.RunCycle();
             Assert.Equal(Color.Red.ToArgb(), host.Picture.GetPixel(200, 100).ToArgb());
             Assert.Equal(Color.White.ToArgb(), host.Picture.GetPixel(300, 100).ToArgb());

@@ -47,6 +47,10 @@ namespace PELTELOR.ElreVia.Core.Visualization
         // The edit box's result (ako): Flags 1 the text committed (Data: its bytes, one in each element, in the system's ANSI
         // code page, ended by a zero, as GetEditboxInputString reads it), 2 the box left with Escape.
         public const long EventEditboxResult = 512;
+        // The client's size (akr): Flags 0 (no best fit, not isotropic), Sequence 0 (the client's own area, PrimaryStore), Data
+        // its rectangle as HandleClientSizeEvent reads it through fdr: four INTs (left, top, right, bottom, the far corner one
+        // less than the size), one byte in each element, low byte first.
+        public const long EventClientSize = 4096;
         private const long EDITBOX_COMMIT = 1;
         private const long EDITBOX_ESCAPE = 2;
         private const int KEY_BACK = 8;
@@ -113,6 +117,8 @@ namespace PELTELOR.ElreVia.Core.Visualization
             Picture = new Bitmap(CLIENT_WIDTH, CLIENT_HEIGHT);
             using (Graphics graphics = Graphics.FromImage(Picture))
                 graphics.Clear(Color.White);
+            // A new client is told its size (the picture's), as a renderer does, before its first cycle.
+            PostEvent(EventClientSize, 0, 0, new[] { 0, 0, Picture.Width - 1, Picture.Height - 1 }.SelectMany(n => new[] { (short)(n & 0xFF), (short)((n >> 8) & 0xFF) }).ToArray());
         }
 
         /// <summary>The generated visualisation's global context (its IGlobalContext), in which its pages and elements are made.</summary>
