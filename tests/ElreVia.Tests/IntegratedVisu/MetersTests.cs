@@ -16,7 +16,7 @@ namespace ElreVia.Tests.IntegratedVisu
     /// </summary>
     public class MetersTests
     {
-        private static void Run(VisualizationHost host, string stTypeName, Hashtable values)
+        private static object Run(VisualizationHost host, string stTypeName, Hashtable values)
         {
             G.__GlobalContext context = (G.__GlobalContext)host.GlobalContext;
             object element = new __VisuElementFactory().CreateElement(stTypeName, context);
@@ -31,6 +31,7 @@ namespace ElreVia.Tests.IntegratedVisu
             page.Register(context);
             for (int i = 0; i < 3; i++)
                 host.RunCycle();
+            return element;
         }
 
         private static bool Drawn(Bitmap picture, int nLeft, int nTop, int nRight, int nBottom)
@@ -75,6 +76,39 @@ namespace ElreVia.Tests.IntegratedVisu
             Run(host, "visufbelembardisplay", new Hashtable());
             Assert.Equal(Color.Lime.ToArgb(), host.Picture.GetPixel(150, 133).ToArgb());
             Assert.False(Drawn(host.Picture, 0, 0, 99, 99));
+        }
+
+        /// <summary>The bar display's bar follows its value (2216112) as the page sets it again: 90 fills it to near its right
+        /// end; 10, set on the next cycles, leaves a short bar and the rest cleared (the old bar's rectangle, mapped out of
+        /// the surface with CloneBounds, is the invalid area).</summary>
+        [Fact]
+        public void TheBarDisplaysBarFollowsItsValue()
+        {
+            VisualizationHost host = new VisualizationHost();
+            Hashtable values = new Hashtable { { 2216112L, 90F } };
+            object element = Run(host, "visufbelembardisplay", values);
+            Assert.Equal(Color.Lime.ToArgb(), host.Picture.GetPixel(250, 133).ToArgb());
+            values[2216112L] = 10F;
+            element.GetType().GetMethod("SetValuesGeneric").Invoke(element, new object[] { values });
+            for (int i = 0; i < 3; i++)
+                host.RunCycle();
+            Assert.Equal(Color.White.ToArgb(), host.Picture.GetPixel(250, 133).ToArgb());
+            Assert.Equal(Color.Lime.ToArgb(), host.Picture.GetPixel(115, 133).ToArgb());
+        }
+
+        /// <summary>The histogram draws one bar per element of its array (2700714660, indices 3474540816..48782508), read
+        /// through the host's online manager, as high as its value on the scale 0..100: 20, 80, 50.</summary>
+        [Fact]
+        public void TheHistogramDrawsItsBarsFromItsArray()
+        {
+            VisualizationHost host = new VisualizationHost();
+            host.Variables["PLC_PRG.aData[0]"] = 20F;
+            host.Variables["PLC_PRG.aData[1]"] = 80F;
+            host.Variables["PLC_PRG.aData[2]"] = 50F;
+            Run(host, "visufbhistogram", new Hashtable { { 2700714660L, "PLC_PRG.aData" }, { 3474540816L, 0 }, { 48782508L, 2 } });
+            Assert.Equal(new[] { false, true, false }, new[] { Drawn(host.Picture, 150, 150, 150, 150), Drawn(host.Picture, 196, 150, 196, 150), Drawn(host.Picture, 240, 150, 240, 150) });
+            Assert.Equal(new[] { false, true, true }, new[] { Drawn(host.Picture, 150, 190, 150, 190), Drawn(host.Picture, 196, 190, 196, 190), Drawn(host.Picture, 240, 190, 240, 190) });
+            Assert.Equal(new[] { true, true, true }, new[] { Drawn(host.Picture, 150, 225, 150, 225), Drawn(host.Picture, 196, 225, 196, 225), Drawn(host.Picture, 240, 225, 240, 225) });
         }
 
         /// <summary>The potentiometer dragged from its top to its left side writes the value at the pointer's angle, below

@@ -151,10 +151,14 @@ namespace PELTELOR.ElreVia.Core.Visualization
                         graphics.Restore(_clips.Pop());
                     return true;
                 case CommandRenderLayeredCore:
-                case CommandDrawHandleOutline:
-                    // An element's zoom, or a surface of the size (the meters' and bar display's drawing in its own
-                    // coordinates, 23 ends it), shown at the rectangle.
+                    // An element's zoom.
                     PushZoom(graphics);
+                    return true;
+                case CommandDrawHandleOutline:
+                    // A surface of the size at the rectangle (the meters' and bar display's drawing, which the renderer
+                    // maps into client coordinates; 23 ends it): clipped to it.
+                    ReadPoints(1);
+                    PushClip(graphics, ReadPoints(2));
                     return true;
                 case CommandPushDialog:
                     PushDialog(graphics);

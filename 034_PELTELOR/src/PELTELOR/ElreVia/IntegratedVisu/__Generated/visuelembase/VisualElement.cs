@@ -485,14 +485,23 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
             return WriteCommand(target, CommandDrawFocusRect, GlobalContext, region, value, look, colors, flag);
         }
 
+        /// <summary>Ends the surface that DrawHandleOutline opened: the view is moved back before the rectangle is written.</summary>
         public virtual bool DrawHandleFrame(cmpvisuhandler.VisuPoint point, cmpvisuhandler.VisuRectangle rect, bool flag1, bool flag2, bool flag3, RenderTarget target, IGlobalContext GlobalContext)
         {
+            Matrix.FitInRect(point, rect, flag2, !flag1, 0, GlobalContext);
             return WriteCommand(target, CommandDrawHandleFrame, GlobalContext, point, rect, flag1, flag2, flag3);
         }
 
+        /// <summary>
+        /// Opens a surface of the size at the rectangle (the meters' own coordinates): after the rectangle is written the
+        /// view takes the placement, so what follows, and the update areas that the bar display maps with CloneBounds
+        /// between this and DrawHandleFrame, are in client coordinates.
+        /// </summary>
         public virtual bool DrawHandleOutline(cmpvisuhandler.VisuPoint point, cmpvisuhandler.VisuRectangle rect, bool flag1, bool flag2, bool flag3, RenderTarget target, IGlobalContext GlobalContext)
         {
-            return WriteCommand(target, CommandDrawHandleOutline, GlobalContext, point, rect, flag1, flag2, flag3);
+            bool ret = WriteCommand(target, CommandDrawHandleOutline, GlobalContext, point, rect, flag1, flag2, flag3);
+            Matrix.UnfitInRect(point, rect, flag2, !flag1, 0, GlobalContext);
+            return ret;
         }
 
         public virtual bool DrawLabel(__IecString text1, __IecString text2, RenderTarget target, IGlobalContext GlobalContext)
