@@ -168,6 +168,81 @@ namespace ElreVia.Tests.IntegratedVisu
         }
     
         [Fact]
+        public void TheTimeSelectorDrawsItsEntriesAndWritesTheEntryClicked()
+        {
+            // The time selector bound as a page binds it (X, Y, width, height, its variable, the entries' list and count,
+            // its label): a label, then one 36 x 36 button per entry from x 142 on, each showing its value; a click on
+            // the second writes its value into the variable.
+            VisualizationHost host = new VisualizationHost();
+            host.Variables["PLC_PRG.tRange"] = 0L;
+            G.__GlobalContext context = (G.__GlobalContext)host.GlobalContext;
+            object selector = new __VisuElementFactory().CreateElement("visufbelemtimeselector", context);
+            G.visuelemsdatetime.TimeStruct[] entries = new G.visuelemsdatetime.TimeStruct[3];
+            for (int i = 0; i < 3; i++)
+                entries[i] = new G.visuelemsdatetime.TimeStruct(context) { yqc = 60 * (i + 1) };
+            Hashtable values = new Hashtable { { 1649127785L, 100 }, { 357335551L, 50 }, { 2422045748L, 400 }, { 2134141914L, 40 },
+                { 2378846979L, "PLC_PRG.tRange" }, { 1219111895L, entries }, { 1481464116L, 3 }, { 677259794L, "Range" } };
+            selector.GetType().GetMethod("CreateAnimationInstances").Invoke(selector, new object[] { values, context });
+            selector.GetType().GetMethod("SetValuesGeneric").Invoke(selector, new object[] { values });
+            ElementPage page = new ElementPage("Page", context);
+            page.Add((IVisualElementIEC)selector, context);
+            page.Register(context);
+            Cycles(host);
+            Assert.True(Drawn(host.Picture, new Rectangle(215, 62, 30, 16)) > 0, "the third entry's value");
+            host.PostPointer(VisualizationHost.EventMouseDown, 195, 70);
+            host.PostPointer(VisualizationHost.EventMouseUp, 195, 70);
+            Cycles(host);
+            Assert.Equal(120L, Convert.ToInt64(host.Variables["PLC_PRG.tRange"]));
+        }
+
+        /// <summary>The range selector bound as a page binds it (X, Y, width, height, the date and time formats, the trend it
+        /// serves) at 100,50 (600 x 80), its limits and view range handed as the trend hands them (milliseconds since 1970):
+        /// one day from the start given, its second hour selected; cycled.</summary>
+        private static VisualizationHost RangeSelector(long lStart, out G.visuelemtrace.TrendElement trend)
+        {
+            VisualizationHost host = new VisualizationHost();
+            G.__GlobalContext context = (G.__GlobalContext)host.GlobalContext;
+            G.visuelemsdatetime.DateRangeSelector selector = (G.visuelemsdatetime.DateRangeSelector)new __VisuElementFactory().CreateElement("visufbelemdaterangeselector", context);
+            trend = (G.visuelemtrace.TrendElement)new __VisuElementFactory().CreateElement("visufbelemtrend", context);
+            Hashtable values = new Hashtable { { 1649127785L, 100 }, { 357335551L, 50 }, { 2422045748L, 600 }, { 2134141914L, 80 },
+                { 758368661L, "dd.MM.yyyy" }, { 2423372160L, "HH:mm" }, { 533630894L, trend } };
+            selector.CreateAnimationInstances(values, context);
+            selector.SetValuesGeneric(values);
+            ElementPage page = new ElementPage("Page", context);
+            page.Add(selector, context);
+            page.Register(context);
+            selector.SetRangeLimits(lStart, lStart + 86400000L, true, context);
+            selector.SetViewRange(lStart + 3600000L, lStart + 7200000L, false, context);
+            Cycles(host);
+            return host;
+        }
+
+        [Fact]
+        public void TheDateRangeSelectorDrawsTheDatesOfItsRangeAndHandsTheRangeMovedToItsTrend()
+        {
+            // Its axis (x 220..580, y 50..90) labels the hours with their dates, the host splitting the time stamps
+            // (VisuFctConvertHighResToDate): a day later the ticks stand at the same places but the labels differ (with the
+            // dates read as 0 both days showed the same labels). A click on its step button (">") moves the selection on
+            // and hands the new range, as wide as before, to the trend.
+            G.visuelemtrace.TrendElement trend;
+            long lStart = 1700000000000L;
+            Bitmap second = RangeSelector(lStart + 86400000L, out trend).Picture;
+            VisualizationHost host = RangeSelector(lStart, out trend);
+            int nDiffering = 0;
+            for (int x = 225; x < 575; x++)
+                for (int y = 57; y < 85; y++)
+                    if (host.Picture.GetPixel(x, y) != second.GetPixel(x, y))
+                        nDiffering++;
+            Assert.True(nDiffering > 0);
+            Assert.Equal(lStart + 3600000L, trend.PendingScrollStart);
+            host.PostPointer(VisualizationHost.EventMouseDown, 598, 110);
+            host.PostPointer(VisualizationHost.EventMouseUp, 598, 110);
+            Cycles(host);
+            Assert.True(trend.PendingScrollStart > lStart + 3600000L);
+            Assert.Equal(3600000L, trend.PendingScrollEnd - trend.PendingScrollStart);
+        }
+
+        [Fact]
         public void AClockAndACalendarOnOnePageFitThePaintBuffer()
         {
             // The host's Memory.PaintbufferSize: in 20000 bytes (the runtime's default) the cycle overflows and the writer

@@ -313,7 +313,8 @@ namespace PELTELOR.ElreVia.Core.Visualization
 
         /// <summary>The host's functions (IRequiredExternalMethods): this host keeps no text lists, so each dynamic text
         /// reads as empty (the translator then keeps the element's own text); it formats a real (the scales' labels); of
-        /// IRequiredExternalMethods7 it splits a time stamp into its date's parts (a date/time variable's value); it
+        /// IRequiredExternalMethods7 it splits a time stamp into its date's parts (a date/time variable's value), and of
+        /// IRequiredExternalMethods5 a time stamp in milliseconds into the local date's parts (a time axis's labels); it
         /// answers no other call.</summary>
         private class ExternalMethods : RealProxy, IRemotingTypeInfo
         {
@@ -323,7 +324,7 @@ namespace PELTELOR.ElreVia.Core.Visualization
 
             public bool CanCastTo(Type fromType, object o)
             {
-                return fromType.Name == "IRequiredExternalMethods" || fromType.Name == "IRequiredExternalMethods7";
+                return fromType.Name == "IRequiredExternalMethods" || fromType.Name == "IRequiredExternalMethods5" || fromType.Name == "IRequiredExternalMethods7";
             }
 
             public override IMessage Invoke(IMessage message)
@@ -332,15 +333,18 @@ namespace PELTELOR.ElreVia.Core.Visualization
                 if (call.MethodName == "Visu_FctBufferPrintf_LRealConverted")
                     return new ReturnMessage(Printf(new string((char[])call.GetArg(0)).Split('\0')[0], call.GetArg(1)).ToCharArray(), null, 0, call.LogicalCallContext, call);
                 // The UTC time stamp (nanoseconds since 1970, as DateTimeVariable.ConvertToDateTime hands it) into the
-                // date's fields (a SysTimeDate, reached by name; day of week 0 Sunday); 0: no error.
-                if (call.MethodName == "VisuFctSysTimeRtcConvertUtcToDate")
+                // date's fields (a SysTimeDate, reached by name; day of week 0 Sunday); 0: no error. The high-resolution one
+                // (milliseconds since 1970, as TrendTimeFormatter.TValueToStr2 hands them) gives the local date.
+                if (call.MethodName == "VisuFctSysTimeRtcConvertUtcToDate" || call.MethodName == "VisuFctConvertHighResToDate")
                 {
                     DateTime time = new DateTime(1970, 1, 1).AddTicks((long)call.GetArg(0) / 100);
+                    if (call.MethodName == "VisuFctConvertHighResToDate")
+                        time = new DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc).AddMilliseconds((long)call.GetArg(0)).ToLocalTime();
                     object date = call.GetArg(1);
                     foreach (KeyValuePair<string, int> part in new Dictionary<string, int> { { "Year", time.Year }, { "Month", time.Month }, { "Day", time.Day },
                         { "Hour", time.Hour }, { "Minute", time.Minute }, { "Second", time.Second }, { "Millisecond", time.Millisecond },
                         { "DayOfWeek", (int)time.DayOfWeek }, { "DayOfYear", time.DayOfYear } })
-                        date.GetType().GetField(part.Key).SetValue(date, part.Value);
+                        date.GetType().GetField(part.Key)?.SetValue(date, part.Value);
                     return new ReturnMessage(0L, null, 0, call.LogicalCallContext, call);
                 }
                 if (call.MethodName == "Visu_FctBufferPrintfRealConverted")
