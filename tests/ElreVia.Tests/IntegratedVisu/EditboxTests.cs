@@ -44,14 +44,17 @@ namespace ElreVia.Tests.IntegratedVisu
         {
             public G.visuelemswincontrols.TextFieldElement Field;
             public G.__GlobalContext Context;
+            public bool VariableFirst;
 
             public void ExecuteMouseClick(IVisuStructClientData clientData, IVisuStructPoint position, int elementId)
             {
                 G.visuelembase.EditboxElement editBox = ((G.visuelembase.ClientData2)clientData).InputData.EditboxInput;
-                // The element first (its rectangle and font), then the variable (its text as "%s" formats it): bound the
-                // other way round, BindElement formats the caption "%s" as a date/time format (Hk) and empties the text.
+                // The element (its rectangle and font) and the variable (its text as "%s" formats it), in either order.
+                if (VariableFirst)
+                    editBox.SetVariables(Field, "PLC_PRG.nValue", null, null, Context);
                 editBox.SetCallingElement(Field, Context);
-                editBox.SetVariables(Field, "PLC_PRG.nValue", null, null, Context);
+                if (!VariableFirst)
+                    editBox.SetVariables(Field, "PLC_PRG.nValue", null, null, Context);
             }
 
             public void ExecuteMouseDblClick(IVisuStructClientData clientData, IVisuStructPoint position, int elementId) { }
@@ -66,12 +69,18 @@ namespace ElreVia.Tests.IntegratedVisu
         }
 
         [Fact]
-        public void ATextFieldClickedOpensTheEditBoxAndTheTypedValueReachesItsVariable()
+        public void ATextFieldClickedOpensTheEditBoxAndTheTypedValueReachesItsVariable() => TypeAtField(false);
+
+        /// <summary>Bound variable first: BindElement reads the "%s" caption's token and keeps the variable's text (Hk is "%t" only).</summary>
+        [Fact]
+        public void TheEditBoxBoundToTheVariableBeforeTheElementOpensWithItsText() => TypeAtField(true);
+
+        private void TypeAtField(bool bVariableFirst)
         {
             _host.Variables["PLC_PRG.nValue"] = 7;
             G.visuelemswincontrols.TextFieldElement field = (G.visuelemswincontrols.TextFieldElement)new __VisuElementFactory().CreateElement("visufbelemtextfield", Context);
             G.visuinputs.VisuFbInputBase input = new G.visuinputs.VisuFbInputBase(Context);
-            input.SetInputDelegate(new WriteVariableInput { Field = field, Context = Context }, Context);
+            input.SetInputDelegate(new WriteVariableInput { Field = field, Context = Context, VariableFirst = bVariableFirst }, Context);
             // Place and size, the caption (a format), the text variable with its wTextVarValid 1, the input.
             Hashtable values = new Hashtable { { 1649127785L, 100 }, { 357335551L, 50 }, { 2422045748L, 200 }, { 2134141914L, 30 },
                 { 390574330L, "%s" }, { 2477733581L, "PLC_PRG.nValue" }, { 2589246937L, 1 }, { 2831247615L, input } };

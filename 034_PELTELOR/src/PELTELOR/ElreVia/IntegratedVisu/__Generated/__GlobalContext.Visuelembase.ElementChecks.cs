@@ -12,11 +12,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 		public partial class __Visuelembase
 		{
 			/// <summary>
-			/// Whether a text holds a format placeholder, the '%' that Printf replaces by a variable's value (old name
-			/// Hk): VisualElement, ImageElement, VisualElement2, VisuElement2, ButtonElement, LineElement and
-			/// GroupElement take an element that is otherwise static out of the static state when its caption holds
-			/// one (its text changes with the variable), VisualElement marks such a caption for the text check of
-			/// its checksum, and EditBoxInput formats an input text only when it holds one.
+			/// Whether a text holds a date/time format, "%t" (old name Hk; "%%" stands for itself, as
+			/// DateTimeFormatElement.ParseFormat reads it): VisualElement, ImageElement, VisualElement2, VisuElement2,
+			/// ButtonElement, LineElement and GroupElement take an element that is otherwise static (no text variable
+			/// either) out of the static state when its caption holds one (its text changes with the clock),
+			/// VisualElement marks such a caption for the text check of its checksum, and EditBoxInput.BindElement
+			/// formats its text through TextRange (the "%t[...]" parser) when it holds one, else reads its token
+			/// ("%s", "%S", "%o", "%x", ...).
 			/// </summary>
 			public bool Hk(char[] text, IGlobalContext GlobalContext)
 			{
@@ -26,9 +28,16 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 				}
 				for (int index = 0; index < text.Length && text[index] != '\0'; index++)
 				{
-					if (text[index] == '%')
+					if (text[index] == '%' && index + 1 < text.Length)
 					{
-						return true;
+						if (text[index + 1] == 't')
+						{
+							return true;
+						}
+						if (text[index + 1] == '%')
+						{
+							index++;
+						}
 					}
 				}
 				return false;
