@@ -52,6 +52,28 @@ namespace ElreVia.Tests.IntegratedVisu
             Assert.Equal(2, (int)editor.state.SelectionStartColumn);
         }
 
+        [Fact]
+        public void BackspaceRemovesTheCharacterBeforeTheCaretAndWritesBack()
+        {
+            VisualizationHost host = new VisualizationHost();
+            G.__GlobalContext context = (G.__GlobalContext)host.GlobalContext;
+            host.Variables[VARIABLE] = "ab\ncd";
+            G.visuelemtexteditor.TextEditorElement editor = Editor(host, context);
+            // A click in the second row after its first character, then Backspace (8).
+            host.PostPointer(VisualizationHost.EventMouseDown, 115, 78);
+            host.RunCycle();
+            host.PostPointer(VisualizationHost.EventMouseUp, 115, 78);
+            host.RunCycle();
+            host.PostKey(true, 8, false, false);
+            for (int i = 0; i < 3; i++)
+                host.RunCycle();
+            Assert.Equal("ab\nd", host.Variables[VARIABLE]);
+            Assert.Equal(0, (int)editor.state.SelectionStartColumn);
+            // The second row now holds one character (10 wide here): nothing right of it.
+            Assert.True(Dark(host, 102, 71, 8, 17) > 5);
+            Assert.Equal(0, Dark(host, 113, 71, 90, 17));
+        }
+
         private static G.visuelemtexteditor.TextEditorElement Editor(VisualizationHost host, G.__GlobalContext context)
         {
             G.visuelemtexteditor.TextEditorElement editor = (G.visuelemtexteditor.TextEditorElement)new __VisuElementFactory().CreateElement("visufbelemtexteditor", context);

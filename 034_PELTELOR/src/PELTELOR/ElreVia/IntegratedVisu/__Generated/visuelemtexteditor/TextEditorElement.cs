@@ -3539,8 +3539,18 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
         {
         }
 
+        /// <summary>
+        /// Removes count characters of the buffer at the caret (where InsertChars inserts), at most
+        /// to the text's end, and reads the rows again.
+        /// </summary>
         public virtual void RemoveChars(char[] text, long textLength, short count, IGlobalContext GlobalContext)
         {
+            long offset = lineIndex.GetValueAt(state.SelectionStartRow, GlobalContext) + System.Math.Min(GetFirstVisibleColumn(GlobalContext) + state.SelectionStartColumn, GetCurrentLineLength(GlobalContext));
+            count = (short)System.Math.Min(count, textBuffer.EndOffset - offset);
+            System.Array.Copy(textBuffer.Data, offset + count, textBuffer.Data, offset, textBuffer.EndOffset - offset - count + 1);
+            textBuffer.EndOffset = textBuffer.EndOffset - count;
+            lineIndex.SetText(textBuffer.Data, GlobalContext);
+            this.ReadLines(state.Elapsed, state.TabWidth, new LongWrapper(0), GlobalContext);
         }
 
         public virtual void FinishUpdate(IGlobalContext GlobalContext)
@@ -3693,7 +3703,7 @@ linesRead;
             }
             // Pointer events to HandleMouse: a press that it takes starts a drag (isSelecting), the
             // moves of which it takes until the release. Keys only while the editor has the focus:
-            // the navigation keys (33 to 40) and the typed characters.
+            // the navigation keys (33 to 40), Backspace and Delete, and the typed characters.
             VisuEvent visuEvent = (VisuEvent)inputEvent;
             if (visuEvent.Source == Temp.Cmpvisuhandler.EventKind.MouseDown)
             {
@@ -3710,6 +3720,21 @@ linesRead;
                 if (visuEvent.Source == Temp.Cmpvisuhandler.EventKind.akm && 33 <= visuEvent.Flags && visuEvent.Flags <= 40)
                 {
                     this.HandleNavigationKey(visuEvent.Flags, true, GlobalContext);
+                    result = true;
+                }
+                else if (visuEvent.Source == Temp.Cmpvisuhandler.EventKind.akm && (8 == visuEvent.Flags || 46 == visuEvent.Flags))
+                {
+                    // Backspace (8) moves the caret back as Left does and removes the character there,
+                    // but not at the text's start; Delete (46) removes the one at the caret.
+                    if (46 == visuEvent.Flags || 0 < lineIndex.GetValueAt(state.SelectionStartRow, GlobalContext) + GetFirstVisibleColumn(GlobalContext) + state.SelectionStartColumn)
+                    {
+                        if (8 == visuEvent.Flags)
+                        {
+                            this.HandleNavigationKey(37, true, GlobalContext);
+                        }
+                        this.RemoveChars(null, 0, 1, GlobalContext);
+                        this.WriteBack(GlobalContext);
+                    }
                     result = true;
                 }
                 else if (visuEvent.Source == Temp.Cmpvisuhandler.EventKind.KeyText)
