@@ -111,6 +111,27 @@ namespace ElreVia.Tests.IntegratedVisu
             Assert.Equal(new[] { true, true, true }, new[] { Drawn(host.Picture, 150, 225, 150, 225), Drawn(host.Picture, 196, 225, 196, 225), Drawn(host.Picture, 240, 225, 240, 225) });
         }
 
+        /// <summary>The histogram's scale labels, printed in the format that the page gives (id 1500670465, its LabelStyle's
+        /// Caption), stand in its label columns (34 pixels wide) at its major ticks, and its title (518627256, the
+        /// LabelStyle's Label) at the top of the plot, on the first cycles: "100" at the top, "0" at the bottom, in dark text.</summary>
+        [Fact]
+        public void TheHistogramDrawsItsScaleLabelsAndTitle()
+        {
+            VisualizationHost host = new VisualizationHost();
+            Run(host, "visufbhistogram", new Hashtable { { 1500670465L, "%.0f" }, { 518627256L, "Title" } });
+            Assert.Equal(new[] { true, true, true, true, true }, new[] { Dark(host.Picture, 100, 100, 133, 114), Dark(host.Picture, 100, 229, 133, 243),
+                Dark(host.Picture, 266, 100, 299, 114), Dark(host.Picture, 266, 229, 299, 243), Dark(host.Picture, 141, 109, 259, 120) });
+        }
+
+        private static bool Dark(Bitmap picture, int nLeft, int nTop, int nRight, int nBottom)
+        {
+            for (int x = nLeft; x <= nRight; x++)
+                for (int y = nTop; y <= nBottom; y++)
+                    if (picture.GetPixel(x, y).GetBrightness() < 0.4F)
+                        return true;
+            return false;
+        }
+
         /// <summary>The potentiometer dragged from its top to its left side writes the value at the pointer's angle, below
         /// the one it started from, into its variable (id 397264524) through the host's online manager.</summary>
         [Fact]
