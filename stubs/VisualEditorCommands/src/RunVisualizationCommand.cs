@@ -4,7 +4,7 @@
 // cycles and saves what it draws as a PNG; "visu run VISU" shows it in a window that runs its cycle and passes the mouse
 // and the keys to it. Each element is made by the generated element factory from its type name, placed at its
 // rectangle (X, Y, width and height through its SetValuesGeneric ids, as the converter's page sets them; a line also its
-// two points) and given the members set on it that map plainly onto the simple element's fields (m_StaticType,
+// two points, a polygon its points) and given the members set on it that map plainly onto the simple element's fields (m_StaticType,
 // FillColor, FrameColor, Text); an alarm table or banner gets its own alarm table call, an XY chart its own data provider,
 // a trace or trend its own trace call (100's, as "visu trace" makes it); members named by a value id of the generated
 // element (SetValuesGeneric's keys, e.g. an image element's image 3332245745) go to it under that id. The host's image
@@ -126,6 +126,12 @@ namespace ElreVia.VisualEditorCommands
                     line.PointData.Points = points.Select(p => new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(context) { X = (short)p.X, Y = (short)p.Y }).ToArray();
                     line.PointData.Count = 2;
                 }
+                // A polygon (one class for its types polygon, polyline and Bezier) holds its points in its point list: the
+                // element's own points and their count, through its ids.
+                if (element is PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems.VisualElement2)
+                    element.GetType().GetMethod("SetValuesGeneric").Invoke(element, new object[] { new Hashtable {
+                        { 1602607585L, elem.Points.Select(p => new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(context) { X = (short)p.X, Y = (short)p.Y }).ToArray() },
+                        { 2567711679L, (short)elem.Points.Length } } });
                 Hashtable values = new Hashtable();
                 long lId;
                 foreach (DictionaryEntry member in elem.InterfaceAssignments)

@@ -2,11 +2,14 @@ using System;
 using System.Drawing;
 using System.Drawing.Imaging;
 using System.IO;
+using System.Linq;
 using ElreVia.Tests.TextEditing;
 using PELTELOR.ElreVia.Core;
 using PELTELOR.ElreVia.Core.External;
 using PELTELOR.ElreVia.Core.Objects;
 using PELTELOR.ElreVia.ImagePool;
+using PELTELOR.ElreVia.VisualElem;
+using PELTELOR.ElreVia.VisualObject;
 using Xunit;
 
 namespace ElreVia.Tests.IntegratedVisu
@@ -39,6 +42,34 @@ namespace ElreVia.Tests.IntegratedVisu
                 Assert.Equal(Color.White.ToArgb(), picture.GetPixel(350, 100).ToArgb());
                 // The combo box placed through its own SetValuesGeneric ids: its drop-down arrow at its right side.
                 Assert.Equal(Color.Black.ToArgb(), picture.GetPixel(190, 230).ToArgb());
+            }
+            File.Delete(stFile);
+        }
+
+        /// <summary>A polygon draws the project element's points (no batch command sets them: set on the element through the
+        /// object manager as the batch commands do): filled inside its edges, white outside them in its rectangle.</summary>
+        [Fact]
+        public void APolygonDrawsTheProjectElementsPoints()
+        {
+            Ide.Start();
+            string stApp = Ide.Unique("App"), stFile = Path.Combine(Path.GetTempPath(), stApp + ".png");
+            Host.Batch("object add Application " + stApp);
+            Host.Batch("object addbelow " + stApp + " Visualization");
+            Host.Batch("visu element " + stApp + "/Visualization VisuFbElemPolygon P1 100 50 200 100");
+            Host.Batch("visu property " + stApp + "/Visualization P1 2812299069 4294901760");
+            Host.Batch("visu property " + stApp + "/Visualization P1 494569607 4278190335");
+            IMetaObject mo = SystemInstances.ObjectMgr.GetObjectToModify(Ide.Project, Ide.Find(stApp + "/Visualization"));
+            ((IVisualObject)mo.Object).VisualElemList.OfType<GenericVisualElem>().Single(e => e.InstanceName == "P1").Points =
+                new[] { new Point(100, 50), new Point(300, 50), new Point(200, 150) };
+            SystemInstances.ObjectMgr.SetObject(mo, true, null);
+            Host.Batch("visu run " + stApp + "/Visualization 3 " + stFile);
+
+            using (Bitmap picture = new Bitmap(stFile))
+            {
+                Assert.Equal(Color.Red.ToArgb(), picture.GetPixel(200, 80).ToArgb());
+                Assert.Equal(Color.Blue.ToArgb(), picture.GetPixel(200, 50).ToArgb());
+                Assert.Equal(Color.White.ToArgb(), picture.GetPixel(120, 130).ToArgb());
+                Assert.Equal(Color.White.ToArgb(), picture.GetPixel(280, 130).ToArgb());
             }
             File.Delete(stFile);
         }
