@@ -74,6 +74,30 @@ namespace ElreVia.Tests.IntegratedVisu
             Assert.Equal(0, Dark(host, 113, 71, 90, 17));
         }
 
+        [Fact]
+        public void ADragSelectsCharactersOfARowWhichAreDrawnSelectedAndDeleteRemovesThem()
+        {
+            VisualizationHost host = new VisualizationHost();
+            G.__GlobalContext context = (G.__GlobalContext)host.GlobalContext;
+            host.Variables[VARIABLE] = "abcd\nef";
+            Editor(host, context);
+            // A drag over the first row from column 1 to column 3 (characters 10 wide here): "bc".
+            host.PostPointer(VisualizationHost.EventMouseDown, 115, 60);
+            host.RunCycle();
+            host.PostPointer(VisualizationHost.EventMouseMove, 135, 60);
+            host.RunCycle();
+            host.PostPointer(VisualizationHost.EventMouseUp, 135, 60);
+            for (int i = 0; i < 3; i++)
+                host.RunCycle();
+            // "bc" is drawn on the selection's background, "a" and "d" beside it are not.
+            Assert.True(Selected(host, 111, 53, 18, 14) > 200);
+            Assert.Equal(0, Selected(host, 102, 53, 8, 14) + Selected(host, 131, 53, 8, 14));
+            host.PostKey(true, 46, false, false);
+            for (int i = 0; i < 3; i++)
+                host.RunCycle();
+            Assert.Equal("ad\nef", host.Variables[VARIABLE]);
+        }
+
         private static G.visuelemtexteditor.TextEditorElement Editor(VisualizationHost host, G.__GlobalContext context)
         {
             G.visuelemtexteditor.TextEditorElement editor = (G.visuelemtexteditor.TextEditorElement)new __VisuElementFactory().CreateElement("visufbelemtexteditor", context);
@@ -89,6 +113,17 @@ namespace ElreVia.Tests.IntegratedVisu
             for (int i = 0; i < 5; i++)
                 host.RunCycle();
             return editor;
+        }
+
+        // The count of the selection's background pixels (blue, not grey) in the rectangle.
+        private static int Selected(VisualizationHost host, int nX, int nY, int nWidth, int nHeight)
+        {
+            int nCount = 0;
+            for (int x = nX; x < nX + nWidth; x++)
+                for (int y = nY; y < nY + nHeight; y++)
+                    if (host.Picture.GetPixel(x, y).B > host.Picture.GetPixel(x, y).R + 40)
+                        nCount++;
+            return nCount;
         }
 
         // The count of dark pixels (text) in the rectangle.

@@ -1709,6 +1709,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
                     state.RangeEnd = (caretOffset & 4294967295);
                 }
             }
+            // The mark of a caret move is taken once: a drag's release keeps its selection.
+            state.IsInsertMode = false;
             // Final rule: the caret is always one end of the selection; if it is not, the
             // selection collapses onto it.
             if (!((caretOffset == state.RangeStart) | (caretOffset == state.RangeEnd)))
@@ -1948,7 +1950,17 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
                     short length = this.GetLineLength(row, false, GlobalContext);
                     char[] text = new char[length + 1];
                     System.Array.Copy(textBuffer.Data, lineIndex.GetValueAt(row, GlobalContext), text, 0, length);
-                    this.DrawLineWithCaret(row, this.SkipChars(text, this.GetFirstVisibleColumn(GlobalContext), GlobalContext), rowArea, colors, textColor, look, Temp.Visuelembase.Commands.IsPaused, (short)(0), GlobalContext);
+                    text = this.SkipChars(text, this.GetFirstVisibleColumn(GlobalContext), GlobalContext);
+                    ShortWrapper selectionMode = new ShortWrapper((short)(0)), selectionStart = new ShortWrapper((short)(0)), selectionEnd = new ShortWrapper((short)(0));
+                    this.GetSelectionBounds(row, (short)(length - this.GetFirstVisibleColumn(GlobalContext)), selectionMode, selectionStart, selectionEnd, GlobalContext);
+                    if (2 == selectionMode.value)
+                        this.DrawLineWithSelection(row, text, rowArea, colors, textColor, look, Temp.Visuelembase.Commands.IsPaused, selectionStart.value, selectionEnd.value, GlobalContext);
+                    else if (3 == selectionMode.value)
+                        this.DrawLineWithLeadingSelection(row, text, rowArea, colors, textColor, look, Temp.Visuelembase.Commands.IsPaused, selectionEnd.value, GlobalContext);
+                    else if (4 == selectionMode.value)
+                        this.DrawLineWithTrailingSelection(row, text, rowArea, colors, textColor, look, Temp.Visuelembase.Commands.IsPaused, selectionStart.value, GlobalContext);
+                    else
+                        this.DrawLineWithCaret(row, text, rowArea, colors, textColor, look, Temp.Visuelembase.Commands.IsPaused, selectionMode.value, GlobalContext);
                 }
             }
             // Caret blink: the visible flag toggles when more than 500 ms of TickCount have passed
@@ -2760,10 +2772,22 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
             InsertText(new __IecString(7, "prvFind"), errorCode, action, GlobalContext);
         }
 
+        /// <summary>
+        /// Removes the selection (RangeStart to RangeEnd) from the buffer: the caret is put at
+        /// offset (the selection's start), RemoveChars removes the selection's length there and the
+        /// selection collapses onto the caret. False when nothing is selected.
+        /// </summary>
         public virtual bool DeleteSelection(long offset, IGlobalContext GlobalContext)
         {
             bool result;
-            result = false;
+            result = state.RangeStart != state.RangeEnd;
+            if (result)
+            {
+                state.SelectionStartRow = FindLine(offset, true, GlobalContext);
+                SetCaretColumn((short)(GetColumnInLine(offset, state.SelectionStartRow, GlobalContext) - GetFirstVisibleColumn(GlobalContext)), GlobalContext);
+                RemoveChars(null, 0, (short)(state.RangeEnd - state.RangeStart), GlobalContext);
+                state.RangeStart = state.RangeEnd = state.RangeLength = offset;
+            }
             return result;
         }
 
@@ -2782,6 +2806,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
         /// </summary>
         public virtual void HandleCharacter(long key, IGlobalContext GlobalContext)
         {
+            this.DeleteSelection(state.RangeStart, GlobalContext);
             this.InsertChars(new char[] { (char)key }, 1, (short)(1), GlobalContext);
             this.HandleNavigationKey(39, true, GlobalContext);
             this.WriteBack(GlobalContext);
@@ -2791,8 +2816,24 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
         {
         }
 
+        /// <summary>
+        /// Where the selection (RangeStart to RangeEnd) lies in the row of the given length, in the
+        /// row's visible columns: selectionMode 0 none, 1 the whole row (DrawLineWithCaret's
+        /// selected mode), 2 inside it (DrawLineWithSelection), 3 from before it to selectionEnd
+        /// (DrawLineWithLeadingSelection), 4 from selectionStart past its end
+        /// (DrawLineWithTrailingSelection).
+        /// </summary>
         public virtual void GetSelectionBounds(short row, short length, ShortWrapper selectionMode, ShortWrapper selectionStart, ShortWrapper selectionEnd, IGlobalContext GlobalContext)
         {
+            long rowStart = lineIndex.GetValueAt(row, GlobalContext) + GetFirstVisibleColumn(GlobalContext);
+            selectionStart.value = (short)(state.RangeStart - rowStart);
+            selectionEnd.value = (short)(state.RangeEnd - rowStart);
+            if (state.RangeStart == state.RangeEnd || state.RangeEnd <= rowStart || rowStart + length < state.RangeStart)
+                selectionMode.value = 0;
+            else if (state.RangeStart <= rowStart)
+                selectionMode.value = (short)(rowStart + length < state.RangeEnd ? 1 : 3);
+            else
+                selectionMode.value = (short)(rowStart + length < state.RangeEnd ? 4 : 2);
         }
 
         public virtual void ScrollUpOneLine(IGlobalContext GlobalContext)
@@ -2875,6 +2916,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
                 textBuffer.Data = (text + "\0").ToCharArray();
                 textBuffer.EndOffset = text.Length;
                 lineIndex.SetText(textBuffer.Data, GlobalContext);
+                // One buffer unit per character: the matcher's code 1, by which caret offsets and columns are scaled.
+                textMatcher.SetState(1, GlobalContext);
                 state.Elapsed = 0;
                 state.IsRunning = true;
             }
@@ -3726,7 +3769,11 @@ linesRead;
                 {
                     // Backspace (8) moves the caret back as Left does and removes the character there,
                     // but not at the text's start; Delete (46) removes the one at the caret.
-                    if (46 == visuEvent.Flags || 0 < lineIndex.GetValueAt(state.SelectionStartRow, GlobalContext) + GetFirstVisibleColumn(GlobalContext) + state.SelectionStartColumn)
+                    if (this.DeleteSelection(state.RangeStart, GlobalContext))
+                    {
+                        this.WriteBack(GlobalContext);
+                    }
+                    else if (46 == visuEvent.Flags || 0 < lineIndex.GetValueAt(state.SelectionStartRow, GlobalContext) + GetFirstVisibleColumn(GlobalContext) + state.SelectionStartColumn)
                     {
                         if (8 == visuEvent.Flags)
                         {
