@@ -98,6 +98,24 @@ namespace ElreVia.Tests.IntegratedVisu
             Assert.Equal("ad\nef", host.Variables[VARIABLE]);
         }
 
+        [Fact]
+        public void ADragOverTwoRowsDrawsTheFullySelectedRowsTextOnTheSelectionBackground()
+        {
+            VisualizationHost host = new VisualizationHost();
+            G.__GlobalContext context = (G.__GlobalContext)host.GlobalContext;
+            host.Variables[VARIABLE] = "abcd\nefgh";
+            Editor(host, context);
+            // A drag from row 0 column 0 to row 1 column 2: row 0 is selected whole, row 1 up to "ef".
+            host.PostPointer(VisualizationHost.EventMouseDown, 105, 60);
+            host.RunCycle();
+            host.PostPointer(VisualizationHost.EventMouseMove, 125, 75);
+            host.RunCycle();
+            host.PostPointer(VisualizationHost.EventMouseUp, 125, 75);
+            for (int i = 0; i < 3; i++)
+                host.RunCycle();
+            Assert.True(Selected(host, 101, 53, 38, 14) > 300);
+        }
+
         private static G.visuelemtexteditor.TextEditorElement Editor(VisualizationHost host, G.__GlobalContext context)
         {
             G.visuelemtexteditor.TextEditorElement editor = (G.visuelemtexteditor.TextEditorElement)new __VisuElementFactory().CreateElement("visufbelemtexteditor", context);

@@ -440,7 +440,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
         /// <summary>The region as an element frame (old rv), always closed and clipped.</summary>
         public virtual bool DrawElementFrame(ChildSlots region, short lineWidth, ElementLook look, FilledColorScheme colors, ClientData2 clientData, RenderTarget target, IGlobalContext GlobalContext)
         {
-            return WriteShape(CommandFrame, GetRegionOffset(region, GlobalContext).Items, 4, lineWidth, look, colors, true, true, target, GlobalContext);
+            return WriteShape(CommandRectangle, GetRegionOffset(region, GlobalContext).Items, 4, lineWidth, look, colors, true, true, target, GlobalContext);
         }
 
         /// <summary>The polygon's first Count points (old qx); closed joins the last to the first.</summary>
