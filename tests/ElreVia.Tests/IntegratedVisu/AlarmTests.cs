@@ -153,6 +153,34 @@ namespace ElreVia.Tests.IntegratedVisu
             Assert.True(HasText(host.Picture, new Rectangle(100, 22, 140, 26)));
         }
 
+        [Fact]
+        public void TheStateColumnDrawsTheRaisedAlarmsState()
+        {
+            VisualizationHost host = new VisualizationHost();
+            G.__GlobalContext context = (G.__GlobalContext)host.GlobalContext;
+            AlarmTableCall alarms = new AlarmTableCall(context);
+            G.visuelemsalarm.AlarmTableElement table = Table(context, alarms);
+            // A state column (10) at 360..460 beside the message.
+            G.visuelemsalarm.AlarmTableHeaderColumn state = (G.visuelemsalarm.AlarmTableHeaderColumn)new __PublicObjectFactory().CreateInstance("visufbalarmtablecolumn", context);
+            state.SetValueGeneric("width", 100);
+            state.SetValueGeneric("datatype", 10);
+            state.SetValueGeneric("selected", true);
+            table.ItemCollection.Columns = new[] { table.ItemCollection.Columns[0], state };
+            table.ItemCollection.SelectedIndex = 2;
+            table.Position.Extra1 = 500;
+            ElementPage page = new ElementPage("Page", context);
+            page.Add(table, context);
+            page.Register(context);
+            for (int i = 0; i < 3; i++)
+                host.RunCycle();
+            Rectangle stateCell = new Rectangle(362, 42, 96, 16);
+            Assert.False(HasText(host.Picture, stateCell));
+            alarms.Raise(1, "Pump 1 overheated", 1000);
+            for (int i = 0; i < 3; i++)
+                host.RunCycle();
+            Assert.True(HasText(host.Picture, stateCell));
+        }
+
         private static bool HasText(Bitmap picture, Rectangle area)
         {
             for (int x = area.Left; x < area.Right; x++)
