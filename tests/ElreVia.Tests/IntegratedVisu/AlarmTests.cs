@@ -181,6 +181,51 @@ namespace ElreVia.Tests.IntegratedVisu
             Assert.True(HasText(host.Picture, stateCell));
         }
 
+        [Fact]
+        public void TheActivationTimeColumnDrawsTheAlarmsTime()
+        {
+            // The time cell (460..600) beside the state cell (360..460): not the state's text, and another for another time.
+            string[] early = StateAndTimeCells(1000), later = StateAndTimeCells(7201000);
+            Assert.Contains('1', early[1]);
+            Assert.NotEqual(early[0], early[1]);
+            Assert.NotEqual(early[1], later[1]);
+        }
+
+        private static string[] StateAndTimeCells(long time)
+        {
+            VisualizationHost host = new VisualizationHost();
+            G.__GlobalContext context = (G.__GlobalContext)host.GlobalContext;
+            AlarmTableCall alarms = new AlarmTableCall(context);
+            alarms.Raise(1, "Pump 1 overheated", time);
+            G.visuelemsalarm.AlarmTableElement table = Table(context, alarms);
+            G.visuelemsalarm.AlarmTableHeaderColumn state = (G.visuelemsalarm.AlarmTableHeaderColumn)new __PublicObjectFactory().CreateInstance("visufbalarmtablecolumn", context);
+            state.SetValueGeneric("width", 100);
+            state.SetValueGeneric("datatype", 10);
+            state.SetValueGeneric("selected", true);
+            G.visuelemsalarm.AlarmTableHeaderColumn active = (G.visuelemsalarm.AlarmTableHeaderColumn)new __PublicObjectFactory().CreateInstance("visufbalarmtablecolumn", context);
+            active.SetValueGeneric("width", 140);
+            active.SetValueGeneric("datatype", 2);
+            active.SetValueGeneric("selected", true);
+            table.ItemCollection.Columns = new[] { table.ItemCollection.Columns[0], state, active };
+            table.ItemCollection.SelectedIndex = 3;
+            table.Position.Extra1 = 640;
+            ElementPage page = new ElementPage("Page", context);
+            page.Add(table, context);
+            page.Register(context);
+            for (int i = 0; i < 3; i++)
+                host.RunCycle();
+            return new[] { Dark(host.Picture, new Rectangle(362, 42, 96, 16)), Dark(host.Picture, new Rectangle(462, 42, 96, 16)) };
+        }
+
+        private static string Dark(Bitmap picture, Rectangle area)
+        {
+            System.Text.StringBuilder dark = new System.Text.StringBuilder();
+            for (int x = area.Left; x < area.Right; x++)
+                for (int y = area.Top; y < area.Bottom; y++)
+                    dark.Append(picture.GetPixel(x, y).GetBrightness() < 0.3f ? '1' : '0');
+            return dark.ToString();
+        }
+
         private static bool HasText(Bitmap picture, Rectangle area)
         {
             for (int x = area.Left; x < area.Right; x++)

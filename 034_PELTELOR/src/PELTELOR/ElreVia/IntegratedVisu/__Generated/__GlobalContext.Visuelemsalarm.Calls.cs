@@ -23,12 +23,20 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 		public partial class __Alarmmanager
 		{
 			/// <summary>
-			/// Told an alarm that an alarm element raises (old name wwe; AlarmElement.7's RaiseAlarm, the one caller,
-			/// hands it the alarm id, the message text, its caption and its display text, and returns false
-			/// whatever happens). No line shows where the alarm goes: it changes nothing.
+			/// An alarm's time stamp as text into the buffer (old name wwe; AlarmElement.3's GetDisplayText hands it,
+			/// through AlarmElement.7's RaiseAlarm, the time stamp of a time column (last, active, inactive, acknowledged)
+			/// and the buffer whose text it then draws, where the other generations call swy/gqe(time stamp, buffer)),
+			/// with the element's two translated texts, its date and time formats: the manager's DateFormatter and
+			/// TimeFormatter (Messages) on them, or on the manager's DateFormat/TimeFormat where they are empty, as the
+			/// trend's labels take the high-resolution time (milliseconds since 1970), date, a space, time.
 			/// </summary>
-			public void wwe(long alarmId, PELTELOR.ElreVia.VisuInterfaceExtensions.StringUtils.ICharBufferString text, __Predefined.__IecString caption, __Predefined.__IecString displayText, IGlobalContext GlobalContext)
+			public void wwe(long timestamp, PELTELOR.ElreVia.VisuInterfaceExtensions.StringUtils.ICharBufferString text, __Predefined.__IecString caption, __Predefined.__IecString displayText, IGlobalContext GlobalContext)
 			{
+				PELTELOR.ElreVia.IntegratedVisu.__Generated.systimertc.SystemTimeDateValues date = new PELTELOR.ElreVia.IntegratedVisu.__Generated.systimertc.SystemTimeDateValues(GlobalContext);
+				((__GlobalContext) GlobalContext).Visufplot.VisuFctConvertHighResToDate(timestamp, date, GlobalContext);
+				Messages.Converter.ParsePattern(caption.GetString().Length > 0 ? caption : Messages.DateFormat, GlobalContext);
+				Messages.Buffer.SetFormat(displayText.GetString().Length > 0 ? displayText : Messages.TimeFormat, GlobalContext);
+				text.FromString(Messages.Converter.FormatDateTime(date, GlobalContext).GetString() + " " + Messages.Buffer.FormatTime(date, 0, GlobalContext).GetString(), GlobalContext);
 			}
 		}
 	}
