@@ -82,20 +82,20 @@ namespace ElreVia.VisualEditorCommands
                 IVisualElementIEC element = new __VisuElementFactory().CreateElement(elem.TypeName.ToLowerInvariant(), context);
                 if (element == null)
                     throw new ArgumentException("The visualisation runtime has no element of the type '" + elem.TypeName + "' (" + elem.InstanceName + ").");
-                element.GetType().GetMethod("SetValuesGeneric").Invoke(element, new object[] { new Hashtable {
-                    { 1649127785L, elem.Rect.X }, { 357335551L, elem.Rect.Y }, { 2422045748L, elem.Rect.Width }, { 2134141914L, elem.Rect.Height } } });
+                SetValuesGeneric(element, new Hashtable {
+                    { 1649127785L, elem.Rect.X }, { 357335551L, elem.Rect.Y }, { 2422045748L, elem.Rect.Width }, { 2134141914L, elem.Rect.Height } });
                 // The host's side of the elements that call it, one for each element under its complex element call id: the
                 // alarm table and banner their alarm table call (no alarm raised), the XY chart its data provider with a Y axis
                 // and the X axis (last), as 138's code generation gives every chart (XY_ERR_NoAxesX/Y without them), in the
                 // axis settings' default range 0..100, and no curve.
                 if (element is PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm.AlarmElement)
-                    element.GetType().GetMethod("SetValuesGeneric").Invoke(element, new object[] { new Hashtable { { 3096880908L, new AlarmTableCall(context) } } });
+                    SetValuesGeneric(element, new Hashtable { { 3096880908L, new AlarmTableCall(context) } });
                 if (element is PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart.XYChartElement)
                 {
                     XYChartDataProvider provider = new XYChartDataProvider(variables, context);
                     provider.AddAxis("", 0, 100, context);
                     provider.AddAxis("", 0, 100, context);
-                    element.GetType().GetMethod("SetValuesGeneric").Invoke(element, new object[] { new Hashtable { { 1147327394L, provider } } });
+                    SetValuesGeneric(element, new Hashtable { { 1147327394L, provider } });
                 }
                 // The trace and the trend the program's own trace call (100's TraceComplexElementCall, by its TypeGuid) under
                 // their Trace id, with the host's parameters as `visu trace` gives them.
@@ -103,7 +103,7 @@ namespace ElreVia.VisualEditorCommands
                 {
                     IComplexElementCall call = (IComplexElementCall)ComponentManager.Singleton.CreateInstance(VisuTraceCommand.TRACE_COMPLEX_ELEMENT_CALL);
                     ((IComplexElementCallInitialized)call).Initialize(new VisuTraceCommand.TraceHost(elem, vo.MetaObject.ParentObjectGuid));
-                    element.GetType().GetMethod("SetValuesGeneric").Invoke(element, new object[] { new Hashtable { { 4036688549L, call } } });
+                    SetValuesGeneric(element, new Hashtable { { 4036688549L, call } });
                 }
                 PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems.VisualElement simple = element as PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems.VisualElement;
                 if (simple != null)
@@ -123,24 +123,33 @@ namespace ElreVia.VisualEditorCommands
                 if (line != null)
                 {
                     System.Drawing.Point[] points = elem.Points.Length == 2 ? elem.Points : new[] { elem.Rect.Location, new System.Drawing.Point(elem.Rect.Right, elem.Rect.Bottom) };
-                    line.PointData.Points = points.Select(p => new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(context) { X = (short)p.X, Y = (short)p.Y }).ToArray();
+                    line.PointData.Points = ToVisuPoints(points, context);
                     line.PointData.Count = 2;
                 }
                 // A polygon (one class for its types polygon, polyline and Bezier) holds its points in its point list: the
                 // element's own points and their count, through its ids.
                 if (element is PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems.VisualElement2)
-                    element.GetType().GetMethod("SetValuesGeneric").Invoke(element, new object[] { new Hashtable {
-                        { 1602607585L, elem.Points.Select(p => new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(context) { X = (short)p.X, Y = (short)p.Y }).ToArray() },
-                        { 2567711679L, (short)elem.Points.Length } } });
+                    SetValuesGeneric(element, new Hashtable { { 1602607585L, ToVisuPoints(elem.Points, context) }, { 2567711679L, (short)elem.Points.Length } });
                 Hashtable values = new Hashtable();
                 long lId;
                 foreach (DictionaryEntry member in elem.InterfaceAssignments)
                     if (long.TryParse((string)member.Key, out lId))
                         values[lId] = ((string)member.Value).Trim('\'');
-                element.GetType().GetMethod("SetValuesGeneric")?.Invoke(element, new object[] { values });
+                SetValuesGeneric(element, values);
                 page.Add(element, context);
             }
             page.Register(context);
+        }
+
+        /// <summary>Hands values to a generated element by their ids (each element class declares its own SetValuesGeneric).</summary>
+        private static void SetValuesGeneric(IVisualElementIEC element, Hashtable values)
+        {
+            element.GetType().GetMethod("SetValuesGeneric").Invoke(element, new object[] { values });
+        }
+
+        private static PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint[] ToVisuPoints(System.Drawing.Point[] points, __GlobalContext context)
+        {
+            return points.Select(p => new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(context) { X = (short)p.X, Y = (short)p.Y }).ToArray();
         }
 
         /// <summary>A DWORD constant, decimal or IEC hexadecimal (16#...).</summary>
