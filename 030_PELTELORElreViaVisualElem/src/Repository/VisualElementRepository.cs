@@ -17,7 +17,22 @@ namespace PELTELOR.ElreVia.VisualElemRepository
         {
             "Rectangle", "RoundRect", "Ellipse", "Line", "Polygon", "Polyline", "Bezier", "Image", "Label", "Button",
             "TextField", "Lamp", "Switch", "Meter", "BarDisplay", "Slider", "Frame", "Table", "Trace", "Trend", "XYChart",
-            "AlarmTable", "Group"
+            "AlarmTable", "Group",
+            // The library's element blocks, by the type names that the generated element factory (034's __VisuElementFactory)
+            // makes them from: the offline renderer paints them by running their code.
+            "visufbframe", "visufbelemsimple", "visufbelempolygon", "visufbgroup", "visufbelemline", "visufbelembutton",
+            "visufbelemimage", "visufbtabcontrol", "visufbelempie", "visufbgroupbox", "visufbelembardisplay",
+            "visufbelembardisplayimage", "visufbelemmeter90", "visufbelemmeter180", "visufbelemmeter360", "visufbelemmeter",
+            "visufbelempotentiometer360", "visufbelempotentiometer", "visufbhistogram", "visufbelemdipswitch", "visufbelemlamp",
+            "visufbelempowerswitch", "visufbelempushswitch", "visufbelempushswitchled", "visufbelemrockerswitch",
+            "visufbelemrotaryswitch", "visufbimageswitcher", "visufbwaitingcube", "visufbwaitingflower", "visufbelemtable",
+            "visufbelemscrollbar", "visufbelemtextfield", "visufbcheckbox", "visufblabel", "visufbprogressbar",
+            "visufbradiobutton", "visufbcomboboxinteger", "visufbelemslider", "visufbelemspincontrol",
+            "visufbeleminvisibleinput", "visufbcomboboxarray", "visufbelemtexteditor", "visufbelemruntimetrace",
+            "visufbelemtrend", "visufbelemlegenddisplayer", "visufbnativeelement", "visufbwebbrowser", "visufbelemalarmtable",
+            "visufbelemalarmbanner", "visufbcamdisplayer", "visufb3dpathviewelement", "visufbanalogclockelement",
+            "visufbelemdaterangeselector", "visufbelemtimeselector", "visufbcalendarelement", "visufbdatetimepicker",
+            "visufbelemxychart"
         };
 
         public virtual IVisualElementInformation FindInstalledElement(string stTypeName)

@@ -73,13 +73,17 @@ namespace ElreVia.VisualEditorCommands
                 "Ran " + nCycles + " cycles of the visualisation, drew " + nDrawn + " paint commands into '" + arguments[2] + "'.", Severity.Text));
         }
 
-        /// <summary>The converter's page of the visualisation's elements, registered with the visu manager.</summary>
-        private static void RegisterPage(IVisualObject vo, string stName, __GlobalContext context, IDictionary<string, object> variables)
+        /// <summary>The converter's page of the visualisation's elements, registered with the visu manager. The visual editor's
+        /// offline painter (GeneratedAssemblyBasedOfflinePainter, which reaches it by name: this assembly references the
+        /// editor's) registers a page of one element (only): false when the factory makes no element of its type.</summary>
+        public static bool RegisterPage(IVisualObject vo, string stName, __GlobalContext context, IDictionary<string, object> variables, GenericVisualElem only = null)
         {
             ElementPage page = new ElementPage(stName, context);
-            foreach (GenericVisualElem elem in vo.VisualElemList.OfType<GenericVisualElem>())
+            foreach (GenericVisualElem elem in only != null ? new[] { only } : vo.VisualElemList.OfType<GenericVisualElem>())
             {
                 IVisualElementIEC element = new __VisuElementFactory().CreateElement(elem.TypeName.ToLowerInvariant(), context);
+                if (element == null && only != null)
+                    return false;
                 if (element == null)
                     throw new ArgumentException("The visualisation runtime has no element of the type '" + elem.TypeName + "' (" + elem.InstanceName + ").");
                 SetValuesGeneric(element, new Hashtable {
@@ -139,6 +143,7 @@ namespace ElreVia.VisualEditorCommands
                 page.Add(element, context);
             }
             page.Register(context);
+            return true;
         }
 
         /// <summary>Hands values to a generated element by their ids (each element class declares its own SetValuesGeneric).</summary>

@@ -67,6 +67,19 @@ namespace ElreVia.Tests.VisualEditor
         }
 
         [Fact]
+        public void AnElementOfTheLibraryIsPaintedAsItsGeneratedCodeDrawsIt()
+        {
+            Ide.Start();
+            string stApp = Ide.Unique("App");
+            Host.Batch("object add Application " + stApp);
+            FrameSelectionTests.AddVisu(stApp, "Main");
+            Host.Batch("visu element " + stApp + "/Main VisuFbElemSimple R1 10 10 120 60");
+            Host.Batch("visu property " + stApp + "/Main R1 FillColor 16#FFFF0000");
+
+            Assert.Equal(Color.Red.ToArgb(), Preview(stApp + "/Main", new Point(40, 40)).ToArgb());
+        }
+
+        [Fact]
         public void TheBackgroundTakesTheColourOfTheStyleThatTheManagerNamesWhileItIsInstalled()
         {
             Ide.Start();
