@@ -116,6 +116,54 @@ namespace ElreVia.Tests.IntegratedVisu
             Assert.True(Selected(host, 101, 53, 38, 14) > 300);
         }
 
+        [Fact]
+        public void DownOnTheLastVisibleRowScrollsALongerTextByARow()
+        {
+            VisualizationHost host = new VisualizationHost();
+            G.__GlobalContext context = (G.__GlobalContext)host.GlobalContext;
+            host.Variables[VARIABLE] = "L0\nL1\nL2\nL3\nL4\nL5\nL6\nL7\nL8\nL9\nL10\nL11";
+            Editor(host, context);
+            // Nine rows (19 high here) fit above the horizontal bar: a click on the last one, then Down (40).
+            host.PostPointer(VisualizationHost.EventMouseDown, 115, 212);
+            host.RunCycle();
+            host.PostPointer(VisualizationHost.EventMouseUp, 115, 212);
+            host.RunCycle();
+            host.PostKey(true, 40, false, false);
+            for (int i = 0; i < 3; i++)
+                host.RunCycle();
+            host.Picture.Save("/tmp/te19/scrolled.png");
+            // The first row now shows the text's second line: a character typed after its first one goes there.
+            host.PostPointer(VisualizationHost.EventMouseDown, 115, 60);
+            host.RunCycle();
+            host.PostPointer(VisualizationHost.EventMouseUp, 115, 60);
+            host.RunCycle();
+            host.PostKeyText('X');
+            for (int i = 0; i < 3; i++)
+                host.RunCycle();
+            Assert.Equal("L0\nLX1\nL2\nL3\nL4\nL5\nL6\nL7\nL8\nL9\nL10\nL11", host.Variables[VARIABLE]);
+        }
+
+        [Fact]
+        public void AChangeOfTheVariableIsDrawnFromTheRowsOfTheNewText()
+        {
+            VisualizationHost host = new VisualizationHost();
+            G.__GlobalContext context = (G.__GlobalContext)host.GlobalContext;
+            host.Variables[VARIABLE] = "ab\ncd";
+            Editor(host, context);
+            // The caret after the second row's first character; then the controller puts a character before the text.
+            host.PostPointer(VisualizationHost.EventMouseDown, 115, 78);
+            host.RunCycle();
+            host.PostPointer(VisualizationHost.EventMouseUp, 115, 78);
+            host.RunCycle();
+            host.Variables[VARIABLE] = "Qab\ncd";
+            for (int i = 0; i < 3; i++)
+                host.RunCycle();
+            // The first row holds three characters (10 wide here), the second two.
+            Assert.True(Dark(host, 122, 52, 8, 17) > 5);
+            Assert.True(Dark(host, 112, 71, 8, 17) > 5);
+            Assert.Equal(0, Dark(host, 123, 71, 80, 17));
+        }
+
         private static G.visuelemtexteditor.TextEditorElement Editor(VisualizationHost host, G.__GlobalContext context)
         {
             G.visuelemtexteditor.TextEditorElement editor = (G.visuelemtexteditor.TextEditorElement)new __VisuElementFactory().CreateElement("visufbelemtexteditor", context);

@@ -1088,7 +1088,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
 
         /// <summary>
         /// Reads up to lineCount rows of the buffer from offset: each row's start offset into the
-        /// line index, rows split at the new-line character. state.Start is the count read.
+        /// line index, rows split at the new-line character (lineIndex.Length is the count read).
+        /// state.Start is the text's line count (CountLines), which also sets the vertical range (SetMaxLength).
         /// </summary>
         public virtual bool ReadLines(long offset, short lineCount, LongWrapper linesRead, IGlobalContext GlobalContext)
         {
@@ -1109,7 +1110,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
             }
             lineIndex.Length = row;
             lineIndex.SetLastUsedIndex((short)(row - 1), GlobalContext);
-            state.Start = row;
+            LongWrapper lines = new LongWrapper(0);
+            this.CountLines(textBuffer.Data, lines, GlobalContext);
+            state.Start = lines.value;
+            this.SetMaxLength(lines.value, GlobalContext);
             linesRead.value = row;
             result = (0 < row);
             return result;
@@ -1476,7 +1480,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
             __GlobalContext Temp = (__GlobalContext)GlobalContext;
             short result;
             result = 0;
-            if (0 <= row && row < state.Start)
+            if (0 <= row && row < lineIndex.Length)
             {
                 long start = lineIndex.GetValueAt(row, GlobalContext);
                 long end = start;
@@ -1940,7 +1944,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
                 ShortWrapper bottom = new ShortWrapper((short)(0));
                 ChildSlots textArea = this.GetTextArea(bottom, GlobalContext);
                 long textColor = font.Color;
-                for (short row = 0; row < state.Start; row++)
+                for (short row = 0; row < lineIndex.Length; row++)
                 {
                     ChildSlots rowArea = (ChildSlots)textArea.__getDeepCopy(GlobalContext);
                     rowArea.Items[Temp.Visuelembase.Constants2.CornerTopLeft].Y = __ConversionFunctions.REAL_TO_INT(textArea.Items[Temp.Visuelembase.Constants2.CornerTopLeft].Y + row * state.CharHeight);
@@ -2077,10 +2081,23 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
             return result;
         }
 
+        /// <summary>
+        /// The count of rows of the text up to its end (textBuffer.EndOffset, as ReadLines reads it): one more than its
+        /// new-line characters.
+        /// </summary>
         public virtual long CountLines(char[] text, LongWrapper lineCount, IGlobalContext GlobalContext)
         {
+            __GlobalContext Temp = (__GlobalContext)GlobalContext;
             long result;
-            result = 0;
+            result = 1;
+            for (long i = 0; i < textBuffer.EndOffset; i++)
+            {
+                if (text[i] == Temp.Visuelemtexteditor.TextEditorDefaults.NewLineCharacter)
+                {
+                    result++;
+                }
+            }
+            lineCount.value = result;
             return result;
         }
 
@@ -2850,6 +2867,18 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
             {
                 offset = ((offset - lineLength) & 4294967295);
             }
+            // The previous row starts after the last new-line before the one that ends it, not before offset (a row is
+            // at most maxLineLength long); the rows are read from there.
+            long start = state.Elapsed - 1;
+            while (offset < start && textBuffer.Data[start - 1] != ((__GlobalContext)GlobalContext).Visuelemtexteditor.TextEditorDefaults.NewLineCharacter)
+            {
+                start--;
+            }
+            if (0 <= start)
+            {
+                state.Elapsed = start;
+                this.ReadLines(state.Elapsed, state.TabWidth, new LongWrapper(0), GlobalContext);
+            }
         }
 
         public virtual void GoToCaret(IGlobalContext GlobalContext)
@@ -2918,7 +2947,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
                 lineIndex.SetText(textBuffer.Data, GlobalContext);
                 // One buffer unit per character: the matcher's code 1, by which caret offsets and columns are scaled.
                 textMatcher.SetState(1, GlobalContext);
-                state.Elapsed = 0;
+                // The rows are read again from the view's first row (FirstVisibleRow), which a scroll may have moved, at
+                // once: a row start of the old text may lie past a new-line of the new one (a row of no characters).
+                state.Elapsed = this.AdvanceLines(0, state.FirstVisibleRow, GlobalContext);
+                this.ReadLines(state.Elapsed, state.TabWidth, new LongWrapper(0), GlobalContext);
                 state.IsRunning = true;
             }
         }
@@ -3298,10 +3330,22 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
             }
         }
 
+        /// <summary>
+        /// The offset of the row count rows after the one at offset (at most the text's end).
+        /// </summary>
         public virtual long AdvanceLines(long offset, int count, IGlobalContext GlobalContext)
         {
+            __GlobalContext Temp = (__GlobalContext)GlobalContext;
             long result;
-            result = 0;
+            result = offset;
+            while (0 < count && result < textBuffer.EndOffset)
+            {
+                if (textBuffer.Data[result] == Temp.Visuelemtexteditor.TextEditorDefaults.NewLineCharacter)
+                {
+                    count--;
+                }
+                result++;
+            }
             return result;
         }
 
