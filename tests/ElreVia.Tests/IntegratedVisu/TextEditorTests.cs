@@ -131,7 +131,6 @@ namespace ElreVia.Tests.IntegratedVisu
             host.PostKey(true, 40, false, false);
             for (int i = 0; i < 3; i++)
                 host.RunCycle();
-            host.Picture.Save("/tmp/te19/scrolled.png");
             // The first row now shows the text's second line: a character typed after its first one goes there.
             host.PostPointer(VisualizationHost.EventMouseDown, 115, 60);
             host.RunCycle();
