@@ -6,7 +6,7 @@
 // rectangle (X, Y, width and height through its SetValuesGeneric ids, as the converter's page sets them; a line also its
 // two points, a polygon its points) and given the members set on it that map plainly onto the simple element's fields (m_StaticType,
 // FillColor, FrameColor, Text); an alarm table or banner gets its own alarm table call, an XY chart its own data provider,
-// a trace or trend its own trace call (100's, as "visu trace" makes it); members named by a value id of the generated
+// a trace or trend its own trace manager (TraceManagerCall) of its trace object's record; members named by a value id of the generated
 // element (SetValuesGeneric's keys, e.g. an image element's image 3332245745) go to it under that id. The host's image
 // pool gets the images of the project's image pools by their ids.
 using System;
@@ -22,6 +22,8 @@ using PELTELOR.ElreVia.Core.Messages;
 using PELTELOR.ElreVia.Core.Objects;
 using PELTELOR.ElreVia.Core.Visualization;
 using PELTELOR.ElreVia.ImagePool;
+using PELTELOR.ElreVia.TraceObject;
+using PELTELOR.ElreVia.VisuElementImplementationExtensions;
 using PELTELOR.ElreVia.IntegratedVisu.__Generated;
 using PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined;
 using PELTELOR.ElreVia.IntegratedVisu.__Generated.__PublicAccess;
@@ -34,6 +36,8 @@ namespace ElreVia.VisualEditorCommands
     [TypeGuid("{730D698D-6C71-4D15-8983-9CB8D3EBE8EA}")]
     public class RunVisualizationCommand : BatchOnlyCommand
     {
+        private static readonly Guid TRACE_COMPLEX_ELEMENT_CALL_DELEGATE = new Guid("{6C0E5B1D-93A4-4F7E-B2D8-4E1A7C3F9B26}");
+
         public override string[] BatchCommand => new[] { "visu", "run" };
 
         public override string Name => "Run visualisation";
@@ -97,13 +101,14 @@ namespace ElreVia.VisualEditorCommands
                     provider.AddAxis("", 0, 100, context);
                     SetValuesGeneric(element, new Hashtable { { 1147327394L, provider } });
                 }
-                // The trace and the trend the program's own trace call (100's TraceComplexElementCall, by its TypeGuid) under
-                // their Trace id, with the host's parameters as `visu trace` gives them.
+                // The trace and the trend the controller's trace manager under their Trace id, recording the variables of the
+                // record of the trace object that the element's Trace names (found as 100's call finds it; none: no variable)
+                // from the host's variables. (100's TraceComplexElementCall serves VisuFbElemTrace, which the factory does not make.)
                 if (element is PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace.TraceElement || element is PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace.TrendElement)
                 {
-                    IComplexElementCall call = (IComplexElementCall)ComponentManager.Singleton.CreateInstance(VisuTraceCommand.TRACE_COMPLEX_ELEMENT_CALL);
-                    ((IComplexElementCallInitialized)call).Initialize(new VisuTraceCommand.TraceHost(elem, vo.MetaObject.ParentObjectGuid));
-                    SetValuesGeneric(element, new Hashtable { { 4036688549L, call } });
+                    ITraceComplexElementCallDelegate access = (ITraceComplexElementCallDelegate)ComponentManager.Singleton.CreateInstance(TRACE_COMPLEX_ELEMENT_CALL_DELEGATE);
+                    ITraceObject5 trace = (ITraceObject5)access.GetTraceObject(elem, null);
+                    SetValuesGeneric(element, new Hashtable { { 4036688549L, new TraceManagerCall(trace != null ? access.GetTraceRecord(trace) : new TraceRecord(), variables) } });
                 }
                 PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems.VisualElement simple = element as PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems.VisualElement;
                 if (simple != null)

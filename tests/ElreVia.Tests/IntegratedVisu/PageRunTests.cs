@@ -114,23 +114,29 @@ namespace ElreVia.Tests.IntegratedVisu
         }
 
         [Fact]
-        public void TheTraceRunsWithTheProgramsTraceCallAndDrawsItsDiagramAtItsPlace()
+        public void TheTraceAndTheTrendRunWithTheTraceManagerAndDrawTheirDiagramsAtTheirPlaces()
         {
             Ide.Start();
-            string stApp = Ide.Unique("App"), stFile = Path.Combine(Path.GetTempPath(), stApp + ".png");
+            string stApp = Ide.Unique("App"), stFile = Path.Combine(Path.GetTempPath(), stApp + ".png"), stTrace = Ide.Unique("Trace");
             Host.Batch("object add Application " + stApp);
+            Host.Batch("object addbelow " + stApp + " Trace " + stTrace + " \"\" \"\" PLC_PRG.rLevel");
             Host.Batch("object addbelow " + stApp + " Visualization");
             Host.Batch("visu element " + stApp + "/Visualization VisuFbElemRuntimeTrace T1 100 50 400 250");
+            Host.Batch("visu element " + stApp + "/Visualization VisuFbElemTrend T2 550 50 400 250");
+            Host.Batch("visu property " + stApp + "/Visualization T2 Trace " + stTrace + ".Record");
             Host.Batch("visu run " + stApp + "/Visualization 3 " + stFile);
 
             using (Bitmap picture = new Bitmap(stFile))
             {
-                // Handed 100's trace call, the element takes its trace path and lays out its diagram: the plot area, its
+                // Handed the trace manager (no trace object: no variable), the element takes its trace path and lays out its diagram: the plot area, its
                 // Y axis at the left and its time axis at the foot, white beside the element.
                 Assert.Equal(unchecked((int)0xFFF5F5DC), picture.GetPixel(300, 175).ToArgb());
                 Assert.Equal(Color.Black.ToArgb(), picture.GetPixel(160, 175).ToArgb());
                 Assert.Equal(Color.Black.ToArgb(), picture.GetPixel(300, 294).ToArgb());
-                Assert.Equal(Color.White.ToArgb(), picture.GetPixel(550, 175).ToArgb());
+                Assert.Equal(Color.White.ToArgb(), picture.GetPixel(525, 175).ToArgb());
+                // The trend, bound to a trace of one variable and moved on by the trace manager's answers, lays out its diagram
+                // too (before: nothing; the host holds no value of the variable, so no curve).
+                Assert.Equal(unchecked((int)0xFFF5F5DC), picture.GetPixel(750, 175).ToArgb());
             }
             File.Delete(stFile);
         }
