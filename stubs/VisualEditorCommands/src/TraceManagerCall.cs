@@ -47,6 +47,7 @@ namespace ElreVia.VisualEditorCommands
         public bool ElementCall(IVisualElementIEC pVisElement, IVisualisationIEC parentVis, object callParams, IGlobalContext globalContext)
         {
             FPlotBlock plot = ((TraceElement2)pVisElement).Graph;
+            // The trend's parameter derives from the trace's, so it is told apart first.
             VisuTraceComplexElement trend = callParams as VisuTraceComplexElement;
             if (trend != null)
             {
