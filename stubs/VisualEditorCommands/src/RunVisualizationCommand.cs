@@ -7,7 +7,8 @@
 // two points, a polygon its points) and given the members set on it that map plainly onto the simple element's fields (m_StaticType,
 // FillColor, FrameColor, Text); an alarm table or banner gets its own alarm table call, an XY chart its own data provider,
 // a trace or trend its own trace call (100's, as "visu trace" makes it); members named by a value id of the generated
-// element (SetValuesGeneric's keys, e.g. an image element's image 3332245745) go to it under that id. The host's image
+// element (SetValuesGeneric's keys, e.g. an image element's image 3332245745) go to it under that id (TRUE and FALSE as a BOOL,
+// e.g. a group box's frame 394923068). The host's image
 // pool gets the images of the project's image pools by their ids.
 using System;
 using System.Collections;
@@ -132,9 +133,10 @@ namespace ElreVia.VisualEditorCommands
                     SetValuesGeneric(element, new Hashtable { { 1602607585L, ToVisuPoints(elem.Points, context) }, { 2567711679L, (short)elem.Points.Length } });
                 Hashtable values = new Hashtable();
                 long lId;
+                bool bValue;
                 foreach (DictionaryEntry member in elem.InterfaceAssignments)
                     if (long.TryParse((string)member.Key, out lId))
-                        values[lId] = ((string)member.Value).Trim('\'');
+                        values[lId] = bool.TryParse((string)member.Value, out bValue) ? (object)bValue : ((string)member.Value).Trim('\'');
                 SetValuesGeneric(element, values);
                 page.Add(element, context);
             }

@@ -46,6 +46,28 @@ namespace ElreVia.Tests.IntegratedVisu
             File.Delete(stFile);
         }
 
+        /// <summary>A member set by its value id to TRUE reaches the element as a BOOL: the group box draws its frame with its
+        /// frame flag (394923068), which it reads only as a BOOL.</summary>
+        [Fact]
+        public void AGroupBoxDrawsItsFrameWhenItsFrameFlagIsSetToTrue()
+        {
+            Ide.Start();
+            string stApp = Ide.Unique("App"), stFile = Path.Combine(Path.GetTempPath(), stApp + ".png");
+            Host.Batch("object add Application " + stApp);
+            Host.Batch("object addbelow " + stApp + " Visualization");
+            Host.Batch("visu element " + stApp + "/Visualization VisuFbGroupBox G1 100 50 200 100");
+            Host.Batch("visu property " + stApp + "/Visualization G1 394923068 TRUE");
+            Host.Batch("visu run " + stApp + "/Visualization 3 " + stFile);
+
+            using (Bitmap picture = new Bitmap(stFile))
+            {
+                // The frame's foot, white inside it.
+                Assert.Contains(Enumerable.Range(140, 15), y => picture.GetPixel(200, y).ToArgb() == unchecked((int)0xFF6A6864));
+                Assert.Equal(Color.White.ToArgb(), picture.GetPixel(200, 100).ToArgb());
+            }
+            File.Delete(stFile);
+        }
+
         /// <summary>A polygon draws the project element's points (no batch command sets them: set on the element through the
         /// object manager as the batch commands do): filled inside its edges, white outside them in its rectangle.</summary>
         [Fact]
