@@ -8,7 +8,9 @@
 // FillColor, FrameColor, Text); an alarm table or banner gets its own alarm table call, an XY chart its own data provider,
 // a trace or trend its own trace call (100's, as "visu trace" makes it); members named by a value id of the generated
 // element (SetValuesGeneric's keys, e.g. an image element's image 3332245745) go to it under that id. The host's image
-// pool gets the images of the project's image pools by their ids.
+// pool gets the images of the project's image pools by their ids. An element's animation objects are made for its values
+// by id before it takes them (CreateAnimationInstances, as the page calls it); the host's variables get the controller's
+// values of the variables that those values name, through the platform's online manager (once, at the start).
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -18,8 +20,10 @@ using System.Linq;
 using PELTELOR.ElreVia.Core;
 using PELTELOR.ElreVia.Core.Commands;
 using PELTELOR.ElreVia.Core.Components;
+using PELTELOR.ElreVia.Core.LanguageModel;
 using PELTELOR.ElreVia.Core.Messages;
 using PELTELOR.ElreVia.Core.Objects;
+using PELTELOR.ElreVia.Core.Online;
 using PELTELOR.ElreVia.Core.Visualization;
 using PELTELOR.ElreVia.ImagePool;
 using PELTELOR.ElreVia.IntegratedVisu.__Generated;
@@ -135,7 +139,13 @@ namespace ElreVia.VisualEditorCommands
                 foreach (DictionaryEntry member in elem.InterfaceAssignments)
                     if (long.TryParse((string)member.Key, out lId))
                         values[lId] = ((string)member.Value).Trim('\'');
+                CreateAnimationInstances(element, values, context);
                 SetValuesGeneric(element, values);
+                // The controller's values of the variables that the element names (its values that the application declares
+                // as variables), read once through the platform's online manager, as the host's runtime reads its variables
+                // from the controller: a watch gives a value while its application is logged in and the controller holds one.
+                foreach (string stValue in values.Values.OfType<string>())
+                    ReadVariable(vo.MetaObject.ParentObjectGuid, stValue, variables);
                 page.Add(element, context);
             }
             page.Register(context);
@@ -145,6 +155,26 @@ namespace ElreVia.VisualEditorCommands
         private static void SetValuesGeneric(IVisualElementIEC element, Hashtable values)
         {
             element.GetType().GetMethod("SetValuesGeneric").Invoke(element, new object[] { values });
+        }
+
+        /// <summary>Makes a generated element's animation objects for the values that it is handed (a text variable's binding,
+        /// ...), as the converter's page does before SetValuesGeneric (each element class declares its own).</summary>
+        private static void CreateAnimationInstances(IVisualElementIEC element, Hashtable values, __GlobalContext context)
+        {
+            element.GetType().GetMethod("CreateAnimationInstances").Invoke(element, new object[] { values, context });
+        }
+
+        /// <summary>The controller's value of the application's variable into the host's variables (none for a text that names
+        /// no declared variable, or while the watch gives no value).</summary>
+        private static void ReadVariable(Guid application, string stName, IDictionary<string, object> variables)
+        {
+            IVarRef varRef = SystemInstances.LanguageModelMgr.GetVarReference(application, stName);
+            if (varRef.GetFlag(VarRefFlag.Error))
+                return;
+            IOnlineVarRef watch = SystemInstances.OnlineMgr.CreateWatch(varRef);
+            if (watch.State == VarRefState.OK)
+                variables[stName] = watch.Value;
+            watch.Release();
         }
 
         private static PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint[] ToVisuPoints(System.Drawing.Point[] points, __GlobalContext context)

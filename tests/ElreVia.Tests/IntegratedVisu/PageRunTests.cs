@@ -166,5 +166,29 @@ namespace ElreVia.Tests.IntegratedVisu
             File.Delete(stFile);
             File.Delete(stImage);
         }
+
+        /// <summary>A text field bound to a variable (its caption 390574330, its text variable 2477733581) shows the variable
+        /// through the binding that its CreateAnimationInstances makes, as the converter's page calls it: the host holds no
+        /// value of the variable, so the field draws no text, not its caption's format "%s".</summary>
+        [Fact]
+        public void ATextFieldBoundToAVariableDoesNotDrawItsCaptionsFormat()
+        {
+            Ide.Start();
+            string stApp = Ide.Unique("App"), stFile = Path.Combine(Path.GetTempPath(), stApp + ".png");
+            Host.Batch("object add Application " + stApp);
+            Host.Batch("object addbelow " + stApp + " Visualization");
+            Host.Batch("visu element " + stApp + "/Visualization visufbelemtextfield F 100 50 200 30");
+            Host.Batch("visu property " + stApp + "/Visualization F 390574330 %s");
+            Host.Batch("visu property " + stApp + "/Visualization F 2477733581 PLC_PRG.nValue");
+            Host.Batch("visu run " + stApp + "/Visualization 3 " + stFile);
+
+            using (Bitmap picture = new Bitmap(stFile))
+            {
+                Assert.Equal(Color.Black.ToArgb(), picture.GetPixel(100, 65).ToArgb());
+                Assert.All(Enumerable.Range(102, 196).SelectMany(x => Enumerable.Range(52, 26).Select(y => picture.GetPixel(x, y).ToArgb())),
+                    nColor => Assert.Equal(Color.White.ToArgb(), nColor));
+            }
+            File.Delete(stFile);
+        }
     }
 }
