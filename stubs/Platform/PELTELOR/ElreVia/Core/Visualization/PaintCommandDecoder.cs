@@ -74,6 +74,10 @@ namespace PELTELOR.ElreVia.Core.Visualization
         // outline after a fill) and its frame flags (ValueB, the line style) that draw no frame (a fill without a border).
         private const long FillFlagsNone = 1;
         private const long FrameFlagsNone = 5;
+        // The frame flags of a dashed or dotted frame (PenStyle Dash 1, Dot 2, DashDot 3, DashDotDot 4): the frame of the
+        // shape read last is drawn in that style.
+        private static readonly DashStyle[] FrameDashStyles = { DashStyle.Solid, DashStyle.Dash, DashStyle.Dot, DashStyle.DashDot, DashStyle.DashDotDot };
+        private DashStyle _frameDashStyle;
 
         private readonly Stack<GraphicsState> _clips = new Stack<GraphicsState>();
         // Where the last segment of a line ended (its right edge, its region's top and height): the next segment and the
@@ -244,7 +248,7 @@ namespace PELTELOR.ElreVia.Core.Visualization
             DrawPoints(graphics, points, nLineWidth, frame, nType == PolygonTypePolygon ? fill : Color.Empty, bClosed && nType != PolygonTypePolyline);
         }
 
-        private static void DrawPoints(Graphics graphics, Point[] points, int nLineWidth, Color frame, Color fill, bool bClosed)
+        private void DrawPoints(Graphics graphics, Point[] points, int nLineWidth, Color frame, Color fill, bool bClosed)
         {
             bool bFill = !fill.IsEmpty;
             if (bFill && points.Length >= 3)
@@ -254,7 +258,7 @@ namespace PELTELOR.ElreVia.Core.Visualization
             }
             if (points.Length < 2 || frame.IsEmpty)
                 return;
-            using (Pen pen = new Pen(frame, Math.Max(1, nLineWidth)))
+            using (Pen pen = new Pen(frame, Math.Max(1, nLineWidth)) { DashStyle = _frameDashStyle })
             {
                 if (bClosed && points.Length >= 3)
                     graphics.DrawPolygon(pen, points);
@@ -385,7 +389,7 @@ namespace PELTELOR.ElreVia.Core.Visualization
                     path.AddRectangle(bounds);
                 using (Brush brush = new SolidBrush(fill))
                     graphics.FillPath(brush, path);
-                using (Pen pen = new Pen(frame, Math.Max(1, nLineWidth)))
+                using (Pen pen = new Pen(frame, Math.Max(1, nLineWidth)) { DashStyle = _frameDashStyle })
                     graphics.DrawPath(pen, path);
             }
         }
@@ -480,7 +484,7 @@ namespace PELTELOR.ElreVia.Core.Visualization
             bool bClosed = ReadWord() != 0;
             if (bounds.Width <= 0 || bounds.Height <= 0)
                 return;
-            using (Pen pen = new Pen(frame, Math.Max(1, nLineWidth)))
+            using (Pen pen = new Pen(frame, Math.Max(1, nLineWidth)) { DashStyle = _frameDashStyle })
             {
                 if (bClosed)
                     graphics.DrawPie(pen, bounds, nStart, nSweep);
@@ -596,7 +600,9 @@ namespace PELTELOR.ElreVia.Core.Visualization
         private void ReadLookColors(out Color frame, out Color fill)
         {
             bool bFill = ReadDWord() != FillFlagsNone;
-            bool bFrame = ReadDWord() != FrameFlagsNone;
+            long lFrameFlags = ReadDWord();
+            bool bFrame = lFrameFlags != FrameFlagsNone;
+            _frameDashStyle = lFrameFlags < FrameDashStyles.Length ? FrameDashStyles[lFrameFlags] : DashStyle.Solid;
             frame = ToColor(ReadDWord());
             fill = ToColor(ReadDWord());
             if (!bFrame)
