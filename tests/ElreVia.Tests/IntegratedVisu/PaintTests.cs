@@ -24,6 +24,31 @@ namespace ElreVia.Tests.IntegratedVisu
         // The simple element's line style (LayoutMetrics.Position, the look's frame flags ValueB).
         private const long LineStyle = 2827249010L;
 
+        // The analog clock's scale type (settings.Border.Thickness, VISUENUMCLOCKLINESTYLE) and its marks' size.
+        private const long ClockScaleType = 1106086171L;
+        private const long ClockMarkSize = 447039797L;
+
+        /// <summary>The clock's scale of DOTS (3) draws its marks with DrawElementFrame in the shape 2 (VISU_ST_CIRCLE): the
+        /// mark at 12 is a filled circle, its square's corners stay white.</summary>
+        [Fact]
+        public void TheClocksDotsAreDrawnAsCircles()
+        {
+            VisualizationHost host = new VisualizationHost();
+            G.__GlobalContext context = (G.__GlobalContext)host.GlobalContext;
+            IVisualElementIEC clock = new __VisuElementFactory().CreateElement("visufbanalogclockelement", context);
+            Hashtable values = new Hashtable { { X, 100 }, { Y, 50 }, { Width, 300 }, { Height, 300 }, { ClockScaleType, (short)3 }, { ClockMarkSize, (short)8 } };
+            clock.GetType().GetMethod("SetValuesGeneric", new[] { typeof(Hashtable) }).Invoke(clock, new object[] { values });
+            ElementPage page = new ElementPage("Page", context);
+            page.Add(clock, context);
+            page.Register(context);
+            for (int i = 0; i < 3; i++)
+                host.RunCycle();
+            // The mark at 12 covers 244,50 - 254,60.
+            Assert.Equal(Color.Black.ToArgb(), host.Picture.GetPixel(249, 55).ToArgb());
+            foreach (Point corner in new[] { new Point(244, 50), new Point(254, 50), new Point(244, 60), new Point(254, 60) })
+                Assert.Equal(Color.White.ToArgb(), host.Picture.GetPixel(corner.X, corner.Y).ToArgb());
+        }
+
         /// <summary>A rectangle whose line style is Dash (PenStyle 1) has gaps in its frame; with Solid (0) none.</summary>
         [Theory]
         [InlineData(1, true)]

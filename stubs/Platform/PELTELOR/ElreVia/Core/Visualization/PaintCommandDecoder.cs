@@ -207,7 +207,7 @@ namespace PELTELOR.ElreVia.Core.Visualization
 
         /// <summary>
         /// The shapes: the point count and the points, the region's shape (word: the line element's 4 and 3 draw the
-        /// diagonal from the top left and from the bottom left corner), the line width (word), the fill and frame flags,
+        /// diagonal from the top left and from the bottom left corner, 1 and 2 a rounded rectangle and a circle), the line width (word), the fill and frame flags,
         /// the frame (the colours' primary) and the fill colour, the flags (1 clip, 2 closed). Rectangles and filled
         /// polygons are filled, frames and diagonals not.
         /// </summary>
@@ -221,8 +221,29 @@ namespace PELTELOR.ElreVia.Core.Visualization
             bool bClosed = (ReadWord() & 2) != 0;
             if (points.Length == 4 && (nShape == ShapeDiagonalDown || nShape == ShapeDiagonalUp))
                 DrawPoints(graphics, nShape == ShapeDiagonalDown ? new[] { points[0], points[2] } : new[] { points[3], points[1] }, nLineWidth, frame, Color.Empty, false);
+            else if (points.Length == 4 && (nShape == ModeRoundRect || nShape == ModeEllipse))
+                DrawRegionShape(graphics, Bounds(points), nShape, nLineWidth, frame, bFill ? fill : Color.Empty);
             else
                 DrawPoints(graphics, points, nLineWidth, frame, bFill ? fill : Color.Empty, bClosed);
+        }
+
+        /// <summary>A region in the display mode that its caller hands as its shape (VISUENUMSIMPLETYPE: 1 a rounded rectangle
+        /// with the host's corner radius, 2 a circle, e.g. the clock's DOTS and its face, the 3D path's EPS_CIRCLE markers).</summary>
+        private void DrawRegionShape(Graphics graphics, Rectangle bounds, int nMode, int nLineWidth, Color frame, Color fill)
+        {
+            using (GraphicsPath path = new GraphicsPath())
+            {
+                if (nMode == ModeEllipse)
+                    path.AddEllipse(bounds);
+                else
+                    AddRoundRect(path, bounds, DefaultCornerRadius, DefaultCornerRadius);
+                if (!fill.IsEmpty)
+                    using (Brush brush = new SolidBrush(fill))
+                        graphics.FillPath(brush, path);
+                if (!frame.IsEmpty)
+                    using (Pen pen = new Pen(frame, Math.Max(1, nLineWidth)) { DashStyle = _frameDashStyle })
+                        graphics.DrawPath(pen, path);
+            }
         }
 
         /// <summary>
