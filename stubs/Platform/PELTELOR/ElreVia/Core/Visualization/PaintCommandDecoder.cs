@@ -74,6 +74,10 @@ namespace PELTELOR.ElreVia.Core.Visualization
         // outline after a fill) and its frame flags (ValueB, the line style) that draw no frame (a fill without a border).
         private const long FillFlagsNone = 1;
         private const long FrameFlagsNone = 5;
+        // The frame flags of a dashed or dotted frame (PenStyle Dash 1, Dot 2, DashDot 3, DashDotDot 4): the frame of the
+        // shape read last is drawn in that style.
+        private static readonly DashStyle[] FrameDashStyles = { DashStyle.Solid, DashStyle.Dash, DashStyle.Dot, DashStyle.DashDot, DashStyle.DashDotDot };
+        private DashStyle _frameDashStyle;
 
         private readonly Stack<GraphicsState> _clips = new Stack<GraphicsState>();
         // Where the last segment of a line ended (its right edge, its region's top and height): the next segment and the
@@ -203,7 +207,7 @@ namespace PELTELOR.ElreVia.Core.Visualization
 
         /// <summary>
         /// The shapes: the point count and the points, the region's shape (word: the line element's 4 and 3 draw the
-        /// diagonal from the top left and from the bottom left corner), the line width (word), the fill and frame flags,
+        /// diagonal from the top left and from the bottom left corner, 1 and 2 a rounded rectangle and a circle), the line width (word), the fill and frame flags,
         /// the frame (the colours' primary) and the fill colour, the flags (1 clip, 2 closed). Rectangles and filled
         /// polygons are filled, frames and diagonals not.
         /// </summary>
@@ -217,8 +221,29 @@ namespace PELTELOR.ElreVia.Core.Visualization
             bool bClosed = (ReadWord() & 2) != 0;
             if (points.Length == 4 && (nShape == ShapeDiagonalDown || nShape == ShapeDiagonalUp))
                 DrawPoints(graphics, nShape == ShapeDiagonalDown ? new[] { points[0], points[2] } : new[] { points[3], points[1] }, nLineWidth, frame, Color.Empty, false);
+            else if (points.Length == 4 && (nShape == ModeRoundRect || nShape == ModeEllipse))
+                DrawRegionShape(graphics, Bounds(points), nShape, nLineWidth, frame, bFill ? fill : Color.Empty);
             else
                 DrawPoints(graphics, points, nLineWidth, frame, bFill ? fill : Color.Empty, bClosed);
+        }
+
+        /// <summary>A region in the display mode that its caller hands as its shape (VISUENUMSIMPLETYPE: 1 a rounded rectangle
+        /// with the host's corner radius, 2 a circle, e.g. the clock's DOTS and its face, the 3D path's EPS_CIRCLE markers).</summary>
+        private void DrawRegionShape(Graphics graphics, Rectangle bounds, int nMode, int nLineWidth, Color frame, Color fill)
+        {
+            using (GraphicsPath path = new GraphicsPath())
+            {
+                if (nMode == ModeEllipse)
+                    path.AddEllipse(bounds);
+                else
+                    AddRoundRect(path, bounds, DefaultCornerRadius, DefaultCornerRadius);
+                if (!fill.IsEmpty)
+                    using (Brush brush = new SolidBrush(fill))
+                        graphics.FillPath(brush, path);
+                if (!frame.IsEmpty)
+                    using (Pen pen = new Pen(frame, Math.Max(1, nLineWidth)) { DashStyle = _frameDashStyle })
+                        graphics.DrawPath(pen, path);
+            }
         }
 
         /// <summary>
@@ -244,7 +269,7 @@ namespace PELTELOR.ElreVia.Core.Visualization
             DrawPoints(graphics, points, nLineWidth, frame, nType == PolygonTypePolygon ? fill : Color.Empty, bClosed && nType != PolygonTypePolyline);
         }
 
-        private static void DrawPoints(Graphics graphics, Point[] points, int nLineWidth, Color frame, Color fill, bool bClosed)
+        private void DrawPoints(Graphics graphics, Point[] points, int nLineWidth, Color frame, Color fill, bool bClosed)
         {
             bool bFill = !fill.IsEmpty;
             if (bFill && points.Length >= 3)
@@ -254,7 +279,7 @@ namespace PELTELOR.ElreVia.Core.Visualization
             }
             if (points.Length < 2 || frame.IsEmpty)
                 return;
-            using (Pen pen = new Pen(frame, Math.Max(1, nLineWidth)))
+            using (Pen pen = new Pen(frame, Math.Max(1, nLineWidth)) { DashStyle = _frameDashStyle })
             {
                 if (bClosed && points.Length >= 3)
                     graphics.DrawPolygon(pen, points);
@@ -385,7 +410,7 @@ namespace PELTELOR.ElreVia.Core.Visualization
                     path.AddRectangle(bounds);
                 using (Brush brush = new SolidBrush(fill))
                     graphics.FillPath(brush, path);
-                using (Pen pen = new Pen(frame, Math.Max(1, nLineWidth)))
+                using (Pen pen = new Pen(frame, Math.Max(1, nLineWidth)) { DashStyle = _frameDashStyle })
                     graphics.DrawPath(pen, path);
             }
         }
@@ -480,7 +505,7 @@ namespace PELTELOR.ElreVia.Core.Visualization
             bool bClosed = ReadWord() != 0;
             if (bounds.Width <= 0 || bounds.Height <= 0)
                 return;
-            using (Pen pen = new Pen(frame, Math.Max(1, nLineWidth)))
+            using (Pen pen = new Pen(frame, Math.Max(1, nLineWidth)) { DashStyle = _frameDashStyle })
             {
                 if (bClosed)
                     graphics.DrawPie(pen, bounds, nStart, nSweep);
@@ -596,7 +621,9 @@ namespace PELTELOR.ElreVia.Core.Visualization
         private void ReadLookColors(out Color frame, out Color fill)
         {
             bool bFill = ReadDWord() != FillFlagsNone;
-            bool bFrame = ReadDWord() != FrameFlagsNone;
+            long lFrameFlags = ReadDWord();
+            bool bFrame = lFrameFlags != FrameFlagsNone;
+            _frameDashStyle = lFrameFlags < FrameDashStyles.Length ? FrameDashStyles[lFrameFlags] : DashStyle.Solid;
             frame = ToColor(ReadDWord());
             fill = ToColor(ReadDWord());
             if (!bFrame)
