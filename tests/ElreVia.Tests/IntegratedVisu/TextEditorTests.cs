@@ -47,7 +47,6 @@ namespace ElreVia.Tests.IntegratedVisu
             host.PostKeyText('X');
             for (int i = 0; i < 3; i++)
                 host.RunCycle();
-            host.Picture.Save("/tmp/te18b/typed.png");
             Assert.Equal("ab\ncXd", host.Variables[VARIABLE]);
             Assert.Equal(2, (int)editor.state.SelectionStartColumn);
         }
@@ -161,6 +160,42 @@ namespace ElreVia.Tests.IntegratedVisu
             Assert.True(Dark(host, 122, 52, 8, 17) > 5);
             Assert.True(Dark(host, 112, 71, 8, 17) > 5);
             Assert.Equal(0, Dark(host, 123, 71, 80, 17));
+        }
+
+        [Fact]
+        public void TheScrollBarsAreDrawnWithTheVerticalThumbAsLongAsTheVisibleRowsOfTheText()
+        {
+            VisualizationHost host = new VisualizationHost();
+            G.__GlobalContext context = (G.__GlobalContext)host.GlobalContext;
+            host.Variables[VARIABLE] = "L0\nL1\nL2\nL3\nL4\nL5\nL6\nL7\nL8\nL9\nL10\nL11";
+            Editor(host, context);
+            // The horizontal bar's face below the rows (the bars are 20 wide, 2 px inside the frame).
+            Assert.True(host.Picture.GetPixel(250, 238).GetBrightness() < 0.95f);
+            // The vertical thumb, 9 of 12 lines of the 136 px track below the 20 px button (72..173): its lower edge.
+            Assert.Equal(0, Dark(host, 385, 100, 6, 10));
+            Assert.True(Dark(host, 385, 170, 6, 5) > 0);
+        }
+
+        [Fact]
+        public void AClickOnTheVerticalBarsLowerButtonScrollsTheTextByARow()
+        {
+            VisualizationHost host = new VisualizationHost();
+            G.__GlobalContext context = (G.__GlobalContext)host.GlobalContext;
+            host.Variables[VARIABLE] = "L0\nL1\nL2\nL3\nL4\nL5\nL6\nL7\nL8\nL9\nL10\nL11";
+            Editor(host, context);
+            host.PostPointer(VisualizationHost.EventMouseDown, 388, 218);
+            host.RunCycle();
+            host.PostPointer(VisualizationHost.EventMouseUp, 388, 218);
+            host.RunCycle();
+            // The first row now shows the text's second line: a character typed after its first one goes there.
+            host.PostPointer(VisualizationHost.EventMouseDown, 115, 60);
+            host.RunCycle();
+            host.PostPointer(VisualizationHost.EventMouseUp, 115, 60);
+            host.RunCycle();
+            host.PostKeyText('X');
+            for (int i = 0; i < 3; i++)
+                host.RunCycle();
+            Assert.Equal("L0\nLX1\nL2\nL3\nL4\nL5\nL6\nL7\nL8\nL9\nL10\nL11", host.Variables[VARIABLE]);
         }
 
         private static G.visuelemtexteditor.TextEditorElement Editor(VisualizationHost host, G.__GlobalContext context)

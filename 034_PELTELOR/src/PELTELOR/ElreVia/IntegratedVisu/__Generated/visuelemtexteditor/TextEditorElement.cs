@@ -1540,6 +1540,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
                 verticalScrollBar.Position.Extra2 = (short)(verticalScrollBar.Position.Extra2 - this.scrollBarWidth);
                 verticalScrollBar.Position.Extra1 = scrollBarWidth;
                 verticalScrollBar.Initialize(Visualisation, GlobalContext);
+                // The editor paints both bars and leaves them their room (PaintContent, GetTextArea, ComputeVisibleRows):
+                // shown, as the stand-alone bar's Initialize makes itself (WinControlElement2).
+                verticalScrollBar.SetVisible(true, GlobalContext);
                 horizontalScrollBar.Counters.Row = (0);
                 horizontalScrollBar.Counters.Column = (0);
                 horizontalScrollBar.Position.X = (short)(Bounds.Items[Temp.Visuelembase.Constants2.CornerBottomLeft].X + 2);
@@ -1548,6 +1551,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
                 horizontalScrollBar.Position.Extra1 = (short)(Bounds.Items[Temp.Visuelembase.Constants2.CornerBottomRight].X - Bounds.Items[Temp.Visuelembase.Constants2.CornerBottomLeft].X - 4);
                 horizontalScrollBar.Position.Extra1 = (short)(horizontalScrollBar.Position.Extra1 - this.scrollBarWidth);
                 horizontalScrollBar.Initialize(Visualisation, GlobalContext);
+                horizontalScrollBar.SetVisible(true, GlobalContext);
                 // The corner square is derived from a copy of Bounds, so Bounds itself is not
                 // changed. It is shrunk by 1 px on its right and bottom to stay inside the frame.
                 scrollCorner = (ChildSlots)Bounds.__getDeepCopy(GlobalContext);
@@ -3792,6 +3796,13 @@ linesRead;
             // moves of which it takes until the release. Keys only while the editor has the focus:
             // the navigation keys (33 to 40), Backspace and Delete, and the typed characters.
             VisuEvent visuEvent = (VisuEvent)inputEvent;
+            // The scroll bars (the children of GetChildElements; Process reads the vertical one's last action, bam) take
+            // the pointer events on them and those of a press they hold, as the alarm table hands its bars theirs.
+            if ((visuEvent.Source == Temp.Cmpvisuhandler.EventKind.MouseDown || visuEvent.Source == Temp.Cmpvisuhandler.EventKind.MouseUp || visuEvent.Source == Temp.Cmpvisuhandler.EventKind.MouseMove) && !isSelecting
+                && (this.verticalScrollBar.HandleInput(visuEvent, GlobalContext) || this.horizontalScrollBar.HandleInput(visuEvent, GlobalContext)))
+            {
+                return true;
+            }
             if (visuEvent.Source == Temp.Cmpvisuhandler.EventKind.MouseDown)
             {
                 result = this.HandleMouse(visuEvent, GlobalContext);
@@ -3856,6 +3867,8 @@ linesRead;
             verticalScrollBar.MaxValue = (float)state.BufferHandle;
             this.verticalScrollValue.RawValue = __ConversionFunctions.INT_TO_DWORD(4) & 4294967295;
             verticalScrollValue.SetForced(true, GlobalContext);
+            // The thumb shows the visible rows of the lines (Abh.gsi).
+            verticalScrollBar.SetScrollRange(lineCount, __ConversionFunctions.INT_TO_UDINT(state.TabWidth), GlobalContext);
             verticalScrollBar.Update(GlobalContext);
         }
 
