@@ -7,8 +7,9 @@
 // two points, a polygon its points) and given the members set on it that map plainly onto the simple element's fields (m_StaticType,
 // FillColor, FrameColor, Text); an alarm table or banner gets its own alarm table call, an XY chart its own data provider,
 // a trace or trend its own trace manager (TraceManagerCall) of its trace object's record; members named by a value id of the generated
-// element (SetValuesGeneric's keys, e.g. an image element's image 3332245745) go to it under that id (TRUE and FALSE as a BOOL,
-// e.g. a group box's frame 394923068). The host's image
+// element (SetValuesGeneric's keys, e.g. an image element's image 3332245745) or by their path below its structures (e.g.
+// m_RowHeaderColumn.RowCount, under the path's CRC-32) go to it under that id (TRUE and FALSE as a BOOL, e.g. a group box's
+// frame 394923068, a based or typed number such as 16#FFFF0000 as its number). The host's image
 // pool gets the images of the project's image pools by their ids. An element's animation objects are made for its values
 // by id before it takes them (CreateAnimationInstances, as the page calls it); the host's variables get the controller's
 // values of the variables that those values name, through the platform's online manager (once, at the start).
@@ -18,6 +19,8 @@ using System.Collections.Generic;
 using System.Drawing.Imaging;
 using System.Globalization;
 using System.Linq;
+using System.Text;
+using PELTELOR.ElreVia.Compression.Checksums;
 using PELTELOR.ElreVia.Core;
 using PELTELOR.ElreVia.Core.Commands;
 using PELTELOR.ElreVia.Core.Components;
@@ -146,10 +149,9 @@ namespace ElreVia.VisualEditorCommands
                     SetValuesGeneric(element, new Hashtable { { 1602607585L, ToVisuPoints(elem.Points, context) }, { 2567711679L, (short)elem.Points.Length } });
                 Hashtable values = new Hashtable();
                 long lId;
-                bool bValue;
                 foreach (DictionaryEntry member in elem.InterfaceAssignments)
-                    if (long.TryParse((string)member.Key, out lId))
-                        values[lId] = bool.TryParse((string)member.Value, out bValue) ? (object)bValue : ((string)member.Value).Trim('\'');
+                    if (long.TryParse((string)member.Key, out lId) || ((string)member.Key).Contains("."))
+                        values[((string)member.Key).Contains(".") ? PathId((string)member.Key) : lId] = Value((string)member.Value);
                 CreateAnimationInstances(element, values, context);
                 SetValuesGeneric(element, values);
                 // The controller's values of the variables that the element names (its values that the application declares
@@ -192,6 +194,35 @@ namespace ElreVia.VisualEditorCommands
         private static PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint[] ToVisuPoints(System.Drawing.Point[] points, __GlobalContext context)
         {
             return points.Select(p => new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(context) { X = (short)p.X, Y = (short)p.Y }).ToArray();
+        }
+
+        /// <summary>The id of a member named by its path below the element's structures (m_StaticPosition.iX, ...): the CRC-32 of
+        /// the path (the platform's Crc32), the number under which the element's SetValuesGeneric takes the member.</summary>
+        private static long PathId(string stPath)
+        {
+            Crc32 crc = new Crc32();
+            crc.Update(Encoding.UTF8.GetBytes(stPath));
+            return crc.Value;
+        }
+
+        /// <summary>A member's value as the converter's page hands it: TRUE/FALSE and a number in an IEC form that the elements
+        /// do not read from text (based or typed: 16#FFFF0000, INT#5) as the value of its literal (the platform's
+        /// IEC literal reader: a BOOL, a LINT); other text (a decimal number, which the elements parse themselves, a
+        /// text, a variable's name) as text, without its quotes.</summary>
+        private static object Value(string stValue)
+        {
+            object value;
+            TypeClass typeClass;
+            try
+            {
+                SystemInstances.LanguageModelMgr.GetConverterFromIEC().GetLiteralValue(stValue, out value, out typeClass);
+                if (value is bool || stValue.Contains("#"))
+                    return value;
+            }
+            catch (FormatException)
+            {
+            }
+            return stValue.Trim('\'');
         }
 
         /// <summary>A DWORD constant, decimal or IEC hexadecimal (16#...).</summary>

@@ -68,6 +68,25 @@ namespace ElreVia.Tests.IntegratedVisu
             File.Delete(stFile);
         }
 
+        /// <summary>A member set by its value id to an IEC hexadecimal literal reaches the element as its number: the group box
+        /// draws its frame in the colour 16#FF0000FF (2341735680), which it parses from text only in decimal.</summary>
+        [Fact]
+        public void AGroupBoxDrawsItsFrameInTheColourGivenAsAnIecHexadecimalLiteral()
+        {
+            Ide.Start();
+            string stApp = Ide.Unique("App"), stFile = Path.Combine(Path.GetTempPath(), stApp + ".png");
+            Host.Batch("object add Application " + stApp);
+            Host.Batch("object addbelow " + stApp + " Visualization");
+            Host.Batch("visu element " + stApp + "/Visualization VisuFbGroupBox G1 100 50 200 100");
+            Host.Batch("visu property " + stApp + "/Visualization G1 394923068 TRUE");
+            Host.Batch("visu property " + stApp + "/Visualization G1 2341735680 16#FF0000FF");
+            Host.Batch("visu run " + stApp + "/Visualization 3 " + stFile);
+
+            using (Bitmap picture = new Bitmap(stFile))
+                Assert.Contains(Enumerable.Range(140, 15), y => picture.GetPixel(200, y).ToArgb() == unchecked((int)0xFF00007F));
+            File.Delete(stFile);
+        }
+
         /// <summary>A polygon draws the project element's points (no batch command sets them: set on the element through the
         /// object manager as the batch commands do): filled inside its edges, white outside them in its rectangle.</summary>
         [Fact]
