@@ -11,7 +11,8 @@
 // e.g. a group box's frame 394923068). The host's image
 // pool gets the images of the project's image pools by their ids. An element's animation objects are made for its values
 // by id before it takes them (CreateAnimationInstances, as the page calls it); the host's variables get the controller's
-// values of the variables that those values name, through the platform's online manager (once, at the start).
+// values of the variables that those values and the traces' records name, through the platform's online manager's watches,
+// kept while it runs: read before each cycle, what an element wrote there written to the controller.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -67,16 +68,20 @@ namespace ElreVia.VisualEditorCommands
                 foreach (IImagePoolItem item in pool.Items)
                     host.Images[item.Id] = pool.GetImageFromID(item.Id);
             }
-            RegisterPage(vo, mo.Name, (__GlobalContext)host.GlobalContext, host.Variables);
+            ControllerVariables watches = new ControllerVariables(vo.MetaObject.ParentObjectGuid, host.Variables);
+            RegisterPage(vo, mo.Name, (__GlobalContext)host.GlobalContext, host.Variables, null, watches);
+            host.CycleStarting += (sender, e) => watches.Refresh();
             if (arguments.Length == 1)
             {
                 using (VisualizationForm form = new VisualizationForm(host))
                     form.ShowDialog();
+                watches.Release();
                 return;
             }
             int nDrawn = 0;
             for (int i = 0; i < nCycles; i++)
                 nDrawn += host.RunCycle();
+            watches.Release();
             host.Picture.Save(arguments[2], ImageFormat.Png);
             SystemInstances.MessageStorage.AddMessage(ScriptMessageCategory.Instance, new Message(
                 "Ran " + nCycles + " cycles of the visualisation, drew " + nDrawn + " paint commands into '" + arguments[2] + "'.", Severity.Text));
@@ -86,6 +91,16 @@ namespace ElreVia.VisualEditorCommands
         /// offline painter (GeneratedAssemblyBasedOfflinePainter, which reaches it by name: this assembly references the
         /// editor's) registers a page of one element (only): false when the factory makes no element of its type.</summary>
         public static bool RegisterPage(IVisualObject vo, string stName, __GlobalContext context, IDictionary<string, object> variables, GenericVisualElem only = null)
+        {
+            // The controller's values read once (the painter runs one cycle).
+            ControllerVariables watches = new ControllerVariables(vo.MetaObject.ParentObjectGuid, variables);
+            bool bRegistered = RegisterPage(vo, stName, context, variables, only, watches);
+            watches.Release();
+            return bRegistered;
+        }
+
+        /// <summary>The page, the variables that it names watched by the watches (kept: visu run's).</summary>
+        private static bool RegisterPage(IVisualObject vo, string stName, __GlobalContext context, IDictionary<string, object> variables, GenericVisualElem only, ControllerVariables watches)
         {
             ElementPage page = new ElementPage(stName, context);
             foreach (GenericVisualElem elem in only != null ? new[] { only } : vo.VisualElemList.OfType<GenericVisualElem>())
@@ -117,7 +132,10 @@ namespace ElreVia.VisualEditorCommands
                 {
                     ITraceComplexElementCallDelegate access = (ITraceComplexElementCallDelegate)ComponentManager.Singleton.CreateInstance(TRACE_COMPLEX_ELEMENT_CALL_DELEGATE);
                     ITraceObject5 trace = (ITraceObject5)access.GetTraceObject(elem, null);
-                    SetValuesGeneric(element, new Hashtable { { 4036688549L, new TraceManagerCall(trace != null ? access.GetTraceRecord(trace) : new TraceRecord(), variables) } });
+                    ITraceRecord record = trace != null ? access.GetTraceRecord(trace) : new TraceRecord();
+                    SetValuesGeneric(element, new Hashtable { { 4036688549L, new TraceManagerCall(record, variables) } });
+                    foreach (TraceVariable variable in record.VariableList)
+                        watches.Watch(variable.VariableName);
                 }
                 PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems.VisualElement simple = element as PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems.VisualElement;
                 if (simple != null)
@@ -153,10 +171,10 @@ namespace ElreVia.VisualEditorCommands
                 CreateAnimationInstances(element, values, context);
                 SetValuesGeneric(element, values);
                 // The controller's values of the variables that the element names (its values that the application declares
-                // as variables), read once through the platform's online manager, as the host's runtime reads its variables
+                // as variables), watched through the platform's online manager, as the host's runtime reads its variables
                 // from the controller: a watch gives a value while its application is logged in and the controller holds one.
                 foreach (string stValue in values.Values.OfType<string>())
-                    ReadVariable(vo.MetaObject.ParentObjectGuid, stValue, variables);
+                    watches.Watch(stValue);
                 page.Add(element, context);
             }
             page.Register(context);
@@ -176,17 +194,71 @@ namespace ElreVia.VisualEditorCommands
             element.GetType().GetMethod("CreateAnimationInstances").Invoke(element, new object[] { values, context });
         }
 
-        /// <summary>The controller's value of the application's variable into the host's variables (none for a text that names
-        /// no declared variable, or while the watch gives no value).</summary>
-        private static void ReadVariable(Guid application, string stName, IDictionary<string, object> variables)
+        /// <summary>The watches of the application's variables that a page names, kept while it runs, as the host's runtime
+        /// reads and writes its variables on the controller: before each cycle what the generated code wrote into the host's
+        /// variables since they were read goes to the controller (the watch's prepared value, written by the online
+        /// application, as 074's EventModel writes one), and each watch's value goes into the host's variables (none for a
+        /// text that names no declared variable, or while the watch gives no value).</summary>
+        private class ControllerVariables
         {
-            IVarRef varRef = SystemInstances.LanguageModelMgr.GetVarReference(application, stName);
-            if (varRef.GetFlag(VarRefFlag.Error))
-                return;
-            IOnlineVarRef watch = SystemInstances.OnlineMgr.CreateWatch(varRef);
-            if (watch.State == VarRefState.OK)
-                variables[stName] = watch.Value;
-            watch.Release();
+            private readonly Guid _application;
+            private readonly IDictionary<string, object> _variables;
+            private readonly Dictionary<string, IOnlineVarRef> _watches = new Dictionary<string, IOnlineVarRef>(StringComparer.OrdinalIgnoreCase);
+            private readonly Dictionary<string, object> _read = new Dictionary<string, object>(StringComparer.OrdinalIgnoreCase);
+
+            public ControllerVariables(Guid application, IDictionary<string, object> variables)
+            {
+                _application = application;
+                _variables = variables;
+            }
+
+            /// <summary>Watches the variable (once) and reads its value.</summary>
+            public void Watch(string stName)
+            {
+                if (_watches.ContainsKey(stName))
+                    return;
+                IVarRef varRef = SystemInstances.LanguageModelMgr.GetVarReference(_application, stName);
+                if (varRef.GetFlag(VarRefFlag.Error))
+                    return;
+                _watches[stName] = SystemInstances.OnlineMgr.CreateWatch(varRef);
+                Read(stName);
+            }
+
+            /// <summary>Writes what changed, then reads every value.</summary>
+            public void Refresh()
+            {
+                Write();
+                foreach (string stName in _watches.Keys)
+                    Read(stName);
+            }
+
+            /// <summary>Writes what the last cycle changed and ends the watches.</summary>
+            public void Release()
+            {
+                Write();
+                foreach (IOnlineVarRef watch in _watches.Values)
+                    watch.Release();
+            }
+
+            private void Read(string stName)
+            {
+                IOnlineVarRef watch = _watches[stName];
+                if (watch.State == VarRefState.OK)
+                    _variables[stName] = _read[stName] = watch.Value;
+            }
+
+            /// <summary>The values that the host's variables hold other than the ones read, to the controller.</summary>
+            private void Write()
+            {
+                List<IOnlineVarRef> changed = new List<IOnlineVarRef>();
+                foreach (KeyValuePair<string, object> read in _read.Where(r => !Equals(_variables[r.Key], r.Value)))
+                {
+                    _watches[read.Key].PreparedValue = _variables[read.Key];
+                    changed.Add(_watches[read.Key]);
+                }
+                if (changed.Count > 0)
+                    SystemInstances.OnlineMgr.GetApplication(_application).WriteVariables(changed.ToArray());
+            }
         }
 
         private static PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint[] ToVisuPoints(System.Drawing.Point[] points, __GlobalContext context)

@@ -1,6 +1,7 @@
 using System.Drawing;
 using System.IO;
 using System.Linq;
+using ElreVia.OnlineStandIn;
 using ElreVia.Tests.Online;
 using ElreVia.Tests.TextEditing;
 using PELTELOR.ElreVia.Core;
@@ -46,6 +47,63 @@ namespace ElreVia.Tests.IntegratedVisu
                 int[] expected = Enumerable.Range(102, 196).SelectMany(x => Enumerable.Range(152, 26).Select(y => picture.GetPixel(x, y).ToArgb())).ToArray();
                 Assert.Contains(expected, nColor => nColor != Color.White.ToArgb());
                 Assert.Equal(expected, field);
+            }
+            File.Delete(stFile);
+        }
+
+        /// <summary>A runtime trace bound to a trace object that records a declared variable draws the controller's value of
+        /// it (0: the flat line across the middle of the plot, whose Y axis the plot gives -1..1 for values that span nothing).</summary>
+        [Fact]
+        public void ATraceDrawsTheControllersValueOfItsRecordsVariable()
+        {
+            Ide.Start();
+            string stFile = Path.Combine(Path.GetTempPath(), Ide.Unique("Visu") + ".png");
+            Host.Batch("object add Application App2");
+            try
+            {
+                Host.Batch("object addbelow App2 POU PLC_PRG \"PROGRAM PLC_PRG\\nVAR\\n rLevel : REAL;\\nEND_VAR\" \"\"");
+                Host.Batch("object addbelow App2 Trace Trace1 \"\" \"\" PLC_PRG.rLevel");
+                Host.Batch("object addbelow App2 Visualization");
+                Host.Batch("visu element App2/Visualization VisuFbElemRuntimeTrace T1 10 10 400 250");
+                Host.Batch("visu property App2/Visualization T1 Trace Trace1.Record");
+                Host.Batch("online login App2");
+                Host.Batch("online write App2 PLC_PRG.rLevel 0");
+                Host.Batch("visu run App2/Visualization 5 " + stFile);
+            }
+            finally
+            {
+                Host.Batch("online logout App2");
+                SystemInstances.ObjectMgr.RemoveObject(Ide.Project, Ide.Find("App2"));
+            }
+
+            using (Bitmap picture = new Bitmap(stFile))
+                Assert.Contains(Enumerable.Range(20, 230).Select(y => Enumerable.Range(100, 200).Count(x => picture.GetPixel(x, y).ToArgb() == Color.Black.ToArgb())), n => n == 200);
+            File.Delete(stFile);
+        }
+
+        /// <summary>What an element writes into its variable goes to the controller: the alarm table resets its "acknowledge
+        /// all" variable (4175809346) that the controller holds TRUE.</summary>
+        [Fact]
+        public void AVariableThatAnElementWritesIsWrittenToTheController()
+        {
+            Ide.Start();
+            string stFile = Path.Combine(Path.GetTempPath(), Ide.Unique("Visu") + ".png");
+            Host.Batch("object add Application App2");
+            try
+            {
+                Host.Batch("object addbelow App2 POU PLC_PRG \"PROGRAM PLC_PRG\\nVAR\\n bAckAll : BOOL;\\nEND_VAR\" \"\"");
+                Host.Batch("object addbelow App2 Visualization");
+                Host.Batch("visu element App2/Visualization visufbelemalarmtable A 10 10 400 200");
+                Host.Batch("visu property App2/Visualization A 4175809346 PLC_PRG.bAckAll");
+                Host.Batch("online login App2");
+                Host.Batch("online write App2 PLC_PRG.bAckAll TRUE");
+                Host.Batch("visu run App2/Visualization 3 " + stFile);
+                Assert.Equal("0", OnlineSession.DeviceConnection.Execute("READ App2 PLC_PRG.bAckAll"));
+            }
+            finally
+            {
+                Host.Batch("online logout App2");
+                SystemInstances.ObjectMgr.RemoveObject(Ide.Project, Ide.Find("App2"));
             }
             File.Delete(stFile);
         }

@@ -145,9 +145,14 @@ namespace PELTELOR.ElreVia.Core.Visualization
         /// <summary>Where the open edit box stands (the edit box input's GetDialogRect, client coordinates).</summary>
         public Rectangle EditBoxArea { get; private set; }
 
+        /// <summary>Told at the start of each cycle, before the generated code runs: where the host's runtime reads the
+        /// controller's variables into Variables (and writes there what its elements wrote).</summary>
+        public event EventHandler CycleStarting;
+
         /// <summary>Runs one cycle and draws the paint commands that it leaves; returns the number of commands drawn.</summary>
         public int RunCycle()
         {
+            CycleStarting?.Invoke(this, EventArgs.Empty);
             Call(_instance, INSTANCE, "CyclicCall");
             object paintResult = Call(_instance, INSTANCE, "PaintResult");
             if (paintResult == null || !(bool)Call(paintResult, PAINT_RESULT, "IsPaintInformationValid"))
