@@ -10,8 +10,9 @@
 // element (SetValuesGeneric's keys, e.g. an image element's image 3332245745) or by their path below its structures (e.g.
 // m_RowHeaderColumn.RowCount, under the path's CRC-32) go to it under that id (TRUE and FALSE as a BOOL, e.g. a group box's
 // frame 394923068, a based or typed number such as 16#FFFF0000 as its number). The host's image
-// pool gets the images of the project's image pools by their ids. An element's animation objects are made for its values
-// by id before it takes them (CreateAnimationInstances, as the page calls it); the host's variables get the controller's
+// pool gets the images of the project's image pools by their ids. An element's own text style and animation objects are
+// made for its values by id before it takes them (CreateMultipleUsageInstances, CreateAnimationInstances, as the page calls
+// them); the host's variables get the controller's
 // values of the variables that those values name, through the platform's online manager (once, at the start).
 using System;
 using System.Collections;
@@ -152,7 +153,7 @@ namespace ElreVia.VisualEditorCommands
                 foreach (DictionaryEntry member in elem.InterfaceAssignments)
                     if (long.TryParse((string)member.Key, out lId) || ((string)member.Key).Contains("."))
                         values[((string)member.Key).Contains(".") ? PathId((string)member.Key) : lId] = Value((string)member.Value);
-                CreateAnimationInstances(element, values, context);
+                CreateInstances(element, values, context);
                 SetValuesGeneric(element, values);
                 // The controller's values of the variables that the element names (its values that the application declares
                 // as variables), read once through the platform's online manager, as the host's runtime reads its variables
@@ -171,11 +172,14 @@ namespace ElreVia.VisualEditorCommands
             element.GetType().GetMethod("SetValuesGeneric").Invoke(element, new object[] { values });
         }
 
-        /// <summary>Makes a generated element's animation objects for the values that it is handed (a text variable's binding,
-        /// ...), as the converter's page does before SetValuesGeneric (each element class declares its own).</summary>
-        private static void CreateAnimationInstances(IVisualElementIEC element, Hashtable values, __GlobalContext context)
+        /// <summary>Makes a generated element's own objects for the values that it is handed, as the converter's page does
+        /// before SetValuesGeneric (each element class declares both): first its multiple-usage instances (its own text
+        /// style for a text style value, in place of the default that all elements share), then its animation objects (a
+        /// text variable's binding, ...).</summary>
+        private static void CreateInstances(IVisualElementIEC element, Hashtable values, __GlobalContext context)
         {
-            element.GetType().GetMethod("CreateAnimationInstances").Invoke(element, new object[] { values, context });
+            foreach (string stMethod in new[] { "CreateMultipleUsageInstances", "CreateAnimationInstances" })
+                element.GetType().GetMethod(stMethod).Invoke(element, new object[] { values, context });
         }
 
         /// <summary>The controller's value of the application's variable into the host's variables (none for a text that names

@@ -237,5 +237,32 @@ namespace ElreVia.Tests.IntegratedVisu
             }
             File.Delete(stFile);
         }
+
+        /// <summary>A text colour (3488306084) set on one label goes into the label's own text style, which its
+        /// CreateMultipleUsageInstances makes, as the converter's page calls it: the other label keeps the default style that
+        /// the elements share, and draws its caption in black, not in the first one's red.</summary>
+        [Fact]
+        public void ATextColourSetOnOneLabelDoesNotColourTheOthers()
+        {
+            Ide.Start();
+            string stApp = Ide.Unique("App"), stFile = Path.Combine(Path.GetTempPath(), stApp + ".png");
+            Host.Batch("object add Application " + stApp);
+            Host.Batch("object addbelow " + stApp + " Visualization");
+            Host.Batch("visu element " + stApp + "/Visualization VisuFbLabel L1 100 50 200 40");
+            Host.Batch("visu property " + stApp + "/Visualization L1 390574330 'Hello'");
+            Host.Batch("visu property " + stApp + "/Visualization L1 3488306084 16#FFFF0000");
+            Host.Batch("visu element " + stApp + "/Visualization VisuFbLabel L2 100 150 200 40");
+            Host.Batch("visu property " + stApp + "/Visualization L2 390574330 'World'");
+            Host.Batch("visu run " + stApp + "/Visualization 3 " + stFile);
+
+            using (Bitmap picture = new Bitmap(stFile))
+            {
+                Func<int, Color[]> caption = nTop => Enumerable.Range(100, 200).SelectMany(x => Enumerable.Range(nTop, 40).Select(y => picture.GetPixel(x, y))).ToArray();
+                Assert.Contains(caption(50), c => c.R > 200 && c.G < 80 && c.B < 80);
+                Assert.Contains(caption(150), c => c.R < 80 && c.G < 80 && c.B < 80);
+                Assert.DoesNotContain(caption(150), c => c.R > 200 && c.G < 80 && c.B < 80);
+            }
+            File.Delete(stFile);
+        }
     }
 }
