@@ -123,6 +123,24 @@ namespace ElreVia.Tests.IntegratedVisu
                 Dark(host.Picture, 266, 100, 299, 114), Dark(host.Picture, 266, 229, 299, 243), Dark(host.Picture, 141, 109, 259, 120) });
         }
 
+        /// <summary>The element handler's passes of a cycle as the histogram answers them: the measuring pass (4,
+        /// InitMeasureString) and the background pass (65536) name neither Static (1) nor Dynamic (2), so it writes nothing
+        /// into its client's paint buffer in them (its title was written in all three each cycle, drawn over itself); the
+        /// static and dynamic pass (3) draws it.</summary>
+        [Fact]
+        public void TheHistogramPaintsOnlyInTheStaticAndDynamicPasses()
+        {
+            VisualizationHost host = new VisualizationHost();
+            G.__GlobalContext context = (G.__GlobalContext)host.GlobalContext;
+            G.visuelemmeter.MeterElement11 histogram = (G.visuelemmeter.MeterElement11)Run(host, "visufbhistogram", new Hashtable { { 518627256L, "Title" } });
+            int nCount = histogram.Data.PaintBuffer.pt(context);
+            histogram.Paint(4L, context);
+            histogram.Paint(65536L, context);
+            Assert.Equal(nCount, histogram.Data.PaintBuffer.pt(context));
+            histogram.Paint(3L, context);
+            Assert.True(histogram.Data.PaintBuffer.pt(context) > nCount);
+        }
+
         private static bool Dark(Bitmap picture, int nLeft, int nTop, int nRight, int nBottom)
         {
             for (int x = nLeft; x <= nRight; x++)

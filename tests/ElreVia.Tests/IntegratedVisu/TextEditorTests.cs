@@ -89,9 +89,9 @@ namespace ElreVia.Tests.IntegratedVisu
             host.PostPointer(VisualizationHost.EventMouseUp, 135, 60);
             for (int i = 0; i < 3; i++)
                 host.RunCycle();
-            // "bc" is drawn on the selection's background, "a" and "d" beside it are not.
-            Assert.True(Selected(host, 111, 53, 18, 14) > 200);
-            Assert.Equal(0, Selected(host, 102, 53, 8, 14) + Selected(host, 131, 53, 8, 14));
+            // "bc" is drawn on the selection's background, "a" and "d" beside it are not (the rows start 2 px inside the frame).
+            Assert.True(Selected(host, 113, 53, 18, 14) > 200);
+            Assert.Equal(0, Selected(host, 104, 53, 8, 14) + Selected(host, 133, 53, 8, 14));
             host.PostKey(true, 46, false, false);
             for (int i = 0; i < 3; i++)
                 host.RunCycle();
@@ -161,6 +161,20 @@ namespace ElreVia.Tests.IntegratedVisu
             Assert.True(Dark(host, 122, 52, 8, 17) > 5);
             Assert.True(Dark(host, 112, 71, 8, 17) > 5);
             Assert.Equal(0, Dark(host, 123, 71, 80, 17));
+        }
+
+        /// <summary>The sunken frame stays whole once the rows are drawn (after the host answered the font's measuring): its
+        /// dark inner lines on the top edge and on the left edge beside the first row (the rows' areas start at the
+        /// element's corner; their backgrounds covered the edges).</summary>
+        [Fact]
+        public void TheEditorsFrameStaysWholeBesideItsRows()
+        {
+            VisualizationHost host = new VisualizationHost();
+            G.__GlobalContext context = (G.__GlobalContext)host.GlobalContext;
+            host.Variables[VARIABLE] = "ab";
+            Editor(host, context);
+            Assert.Equal(100, Dark(host, 200, 51, 100, 1));
+            Assert.Equal(15, Dark(host, 101, 52, 1, 15));
         }
 
         private static G.visuelemtexteditor.TextEditorElement Editor(VisualizationHost host, G.__GlobalContext context)

@@ -37,14 +37,15 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 			}
 
 			/// <summary>
-			/// Whether an element paints in this pass by its static state (old name Cf): the test that the frames
-			/// make inline before they paint (Dn against !isStatic, Do against isStatic), so a static element
-			/// paints in the static pass and a dynamic one in the dynamic pass; a pass that names neither
-			/// (background, measuring) or both paints either.
+			/// Whether an element paints in this pass by its static state (old name Cf): a static element paints in a
+			/// pass that holds Static, a dynamic one in a pass that holds Dynamic, either in one that holds both (3).
+			/// A pass that names neither, the handler's InitMeasureString (4) and Background (65536), paints none:
+			/// the simple element, the image, the line and VisualElement2 return on 4 before they call it, the frames
+			/// stop on 4 and 65536 before their inline Dn/Do test, GroupElement's primary layer on Cxl or Cxm.
 			/// </summary>
 			public bool Cf(long paintFlags, bool isStatic, IGlobalContext GlobalContext)
 			{
-				return Dn(paintFlags, GlobalContext) == !isStatic | Do(paintFlags, GlobalContext) == isStatic;
+				return Dn(paintFlags, GlobalContext) & !isStatic | Do(paintFlags, GlobalContext) & isStatic;
 			}
 
 			/// <summary>

@@ -1943,6 +1943,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
             {
                 ShortWrapper bottom = new ShortWrapper((short)(0));
                 ChildSlots textArea = this.GetTextArea(bottom, GlobalContext);
+                // The rows stand inside the frame's two lines (DrawFrame), where the caret stands (UpdateCaretRectangle: column 0
+                // 2 px inside the left bound, its top 2 * caretPadding below the row's) and the scroll bars (LayoutScrollBars).
+                Temp.Visuelembase.DeflateRegion(textArea, 2, 2, 0, 0, GlobalContext);
                 long textColor = font.Color;
                 for (short row = 0; row < lineIndex.Length; row++)
                 {
