@@ -88,9 +88,9 @@ namespace ElreVia.Tests.IntegratedVisu
             host.PostPointer(VisualizationHost.EventMouseUp, 135, 60);
             for (int i = 0; i < 3; i++)
                 host.RunCycle();
-            // "bc" is drawn on the selection's background, "a" and "d" beside it are not.
-            Assert.True(Selected(host, 111, 53, 18, 14) > 200);
-            Assert.Equal(0, Selected(host, 102, 53, 8, 14) + Selected(host, 131, 53, 8, 14));
+            // "bc" is drawn on the selection's background, "a" and "d" beside it are not (the rows start 2 px inside the frame).
+            Assert.True(Selected(host, 113, 53, 18, 14) > 200);
+            Assert.Equal(0, Selected(host, 104, 53, 8, 14) + Selected(host, 133, 53, 8, 14));
             host.PostKey(true, 46, false, false);
             for (int i = 0; i < 3; i++)
                 host.RunCycle();
@@ -196,6 +196,20 @@ namespace ElreVia.Tests.IntegratedVisu
             for (int i = 0; i < 3; i++)
                 host.RunCycle();
             Assert.Equal("L0\nLX1\nL2\nL3\nL4\nL5\nL6\nL7\nL8\nL9\nL10\nL11", host.Variables[VARIABLE]);
+        }
+
+        /// <summary>The sunken frame stays whole once the rows are drawn (after the host answered the font's measuring): its
+        /// dark inner lines on the top edge and on the left edge beside the first row (the rows' areas start at the
+        /// element's corner; their backgrounds covered the edges).</summary>
+        [Fact]
+        public void TheEditorsFrameStaysWholeBesideItsRows()
+        {
+            VisualizationHost host = new VisualizationHost();
+            G.__GlobalContext context = (G.__GlobalContext)host.GlobalContext;
+            host.Variables[VARIABLE] = "ab";
+            Editor(host, context);
+            Assert.Equal(100, Dark(host, 200, 51, 100, 1));
+            Assert.Equal(15, Dark(host, 101, 52, 1, 15));
         }
 
         private static G.visuelemtexteditor.TextEditorElement Editor(VisualizationHost host, G.__GlobalContext context)
