@@ -9,7 +9,8 @@
 // a trace or trend its own trace manager (TraceManagerCall) of its trace object's record; members named by a value id of the generated
 // element (SetValuesGeneric's keys, e.g. an image element's image 3332245745) or by their path below its structures (e.g.
 // m_RowHeaderColumn.RowCount, under the path's CRC-32) go to it under that id (TRUE and FALSE as a BOOL, e.g. a group box's
-// frame 394923068, a based or typed number such as 16#FFFF0000 as its number). The host's image
+// frame 394923068, a based or typed number such as 16#FFFF0000 as its number); a member whose value names another element of the
+// page goes to it as that element (a trend's legend displayer, 1350601281). The host's image
 // pool gets the images of the project's image pools by their ids. An element's animation objects are made for its values
 // by id before it takes them (CreateAnimationInstances, as the page calls it); the host's variables get the controller's
 // values of the variables that those values and the traces' records name, through the platform's online manager's watches,
@@ -106,6 +107,10 @@ namespace ElreVia.VisualEditorCommands
         private static bool RegisterPage(IVisualObject vo, string stName, __GlobalContext context, IDictionary<string, object> variables, GenericVisualElem only, ControllerVariables watches)
         {
             ElementPage page = new ElementPage(stName, context);
+            // A member that names another element of the page goes to the element as that element, once all are made (the
+            // trend takes its legend displayer under 1350601281 so).
+            Dictionary<string, IVisualElementIEC> made = new Dictionary<string, IVisualElementIEC>();
+            List<Tuple<IVisualElementIEC, long, string>> references = new List<Tuple<IVisualElementIEC, long, string>>();
             foreach (GenericVisualElem elem in only != null ? new[] { only } : vo.VisualElemList.OfType<GenericVisualElem>())
             {
                 IVisualElementIEC element = new __VisuElementFactory().CreateElement(elem.TypeName.ToLowerInvariant(), context);
@@ -168,7 +173,9 @@ namespace ElreVia.VisualEditorCommands
                 Hashtable values = new Hashtable();
                 long lId;
                 foreach (DictionaryEntry member in elem.InterfaceAssignments)
-                    if (long.TryParse((string)member.Key, out lId) || ((string)member.Key).Contains("."))
+                    if (long.TryParse((string)member.Key, out lId) && vo.VisualElemList.OfType<GenericVisualElem>().Any(e => e.InstanceName == (string)member.Value))
+                        references.Add(Tuple.Create(element, lId, (string)member.Value));
+                    else if (long.TryParse((string)member.Key, out lId) || ((string)member.Key).Contains("."))
                         values[((string)member.Key).Contains(".") ? PathId((string)member.Key) : lId] = Value((string)member.Value);
                 CreateAnimationInstances(element, values, context);
                 SetValuesGeneric(element, values);
@@ -178,7 +185,10 @@ namespace ElreVia.VisualEditorCommands
                 foreach (string stValue in values.Values.OfType<string>())
                     watches.Watch(stValue);
                 page.Add(element, context);
+                made[elem.InstanceName] = element;
             }
+            foreach (Tuple<IVisualElementIEC, long, string> reference in references.Where(r => made.ContainsKey(r.Item3)))
+                SetValuesGeneric(reference.Item1, new Hashtable { { reference.Item2, made[reference.Item3] } });
             page.Register(context);
             return true;
         }

@@ -7,8 +7,10 @@
 // element's plot (m_fplot), made by the element's own configuration helper (FillVisuStructPlotConfig); the trace's update
 // call (1) is answered with no trigger (time stamp 0); the data range call (13) with the first and last recorded times (the
 // trace's Min/MaxTimestamp, its time axis set to them; the trend's LiTimestampFrom/To and its next call state); the trend's
-// window call (21) sets its time axis to the window. Every other call (start, stop, save, load, cursor values and texts,
-// visibility, the trend's variables) answers false: nothing is recorded for them.
+// window call (21) sets its time axis to the window. The trend's variable calls are answered from the record: its variables
+// (12: the visible ones, each relevant), their values at the trend's time stamp (11: the last sample at or before it, the
+// plot's null value where none), a variable's visibility by its name (15). Every other call (start, stop, save, load,
+// cursor values and texts, the trace's visibility) answers false: nothing is recorded for them.
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
@@ -26,15 +28,18 @@ namespace ElreVia.VisualEditorCommands
     public class TraceManagerCall : IComplexElementCall
     {
         private readonly IDictionary<string, object> _hostVariables;
+        private readonly ITraceRecord _record;
         private readonly Variable[] _variables;
         private readonly int _nBufferEntries;
         private readonly Stopwatch _clock = Stopwatch.StartNew();
         private readonly List<long> _times = new List<long>();
+        private readonly List<float[]> _values = new List<float[]>();
 
         /// <summary>The record's visible variables, recorded from the host's variables.</summary>
         public TraceManagerCall(ITraceRecord record, IDictionary<string, object> hostVariables)
         {
             _hostVariables = hostVariables;
+            _record = record;
             _variables = record.VariableList.Where(v => v.bVisible).Select(v => new Variable(v)).ToArray();
             _nBufferEntries = (int)record.uiBufferEntries;
         }
@@ -66,6 +71,19 @@ namespace ElreVia.VisualEditorCommands
                     ScaleTime(plot, trend.LiTimestampFrom, trend.LiTimestampTo, globalContext);
                     trend.ComplexCallState++;
                 }
+                else if (trend.CallType == 12)
+                {
+                    trend.TraceMgrVariables = _variables;
+                    trend.CountVariables = (short)_variables.Length;
+                    trend.RelevantVariables = _variables.Select(v => v.IsVisible(globalContext)).ToArray();
+                }
+                else if (trend.CallType == 11)
+                {
+                    int nLast = _times.FindLastIndex(lTime => lTime <= trend.LiTimestamp);
+                    trend.ParValues = nLast >= 0 ? _values[nLast] : _variables.Select(v => float.PositiveInfinity).ToArray();
+                }
+                else if (trend.CallType == 15 && _record.VariableList.Any(v => v.VariableName == trend.FileName))
+                    trend.IsVariableVisible = _record.VariableList.First(v => v.VariableName == trend.FileName).bVisible;
                 else
                     return false;
                 return true;
@@ -120,7 +138,10 @@ namespace ElreVia.VisualEditorCommands
         {
             Variable[] held = _variables.Where(v => v.Data != null && _hostVariables.ContainsKey(v.Name)).ToArray();
             if (held.Length > 0)
+            {
                 _times.Add(lTime);
+                _values.Add(_variables.Select(v => held.Contains(v) ? Convert.ToSingle(_hostVariables[v.Name], CultureInfo.InvariantCulture) : float.PositiveInfinity).ToArray());
+            }
             foreach (Variable variable in held)
                 variable.Data.AddSample(lTime, Convert.ToSingle(_hostVariables[variable.Name], CultureInfo.InvariantCulture), globalContext);
         }
@@ -134,16 +155,19 @@ namespace ElreVia.VisualEditorCommands
             plot.ScaleAxes(globalContext);
         }
 
-        /// <summary>A record's variable as the trace manager hands it to the element's helper: its colour (opaque, as the
+        /// <summary>A record's variable as the trace manager hands it to the element's helper and to the trend: its name, its
+        /// visibility, its colour (opaque, as the
         /// trace's plot takes it, 133's PlotLib), its warnings switched as in the record (no warning areas or colours
         /// are held there); its graph type 1, the line (CreatePlotConfig: mode 1, line renderer): the record holds none, and
         /// 133's PlotLib draws each variable as a "Line" (type 0 there is another library's code; here it would draw nothing).</summary>
-        private class Variable : ITraceMgrVariable
+        private class Variable : ITraceMgrVariable, ITraceMgrVariable2, ITraceMgrVariable3
         {
             private readonly TraceVariable _variable;
             public PlotTraceData Data;
             public Variable(TraceVariable variable) { _variable = variable; }
             public string Name => _variable.VariableName;
+            public string GetVariableName(IGlobalContext GlobalContext) => _variable.VariableName;
+            public bool IsVisible(IGlobalContext GlobalContext) => _variable.bVisible;
             public short GetGraphType(IGlobalContext GlobalContext) => 1;
             public int GetGraphColor(IGlobalContext GlobalContext) => unchecked((int)0xFF000000) | _variable.GraphColor;
             public bool IsActivateMinWarning(IGlobalContext GlobalContext) => _variable.bActivateMinWarning;

@@ -88,6 +88,31 @@ namespace ElreVia.Tests.IntegratedVisu
             Assert.False(Enumerable.Range(60, 280).Any(y => HasRedInRow(host.Picture, y, 120, 250)));
         }
 
+        [Fact]
+        public void ALegendDisplayerBoundToTheTrendDrawsAnEntryForTheTraceManagersVariable()
+        {
+            VisualizationHost host = new VisualizationHost();
+            G.__GlobalContext context = (G.__GlobalContext)host.GlobalContext;
+            G.visuelemtrace.TraceLegendElement legend = (G.visuelemtrace.TraceLegendElement)new __VisuElementFactory().CreateElement("visufbelemlegenddisplayer", context);
+            legend.Bounds.X = 50; legend.Bounds.Y = 360; legend.Bounds.Extra1 = 300; legend.Bounds.Extra2 = 100;
+            G.visuelemtrace.TrendElement trend = (G.visuelemtrace.TrendElement)new __VisuElementFactory().CreateElement("visufbelemtrend", context);
+            // The trend's legend: the element under its key 1350601281, as the page hands it.
+            trend.SetValuesGeneric(new Hashtable { { 1649127785L, (short)50 }, { 357335551L, (short)40 }, { 2422045748L, (short)400 },
+                { 2134141914L, (short)300 }, { 4036688549L, Recording(host) }, { 1350601281L, legend } });
+            ElementPage page = new ElementPage("Page", context);
+            page.Add(trend, context);
+            page.Add(legend, context);
+            page.Register(context);
+            for (int i = 0; i < 10; i++)
+            {
+                host.Variables["PLC_PRG.rLevel"] = i;
+                host.RunCycle();
+                System.Threading.Thread.Sleep(50);
+            }
+            // The trend hands its legend the trace manager's variables: a line in the variable's red before its name.
+            Assert.Equal(Color.Red.ToArgb(), host.Picture.GetPixel(60, 410).ToArgb());
+        }
+
         private static bool HasRedInRow(Bitmap picture, int y, int xLeft, int xRight)
         {
             for (int x = xLeft; x <= xRight; x++)
