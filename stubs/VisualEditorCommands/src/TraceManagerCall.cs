@@ -102,6 +102,20 @@ namespace ElreVia.VisualEditorCommands
                 if (_times.Count > 0)
                     ScaleTime(plot, trace.MinTimestamp, trace.MaxTimestamp, globalContext);
             }
+            // The tooltip's lines, by the index of the record's variable: its visibility (15), its name (4) and its value
+            // recorded at the time stamp (5: the last sample at or before it; none, or no value of it there: false).
+            else if (trace.CallType == 15 && trace.VariableIndex < _record.VariableList.Count)
+                trace.IsVariableVisible = _record.VariableList[(int)trace.VariableIndex].bVisible;
+            else if (trace.CallType == 4 && trace.VariableIndex < _record.VariableList.Count)
+                trace.ValueChars = _record.VariableList[(int)trace.VariableIndex].VariableName.ToCharArray();
+            else if (trace.CallType == 5 && trace.VariableIndex < _record.VariableList.Count)
+            {
+                int nVariable = Array.FindIndex(_variables, v => v.Name == _record.VariableList[(int)trace.VariableIndex].VariableName);
+                int nLast = _times.FindLastIndex(lTime => lTime <= trace.Timestamp);
+                if (nVariable < 0 || nLast < 0 || float.IsPositiveInfinity(_values[nLast][nVariable]))
+                    return false;
+                trace.ValueChars = _values[nLast][nVariable].ToString(CultureInfo.InvariantCulture).ToCharArray();
+            }
             else
                 return false;
             return true;

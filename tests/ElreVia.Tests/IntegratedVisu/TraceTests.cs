@@ -63,6 +63,43 @@ namespace ElreVia.Tests.IntegratedVisu
         }
 
         [Fact]
+        public void TheTracesTooltipShowsTheVariablesRecordedValueAtTheCursor()
+        {
+            VisualizationHost host = new VisualizationHost();
+            G.__GlobalContext context = (G.__GlobalContext)host.GlobalContext;
+            G.visuelemtrace.TraceElement trace = (G.visuelemtrace.TraceElement)new __VisuElementFactory().CreateElement("visufbelemruntimetrace", context);
+            trace.SetValuesGeneric(new Hashtable { { 1649127785L, (short)50 }, { 357335551L, (short)40 }, { 2422045748L, (short)400 },
+                { 2134141914L, (short)300 }, { 4036688549L, Recording(host) }, { 84403240L, true } });
+            // The count of the trace's variable infos, as the page sets it by name.
+            trace.SetValueGeneric("m_ntracevarinfos", 1);
+            ElementPage page = new ElementPage("Page", context);
+            page.Add(trace, context);
+            page.Register(context);
+            for (int i = 0; i < 4; i++)
+            {
+                host.Variables["PLC_PRG.rLevel"] = 50;
+                host.RunCycle();
+                System.Threading.Thread.Sleep(20);
+            }
+            host.Variables.Remove("PLC_PRG.rLevel");
+            host.RunCycle();
+            host.RunCycle();
+            // The pointer over the plot puts the cursor there (and restarts the tooltip); moved down, it rests on the trace
+            // past the tooltip's delay.
+            host.PostPointer(VisualizationHost.EventMouseMove, 300, 200);
+            host.RunCycle();
+            host.PostPointer(VisualizationHost.EventMouseMove, 300, 210);
+            host.RunCycle();
+            System.Threading.Thread.Sleep(250);
+            host.RunCycle();
+            host.RunCycle();
+            // The tooltip: the cursor's time and a line with the variable's name and its value there, in a box at the pointer.
+            Assert.Matches(@"^Cursor : T#\d+ms\r\nPLC_PRG.rLevel : 50\r\n$", new string(trace.GetTooltip(context)).Split('\0')[0]);
+            Assert.Equal(Color.LightYellow.ToArgb(), host.Picture.GetPixel(301, 212).ToArgb());
+            Assert.Equal(Color.LightYellow.ToArgb(), host.Picture.GetPixel(301, 210 + SystemFonts.DefaultFont.Height + 3).ToArgb());
+        }
+
+        [Fact]
         public void TheTrendMovedOnByTheTraceManagerDrawsTheRecordedValuesAsACurveAtTheEndOfItsWindow()
         {
             VisualizationHost host = new VisualizationHost();

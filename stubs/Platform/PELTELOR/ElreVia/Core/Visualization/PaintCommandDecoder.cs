@@ -44,6 +44,7 @@ namespace PELTELOR.ElreVia.Core.Visualization
         private const int CommandRenderPolyBounds = 76;
         private const int CommandClipRect = 78;
         private const int CommandUnclipRect = 79;
+        private const int CommandTooltip = 89;
         private const int CommandInvalidRegions = 92;
 
         // The text flags: the horizontal alignment in the low two bits (TextHorizontalAlign 0..2), the vertical one in the
@@ -199,6 +200,9 @@ namespace PELTELOR.ElreVia.Core.Visualization
                     return true;
                 case CommandRenderPolyBounds:
                     DrawSegmentBlock(graphics);
+                    return true;
+                case CommandTooltip:
+                    DrawTooltip(graphics);
                     return true;
                 default:
                     return false;
@@ -596,6 +600,21 @@ namespace PELTELOR.ElreVia.Core.Visualization
             _clips.Push(graphics.Save());
             // The bottom right corner belongs to the clip, as to the shapes drawn up to it.
             graphics.SetClip(Rectangle.FromLTRB(corners[0].X, corners[0].Y, corners[1].X + 1, corners[1].Y + 1), CombineMode.Intersect);
+        }
+
+        /// <summary>A tooltip (RenderTarget.nn): the point, the flags (1 its first show, 0 shown again), the text, its lines
+        /// ended by CR LF; drawn as the host shows it: the lines in black on a light yellow box framed in black, its top left
+        /// at the point.</summary>
+        private void DrawTooltip(Graphics graphics)
+        {
+            Point point = ReadPoints(1)[0];
+            ReadDWord();
+            string stText = ReadUtf8().TrimEnd('\r', '\n');
+            Size size = Size.Ceiling(graphics.MeasureString(stText, SystemFonts.DefaultFont));
+            Rectangle box = new Rectangle(point, new Size(size.Width + 4, size.Height + 4));
+            graphics.FillRectangle(Brushes.LightYellow, box);
+            graphics.DrawRectangle(Pens.Black, box);
+            graphics.DrawString(stText, SystemFonts.DefaultFont, Brushes.Black, point.X + 2, point.Y + 2);
         }
 
         /// <summary>A font: its height in client units (word), style (not drawn), weight (bold from 600) and colour, the face.</summary>

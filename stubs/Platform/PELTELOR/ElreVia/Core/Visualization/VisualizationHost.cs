@@ -98,6 +98,10 @@ namespace PELTELOR.ElreVia.Core.Visualization
             object eventHub = Field(Field(_globalContext, "Visuelembase"), "EventHub");
             FieldInfo onlineManager = eventHub.GetType().GetField("OnlineManager");
             onlineManager.SetValue(eventHub, new OnlineManager(onlineManager.FieldType, Variables, VariableTypes).GetTransparentProxy());
+            // The tooltips: the element handler runs the tooltip's step at the end of a cycle (EventFlags.grk) only where the
+            // host shows them; no line of the generated code sets it. This host draws them (PaintCommandDecoder, 89).
+            object eventFlags = Field(Field(_globalContext, "Visuelembase"), "EventFlags");
+            eventFlags.GetType().GetField("grk").SetValue(eventFlags, true);
             // The host's functions (IRequiredExternalMethods) that the instance forwards to: the instance reads them from
             // its _externalMethods, which only the host sets.
             FieldInfo externalMethods = instanceClass.GetField("_externalMethods");
