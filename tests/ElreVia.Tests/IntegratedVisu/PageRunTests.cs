@@ -7,9 +7,11 @@ using ElreVia.Tests.TextEditing;
 using PELTELOR.ElreVia.Core;
 using PELTELOR.ElreVia.Core.External;
 using PELTELOR.ElreVia.Core.Objects;
+using PELTELOR.ElreVia.Core.Visualization;
 using PELTELOR.ElreVia.ImagePool;
 using PELTELOR.ElreVia.VisualElem;
 using PELTELOR.ElreVia.VisualObject;
+using ElreVia.VisualEditorCommands;
 using Xunit;
 
 namespace ElreVia.Tests.IntegratedVisu
@@ -180,6 +182,41 @@ namespace ElreVia.Tests.IntegratedVisu
                 Assert.Equal(unchecked((int)0xFFF5F5DC), picture.GetPixel(750, 175).ToArgb());
             }
             File.Delete(stFile);
+        }
+
+        /// <summary>A runtime trace registered by visu run, its cursor on: resting on the plot, the pointer shows the tooltip with a
+        /// line for each variable of the trace's record (the count that visu run hands it), the value recorded there.</summary>
+        [Fact]
+        public void TheTraceThatVisuRunRegistersShowsItsRecordsVariableInItsTooltip()
+        {
+            Ide.Start();
+            string stApp = Ide.Unique("App"), stTrace = Ide.Unique("Trace");
+            Host.Batch("object add Application " + stApp);
+            Host.Batch("object addbelow " + stApp + " Trace " + stTrace + " \"\" \"\" PLC_PRG.rLevel");
+            Host.Batch("object addbelow " + stApp + " Visualization");
+            Host.Batch("visu element " + stApp + "/Visualization VisuFbElemRuntimeTrace T1 100 50 400 250");
+            Host.Batch("visu property " + stApp + "/Visualization T1 Trace " + stTrace + ".Record");
+            Host.Batch("visu property " + stApp + "/Visualization T1 84403240 TRUE");
+            IMetaObject mo = SystemInstances.ObjectMgr.GetObjectToRead(Ide.Project, Ide.Find(stApp + "/Visualization"));
+            VisualizationHost host = new VisualizationHost();
+            RunVisualizationCommand.RegisterPage((IVisualObject)mo.Object, mo.Name, (PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext)host.GlobalContext, host.Variables);
+            for (int i = 0; i < 4; i++)
+            {
+                host.Variables["PLC_PRG.rLevel"] = 50;
+                host.RunCycle();
+                System.Threading.Thread.Sleep(20);
+            }
+            host.Variables.Remove("PLC_PRG.rLevel");
+            host.RunCycle();
+            host.RunCycle();
+            host.PostPointer(VisualizationHost.EventMouseMove, 300, 150);
+            host.RunCycle();
+            host.PostPointer(VisualizationHost.EventMouseMove, 300, 160);
+            host.RunCycle();
+            System.Threading.Thread.Sleep(250);
+            host.RunCycle();
+            // The tooltip's box at the pointer holds two lines: the cursor's time and the variable's (before: the time alone).
+            Assert.Equal(Color.LightYellow.ToArgb(), host.Picture.GetPixel(301, 160 + 2 * SystemFonts.DefaultFont.Height).ToArgb());
         }
 
         /// <summary>An image element named by its image's value id shows the picture that the project's image pool holds

@@ -96,7 +96,7 @@ namespace ElreVia.Tests.IntegratedVisu
             // The tooltip: the cursor's time and a line with the variable's name and its value there, in a box at the pointer.
             Assert.Matches(@"^Cursor : T#\d+ms\r\nPLC_PRG.rLevel : 50\r\n$", new string(trace.GetTooltip(context)).Split('\0')[0]);
             Assert.Equal(Color.LightYellow.ToArgb(), host.Picture.GetPixel(301, 212).ToArgb());
-            Assert.Equal(Color.LightYellow.ToArgb(), host.Picture.GetPixel(301, 210 + SystemFonts.DefaultFont.Height + 3).ToArgb());
+            Assert.Equal(Color.LightYellow.ToArgb(), host.Picture.GetPixel(301, 210 + 2 * SystemFonts.DefaultFont.Height).ToArgb());
         }
 
         [Fact]
