@@ -9,8 +9,9 @@
 // trace's Min/MaxTimestamp, its time axis set to them; the trend's LiTimestampFrom/To and its next call state); the trend's
 // window call (21) sets its time axis to the window. The trend's variable calls are answered from the record: its variables
 // (12: the visible ones, each relevant), their values at the trend's time stamp (11: the last sample at or before it, the
-// plot's null value where none), a variable's visibility by its name (15). Every other call (start, stop, save, load,
-// cursor values and texts, the trace's visibility) answers false: nothing is recorded for them.
+// plot's null value where none), a variable's visibility by its name (15). The trace's tooltip lines by the index of the
+// record's variable: its visibility (15), name (4) and value recorded at the time stamp (5). Every other call (start, stop,
+// save, load, 19, which no line of the element makes) answers false: nothing is recorded for them.
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
