@@ -9,8 +9,9 @@
 // trace's Min/MaxTimestamp, its time axis set to them; the trend's LiTimestampFrom/To and its next call state); the trend's
 // window call (21) sets its time axis to the window. The trend's variable calls are answered from the record: its variables
 // (12: the visible ones, each relevant), their values at the trend's time stamp (11: the last sample at or before it, the
-// plot's null value where none), a variable's visibility by its name (15). Every other call (start, stop, save, load,
-// cursor values and texts, the trace's visibility) answers false: nothing is recorded for them.
+// plot's null value where none), a variable's visibility by its name (15). The trace's tooltip lines by the index of the
+// record's variable: its visibility (15), name (4) and value recorded at the time stamp (5). Every other call (start, stop,
+// save, load, 19, which no line of the element makes) answers false: nothing is recorded for them.
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
@@ -101,6 +102,20 @@ namespace ElreVia.VisualEditorCommands
                 // No sample yet: no range to set the time axis to.
                 if (_times.Count > 0)
                     ScaleTime(plot, trace.MinTimestamp, trace.MaxTimestamp, globalContext);
+            }
+            // The tooltip's lines, by the index of the record's variable: its visibility (15), its name (4) and its value
+            // recorded at the time stamp (5: the last sample at or before it; none, or no value of it there: false).
+            else if (trace.CallType == 15 && trace.VariableIndex < _record.VariableList.Count)
+                trace.IsVariableVisible = _record.VariableList[(int)trace.VariableIndex].bVisible;
+            else if (trace.CallType == 4 && trace.VariableIndex < _record.VariableList.Count)
+                trace.ValueChars = _record.VariableList[(int)trace.VariableIndex].VariableName.ToCharArray();
+            else if (trace.CallType == 5 && trace.VariableIndex < _record.VariableList.Count)
+            {
+                int nVariable = Array.FindIndex(_variables, v => v.Name == _record.VariableList[(int)trace.VariableIndex].VariableName);
+                int nLast = _times.FindLastIndex(lTime => lTime <= trace.Timestamp);
+                if (nVariable < 0 || nLast < 0 || float.IsPositiveInfinity(_values[nLast][nVariable]))
+                    return false;
+                trace.ValueChars = _values[nLast][nVariable].ToString(CultureInfo.InvariantCulture).ToCharArray();
             }
             else
                 return false;
