@@ -143,10 +143,9 @@ namespace ElreVia.VisualEditorCommands
                     ITraceObject5 trace = (ITraceObject5)access.GetTraceObject(elem, null);
                     ITraceRecord record = trace != null ? access.GetTraceRecord(trace) : new TraceRecord();
                     SetValuesGeneric(element, new Hashtable { { 4036688549L, new TraceManagerCall(record, variables) } });
-                    // The runtime trace also the count of its trace's variable infos, by name as the page sets it (m_ntracevarinfos):
-                    // the lines of its tooltip.
-                    if (element is PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace.TraceElement)
-                        ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace.TraceElement)element).SetValueGeneric("m_ntracevarinfos", record.VariableList.Count);
+                    // Each also the count of its trace's variable infos, by name as the page sets it (m_ntracevarinfos, 100's call):
+                    // the lines of the trace's tooltip, of the trend's cursor text and of the values it hands its legend.
+                    ((PELTELOR.ElreVia.ConvertedIECCode.IGenericSetterProvider)element).SetValueGeneric("m_ntracevarinfos", record.VariableList.Count);
                     foreach (TraceVariable variable in record.VariableList)
                         watches.Watch(variable.VariableName);
                 }

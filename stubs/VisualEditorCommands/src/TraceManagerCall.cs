@@ -115,7 +115,7 @@ namespace ElreVia.VisualEditorCommands
                 int nLast = _times.FindLastIndex(lTime => lTime <= trace.Timestamp);
                 if (nVariable < 0 || nLast < 0 || float.IsPositiveInfinity(_values[nLast][nVariable]))
                     return false;
-                trace.ValueChars = _values[nLast][nVariable].ToString(CultureInfo.InvariantCulture).ToCharArray();
+                trace.ValueChars = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext)globalContext).Visuelemtrace.umy(_values[nLast][nVariable], trace.FormatString, globalContext).GetString().ToCharArray();
             }
             else
                 return false;

@@ -219,6 +219,49 @@ namespace ElreVia.Tests.IntegratedVisu
             Assert.Equal(Color.LightYellow.ToArgb(), host.Picture.GetPixel(301, 160 + 2 * SystemFonts.DefaultFont.Height).ToArgb());
         }
 
+        /// <summary>A trend registered by visu run, its cursor on and its legend displayer bound: the trend hands the legend its
+        /// variables' values at the cursor for each of its lines (the count that visu run hands it), and the legend writes the
+        /// value after the variable's name.</summary>
+        [Fact]
+        public void TheTrendThatVisuRunRegistersHandsItsLegendTheValuesOfItsRecordsVariable()
+        {
+            Ide.Start();
+            string stApp = Ide.Unique("App"), stTrace = Ide.Unique("Trace");
+            Host.Batch("object add Application " + stApp);
+            Host.Batch("object addbelow " + stApp + " Trace " + stTrace + " \"\" \"\" PLC_PRG.rLevel");
+            Host.Batch("object addbelow " + stApp + " Visualization");
+            Host.Batch("visu element " + stApp + "/Visualization VisuFbElemTrend T2 50 40 400 300");
+            Host.Batch("visu element " + stApp + "/Visualization VisuFbElemLegendDisplayer L1 50 360 300 100");
+            Host.Batch("visu property " + stApp + "/Visualization T2 Trace " + stTrace + ".Record");
+            Host.Batch("visu property " + stApp + "/Visualization T2 84403240 TRUE");
+            Host.Batch("visu property " + stApp + "/Visualization T2 1350601281 L1");
+            IMetaObject mo = SystemInstances.ObjectMgr.GetObjectToRead(Ide.Project, Ide.Find(stApp + "/Visualization"));
+            VisualizationHost host = new VisualizationHost();
+            RunVisualizationCommand.RegisterPage((IVisualObject)mo.Object, mo.Name, (PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext)host.GlobalContext, host.Variables);
+            for (int i = 0; i < 10; i++)
+            {
+                host.Variables["PLC_PRG.rLevel"] = 50;
+                host.RunCycle();
+                System.Threading.Thread.Sleep(50);
+            }
+            // Scrolled back half a second (as a date range selector sets its range), the trend's window ends before its data: the
+            // cursor, at the window's end, takes the values there.
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext context = (PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext)host.GlobalContext;
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace.TrendElement trend = ((ElementPage)context.Visuelembase.Commands.Component.VisuList.GetVisualization(0, context)).GetElementArray(new PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper(0), context).OfType<PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace.TrendElement>().Single();
+            host.Variables.Remove("PLC_PRG.rLevel");
+            host.RunCycle();
+            trend.SetRange(trend.ViewRange.rvw - 10200000, trend.ViewRange.rvw - 200000, context);
+            host.RunCycle();
+            host.PostPointer(VisualizationHost.EventMouseMove, 425, 200);
+            for (int i = 0; i < 5; i++)
+            {
+                host.RunCycle();
+                System.Threading.Thread.Sleep(50);
+            }
+            // The legend's entry: the line, the name and ": 50" after it (before: the name alone, ending at x 176).
+            Assert.Contains(Enumerable.Range(180, 40), x => Enumerable.Range(402, 16).Any(y => host.Picture.GetPixel(x, y).R < 128));
+        }
+
         /// <summary>An image element named by its image's value id shows the picture that the project's image pool holds
         /// under that id, stretched over its rectangle.</summary>
         [Fact]

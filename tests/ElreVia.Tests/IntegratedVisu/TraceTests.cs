@@ -99,6 +99,35 @@ namespace ElreVia.Tests.IntegratedVisu
             Assert.Equal(Color.LightYellow.ToArgb(), host.Picture.GetPixel(301, 210 + 2 * SystemFonts.DefaultFont.Height).ToArgb());
         }
 
+        /// <summary>The value in the tooltip's line is written as the element's format (its ValueBuffer) says.</summary>
+        [Fact]
+        public void TheTracesTooltipWritesTheValueInTheElementsFormat()
+        {
+            VisualizationHost host = new VisualizationHost();
+            G.__GlobalContext context = (G.__GlobalContext)host.GlobalContext;
+            G.visuelemtrace.TraceElement trace = (G.visuelemtrace.TraceElement)new __VisuElementFactory().CreateElement("visufbelemruntimetrace", context);
+            trace.SetValuesGeneric(new Hashtable { { 1649127785L, (short)50 }, { 357335551L, (short)40 }, { 2422045748L, (short)400 },
+                { 2134141914L, (short)300 }, { 4036688549L, Recording(host) }, { 84403240L, true }, { 1134531926L, "%.2f" } });
+            trace.SetValueGeneric("m_ntracevarinfos", 1);
+            ElementPage page = new ElementPage("Page", context);
+            page.Add(trace, context);
+            page.Register(context);
+            for (int i = 0; i < 4; i++)
+            {
+                host.Variables["PLC_PRG.rLevel"] = 50;
+                host.RunCycle();
+                System.Threading.Thread.Sleep(20);
+            }
+            host.Variables.Remove("PLC_PRG.rLevel");
+            host.RunCycle();
+            host.RunCycle();
+            host.PostPointer(VisualizationHost.EventMouseMove, 300, 200);
+            host.RunCycle();
+            host.RunCycle();
+            // Before: "PLC_PRG.rLevel : 50", the format ignored.
+            Assert.Contains("PLC_PRG.rLevel : 50.00\r\n", new string(trace.GetTooltip(context)).Split('\0')[0]);
+        }
+
         [Fact]
         public void TheTrendMovedOnByTheTraceManagerDrawsTheRecordedValuesAsACurveAtTheEndOfItsWindow()
         {

@@ -327,7 +327,8 @@ namespace PELTELOR.ElreVia.Core.Visualization
         }
 
         /// <summary>The host's functions (IRequiredExternalMethods): this host keeps no text lists, so each dynamic text
-        /// reads as empty (the translator then keeps the element's own text); it formats a real (the scales' labels); of
+        /// reads as empty (the translator then keeps the element's own text); it formats a real (the scales' labels; of
+        /// IRequiredExternalMethods3 into the caller's buffer, a trace value in its element's format); of
         /// IRequiredExternalMethods7 it splits a time stamp into its date's parts (a date/time variable's value), and of
         /// IRequiredExternalMethods5 a time stamp in milliseconds into the local date's parts (a time axis's labels); it
         /// answers no other call.</summary>
@@ -339,7 +340,7 @@ namespace PELTELOR.ElreVia.Core.Visualization
 
             public bool CanCastTo(Type fromType, object o)
             {
-                return fromType.Name == "IRequiredExternalMethods" || fromType.Name == "IRequiredExternalMethods5" || fromType.Name == "IRequiredExternalMethods7";
+                return fromType.Name == "IRequiredExternalMethods" || fromType.Name == "IRequiredExternalMethods3" || fromType.Name == "IRequiredExternalMethods5" || fromType.Name == "IRequiredExternalMethods7";
             }
 
             public override IMessage Invoke(IMessage message)
@@ -361,6 +362,14 @@ namespace PELTELOR.ElreVia.Core.Visualization
                         { "DayOfWeek", (int)time.DayOfWeek }, { "DayOfYear", time.DayOfYear } })
                         date.GetType().GetField(part.Key)?.SetValue(date, part.Value);
                     return new ReturnMessage(0L, null, 0, call.LogicalCallContext, call);
+                }
+                if (call.MethodName == "Printf")
+                {
+                    string stText = Printf(new string((char[])call.GetArg(1)).Split('\0')[0], call.GetArg(2));
+                    char[] buffer = (char[])call.GetArg(0);
+                    Array.Clear(buffer, 0, buffer.Length);
+                    stText.CopyTo(0, buffer, 0, Math.Min(stText.Length, buffer.Length - 1));
+                    return new ReturnMessage(true, null, 0, call.LogicalCallContext, call);
                 }
                 if (call.MethodName == "Visu_FctBufferPrintfRealConverted")
                     return new ReturnMessage(Printf(new string((char[])call.GetArg(0)).Split('\0')[0], call.GetArg(1)).ToCharArray(), null, 0, call.LogicalCallContext, call);
