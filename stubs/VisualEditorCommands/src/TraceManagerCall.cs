@@ -10,7 +10,7 @@
 // window call (21) sets its time axis to the window. The trend's variable calls are answered from the record: its variables
 // (12: the visible ones, each relevant), their values at the trend's time stamp (11: the last sample at or before it, the
 // plot's null value where none), a variable's visibility by its name (15). The trace's tooltip lines by the index of the
-// record's variable: its visibility (15), name (4) and value recorded at the time stamp (5). Every other call (start, stop,
+// record's variable: its visibility (15), name (4) and value recorded at the time stamp (5, in the element's format). Every other call (start, stop,
 // save, load, 19, which no line of the element makes) answers false: nothing is recorded for them.
 using System;
 using System.Collections.Generic;
@@ -104,7 +104,8 @@ namespace ElreVia.VisualEditorCommands
                     ScaleTime(plot, trace.MinTimestamp, trace.MaxTimestamp, globalContext);
             }
             // The tooltip's lines, by the index of the record's variable: its visibility (15), its name (4) and its value
-            // recorded at the time stamp (5: the last sample at or before it; none, or no value of it there: false).
+            // recorded at the time stamp (5: the last sample at or before it, written in the element's format by 034's umy, as the
+            // trend writes its values; none, or no value of it there: false).
             else if (trace.CallType == 15 && trace.VariableIndex < _record.VariableList.Count)
                 trace.IsVariableVisible = _record.VariableList[(int)trace.VariableIndex].bVisible;
             else if (trace.CallType == 4 && trace.VariableIndex < _record.VariableList.Count)
