@@ -23,21 +23,39 @@ namespace ElreVia.Tests.IntegratedVisu
     [Collection("TextEditing")]
     public class PageRunTests
     {
+        /// <summary>A new application of the project with a visualisation (the IDE started): the application's name.</summary>
+        private static string NewApplication()
+        {
+            Ide.Start();
+            string stApp = Ide.Unique("App");
+            Host.Batch("object add Application " + stApp);
+            Host.Batch("object addbelow " + stApp + " Visualization");
+            return stApp;
+        }
+
+        /// <summary>Runs the application's visualisation for three cycles from the batch: the picture that it saved.</summary>
+        private static Bitmap Run(string stApp)
+        {
+            string stFile = Path.Combine(Path.GetTempPath(), stApp + ".png");
+            Host.Batch("visu run " + stApp + "/Visualization 3 " + stFile);
+            Bitmap picture;
+            using (Bitmap saved = new Bitmap(stFile))
+                picture = new Bitmap(saved);
+            File.Delete(stFile);
+            return picture;
+        }
+
         [Fact]
         public void RunningAVisualisationDrawsItsElementsAtTheirPlacesInTheirColours()
         {
-            Ide.Start();
-            string stApp = Ide.Unique("App"), stFile = Path.Combine(Path.GetTempPath(), stApp + ".png");
-            Host.Batch("object add Application " + stApp);
-            Host.Batch("object addbelow " + stApp + " Visualization");
+            string stApp = NewApplication();
             Host.Batch("visu element " + stApp + "/Visualization VisuFbElemSimple R1 100 50 200 100");
             Host.Batch("visu property " + stApp + "/Visualization R1 FillColor 16#FFFF0000");
             Host.Batch("visu element " + stApp + "/Visualization VisuFbElemSimple R2 400 50 100 100");
             Host.Batch("visu property " + stApp + "/Visualization R2 FillColor 16#FF00FF00");
             Host.Batch("visu element " + stApp + "/Visualization VisuFbComboBoxInteger C1 100 200 120 60");
-            Host.Batch("visu run " + stApp + "/Visualization 3 " + stFile);
 
-            using (Bitmap picture = new Bitmap(stFile))
+            using (Bitmap picture = Run(stApp))
             {
                 Assert.Equal(Color.Red.ToArgb(), picture.GetPixel(200, 100).ToArgb());
                 Assert.Equal(Color.Lime.ToArgb(), picture.GetPixel(450, 100).ToArgb());
@@ -45,7 +63,6 @@ namespace ElreVia.Tests.IntegratedVisu
                 // The combo box placed through its own SetValuesGeneric ids: its drop-down arrow at its right side.
                 Assert.Equal(Color.Black.ToArgb(), picture.GetPixel(190, 230).ToArgb());
             }
-            File.Delete(stFile);
         }
 
         /// <summary>A member set by its value id to TRUE reaches the element as a BOOL: the group box draws its frame with its
@@ -53,21 +70,16 @@ namespace ElreVia.Tests.IntegratedVisu
         [Fact]
         public void AGroupBoxDrawsItsFrameWhenItsFrameFlagIsSetToTrue()
         {
-            Ide.Start();
-            string stApp = Ide.Unique("App"), stFile = Path.Combine(Path.GetTempPath(), stApp + ".png");
-            Host.Batch("object add Application " + stApp);
-            Host.Batch("object addbelow " + stApp + " Visualization");
+            string stApp = NewApplication();
             Host.Batch("visu element " + stApp + "/Visualization VisuFbGroupBox G1 100 50 200 100");
             Host.Batch("visu property " + stApp + "/Visualization G1 394923068 TRUE");
-            Host.Batch("visu run " + stApp + "/Visualization 3 " + stFile);
 
-            using (Bitmap picture = new Bitmap(stFile))
+            using (Bitmap picture = Run(stApp))
             {
                 // The frame's foot, white inside it.
                 Assert.Contains(Enumerable.Range(140, 15), y => picture.GetPixel(200, y).ToArgb() == unchecked((int)0xFF6A6864));
                 Assert.Equal(Color.White.ToArgb(), picture.GetPixel(200, 100).ToArgb());
             }
-            File.Delete(stFile);
         }
 
         /// <summary>A member set by its value id to an IEC hexadecimal literal reaches the element as its number: the group box
@@ -75,18 +87,13 @@ namespace ElreVia.Tests.IntegratedVisu
         [Fact]
         public void AGroupBoxDrawsItsFrameInTheColourGivenAsAnIecHexadecimalLiteral()
         {
-            Ide.Start();
-            string stApp = Ide.Unique("App"), stFile = Path.Combine(Path.GetTempPath(), stApp + ".png");
-            Host.Batch("object add Application " + stApp);
-            Host.Batch("object addbelow " + stApp + " Visualization");
+            string stApp = NewApplication();
             Host.Batch("visu element " + stApp + "/Visualization VisuFbGroupBox G1 100 50 200 100");
             Host.Batch("visu property " + stApp + "/Visualization G1 394923068 TRUE");
             Host.Batch("visu property " + stApp + "/Visualization G1 2341735680 16#FF0000FF");
-            Host.Batch("visu run " + stApp + "/Visualization 3 " + stFile);
 
-            using (Bitmap picture = new Bitmap(stFile))
+            using (Bitmap picture = Run(stApp))
                 Assert.Contains(Enumerable.Range(140, 15), y => picture.GetPixel(200, y).ToArgb() == unchecked((int)0xFF00007F));
-            File.Delete(stFile);
         }
 
         /// <summary>A polygon draws the project element's points (no batch command sets them: set on the element through the
@@ -94,10 +101,7 @@ namespace ElreVia.Tests.IntegratedVisu
         [Fact]
         public void APolygonDrawsTheProjectElementsPoints()
         {
-            Ide.Start();
-            string stApp = Ide.Unique("App"), stFile = Path.Combine(Path.GetTempPath(), stApp + ".png");
-            Host.Batch("object add Application " + stApp);
-            Host.Batch("object addbelow " + stApp + " Visualization");
+            string stApp = NewApplication();
             Host.Batch("visu element " + stApp + "/Visualization VisuFbElemPolygon P1 100 50 200 100");
             Host.Batch("visu property " + stApp + "/Visualization P1 2812299069 4294901760");
             Host.Batch("visu property " + stApp + "/Visualization P1 494569607 4278190335");
@@ -105,71 +109,55 @@ namespace ElreVia.Tests.IntegratedVisu
             ((IVisualObject)mo.Object).VisualElemList.OfType<GenericVisualElem>().Single(e => e.InstanceName == "P1").Points =
                 new[] { new Point(100, 50), new Point(300, 50), new Point(200, 150) };
             SystemInstances.ObjectMgr.SetObject(mo, true, null);
-            Host.Batch("visu run " + stApp + "/Visualization 3 " + stFile);
 
-            using (Bitmap picture = new Bitmap(stFile))
+            using (Bitmap picture = Run(stApp))
             {
                 Assert.Equal(Color.Red.ToArgb(), picture.GetPixel(200, 80).ToArgb());
                 Assert.Equal(Color.Blue.ToArgb(), picture.GetPixel(200, 50).ToArgb());
                 Assert.Equal(Color.White.ToArgb(), picture.GetPixel(120, 130).ToArgb());
                 Assert.Equal(Color.White.ToArgb(), picture.GetPixel(280, 130).ToArgb());
             }
-            File.Delete(stFile);
         }
 
         [Fact]
         public void TheAlarmTableRunsWithTheHostsAlarmTableCallAndDrawsItsFaceAtItsPlace()
         {
-            Ide.Start();
-            string stApp = Ide.Unique("App"), stFile = Path.Combine(Path.GetTempPath(), stApp + ".png");
-            Host.Batch("object add Application " + stApp);
-            Host.Batch("object addbelow " + stApp + " Visualization");
+            string stApp = NewApplication();
             Host.Batch("visu element " + stApp + "/Visualization VisuFbElemAlarmTable A1 100 50 300 150");
-            Host.Batch("visu run " + stApp + "/Visualization 3 " + stFile);
 
-            using (Bitmap picture = new Bitmap(stFile))
+            using (Bitmap picture = Run(stApp))
             {
                 // With no alarm raised, the table's face in its rectangle, white beside it.
                 Assert.Equal(unchecked((int)0xFFD4D0C8), picture.GetPixel(250, 125).ToArgb());
                 Assert.Equal(Color.White.ToArgb(), picture.GetPixel(450, 125).ToArgb());
             }
-            File.Delete(stFile);
         }
 
         [Fact]
         public void TheXYChartRunsWithTheHostsDataProviderAndDrawsItsAxesAtItsPlace()
         {
-            Ide.Start();
-            string stApp = Ide.Unique("App"), stFile = Path.Combine(Path.GetTempPath(), stApp + ".png");
-            Host.Batch("object add Application " + stApp);
-            Host.Batch("object addbelow " + stApp + " Visualization");
+            string stApp = NewApplication();
             Host.Batch("visu element " + stApp + "/Visualization VisuFbElemXYChart X1 100 50 400 300");
-            Host.Batch("visu run " + stApp + "/Visualization 3 " + stFile);
 
-            using (Bitmap picture = new Bitmap(stFile))
+            using (Bitmap picture = Run(stApp))
             {
                 // The X axis along the plot's foot and the Y axis at its left side (the default range 0..100), white beside the chart.
                 Assert.Equal(Color.Black.ToArgb(), picture.GetPixel(300, 324).ToArgb());
                 Assert.Equal(Color.Black.ToArgb(), picture.GetPixel(119, 200).ToArgb());
                 Assert.Equal(Color.White.ToArgb(), picture.GetPixel(550, 200).ToArgb());
             }
-            File.Delete(stFile);
         }
 
         [Fact]
         public void TheTraceAndTheTrendRunWithTheTraceManagerAndDrawTheirDiagramsAtTheirPlaces()
         {
-            Ide.Start();
-            string stApp = Ide.Unique("App"), stFile = Path.Combine(Path.GetTempPath(), stApp + ".png"), stTrace = Ide.Unique("Trace");
-            Host.Batch("object add Application " + stApp);
+            string stApp = NewApplication(), stTrace = Ide.Unique("Trace");
             Host.Batch("object addbelow " + stApp + " Trace " + stTrace + " \"\" \"\" PLC_PRG.rLevel");
-            Host.Batch("object addbelow " + stApp + " Visualization");
             Host.Batch("visu element " + stApp + "/Visualization VisuFbElemRuntimeTrace T1 100 50 400 250");
             Host.Batch("visu element " + stApp + "/Visualization VisuFbElemTrend T2 550 50 400 250");
             Host.Batch("visu property " + stApp + "/Visualization T2 Trace " + stTrace + ".Record");
-            Host.Batch("visu run " + stApp + "/Visualization 3 " + stFile);
 
-            using (Bitmap picture = new Bitmap(stFile))
+            using (Bitmap picture = Run(stApp))
             {
                 // Handed the trace manager (no trace object: no variable), the element takes its trace path and lays out its diagram: the plot area, its
                 // Y axis at the left and its time axis at the foot, white beside the element.
@@ -181,7 +169,6 @@ namespace ElreVia.Tests.IntegratedVisu
                 // too (before: nothing; the host holds no value of the variable, so no curve).
                 Assert.Equal(unchecked((int)0xFFF5F5DC), picture.GetPixel(750, 175).ToArgb());
             }
-            File.Delete(stFile);
         }
 
         /// <summary>A runtime trace registered by visu run, its cursor on: resting on the plot, the pointer shows the tooltip with a
@@ -189,11 +176,8 @@ namespace ElreVia.Tests.IntegratedVisu
         [Fact]
         public void TheTraceThatVisuRunRegistersShowsItsRecordsVariableInItsTooltip()
         {
-            Ide.Start();
-            string stApp = Ide.Unique("App"), stTrace = Ide.Unique("Trace");
-            Host.Batch("object add Application " + stApp);
+            string stApp = NewApplication(), stTrace = Ide.Unique("Trace");
             Host.Batch("object addbelow " + stApp + " Trace " + stTrace + " \"\" \"\" PLC_PRG.rLevel");
-            Host.Batch("object addbelow " + stApp + " Visualization");
             Host.Batch("visu element " + stApp + "/Visualization VisuFbElemRuntimeTrace T1 100 50 400 250");
             Host.Batch("visu property " + stApp + "/Visualization T1 Trace " + stTrace + ".Record");
             Host.Batch("visu property " + stApp + "/Visualization T1 84403240 TRUE");
@@ -225,11 +209,8 @@ namespace ElreVia.Tests.IntegratedVisu
         [Fact]
         public void TheTrendThatVisuRunRegistersHandsItsLegendTheValuesOfItsRecordsVariable()
         {
-            Ide.Start();
-            string stApp = Ide.Unique("App"), stTrace = Ide.Unique("Trace");
-            Host.Batch("object add Application " + stApp);
+            string stApp = NewApplication(), stTrace = Ide.Unique("Trace");
             Host.Batch("object addbelow " + stApp + " Trace " + stTrace + " \"\" \"\" PLC_PRG.rLevel");
-            Host.Batch("object addbelow " + stApp + " Visualization");
             Host.Batch("visu element " + stApp + "/Visualization VisuFbElemTrend T2 50 40 400 300");
             Host.Batch("visu element " + stApp + "/Visualization VisuFbElemLegendDisplayer L1 50 360 300 100");
             Host.Batch("visu property " + stApp + "/Visualization T2 Trace " + stTrace + ".Record");
@@ -267,30 +248,25 @@ namespace ElreVia.Tests.IntegratedVisu
         [Fact]
         public void AnImageElementDrawsThePicturesOfTheProjectsImagePool()
         {
-            Ide.Start();
-            string stApp = Ide.Unique("App"), stFile = Path.Combine(Path.GetTempPath(), stApp + ".png"), stImage = Path.Combine(Path.GetTempPath(), stApp + "_logo.png");
+            string stApp = NewApplication(), stImage = Path.Combine(Path.GetTempPath(), stApp + "_logo.png");
             using (Bitmap logo = new Bitmap(4, 4))
             {
                 using (Graphics graphics = Graphics.FromImage(logo))
                     graphics.Clear(Color.Blue);
                 logo.Save(stImage, ImageFormat.Png);
             }
-            Host.Batch("object add Application " + stApp);
             Guid poolGuid = SystemInstances.ObjectMgr.AddObject(Ide.Project, Ide.Find(stApp), Guid.NewGuid(), new ImagePoolObject(), "Images", -1);
             IMetaObject mo = SystemInstances.ObjectMgr.GetObjectToModify(Ide.Project, poolGuid);
             ((IImagePoolObject3)mo.Object).AddNewItem("Logo", stImage, true, false, AutoUpdateMode.Ignore);
             SystemInstances.ObjectMgr.SetObject(mo, true, null);
-            Host.Batch("object addbelow " + stApp + " Visualization");
             Host.Batch("visu element " + stApp + "/Visualization VisuFbElemImage I1 100 50 80 60");
             Host.Batch("visu property " + stApp + "/Visualization I1 3332245745 'Logo'");
-            Host.Batch("visu run " + stApp + "/Visualization 3 " + stFile);
 
-            using (Bitmap picture = new Bitmap(stFile))
+            using (Bitmap picture = Run(stApp))
             {
                 Assert.Equal(Color.Blue.ToArgb(), picture.GetPixel(140, 80).ToArgb());
                 Assert.Equal(Color.White.ToArgb(), picture.GetPixel(250, 80).ToArgb());
             }
-            File.Delete(stFile);
             File.Delete(stImage);
         }
 
@@ -300,22 +276,17 @@ namespace ElreVia.Tests.IntegratedVisu
         [Fact]
         public void ATextFieldBoundToAVariableDoesNotDrawItsCaptionsFormat()
         {
-            Ide.Start();
-            string stApp = Ide.Unique("App"), stFile = Path.Combine(Path.GetTempPath(), stApp + ".png");
-            Host.Batch("object add Application " + stApp);
-            Host.Batch("object addbelow " + stApp + " Visualization");
+            string stApp = NewApplication();
             Host.Batch("visu element " + stApp + "/Visualization visufbelemtextfield F 100 50 200 30");
             Host.Batch("visu property " + stApp + "/Visualization F 390574330 %s");
             Host.Batch("visu property " + stApp + "/Visualization F 2477733581 PLC_PRG.nValue");
-            Host.Batch("visu run " + stApp + "/Visualization 3 " + stFile);
 
-            using (Bitmap picture = new Bitmap(stFile))
+            using (Bitmap picture = Run(stApp))
             {
                 Assert.Equal(Color.Black.ToArgb(), picture.GetPixel(100, 65).ToArgb());
                 Assert.All(Enumerable.Range(102, 196).SelectMany(x => Enumerable.Range(52, 26).Select(y => picture.GetPixel(x, y).ToArgb())),
                     nColor => Assert.Equal(Color.White.ToArgb(), nColor));
             }
-            File.Delete(stFile);
         }
 
         /// <summary>A text colour (3488306084) set on one label goes into the label's own text style, which its
@@ -324,25 +295,20 @@ namespace ElreVia.Tests.IntegratedVisu
         [Fact]
         public void ATextColourSetOnOneLabelDoesNotColourTheOthers()
         {
-            Ide.Start();
-            string stApp = Ide.Unique("App"), stFile = Path.Combine(Path.GetTempPath(), stApp + ".png");
-            Host.Batch("object add Application " + stApp);
-            Host.Batch("object addbelow " + stApp + " Visualization");
+            string stApp = NewApplication();
             Host.Batch("visu element " + stApp + "/Visualization VisuFbLabel L1 100 50 200 40");
             Host.Batch("visu property " + stApp + "/Visualization L1 390574330 'Hello'");
             Host.Batch("visu property " + stApp + "/Visualization L1 3488306084 16#FFFF0000");
             Host.Batch("visu element " + stApp + "/Visualization VisuFbLabel L2 100 150 200 40");
             Host.Batch("visu property " + stApp + "/Visualization L2 390574330 'World'");
-            Host.Batch("visu run " + stApp + "/Visualization 3 " + stFile);
 
-            using (Bitmap picture = new Bitmap(stFile))
+            using (Bitmap picture = Run(stApp))
             {
                 Func<int, Color[]> caption = nTop => Enumerable.Range(100, 200).SelectMany(x => Enumerable.Range(nTop, 40).Select(y => picture.GetPixel(x, y))).ToArray();
                 Assert.Contains(caption(50), c => c.R > 200 && c.G < 80 && c.B < 80);
                 Assert.Contains(caption(150), c => c.R < 80 && c.G < 80 && c.B < 80);
                 Assert.DoesNotContain(caption(150), c => c.R > 200 && c.G < 80 && c.B < 80);
             }
-            File.Delete(stFile);
         }
     }
 }
