@@ -267,6 +267,8 @@ namespace ElreVia.Tests.IntegratedVisu
                 Assert.Equal(Color.Blue.ToArgb(), picture.GetPixel(140, 80).ToArgb());
                 Assert.Equal(Color.White.ToArgb(), picture.GetPixel(250, 80).ToArgb());
             }
+            // The pool goes with its picture: every later run takes the project's image pools.
+            SystemInstances.ObjectMgr.RemoveObject(Ide.Project, poolGuid);
             File.Delete(stImage);
         }
 
