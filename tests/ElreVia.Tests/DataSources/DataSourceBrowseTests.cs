@@ -52,6 +52,9 @@ namespace ElreVia.Tests.DataSources
             string stNoApplication = Xml("<alarmconfiguration><alarmclasses><alarmclass name=\"Error\"/></alarmclasses></alarmconfiguration>");
             Assert.ThrowsAny<Exception>(() => Host.Batch("datasource browse " + stApp + "/DataSources/PlcA " + stNoApplication));
             Assert.Equal(2, Source(stApp + "/DataSources/PlcA").LastAdditionalBrowseInfoResult.Count());
+            // The image pool that the browse added holds no picture (1,2,3): its folder goes, as a visualisation's run
+            // (visu run) takes every image pool of the project.
+            PELTELOR.ElreVia.Core.SystemInstances.ObjectMgr.RemoveObject(Ide.Project, Ide.Find(stApp + "/DataSources_Objects"));
         }
     }
 }
