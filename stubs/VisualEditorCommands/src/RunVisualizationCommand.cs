@@ -112,6 +112,7 @@ namespace ElreVia.VisualEditorCommands
             // trend takes its legend displayer under 1350601281 so).
             Dictionary<string, IVisualElementIEC> made = new Dictionary<string, IVisualElementIEC>();
             List<Tuple<IVisualElementIEC, long, string>> references = new List<Tuple<IVisualElementIEC, long, string>>();
+            HashSet<string> names = new HashSet<string>(vo.VisualElemList.OfType<GenericVisualElem>().Select(e => e.InstanceName));
             foreach (GenericVisualElem elem in only != null ? new[] { only } : vo.VisualElemList.OfType<GenericVisualElem>())
             {
                 IVisualElementIEC element = new __VisuElementFactory().CreateElement(elem.TypeName.ToLowerInvariant(), context);
@@ -175,12 +176,16 @@ namespace ElreVia.VisualEditorCommands
                 if (element is PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems.VisualElement2)
                     SetValuesGeneric(element, new Hashtable { { 1602607585L, ToVisuPoints(elem.Points, context) }, { 2567711679L, (short)elem.Points.Length } });
                 Hashtable values = new Hashtable();
-                long lId;
                 foreach (DictionaryEntry member in elem.InterfaceAssignments)
-                    if (long.TryParse((string)member.Key, out lId) && vo.VisualElemList.OfType<GenericVisualElem>().Any(e => e.InstanceName == (string)member.Value))
-                        references.Add(Tuple.Create(element, lId, (string)member.Value));
-                    else if (long.TryParse((string)member.Key, out lId) || ((string)member.Key).Contains("."))
-                        values[((string)member.Key).Contains(".") ? PathId((string)member.Key) : lId] = Value((string)member.Value);
+                {
+                    string stMember = (string)member.Key, stValue = (string)member.Value;
+                    long lId;
+                    bool bId = long.TryParse(stMember, out lId);
+                    if (bId && names.Contains(stValue))
+                        references.Add(Tuple.Create(element, lId, stValue));
+                    else if (bId || stMember.Contains("."))
+                        values[bId ? lId : PathId(stMember)] = Value(stValue);
+                }
                 CreateInstances(element, values, context);
                 SetValuesGeneric(element, values);
                 // The controller's values of the variables that the element names (its values that the application declares

@@ -29,7 +29,7 @@ namespace ElreVia.VisualEditorCommands
     [TypeGuid("{2E7C4A19-B5D3-4F86-9A0E-C13F7B8D5E62}")]
     public class VisuTraceCommand : BatchOnlyCommand
     {
-        internal static readonly Guid TRACE_COMPLEX_ELEMENT_CALL = new Guid("{F5266E15-2EF3-4160-8E97-3CB0DBE3AAB8}");
+        private static readonly Guid TRACE_COMPLEX_ELEMENT_CALL = new Guid("{F5266E15-2EF3-4160-8E97-3CB0DBE3AAB8}");
 
         public override string[] BatchCommand => new[] { "visu", "trace" };
 
@@ -100,7 +100,7 @@ namespace ElreVia.VisualEditorCommands
         }
 
         /// <summary>The host's side: the visualisation's data, messages, online variables and the trace library's objects.</summary>
-        internal class TraceHost : IComplexElementCallInitializeParameters, IVisualizationData, IVisuMessageManager, IElementErrorHandling,
+        private class TraceHost : IComplexElementCallInitializeParameters, IVisualizationData, IVisuMessageManager, IElementErrorHandling,
             IVisuOnlineManager, IGeneratedTraceAssemblyObjectFactory2, IVisuGeneratedAssemblyObjectFactory, IVisu_FbPlotLib2
         {
             private readonly IVisualElem _elem;
@@ -187,7 +187,7 @@ namespace ElreVia.VisualEditorCommands
         private static string F(float f) => f.ToString(CultureInfo.InvariantCulture);
 
         /// <summary>The element as the generated code gives it: its members by name.</summary>
-        internal class TraceElement : IVisualElementIEC, IGenericGetterProvider, IGenericSetterProvider, IVisualElementIECGenericAccess
+        private class TraceElement : IVisualElementIEC, IGenericGetterProvider, IGenericSetterProvider, IVisualElementIECGenericAccess
         {
             public readonly Dictionary<string, object> Generic = new Dictionary<string, object>();
             public object GetValueGeneric(string key) => Generic.TryGetValue(key, out object value) ? value : null;

@@ -226,21 +226,24 @@ namespace PELTELOR.ElreVia.Core.Visualization
             if (points.Length == 4 && (nShape == ShapeDiagonalDown || nShape == ShapeDiagonalUp))
                 DrawPoints(graphics, nShape == ShapeDiagonalDown ? new[] { points[0], points[2] } : new[] { points[3], points[1] }, nLineWidth, frame, Color.Empty, false);
             else if (points.Length == 4 && (nShape == ModeRoundRect || nShape == ModeEllipse))
-                DrawRegionShape(graphics, Bounds(points), nShape, nLineWidth, frame, bFill ? fill : Color.Empty);
+                DrawRegion(graphics, Bounds(points), nShape, -1, -1, nLineWidth, frame, bFill ? fill : Color.Empty);
             else
                 DrawPoints(graphics, points, nLineWidth, frame, bFill ? fill : Color.Empty, bClosed);
         }
 
-        /// <summary>A region in the display mode that its caller hands as its shape (VISUENUMSIMPLETYPE: 1 a rounded rectangle
-        /// with the host's corner radius, 2 a circle, e.g. the clock's DOTS and its face, the 3D path's EPS_CIRCLE markers).</summary>
-        private void DrawRegionShape(Graphics graphics, Rectangle bounds, int nMode, int nLineWidth, Color frame, Color fill)
+        /// <summary>A region in its display mode (VISUENUMSIMPLETYPE: a rectangle, 1 a rounded rectangle with the corner's radii,
+        /// the host's where they are not given, 2 an ellipse, e.g. the clock's DOTS and its face, the 3D path's EPS_CIRCLE
+        /// markers), filled and framed where the colours are given.</summary>
+        private void DrawRegion(Graphics graphics, Rectangle bounds, int nMode, int nRadiusX, int nRadiusY, int nLineWidth, Color frame, Color fill)
         {
             using (GraphicsPath path = new GraphicsPath())
             {
                 if (nMode == ModeEllipse)
                     path.AddEllipse(bounds);
+                else if (nMode == ModeRoundRect)
+                    AddRoundRect(path, bounds, nRadiusX > 0 ? nRadiusX : DefaultCornerRadius, nRadiusY > 0 ? nRadiusY : DefaultCornerRadius);
                 else
-                    AddRoundRect(path, bounds, DefaultCornerRadius, DefaultCornerRadius);
+                    path.AddRectangle(bounds);
                 if (!fill.IsEmpty)
                     using (Brush brush = new SolidBrush(fill))
                         graphics.FillPath(brush, path);
@@ -404,19 +407,7 @@ namespace PELTELOR.ElreVia.Core.Visualization
             ReadWord();
             int nRadiusX = (int)ReadDWord();
             int nRadiusY = (int)ReadDWord();
-            using (GraphicsPath path = new GraphicsPath())
-            {
-                if (nMode == ModeEllipse)
-                    path.AddEllipse(bounds);
-                else if (nMode == ModeRoundRect)
-                    AddRoundRect(path, bounds, nRadiusX > 0 ? nRadiusX : DefaultCornerRadius, nRadiusY > 0 ? nRadiusY : DefaultCornerRadius);
-                else
-                    path.AddRectangle(bounds);
-                using (Brush brush = new SolidBrush(fill))
-                    graphics.FillPath(brush, path);
-                using (Pen pen = new Pen(frame, Math.Max(1, nLineWidth)) { DashStyle = _frameDashStyle })
-                    graphics.DrawPath(pen, path);
-            }
+            DrawRegion(graphics, bounds, nMode, nRadiusX, nRadiusY, nLineWidth, frame, fill);
         }
 
         private static void AddRoundRect(GraphicsPath path, Rectangle bounds, int nRadiusX, int nRadiusY)

@@ -346,16 +346,14 @@ namespace PELTELOR.ElreVia.Core.Visualization
             public override IMessage Invoke(IMessage message)
             {
                 IMethodCallMessage call = (IMethodCallMessage)message;
-                if (call.MethodName == "Visu_FctBufferPrintf_LRealConverted")
-                    return new ReturnMessage(Printf(new string((char[])call.GetArg(0)).Split('\0')[0], call.GetArg(1)).ToCharArray(), null, 0, call.LogicalCallContext, call);
                 // The UTC time stamp (nanoseconds since 1970, as DateTimeVariable.ConvertToDateTime hands it) into the
                 // date's fields (a SysTimeDate, reached by name; day of week 0 Sunday); 0: no error. The high-resolution one
                 // (milliseconds since 1970, as TrendTimeFormatter.TValueToStr2 hands them) gives the local date.
                 if (call.MethodName == "VisuFctSysTimeRtcConvertUtcToDate" || call.MethodName == "VisuFctConvertHighResToDate")
                 {
-                    DateTime time = new DateTime(1970, 1, 1).AddTicks((long)call.GetArg(0) / 100);
-                    if (call.MethodName == "VisuFctConvertHighResToDate")
-                        time = new DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc).AddMilliseconds((long)call.GetArg(0)).ToLocalTime();
+                    DateTime time = call.MethodName == "VisuFctConvertHighResToDate"
+                        ? new DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc).AddMilliseconds((long)call.GetArg(0)).ToLocalTime()
+                        : new DateTime(1970, 1, 1).AddTicks((long)call.GetArg(0) / 100);
                     object date = call.GetArg(1);
                     foreach (KeyValuePair<string, int> part in new Dictionary<string, int> { { "Year", time.Year }, { "Month", time.Month }, { "Day", time.Day },
                         { "Hour", time.Hour }, { "Minute", time.Minute }, { "Second", time.Second }, { "Millisecond", time.Millisecond },
@@ -371,7 +369,7 @@ namespace PELTELOR.ElreVia.Core.Visualization
                     stText.CopyTo(0, buffer, 0, Math.Min(stText.Length, buffer.Length - 1));
                     return new ReturnMessage(true, null, 0, call.LogicalCallContext, call);
                 }
-                if (call.MethodName == "Visu_FctBufferPrintfRealConverted")
+                if (call.MethodName == "Visu_FctBufferPrintfRealConverted" || call.MethodName == "Visu_FctBufferPrintf_LRealConverted")
                     return new ReturnMessage(Printf(new string((char[])call.GetArg(0)).Split('\0')[0], call.GetArg(1)).ToCharArray(), null, 0, call.LogicalCallContext, call);
                 // A variable's value in the element's format (the spin control's and the text fields' texts).
                 if (call.MethodName == "Visu_FctPrintfForVisuStringConverted")
