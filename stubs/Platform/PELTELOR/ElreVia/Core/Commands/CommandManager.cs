@@ -147,7 +147,7 @@ namespace PELTELOR.ElreVia.Core.Commands
         }
 
         /// <summary>Splits a batch line into words; a word in double quotes may hold blanks.</summary>
-        internal static string[] Split(string stLine)
+        public static string[] Split(string stLine)
         {
             List<string> words = new List<string>();
             StringBuilder word = null;
