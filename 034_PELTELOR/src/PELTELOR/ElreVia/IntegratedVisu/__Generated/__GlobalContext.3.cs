@@ -301,7 +301,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 			
 
 			/// <summary>
-			/// Ends the input that the client's edit box marked pending (old name gas, the _3S copy's hhn): the callers run it
+			/// Ends the input that the client's edit box marked pending: the callers run it
 			/// when the edit box reports its pending mark (IsPending2, set by MarkPendingIfOpen while its dialog is open) after
 			/// the Enter key (HandleKeyInput) or after an element handled an event (ProcessEvent); CloseDialogState clears the
 			/// mark and marks the open dialog dismissed. No line gives its readable name or body.

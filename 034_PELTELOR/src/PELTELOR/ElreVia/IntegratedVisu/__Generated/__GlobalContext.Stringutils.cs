@@ -71,7 +71,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 
             /// <summary>
             /// Converts a text in place to the 8-bit STRING form, each character up to the terminator masked to 8 bits as ffh
-            /// copies (old name gup; no line gives its readable name or body). Callers: VisuController (its copy of the
+            /// copies. Callers: VisuController (its copy of the
             /// application name, guo, before it is used as a STRING) and AlarmTextFormatter (the "???" text before Printf
             /// prints it through the STRING slot, type code 16).
             /// </summary>

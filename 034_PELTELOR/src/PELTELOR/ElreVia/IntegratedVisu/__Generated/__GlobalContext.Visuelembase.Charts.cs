@@ -17,7 +17,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 		public partial class __Visuelembase
 		{
 			/// <summary>
-			/// The trend's axis colours in the date/time view's form (old name sdh): TrendElement hands the result
+			/// The trend's axis colours in the date/time view's form: TrendElement hands the result
 			/// to the time pickers' SetTimeMode/SetConfig, which read LowValue as the primary and HighValue as the
 			/// secondary colour (DateRangeSelector.SetTimeMode).
 			/// </summary>
@@ -30,7 +30,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 			}
 
 			/// <summary>
-			/// The trend's axis line look in the date/time view's form (old name sdi): the same six fields in order
+			/// The trend's axis line look in the date/time view's form: the same six fields in order
 			/// and type; DateRangeSelector.SetTimeMode reads KindCode, OffsetX and SizeX back as Version, ValueA and
 			/// ValueB.
 			/// </summary>
@@ -47,7 +47,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 			}
 
 			/// <summary>
-			/// True when the rectangle touches the region to redraw (old name Ch): the meter's CheckRedraw redraws
+			/// True when the rectangle touches the region to redraw: the meter's CheckRedraw redraws
 			/// its labels when the area meets either range rectangle.
 			/// </summary>
 			public bool Ch(ChildSlots area, VisuRectangle rect, IGlobalContext GlobalContext)

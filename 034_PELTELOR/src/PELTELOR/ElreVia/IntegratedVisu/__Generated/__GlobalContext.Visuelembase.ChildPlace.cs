@@ -11,7 +11,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 		public partial class __Visuelembase
 		{
 			/// <summary>
-			/// Hands a child element of a composite its place (old name Hw; no line gives its readable name or body):
+			/// Hands a child element of a composite its place:
 			/// the trend hands its start time, end time and schedule children its bounds and the channel flags with the
 			/// codes 51 and 244, the range selector its linked element with the plot model's layout flags and 51. The
 			/// children are seen only as IVisuDataProvider, which takes no place, and the callers read nothing back: no

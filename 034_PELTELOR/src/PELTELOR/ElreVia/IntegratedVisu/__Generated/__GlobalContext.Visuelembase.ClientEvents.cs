@@ -13,7 +13,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 		public partial class __Visuelembase
 		{
 			/// <summary>
-			/// Reads the rectangle that an event carries at the start of its payload into area (old name fdr, the _3S copy's gaf):
+			/// Reads the rectangle that an event carries at the start of its payload into area:
 			/// four 16-bit words, the top left then the bottom right, read with the byte order mode (0 or 1) that the callers
 			/// also hand GetRealValue in the other copy, which skips these 8 bytes to read the scale. Callers: HandleClientSizeEvent
 			/// (the client's window bounds into PrimaryStore/SecondaryStore), VisualElementBase.ShowTooltip, visuelembase.5.cs and
@@ -47,13 +47,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 			}
 
 			/// <summary>
-			/// The first of the two setup steps that PlcProgram.Initialize runs (old name Gul; no line gives its readable name,
+			/// The first of the two setup steps that PlcProgram.Initialize runs (no line gives its readable name,
 			/// its type or its work): a block whose alb is run once before drm.
 			/// </summary>
 			public SetupStep Gul = new SetupStep();
 
 			/// <summary>
-			/// The second setup step of PlcProgram.Initialize (old name drm; no line gives its readable name or body): it runs
+			/// The second setup step of PlcProgram.Initialize: it runs
 			/// after Gul and reports whether Gul has run.
 			/// </summary>
 			public bool drm(IGlobalContext GlobalContext)
@@ -72,7 +72,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 				}
 
 				/// <summary>
-				/// The refresh after a configuration change (old name gse; DataBinding.Refresh calls it after it takes a new
+				/// The refresh after a configuration change (DataBinding.Refresh calls it after it takes a new
 				/// snapshot of the element count, the pool's capacity and the two settings). No line gives its body.
 				/// </summary>
 				public virtual void gse(IGlobalContext GlobalContext)

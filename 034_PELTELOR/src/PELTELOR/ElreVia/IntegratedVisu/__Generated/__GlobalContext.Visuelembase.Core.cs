@@ -27,7 +27,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 
             /// <summary>
             /// A colour of the style by an element's own key, else by the general key beside it, else the given
-            /// default (old name Ctf; "two keys and a literal default colour", each read as the callers read one
+            /// default ("two keys and a literal default colour", each read as the callers read one
             /// key through Style.GetColor, whose default may itself be a colour computed before).
             /// </summary>
             public long Ctf(string key, string fallbackKey, long defaultColor, PELTELOR.ElreVia.ConvertedIECCode.LongWrapper result, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
@@ -36,7 +36,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
             }
 
             /// <summary>
-            /// The element base library's log function (old names Gb, Log, AddLogEntry): hands the message
+            /// The element base library's log function: hands the message
             /// with its log class to the visualisation instance's LogMessage, which raises it to the host.
             /// </summary>
             public void LogMessage(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString message, long logClass, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
@@ -49,7 +49,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
             }
 
             /// <summary>
-            /// Logs a message made of a source text and the message after it (old name Gc: "...: Unknown
+            /// Logs a message made of a source text and the message after it ("...: Unknown
             /// wParam1: " and the value, or the XY chart's component and message, as ReportError is called).
             /// </summary>
             public void ReportError(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString source, PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString message, long logClass, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
@@ -64,7 +64,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
             }
 
             /// <summary>
-            /// The text textId of the text list textList in the current language (old name fsa): the dynamic text
+            /// The text textId of the text list textList in the current language: the dynamic text
             /// library's DynamicTextGetTextW, which asks the host. The callers fall back to the untranslated text
             /// when it is empty.
             /// </summary>
@@ -75,7 +75,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
             }
 
             /// <summary>
-            /// The same with a fourth text (old name Ge: "Frame: ", the frame's name, ", " and a message, a number;
+            /// The same with a fourth text ("Frame: ", the frame's name, ", " and a message, a number;
             /// "Logmessage: ", the message and two empty texts).
             /// </summary>
             public void Ge(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString source, PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString message, PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString detail, PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString detail2, long logClass, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)

@@ -82,7 +82,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 			}
 
 			/// <summary>
-			/// Whether a client scrolls by touch (old name kpr; FrameVisualElement returns its raw overflow without scroll-bar
+			/// Whether a client scrolls by touch (FrameVisualElement returns its raw overflow without scroll-bar
 			/// margins where it holds and Daq does not, TouchHandlingElement marks its view dirty by it where Daq does not
 			/// hold). No field of the client data holds it and no line gives the body: the visualisation's touch handling
 			/// setting (IsMultiTouchEnabled, EventFlags.gxp) serves every client.
@@ -105,7 +105,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 			}
 
 			/// <summary>
-			/// Makes a client the one that the host's drawing works for (old name dsp; GuardTypes.Draw and RenderTarget's
+			/// Makes a client the one that the host's drawing works for (GuardTypes.Draw and RenderTarget's
 			/// overflow command hand it their client before the background is drawn through the host, which takes no client).
 			/// No line gives the body: the visualisation context's FontCache, which __GlobalContext.3.2.cs sets to the client
 			/// for the nested element call in the same way, takes it.
@@ -116,7 +116,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 			}
 
 			/// <summary>
-			/// The date and time parts into a date/time value (old name jlm; the date/time text's Initialize converts the parts
+			/// The date and time parts into a date/time value (the date/time text's Initialize converts the parts
 			/// that GetSystemTime read into its Time, WriteTimer the parts that it is handed, with its UTC offset, which it reads
 			/// back). No line gives the body: the parts are copied field by field (Milliseconds into Millisecond), the finer parts
 			/// start at 0 (WriteTimer sets Microsecond itself after the call), and the offset is the value's UtcOffset.
@@ -138,7 +138,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 			}
 
 			/// <summary>
-			/// A date/time value into its parts (old name fwu; DynamicValue.ReadVariable fills the caller's parts and the
+			/// A date/time value into its parts (DynamicValue.ReadVariable fills the caller's parts and the
 			/// microsecond and nanosecond wrappers from the value that CreateValue gives). No line gives the body: jlm's copy
 			/// the other way.
 			/// </summary>
@@ -158,7 +158,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 			}
 
 			/// <summary>
-			/// A date/time value into the ElementLayout field of its IEC type (old name fwq; no line gives its readable name or
+			/// A date/time value into the ElementLayout field of its IEC type (no line gives its readable name or
 			/// body). Callers: TimeInputParser.StoreValue (the parsed value; false fails the parse), TextWriterElement (an LTIME
 			/// into Duration, read as nanoseconds) and fwv. The fields are those that DynamicValue.ProcessValue reads back per
 			/// type: DATE 18 Rotation, DT 20 Scale (seconds since 1970, as DateTimeVariable's split scales them by 1E9), LDATE
@@ -194,7 +194,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 			}
 
 			/// <summary>
-			/// The ElementLayout field of an IEC type into a date/time value, fwq's inverse (old name jdg; no line gives its
+			/// The ElementLayout field of an IEC type into a date/time value, fwq's inverse (no line gives its
 			/// readable name or body). Caller: TimeInputParser.StoreValue, which merges the parsed parts into the value that
 			/// stands before it hands it back to fwq. A duration keeps its days in Day (DateTimeVariable's split); a date and
 			/// time gets its calendar parts, day of week (0 Sunday) and day of year; any other type leaves the value alone.
@@ -247,7 +247,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 			}
 
 			/// <summary>
-			/// Sends the element still bound to an input slot the special release (old name gba; no line gives its readable name
+			/// Sends the element still bound to an input slot the special release (no line gives its readable name
 			/// or body). Caller: VisualElementGroup.DetachSlot, which hands the element the client just before, so that it can
 			/// handle an event, and then clears the slot. The event is the one that ToggleInputElement, the input base and the
 			/// scroll list take as the special release: EventKind.akl with VariableNames.StepTwo. (The other reading, no work,

@@ -12,7 +12,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 		public partial class __Visuelembase
 		{
 			/// <summary>
-			/// Whether a text holds a date/time format, "%t" (old name Hk; "%%" stands for itself, as
+			/// Whether a text holds a date/time format, "%t" ("%%" stands for itself, as
 			/// DateTimeFormatElement.ParseFormat reads it): VisualElement, ImageElement, VisualElement2, VisuElement2,
 			/// ButtonElement, LineElement and GroupElement take an element that is otherwise static (no text variable
 			/// either) out of the static state when its caption holds one (its text changes with the clock),
@@ -44,7 +44,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 			}
 
 			/// <summary>
-			/// Whether an event starts a capture of the pointer by the element under it (old name jhq): the press.
+			/// Whether an event starts a capture of the pointer by the element under it: the press.
 			/// VisuFbInputBase2.HandleInput registers the event as the element's input event when its point lies in
 			/// the element; DragHandler and DateRangeSelector do the same inside their MouseDown branches, so that
 			/// the release arrives at the element even outside it.
@@ -92,7 +92,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 				}
 			}
 			/// <summary>
-			/// The smallest rectangle that holds the polygon's points (old names gna and By, the one function of that
+			/// The smallest rectangle that holds the polygon's points (the one function of that
 			/// form: the polygon element takes from it its screen rectangle and its surrounding rectangle, both of
 			/// ScreenPolygon, and the update rectangle of its scratch points; VisuElement2 that of its points, and
 			/// ShiftPolygonToOrigin the corner that it moves the polygon by). The rectangle of the region that Bx
@@ -104,7 +104,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 			}
 
 			/// <summary>
-			/// True when the point lies inside the polygon (old name Cm): VisualElement2 hit-tests its polygon with
+			/// True when the point lies inside the polygon: VisualElement2 hit-tests its polygon with
 			/// it, VisuElement2 the band around its line, the _3S Cvd its round shape's vertices. The polygon is
 			/// closed from its last point back to its first; a point is inside when a ray from it crosses the
 			/// edges an odd number of times, and a point on an edge counts as inside, as IsPointInRegion counts it.
@@ -131,7 +131,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 				return inside;
 			}
 			/// <summary>
-			/// Turns each of the polygon's points by angle about the center, in place (old name Cgy, the polygon form
+			/// Turns each of the polygon's points by angle about the center, in place (the polygon form
 			/// of Cn): VisualElement2.RefreshElementGeometry applies its static rotation to ScreenPolygon with it
 			/// before the rotate animation, on a polygon that UpdateLayout has refilled.
 			/// </summary>

@@ -23,7 +23,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 			}
 
 			/// <summary>
-			/// An element's caption as it is painted (old name Caa), where the host does not translate it (the
+			/// An element's caption as it is painted, where the host does not translate it (the
 			/// callers' other branch hands the host bcm with the visualisation's namespace instead): without a text
 			/// variable the caption itself; else the variable's text list entry, translated in the visualisation
 			/// (TextVariableElement.Render inserts it into the caption), then formatted with its value on Commit, as
@@ -46,7 +46,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 			}
 
 			/// <summary>
-			/// An element's caption as it is painted from its own texts (old name Bo): Caa's lines without the text
+			/// An element's caption as it is painted from its own texts: Caa's lines without the text
 			/// list step, which needs the visualisation: without a variable the caption itself (wincontrols'
 			/// VisualElements hands null), else formatted with the variable's value on Commit, on a copy.
 			/// </summary>
@@ -64,7 +64,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 			}
 
 			/// <summary>
-			/// An element's tooltip as it is shown (old name Bm, called where the elements hand back their tooltip,
+			/// An element's tooltip as it is shown (called where the elements hand back their tooltip,
 			/// GetTooltip): the hint, formatted with the value of the text variable's tooltip variable where it has one
 			/// (TextVariableElement.GetTooltipVariable, which no other line calls), as Commit formats the caption
 			/// with the value variable; without such a variable the hint itself.
@@ -85,7 +85,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 			}
 
 			/// <summary>
-			/// Whether touch input keeps the scroll bars (old name Daq): the setting General.MultitouchWithScrollbars,
+			/// Whether touch input keeps the scroll bars: the setting General.MultitouchWithScrollbars,
 			/// which VisuController reads once at its first run into EventFlags.gxq, the one flag that no other line
 			/// reads. The callers keep their scroll bars, list box and scroll margins where it holds, and fall back
 			/// to the client's touch scrolling (kpr, Cgl, IsMultiTouchEnabled) where it does not.
@@ -109,7 +109,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 			}
 
 			/// <summary>
-			/// An element's step of the focus search (old name Ctn, the ComputeHitMask of the elements without children
+			/// An element's step of the focus search (the ComputeHitMask of the elements without children
 			/// of their own), the leaf form of the frames' and TabControlElement's lines: a request (StatusNine) hits the
 			/// element where the path names it at this level and ends there; a release (StatusSixteen) where it comes
 			/// from the element's owner (FrameVisualElement's caller == Owner); a move where the element is not the one
@@ -180,7 +180,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 			public System.Collections.Generic.Dictionary<ClientData2, cmpvisuhandler.VisuEvent> InputReports = new System.Collections.Generic.Dictionary<ClientData2, cmpvisuhandler.VisuEvent>();
 
 			/// <summary>
-			/// Opens an element's handling of an event for a client (old name mth): MeterElement9, SliderElement,
+			/// Opens an element's handling of an event for a client: MeterElement9, SliderElement,
 			/// SpinControl, StyledVisualElement, RadioButtonGroup and DateTimeElement4.6 call it before they look at the
 			/// event and report their result with EndInputHandling; nothing is reported yet for the client.
 			/// </summary>
@@ -193,7 +193,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 			}
 
 			/// <summary>
-			/// Reports the result of an element's handling of an event (old name kiy), with or without the bracket's
+			/// Reports the result of an element's handling of an event, with or without the bracket's
 			/// opening: a handled event is kept as the one reported for its client (another event for the client drops
 			/// an earlier report first). The callers report
 			/// at most once (CamDisplayerElement and PathElement3D hand "handled &amp; !notified", DateTimeElement4.6 ORs the
@@ -214,7 +214,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 			}
 
 			/// <summary>
-			/// The elements' default input handling (old name Gv), for an element without an input, or whose input defers to
+			/// The elements' default input handling, for an element without an input, or whose input defers to
 			/// it (GetElementInfo reports Fg.ali: ImageElement, VisuElementMisc). An event that the element's own handling
 			/// reported for this client is consumed: SliderElement returns Gv's result after it reported its press and
 			/// release; any other event for the client drops the report. Else a pointer event (exs: down, up, move) over the
@@ -337,7 +337,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 			}
 
 			/// <summary>
-			/// The number of entries of a text list (old name prb; no line gives its readable name or body), as the
+			/// The number of entries of a text list, as the
 			/// visualisation's text list provider (EventFlags.TextBinding, which the host sets) counts them; 0 where
 			/// none is set. ComboBoxIntegerElement takes it as its value count, handing the list's name and the name
 			/// it built (the same text after UpdateSourceMode's caller sets it, so it is not read).
@@ -352,7 +352,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 			}
 
 			/// <summary>
-			/// The text ids that a text list uses, as LINT values (old name pro; no line gives its readable name or
+			/// The text ids that a text list uses, as LINT values (no line gives its readable name or
 			/// body), from the text list provider as prb counts them; none where no provider is set.
 			/// ComboBoxIntegerElement takes them as its value array, indexed up to prb's count.
 			/// </summary>
@@ -368,7 +368,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 			}
 
 			/// <summary>
-			/// The two colour sets of a two-layer paint (old name jlt; no line gives its readable name or body): the
+			/// The two colour sets of a two-layer paint: the
 			/// first layer takes the normal colours, the second the alarm colours of the element's style set, or, where
 			/// the element's colour variables are in use (the shape's IsDirty, which its setter key sets), the
 			/// variables' first and second pair. visuelems/VisualElement, VisualElement2, LineElement and
@@ -390,7 +390,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 			}
 
 			/// <summary>
-			/// Readies a client for an element's paint or value update (old name kept: PrepareClient; no line gives
+			/// Readies a client for an element's paint or value update (PrepareClient; no line gives
 			/// its body). WinControlElement2 calls it before its base update and paint; no line shows what it sets,
 			/// so it changes nothing.
 			/// </summary>
@@ -399,7 +399,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 			}
 
 			/// <summary>
-			/// Whether an element stays out of the touch handling (old name kus; no line gives its readable name or body): where
+			/// Whether an element stays out of the touch handling: where
 			/// it holds, ScrollListElement.9 and AlarmTableElement attach no touch handle (-1), SliderElement routes no touch
 			/// event, FrameVisualElement and TabControlElement offer no scroll templates, XYChartElement and
 			/// ComboBoxIntegerElement skip their touch part. No line shows a test on the element itself: it holds where the
@@ -411,7 +411,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 			}
 
 			/// <summary>
-			/// A touch move in element units (old name Cal; no line gives its readable name or body): the lists and the alarm
+			/// A touch move in element units: the lists and the alarm
 			/// tables (ScrollListElement.8, ComboBoxIntegerElement, AlarmTableElement, Rrh, Phb, Mcg) hand the executed gesture
 			/// step and the client's current view (ChartMath.GetDrawContext), negate the result and scroll by it. The step
 			/// holds the move as an origin and an offset in client units (StepCommand.Run converts them the same way): the

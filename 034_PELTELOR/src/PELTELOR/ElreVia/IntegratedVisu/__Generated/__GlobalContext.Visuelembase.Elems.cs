@@ -19,7 +19,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 		public partial class __Visuelembase
 		{
 			/// <summary>
-			/// Paints a rectangle element (old name Cth; no line gives its readable name or body): the rectangle form of
+			/// Paints a rectangle element: the rectangle form of
 			/// VisualElement2's ProcessText, which runs the same steps on a polygon. Called by the ProcessText of
 			/// VisualElement, ImageElement and ButtonElement with the look, colours, texts, text style, tooltip, client
 			/// data, region and toggle state. Nothing is drawn while the toggle is enabled or where the region, grown by
@@ -58,7 +58,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 			}
 
 			/// <summary>
-			/// Draws a button's plain face (old name Cpg; no line gives its readable name or body): ButtonElement calls it
+			/// Draws a button's plain face: ButtonElement calls it
 			/// for display type 0 where the other types draw the status symbol with a gradient (DrawStatusSymbol) on the
 			/// lines beside. The face is that symbol in the one colour, pressed as the button is, at the render mode; a
 			/// flat button is not rounded.
@@ -70,7 +70,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 			}
 
 			/// <summary>
-			/// The two values of a two-pass drawing (old name lgh; no line gives its readable name or body): ButtonElement
+			/// The two values of a two-pass drawing: ButtonElement
 			/// and VisuElement2 draw the element twice, into buffer slots 0 and 1, with the first and then the second
 			/// value. They are the element's two colour masks, low then high; the action is handed in and read by no line.
 			/// </summary>
@@ -81,7 +81,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 			}
 
 			/// <summary>
-			/// Makes the update rectangle hold the region too (old name Hy; no line gives its readable name or body):
+			/// Makes the update rectangle hold the region too:
 			/// VisualElement (kind 1) and ImageElement (kind 2) call it after Deq has grown the rectangle of the region,
 			/// before they invalidate it, so that no corner of the region is left out. The kind is read by no line.
 			/// </summary>
@@ -93,7 +93,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 			}
 
 			/// <summary>
-			/// The rectangle that holds the elements (old name Dao; no line gives its readable name or body):
+			/// The rectangle that holds the elements:
 			/// FrameVisualElement's size in display mode 4, "the bounding box of all elements on the current screen",
 			/// whose bottom-right corner it takes; the first count elements' surrounding rectangles, united. The flag is
 			/// handed in as true and read by no line.
@@ -110,7 +110,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 			}
 
 			/// <summary>
-			/// Tells a frame's screen that it is no longer the current one (old name ino; no line gives its readable name or
+			/// Tells a frame's screen that it is no longer the current one (no line gives its readable name or
 			/// body): FrameVisualElement calls it, "notify old visu of inactive state", before it moves its start index to
 			/// the new screen, which it makes current with SetVisuFlagsInternal(DefaultOneAlt (1), 1); the old screen's flag
 			/// 1 is cleared the same way.
@@ -121,7 +121,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 			}
 
 			/// <summary>
-			/// Whether the element lies in the visualisation (old name kya; no line gives its readable name or body):
+			/// Whether the element lies in the visualisation:
 			/// FrameVisualElement scrolls its current screen to show the focused element where it does. The element is
 			/// looked for among the visualisation's elements, and, where deep is set, in the visualisations among them.
 			/// </summary>
@@ -149,7 +149,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 			}
 
 			/// <summary>
-			/// Refreshes a client's frame (old name kuw; no line gives its readable name or body): FrameVisualElement's
+			/// Refreshes a client's frame: FrameVisualElement's
 			/// RefreshFrame calls it with the client data and null before ApplyFrameUpdate, which does the frame's work.
 			/// No line shows more, so the body is empty.
 			/// </summary>
@@ -158,7 +158,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 			}
 
 			/// <summary>
-			/// Whether a client's focus state is to be left alone (old name kuy; no line gives its readable name or body):
+			/// Whether a client's focus state is to be left alone:
 			/// FrameVisualElement's ApplyFrameUpdate does nothing where it holds ("so my own state will not be changed")
 			/// and otherwise opens the state's element and compares its path. A state that names no element has nothing
 			/// to open.
@@ -169,7 +169,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 			}
 
 			/// <summary>
-			/// Hands an input event to a group's child through the group's visibility table (old name ldv; no line gives its
+			/// Hands an input event to a group's child through the group's visibility table (no line gives its
 			/// readable name or body): GroupElement calls it with the table's SetRange answer for the child at the selected
 			/// index where it would hand the event to the child straight; a child that the table does not enable takes none.
 			/// </summary>
@@ -179,7 +179,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 			}
 
 			/// <summary>
-			/// Grows the rectangle by a line width at the client's factor (old name Cgk; no line gives its readable name or
+			/// Grows the rectangle by a line width at the client's factor (no line gives its readable name or
 			/// body): LineElement and VisualElement2 grow their update rectangle by the look's width times gnk before they
 			/// invalidate it; rounded up.
 			/// </summary>
@@ -189,7 +189,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 			}
 
 			/// <summary>
-			/// The client's factor for line widths (old name gnk; no line gives its readable name or body): the thick-line
+			/// The client's factor for line widths: the thick-line
 			/// bounds take it as their resolution, 1.5 where VisualElement2 has no client data; the client data's Scale.
 			/// </summary>
 			public float gnk(ClientData2 data, IGlobalContext GlobalContext)
@@ -198,7 +198,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 			}
 
 			/// <summary>
-			/// Whether the point hits the polyline (old name Btc; no line gives its readable name or body): LineElement's
+			/// Whether the point hits the polyline: LineElement's
 			/// ContainsPoint with its points, line width and style. A point hits where it lies within half the line width,
 			/// and at least 2, of a segment; the style is handed in and read by no line.
 			/// </summary>
@@ -223,7 +223,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 			}
 
 			/// <summary>
-			/// Applies a transform's four sub-transform points to a region (old name Cas; no line gives its readable name or
+			/// Applies a transform's four sub-transform points to a region (no line gives its readable name or
 			/// body): VisualElement2 calls it where a nonzero scaleZ says that they apply on top of the turned base shape;
 			/// each corner is moved by its point.
 			/// </summary>
@@ -237,7 +237,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 			}
 
 			/// <summary>
-			/// A transform's polygon as a region (old name Cac; no line gives its readable name or body): VisualElement2 takes
+			/// A transform's polygon as a region: VisualElement2 takes
 			/// it where the transform is not applied on top of the base shape; the first four vertices, rounded.
 			/// </summary>
 			public ChildSlots Cac(PolygonShape shape, IGlobalContext GlobalContext)
@@ -252,7 +252,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 			}
 
 			/// <summary>
-			/// A transform's polygon in reverse order (old name Cai; no line gives its readable name or body): VisualElement2
+			/// A transform's polygon in reverse order: VisualElement2
 			/// reads the result's kind points where its ReverseDirection is set, and the plain polygon otherwise.
 			/// </summary>
 			public void Cai(PolygonShape shape, PolygonShape reversed, IGlobalContext GlobalContext)
@@ -270,7 +270,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 			}
 
 			/// <summary>
-			/// Whether the client data is set up (old name Dil; no line gives its readable name or body): VisuElems.2's
+			/// Whether the client data is set up: VisuElems.2's
 			/// element is visible where it and Cgl hold; the client data's IsReady.
 			/// </summary>
 			public bool Dil(ClientData2 data, IGlobalContext GlobalContext)
@@ -279,7 +279,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 			}
 
 			/// <summary>
-			/// Whether the client scrolls by touch (old name Cgl; no line gives its readable name or body): the combo box
+			/// Whether the client scrolls by touch: the combo box
 			/// allows its drop-down, the scroll list takes its off-screen path and VisuElems.2's element is visible where it
 			/// holds and Daq does not; the alarm lists test it beside IsMultiTouchEnabled: a client that exists.
 			/// </summary>
@@ -289,7 +289,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 			}
 
 			/// <summary>
-			/// Sets a client's redraw flag (old name hic; no line gives its readable name or body): the meters call it with
+			/// Sets a client's redraw flag: the meters call it with
 			/// true after they set bit 2 of their data's flags and before they clear the renderer's clips, where their
 			/// colours changed; the client's whole area is to be painted again, the ForceRedraw that the dialog manager
 			/// sets inline.
@@ -300,7 +300,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 			}
 
 			/// <summary>
-			/// Hands the client's renderer a tab page's visualisation (old name gxh; no line gives its readable name or
+			/// Hands the client's renderer a tab page's visualisation (no line gives its readable name or
 			/// body): TabControlElement's Visit calls it twice, at render location 1 and 0, with an empty name, the
 			/// origin, no flags, its background colour, the page's size and namespace. No line shows what is written, so
 			/// the body is empty.

@@ -10,7 +10,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 		public partial class __Visuelembase
 		{
 			/// <summary>
-			/// Whether the mask bit is set in value (old name gwr: the callers test one bit of a client's or a
+			/// Whether the mask bit is set in value (the callers test one bit of a client's or a
 			/// state's flags, then clear it with ClearWrapperBits or set it with Visu_FctSetByteFlag; IsFlagTwoSet
 			/// returns it for bit 2).
 			/// </summary>
@@ -21,7 +21,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 
 			/// <summary>
 			/// Whether a paint pass paints the dynamic elements: its flags hold VISUENUMPAINTFLAGS.Dynamic (2)
-			/// (old name Dn; the frames paint their placeholder where Dn equals !static or Do equals static).
+			/// (the frames paint their placeholder where Dn equals !static or Do equals static).
 			/// </summary>
 			public bool Dn(long paintFlags, IGlobalContext GlobalContext)
 			{
@@ -29,7 +29,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 			}
 
 			/// <summary>
-			/// Whether a paint pass paints the static elements: its flags hold VISUENUMPAINTFLAGS.Static (1) (old name Do).
+			/// Whether a paint pass paints the static elements: its flags hold VISUENUMPAINTFLAGS.Static (1).
 			/// </summary>
 			public bool Do(long paintFlags, IGlobalContext GlobalContext)
 			{
@@ -37,7 +37,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 			}
 
 			/// <summary>
-			/// Whether an element paints in this pass by its static state (old name Cf): a static element paints in a
+			/// Whether an element paints in this pass by its static state: a static element paints in a
 			/// pass that holds Static, a dynamic one in a pass that holds Dynamic, either in one that holds both (3).
 			/// A pass that names neither, the handler's InitMeasureString (4) and Background (65536), paints none:
 			/// the simple element, the image, the line and VisualElement2 return on 4 before they call it, the frames
@@ -50,7 +50,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 
 			/// <summary>
 			/// Whether the state's path holds the element (primary, secondary) at level and agrees with the other
-			/// state's path on every outer level (old name Bp; the focus and hover tests of the elements, which
+			/// state's path on every outer level (the focus and hover tests of the elements, which
 			/// redraw where it is false and ShouldRedraw holds): the test that ComboBoxInteger makes inline before it
 			/// redraws on a hover or press, its dirty flag aside.
 			/// </summary>
@@ -66,7 +66,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 
 			/// <summary>
 			/// Whether a paint pass asks for the background to be painted always, VISUENUMPAINTFLAGS.BackgroundAllways
-			/// (131072) (old name Crk): FrameVisualElement then paints its current screen with the background flags
+			/// (131072): FrameVisualElement then paints its current screen with the background flags
 			/// (458760: Background, BackgroundAllways, BackgroundInBackbuffer and CalledFromParentFramePaintBackground)
 			/// as on a repaint, and VisuElems.2's element commits its state outside the normal pass. The background
 			/// pass itself (65536) is Cxm.
@@ -77,7 +77,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 			}
 
 			/// <summary>
-			/// Whether a paint pass's flags hold the given flag (old name Crl): VisuElems.2's blocked element unlocks
+			/// Whether a paint pass's flags hold the given flag: VisuElems.2's blocked element unlocks
 			/// and commits where the pass holds both Static (1) and Dynamic (2), as gwr tests one bit of a value.
 			/// </summary>
 			public bool Crl(long paintFlags, long flag, IGlobalContext GlobalContext)

@@ -13,7 +13,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 		public partial class __Visuelembase
 		{
 			/// <summary>
-			/// The range check of a client's element slot (old name ald): the index is one of the count slots
+			/// The range check of a client's element slot: the index is one of the count slots
 			/// (Commands.Counter, old bw, the element count that the _3S InitElementCounts sets), so that GetUpdateRects may index
 			/// the client's element data with it; otherwise the callers return at once.
 			/// </summary>
@@ -24,7 +24,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 
 			/// <summary>
 			/// Uppercase liefert den string in Grossbuchstaben
-			/// (the callers' old name nhs: the boolean bindings compare a variable's value text with "TRUE" after it)
+			/// (the boolean bindings compare a variable's value text with "TRUE" after it)
 			/// </summary>
 			/// <param name="text">string convert</param>
 			/// <returns>converted string</returns>
@@ -70,7 +70,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 			}
 
 			/// <summary>
-			/// The characters of a UTF-8 text, counted as the text field counts them (old name Dhj, beside Dhk,
+			/// The characters of a UTF-8 text, counted as the text field counts them (beside Dhk,
 			/// GetUtf8SequenceLength; no line gives its readable name or body): a sequence of four bytes counts as
 			/// two characters, as TextFieldElement's walk from a character index to a byte position counts them.
 			/// TextFieldElement keeps it as the caret state's Index beside the byte count of GetStringLength.
@@ -90,7 +90,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 			}
 
 			/// <summary>
-			/// The length of a UTF-8 sequence by its lead byte (the callers' old name Dhk: the text field
+			/// The length of a UTF-8 sequence by its lead byte (the text field
 			/// steps through its UTF-8 text by it and counts a four-byte sequence as two characters).
 			/// Classifies by lead byte only: below 128 is one byte, below 224 two, below 240 three,
 			/// anything else four. Continuation bytes (128 to 191) are not told apart and count as
@@ -139,7 +139,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 
 			/// <summary>
 			/// The checksum of the first count points, each point's X and Y folded in turn into a CRC-32 as
-			/// VisuFctAddChecksum folds a value (old name lae: the polygon animation's ArrayElement.ComputeValue, which
+			/// VisuFctAddChecksum folds a value (the polygon animation's ArrayElement.ComputeValue, which
 			/// VisualElement2 folds into the element's update counter so that moved points repaint it).
 			/// </summary>
 			public long lae(cmpvisuhandler.VisuPoint[] points, short count, IGlobalContext GlobalContext)
@@ -154,7 +154,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 			}
 
 			/// <summary>
-			/// The checksum of a text by which the elements see that it changed (old names jjs, fqe and gyw: each
+			/// The checksum of a text by which the elements see that it changed (each
 			/// generation of the date/time and alarm elements hashes its texts on the same lines, with a length of
 			/// the character count times the character size, or a STRING's 81): the text's characters up to its
 			/// terminator (the length, counted in bytes, bounds it too), folded one by one into a CRC-32 as
@@ -312,7 +312,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 
 			/// <summary>
 			/// The colour with its red, green and blue bytes each scaled by factor / 128 and held to 0..255, the
-			/// alpha byte kept (old name Fq: DateTimeElement4.4.cs calls AdjustBrightness(colors.SecondaryColor, 80)
+			/// alpha byte kept (DateTimeElement4.4.cs calls AdjustBrightness(colors.SecondaryColor, 80)
 			/// on the lines where the _3S VxbClass.cs calls Fq(colors.agp, 80)). 128 keeps the colour: the 3D
 			/// frames take their light edge with factors above it (180, 182, 158) and their dark edge with factors
 			/// below (80, 43, 98), the edges that other styles read as ElementControlColorBright and
@@ -331,7 +331,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 
 			/// <summary>
 			/// Splits an ARGB colour into hue (degrees, 0..359), saturation and lightness (0..255 each) and its alpha
-			/// byte (old name gko: CounterSample.Update, the 3D frame's edge colours that TextEditorState takes for its
+			/// byte (CounterSample.Update, the 3D frame's edge colours that TextEditorState takes for its
 			/// cursor frame, splits its BaseValue so and rebuilds it with glh at the lightness 128 + L / 2 for the light
 			/// edge and L / 3 for the dark one; no line gives the ranges, so lightness spans the byte that those two
 			/// lines take it as).
@@ -357,7 +357,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 			}
 
 			/// <summary>
-			/// The ARGB colour of a hue, saturation and lightness in gko's ranges and an alpha byte (old name glh: the
+			/// The ARGB colour of a hue, saturation and lightness in gko's ranges and an alpha byte (the
 			/// light and dark edge colours of CounterSample.Update).
 			/// </summary>
 			public long glh(short hue, short saturation, short lightness, short alpha, IGlobalContext GlobalContext)

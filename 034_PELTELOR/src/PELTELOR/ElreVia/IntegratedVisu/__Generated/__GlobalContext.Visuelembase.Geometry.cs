@@ -56,7 +56,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 			}
 
 			/// <summary>
-			/// The shape's rectangle into xy (old name Cbg, no body stands; DateTimeElement6.5.cs calls it with these
+			/// The shape's rectangle into xy (no body stands; DateTimeElement6.5.cs calls it with these
 			/// parameter names): the top left at X/Y, the bottom right at X + Extra1, Y + Extra2, as the elements build
 			/// their update rectangles from Position. The date pickers (DateTimeElement6.5.cs, VisuElems.DateTime.2.cs)
 			/// size their popup from the element's width so taken.
@@ -69,7 +69,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 				xy.BottomRight.Y = (short) (anl.Y + anl.Extra2);
 			}
 
-			/// <summary>The smallest rectangle that holds every corner of the region (old name Cg).</summary>
+			/// <summary>The smallest rectangle that holds every corner of the region.</summary>
 			public VisuRectangle RegionToRect(ChildSlots region, IGlobalContext GlobalContext)
 			{
 				VisuRectangle result = new VisuRectangle(GlobalContext);
@@ -87,7 +87,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 			}
 
 			/// <summary>
-			/// The region of a rectangle, its four corners (old name Cgp, the counterpart of RegionToRect: the callers
+			/// The region of a rectangle, its four corners (the counterpart of RegionToRect: the callers
 			/// hit-test a rectangle as a region through IsPointInRegion, or shrink it by DeflateRegion to draw it).
 			/// </summary>
 			public ChildSlots Cgp(VisuRectangle rect, IGlobalContext GlobalContext)
@@ -98,7 +98,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 			}
 
 			/// <summary>
-			/// The region of the smallest rectangle that holds the list's points (old name Bx: the polygon element
+			/// The region of the smallest rectangle that holds the list's points (the polygon element
 			/// takes its current region from its screen polygon, and turns the one of its base polygon by its
 			/// rotation, as the other elements take theirs from their shape). An empty list gives the point 0, 0.
 			/// </summary>
@@ -120,7 +120,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 			}
 
 			/// <summary>
-			/// True when the point lies inside the region, edges included (old name Cl). The region is the element's
+			/// True when the point lies inside the region, edges included. The region is the element's
 			/// four corners after its transform (the callers hit-test "where it is drawn"), so a turned element is a
 			/// tilted quadrangle: the point is inside when it lies on the same side of all four edges, taken in corner order.
 			/// An empty region (its corners on one line, as a part that is not laid out) holds no point.
@@ -139,7 +139,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 			}
 
 			/// <summary>
-			/// True when the point lies inside the ellipse that the region's four corners bound, edges included (old name Gw):
+			/// True when the point lies inside the ellipse that the region's four corners bound, edges included:
 			/// the simple element tests its shapes 0 and 1 (rectangle, rounded rectangle) with IsPointInRegion and its
 			/// shape 2 with Gw; the meter's round face and the round knob of Cwa are tested the same way. The corners may
 			/// be turned: the point is taken in the axes of the region's edges, from its centre.
@@ -165,7 +165,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 			}
 
 			/// <summary>
-			/// Moves the region's edges inwards by top, left, bottom and right (old name Bi); negative values
+			/// Moves the region's edges inwards by top, left, bottom and right; negative values
 			/// move them outwards. The callers pass the vertical inset first (delta.TopLeft.Y, delta.TopLeft.X,
 			/// delta.BottomRight.Y, delta.BottomRight.X; a scroll extent widens the bottom, then the right).
 			/// </summary>
@@ -188,7 +188,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 
 			/// <summary>
 			/// Moves the rectangle's edges inwards by top, left, bottom and right, as DeflateRegion does for a
-			/// region (old names gnl and exk, called with the same insets: 0, 0, -1, -1; 1, 1, 0, 0; -2 all round).
+			/// region (called with the same insets: 0, 0, -1, -1; 1, 1, 0, 0; -2 all round).
 			/// </summary>
 			public void DeflateRect(VisuRectangle rect, int top, int left, int bottom, int right, IGlobalContext GlobalContext)
 			{
@@ -198,20 +198,20 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 				rect.BottomRight.Y = (short) (rect.BottomRight.Y - bottom);
 			}
 
-			/// <summary>Widens the region by the line width on every side (old name Bt, called with the look's width).</summary>
+			/// <summary>Widens the region by the line width on every side (called with the look's width).</summary>
 			public void InflateRegion(ChildSlots region, int width, IGlobalContext GlobalContext)
 			{
 				DeflateRegion(region, -width, -width, -width, -width, GlobalContext);
 			}
 
-			/// <summary>Widens the rectangle by the line width on every side (old name Bu).</summary>
+			/// <summary>Widens the rectangle by the line width on every side.</summary>
 			public void InflateRect(VisuRectangle rect, int width, IGlobalContext GlobalContext)
 			{
 				DeflateRect(rect, -width, -width, -width, -width, GlobalContext);
 			}
 
 			/// <summary>
-			/// The part of first that lies inside second (old name Cd: the callers clip a rectangle with the
+			/// The part of first that lies inside second (the callers clip a rectangle with the
 			/// clip rectangle that the client data gives).
 			/// </summary>
 			public VisuRectangle IntersectRects(VisuRectangle first, VisuRectangle second, IGlobalContext GlobalContext)
@@ -224,7 +224,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 				return result;
 			}
 
-			/// <summary>True when both rectangles have the same corners (old name Ca: a change is seen where it is false).</summary>
+			/// <summary>True when both rectangles have the same corners (a change is seen where it is false).</summary>
 			public bool RectsEqual(VisuRectangle first, VisuRectangle second, IGlobalContext GlobalContext)
 			{
 				return first.TopLeft.X == second.TopLeft.X && first.TopLeft.Y == second.TopLeft.Y
@@ -242,7 +242,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 			}
 
 			/// <summary>
-			/// The smallest rectangle that holds both (old name CombineRects: the callers gather the area to redraw,
+			/// The smallest rectangle that holds both (the callers gather the area to redraw,
 			/// a radio button group its update rectangle with the focus handle's before it invalidates it).
 			/// </summary>
 			public VisuRectangle UnionRect(VisuRectangle first, VisuRectangle second, IGlobalContext GlobalContext)
@@ -256,7 +256,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 			}
 
 			/// <summary>
-			/// The sum of two points (old name Bsx: a bottom-right corner is the origin plus the size, as where
+			/// The sum of two points (a bottom-right corner is the origin plus the size, as where
 			/// other callers call AddPoints; a point is moved by an offset).
 			/// </summary>
 			public VisuPoint AddPoints(VisuPoint first, VisuPoint second, IGlobalContext GlobalContext)
@@ -268,7 +268,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 			}
 
 			/// <summary>
-			/// True when the point lies in the rectangle, edges included (old name Cj: the callers test a stored or
+			/// True when the point lies in the rectangle, edges included (the callers test a stored or
 			/// event point against a frame's rectangle, as IsPointInRegion does against a region).
 			/// </summary>
 			public bool Cj(VisuPoint point, VisuRectangle rect, IGlobalContext GlobalContext)
@@ -278,7 +278,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 			}
 
 			/// <summary>
-			/// Moves the region's four corners by dx and dy (old name Br: the slider places its thumb, kept relative
+			/// Moves the region's four corners by dx and dy (the slider places its thumb, kept relative
 			/// to the element, at the element's top left; a pressed button moves its text by one).
 			/// </summary>
 			public void Br(ChildSlots region, int dx, int dy, IGlobalContext GlobalContext)
@@ -297,7 +297,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 			}
 
 			/// <summary>
-			/// The point turned by angle degrees around center (old name Co), with the formula of
+			/// The point turned by angle degrees around center, with the formula of
 			/// RealOffset.Rotate: X' = cos*X - sin*Y, Y' = sin*X + cos*Y on screen coordinates, so a downward V
 			/// turned by 90 points left and by 270 right, as DateTimeElement4.5.cs builds its arrows; rounded to
 			/// the nearest pixel as REAL_TO_INT rounds.
@@ -314,7 +314,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 			}
 
 			/// <summary>
-			/// The REAL point turned by angle degrees around center, with Co's formula unrounded (old name Cay: the
+			/// The REAL point turned by angle degrees around center, with Co's formula unrounded (the
 			/// analog clock turns its Point2D ticks by it where it turns its VisuPoint ticks by Co; GeometryTransform
 			/// in VisuElmtTransparency.cs turns by its REAL scaleX/scaleZ where ElementTransform turns by Co).
 			/// </summary>
@@ -330,7 +330,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 			}
 
 			/// <summary>
-			/// True when a REAL is zero within 0.0001 either way (old name jer: GeometryTransform in
+			/// True when a REAL is zero within 0.0001 either way (GeometryTransform in
 			/// VisuElmtTransparency.cs skips its scaling when scaleY less 1 is, and its turn when scaleZ is, where
 			/// ElementTransform compares its INT Scale with 1000 and its Rotation with 0; the bound is
 			/// Vector2D.IsNearZero's).
@@ -341,7 +341,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 			}
 
 			/// <summary>
-			/// The point scaled around origin by a REAL factor, unrounded (old name Cba: GeometryTransform scales each
+			/// The point scaled around origin by a REAL factor, unrounded (GeometryTransform scales each
 			/// point by its REAL scaleY, 1 the unscaled size, where ElementTransform scales by Cp).
 			/// </summary>
 			public Point2D Cba(VisuPoint point, VisuPoint origin, float scale, IGlobalContext GlobalContext)
@@ -353,7 +353,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 			}
 
 			/// <summary>
-			/// The REAL center of a rectangle (old name jes: GeometryTransform takes it of Dar's rectangle where
+			/// The REAL center of a rectangle (GeometryTransform takes it of Dar's rectangle where
 			/// ElementTransform takes GetRectangleCenter).
 			/// </summary>
 			public Point2D jes(VisuRectangle rectangle, IGlobalContext GlobalContext)
@@ -365,7 +365,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 			}
 
 			/// <summary>
-			/// The difference of two REAL points, first less second (old name jet: GeometryTransform's counterpart
+			/// The difference of two REAL points, first less second (GeometryTransform's counterpart
 			/// of jgg on the same line of the turn).
 			/// </summary>
 			public Point2D jet(Point2D first, Point2D second, IGlobalContext GlobalContext)
@@ -377,7 +377,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 			}
 
 			/// <summary>
-			/// The sum of two REAL points (old name Cab: GeometryTransform's counterpart of AddPoints, moving each
+			/// The sum of two REAL points (GeometryTransform's counterpart of AddPoints, moving each
 			/// vertex by the turn's shift and by its offset).
 			/// </summary>
 			public Point2D Cab(Point2D first, Point2D second, IGlobalContext GlobalContext)
@@ -389,7 +389,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 			}
 
 			/// <summary>
-			/// The point scaled around origin by scale in thousandths (old name Cp: ElementTransform scales each point
+			/// The point scaled around origin by scale in thousandths (ElementTransform scales each point
 			/// by its state's Scale unless that equals VariableNames.ScaleFactor, 1000, the unscaled size), rounded
 			/// as Co rounds.
 			/// </summary>
@@ -403,7 +403,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 			}
 
 			/// <summary>
-			/// The difference of two points, first less second (old name jgg: ElementTransform moves a shape by the
+			/// The difference of two points, first less second (ElementTransform moves a shape by the
 			/// difference between its turned and its own center, the counterpart of AddPoints).
 			/// </summary>
 			public VisuPoint jgg(VisuPoint first, VisuPoint second, IGlobalContext GlobalContext)
@@ -415,7 +415,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 			}
 
 			/// <summary>
-			/// The smallest rectangle that holds the first count points (old name Dar: ElementTransform takes the
+			/// The smallest rectangle that holds the first count points (ElementTransform takes the
 			/// center of its points' rectangle through GetRectangleCenter).
 			/// </summary>
 			public VisuRectangle Dar(VisuPoint[] points, short count, IGlobalContext GlobalContext)
@@ -449,7 +449,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 			}
 
 			/// <summary>
-			/// Turns the region's four corners by angle degrees around origin (old name Cn: an image or element
+			/// Turns the region's four corners by angle degrees around origin (an image or element
 			/// turned by its Extra3 angle), each as Co turns a point.
 			/// </summary>
 			public void Cn(ChildSlots region, int angle, VisuPoint origin, IGlobalContext GlobalContext)
@@ -461,7 +461,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 			}
 
 			/// <summary>
-			/// The point that a mouse event carries in its first parameter (old name Bv), X in the upper and
+			/// The point that a mouse event carries in its first parameter, X in the upper and
 			/// Y in the lower 16 bits, as PackSizeToDword packs a point.
 			/// </summary>
 			public VisuPoint GetEventPoint(VisuEvent visuEvent, IGlobalContext GlobalContext)
@@ -470,7 +470,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 			}
 
 			/// <summary>
-			/// A point packed in a DWORD, X in the upper and Y in the lower 16 bits (old name ext; its callers
+			/// A point packed in a DWORD, X in the upper and Y in the lower 16 bits (its callers
 			/// pass an event's Flags, as GetEventPoint does, and the words read from an event's payload).
 			/// </summary>
 			public VisuPoint ext(long packed, IGlobalContext GlobalContext)
@@ -482,7 +482,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 			}
 
 			/// <summary>
-			/// Puts the point into a mouse event's first parameter (old name iju, which stood nowhere), X in the upper and
+			/// Puts the point into a mouse event's first parameter (which stood nowhere), X in the upper and
 			/// Y in the lower 16 bits, as GetEventPoint reads it back: VisualElement3.RequestMode sets the centre of the
 			/// focused element into the event before it dispatches it as a press.
 			/// </summary>
@@ -505,7 +505,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 
 			/// <summary>
 			/// Whether a region's bottom right corner lies at or before its top left one on either axis, so that
-			/// the region holds nothing, an inverted one included (old name Cgt; no line gives its readable name or
+			/// the region holds nothing, an inverted one included (no line gives its readable name or
 			/// body). SliderElement skips a tick label whose rectangle so fails (the label space less its margins);
 			/// visuelems/VisualElement tests an outline with Cgs and Cgt before it draws it as a line.
 			/// </summary>

@@ -22,7 +22,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 			}
 
 			/// <summary>
-			/// Whether the paint pass redraws everything, VISUENUMPAINTFLAGS.All (16) (old name Cdb; no line gives its readable
+			/// Whether the paint pass redraws everything, VISUENUMPAINTFLAGS.All (16) (no line gives its readable
 			/// name or body): Idz.Paint and ScrollListElement.5's ApplyValue redraw where it holds though the checksum and the
 			/// rectangle are unchanged, beside the InitClientObject flag (32) that Idz tests itself; ItemListElement hands it
 			/// on as its cells' clip flag. The list's bracket of its paint with flag 16 (bzv/bzw) is the same request.
@@ -33,7 +33,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 			}
 
 			/// <summary>
-			/// The text properties that an element paints with (old name jkw): its own properties, changed by its
+			/// The text properties that an element paints with: its own properties, changed by its
 			/// font binding where it has one. The callers pass an empty TextStyle and paint with it after the call
 			/// (ImageElement: "jkw fills textStyle"); the binding is a RecordSlot, which changes its Target on Commit,
 			/// and the elements hand their state through such a binding as a copy and read it back

@@ -15,7 +15,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 		public partial class __Visuelembase
 		{
 			/// <summary>
-			/// The rectangle that an element covers with all of its placement applied (old name Clm), called by the
+			/// The rectangle that an element covers with all of its placement applied, called by the
 			/// elements' GetCompleteSurroundingRect (ImageElement, VisualElement, VisuElement.2, ButtonElement,
 			/// LineElement, GroupElement, the native element, the XY chart) with their shape's region, its turn
 			/// (Extra3) about their origin, and their two animations, the transform (ElementTransform) and the
@@ -60,7 +60,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 			}
 
 			/// <summary>
-			/// Finishes an element's update counter (old name Dam): the elements' GetUpdateCounter (ImageElement,
+			/// Finishes an element's update counter: the elements' GetUpdateCounter (ImageElement,
 			/// VisualElement, VisualElement2, VisuElement2, ButtonElement, FrameVisualElement, LineElement; the _3S
 			/// Jco) fold their own parts into the counter and hand it here last, before the error code, and
 			/// GetUpdateRects only compares the result with the counter stored at the last paint to decide a repaint.

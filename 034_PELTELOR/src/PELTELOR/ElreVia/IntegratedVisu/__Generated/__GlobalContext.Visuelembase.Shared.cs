@@ -3,7 +3,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 	using PELTELOR.ElreVia.ConvertedIECCode;
 
 	/// <summary>
-	/// The element base library's shared holder (old name Shared), which no piece held: DateTimeElement6.3.cs,
+	/// The element base library's shared holder, which no piece held: DateTimeElement6.3.cs,
 	/// the one caller, initialises its Calendar when the date picker first lays out its footer. No line gives its
 	/// readable name, its class or its constructor's line: it stands under its old name and is made here.
 	/// </summary>

@@ -12,7 +12,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 		public partial class __Visuelembase
 		{
 			/// <summary>
-			/// The element's texts in the current language (old name jkf): the visualisation's translator fills the
+			/// The element's texts in the current language: the visualisation's translator fills the
 			/// element texts from its dynamic texts, in the visualisation's namespace, with the caption and hint as
 			/// defaults. Hof, the other version of ImageElement, runs these lines inline where ImageElement calls jkf
 			/// with the same five arguments (ElementText, Descriptions, Caption, AltText, Visualisation).
@@ -24,7 +24,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 			}
 
 			/// <summary>
-			/// ResolveTextStyle for the elements that have a second colour state (old name jkt): the third argument
+			/// ResolveTextStyle for the elements that have a second colour state: the third argument
 			/// is the state that ApplyCursorValue, ApplyChange and the text field's second pass set (IsFilled,
 			/// IsLatched, IsSecondState: the alarm colours in place of the normal ones); in that state the text is
 			/// painted in the style's own Color, the one colour of TextStyle beside its font's.
@@ -39,7 +39,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 			}
 
 			/// <summary>
-			/// The checksum of an element's texts (old name Bn), which the elements fold into their own checksum so that
+			/// The checksum of an element's texts, which the elements fold into their own checksum so that
 			/// a changed caption, hint or dynamic text shows as a change: the caption and hint, then the dynamic texts'
 			/// text list, entry and hint entry and their index, where the element has them, each folded as
 			/// VisuFctAddChecksum folds a value.
@@ -68,7 +68,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 			}
 
 			/// <summary>
-			/// Whether an event is a mouse event, one that carries its point in Flags (old names exs and eeo: the
+			/// Whether an event is a mouse event, one that carries its point in Flags (the
 			/// older copy of the input loop, vl.visuelembase.cs, runs __GlobalContext.3.2.cs' lines with eeo where
 			/// they have exs): MouseDown, MouseUp or MouseMove, the kinds that IsSimpleKind groups. The callers take
 			/// the point of such an event (GetEventPoint, ext) and track the pointer's entering and leaving with it.

@@ -10,7 +10,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 		public partial class __Visuelembase
 		{
 			/// <summary>
-			/// Whether an event is a gesture step (old name jhs; no line gives its readable name or body): one of the
+			/// Whether an event is a gesture step: one of the
 			/// kinds that StepCommand decodes, scale, move, point and the two headers. ComboBoxIntegerElement leaves
 			/// such an event to its gesture path (hpz), ScrollListElement.3 takes no pointer hit from it,
 			/// VisuFbInputBase2 counts it among the pointer events that an enabled element takes.
@@ -24,7 +24,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 			}
 
 			/// <summary>
-			/// Whether an event is a gesture step of the gesture that an element registered (old name hpz; no line
+			/// Whether an event is a gesture step of the gesture that an element registered (no line
 			/// gives its readable name or body): the element keeps the id that RouteEventWithFocus gave it, -1 for
 			/// none (ComboBoxIntegerElement's status flags, ScrollListElement.3's Cursor.ValueC, AlarmTableElement's
 			/// ListControl.Handle), and a gesture step carries its id in Flags, as StepCommand.Apply reads it.

@@ -32,7 +32,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 
             public long[] Crc32Table;
 
-            /// <summary>The VisuResultCodes that the constructor creates (old name Hvz).</summary>
+            /// <summary>The VisuResultCodes that the constructor creates.</summary>
             public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.VisuResultCodes VisuResultCodes;
 
             /// <summary>
@@ -101,7 +101,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
             public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Gji Gji;
 
             /// <summary>
-            /// Font equality as ChangeTracker.TrySetHeader asks it (old name gml): the fields that the font
+            /// Font equality as ChangeTracker.TrySetHeader asks it: the fields that the font
             /// comparison of the XY chart's axes (visuelemxychart/Toa.cs) tests, colour and style as 32-bit
             /// values, weight, height and face name.
             /// </summary>

@@ -9,7 +9,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
         public partial class __Visuelemcamdisplayer
         {
             /// <summary>
-            /// Sets the four corners of region from the rectangle (old name xqa, which no piece held; written from its
+            /// Sets the four corners of region from the rectangle (which no piece held; written from its
             /// callers, which fill a label's region from its rectangle before drawing the label text into it).
             /// </summary>
             public void xqa(ChildSlots region, VisuRectangle rect, IGlobalContext GlobalContext)
@@ -18,7 +18,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
             }
 
             /// <summary>
-            /// A colour lightened by percent (old name xqe, no body stands): each of the ARGB colour's red, green and
+            /// A colour lightened by percent: each of the ARGB colour's red, green and
             /// blue bytes moves that share of its way to 255, the alpha byte stays. CamDisplayerElement draws its grid
             /// lines in the label colour lightened by 10, so that they stand back behind the curves and the axes.
             /// </summary>
@@ -28,7 +28,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
             }
 
             /// <summary>
-            /// A colour darkened by percent (old name xqj, no body stands): each of the red, green and blue bytes loses
+            /// A colour darkened by percent: each of the red, green and blue bytes loses
             /// that share of its value, the alpha byte stays. CamDisplayerElement draws the axes of its curves in the
             /// scale's grid and background colours darkened by 30 and 20, so that they stand out of the grid.
             /// </summary>

@@ -11,13 +11,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 		public partial class __Visuelems
 		{
 			/// <summary>
-			/// The frame's screen-switch listener (old name Kvc; it stands nowhere). Nothing in this tree
+			/// The frame's screen-switch listener (it stands nowhere). Nothing in this tree
 			/// or in _3S sets its kvb: the host may hand one in, and in this build it stays null.
 			/// </summary>
 			public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems.ScreenSwitchHook Kvc = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems.ScreenSwitchHook();
 
 			/// <summary>
-			/// Pulls the element's bound enabled/focused state into its flags (old name jkn): the state's
+			/// Pulls the element's bound enabled/focused state into its flags: the state's
 			/// Target becomes the element's own flags object and Commit copies the selected states into
 			/// it, so the caller's Toggle holds them afterwards. The element, its input handler, index
 			/// and client data are the callers' (ImageElement, ButtonElement, LineElement, GroupElement,
@@ -32,7 +32,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 			}
 
 			/// <summary>
-			/// The angle by which an element's caption box turns (old name jla): the static angle plus the
+			/// The angle by which an element's caption box turns: the static angle plus the
 			/// interior rotation of the active animation, 0 to 359 degrees, as VisualElement2 turns its bar
 			/// (base plus InteriorRotation, normalised). With the REAL transform active (the element's
 			/// SetActive flag, which also makes its fill follow that transform) the interior rotation is

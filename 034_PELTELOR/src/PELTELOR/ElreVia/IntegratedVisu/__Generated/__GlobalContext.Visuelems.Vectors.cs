@@ -13,7 +13,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 		public partial class __Visuelems
 		{
 			/// <summary>
-			/// The angle between two vectors in radians, 0 to pi (old name ert): the thick line compares it with pi
+			/// The angle between two vectors in radians, 0 to pi: the thick line compares it with pi
 			/// for a straight run and takes its half's sine and cosine for the join.
 			/// </summary>
 			public float VectorAngle(Vector2D first, Vector2D second, IGlobalContext GlobalContext)
@@ -31,7 +31,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 			}
 
 			/// <summary>
-			/// The unit normal of a vector, its direction turned by a quarter (old name erz): the callers scale it by
+			/// The unit normal of a vector, its direction turned by a quarter: the callers scale it by
 			/// half the thickness to reach the line's sides.
 			/// </summary>
 			public Vector2D VectorNormal(Vector2D vector, IGlobalContext GlobalContext)
@@ -42,7 +42,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 			}
 
 			/// <summary>
-			/// The point moved by the vector (old name esa), as a new point.
+			/// The point moved by the vector, as a new point.
 			/// </summary>
 			public Point2D MovePoint(Point2D point, Vector2D offset, IGlobalContext GlobalContext)
 			{

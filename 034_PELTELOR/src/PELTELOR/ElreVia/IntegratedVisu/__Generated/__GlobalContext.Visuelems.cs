@@ -7,7 +7,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
         /// </summary>
         public partial class __Visuelems
         {
-            /// <summary>The controllers' shared binding flag (the callers' old name Jvc), which the constructor creates.</summary>
+            /// <summary>The controllers' shared binding flag, which the constructor creates.</summary>
             public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems.ElementBinding ElementBinding;
 
             /// <summary>The library's data-source registries and handler, which the constructor creates as <c>new visuelems.ElementDataSources</c>.</summary>

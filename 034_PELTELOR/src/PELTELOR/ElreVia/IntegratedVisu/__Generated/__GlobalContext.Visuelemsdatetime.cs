@@ -15,11 +15,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
         public partial class __Visuelemsdatetime
         {
             public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime.Xcy Xcy;
-            /// <summary>The time selector's text list holder (old name Ysm); no line creates it, so it is made here.</summary>
+            /// <summary>The time selector's text list holder; no line creates it, so it is made here.</summary>
             public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime.Ysm Ysm = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime.Ysm();
 
             /// <summary>
-            /// The date/time picker that holds the input focus (old names __Zed__zhu, ReleasingOwner) and the one
+            /// The date/time picker that holds the input focus and the one
             /// that held it at its last paint (__Zed__zhv, FocusedOwner); the constructor clears both.
             /// </summary>
             public PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC DateTimeReference1;
@@ -27,7 +27,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 
             /// <summary>
             /// True when the point lies in the rectangle X, Y, Extra1 (width), Extra2 (height), edges included
-            /// (old name zdv; DateTimeElement6.3.cs tests its Position with IsPointInRect where .4.cs uses zdv).
+            /// (DateTimeElement6.3.cs tests its Position with IsPointInRect where .4.cs uses zdv).
             /// </summary>
             public bool IsPointInRect(VisuPoint point, ShapePoint rect, IGlobalContext GlobalContext)
             {

@@ -34,7 +34,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 
             public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace.NullState __Tos__NullState;
             /// <summary>
-            /// The axis config of a trace axis (old name tcf; TraceConfigHelper.ConvertAxisSettings2 and
+            /// The axis config of a trace axis (TraceConfigHelper.ConvertAxisSettings2 and
             /// TraceFbConfigHelper.ConvertAxisSettings, the callers, take it as a PlotAxisConfig and hand it on).
             /// No line gives its readable name or body, nor what it takes from the settings: a fresh config.
             /// </summary>

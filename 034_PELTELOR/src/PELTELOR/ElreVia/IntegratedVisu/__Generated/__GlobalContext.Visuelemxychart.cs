@@ -32,7 +32,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
             }
 
             /// <summary>
-            /// Whether a REAL is a usable number (old name abiu, no other stands): the range pass skips samples
+            /// Whether a REAL is a usable number (no other stands): the range pass skips samples
             /// that fail it, and an axis whose min or max limit fails it is not scaled.
             /// </summary>
             public bool abiu(float value, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
@@ -41,7 +41,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
             }
 
             /// <summary>
-            /// The same for an LREAL (old name abhi, no other stands): the axis layout stops when its
+            /// The same for an LREAL (no other stands): the axis layout stops when its
             /// computed min or max fails it, and the pixel-to-value pass keeps its old range then.
             /// </summary>
             public bool abhi(double value, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)

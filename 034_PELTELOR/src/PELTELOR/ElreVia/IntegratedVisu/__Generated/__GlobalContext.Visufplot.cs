@@ -98,7 +98,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 
             /// <summary>
             /// Whether two REAL ranges share a value, both ends inclusive, as TimeRangesOverlap for LINT
-            /// ranges (old name hez): a trace's view against its recorded span; an empty range from
+            /// ranges: a trace's view against its recorded span; an empty range from
             /// EmptyInterval overlaps nothing.
             /// </summary>
             public bool Intersects(PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotInterval first, PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotInterval second, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
@@ -106,7 +106,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
             }
 
             /// <summary>
-            /// The plot's vector difference first - second (old names rkf, pmv, hbd; the arrow of
+            /// The plot's vector difference first - second (the arrow of
             /// VisuPlotAxis calls it on the line where Daz calls pmv).
             /// </summary>
             public PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotVector VectorSub(PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotVector first, PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotVector second, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
@@ -117,7 +117,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
             }
 
             /// <summary>
-            /// The vector sum first + second (old names pmi, has, rjs; VisuPlotAxis calls it on the line
+            /// The vector sum first + second (VisuPlotAxis calls it on the line
             /// where Daz calls pmi, and the cross markers draw from p - d to p + d with the pair).
             /// </summary>
             public PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotVector VectorAdd(PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotVector first, PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotVector second, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
@@ -128,7 +128,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
             }
 
             /// <summary>
-            /// The vector scaled by factor (old names skw, hcm; VisuPlotAxis maps a value onto the axis with
+            /// The vector scaled by factor (VisuPlotAxis maps a value onto the axis with
             /// VectorAdd(Position, VectorMultiply(fraction, delta)) where the other version has rjs/skw).
             /// </summary>
             public PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotVector VectorMultiply(float factor, PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotVector vector, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
@@ -139,7 +139,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
             }
 
             /// <summary>
-            /// The vector scaled by factor, in the vector-first order of VisuPlotAxis (old name shf: the `_3S`
+            /// The vector scaled by factor, in the vector-first order of VisuPlotAxis (the `_3S`
             /// PlotAxis maps a fraction onto the axis with rjs(Position, shf(delta, ratio)) on the line where
             /// VisuPlotAxis calls VectorAdd(Position, VectorScale(delta, fraction))).
             /// </summary>
@@ -147,7 +147,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
                 return VectorMultiply(factor, vector, GlobalContext);
             }
 
-            /// <summary>The vector divided by its length (old name shg); a zero vector stays zero.</summary>
+            /// <summary>The vector divided by its length; a zero vector stays zero.</summary>
             public PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotVector VectorNormalize(PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotVector vector, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
                 float length = VectorLength(vector, GlobalContext);
                 PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotVector result = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotVector(GlobalContext);
@@ -158,13 +158,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
                 return result;
             }
 
-            /// <summary>The scalar product (old name sgx): the projection of a point onto the axis direction.</summary>
+            /// <summary>The scalar product: the projection of a point onto the axis direction.</summary>
             public float VectorDot(PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotVector first, PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotVector second, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
                 return first.X * second.X + first.Y * second.Y;
             }
 
             /// <summary>
-            /// The rotation by angle radians (old name shh; the axis arrow turns its head by +pi/7 and -pi/7),
+            /// The rotation by angle radians (the axis arrow turns its head by +pi/7 and -pi/7),
             /// as the Matrix2x2 whose Apply gives (cos x - sin y, sin x + cos y).
             /// </summary>
             public PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.Matrix2x2 RotationMatrix(float angle, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
@@ -186,7 +186,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
             }
 
             /// <summary>
-            /// The vector divided by a scalar (old names shd, qjv): PlotDiagram places its error text at the min corner
+            /// The vector divided by a scalar: PlotDiagram places its error text at the min corner
             /// plus shd(size, 2), the middle of the diagram; Daz and the `_3S` PlotAxis take the screen vector of one value
             /// unit as shd(delta, range) and put each tick at Position plus (value - min) times it. On the arrow-head
             /// line the two copies call it too, where VisuPlotAxis calls VectorLimitLength.
@@ -198,7 +198,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
                 return result;
             }
 
-            /// <summary>The length of a vector (old names rll, pob, hbm).</summary>
+            /// <summary>The length of a vector.</summary>
             public float VectorLength(PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotVector vector, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
                 return (float)System.Math.Sqrt((double)vector.X * vector.X + (double)vector.Y * vector.Y);
             }
@@ -212,7 +212,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
             }
 
             /// <summary>
-            /// The zone of a value against the plot's two warning bounds (old name rlw; pom in Pqr): 0 beyond
+            /// The zone of a value against the plot's two warning bounds (pom in Pqr): 0 beyond
             /// LowerBound, the bound that ApplyWarningBounds fills with the maximum warning, 2 beyond UpperBound
             /// (the minimum), 1 between them or where a bound is not valid. The zone painters run only when
             /// CompareBounds holds, that is UpperBound.Value &lt;= LowerBound.Value.
@@ -228,7 +228,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
             }
 
             /// <summary>
-            /// The pen colour of a zone (old name rls; poi in Pqr): the bound's colour beyond it, the plot's
+            /// The pen colour of a zone (poi in Pqr): the bound's colour beyond it, the plot's
             /// own pen colour between the bounds.
             /// </summary>
             public long rls(short zone, PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotConfig config, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
@@ -242,7 +242,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
             }
 
             /// <summary>
-            /// The difference, sum and scaling of LINT/REAL data points (old names rnu, rnv, rnw): PlotLineSeries
+            /// The difference, sum and scaling of LINT/REAL data points: PlotLineSeries
             /// interpolates a bound crossing as rnv(start, rnw(factor, rnu(end, start))), as the renderers do
             /// with VectorAdd/VectorMultiply/VectorSub on screen points.
             /// </summary>
@@ -267,13 +267,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
                 return result;
             }
 
-            /// <summary>The colour of the zone that a value lies in (old name poh: the curve's marker colour).</summary>
+            /// <summary>The colour of the zone that a value lies in (the curve's marker colour).</summary>
             public long poh(float value, PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotConfig config, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
                 return rls(rlw(value, config, GlobalContext), config, GlobalContext);
             }
 
             /// <summary>
-            /// The empty value range that a min/max pass starts from (old name rrb): Start the largest REAL and End the
+            /// The empty value range that a min/max pass starts from: Start the largest REAL and End the
             /// smallest, so the first value sets both (PlotTraceData.AddSample tests value &lt; Start and End &lt; value),
             /// as CreateEmptyTimeRange does for LINT ranges.
             /// </summary>
@@ -284,7 +284,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
                 return range;
             }
 
-            /// <summary>The smallest range holding both ranges (old name rrc: the auto scaler merges each plot's Y extent).</summary>
+            /// <summary>The smallest range holding both ranges (the auto scaler merges each plot's Y extent).</summary>
             public PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotInterval rrc(PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotInterval first, PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotInterval second, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
                 PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotInterval range = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotInterval(GlobalContext);
                 range.Start = System.Math.Min(first.Start, second.Start);
@@ -293,7 +293,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
             }
 
             /// <summary>
-            /// The width of a range, End - Start (old name rrh: the auto scaler adds 5 % of it on each side); 0 for an
+            /// The width of a range, End - Start (the auto scaler adds 5 % of it on each side); 0 for an
             /// empty range (EmptyInterval's End lies below its Start), where the auto scaler falls back to -1..1.
             /// </summary>
             public float rrh(PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotInterval range, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
@@ -315,14 +315,14 @@ return Mpi_INT;
 									}
 
             /// <summary>
-            /// Whether a value range holds no values, End below Start as EmptyInterval leaves it (old names ptj, rri):
+            /// Whether a value range holds no values, End below Start as EmptyInterval leaves it:
             /// SetRange then keeps the axis range, the auto scaler keeps the stored bounds, and its width (rrh) is 0.
             /// </summary>
             public bool IsInvalidInterval(PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotInterval range, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
                 return range.End < range.Start;
             }
 
-            /// <summary>The same for a LINT range (old name swt): Max below Min, as CreateEmptyTimeRange leaves it.</summary>
+            /// <summary>The same for a LINT range: Max below Min, as CreateEmptyTimeRange leaves it.</summary>
             public bool IsInvalidLongInterval(PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.LongInterval range, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
                 return range.Max < range.Min;
             }

@@ -15,7 +15,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
         public partial class __Mnvisuelem
         {
             /// <summary>
-            /// A ring segment (old name chz): the band between the inner and the outer radius about the shape's
+            /// A ring segment: the band between the inner and the outer radius about the shape's
             /// centre, from the start angle over the sweep, in degrees counted counterclockwise from the right
             /// (screen y grows downwards), one point per degree on each edge. Cvr draws the value's segment with it
             /// (sweeps of 1 to 359; 45 over 180 while the visualisation is not running).
@@ -36,7 +36,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
             }
 
             /// <summary>
-            /// A rectangle with rounded corners (old name ctf): the shape's rectangle, its corners (top left, top
+            /// A rectangle with rounded corners: the shape's rectangle, its corners (top left, top
             /// right, bottom right, bottom left, the order of the rectangle's corner points) rounded with the four
             /// radii, each corner a quarter circle in steps of ten degrees. Cru draws its thumb and the filled part
             /// of its track with it.

@@ -18,7 +18,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
         public ElementLook Previous;
         /// <summary>
         /// The layer record that GroupElement, ImageElement and VisuElement.2 hand their dispatcher before Commit and take
-        /// back (a copy) after it (old name dd; no line gives its readable name, and Commit's lines reach only the looks):
+        /// back (a copy) after it (and Commit's lines reach only the looks):
         /// it is kept as handed in.
         /// </summary>
         public ElementLayer dd;

@@ -301,7 +301,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
     /// Lays the bar out again from its position: Bounds takes the corners of Position (X, Y, Extra1
     /// wide, Extra2 high), as the list's and the text editor's own layout lines do. The owners call it
     /// after they move the bar: the combo box when its list opens the other way, the list for its
-    /// content bar, ScrollBarElement.UpdateFromScroll for its slider (the callers' old name khi).
+    /// content bar, ScrollBarElement.UpdateFromScroll for its slider.
     /// </summary>
     public virtual void UpdateLayout(IGlobalContext GlobalContext)
     {
@@ -329,7 +329,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
     }
     
     /// <summary>
-    /// Makes the bar follow its variables (old name beu, the name that the value bindings carry
+    /// Makes the bar follow its variables (the name that the value bindings carry
     /// for SetForced): with true a press or drag in progress is dropped and the bindings are
     /// forced, so the next Update places the thumb from the bound value. The owners call it after
     /// they bind new variables or client data (AlarmScrollBox.SetTableState,
@@ -356,7 +356,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
     
     /// <summary>
     /// Marks the bar as modified, so that its parts are laid out again from the range and the
-    /// value (old names kfm and ban; ColumnsVisualElement calls it SetModified on the line where
+    /// value (ColumnsVisualElement calls it SetModified on the line where
     /// ScrollListElement.10 calls kfm: after moving the bar, before Initialize). The list, the
     /// table, the combo box, the text editor, the alarm table and ScrollBarElement call it with
     /// true during their set-up, and whenever they changed the range, the page size or the offset.
@@ -367,7 +367,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
     }
     
     /// <summary>
-    /// The last user action on the bar (old name bam), the drag helper's state code, which runs
+    /// The last user action on the bar, the drag helper's state code, which runs
     /// as __EnumValueLookup's VISUENUMSCROLLBARINTERACTION: 1..4 SCROLLED_UP/DOWN (the arrow
     /// buttons of a bar with Counters.Row 1)/LEFT/RIGHT, 5 KNOB_DRAGGED, 6 PAGE_JUMP (a release
     /// after a page step), 7 COMPLETE_JUMP, 0 NONE. Fyi and ScrollBarElement test it for non-zero;
@@ -379,7 +379,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
     }
     
     /// <summary>
-    /// True while the user holds the bar and pages it (old name jwc; ScrollBarElement.IsActive).
+    /// True while the user holds the bar and pages it (ScrollBarElement.IsActive).
     /// </summary>
     public virtual bool jwc(IGlobalContext GlobalContext)
     {
@@ -387,7 +387,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
     }
     
     /// <summary>
-    /// Moves the bar to value (old name kfz; ScrollBarElement.SetOffsetFromPosition): clamped to
+    /// Moves the bar to value (ScrollBarElement.SetOffsetFromPosition): clamped to
     /// the range, written to the value variable.
     /// </summary>
     public virtual void kfz(float value, IGlobalContext GlobalContext)

@@ -71,7 +71,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
         }
 
         /// <summary>
-        /// Invalidates a rectangle with its surface flags (old name cdu): VisualElement hands its update rectangle with
+        /// Invalidates a rectangle with its surface flags: VisualElement hands its update rectangle with
         /// GetSurfaceFlags (the opaque flag of a plain element), the list's pieces (ScrollListElement.6, .8, .9, .11)
         /// a cell's rectangle and flags, where the other elements call Invalidate on the same lines. The invalid area
         /// keeps rectangles only, and an opaque rectangle must be drawn again as any other: the rectangle is invalidated.
@@ -82,7 +82,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
         }
 
         /// <summary>
-        /// Invalidates a rectangle with flags and a bool (old name cvx; no line gives its readable name): the element
+        /// Invalidates a rectangle with flags and a bool: the element
         /// handler hands it the animated focus frame's stored rectangles, grown by the frame's margin, with 0 and true,
         /// where the other callers call Invalidate and cdu. The invalid area keeps rectangles only: the rectangle is invalidated.
         /// </summary>
@@ -119,7 +119,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
         }
 
         /// <summary>
-        /// Begins a paint of the whole element (old names bzv and bzw; no line gives their readable names or bodies): the list
+        /// Begins a paint of the whole element: the list
         /// (ScrollListElement.8, ComboBoxIntegerElement, Len) and the alarm table (AlarmElement.4) bracket a paint with them
         /// while they add the paint flag All (16) and drop it after. Inside the bracket the whole client counts as invalid,
         /// so every piece tested against this area is drawn; bzw gives back the area that stood before. Brackets nest (Fyi
@@ -202,7 +202,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 
         /// <summary>
         /// Whether the invalid area, within an element's surrounding rectangle, meets either of two rectangles of the
-        /// element, its part where it is now and where it was at the last paint (old name ant): the hands of
+        /// element, its part where it is now and where it was at the last paint: the hands of
         /// AnalogClock are tested one pair after the other inside the clock's surrounding rectangle, the meters
         /// (MeterElement2, MeterElement6, MeterElement11) and the mnvisuelem element (Cii.3's cgw, which cii.2
         /// joins to its DrawRegion test) hand one rectangle twice. A part to be drawn again is one that an

@@ -240,7 +240,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
         }
 
         /// <summary>
-        /// Hands the buffer an element's surrounding rectangle with a flag (old name app; no line gives its readable name or
+        /// Hands the buffer an element's surrounding rectangle with a flag (no line gives its readable name or
         /// body): PathElement3D calls it with true where its frame lies outside the area to paint, and then skips its grid,
         /// axes and path. One result with the rectangle and the flag, as SubmitRegion writes its region.
         /// </summary>
@@ -250,7 +250,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
         }
 
         /// <summary>
-        /// Tells the client about one of its native controls, its id and the message (old name ann; no line gives its readable
+        /// Tells the client about one of its native controls, its id and the message (no line gives its readable
         /// name or body): NativeControlManager sends Constants2.btm, the redraw or removal, with the entry's id before it drops
         /// the entry. One result with the id and the message, as the buffer's other calls write theirs.
         /// </summary>

@@ -26,7 +26,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
         }
 
         /// <summary>
-        /// Whether the cycle must end before its input and update steps (old name fenvavel; no line gives its readable
+        /// Whether the cycle must end before its input and update steps (no line gives its readable
         /// name or body): the element handler then writes only cdr's one result and marks the buffer busy. No line of
         /// the buffer sets a state that would hold a cycle back, so it reports false.
         /// </summary>

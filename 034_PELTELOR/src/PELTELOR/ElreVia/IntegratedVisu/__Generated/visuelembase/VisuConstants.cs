@@ -251,7 +251,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
         
         /// <summary>
         /// The indexes of a rectangle's four corners in its point array (ChildSlots.Items), clockwise
-        /// from the top left, as the callers index them (old names apr, aps, apt, apu).
+        /// from the top left, as the callers index them.
         /// </summary>
         public short CornerTopLeft;
         

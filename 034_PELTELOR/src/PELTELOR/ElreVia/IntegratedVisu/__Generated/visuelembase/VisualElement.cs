@@ -879,7 +879,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
         }
 
         /// <summary>
-        /// An arc of the ellipse in the region with a gradient fill (old name aun; no line gives its readable name): LineElement's
+        /// An arc of the ellipse in the region with a gradient fill: LineElement's
         /// arc element in its multi-value mode, where its plain modes call DrawArc with the same region, angles and look; the
         /// fill colour, the gradient's angle, centre offset, mode and offsets and the frame colour as DrawStatusSymbol takes
         /// them, and three flags. Written as the other shapes, one result with its arguments.

@@ -11,7 +11,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
             public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementBaseCuHandler Cu = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementBaseCuHandler();
 
             /// <summary>
-            /// A visualisation's name without what its full name adds (old name inz): the part after the last
+            /// A visualisation's name without what its full name adds: the part after the last
             /// ".". The visu manager's FindVisuIndex and the dialog manager's FindDialogIndexByName compare it
             /// with GetName(false) once the full name, GetName(true), did not match; the GETNAME method that
             /// 138's STCodeGenerator generates gives the namespace, ".", and the path for the full name and
@@ -24,7 +24,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
             }
 
             /// <summary>
-            /// The number of elements that a visualisation holds, as a DWORD (old name iks): the dialog manager
+            /// The number of elements that a visualisation holds, as a DWORD: the dialog manager
             /// gives each shown dialog the element positions from its first one on by this count (and reads
             /// GetElementArray's count for the same dialog beside it); the input slot table keeps the largest
             /// count of the registered visualisations and the sum over the dialogs.

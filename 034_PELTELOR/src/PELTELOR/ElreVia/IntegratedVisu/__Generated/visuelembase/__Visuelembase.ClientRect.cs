@@ -15,7 +15,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 		public partial class __Visuelembase
 		{
 			/// <summary>
-			/// An element's client rectangle before its frame is taken off (old name Cls; TouchHandlingElement hands it its
+			/// An element's client rectangle before its frame is taken off (TouchHandlingElement hands it its
 			/// Bounds and Position, TouchHandler its elementRect and elementOrigin): the rectangle of the bounds' size with its
 			/// top left at the origin. No line gives the body.
 			/// </summary>
@@ -30,7 +30,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 			}
 
 			/// <summary>
-			/// Moves a rectangle by dx and dy (old name kpq; TouchHandler calls it jcp on the same lines): the client
+			/// Moves a rectangle by dx and dy (TouchHandler calls it jcp on the same lines): the client
 			/// rectangle is moved in by half the frame width, and its bottom right is then held inside the frame deflated by
 			/// the same widths, which a move (and not an inset of the top left alone) makes needed. No line gives the body.
 			/// </summary>

@@ -7,7 +7,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 		public partial class __Visuelembase
 		{
 			/// <summary>
-			/// Reads the system time into a text's time parts (old name gci; Gar.Initialize hands it its SystemTimeDateValues
+			/// Reads the system time into a text's time parts (Gar.Initialize hands it its SystemTimeDateValues
 			/// when it takes a text, the one time source of the text's date and time codes). No line gives its body: the
 			/// status-free form of GetSystemTime (old jll), whose callers read no status either.
 			/// </summary>
@@ -17,7 +17,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 			}
 
 			/// <summary>
-			/// Whether a client handle names a client (old name hae; ClientCursor.RefreshClient fetches the client data from the
+			/// Whether a client handle names a client (ClientCursor.RefreshClient fetches the client data from the
 			/// client manager only where it holds, and sets the handle to -1 where no event names a client). No line gives its
 			/// body: a handle of 0 or more names one.
 			/// </summary>

@@ -8,7 +8,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 		public partial class __Visuelembase
 		{
 			/// <summary>
-			/// The element slots that one element takes (old name kyj; DialogElementCounter sums it over the elements of each
+			/// The element slots that one element takes (DialogElementCounter sums it over the elements of each
 			/// dialog, as GetElementCount's callers keep "the sum over the dialogs"): one for the element, and, for an element
 			/// that is itself a visualisation, one more for each element that it holds. No line gives the body.
 			/// </summary>
@@ -23,7 +23,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 			}
 
 			/// <summary>
-			/// The largest element count of the first count visualisations (old name kyg; ElementCountTracker keeps the largest
+			/// The largest element count of the first count visualisations (ElementCountTracker keeps the largest
 			/// that it is handed, "the largest count of the registered visualisations"). No line gives the body.
 			/// </summary>
 			public int kyg(IVisualisationIEC[] visualisations, short count, IGlobalContext GlobalContext)

@@ -8,7 +8,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 	using VisuRectangle = PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle;
 
 	/// <summary>
-	/// The element base library's own vector functions over its Vector2D (old names ert, erz, esa, the same
+	/// The element base library's own vector functions over its Vector2D (the same
 	/// identifiers that the elements library's copies bear in __GlobalContext.Visuelems.Vectors.cs, over that
 	/// library's Vector2D); written from their callers, the polyline's corner geometry (PolylineBase in
 	/// VisualElements.2.cs), which runs the thick line's lines; the polygon loader of the shape copiers; and a
@@ -19,7 +19,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 		public partial class __Visuelembase
 		{
 			/// <summary>
-			/// The angle between two vectors in radians, 0 to pi (old name ert): the polyline takes its half's sine
+			/// The angle between two vectors in radians, 0 to pi: the polyline takes its half's sine
 			/// and cosine for the corner's offsets.
 			/// </summary>
 			public float VectorAngle(Vector2D first, Vector2D second, IGlobalContext GlobalContext)
@@ -37,7 +37,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 			}
 
 			/// <summary>
-			/// The unit normal of a vector, its direction turned by a quarter (old name erz): the polyline scales it
+			/// The unit normal of a vector, its direction turned by a quarter: the polyline scales it
 			/// by half the width to reach the line's sides.
 			/// </summary>
 			public Vector2D VectorNormal(Vector2D vector, IGlobalContext GlobalContext)
@@ -48,7 +48,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 			}
 
 			/// <summary>
-			/// The point moved by the vector (old name esa), as a new point.
+			/// The point moved by the vector, as a new point.
 			/// </summary>
 			public Point2D MovePoint(Point2D point, Vector2D offset, IGlobalContext GlobalContext)
 			{
@@ -73,7 +73,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 			}
 
 			/// <summary>
-			/// Loads a polygon's vertices from the first count points as float points (old name Caf): the point
+			/// Loads a polygon's vertices from the first count points as float points: the point
 			/// list copier's Transfer hands it its points and then sets the polygon's kind to the count itself;
 			/// the transparency transform loads its polygon with it before it moves the vertices. The vertex array
 			/// starts null: it is made when it is missing or shorter than count, and reused otherwise.

@@ -14,14 +14,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 	{
 		public partial class __Visuelembase
 		{
-			/// <summary>Whether an event is a double click (old name jht; the input base runs ExecuteMouseDblClick for aki).</summary>
+			/// <summary>Whether an event is a double click (the input base runs ExecuteMouseDblClick for aki).</summary>
 			public bool jht(cmpvisuhandler.VisuEvent visuEvent, IGlobalContext GlobalContext)
 			{
 				__GlobalContext context = (__GlobalContext) GlobalContext;
 				return visuEvent.Source == context.Cmpvisuhandler.EventKind.aki;
 			}
 
-			/// <summary>Whether an event is one of the drag kinds (old name hpu; bve, bvf, bvg, which the frames and tables take as presses and moves).</summary>
+			/// <summary>Whether an event is one of the drag kinds (bve, bvf, bvg, which the frames and tables take as presses and moves).</summary>
 			public bool hpu(cmpvisuhandler.VisuEvent visuEvent, IGlobalContext GlobalContext)
 			{
 				__GlobalContext context = (__GlobalContext) GlobalContext;
@@ -41,7 +41,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 			}
 
 			/// <summary>
-			/// Whether the event at the queue's head is taken (old name gxk; VisuEventProvider hands back no event where it does
+			/// Whether the event at the queue's head is taken (VisuEventProvider hands back no event where it does
 			/// not hold). No line gives the body: the event's own IsActive.
 			/// </summary>
 			public bool gxk(cmpvisuhandler.VisuEvent visuEvent, IGlobalContext GlobalContext)

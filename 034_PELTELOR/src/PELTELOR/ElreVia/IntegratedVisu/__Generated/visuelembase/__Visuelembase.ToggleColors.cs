@@ -15,7 +15,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 	{
 		public partial class __Visuelembase
 		{
-			/// <summary>The toggled colours (old name jgm): the colours and the target take Source.Secondary's.</summary>
+			/// <summary>The toggled colours: the colours and the target take Source.Secondary's.</summary>
 			public void jgm(ElementPairState source, FilledColorScheme target, int flags, FilledColorScheme colors, IGlobalContext GlobalContext)
 			{
 				colors.PrimaryColor = source.Secondary.PrimaryColor;
@@ -24,7 +24,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 				target.SecondaryColor = colors.SecondaryColor;
 			}
 
-			/// <summary>The normal colours (old name jgn): the colours take Source.Primary's.</summary>
+			/// <summary>The normal colours: the colours take Source.Primary's.</summary>
 			public void jgn(ElementPairState source, int flags, FilledColorScheme colors, IGlobalContext GlobalContext)
 			{
 				colors.PrimaryColor = source.Primary.PrimaryColor;

@@ -91,7 +91,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 
         public short MaxVisibleRows;
 
-        /// <summary>The column's text drawing options (old name opt; ComboBoxElement draws a column's cell text by them).</summary>
+        /// <summary>The column's text drawing options (ComboBoxElement draws a column's cell text by them).</summary>
         public TableColumnOptions opt;
 
         public TableColumn(IGlobalContext GlobalContext) :

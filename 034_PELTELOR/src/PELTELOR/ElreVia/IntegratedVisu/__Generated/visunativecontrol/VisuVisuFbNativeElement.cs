@@ -756,7 +756,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol {
         public bool IsDirty;
         /// <summary>
         /// Whether the first animation (the one that may make the element visible) has run: WebBrowserElement sets it from
-        /// channel 0's first rising edge and keeps it (old name uqk; no line gives its readable name).
+        /// channel 0's first rising edge and keeps it.
         /// </summary>
         public bool uqk;
         public UpdateTimer(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
