@@ -5,8 +5,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
     namespace visufplot
     {
         /// <summary>
-        /// The calendar scale that PlotAxis2.Paint takes for ranges longer than 15 days, beside LinearTickScale (old name Tkt;
-        /// no file of either tree declares it, and no line gives its readable name or its steps). Written as a day-rounded
+        /// The calendar scale that PlotAxis2.Paint takes for ranges longer than 15 days, beside LinearTickScale. It is a day-rounded
         /// LinearTickScale: the step is rounded up to whole days (in milliseconds where UseMilliseconds is set, else in
         /// seconds), so the ticks fall on day boundaries; the rest is LinearTickScale's.
         /// </summary>

@@ -304,7 +304,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 			/// Ends the input that the client's edit box marked pending: the callers run it
 			/// when the edit box reports its pending mark (IsPending2, set by MarkPendingIfOpen while its dialog is open) after
 			/// the Enter key (HandleKeyInput) or after an element handled an event (ProcessEvent); CloseDialogState clears the
-			/// mark and marks the open dialog dismissed. No line gives its readable name or body.
+			/// mark and marks the open dialog dismissed.
 			/// </summary>
 			public void gas(__Generated.visuelembase.ClientData2 clientData, IGlobalContext GlobalContext)
 			{

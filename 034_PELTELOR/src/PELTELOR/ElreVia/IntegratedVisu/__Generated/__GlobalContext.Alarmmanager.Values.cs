@@ -4,12 +4,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
     {
         public partial class __Alarmmanager
         {
-            /// <summary>The manager's change stamp (old name, as AlarmElement.7 reads it; see Wkd).</summary>
+            /// <summary>The manager's change stamp, as AlarmElement.7 reads it (see Wkd).</summary>
             public PELTELOR.ElreVia.IntegratedVisu.__Generated.alarmmanager.Wkd Wkd = new PELTELOR.ElreVia.IntegratedVisu.__Generated.alarmmanager.Wkd();
 
             /// <summary>
             /// An alarm's value (current value or latch variable) as text, written into buffer by the manager's
-            /// format set (old name, as the alarm table's cells call it; no line gives its body): the _3S
+            /// format set (the alarm table's cells call it): the _3S
             /// ExpandValueTokens formats a value on its own through Formats.FormatSet (the _3S constructor creates
             /// Formats on the line where this one creates Messages, and FormatSet is the Config of
             /// AlarmManagerData), with the same value and buffer arguments.
@@ -20,8 +20,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
             }
 
             /// <summary>
-            /// An alarm state's text from the manager's status text list (old name, as the alarm table's state
-            /// column calls it; no line gives its body): the list that Messages names (StatusTypeName,
+            /// An alarm state's text from the manager's status text list (the alarm table's state column calls it):
+            /// the list that Messages names (StatusTypeName,
             /// "AlarmManager.TL_AlarmStatus"), the state number as the text id, in the current language. The
             /// state column (AlarmElement.3/.6, column 10) hands it the state as a BYTE and the element's text kind
             /// (16, the wide kind of its buffers), and takes wuv's text where this one is empty.
@@ -33,8 +33,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
             }
 
             /// <summary>
-            /// The generic text of an alarm state (old name, as the state column calls it where wuu finds no text;
-            /// no line gives its body): the name of the state's value in the ALARMSTATE enumeration that
+            /// The generic text of an alarm state (the state column calls it where wuu finds no text):
+            /// the name of the state's value in the ALARMSTATE enumeration that
             /// __EnumValueLookup maps (0 Normal, 1 Pending, 2 Active, 3 WaitingForConfirmation, 4 ActiveAcknowledged,
             /// 5 InactiveUnacknowledged); any other value is NotDefined.
             /// </summary>
@@ -45,8 +45,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
             }
 
             /// <summary>
-            /// Splits the manager's time pattern into its specifiers (old name, as aalarmmanager.jno calls it; no
-            /// line gives its body): jno fills the specifier texts and codes 60 to 65 on the lines where
+            /// Splits the manager's time pattern into its specifiers (aalarmmanager.jno calls it):
+            /// jno fills the specifier texts and codes 60 to 65 on the lines where
             /// TimeFormatter fills its nodes, and calls this in the form in which TimeFormatter calls
             /// Stringutils.vrk (pattern, nodes, 1 + last code - first code, items, at most jpb items, the count);
             /// so it is vrk over the manager's own records, Amz (code jfd, text jns) and Akm (code jfd, one-based

@@ -4,7 +4,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
     {
         /// <summary>
         /// The alarm manager library's globals. A holder field is named after its class, as those that the
-        /// constructor creates are; the callers read these under the classes' old names.
+        /// constructor creates are.
         /// </summary>
         public partial class __Alarmmanager
         {

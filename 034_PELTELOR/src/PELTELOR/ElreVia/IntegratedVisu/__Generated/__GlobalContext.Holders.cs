@@ -63,8 +63,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
         {
         }
         /// <summary>
-        /// The meter library's globals that the constructor creates. The callers' old holder names
-        /// are Mdv (MeterDefaults), Mck (MeterPalette), Mcy (MeterBuffers) and Mdc (MeterIndexes).
+        /// The meter library's globals that the constructor creates.
         /// </summary>
         public partial class __Visuelemmeter
         {

@@ -6,9 +6,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
         {
             /// <summary>
             /// A configured text in the current language (the date/time picker's "translated FormatString",
-            /// DateTimeElement6.3; the same call under the old name ukw in DateTimeElement6.8, visuelemsdatetime_,
-            /// DateRangeSelector's format texts and the alarm table's title and caption texts; no line gives its
-            /// body): the text translated through fsa against Commands.SystemName, as DateTimeFormatElement.GetLanguageText,
+            /// DateTimeElement6.3; the same call in DateTimeElement6.8, visuelemsdatetime_,
+            /// DateRangeSelector's format texts and the alarm table's title and caption texts):
+            /// the text translated through fsa against Commands.SystemName, as DateTimeFormatElement.GetLanguageText,
             /// TextFormatter2 and TextFormatter translate format texts inline; where that gives no text, the text
             /// as it stands.
             /// </summary>
@@ -23,8 +23,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
             }
 
             /// <summary>
-            /// A colour pair as the interface library's LONG pair (old name, as the range and time selectors call
-            /// it; no line gives its body): DateRangeSelector.SetTimeMode and TimeSelectorElement.SetConfig take the
+            /// A colour pair as the interface library's LONG pair (the range and time selectors call
+            /// it): DateRangeSelector.SetTimeMode and TimeSelectorElement.SetConfig take the
             /// base colours as a visuinterfaces.LongRange and run them back into a FilledColorScheme; the two records
             /// hold the same two LWORDs in the same order.
             /// </summary>
@@ -37,8 +37,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
             }
 
             /// <summary>
-            /// An element look as the interface library's layout record (old name, beside umg on the same calls; no
-            /// line gives its body): the two records hold the same six fields in the same order and types (INT,
+            /// An element look as the interface library's layout record (beside umg on the same calls):
+            /// the two records hold the same six fields in the same order and types (INT,
             /// two LWORDs, two DINTs, INT), which SetTimeMode and SetConfig run back into an ElementLook.
             /// </summary>
             public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuinterfaces.LayoutRecord umh(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook look, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
@@ -54,8 +54,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
             }
 
             /// <summary>
-            /// The text of textId in the text list textList (old name, as the callers call it; no line gives its
-            /// body): the alarm table's column titles (the column names in VisuElemsAlarm.TL_AlarmTableColumnTitles,
+            /// The text of textId in the text list textList:
+            /// the alarm table's column titles (the column names in VisuElemsAlarm.TL_AlarmTableColumnTitles,
             /// AlarmElement.7) and the time selector's "none" item (TimeSelector_All) take it as the title they show,
             /// with no fallback of their own; so the text in the current language, else the list's default language,
             /// as PlotGraph reads its axis texts.

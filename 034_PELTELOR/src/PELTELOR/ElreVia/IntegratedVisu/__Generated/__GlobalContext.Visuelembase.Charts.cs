@@ -9,8 +9,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 	using VisuRectangle = PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle;
 
 	/// <summary>
-	/// The element base library's functions that only the chart elements (trend, meter) call and no piece held,
-	/// each written from its callers (old names kept where no line gives another).
+	/// The element base library's functions that only the chart elements (trend, meter) call.
 	/// </summary>
 	public partial class __GlobalContext
 	{

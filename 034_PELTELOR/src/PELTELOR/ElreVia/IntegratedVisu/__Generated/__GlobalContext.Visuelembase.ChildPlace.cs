@@ -3,8 +3,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 	using PELTELOR.ElreVia.ConvertedIECCode;
 
 	/// <summary>
-	/// The element base library's placing of a composite's child, which no piece held. No line gives its readable
-	/// name: it stands under its old name, written from its callers.
+	/// The element base library's placing of a composite's child.
 	/// </summary>
 	public partial class __GlobalContext
 	{

@@ -5,8 +5,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 	using PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase;
 
 	/// <summary>
-	/// The element base library's client event steps that no piece held, under the old names that their callers use (no line
-	/// of either tree gives a readable name or a body); written from the callers.
+	/// The element base library's client event steps, under the names that their callers use.
 	/// </summary>
 	public partial class __GlobalContext
 	{
@@ -38,7 +37,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 			/// <summary>
 			/// Whether an event ends a capture, so that the client's input slot is released after the element handled it (the
 			/// _3S copy's gbv beside gbu, on the same line of DispatchEventToElement: "when gbv reports the event finished"): the
-			/// release. No line gives its body.
+			/// release.
 			/// </summary>
 			public bool gbv(VisuEvent visuEvent, IGlobalContext GlobalContext)
 			{
@@ -47,8 +46,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 			}
 
 			/// <summary>
-			/// The first of the two setup steps that PlcProgram.Initialize runs (no line gives its readable name,
-			/// its type or its work): a block whose alb is run once before drm.
+			/// The first of the two setup steps that PlcProgram.Initialize runs:
+			/// a block whose alb is run once before drm.
 			/// </summary>
 			public SetupStep Gul = new SetupStep();
 
@@ -73,7 +72,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 
 				/// <summary>
 				/// The refresh after a configuration change (DataBinding.Refresh calls it after it takes a new
-				/// snapshot of the element count, the pool's capacity and the two settings). No line gives its body.
+				/// snapshot of the element count, the pool's capacity and the two settings).
 				/// </summary>
 				public virtual void gse(IGlobalContext GlobalContext)
 				{

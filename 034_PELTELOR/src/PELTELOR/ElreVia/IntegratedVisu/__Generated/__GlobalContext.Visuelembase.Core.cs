@@ -4,7 +4,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
     {
         /// <summary>
         /// The element base library's core holders that the constructor (__GlobalContext.2.2.cs) creates,
-        /// typed by the class that it creates (EventFlags is the VisuContext of the callers' old name Ear).
+        /// typed by the class that it creates.
         /// </summary>
         public partial class __Visuelembase
         {
@@ -16,8 +16,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
             public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ZoomableElement ZoomElement;
 
             /// <summary>
-            /// Whether the region meets the area that this cycle paints, the client's invalid region (old name kiu;
-            /// the callers draw a frame "only when the bounds overlap the area being painted", the test that
+            /// Whether the region meets the area that this cycle paints, the client's invalid region
+            /// (the callers draw a frame "only when the bounds overlap the area being painted", the test that
             /// TabControlElement makes through GlobalData.Canvas.tj beside it).
             /// </summary>
             public bool IsRegionDirty(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2 gda, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots ijv, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)

@@ -7,9 +7,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 	using VisuRectangle = PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle;
 
 	/// <summary>
-	/// The element base library's functions on a client that the dialog manager (visuelembase/FbDialogManager.cs) calls
-	/// and no piece held (the other versions fty.cs and Fcr.cs call them under old names, without a body), with the touch
-	/// scrolling test and the visualisation's change mark. No line gives their bodies: each is written in the plainest
+	/// The element base library's functions on a client that the dialog manager (visuelembase/FbDialogManager.cs) calls,
+	/// with the touch scrolling test and the visualisation's change mark, each in the plainest
 	/// form that its callers' use implies. They wait on ClientData2 and the core holders (left out).
 	/// </summary>
 	public partial class __GlobalContext
@@ -19,7 +18,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 			/// <summary>
 			/// Hands the client's focus to an element (ResetFocus; the dialog manager calls it with null when it closes a
 			/// dialog that is not an element owner and before it opens a modal one): the client's FocusElement takes it,
-			/// null clearing it. No line gives the body.
+			/// null clearing it.
 			/// </summary>
 			public void ResetFocus(ClientData2 client, IVisualElementIEC element, IGlobalContext GlobalContext)
 			{
@@ -38,7 +37,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 			/// <summary>
 			/// Invalidates a range of element stack positions of a client (InvalidateRange; the dialog manager hands it a
 			/// dialog's element range, or Commands.FullRangeStart..FullRangeEnd for an element owner, when the dialog asks for
-			/// a full invalidation). No line gives the body or maps a stack position to a rectangle: the client's whole
+			/// a full invalidation): the client's whole
 			/// invalid area is taken, which holds every range; an empty range (to before from) invalidates nothing.
 			/// </summary>
 			public void InvalidateRange(int from, int to, ClientData2 client, IGlobalContext GlobalContext)
@@ -53,7 +52,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 			/// <summary>
 			/// Updates a dialog's elements for a client (UpdateDialogElements, Fcr.cs' fiu; the dialog manager calls it between
 			/// painting a dialog and showing its window): the dialog takes the client and updates, as the manager itself does
-			/// for a modal dialog that it opens (SetClientData, then Update). No line gives the body.
+			/// for a modal dialog that it opens (SetClientData, then Update).
 			/// </summary>
 			public void UpdateDialogElements(IVisualisationDialogIEC dialog, ClientData2 client, IGlobalContext GlobalContext)
 			{
@@ -68,8 +67,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 			/// <summary>
 			/// Fits a client's area to its visualisation (AdjustClientArea; the dialog manager hands it a copy of the client's
 			/// PrimaryStore and the focused visualisation's size before it fills a dialog's shade): the area keeps its top left
-			/// and takes the visualisation's size; changed tells whether it differed, index the client's Flags. No line gives
-			/// the body, and the one caller reads none of the results.
+			/// and takes the visualisation's size; changed tells whether it differed, index the client's Flags.
+			/// The one caller reads none of the results.
 			/// </summary>
 			public void AdjustClientArea(ClientData2 client, VisuPoint visuSize, VisuRectangle area, BoolWrapper changed, ShortWrapper index, IGlobalContext GlobalContext)
 			{
@@ -84,7 +83,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 			/// <summary>
 			/// Whether a client scrolls by touch (FrameVisualElement returns its raw overflow without scroll-bar
 			/// margins where it holds and Daq does not, TouchHandlingElement marks its view dirty by it where Daq does not
-			/// hold). No field of the client data holds it and no line gives the body: the visualisation's touch handling
+			/// hold). No field of the client data holds it: the visualisation's touch handling
 			/// setting (IsMultiTouchEnabled, EventFlags.gxp) serves every client.
 			/// </summary>
 			public bool kpr(ClientData2 client, IGlobalContext GlobalContext)
@@ -93,10 +92,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 			}
 
 			/// <summary>
-			/// Marks the visualisation changed after an element's transform changed (InvalidateVisu, old kva; the transforms
+			/// Marks the visualisation changed after an element's transform changed (InvalidateVisu; the transforms
 			/// of VisualElementsBase.cs and VisuElmtTransparency.cs call it before they transform their points, TabControlElement,
 			/// FrameVisualElement ("delete background") and GroupElement when their update counter changed, before they
-			/// invalidate their rectangles). No line gives its work or what it clears: the visualisation context's IsDirty, which
+			/// invalidate their rectangles): the visualisation context's IsDirty, which
 			/// no other line sets, takes the mark.
 			/// </summary>
 			public void InvalidateVisu(IGlobalContext GlobalContext)
@@ -107,7 +106,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 			/// <summary>
 			/// Makes a client the one that the host's drawing works for (GuardTypes.Draw and RenderTarget's
 			/// overflow command hand it their client before the background is drawn through the host, which takes no client).
-			/// No line gives the body: the visualisation context's FontCache, which __GlobalContext.3.2.cs sets to the client
+			/// The visualisation context's FontCache, which __GlobalContext.3.2.cs sets to the client
 			/// for the nested element call in the same way, takes it.
 			/// </summary>
 			public void dsp(ClientData2 client, IGlobalContext GlobalContext)
@@ -118,7 +117,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 			/// <summary>
 			/// The date and time parts into a date/time value (the date/time text's Initialize converts the parts
 			/// that GetSystemTime read into its Time, WriteTimer the parts that it is handed, with its UTC offset, which it reads
-			/// back). No line gives the body: the parts are copied field by field (Milliseconds into Millisecond), the finer parts
+			/// back): the parts are copied field by field (Milliseconds into Millisecond), the finer parts
 			/// start at 0 (WriteTimer sets Microsecond itself after the call), and the offset is the value's UtcOffset.
 			/// </summary>
 			public void jlm(SysTimeDate time, systimertc.SystemTimeDateValues values, ShortWrapper utcOffset, IGlobalContext GlobalContext)
@@ -139,7 +138,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 
 			/// <summary>
 			/// A date/time value into its parts (DynamicValue.ReadVariable fills the caller's parts and the
-			/// microsecond and nanosecond wrappers from the value that CreateValue gives). No line gives the body: jlm's copy
+			/// microsecond and nanosecond wrappers from the value that CreateValue gives): jlm's copy
 			/// the other way.
 			/// </summary>
 			public void fwu(SysTimeDate source, systimertc.SystemTimeDateValues values, IntWrapper microsecond, IntWrapper nanosecond, IGlobalContext GlobalContext)
@@ -158,8 +157,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 			}
 
 			/// <summary>
-			/// A date/time value into the ElementLayout field of its IEC type (no line gives its readable name or
-			/// body). Callers: TimeInputParser.StoreValue (the parsed value; false fails the parse), TextWriterElement (an LTIME
+			/// A date/time value into the ElementLayout field of its IEC type.
+			/// Callers: TimeInputParser.StoreValue (the parsed value; false fails the parse), TextWriterElement (an LTIME
 			/// into Duration, read as nanoseconds) and fwv. The fields are those that DynamicValue.ProcessValue reads back per
 			/// type: DATE 18 Rotation, DT 20 Scale (seconds since 1970, as DateTimeVariable's split scales them by 1E9), LDATE
 			/// 33 Shift, LDT 34 Spacing (nanoseconds since 1970), TIME 7 Opacity, TOD 19 Delay (milliseconds, as zmn counts
@@ -194,8 +193,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 			}
 
 			/// <summary>
-			/// The ElementLayout field of an IEC type into a date/time value, fwq's inverse (no line gives its
-			/// readable name or body). Caller: TimeInputParser.StoreValue, which merges the parsed parts into the value that
+			/// The ElementLayout field of an IEC type into a date/time value, fwq's inverse.
+			/// Caller: TimeInputParser.StoreValue, which merges the parsed parts into the value that
 			/// stands before it hands it back to fwq. A duration keeps its days in Day (DateTimeVariable's split); a date and
 			/// time gets its calendar parts, day of week (0 Sunday) and day of year; any other type leaves the value alone.
 			/// </summary>
@@ -233,8 +232,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 			}
 
 			/// <summary>
-			/// The parts of a date/time with their micro- and nanoseconds into the ElementLayout field of the type (old name
-			/// fwv; no line gives its readable name or body). Caller: DynamicValue.ProcessValue, which then writes the field of
+			/// The parts of a date/time with their micro- and nanoseconds into the ElementLayout field of the type.
+			/// Caller: DynamicValue.ProcessValue, which then writes the field of
 			/// the type back to the variable. fwq on the parts, as jlm joins them.
 			/// </summary>
 			public bool fwv(int microsecond, int nanosecond, short type, systimertc.SystemTimeDateValues values, ElementLayout target, IGlobalContext GlobalContext)
@@ -247,11 +246,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 			}
 
 			/// <summary>
-			/// Sends the element still bound to an input slot the special release (no line gives its readable name
-			/// or body). Caller: VisualElementGroup.DetachSlot, which hands the element the client just before, so that it can
+			/// Sends the element still bound to an input slot the special release.
+			/// Caller: VisualElementGroup.DetachSlot, which hands the element the client just before, so that it can
 			/// handle an event, and then clears the slot. The event is the one that ToggleInputElement, the input base and the
-			/// scroll list take as the special release: EventKind.akl with VariableNames.StepTwo. (The other reading, no work,
-			/// leaves the client handed for nothing.)
+			/// scroll list take as the special release: EventKind.akl with VariableNames.StepTwo.
 			/// </summary>
 			public void gba(ClientData2 client, ElementBinding binding, IGlobalContext GlobalContext)
 			{
@@ -265,9 +263,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 	}
 }
 // The element base library's holder Dgm: bundledcode.cs' Mzy registers each new instance of itself in gsm when it is set
-// up (arm), and the alarm list (visuelemsalarm/ALLAP_1.Rri.cs) hands the item pool whether gsl is above 0. No line of either
-// tree declares the holder, names its class, reads gsm or gives gsl a value, and the constructor (__GlobalContext.2.2.cs)
-// does not create it: it stands here, created with the holder, under its old names; gsl stays 0.
+// up (arm), and the alarm list (visuelemsalarm/ALLAP_1.Rri.cs) hands the item pool whether gsl is above 0.
+// Nothing reads gsm or sets gsl, which stays 0. Dgm is created with the element base library's holder.
 namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 {
 	public class Dgm

@@ -4,8 +4,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 	using PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase;
 
 	/// <summary>
-	/// The element base library's functions on the elements' texts, input events and shapes that no piece held
-	/// and whose body stands nowhere, each written from its callers (old names kept where no line gives another).
+	/// The element base library's functions on the elements' texts, input events and shapes.
 	/// </summary>
 	public partial class __GlobalContext
 	{
@@ -70,7 +69,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 					|| visuEvent.Source == context.Cmpvisuhandler.EventKind.MouseUp;
 			}
 			/// <summary>
-			/// Moves a text region's edges inwards by the text margins (old name of the readable ApplyTextMargins):
+			/// Moves a text region's edges inwards by the text margins:
 			/// the callers of GetTextMargins hand it the region that they then draw the text in, with the margins
 			/// that are above zero (a margin of zero or less moves no edge). A caption turned by its angle about the
 			/// origin (VisualElement, ImageElement, VisualElement2, VisuElement2) is turned back first, so that the

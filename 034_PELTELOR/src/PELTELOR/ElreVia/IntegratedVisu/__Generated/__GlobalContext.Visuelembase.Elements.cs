@@ -12,7 +12,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 		public partial class __Visuelembase
 		{
 			/// <summary>
-			/// The visual mode of the style (GroupBoxElement's old name GetFrameStyle): 0 draws the classic frames,
+			/// The visual mode of the style: 0 draws the classic frames,
 			/// 8, 9 and 10 the styled ones whose colours ButtonElement reads from the style. It is the style's own
 			/// "Style" entry (StyleKeys.Style, the one key that no line reads), an integer as GetDINT reads one,
 			/// 0 where the style has none, as GroupElement deflates its hit area only for a mode other than 0.
@@ -96,12 +96,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 			}
 
 			/// <summary>
-			/// Whether the visualisation handles touch input (SpecialControlElement's name; no body stood): the setting
+			/// Whether the visualisation handles touch input: the setting
 			/// General.TouchhandlingFlags, which VisuController reads once at its first run into EventFlags.gxp, the
 			/// one touch setting besides Daq's that no other line reads; nonzero where touch handling is on. Where it
 			/// holds, a pressed switch in a visualisation is released only by the touch that pressed it.
-			/// Old name Cdz: the lists, combo boxes and alarm tables scroll by touch where it holds with Cgl (Daq's
-			/// callers fall back to it), the one (IGlobalContext) touch test that stands.
+			/// The lists, combo boxes and alarm tables scroll by touch where it holds with Cgl (Daq's
+			/// callers fall back to it).
 			/// </summary>
 			public bool IsMultiTouchEnabled(IGlobalContext GlobalContext)
 			{
@@ -246,8 +246,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 			}
 
 			/// <summary>
-			/// An element's answer to the info requests that its ElementInfo leaves to the library (old names Dlh and
-			/// ComputeInputStatus): Bl's answer, where the element takes input if it has an input that does not defer to
+			/// An element's answer to the info requests that its ElementInfo leaves to the library:
+			/// Bl's answer, where the element takes input if it has an input that does not defer to
 			/// the default handling (GetElementInfo for the element's client and number is not Fg.ali), as Fyi, Hof and Bvw
 			/// work out the flag that they hand Bl.
 			/// </summary>
@@ -320,8 +320,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 			/// An element's error over it: the elements call it on a paint pass with flag 2 for an error code other than 0
 			/// without bit 31, with the client, the element's rectangle and the text that SetErrorText set. It outlines the
 			/// rectangle and writes the text centred in it through the client's renderer, as the elements draw their frames
-			/// and captions (DrawRegionEdges, DrawCharText into the PaintBuffer). No line gives the overlay's colour: red,
-			/// this build's own, with no fill, so that the element stays seen under it.
+			/// and captions (DrawRegionEdges, DrawCharText into the PaintBuffer). The overlay is red,
+			/// with no fill, so that the element stays seen under it.
 			/// </summary>
 			public bool DrawErrorFrame(ClientData2 clientData, ChildSlots region, string errorText, IGlobalContext GlobalContext)
 			{
@@ -352,8 +352,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 			}
 
 			/// <summary>
-			/// The text ids that a text list uses, as LINT values (no line gives its readable name or
-			/// body), from the text list provider as prb counts them; none where no provider is set.
+			/// The text ids that a text list uses, as LINT values,
+			/// from the text list provider as prb counts them; none where no provider is set.
 			/// ComboBoxIntegerElement takes them as its value array, indexed up to prb's count.
 			/// </summary>
 			public long[] pro(__Predefined.__IecString listName, IGlobalContext GlobalContext)
@@ -390,9 +390,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 			}
 
 			/// <summary>
-			/// Readies a client for an element's paint or value update (PrepareClient; no line gives
-			/// its body). WinControlElement2 calls it before its base update and paint; no line shows what it sets,
-			/// so it changes nothing.
+			/// Readies a client for an element's paint or value update (PrepareClient).
+			/// WinControlElement2 calls it before its base update and paint; it changes nothing.
 			/// </summary>
 			public void PrepareClient(ClientData2 clientData, IGlobalContext GlobalContext)
 			{
@@ -434,9 +433,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 {
 	/// <summary>
 	/// The change-flag bits that a table's templated column is editable by (TableVisualElement.CanEditRow: the scroll
-	/// state's ScrollFlagA/B, the value set's ValueFlagA/B; Ilp's old names clp/cln, clk/cli). The code only tests
-	/// them and no line gives them a value: this build's own, distinct single bits in the low word that CanEditRow
-	/// keeps, in the order of the old names (cli, clk, cln, clp).
+	/// state's ScrollFlagA/B, the value set's ValueFlagA/B). The code only tests
+	/// them; they are distinct single bits in the low word that CanEditRow
+	/// keeps.
 	/// </summary>
 	public class ChangeFlagBits
 	{

@@ -9,8 +9,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 
 	/// <summary>
 	/// The element base library's functions that the basic elements (visuelems: the rectangle, image, line,
-	/// button, group, frame and tab control elements) and the meters call, which no piece held and whose
-	/// readable names and bodies stand nowhere: each is declared under its old name, in the plainest form that
+	/// button, group, frame and tab control elements) and the meters call, each in the plainest form that
 	/// its callers need, as its doc comment says. Left out of the build with ClientData2, VisualElementState and
 	/// the other core records that they take.
 	/// </summary>
@@ -110,8 +109,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 			}
 
 			/// <summary>
-			/// Tells a frame's screen that it is no longer the current one (no line gives its readable name or
-			/// body): FrameVisualElement calls it, "notify old visu of inactive state", before it moves its start index to
+			/// Tells a frame's screen that it is no longer the current one:
+			/// FrameVisualElement calls it, "notify old visu of inactive state", before it moves its start index to
 			/// the new screen, which it makes current with SetVisuFlagsInternal(DefaultOneAlt (1), 1); the old screen's flag
 			/// 1 is cleared the same way.
 			/// </summary>
@@ -169,8 +168,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 			}
 
 			/// <summary>
-			/// Hands an input event to a group's child through the group's visibility table (no line gives its
-			/// readable name or body): GroupElement calls it with the table's SetRange answer for the child at the selected
+			/// Hands an input event to a group's child through the group's visibility table:
+			/// GroupElement calls it with the table's SetRange answer for the child at the selected
 			/// index where it would hand the event to the child straight; a child that the table does not enable takes none.
 			/// </summary>
 			public bool ldv(VisuEvent inputEvent, PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC child, bool enabled, IGlobalContext GlobalContext)
@@ -179,8 +178,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 			}
 
 			/// <summary>
-			/// Grows the rectangle by a line width at the client's factor (no line gives its readable name or
-			/// body): LineElement and VisualElement2 grow their update rectangle by the look's width times gnk before they
+			/// Grows the rectangle by a line width at the client's factor:
+			/// LineElement and VisualElement2 grow their update rectangle by the look's width times gnk before they
 			/// invalidate it; rounded up.
 			/// </summary>
 			public void Cgk(VisuRectangle rect, short width, float factor, IGlobalContext GlobalContext)
@@ -223,8 +222,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 			}
 
 			/// <summary>
-			/// Applies a transform's four sub-transform points to a region (no line gives its readable name or
-			/// body): VisualElement2 calls it where a nonzero scaleZ says that they apply on top of the turned base shape;
+			/// Applies a transform's four sub-transform points to a region:
+			/// VisualElement2 calls it where a nonzero scaleZ says that they apply on top of the turned base shape;
 			/// each corner is moved by its point.
 			/// </summary>
 			public void Cas(PointQuad quad, ChildSlots region, IGlobalContext GlobalContext)
@@ -300,10 +299,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 			}
 
 			/// <summary>
-			/// Hands the client's renderer a tab page's visualisation (no line gives its readable name or
-			/// body): TabControlElement's Visit calls it twice, at render location 1 and 0, with an empty name, the
-			/// origin, no flags, its background colour, the page's size and namespace. No line shows what is written, so
-			/// the body is empty.
+			/// Hands the client's renderer a tab page's visualisation:
+			/// TabControlElement's Visit calls it twice, at render location 1 and 0, with an empty name, the
+			/// origin, no flags, its background colour, the page's size and namespace. The body is empty.
 			/// </summary>
 			public void gxh(ClientData2 data, __IecString name, VisuPoint origin, long flags, long backColor, VisuPoint size, __IecString nameSpace, IGlobalContext GlobalContext)
 			{

@@ -71,7 +71,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 
 			/// <summary>
 			/// The characters of a UTF-8 text, counted as the text field counts them (beside Dhk,
-			/// GetUtf8SequenceLength; no line gives its readable name or body): a sequence of four bytes counts as
+			/// GetUtf8SequenceLength): a sequence of four bytes counts as
 			/// two characters, as TextFieldElement's walk from a character index to a byte position counts them.
 			/// TextFieldElement keeps it as the caret state's Index beside the byte count of GetStringLength.
 			/// </summary>
@@ -184,8 +184,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 			/// <summary>
 			/// Clears the mask bits and every bit above the low eight, so the result is always
 			/// 0..255. Example: value 499 with mask 1 gives 498, then 242 after masking with 255.
-			/// Always returns false. Moved from __GlobalContext.2.cs; the callers' old name hpi (they clear a
-			/// flag that gwr found set, and Visu_FctSetByteFlag sets it again where the change is undone).
+			/// Always returns false. The callers clear a
+			/// flag that gwr found set, and Visu_FctSetByteFlag sets it again where the change is undone.
 			/// </summary>
 			public   bool ClearWrapperBits(PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper value, short mask, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext){
 				bool result=default(bool);
@@ -195,7 +195,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 			}
 
 			/// <summary>
-			/// The callers' old names szo, hof and hvu: each generation of the trace element appends its
+			/// Each generation of the trace element appends its
 			/// tooltip's header, names, " : ", values and line breaks through it, chaining the end it returns.
 			/// Copies source into target from start until either array ends, so longer text is cut
 			/// off without notice. It then returns the index of the first NUL in target, searched
@@ -333,7 +333,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 			/// Splits an ARGB colour into hue (degrees, 0..359), saturation and lightness (0..255 each) and its alpha
 			/// byte (CounterSample.Update, the 3D frame's edge colours that TextEditorState takes for its
 			/// cursor frame, splits its BaseValue so and rebuilds it with glh at the lightness 128 + L / 2 for the light
-			/// edge and L / 3 for the dark one; no line gives the ranges, so lightness spans the byte that those two
+			/// edge and L / 3 for the dark one; lightness spans the byte that those two
 			/// lines take it as).
 			/// </summary>
 			public void gko(long color, ShortWrapper hue, ShortWrapper saturation, ShortWrapper lightness, ShortWrapper alpha, IGlobalContext GlobalContext)

@@ -20,8 +20,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 		public partial class __Visuelembase
 		{
 			/// <summary>
-			/// Sets the four corners of the region from its top-left and bottom-right points (old name Cq;
-			/// __GlobalContext.5.cs calls Cq where .5.2.cs calls SetRectangleCorners on the same line).
+			/// Sets the four corners of the region from its top-left and bottom-right points.
 			/// </summary>
 			public void SetRectangleCorners(VisuPoint topLeft, VisuPoint bottomRight, ChildSlots corners, IGlobalContext GlobalContext)
 			{
@@ -41,8 +40,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 			/// <summary>
 			/// Sets the region's corners from a rectangle given by its top-left point and size (X/Y, Extra1 the
 			/// width, Extra2 the height), edges inclusive: X 10 with width 20 gives a right edge at 29, as
-			/// SpinControl.ToRegion builds it. Old names Hj and Cll; DateTimeElement4.4.cs calls it by this name,
-			/// the holder's one function that takes a ShapePoint and fills a ChildSlots.
+			/// SpinControl.ToRegion builds it.
 			/// </summary>
 			public void ShapeToRectangle(ShapePoint shape, ChildSlots region, IGlobalContext GlobalContext)
 			{
@@ -433,7 +431,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 			}
 
 			/// <summary>
-			/// The center of a rectangle (moved from __GlobalContext.3.2.cs; the callers' old name ijl: the visualisation
+			/// The center of a rectangle (the visualisation
 			/// sends an event to the center of the stored rectangle, ElementTransform turns a shape about its center).
 			/// </summary>
 			public cmpvisuhandler.VisuPoint GetRectangleCenter(cmpvisuhandler.VisuRectangle rectangle, IGlobalContext GlobalContext)
@@ -492,8 +490,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 			}
 
 			/// <summary>
-			/// Whether a region holds no area: its corners lie on one horizontal or one vertical line (old name Cgs;
-			/// no line gives its readable name or body). SliderElement skips its paint for such bounds and takes a
+			/// Whether a region holds no area: its corners lie on one horizontal or one vertical line.
+			/// SliderElement skips its paint for such bounds and takes a
 			/// ratio of 0 for such a thumb before it divides by the thumb's height or width; visuelems/VisualElement
 			/// draws such an outline as the line from corner 0 to corner 2 where Cgt holds too.
 			/// </summary>
@@ -505,8 +503,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 
 			/// <summary>
 			/// Whether a region's bottom right corner lies at or before its top left one on either axis, so that
-			/// the region holds nothing, an inverted one included (no line gives its readable name or
-			/// body). SliderElement skips a tick label whose rectangle so fails (the label space less its margins);
+			/// the region holds nothing, an inverted one included.
+			/// SliderElement skips a tick label whose rectangle so fails (the label space less its margins);
 			/// visuelems/VisualElement tests an outline with Cgs and Cgt before it draws it as a line.
 			/// </summary>
 			public bool Cgt(ChildSlots region, IGlobalContext GlobalContext)

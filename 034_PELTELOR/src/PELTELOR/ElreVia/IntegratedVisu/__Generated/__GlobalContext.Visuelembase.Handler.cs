@@ -1,7 +1,6 @@
 // The element base library's holder functions and holders that the element handler (visuelembase/VisualElementHandler.cs),
-// the page holder (VisualElement3.cs) and the visualisation's controller (VisuController.cs) call and that stood nowhere.
-// No line of either tree gives their readable names or bodies, nor pairs them with a declared member: each keeps the
-// callers' old name and does what its callers' lines imply, or, where they show nothing of its work, the plainest thing
+// the page holder (VisualElement3.cs) and the visualisation's controller (VisuController.cs) call.
+// Each does what its callers' lines imply, or, where they show nothing of its work, the plainest thing
 // that keeps their flow. Left out with ClientData2.
 namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 {

@@ -47,7 +47,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 			}
 
 			/// <summary>
-			/// The style's horizontal and vertical text margins (old name of the readable GetTextMargins): the
+			/// The style's horizontal and vertical text margins: the
 			/// Text-Margin-Horizontal and Text-Margin-Vertical values that VisuController keeps in EventFlags.gnb/gnc at
 			/// its first run (-1, no margin, where the style has none). The callers (VisualElement, ImageElement,
 			/// VisualElement2, VisuElement2, ComboBoxIntegerElement, RadioButtonGroup, StyledVisualElement) all ask
@@ -72,12 +72,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 			}
 
 			/// <summary>
-			/// Grows an element's update rectangle by the width that its outline paints beyond its region (old name
-			/// Deq) and hands that width back, so that the caller grows the rectangle stored at the last paint by the
+			/// Grows an element's update rectangle by the width that its outline paints beyond its region
+			/// and hands that width back, so that the caller grows the rectangle stored at the last paint by the
 			/// same amount before comparing the two (VisualElement). The callers (ImageElement, VisualElement,
 			/// VisualElement2, VisuElement2, ButtonElement, FrameVisualElement, LineElement, GroupElement,
 			/// XYChartElement; the _3S Jco) hand it the rectangle of the region, their focus state, the line width and
-			/// themselves; Hof, ImageElement's other version, runs the step inline on its line: the rectangle inflated
+			/// themselves. The rectangle is inflated
 			/// by the line width (2 more where the client's djw flag holds, which VisuElement2 adds before the call).
 			/// </summary>
 			public void Deq(cmpvisuhandler.VisuRectangle rect, VisualElementState animation, short width, IElementLayoutHandler element, ShortWrapper inflation, IGlobalContext GlobalContext)

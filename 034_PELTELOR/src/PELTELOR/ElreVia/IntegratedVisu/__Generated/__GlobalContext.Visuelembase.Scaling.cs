@@ -1,8 +1,6 @@
-// The element base library's holder Scaling (old Dct) with its two values: Divisor (old dfy), by which Position.LerpTo,
+// The element base library's holder Scaling with its two values: Divisor, by which Position.LerpTo,
 // Position's and RealPosition's ScaleAround (VisualElementsBase.cs) divide the scale that they are handed, and dfz, the
-// scale that PositionedElement starts with. No line of either tree declares the holder, and the constructor
-// (__GlobalContext.2.2.cs) does not create it: it stands here, created with the holder. The one line that gives a value
-// is RealPosition.ScaleAround's comment ("With Divisor 100, center (0,0), X 20 and scale 150 the new X is 30"): the scale in
+// scale that PositionedElement starts with. It is created with the holder. The scale is in
 // percent, Divisor 100, and dfz the same 100, the unscaled scale, so that a new element's scale divided by Divisor is 1.
 namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 {

@@ -3,9 +3,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 	using PELTELOR.ElreVia.ConvertedIECCode;
 
 	/// <summary>
-	/// The element base library's shared holder, which no piece held: DateTimeElement6.3.cs,
-	/// the one caller, initialises its Calendar when the date picker first lays out its footer. No line gives its
-	/// readable name, its class or its constructor's line: it stands under its old name and is made here.
+	/// The element base library's shared holder: DateTimeElement6.3.cs,
+	/// the one caller, initialises its Calendar when the date picker first lays out its footer. It is made here.
 	/// </summary>
 	public partial class __GlobalContext
 	{

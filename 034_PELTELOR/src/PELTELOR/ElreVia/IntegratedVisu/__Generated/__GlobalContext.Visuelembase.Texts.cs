@@ -4,8 +4,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 	using PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase;
 
 	/// <summary>
-	/// The element base library's functions on the elements' texts and events that no piece held, each written
-	/// from its callers (old names kept where no line gives another).
+	/// The element base library's functions on the elements' texts and events.
 	/// </summary>
 	public partial class __GlobalContext
 	{
@@ -14,8 +13,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 			/// <summary>
 			/// The element's texts in the current language: the visualisation's translator fills the
 			/// element texts from its dynamic texts, in the visualisation's namespace, with the caption and hint as
-			/// defaults. Hof, the other version of ImageElement, runs these lines inline where ImageElement calls jkf
-			/// with the same five arguments (ElementText, Descriptions, Caption, AltText, Visualisation).
+			/// defaults.
 			/// </summary>
 			public void jkf(ElementTexts texts, DynamicTexts dynamicTexts, char[] caption, char[] hint, PELTELOR.ElreVia.VisuGenerated.IVisualisationIEC visualisation, IGlobalContext GlobalContext)
 			{
@@ -82,11 +80,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 			}
 
 			/// <summary>
-			/// The style name that an element's style text stands for (the readable name that elements5 gave the old
-			/// mdz; the other-version meters call it lue): VisualElementBase and VisuElementMisc (the special
+			/// The style name that an element's style text stands for:
+			/// VisualElementBase and VisuElementMisc (the special
 			/// controls), the meters (MeterElement5, PotentiometerElement, VisualMeter) and AnalogClock put
-			/// "__VisualizationStyle." before the result and read the style's entries by that key. No line shows a
-			/// change made to the text on the way, so the text itself is the identifier, handed back as a copy.
+			/// "__VisualizationStyle." before the result and read the style's entries by that key. The
+			/// text itself is the identifier, handed back as a copy.
 			/// </summary>
 			public __Predefined.__IecString GetStyleIdentifier(__Predefined.__IecString text, IGlobalContext GlobalContext)
 			{

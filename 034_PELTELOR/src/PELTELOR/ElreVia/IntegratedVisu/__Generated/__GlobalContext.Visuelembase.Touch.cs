@@ -24,8 +24,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 			}
 
 			/// <summary>
-			/// Whether an event is a gesture step of the gesture that an element registered (no line
-			/// gives its readable name or body): the element keeps the id that RouteEventWithFocus gave it, -1 for
+			/// Whether an event is a gesture step of the gesture that an element registered:
+			/// the element keeps the id that RouteEventWithFocus gave it, -1 for
 			/// none (ComboBoxIntegerElement's status flags, ScrollListElement.3's Cursor.ValueC, AlarmTableElement's
 			/// ListControl.Handle), and a gesture step carries its id in Flags, as StepCommand.Apply reads it.
 			/// The callers then run the step (HandleDragDrop, HandleInput2, TryHandleClick).
@@ -36,8 +36,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 			}
 
 			/// <summary>
-			/// Whether an event comes from a touch contact, with the contact's id and whether it is the active contact (old name
-			/// fjh). VisualElementHandler.BuildEvent makes such an event: the contact id in the high word of Sequence, the
+			/// Whether an event comes from a touch contact, with the contact's id and whether it is the active contact.
+			/// VisualElementHandler.BuildEvent makes such an event: the contact id in the high word of Sequence, the
 			/// touch bit Constants2.bmq in its low word, and Constants2.bmr for the active contact; this reads them back.
 			/// Callers: SpecialControlElement (only the touch that pressed releases the switch), valuewatch (the id and flag
 			/// stored at MouseDown), ClientInputSlotTable (a slot locked to the id), VisualElementGroup.NeedsRefresh and

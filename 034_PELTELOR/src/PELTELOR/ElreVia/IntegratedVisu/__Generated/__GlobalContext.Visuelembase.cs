@@ -6,27 +6,26 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 
         /// <summary>
         /// The element base library's globals that the constructor creates; Constants2 holds the
-        /// null object (NullObject, the callers' old E.yd) that references are compared with.
+        /// null object (NullObject) that references are compared with.
         /// </summary>
         public partial class __Visuelembase
         {
             public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.VisuConstants Constants2;
 
             /// <summary>
-            /// The configuration keys and type codes (VisuConfig) that the constructor creates; the
-            /// callers' old holder name Dri (the _3S copy reads Dri.PaintbufferSizeKey/PaintbufferLimit).
+            /// The configuration keys and type codes (VisuConfig) that the constructor creates.
             /// </summary>
             public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.VisuConfig VariableNames;
 
             /// <summary>
-            /// The VisuConstants2 that the constructor creates; the callers' old holder name Gys
+            /// The VisuConstants2 that the constructor creates
             /// (ItemList4 reads its MaxItems, the bound that VisuConstants2 ties to ItemList4).
             /// </summary>
             public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.VisuConstants2 VisuConstants2;
 
             /// <summary>
-            /// The CRC-32 seed and lookup table that the constructor fills (old names __Dyt__dyv and
-            /// __Dyt__dyw, in that order; Crc32State XORs with the seed and indexes the table).
+            /// The CRC-32 seed and lookup table that the constructor fills
+            /// (Crc32State XORs with the seed and indexes the table).
             /// </summary>
             public long Crc32Seed;
 
@@ -36,8 +35,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
             public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.VisuResultCodes VisuResultCodes;
 
             /// <summary>
-            /// Holders that the constructor (__GlobalContext.2.2.cs) creates, typed by the class it creates
-            /// (Constants is the StatusValues of the callers' old name Codes).
+            /// Holders that the constructor (__GlobalContext.2.2.cs) creates, typed by the class it creates.
             /// </summary>
             public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.StatusValues Constants;
             public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TypeCodes2 InfoCodeSet;
@@ -52,21 +50,17 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
             public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ItemListHolder ItemListHolder;
 
             /// <summary>
-            /// The frame manager's result codes (the _3S constructor creates ResultCodes2 as its holder Got; the
-            /// callers' old names Got and Hmo read Success, NotFound, IndexOutOfRange, ... on the same lines).
+            /// The frame manager's result codes.
             /// </summary>
             public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ResultCodes2 ResultCodes2;
 
             /// <summary>
-            /// The style key texts (StyleKeys, moved from the _3S copy) that the constructor creates; the
-            /// callers' old holder name Gcs, whose members follow the key order (defaults agree: gcy
-            /// Element-Control-Color 0xFFD4D0C8, gdc the selection's 0xFF0A246A, ggj ScrollBar-Size 20).
+            /// The style key texts (StyleKeys) that the constructor creates.
             /// </summary>
             public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.StyleKeys StyleKeys;
 
             /// <summary>
-            /// The MathConstants that the constructor creates (its one field Pi); the callers' old holder
-            /// name Imj, whose one member erj they read as the float pi of their angles.
+            /// The MathConstants that the constructor creates (its one field Pi, the float pi of the callers' angles).
             /// </summary>
             public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.MathConstants MathConstants;
 

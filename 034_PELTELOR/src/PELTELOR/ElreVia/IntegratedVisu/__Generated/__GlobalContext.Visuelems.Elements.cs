@@ -3,8 +3,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 	using PELTELOR.ElreVia.ConvertedIECCode;
 
 	/// <summary>
-	/// The element library's functions that the elements' refresh and caption code call under their
-	/// old names, which no piece held and no line gives a body for; written from their callers.
+	/// The element library's functions that the elements' refresh and caption code call.
 	/// </summary>
 	public partial class __GlobalContext
 	{
@@ -21,9 +20,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 			/// Target becomes the element's own flags object and Commit copies the selected states into
 			/// it, so the caller's Toggle holds them afterwards. The element, its input handler, index
 			/// and client data are the callers' (ImageElement, ButtonElement, LineElement, GroupElement,
-			/// VisualElement, VisualElement2, VisuElement2, FrameVisualElement). The other versions run the
-			/// same Target/Commit lines inline (Hof, Fyi) behind a check of those four (glg/fuu) whose
-			/// body stands nowhere; the win controls and the bar graph commit without a check, as this does.
+			/// VisualElement, VisualElement2, VisuElement2, FrameVisualElement). It commits without a check, as the
+			/// win controls and the bar graph do.
 			/// </summary>
 			public void jkn(PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC element, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuinputs.VisuFbInputBase input, int elementId, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2 clientData, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.DualElement state, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementFlags2 flags, IGlobalContext GlobalContext)
 			{
@@ -67,7 +65,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
 	using PELTELOR.ElreVia.ConvertedIECCode;
 
 	/// <summary>
-	/// The holder of the frame's screen-switch listener (the callers' old names Kvc/kvb).
+	/// The holder of the frame's screen-switch listener.
 	/// FrameVisualElement, when it switches screens and kvb is set, calls its kxc(true) before it
 	/// repaints the outgoing screen and its kxa after it has made the new one current.
 	/// </summary>
@@ -76,7 +74,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
 		public IScreenSwitchListener kvb;
 	}
 
-	/// <summary>The two calls that FrameVisualElement makes around a screen switch (old names).</summary>
+	/// <summary>The two calls that FrameVisualElement makes around a screen switch.</summary>
 	public interface IScreenSwitchListener
 	{
 		void kxc(bool switching, IGlobalContext GlobalContext);

@@ -3,7 +3,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
     public partial class __GlobalContext
     {
         /// <summary>
-        /// The element library's functions that its elements call (the callers' old names).
+        /// The element library's functions that its elements call.
         /// </summary>
         public partial class __Visuelems
         {
@@ -14,8 +14,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
             public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems.ElementDataSources ElementDataSources;
 
             /// <summary>
-            /// Grows an element's region by its frame line, as the surrounding rectangle needs (old name jlo,
-            /// no other stands): the callers pass the line width, the region and the line style. A visible line
+            /// Grows an element's region by its frame line, as the surrounding rectangle needs:
+            /// the callers pass the line width, the region and the line style. A visible line
             /// (style other than 5, no line) lies half inside and half outside the edge; a width of 0 counts
             /// as 1, and the outer half takes the odd pixel. WaitingFlowerElement and the XY chart run the
             /// same lines in their own GetCompleteSurroundingRect.

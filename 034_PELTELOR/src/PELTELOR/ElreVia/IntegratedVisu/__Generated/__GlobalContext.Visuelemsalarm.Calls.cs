@@ -3,17 +3,16 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 	using PELTELOR.ElreVia.ConvertedIECCode;
 
 	/// <summary>
-	/// Two library calls of the alarm element that stand nowhere, under their old names (no line gives their
-	/// readable names or bodies), written in the plainest form that their callers need.
+	/// Two library calls of the alarm element, in the plainest form that their callers need.
 	/// </summary>
 	public partial class __GlobalContext
 	{
 		public partial class __Visuelemsalarm
 		{
 			/// <summary>
-			/// Told the alarm table's sort column after the table took it from its message binding (old name xiv;
-			/// AlarmTableElement's update, the one caller, hands it SelectionState.SortOrder and a fresh wrapper
-			/// that it reads nothing from). No line shows a work of it: it changes nothing.
+			/// Told the alarm table's sort column after the table took it from its message binding
+			/// (AlarmTableElement's update, the one caller, hands it SelectionState.SortOrder and a fresh wrapper
+			/// that it reads nothing from). It changes nothing.
 			/// </summary>
 			public void xiv(short sortColumn, ShortWrapper result, IGlobalContext GlobalContext)
 			{

@@ -11,7 +11,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 
         /// <summary>
         /// The alarm table library's globals. A holder field is named after its class, as those that the
-        /// constructor creates are; the callers read these under the classes' old names.
+        /// constructor creates are.
         /// </summary>
         public partial class __Visuelemsalarm
         {
@@ -22,8 +22,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
             private int requestNumber;
 
             /// <summary>
-            /// A new number for a read of the alarm storage (old name, as the callers call it; no line gives its
-            /// body): AlarmElement.2's update takes one whenever it starts a new read (TimeoutMs, RetryCount) and
+            /// A new number for a read of the alarm storage:
+            /// AlarmElement.2's update takes one whenever it starts a new read (TimeoutMs, RetryCount) and
             /// hands it to the host as CallData.Index with the read call, while a read still pending (IsLatched)
             /// repeats the number it has; so each call gives the next number, from 1, back to 1 after the DINT's
             /// last value.
@@ -36,7 +36,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 
             /// <summary>
             /// The number of text lines of the alarm in the table's row (row counted from the first visible row
-            /// first), as a USINT (old name, as the callers call it; no line gives its body). The table stores each
+            /// first), as a USINT. The table stores each
             /// alarm's span on the alarm with __setRowSpan (VisuElemsAlarm.UpdateRowSpans, from
             /// CalculateRequiredHeight); this reads it back. An alarm that keeps no span, or no alarm, takes one
             /// line: the callers multiply the row height by it (VisuElemsAlarm, AlarmTableColumn.GetRowElement) and
@@ -52,8 +52,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 
             /// <summary>
             /// The number of rows that the scroll box shows: the rows that fit its page, but no more than there are
-            /// items (old name, as AlarmScrollBox.UpdateScrollState calls it with the page size that it divided out of
-            /// its height and the item count; no line gives its body).
+            /// items (AlarmScrollBox.UpdateScrollState calls it with the page size that it divided out of
+            /// its height and the item count).
             /// </summary>
             public short vjf(short pageSize, int itemCount, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
             {

@@ -7,8 +7,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
         public partial class __Visuelemsdatetime
         {
             /// <summary>
-            /// A duration or time of day as the raw value of its variable (no line gives its readable
-            /// name or body): the inverse of DateTimeVariable's split. The types 7 and 19 count milliseconds; 32 and
+            /// A duration or time of day as the raw value of its variable:
+            /// the inverse of DateTimeVariable's split. The types 7 and 19 count milliseconds; 32 and
             /// 35 (VariableNames.ScalarCodeThirtyTwo/ThirtyFive) carry two more digit groups, the microseconds and
             /// nanoseconds, which the date/time element keeps in its state's Year and Month (UpdateDisplay hands them to
             /// the animator as its microsecond and nanosecond). The day is not limited, as the split leaves durations

@@ -10,7 +10,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
     {
         /// <summary>
         /// The date/time library's globals. A holder field is named after its class, as those that the
-        /// constructor creates are; the callers read these under the classes' old names.
+        /// constructor creates are.
         /// </summary>
         public partial class __Visuelemsdatetime
         {
@@ -49,8 +49,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
             /// pickers keep it (Calendar.Elapsed, read back through ToDateTimeValue/ConvertToDateTime, and the
             /// controller's value that GetScaledValue scales to it). The year is held in 1970..maxYear, the last year
             /// that the bound variable's type holds (2105, or 2553 for the long date: UpdateMaxYear, GetCurrentValue),
-            /// and the day in its month. No line gives its body (old name, as the callers call it); written from its
-            /// callers: DateTimeElement4.6.cs (the arrows and cells after AddDays), DateTimeElement6.8.cs
+            /// and the day in its month. Callers:
+            /// DateTimeElement4.6.cs (the arrows and cells after AddDays), DateTimeElement6.8.cs
             /// (FillDateTimeStruct splits the result back into its fields) and visuelemsdatetime_.cs (the value
             /// written to the controller when it differs from GetScaledValue).
             /// </summary>
@@ -65,8 +65,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
             }
 
             /// <summary>
-            /// Writes the bounding rectangle of a four-corner region into shape as X, Y, width and height (old name
-            /// zdm), the form in which IsPointInRect takes it.
+            /// Writes the bounding rectangle of a four-corner region into shape as X, Y, width and height,
+            /// the form in which IsPointInRect takes it.
             /// </summary>
             public void RectangleToShape(ChildSlots region, ShapePoint shape, IGlobalContext GlobalContext)
             {

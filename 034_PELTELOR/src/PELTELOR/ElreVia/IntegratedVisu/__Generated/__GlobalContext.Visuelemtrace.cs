@@ -36,7 +36,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
             /// <summary>
             /// The axis config of a trace axis (TraceConfigHelper.ConvertAxisSettings2 and
             /// TraceFbConfigHelper.ConvertAxisSettings, the callers, take it as a PlotAxisConfig and hand it on).
-            /// No line gives its readable name or body, nor what it takes from the settings: a fresh config.
+            /// It hands back a fresh config.
             /// </summary>
             public PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IVisuStructPlotAxisConfig tcf(PELTELOR.ElreVia.VisuInterfaceExtensions.Trace.IAxisSettings axisSettings, short axisIndex, bool flag, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
             {
@@ -136,7 +136,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
                 fplot.ScaleAxes(l);
             }
             /// <summary>
-            /// Scales the trend's time axis to the window from start to end (old name ntb in the `_3S` copy), as
+            /// Scales the trend's time axis to the window from start to end, as
             /// ScaleAxis does for fixed bounds (mode 2): the axis settings take the window's bounds and width,
             /// the end held at least at the start, before the plot rescales. TraceOnlineHelper and the `_3S`
             /// Nsv hand the host's call on to it.

@@ -10,7 +10,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 
         /// <summary>
         /// The XY chart library's globals. A holder field is named after its class, as those that the
-        /// constructor creates are; the callers read these under the classes' old names.
+        /// constructor creates are.
         /// </summary>
         public partial class __Visuelemxychart
         {
@@ -18,7 +18,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 
             public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart.Xdh Xdh;
 
-            /// <summary>The complex element call's error codes (the callers' old holder name abgc).</summary>
+            /// <summary>The complex element call's error codes.</summary>
             public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart.ElementCallErrors ElementCallErrors = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart.ElementCallErrors();
 
             /// <summary>
@@ -50,7 +50,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
             }
 
             /// <summary>
-            /// The image name of an image id (old name uwi in Toa.cs): the id is copied into imageName, 0; -1 when it
+            /// The image name of an image id: the id is copied into imageName, 0; -1 when it
             /// holds a character that a STRING cannot carry (XYChartElement.3 then reports MessageId17, "UNICODE
             /// characters into 'image name ID'", and clears the stored name).
             /// </summary>
@@ -67,7 +67,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 
             /// <summary>
             /// Splits a label's text reference "textlist.textid" at its last '.' into the text list and the text id
-            /// (old name uwn in Toa.cs; XYChartElement.3 prefixes the namespace with a '.'): 0; -1 when it holds a
+            /// (XYChartElement.3 prefixes the namespace with a '.'): 0; -1 when it holds a
             /// character that a STRING cannot carry (the caller reports MessageId18, "UNICODE characters into 'label
             /// text ID'"); -2 when it names no list or no id (the caller clears the label's text silently).
             /// </summary>
@@ -86,8 +86,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
             }
 
             /// <summary>
-            /// Copies a label's text into the chart's text buffer for measuring and counts its line breaks (old name
-            /// uuv in the _3S copy): a CR before an LF is dropped, the index after each LF is kept in lineStarts (as
+            /// Copies a label's text into the chart's text buffer for measuring and counts its line breaks:
+            /// a CR before an LF is dropped, the index after each LF is kept in lineStarts (as
             /// many as it holds), and the result is the number of LFs, which MeasureText stores in the label's Row and
             /// XYChartElement.5/.6/.8 read as the lines beyond the first (height times 1 + Row).
             /// </summary>

@@ -12,7 +12,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
         /// </summary>
         public partial class __Visufplot
         {
-            /// <summary>Named after its class (old name), as the holder fields that the constructor creates are.</summary>
+            /// <summary>Named after its class, as the holder fields that the constructor creates are.</summary>
             public PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.Poe Poe;
 
             /// <summary>
@@ -129,7 +129,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 
             /// <summary>
             /// The vector scaled by factor (VisuPlotAxis maps a value onto the axis with
-            /// VectorAdd(Position, VectorMultiply(fraction, delta)) where the other version has rjs/skw).
+            /// VectorAdd(Position, VectorMultiply(fraction, delta))).
             /// </summary>
             public PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotVector VectorMultiply(float factor, PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotVector vector, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
                 PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotVector result = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotVector(GlobalContext);
@@ -174,8 +174,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
             }
 
             /// <summary>
-            /// The vector shortened to maxLength where it is longer (old names sdv in Tfo, rri in Sta, on the lines where
-            /// VisuPlotAxis caps the arrow head at the length of the axis line); a shorter vector is returned unchanged.
+            /// The vector shortened to maxLength where it is longer (VisuPlotAxis caps the arrow head
+            /// at the length of the axis line with it); a shorter vector is returned unchanged.
             /// </summary>
             public PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotVector VectorLimitLength(PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotVector vector, float maxLength, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
                 float length = VectorLength(vector, GlobalContext);

@@ -2,8 +2,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 {
     /// <summary>
     /// The global context of the MnVisuElements library: the host creates it with the main
-    /// context (as the other version's __PublicObjectFactoryMnVisuElements.CreateGlobalContext
-    /// does) and registers it there under "MnVisuElements", where the elements find it through
+    /// context and registers it there under "MnVisuElements", where the elements find it through
     /// GetGlobalInstances. Like the main context, it creates its library's holders and then
     /// runs each holder's __Init once.
     /// </summary>
@@ -22,7 +21,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 
         /// <summary>
         /// The wheel's default texts for the values 0..9 (__lit15..__lit24, Ctv), shown in its slots while the
-        /// visualisation is not running; no line gives them: this build's own, the digits of the values that
+        /// visualisation is not running: the digits of the values that
         /// the wheel counts 0..9 as its rows.
         /// </summary>
         public static readonly global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString __lit15 = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString((System.String) "0");
@@ -40,8 +39,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
         /// The library's default image names (__lit0..__lit2: Bvw's defaults for its three states;
         /// __lit25..__lit28: Cwa's for its caption and its handle's three states, drawn through the renderer's ry by
         /// name in the visualisation's namespace where the element names none of its own) and the face name of
-        /// Cii.4's background text (__lit14). The library hides its strings from a reader and no line gives
-        /// them (none is decoded); this build carries none of the library's images: empty names, so that no
+        /// Cii.4's background text (__lit14): empty names, as the library hides its strings and this build carries
+        /// none of the library's images, so that no
         /// default image is drawn and the text takes the renderer's default face.
         /// </summary>
         public static readonly global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString __lit0 = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString();

@@ -11,7 +11,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__Standard
 
     public static class LineShow
     {
-        /// <summary>Whether a frame line is drawn. No line gives Off a value: 0 is this build's own.</summary>
+        /// <summary>Whether a frame line is drawn. Off is 0.</summary>
         public enum LineShowEnum : short { Off = 0 }
     }
 

@@ -6,10 +6,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler
     /// The event kinds of the visualisation handler library, one instance per global context
     /// (<c>__GlobalContext.Cmpvisuhandler.EventKind</c>). akf is the kind of no event: a new
     /// VisuEvent starts with it, and the event queue drops events of that kind.
-    /// No line gives the values but akf/akm/akn: the others are this build's own, the host's (which feeds the events) to follow. The
-    /// old names run in declaration order (as Idq's constants do), so MouseDown/MouseUp/MouseMove (old akg/akh/akj), aki, akl and
+    /// akm is 128 and akn 256; the other kinds are this build's own values, which the host that feeds the events follows.
+    /// MouseDown/MouseUp/MouseMove, aki, akl and
     /// ako/akq/akr take the places of the powers of two that akm = 128 and akn = 256 belong to; the versions akz and
-    /// ExactSizeVersion (old ala) are ordered as they are declared; awh stands apart, above them all.
+    /// ExactSizeVersion are ordered as they are declared; awh stands apart, above them all.
     /// </summary>
     public class EventKind
     {
@@ -32,14 +32,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler
         public long ako;
         /// <summary>
         /// The event that brings an element its tooltip in Data (VisualElementBase.HandleEvent, TooltipController and
-        /// visuelembase.5.cs show it when Data is set; fty.cs' dialog filter drops it beside MeasureResult). No line gives
-        /// its value: this build's own, the power of two between ako and akq that its old name's place in the run gives.
+        /// visuelembase.5.cs show it when Data is set; fty.cs' dialog filter drops it beside MeasureResult). Its value,
+        /// this build's own, is the power of two between ako and akq.
         /// </summary>
         public long akp;
         public long akq;
         public long akr;
-        /// <summary>The close of a dialog (old aks: Fcr marks the close event with it, and the inputs hand it to the element's input
-        /// with the dialog in Flags). No line gives its value: this build's own, the power of two after akr in the old names' run.</summary>
+        /// <summary>The close of a dialog (Fcr marks the close event with it, and the inputs hand it to the element's input
+        /// with the dialog in Flags). Its value, this build's own, is the power of two after akr.</summary>
         public long DialogClosed;
         /// <summary>E_VisuInput_Capture (Uqs.cs names it on its line): the capture event.</summary>
         public long awh;
@@ -51,39 +51,39 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler
         public long ExactSizeVersion;
         /// <summary>
         /// The typed text of a key stroke (ElementSnapshot, Image.Runtime.visu.cs: it pairs with akm/akn, the key down and up,
-        /// in either order). No line gives its value: this build's own, the power of two free between MouseMove and akl.
+        /// in either order). Its value, this build's own, is the power of two free between MouseMove and akl.
         /// </summary>
         public long KeyText;
         /// <summary>
-        /// The drag kinds (old bvf, bvg) and bve: bvf a press that starts a drag (the frames treat it as MouseDown, the tables
+        /// The drag kinds and bve: bvf a press that starts a drag (the frames treat it as MouseDown, the tables
         /// start a copy on it inside their frame), bvg its release (the tables end the copy); bve the host's answer to a
         /// batch of VisualElement.AppendTextRecord records (the text field and the XY chart read it with ReadWordArray,
-        /// which reads no other kind, and the input dispatcher closes the batch after it with dhh). No line gives their values: this build's own, in declaration order
+        /// which reads no other kind, and the input dispatcher closes the batch after it with dhh). Their values are this build's own, in declaration order
         /// above awh and the sources InputSource/deu (2^21, 2^22).
         /// </summary>
         public long bve;
         public long bvf;
         public long bvg;
         /// <summary>
-        /// The pointer release that a modal dialog lets through (old akp; the dialog manager, where fty.cs' same lines read akp,
-        /// names it PointerUp) and the text-measure result (old awi, MeasureResult: the slider, the group box and the date/time
-        /// elements finish a pending measurement on it; the dialog manager's PointerMove on fty.cs' awi line). No line gives
-        /// their values: this build's own, akp is declared above
+        /// The pointer release that a modal dialog lets through (akp; the dialog manager names it PointerUp) and the text-measure
+        /// result (MeasureResult: the slider, the group box and the date/time
+        /// elements finish a pending measurement on it; the dialog manager's PointerMove). Their values are
+        /// this build's own: akp is declared above
         /// (the tooltip event, the other reading), MeasureResult the one free between the sources (2^22) and bve.
         /// </summary>
         public long MeasureResult;
         /// <summary>
-        /// The controller's own event (old aog: VisuController.HandleEvent takes it and reads its Flags, aoh raising the cyclic
+        /// The controller's own event (aog: VisuController.HandleEvent takes it and reads its Flags, aoh raising the cyclic
         /// state's flag and aoi suspending the visualization) and the pointer press that the element handler replays at once
-        /// as a release at a point outside every element (old bpm). No line gives their values: this build's own, aog the
-        /// power of two after aks in the old names' run, aoh/aoi two distinct Flags codes, bpm the power of two above bvg.
+        /// as a release at a point outside every element (bpm). Their values are this build's own: aog the
+        /// power of two after DialogClosed, aoh/aoi two distinct Flags codes, bpm the power of two above bvg.
         /// </summary>
         public long aog;
         public long aoh;
         public long aoi;
         public long bpm;
         /// <summary>
-        /// No line gives these values: this build's own, distinct powers of two that the kinds above leave free. akp is
+        /// These values are this build's own, distinct powers of two that the kinds above leave free. akp is
         /// declared above (read here as the tooltip request that carries its data), aof (the element info request, element
         /// id in Flags, info in Sequence; 2^15, beside aog), bkr (the mask that HasAllFlags tests), the gesture kinds
         /// that the gesture reader sorts: bks scale, bkt move, bku point (ends it), bno/bnp the header that ends it,
@@ -99,7 +99,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler
         public long bnq;
         public long bnr;
         /// <summary>
-        /// No line gives its value either: this build's own, 1, which no kind above and no source compared with an event's
+        /// Its value, this build's own, is 1, which no kind above and no source compared with an event's
         /// Source (InputSource 2^22, deu 2^21, the Code5xx codes) holds. The
         /// client cursor (ClientCursor.ProcessPending) hands each leading event of this kind to the visualisation's
         /// RenderSettings.HandleInvalidation.

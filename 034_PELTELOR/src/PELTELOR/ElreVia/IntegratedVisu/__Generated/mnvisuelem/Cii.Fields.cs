@@ -4,9 +4,8 @@ using PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase;
 
 namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
 {
-    // The fields and constructor of the chart element Cii, which its pieces read and no file
-    // declared: typed by what the pieces assign to them, and set up as the other version's
-    // __init (_3S/.../mnvisuelem/Cii.cs) sets them.
+    // The fields and constructor of the chart element Cii, which its pieces read:
+    // typed by what the pieces assign to them.
     public partial class Cii
     {
         // Plot area (x, y, width, height), set from Position by Cii.3.cs.

@@ -1,6 +1,5 @@
 // The output channels of a client (GlobalData.exv for the clients of kind 4, GlobalData.fiv for those of kind 8, the
-// kinds that GlobalData.ahn holds): stood nowhere, no line names the class or gives the readable names of its members,
-// which keep the callers' old names. Written from the callers (VisuController.cs, VisualElementHandler.cs).
+// kinds that GlobalData.ahn holds), which VisuController.cs and VisualElementHandler.cs use.
 namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 {
     using PELTELOR.ElreVia.ConvertedIECCode;
@@ -55,8 +54,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
         }
 
         /// <summary>
-        /// Counts a retry: the element handler calls it for a kind 4 client whose cycle did not run (the other version,
-        /// Gko.cs, does so where the cycle ends early, "so their retry state advances").
+        /// Counts a retry: the element handler calls it for a kind 4 client whose cycle did not run, so that its
+        /// retry state advances.
         /// </summary>
         public virtual void eyk(IGlobalContext GlobalContext)
         {

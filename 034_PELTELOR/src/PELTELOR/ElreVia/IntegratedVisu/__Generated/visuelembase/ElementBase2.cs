@@ -20,7 +20,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
     #region Interface variables
     public ElementFlags2 PreviousFlags;
     // The fields marked (*) stand only in the copies (WinControlElement2, WinControlElement), which
-    // assign them and no more: no line gives their types; these are this build's own.
+    // assign them and no more; their types are this build's own.
     public PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC Parent; // (*)
     public FilledColorScheme ColorScheme;
     public int Index;
@@ -635,7 +635,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
     
     /// <summary>
     /// The paint that WinControlElement2.Paint hands on to its base with the client, the states, the offsets,
-    /// the clip, the parent, the layer, options and flags (the name it calls; no line gives its body): the
+    /// the clip, the parent, the layer, options and flags: the
     /// element's own paint with the flags as its paint flags, as the host hands them to Paint(long); 1 where it
     /// drew, 0 where it did not.
     /// </summary>

@@ -6,8 +6,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
     /// <summary>
     /// What an input slot binds (ElementSlot.Binding) and the client's MainFrame/Overlay bindings: the element that took the slot
     /// (blu), the draw transform that was current when it did (ccf, restored while the element is asked), the element whose
-    /// tooltip shows (eud) and whether that tooltip is up (eue). Written from its callers (InputSlotTable, VisualElementGroup);
-    /// the old member names are not paired yet. A copy shares the elements and the transform, as the references they are.
+    /// tooltip shows (eud) and whether that tooltip is up (eue); its callers are InputSlotTable and VisualElementGroup.
+    /// A copy shares the elements and the transform, as the references they are.
     /// </summary>
     public class ElementBinding
     {

@@ -4,12 +4,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
     using PELTELOR.ElreVia.VisuGenerated;
 
     /// <summary>
-    /// The element that a dialog host keeps as its active element (old Cql, also ElementCursor): the dialog
-    /// manager hands it on and has it refresh (fty.cs calls cpz on a Cql where the _3S FbDialogManager calls HandleAction;
-    /// the dialog Mpq implements cpz where VisualDialog, its other version, has UpdateClientData, the same refresh of the
-    /// child and reset of the paint state). ctu/ctv are GetPaintFlags/CreateDialogState, the members of VisualDialog at the
-    /// places and in the forms of Mpq's ctu/ctv. UpdateGroupElement is the one that VisualContainer calls on a visualisation that
-    /// is an ElementOwner where it renders the element array itself otherwise (its old name there RenderSelf): VisualDialog's
+    /// The element that a dialog host keeps as its active element: the dialog
+    /// manager hands it on and has it refresh (UpdateClientData, the refresh of the
+    /// child and reset of the paint state). GetPaintFlags and CreateDialogState are VisualDialog's members of those
+    /// forms. UpdateGroupElement is the one that VisualContainer calls on a visualisation that
+    /// is an ElementOwner where it renders the element array itself otherwise: VisualDialog's
     /// member of that form, which hands its child the client's container to edit.
     /// </summary>
     public interface ElementOwner

@@ -7,8 +7,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
     using PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined;
     using PELTELOR.ElreVia.VisuGenerated;
     
-    // Moved in from the _3S copy (visuelembase.cs), where alone it stood: the dialog properties that
-    // FbDialogManager.AttachDialogInterface hands a dialog through its element info (the other versions' Epl/Ebo stand nowhere).
+    // The dialog properties that FbDialogManager.AttachDialogInterface hands a dialog through its element info.
     public class ElementProperties
     {
         

@@ -10,7 +10,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
         private ClientData2 clientData;
 
         /// <summary>
-        /// Binds the region to its client (no line gives its body): the element handler, and VisuController for the
+        /// Binds the region to its client: the element handler, and VisuController for the
         /// exception text and the event dispatch, call it before the cycle paints, as the client manager binds the client's
         /// paint buffer with RenderTarget.SetClientData.
         /// </summary>

@@ -95,8 +95,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
         public bool RedrawSuppressed;
 
         /// <summary>
-        /// Whether the client's redraw is suppressed (old ckw; the element handler and the dialog manager skip the
-        /// visualisation's GetUpdateRects and Update while it is). No line gives its body: it reports what SetClipping set.
+        /// Whether the client's redraw is suppressed (the element handler and the dialog manager skip the
+        /// visualisation's GetUpdateRects and Update while it is). It reports what SetClipping set.
         /// </summary>
         public virtual bool IsRedrawSuppressed(IGlobalContext GlobalContext)
         {
@@ -104,8 +104,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
         }
 
         /// <summary>
-        /// Sets whether the client's redraw is suppressed (old ckx; the element handler's RefreshClientState and the dialog
-        /// manager call it with false). No line gives its body: the flag that IsRedrawSuppressed reports.
+        /// Sets whether the client's redraw is suppressed (the element handler's RefreshClientState and the dialog
+        /// manager call it with false): the flag that IsRedrawSuppressed reports.
         /// </summary>
         public virtual void SetClipping(bool suppressed, IGlobalContext GlobalContext)
         {

@@ -15,20 +15,20 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
         /// <summary>The client's open dialogs (old dpi/eca): their tracker, the focus timestamp and the active one.</summary>
         public ElementList2 DialogElements;
         /// <summary>
-        /// The client's draw batch (the _3S copy's dfr): marked dirty when the shown visualisation changes or the
+        /// The client's draw batch: marked dirty when the shown visualisation changes or the
         /// status bits are sent, and while dirty the input routing draws the frame through it (RenderFrame).
         /// </summary>
         public VisualContainer eys;
         /// <summary>
-        /// The output channels of the clients of kind 4 and 8 (old exv/fiv; ClientChannel.cs): no line gives their readable
-        /// names; VisuController flushes the exception screen through the one of the client's kind, the element handler logs
+        /// The output channels of the clients of kind 4 and 8 (ClientChannel.cs):
+        /// VisuController flushes the exception screen through the one of the client's kind, the element handler logs
         /// and resets exv's retries.
         /// </summary>
         public ClientChannel exv;
         public ClientChannel fiv;
         /// <summary>
-        /// The client's last input event (old exf, as VisuInputData.dfl): an ElementSnapshot, whose Capture is exp; the
-        /// element handler hands it each event that it has sent. No line gives its readable name.
+        /// The client's last input event (as VisuInputData.dfl): an ElementSnapshot, whose Capture is exp; the
+        /// element handler hands it each event that it has sent.
         /// </summary>
         public ElementSnapshot exf;
 

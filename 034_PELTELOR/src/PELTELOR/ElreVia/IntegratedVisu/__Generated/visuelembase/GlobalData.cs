@@ -5,7 +5,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
     using PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined;
 
     /// <summary>
-    /// The client's global data (the callers' old ClientData field agg), a record of the client data. Its fields are the ones
+    /// The client's global data, a record of the client data. Its fields are the ones
     /// that the callers read, with the types that they assign and compare; the fields whose classes are not built yet stand
     /// in the partial piece GlobalData.Core.cs.
     /// </summary>
@@ -33,7 +33,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
         public short exe;
         /// <summary>
         /// The flag that the date/time picker hands its mouse hit test as activateOnly (a press then only activates the
-        /// element, visuelemsdatetime_.cs); no line gives it a value, so it stays false.
+        /// element, visuelemsdatetime_.cs); nothing sets it, so it stays false.
         /// </summary>
         public bool eyl;
         /// <summary>
@@ -64,9 +64,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
         /// </summary>
         public RingBuffer by;
         /// <summary>
-        /// The tracker of the client's position and scale (old bkc: the layout pushes and pops of the visualisation's
-        /// transform read and set its State, the input step hands it a StepCommand); its type is the top5 round's
-        /// pairing, no line declared the field.
+        /// The tracker of the client's position and scale (bkc: the layout pushes and pops of the visualisation's
+        /// transform read and set its State, the input step hands it a StepCommand).
         /// </summary>
         public ObjectTracker bkc;
         /// <summary>

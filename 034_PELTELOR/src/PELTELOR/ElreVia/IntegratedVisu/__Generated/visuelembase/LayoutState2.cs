@@ -5,10 +5,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 
     /// <summary>
     /// The block that applies the client's view state (the offset and scale that GlobalData.bkc tracks) to the area that a
-    /// visualisation is laid out in (no file of either tree declares it,
-    /// no line gives its readable name or body). ApplyLayoutCore and its two partners hand it the view state (ght) and the
+    /// visualisation is laid out in.
+    /// ApplyLayoutCore and its two partners hand it the view state (ght) and the
     /// area (ghu), run alb, read both back and push the transformed area: the size of the area (size) into the scaled and
-    /// moved rectangle (rd), through the painter's PushDialog/PopDialog. Written from those callers.
+    /// moved rectangle (rd), through the painter's PushDialog/PopDialog.
     /// </summary>
     public class LayoutState2
     {

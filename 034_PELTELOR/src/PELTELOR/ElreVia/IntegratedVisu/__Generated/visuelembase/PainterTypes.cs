@@ -1,8 +1,8 @@
 namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 {
     // The types that the painter interfaces of visuinterfaces.cs (IElementPainter.FormatTextWithSource's source,
-    // IAdvancedElementPainter.DrawFrame's settings, IElementGroup.MoveElement's bounds) take and that stand nowhere.
-    // No line implements or calls those members or gives them readable names: they stand under the names that the
+    // IAdvancedElementPainter.DrawFrame's settings, IElementGroup.MoveElement's bounds) take.
+    // Nothing implements or calls those members: they stand under the names that the
     // interfaces give them, Ekn and ScaledRect with no members (none is read), Ds with the three colours that the
     // lists read and write.
 
@@ -14,8 +14,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
     /// <summary>
     /// The frame colours that IAdvancedElementPainter.DrawFrame takes (the meters' arc painter, visuelemmeter/arc.cs, takes it
     /// in the same place of the same form): the list and the combo box (Ngi, Mcg) set tw from the style's
-    /// Element-Control-Color, lh from its -Bright form and afj from lh, and deep-copy it; the alarm table reads tw. No line
-    /// gives their readable names or another member: the three colours under their old names, created at 0 and copied.
+    /// Element-Control-Color, lh from its -Bright form and afj from lh, and deep-copy it; the alarm table reads tw. The
+    /// three colours are created at 0 and copied.
     /// </summary>
     public class Ds
     {
@@ -59,8 +59,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 {
     /// <summary>
-    /// The base of TouchHandlingElement (its other version TouchHandler names VisuElementBase there, which stands nowhere
-    /// either). No line gives its members: TouchHandlingElement reads, calls and overrides none, so it stands with none.
+    /// The base of TouchHandlingElement. It has no members: TouchHandlingElement reads, calls and overrides none.
     /// </summary>
     public class ElementBase5
     {

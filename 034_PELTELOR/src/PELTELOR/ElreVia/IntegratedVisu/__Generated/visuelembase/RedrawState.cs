@@ -3,9 +3,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
     using PELTELOR.ElreVia.ConvertedIECCode;
 
     /// <summary>
-    /// The client's redraw flags (GlobalData.RedrawState, old dqq/edx, in the order of their old names dqt/dqu/dqw): the dialog
+    /// The client's redraw flags (GlobalData.RedrawState): the dialog
     /// manager clears BindPending and FocusChanged when a dialog is bound, sets FocusChanged when one closes, and sets
-    /// ForceRedraw around the dialogs it repaints. Written from those callers; no file declares the class.
+    /// ForceRedraw around the dialogs it repaints.
     /// </summary>
     public class RedrawState
     {

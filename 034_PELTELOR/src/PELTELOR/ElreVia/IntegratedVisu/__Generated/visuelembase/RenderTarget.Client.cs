@@ -19,10 +19,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 		}
 
         /// <summary>
-        /// Hands the client two values, a text and the list's online variables (no line gives its readable name
-        /// or body): ElementList3.Dispatch passes its array with its ElementCount, of which only the first ElementCount are
+        /// Hands the client two values, a text and the list's online variables:
+        /// ElementList3.Dispatch passes its array with its ElementCount, of which only the first ElementCount are
         /// meant, and a variable. One result, as the buffer's other calls write theirs: the two values, the text, the count
-        /// and the names of the first count variables; the variable is handed on by no line, so nothing of it is written.
+        /// and the names of the first count variables; nothing of the variable is written.
         /// </summary>
         public virtual bool amb(long firstValue, long secondValue, __Predefined.__IecString text, OnlineVariableElement2[] elements, short count, VariableBase2 variable, IGlobalContext GlobalContext)
         {

@@ -4,11 +4,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
     using PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler;
 
     /// <summary>
-    /// The calls that the element code makes on the client's paint buffer itself (not through the renderer): they stood
-    /// nowhere and are written from their callers. Each writes one result, as the renderer's calls do: the command's number,
+    /// The calls that the element code makes on the client's paint buffer itself (not through the renderer).
+    /// Each writes one result, as the renderer's calls do: the command's number,
     /// then its arguments in the order of the call (words for INT and BOOL, the INT coordinates and sizes that some calls take
     /// as long included, double words for the rest, points and rectangles as their coordinates, already in client
-    /// coordinates where the callers map them). The old names stay where no line of either copy names the call otherwise.
+    /// coordinates where the callers map them).
     /// </summary>
     public partial class RenderTarget
     {
@@ -41,11 +41,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
         public const long CommandBeginPaint = 101;
         public const long CommandEndPaint = 102;
         public const long CommandSubmitRegion = 103;
-        /// <summary>This build's own number for app's result (no line gives it).</summary>
+        /// <summary>This build's own number for app's result.</summary>
         public const long CommandApp = 104;
-        /// <summary>This build's own number for ann's result (no line gives it; the next free after VisualElement.CommandAun).</summary>
+        /// <summary>This build's own number for ann's result (the next free after VisualElement.CommandAun).</summary>
         public const long CommandAnn = 106;
-        /// <summary>This build's own number for amb's result (no line gives it).</summary>
+        /// <summary>This build's own number for amb's result.</summary>
         public const long CommandAmb = 107;
 
         /// <summary>
@@ -240,8 +240,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
         }
 
         /// <summary>
-        /// Hands the buffer an element's surrounding rectangle with a flag (no line gives its readable name or
-        /// body): PathElement3D calls it with true where its frame lies outside the area to paint, and then skips its grid,
+        /// Hands the buffer an element's surrounding rectangle with a flag:
+        /// PathElement3D calls it with true where its frame lies outside the area to paint, and then skips its grid,
         /// axes and path. One result with the rectangle and the flag, as SubmitRegion writes its region.
         /// </summary>
         public virtual bool app(VisuRectangle rect, bool flag, IGlobalContext GlobalContext)
@@ -250,8 +250,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
         }
 
         /// <summary>
-        /// Tells the client about one of its native controls, its id and the message (no line gives its readable
-        /// name or body): NativeControlManager sends Constants2.btm, the redraw or removal, with the entry's id before it drops
+        /// Tells the client about one of its native controls, its id and the message:
+        /// NativeControlManager sends Constants2.btm, the redraw or removal, with the entry's id before it drops
         /// the entry. One result with the id and the message, as the buffer's other calls write theirs.
         /// </summary>
         public virtual bool ann(long id, long message, IGlobalContext GlobalContext)

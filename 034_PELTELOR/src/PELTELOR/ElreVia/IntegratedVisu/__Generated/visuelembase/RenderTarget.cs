@@ -4,7 +4,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
     using PELTELOR.ElreVia.VisuGenerated;
 
     /// <summary>
-    /// The client's paint buffer (ClientData2.PaintBuffer, the callers' old field cb): ByteBufferWriter.cs writes the element code's
+    /// The client's paint buffer (ClientData2.PaintBuffer): ByteBufferWriter.cs writes the element code's
     /// paint commands into Storage, and the host reads them through __PaintResultClass with these three: the command count
     /// (SecondaryValue), the used size (TertiaryValue) and the bytes (Payload); IsIdle is the busy flag (PrimaryValue 0).
     /// </summary>
@@ -26,9 +26,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
         }
 
         /// <summary>
-        /// Whether the cycle must end before its input and update steps (no line gives its readable
-        /// name or body): the element handler then writes only cdr's one result and marks the buffer busy. No line of
-        /// the buffer sets a state that would hold a cycle back, so it reports false.
+        /// Whether the cycle must end before its input and update steps:
+        /// the element handler then writes only cdr's one result and marks the buffer busy. Nothing
+        /// in the buffer holds a cycle back, so it reports false.
         /// </summary>
         public virtual bool fenvavel(IGlobalContext GlobalContext)
         {

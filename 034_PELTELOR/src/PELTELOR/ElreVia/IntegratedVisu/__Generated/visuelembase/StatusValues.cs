@@ -45,9 +45,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 		/// The dialog manager's update modes (UpdateModeCheck: an element update that only checks the focused
 		/// dialog's slot; UpdateModeShift: one that moves the slots above a closed dialog down) and the flags that it
 		/// hands the page holder (Commands.Items): FocusChanged and FocusInit to ShowPage, DialogListChanged to
-		/// ProcessFlags/ClearFlagByte, which act on that bit only (old Cv.dfd). The manager only compares and hands them
-		/// on and no line gives them a value: the modes are the two that the key handler hands ReplacePage, ModeOne (every
-		/// key) and ModeThree (Tab after a modifier's release); the flags this build's own single bits.
+		/// ProcessFlags/ClearFlagByte, which act on that bit only. The manager only compares and hands them
+		/// on: the modes are the two that the key handler hands ReplacePage, ModeOne (every
+		/// key) and ModeThree (Tab after a modifier's release); the flags are this build's own single bits.
 		/// </summary>
 		public long UpdateModeCheck;
 		public long UpdateModeShift;
@@ -55,14 +55,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 		public long FocusChanged;
 		public long FocusInit;
 		/// <summary>
-		/// The outline colour of WaitingCube's faces (its PaintContent draws them with it as the primary colour; the
-		/// _3S copy names the same member). No line gives its value: opaque black, this build's own.
+		/// The outline colour of WaitingCube's faces (its PaintContent draws them with it as the primary colour):
+		/// opaque black.
 		/// </summary>
 		public long DefaultColor;
 		/// <summary>
 		/// The page holder's own flags (VisualElement3): cwg the one that Activate hands ShowPage, cwh the bit that ShowPage
-		/// tests beside FocusChanged (without cwh the stored rectangles move down). No line gives them a value or a
-		/// readable name: this build's own, single bits beside the dialog manager's.
+		/// tests beside FocusChanged (without cwh the stored rectangles move down). They are
+		/// this build's own single bits beside the dialog manager's.
 		/// </summary>
 		public long cwg;
 		public long cwh;

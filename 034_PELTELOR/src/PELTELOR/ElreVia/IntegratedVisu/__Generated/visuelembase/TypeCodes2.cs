@@ -46,9 +46,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 		/// <summary>
 		/// The element-info request codes that the elements compare RequestedInfo with (zb the element number, Param1, that
 		/// the frames hand their children; za the pointer's look over an element; zd, ToggleState the input-disabled flag, ...)
-		/// and aqd, the result of an element that leaves a request to HandleElementInfo. No line gives their values: they are
+		/// and aqd, the result of an element that leaves a request to HandleElementInfo. Their values are
 		/// this build's own, distinct from each other, from TypeReference (22, the dialog scaling request) and aqd from the
-		/// results AccessRead..AccessNone, numbered in the order that their old names run (yu..ze, anz..bjf, cwe..dlz).
+		/// results AccessRead..AccessNone.
 		/// </summary>
 		public short yu;
 		public short yv;

@@ -123,7 +123,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 		public __IecString PaintDeactiveElementsGrayedOutKey;
 		/// <summary>
 		/// The setting of the shade's alpha that the dialog manager lays over the background of a modal dialog (read
-		/// beside UseBackgroundForModalDialogKey, default 200). No line gives its key text: an empty key, as EmptyKey,
+		/// beside UseBackgroundForModalDialogKey, default 200). Its key is empty, as EmptyKey,
 		/// which no setting holds, so the lookup gives its default.
 		/// </summary>
 		public __IecString ShadeAlpha;

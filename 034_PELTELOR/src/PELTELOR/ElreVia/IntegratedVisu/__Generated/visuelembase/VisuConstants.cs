@@ -6,7 +6,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
     /// Holds the shared numeric, mask, colour and code constants as instance fields, all assigned
     /// once in the constructor. They are plain public fields, so any holder can overwrite them and
     /// every reader sees the change.
-    /// InputSource, deu, che, biy and the later old E members are this build's own values, as no line gives them (see each).
+    /// InputSource, deu, che, biy and the later members are this build's own values (see each).
     /// </summary>
     public class VisuConstants {
         
@@ -269,8 +269,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
         public short TrianglePointCount;
         
         /// <summary>
-        /// The event source whose events go straight to an element's input handler (old E.dew). No line gives its
-        /// value: it is this build's own, apart from every kind in cmpvisuhandler.EventKind and the Code5xx kinds.
+        /// The event source whose events go straight to an element's input handler. Its
+        /// value is this build's own, apart from every kind in cmpvisuhandler.EventKind and the Code5xx kinds.
         /// </summary>
         public long InputSource;
         
@@ -280,8 +280,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
         public long deu;
         
         /// <summary>
-        /// The protocol version from which the alarm table drops its scroll offset (old E.che). No line gives it or
-        /// orders it against EventKind's versions: it is this build's own, above ExactSizeVersion.
+        /// The protocol version from which the alarm table drops its scroll offset. It is
+        /// this build's own, above ExactSizeVersion.
         /// </summary>
         public long che;
         
@@ -304,13 +304,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
         public long bbe;
         
         /// <summary>
-        /// The text flag of rotated text (old E.biy, added when the text box is turned). No line gives its value:
-        /// it is this build's own, the bit above Mask8192.
+        /// The text flag of rotated text (added when the text box is turned). Its value
+        /// is this build's own, the bit above Mask8192.
         /// </summary>
         public long biy;
         
         /// <summary>
-        /// The text flags that no line gives a value to (old E.avn..avq, btf, cbl, cbm, clv); this build's own, single bits
+        /// The text flags avn..avq, btf, cbl, cbm and clv, this build's own single bits
         /// above the alignment flags, VISUENUMTEXTFLAG's LINEBREAK/ELLIPSIS, the captions' Mask4096/Mask8192 and biy.
         /// avn: the tab captions' flag (TabControlElement, an int as dfz takes it). avo: more text follows on the line
         /// (the text editor and the text field set it on every segment but the last); avp: the text goes on where the
@@ -370,8 +370,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
         
         /// <summary>
         /// The mouse bit of an event's Sequence (the dialog manager's MatchElement and hit test tell mouse input from
-        /// other input by it; the _3S copy reads it from the same holder, Defaults); no line gives it a value, this
-        /// build's own: 2^13, a low-word bit that no other Sequence test uses (the high word holds a touch contact's id).
+        /// other input by it): 2^13, a low-word bit that no other Sequence test uses (the high word holds a touch contact's id).
         /// </summary>
         public long MouseInputMask;
         

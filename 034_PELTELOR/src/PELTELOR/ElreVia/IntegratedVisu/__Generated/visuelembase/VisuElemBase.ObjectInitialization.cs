@@ -539,8 +539,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
         public int Count;
         public int Index;
         /// <summary>
-        /// The object that a client's item store holds for a registered multi-screen frame (no line gives its
-        /// readable name or sets it): FrameVisualElement writes a screen's end index only where it is there. Null until set.
+        /// The object that a client's item store holds for a registered multi-screen frame:
+        /// FrameVisualElement writes a screen's end index only where it is there. Null until set.
         /// </summary>
         public object agc;
         

@@ -26,9 +26,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 		public System.Int64 Ticks;
 		public System.Boolean IsCaptured;
 		/// <summary>
-		/// The client's input flags that no line pairs with a declared field (old names; no line gives a readable name): cxn is
+		/// The client's input flags: cxn is
 		/// set while the page holder replays a focused element's click (VisualElement3.RequestMode), cxp asks the element
-		/// handler to replace the page once. The old cub, cuf and bbv are IsVisible, IsEnabled and IsDirty (the top16b round).
+		/// handler to replace the page once.
 		/// </summary>
 		public System.Boolean cxn;
 		public System.Boolean cxp;

@@ -6,11 +6,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
     using PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler;
 
     /// <summary>
-    /// The client's renderer (GlobalData.ChartMath, old ahg; the callers' old type name Bg). It stood nowhere and is
-    /// written from its callers: it holds the current view (a ZoomableElement: CloneSummary sets it and hands back the one
+    /// The client's renderer (GlobalData.ChartMath):
+    /// it holds the current view (a ZoomableElement: CloneSummary sets it and hands back the one
     /// before, GetDrawContext reads it) and maps element coordinates through it, keeps the clip that the callers open and
     /// close, and writes each drawing call as one result into the client's paint buffer (RenderTarget). The measuring
-    /// handler MeterElement7 (old visuelemmeter.Arc) implements the same drawing calls and only widens a box.
+    /// handler MeterElement7 implements the same drawing calls and only widens a box.
     /// </summary>
     public class VisualElement : IExtendedElementHandler, IVisualElementHandler
     {
@@ -83,15 +83,15 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
         public const long CommandDrawPolygonFill = 72;
         public const long CommandDrawArc = 73;
         // The text measuring requests and the text-block calls (MeasureText, AppendTextRecord, RenderPolyBounds,
-        // RenderTextBlock): no line gives their numbers either, so they are this build's own, the next free after DrawArc's
+        // RenderTextBlock): their numbers are this build's own, the next free after DrawArc's
         // (the paint buffer's own calls, RenderTarget.Command*, start at 78).
         public const long CommandMeasureText = 74;
         public const long CommandAppendTextRecord = 75;
         public const long CommandRenderPolyBounds = 76;
         public const long CommandRenderTextBlock = 77;
-        /// <summary>This build's own number for the result of aun (no line gives it; the next free after RenderTarget.CommandApp).</summary>
+        /// <summary>This build's own number for the result of aun (the next free after RenderTarget.CommandApp).</summary>
         public const long CommandAun = 105;
-        /// <summary>This build's own number for the result of DrawTable (no line gives it; the next free after RenderTarget.CommandAmb).</summary>
+        /// <summary>This build's own number for the result of DrawTable (the next free after RenderTarget.CommandAmb).</summary>
         public const long CommandDrawTable = 108;
 
         /// <summary>The current view: the transform from element to client coordinates.</summary>
@@ -177,8 +177,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
         }
 
         /// <summary>
-        /// Readies the renderer for a client's paint into its buffer (the name that WinControlElement2.PreparePaint
-        /// calls; no line gives its body): no line shows what it sets, so it changes nothing and gives false, as
+        /// Readies the renderer for a client's paint into its buffer (WinControlElement2.PreparePaint
+        /// calls it): it changes nothing and gives false, as
         /// its one caller returns.
         /// </summary>
         public virtual bool Prepare(ClientData2 clientData, RenderTarget target, IGlobalContext GlobalContext)
@@ -404,8 +404,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
         }
 
         /// <summary>
-        /// The output that a paint pass left pending (old aut sets it, aus reports it; no line gives their readable names or
-        /// bodies): the element handler sets it to 0 before it paints the visualisation and the dialogs with the paint flag 4,
+        /// The output that a paint pass left pending (aut sets it, aus reports it):
+        /// the element handler sets it to 0 before it paints the visualisation and the dialogs with the paint flag 4,
         /// and enters its runtime-click mode, skipping the rest of the cycle's painting, while aus reports more than 0.
         /// Nothing else sets it.
         /// </summary>
@@ -778,9 +778,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
         }
 
         /// <summary>
-        /// Asks the host for the size of the text in the font (the readable name of the first commit's picker,
-        /// DateTimeElement6.3; old aui in the time selector; GroupBoxElement's RequestMeasureText and SliderElement's
-        /// RenderIndexedText are the same call, renamed to it): unicode is the visualisation's unicode setting (the callers'
+        /// Asks the host for the size of the text in the font (the date/time picker, the time selector, GroupBoxElement and
+        /// SliderElement call it):
+        /// unicode is the visualisation's unicode setting (the callers'
         /// Commands.IsPaused). It returns the request's handle, which the element keeps until the host's answer arrives,
         /// or -1 when the paint buffer has no room for the request.
         /// The command (CommandMeasureText, 74), after the result's size and number: the handle (word); the font (its height
@@ -802,8 +802,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
         }
 
         /// <summary>
-        /// Asks the host for the offsets of the text's characters in the font (the readable name of the first commit's text
-        /// field, TextFieldElement; old bzd in the XY chart, renamed to it): the records of a pass form one batch, which the
+        /// Asks the host for the offsets of the text's characters in the font (the text field and the XY chart call it):
+        /// the records of a pass form one batch, which the
         /// element handler closes with bzc at the end of the cycle (GlobalData.cdd 1, then 2), and which the host answers
         /// with one event of kind EventKind.bve. The first record of a batch starts it (cdd 0 to 1); while a batch waits
         /// for its answer (cdd 2) no record joins it and the result is -1, which the callers read from cdd (the text field
@@ -839,7 +839,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
         }
 
         /// <summary>
-        /// Closes the batch of AppendTextRecord's records once its answer is in (old dhh; no line gives its readable name):
+        /// Closes the batch of AppendTextRecord's records once its answer is in:
         /// the input dispatcher calls it after each bve event, ReadWordArray when the last waiting record has read its
         /// answer. The client's phase goes back to idle (cdd 0), so the next pass starts a new batch.
         /// </summary>
@@ -851,8 +851,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
         }
 
         /// <summary>
-        /// A block of width by height at the place where the text drawn last ends (the text editor's old aud, the
-        /// readable name the text field's first commit gives it): the caret and the selection's highlight of the text
+        /// A block of width by height at the place where the text drawn last ends:
+        /// the caret and the selection's highlight of the text
         /// editor and the text field, with three offsets that they pass (the caret offset, the padding), the text flags
         /// (Constants2.avq, the block at the text's place), the look and the colours.
         /// The command (CommandRenderPolyBounds, 76), after the result's size and number: width, height and the three
@@ -890,10 +890,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
         }
 
         /// <summary>
-        /// Asks the client to open its file dialog (old name DrawTable as the caller names it; no line gives its body):
+        /// Asks the client to open its file dialog:
         /// EditboxInputState's file input, only at the client, hands the file name, the folder, the mode, the four filters,
-        /// its option, its callback and a zero and sets its target only when the call succeeds. Written as the renderer's
-        /// other calls, one result with its arguments; the caller's null is handed on by no line, so nothing of it is written.
+        /// its option, its callback and a zero and sets its target only when the call succeeds. One result with its
+        /// arguments, as the renderer's other calls; nothing of the caller's null is written.
         /// </summary>
         public virtual bool DrawTable(__Predefined.__IecString fileName, __Predefined.__IecString path, short mode, __Predefined.__IecString[] filters, bool option, long callback, long value, object data, RenderTarget target, IGlobalContext GlobalContext)
         {
@@ -916,7 +916,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
         }
 
         /// <summary>
-        /// The text in the region, clipped (GroupBoxElement's caption; no line gives its body): DrawCharText's result. The
+        /// The text in the region, clipped (GroupBoxElement's caption): DrawCharText's result. The
         /// second flag, handed in true by the one caller, is read by no line.
         /// </summary>
         public virtual bool DrawTextInRect(ChildSlots region, FontSettings font, char[] text, bool unicode, long textFlags, bool clip, bool flag, ClientData2 clientData, RenderTarget target, IGlobalContext GlobalContext)
@@ -934,8 +934,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
         }
 
         /// <summary>
-        /// Switches the focus highlight on or off (GroupBoxElement: on around its base paint, off right after; no line gives
-        /// the body): kept in FocusHighlight, as bim keeps its flag, while the paint between runs.
+        /// Switches the focus highlight on or off (GroupBoxElement: on around its base paint, off right after):
+        /// kept in FocusHighlight, as bim keeps its flag, while the paint between runs.
         /// </summary>
         public virtual void SetFocusHighlight(bool enabled, IGlobalContext GlobalContext)
         {

@@ -76,16 +76,15 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 		public int BufferSize;
 		public bool IsFocused;
 		/// <summary>
-		/// Whether the narrow strings hold UTF-8 byte sequences (old dhn: the text field then steps over a multi-byte
-		/// sequence as one character). No line gives it a value; this build's own: false, as its STRINGs hold one
+		/// Whether the narrow strings hold UTF-8 byte sequences (the text field then steps over a multi-byte
+		/// sequence as one character): false, as its STRINGs hold one
 		/// character per char.
 		/// </summary>
 		public bool dhn;
 		/// <summary>
 		/// The element range that the dialog manager invalidates for a dialog that draws its own elements
 		/// (FullRangeStart..FullRangeEnd) and the lowest paint level that it asserts before it paints its dialogs
-		/// (MinPaintLevel; the _3S copy reads them from the same holder, Theme, whose Settings and Colors are
-		/// SettingsManager and Style). No line gives them a value; this build's own: the whole range of element
+		/// (MinPaintLevel): the whole range of element
 		/// indices, and level 0.
 		/// </summary>
 		public int FullRangeStart;

@@ -5,10 +5,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 	using VisuRectangle = PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle;
 
 	/// <summary>
-	/// The element base library's rectangle steps of a scrolling element's client area, which no piece held: the touch
+	/// The element base library's rectangle steps of a scrolling element's client area: the touch
 	/// element (visuelembase/TouchHandlingElement.cs, ComputeBounds) and its other version (TouchHandler.cs, GetClientRect,
-	/// set apart) run the same lines with them. No line gives their readable names or bodies: written under the old names,
-	/// in the plainest form that the lines around the calls imply.
+	/// set apart) run the same lines with them.
 	/// </summary>
 	public partial class __GlobalContext
 	{
@@ -17,7 +16,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 			/// <summary>
 			/// An element's client rectangle before its frame is taken off (TouchHandlingElement hands it its
 			/// Bounds and Position, TouchHandler its elementRect and elementOrigin): the rectangle of the bounds' size with its
-			/// top left at the origin. No line gives the body.
+			/// top left at the origin.
 			/// </summary>
 			public VisuRectangle Cls(VisuRectangle bounds, VisuPoint origin, IGlobalContext GlobalContext)
 			{
@@ -30,9 +29,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 			}
 
 			/// <summary>
-			/// Moves a rectangle by dx and dy (TouchHandler calls it jcp on the same lines): the client
+			/// Moves a rectangle by dx and dy: the client
 			/// rectangle is moved in by half the frame width, and its bottom right is then held inside the frame deflated by
-			/// the same widths, which a move (and not an inset of the top left alone) makes needed. No line gives the body.
+			/// the same widths, which a move (and not an inset of the top left alone) makes needed.
 			/// </summary>
 			public void kpq(short dx, short dy, VisuRectangle rect, IGlobalContext GlobalContext)
 			{

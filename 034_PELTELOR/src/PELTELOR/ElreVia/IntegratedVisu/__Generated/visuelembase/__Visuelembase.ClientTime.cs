@@ -8,8 +8,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 		{
 			/// <summary>
 			/// Reads the system time into a text's time parts (Gar.Initialize hands it its SystemTimeDateValues
-			/// when it takes a text, the one time source of the text's date and time codes). No line gives its body: the
-			/// status-free form of GetSystemTime (old jll), whose callers read no status either.
+			/// when it takes a text, the one time source of the text's date and time codes): the
+			/// status-free form of GetSystemTime, whose callers read no status either.
 			/// </summary>
 			public void gci(systimertc.SystemTimeDateValues target, IGlobalContext GlobalContext)
 			{
@@ -18,8 +18,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 
 			/// <summary>
 			/// Whether a client handle names a client (ClientCursor.RefreshClient fetches the client data from the
-			/// client manager only where it holds, and sets the handle to -1 where no event names a client). No line gives its
-			/// body: a handle of 0 or more names one.
+			/// client manager only where it holds, and sets the handle to -1 where no event names a client):
+			/// a handle of 0 or more names one.
 			/// </summary>
 			public bool hae(short handle, IGlobalContext GlobalContext)
 			{

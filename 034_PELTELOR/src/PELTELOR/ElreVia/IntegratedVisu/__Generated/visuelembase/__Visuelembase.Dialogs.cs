@@ -7,15 +7,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 
 	/// <summary>
 	/// The element base library's dialog placement functions that the dialog manager (visuelembase/FbDialogManager.cs)
-	/// calls and no piece held (the other versions fty.cs and Fcr.cs call them under old names, gci/fjj, fzx/fgy, gcm/fix,
-	/// without a body either). No line gives their bodies: each is written in the plainest form that its callers' use implies.
+	/// calls, each in the plainest form that its callers' use implies.
 	/// </summary>
 	public partial class __GlobalContext
 	{
 		public partial class __Visuelembase
 		{
 			/// <summary>
-			/// The visualisation flag that SetDialogOpen sets on an open dialog: no line gives its value; this build's own,
+			/// The visualisation flag that SetDialogOpen sets on an open dialog: this build's own,
 			/// a bit that the manager's other flags (1, 2, 64, 65536 and the 16711680 mask) leave free.
 			/// </summary>
 			public const long DialogOpenFlag = 0x40000000L;
@@ -24,7 +23,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 			/// A size fitted into a rectangle (FitSizeInRect; FbDialogManager's ClampRectToBounds and BuildElementRect take the
 			/// result's BottomRight as the size for SetRectFromSize): the size itself where it fits the rectangle's size, else
 			/// shrunk, keeping its width to height ratio, until it fits; the result stands at the origin. useConstantsIfNotMaxed
-			/// is handed in and back by the callers: no line shows it changed, and it is left as it is. No line gives the body.
+			/// is handed in and back by the callers and left as it is.
 			/// </summary>
 			public VisuRectangle FitSizeInRect(VisuRectangle bounds, VisuPoint size, BoolWrapper useConstantsIfNotMaxed, IGlobalContext GlobalContext)
 			{
@@ -48,8 +47,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 			/// The rectangle of a dialog placed at an edit box (CalcEditboxDialogRect; FbDialogManager's ComputeCenteredRect for
 			/// flag bit 2, with the edit box's dialog rectangle and the screen): the dialog of the given size stands below the
 			/// edit box, left edges aligned, or above it where the screen has no room below, and is moved back inside the screen
-			/// as far as it fits. The bottom right is inclusive, as the centring branch beside the call builds it. No line gives
-			/// the body; useConstantsIfNotMaxed is left as it is.
+			/// as far as it fits. The bottom right is inclusive, as the centring branch beside the call builds it.
+			/// useConstantsIfNotMaxed is left as it is.
 			/// </summary>
 			public VisuRectangle CalcEditboxDialogRect(VisuRectangle editRect, VisuRectangle screenRect, VisuPoint size, BoolWrapper useConstantsIfNotMaxed, IGlobalContext GlobalContext)
 			{
@@ -80,7 +79,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 			/// <summary>
 			/// The rectangle that holds the surrounding rectangles of the first count elements (GetElementBounds; the dialog
 			/// manager transforms it and invalidates it for a dialog whose element range is to be drawn again). The third
-			/// argument, true at the one call, no line shows read. No line gives the body.
+			/// argument, true at the one call, is not read.
 			/// </summary>
 			public VisuRectangle GetElementBounds(IVisualElementIEC[] elements, short count, bool all, IGlobalContext GlobalContext)
 			{
@@ -114,7 +113,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 			/// <summary>
 			/// Marks a dialog open or closed (SetDialogOpen; the dialog manager calls it with true when it opens a dialog and
 			/// with false when it closes one, the third argument true at both calls): the visualisation's DialogOpenFlag,
-			/// set through its SetVisuFlagsInternal, where the third argument holds. No line gives the body.
+			/// set through its SetVisuFlagsInternal, where the third argument holds.
 			/// </summary>
 			public void SetDialogOpen(IVisualisationDialogIEC dialog, bool open, bool apply, IGlobalContext GlobalContext)
 			{

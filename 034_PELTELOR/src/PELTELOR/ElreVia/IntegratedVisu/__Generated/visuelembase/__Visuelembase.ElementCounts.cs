@@ -10,7 +10,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 			/// <summary>
 			/// The element slots that one element takes (DialogElementCounter sums it over the elements of each
 			/// dialog, as GetElementCount's callers keep "the sum over the dialogs"): one for the element, and, for an element
-			/// that is itself a visualisation, one more for each element that it holds. No line gives the body.
+			/// that is itself a visualisation, one more for each element that it holds.
 			/// </summary>
 			public int kyj(IVisualElementIEC element, IGlobalContext GlobalContext)
 			{
@@ -24,7 +24,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 
 			/// <summary>
 			/// The largest element count of the first count visualisations (ElementCountTracker keeps the largest
-			/// that it is handed, "the largest count of the registered visualisations"). No line gives the body.
+			/// that it is handed, "the largest count of the registered visualisations").
 			/// </summary>
 			public int kyg(IVisualisationIEC[] visualisations, short count, IGlobalContext GlobalContext)
 			{

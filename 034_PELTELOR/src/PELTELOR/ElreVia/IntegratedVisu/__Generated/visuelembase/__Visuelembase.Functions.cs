@@ -94,7 +94,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 			}
 
 			/// <summary>
-			/// Whether a rectangle holds no area (IsEmptyRect, old name ewi; no body stands): both corners at the origin,
+			/// Whether a rectangle holds no area (IsEmptyRect): both corners at the origin,
 			/// as a new rectangle and the null rectangle that the callers reset to, or the bottom right before the top
 			/// left. The element handler invalidates and resets a stored rectangle only when it is not empty, the page
 			/// change of VisualElement3 moves a stored rectangle into an empty one, and the dialog manager takes the

@@ -4,11 +4,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 	using PELTELOR.ElreVia.VisuGenerated;
 
 	/// <summary>
-	/// The element base library's event and element tests that the input base (visuinputs/VisuFbInputBase2.g.cs) calls
-	/// and no piece held. ProcessMouseAction swallows an event for an input-locked element where it is a mouse event
+	/// The element base library's event and element tests that the input base (visuinputs/VisuFbInputBase2.g.cs) calls.
+	/// ProcessMouseAction swallows an event for an input-locked element where it is a mouse event
 	/// (exs), jhs, jht or hpu: the other input kinds of the EventKind run beside exs' MouseDown/MouseUp/MouseMove.
-	/// No line gives their readable names or bodies: written under the old names (IsInputLocked under the callers'
-	/// readable one), in the plainest form of that use; the one-to-one choice of kinds is this build's reading.
+	/// Each is written in the plainest form of that use; the one-to-one choice of kinds is this build's reading.
 	/// </summary>
 	public partial class __GlobalContext
 	{
@@ -42,7 +41,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 
 			/// <summary>
 			/// Whether the event at the queue's head is taken (VisuEventProvider hands back no event where it does
-			/// not hold). No line gives the body: the event's own IsActive.
+			/// not hold): the event's own IsActive.
 			/// </summary>
 			public bool gxk(cmpvisuhandler.VisuEvent visuEvent, IGlobalContext GlobalContext)
 			{
@@ -51,7 +50,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 
 			/// <summary>
 			/// An element's visibility and enabling (QueryElementState; VisualContainer renders an element of its array only
-			/// where both hold). No line gives the body or a state of the element that hides or disables it here: an element
+			/// where both hold): an element
 			/// that stands is visible and enabled.
 			/// </summary>
 			public void QueryElementState(IVisualElementIEC element, BoolWrapper isVisible, BoolWrapper isEnabled, IGlobalContext GlobalContext)

@@ -11,8 +11,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 		{
 			/// <summary>
 			/// Loads a PolygonData's points from the first count points as float points (the PolygonData form
-			/// of PointsToPolygon, which loads a PolygonShape under the same old name: Position.Connect hands it its point
-			/// list and then sets the point count itself). No line gives this form's body: it runs PointsToPolygon's lines on
+			/// of PointsToPolygon, which loads a PolygonShape: Position.Connect hands it its point
+			/// list and then sets the point count itself). It runs PointsToPolygon's lines on
 			/// PolygonData's Points; the array is made when it is missing or shorter than count, and reused otherwise.
 			/// </summary>
 			public void Caf(short count, VisuPoint[] points, PolygonData target, IGlobalContext GlobalContext)

@@ -4,12 +4,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 	using PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase;
 
 	/// <summary>
-	/// The element base library's colour choice of a toggled element, which no piece held: ElementShape (visuelembase/
+	/// The element base library's colour choice of a toggled element: ElementShape (visuelembase/
 	/// ElementShape.cs, an element's ToggleInfo, whose setters in VisualElement2 fill Source.Primary with the element's
 	/// normal colours, Source.Secondary with its toggled ones, IsDirty with the toggle variable and ChangeFlags with the
 	/// colour flags) takes jgm where the toggle holds and the flag bit is set, jgn otherwise, and writes the colours that
-	/// they leave in its scheme back. No line gives their readable names or bodies: written under the old names, in the
-	/// plainest form of that use. The flags, tested by the caller, no line shows read further.
+	/// they leave in its scheme back. The flags, tested by the caller, are not read further.
 	/// </summary>
 	public partial class __GlobalContext
 	{

@@ -172,7 +172,7 @@ public interface IRangeChecker
 	CheckRange(bool enabled, long lowerBound, long upperBound, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2 clientData, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
 	/// <summary>
 	/// Whether the group's child lies in the layer range for the selected index (GroupElement sets the renderer's layer
-	/// state around the child's paint where it does; no line gives the body: no class implements the interface).
+	/// state around the child's paint where it does; no class implements the interface).
 	/// </summary>
 	bool IsInRange(int selectedIndex, int childIndex, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
 }

@@ -3,8 +3,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
 	using PELTELOR.ElreVia.ConvertedIECCode;
 
 /// <summary>
-/// The label text and default checksum of Meter360Element and MeterElement10 (MeterElement10's old names mdj, mds),
-/// which stood nowhere; written from their callers. Only the low 32 bits of DefaultChecksum are read.
+/// The label text and default checksum of Meter360Element and MeterElement10.
+/// Only the low 32 bits of DefaultChecksum are read.
 /// </summary>
 public class LabelData
 {

@@ -3,9 +3,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
 	using PELTELOR.ElreVia.ConvertedIECCode;
 
 /// <summary>
-/// The state that MeterElement5 keeps for its meters (its State), which stood nowhere; written from its callers.
-/// The setter keys land on these fields in MeterElement4, MeterElement8 and MeterVisual alike (the old names axh,
-/// mqb, mqc, luy of MeterElement5 and MeterElement8). NeedleAnimation stays null until CreateAnimationInstances
+/// The state that MeterElement5 keeps for its meters (its State).
+/// The setter keys land on these fields in MeterElement4, MeterElement8 and MeterVisual alike.
+/// NeedleAnimation stays null until CreateAnimationInstances
 /// creates it, and a copy shares it, as the elements share their needle.
 /// </summary>
 public class MeterDataHolder

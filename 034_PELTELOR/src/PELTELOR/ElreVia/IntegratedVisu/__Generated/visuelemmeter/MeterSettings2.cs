@@ -3,9 +3,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
 	using PELTELOR.ElreVia.ConvertedIECCode;
 
 /// <summary>
-/// The 90 and 180 degree meters' scale settings, which stood nowhere; written from their callers. The setter keys
-/// land on these fields in MeterElement4 and MeterElement8 alike (MeterElement8's old names axh, mqb, mmi, mqm; the
-/// other version Luu's mff.axh, mfh, mbv, mfn). Orientation 0 to 3 turns the scale; only the low 32 bits of
+/// The 90 and 180 degree meters' scale settings. The setter keys
+/// land on these fields in MeterElement4 and MeterElement8 alike.
+/// Orientation 0 to 3 turns the scale; only the low 32 bits of
 /// Checksum are read.
 /// </summary>
 public class MeterSettings2

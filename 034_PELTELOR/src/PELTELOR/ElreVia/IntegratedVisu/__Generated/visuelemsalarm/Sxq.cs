@@ -1,20 +1,16 @@
 namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 {
 	/// <summary>
-	/// The alarm table's call and data type codes (the callers' holder Visuelemsalarm.Sxq), under the old
-	/// name, as no file declares the class. Only the codes whose values a line of the code gives stand here:
-	/// the start call type is CallType_1 and the empty data type DataType_0 of AlarmTableConstants (the other
-	/// version of the call parameter starts with those where this one starts with njp and uzy); the header's
+	/// The alarm table's call and data type codes (the callers' holder Visuelemsalarm.Sxq):
+	/// the start call type njp is CallType_1 and the empty data type uzy DataType_0 of AlarmTableConstants; the header's
 	/// data type is 7 and the cells' run 102..110 (TryMapPriority's literals on TryGetRowIndex's lines, the
 	/// cells indexed by code - 102); the priority, group and name comparers request their texts with the
 	/// codes of the column slots they are put in (8, 9, 11), as the header's comparer does with 7.
-	/// The calls that the other generation Abr makes on the same lines give njs, uzj..uzm and uzz: its first
-	/// call when the visualisation is set (een, CallType_0), the display options of one alarm (fyh, CallType_2,
-	/// with DataType_1), then the update's three calls (fyi, fyj, fyk: CallType_3..5; fyh..fyl are the old
-	/// names of CallType_2..10 in AlarmTableConstants' order, een/eeo named before them).
-	/// No line gives the other call types (nju, sxz, uzo, uzp, uzq, uzr, uzu, uzx) a value: they are this
-	/// build's own, 11..18 in the order the fields are declared, distinct and outside the call types that
-	/// lines give (0..5 and AlarmTableConstants' CallType_10); the host's element call (this build's
+	/// njs is the element's first call when the visualisation is set (CallType_0), uzj the display options of one alarm
+	/// (CallType_2, with the data type uzz, DataType_1), uzk..uzm the update's three calls (CallType_3..5).
+	/// The other call types (nju, sxz, uzo, uzp, uzq, uzr, uzu, uzx) are this
+	/// build's own, 11..18 in the order the fields are declared, distinct and outside the call types
+	/// above (0..5 and AlarmTableConstants' CallType_10); the host's element call (this build's
 	/// stand-in) only tells them apart.
 	/// </summary>
 	public class Sxq

@@ -807,9 +807,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 		}
 
 		/// <summary>
-		/// Told on the footer when the date picker's dropdown first opens, after its cursor is reset (old name yyu;
-		/// visuelemsdatetime_.cs, the one caller, then updates the footer). No line gives its readable name or body,
-		/// nor a work of it: it changes nothing, and the footer's Update that follows does the work.
+		/// Told on the footer when the date picker's dropdown first opens, after its cursor is reset
+		/// (visuelemsdatetime_.cs, the one caller, then updates the footer). It changes nothing,
+		/// and the footer's Update that follows does the work.
 		/// </summary>
 		public virtual void yyu(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 		{

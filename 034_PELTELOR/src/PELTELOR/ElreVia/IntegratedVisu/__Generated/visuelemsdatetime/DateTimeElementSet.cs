@@ -1,5 +1,4 @@
-// Moved in from the _3S copy (_3S/.../visuelemsdatetime/IntegratedVisu.__Generated.visuelemsdatetime_1.cs), where
-// alone AnalogClock's settings set (DateTimeElementSet) and its parts stood; Model is the built DateTimeElement.
+// AnalogClock's settings set (DateTimeElementSet) and its parts; Model is the built DateTimeElement.
 namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime 
 {
 	

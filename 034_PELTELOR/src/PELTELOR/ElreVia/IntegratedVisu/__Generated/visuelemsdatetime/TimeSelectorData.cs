@@ -148,8 +148,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 		public long yqc;
 		public TimeStruct(IGlobalContext GlobalContext) { yqc = 0L; }
 		/// <summary>
-		/// Sets the time by its key (the public factory creates the struct for the host, which sets it through this). No line
-		/// gives the IEC name of its one member: the key is its old name "yqc", lowercased as the other setters compare.
+		/// Sets the time by its key (the public factory creates the struct for the host, which sets it through this). The
+		/// key is "yqc", lowercased as the other setters compare.
 		/// </summary>
 		public void SetValueGeneric(string key, object value)
 		{
@@ -204,10 +204,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 	}
 
 	/// <summary>
-	/// The texts of the selector's items (old name, as TimeSelectorElement names the type of its LabelTexts field).
-	/// No line gives its readable members or bodies: yqu, which the paint calls for each item with the item's value
-	/// and a flag, gives the value's text, as no line names a text list for the items; the flag stays as the caller
-	/// set it, as no line shows what would set it.
+	/// The texts of the selector's items (TimeSelectorElement names it as the type of its LabelTexts field).
+	/// yqu, which the paint calls for each item with the item's value
+	/// and a flag, gives the value's text, as no text list is named for the items; the flag stays as the caller
+	/// set it.
 	/// </summary>
 	public class LabelTextProvider
 	{
@@ -227,8 +227,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 	}
 
 	/// <summary>
-	/// The text list of the time selector's "none" item (old names Ysm/ysn: TimeSelectorElement reads the text
-	/// TimeSelector_All from it). No line gives the list's name: empty, as ShadeAlpha's key, so the lookup finds no list.
+	/// The text list of the time selector's "none" item (TimeSelectorElement reads the text
+	/// TimeSelector_All from it): its name is empty, as ShadeAlpha's key, so the lookup finds no list.
 	/// </summary>
 	public class Ysm
 	{

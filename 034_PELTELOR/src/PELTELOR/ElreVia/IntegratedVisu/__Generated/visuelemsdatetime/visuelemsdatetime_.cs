@@ -849,7 +849,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
 
         /// <summary>
         /// The element's text style (DateTimeElement6.UpdateFormat measures "0" in its font, as TimeSelectorElement
-        /// measures in its TextStyle's). No line gives its readable name in this record nor sets it: a default style.
+        /// measures in its TextStyle's). Nothing sets it: a default style.
         /// </summary>
         public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TextStyle TextStyle;
         

@@ -11,8 +11,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
         public const short Maj = 1;
 
         /// <summary>
-        /// ControlDataHolder holds a Mah as its data record, made and deep-copied with the global context (no line gives the
-        /// record's readable name or a field of it): the record has no state, so a copy is a new record.
+        /// ControlDataHolder holds a Mah as its data record, made and deep-copied with the global context:
+        /// the record has no state, so a copy is a new record.
         /// </summary>
         public Mah(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
         {

@@ -130,8 +130,7 @@ return result;
 
 }
 
-// The list's hooks that only the table fills (the other version's gho, gib and the first of the
-// six polls beside CanPage); the list itself has no border, columns or poll binding to set.
+// The list's hooks that only the table fills; the list itself has no border, columns or poll binding to set.
 public virtual bool PollFirstEdge(IGlobalContext GlobalContext){
 bool result=false;
 return result;

@@ -618,8 +618,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
     }
 
     /// <summary>
-    /// A column's text drawing options, as ComboBoxElement reads them when it draws a cell's formatted text (no line gives
-    /// the type's or the fields' readable names, and no line sets them): bbw adds the FourLong draw flag, olf 1 centres
+    /// A column's text drawing options, as ComboBoxElement reads them when it draws a cell's formatted text:
+    /// bbw adds the FourLong draw flag, olf 1 centres
     /// the marker on the cell (Mask4096, else Mask8192), bbx goes to the text drawer as Cwa's bbx does. The code only reads
     /// them: this build's own values, the plain draw (no extra flag, marker over the whole cell, no extra text flags).
     /// </summary>

@@ -95,8 +95,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
         
         /// <summary>
         /// The frame line width of a selected table cell (the columns write it into the cell's
-        /// LayoutMetrics.Mode, the frame width, where the other cells get 1). No line gives its
-        /// value: this build's own, one pixel wider than the normal frame.
+        /// LayoutMetrics.Mode, the frame width, where the other cells get 1). Its
+        /// value, this build's own, is one pixel wider than the normal frame.
         /// </summary>
         public short SelectedLineWidth;
         
@@ -104,7 +104,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
         /// The list's call types for an item's cell state (ItemCall), for its render handler
         /// (RenderCall) and for a cell whose dialog closed (CellCall), and the method that the last
         /// one sends (DialogClosedMethod). The callers hand them to the element's call handler only.
-        /// No line gives their values: this build's own, past CallType12 and Method7.
+        /// Their values are this build's own, past CallType12 and Method7.
         /// </summary>
         public short ItemCall;
         

@@ -1211,7 +1211,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
 
         /// <summary>
         /// The millisecond tick that the clipboard requests time their timer with (TimedRequest's
-        /// TryCopy/TryPaste, old name qnw), the same TickCount as the caret blink in Paint, kept
+        /// TryCopy/TryPaste), the same TickCount as the caret blink in Paint, kept
         /// to 32 bits.
         /// </summary>
         public virtual long GetTickCount(IGlobalContext GlobalContext)

@@ -23,8 +23,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
         /// <summary>
         /// The codes that the editor writes into its error binding (GoTo, the key and mouse
         /// handlers): none (an earlier error cleared), the line below 0 or past the last line, the
-        /// column below 0 or past the line length. No line gives their values: this build's own, 0
-        /// for none as the binding starts, the others in the order of the old holder's fields.
+        /// column below 0 or past the line length. Their values are this build's own, 0
+        /// for none as the binding starts, the others in the order of the fields.
         /// </summary>
         public short NoError;
 

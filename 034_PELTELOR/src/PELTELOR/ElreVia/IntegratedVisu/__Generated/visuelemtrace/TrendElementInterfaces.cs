@@ -1,8 +1,8 @@
 namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
 {
 	/// <summary>
-	/// Marker interfaces that TrendElement names in its base list and no line declares or calls (the element
-	/// binding and the element base of the trend; no line gives a member of either). Declared empty, as the
+	/// Marker interfaces that TrendElement names in its base list and nothing calls (the element
+	/// binding and the element base of the trend). Declared empty, as the
 	/// ConvertedIECCode markers are.
 	/// </summary>
 	public interface IElementBinding

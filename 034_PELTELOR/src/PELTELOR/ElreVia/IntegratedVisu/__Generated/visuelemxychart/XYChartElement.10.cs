@@ -5,8 +5,8 @@ using PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase;
 namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 {
 	/// <summary>
-	/// The methods of the element that stand only in the _3S copy (XYChartElement.cs, XYChartElement.2.cs there),
-	/// moved in as the partial rest of the class: the callers in .4, .7, .9 and _ConvertedIECFB call them, ProcessText and
+	/// The partial rest of the element's methods:
+	/// the callers in .4, .7, .9 and _ConvertedIECFB call them, ProcessText and
 	/// ShouldRedraw are its IElementLayoutHandler's, and HandleInput (with NotifyChanged, IsWithinBounds and
 	/// SnapshotAxisRanges) is its input handling, which no other piece holds.
 	/// </summary>

@@ -899,7 +899,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 			}
 	
 		/// <summary>
-		/// The Y axis index of a curve (old name uqr in the other version Toa.3.cs, the same body): -1 when there
+		/// The Y axis index of a curve: -1 when there
 		/// is no data provider, the curve index is out of range or its stored axis index is not within 0..AxisCount-1.
 		/// </summary>
 		public virtual short GetCurveAxisIndex(short curveIndex, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)

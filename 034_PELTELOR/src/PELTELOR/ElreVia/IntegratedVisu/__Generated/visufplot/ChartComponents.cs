@@ -27,7 +27,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
         public PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IAxisValueFormatter TertiaryFormatter;
         /// <summary>
         /// The shared tick state that VisuPlotAxis.DrawTickMarksAndGrid marks invalid after each
-        /// axis. No line gives its type; it is the plot library's one record with a Valid flag.
+        /// axis: the plot library's one record with a Valid flag.
         /// </summary>
         public PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotBound TickState;
 

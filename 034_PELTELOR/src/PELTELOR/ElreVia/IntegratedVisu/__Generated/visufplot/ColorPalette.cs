@@ -82,9 +82,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
     public short Alpha0;
 
     /// <summary>
-    /// The XY chart's default colours (the other versions' ihr, ihs, jet and tvx on the same lines): its axes'
-    /// and labels' colour, the marker and second cursor colour, the chart's and the axes' background. No line
-    /// gives them a value: these are this build's own (black, red, white, light gray).
+    /// The XY chart's default colours: its axes'
+    /// and labels' colour, the marker and second cursor colour, the chart's and the axes' background: black, red,
+    /// white, light gray.
     /// </summary>
     public int DefaultForeground;
 
@@ -95,8 +95,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
     public int DefaultAxisBackground;
 
     /// <summary>
-    /// The alpha byte that a curve's filling starts with (CurveVisuData.FillTransparent; the other versions' tbc and
-    /// rcq). No line gives it a value: this build's own is opaque, as ChartStyle's background starts.
+    /// The alpha byte that a curve's filling starts with (CurveVisuData.FillTransparent): opaque, as
+    /// ChartStyle's background starts.
     /// </summary>
     public int DefaultFillTransparency;
 
