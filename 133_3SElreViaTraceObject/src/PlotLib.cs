@@ -78,7 +78,7 @@ namespace PELTELOR.ElreVia._PlotLib
 
             public object GetXFrontiers() => _xFrontiers;
             public object GetYFrontiers() => _yFrontiers;
-            // Bit 0 forces the x frontiers, bit 1 the y frontiers: this build's own codes, as no file gives them.
+            // Bit 0 forces the x frontiers, bit 1 the y frontiers: this build's own codes.
             public int GetForceFrontiers() => _bForceY ? 2 : 0;
             public Point GetPosition() => Point.Empty;
             public Point GetDirection() => new Point(1, -1);

@@ -20,7 +20,7 @@ namespace Lorvolin.GMProgrammer.GMCommon
 			{ DeviceIdentifire.Save55, Tuple.Create(4102, "16A9 0055") },
 		};
 
-		/// <summary>The device type and ID of each standard device (this build's own values; the tree gives none).</summary>
+		/// <summary>The device type and ID of each standard device (this build's own values).</summary>
 		private static readonly Dictionary<SpecifiedObject, Tuple<int, string>> s_specified = new Dictionary<SpecifiedObject, Tuple<int, string>>()
 		{
 			{ SpecifiedObject.PLCDevice, Tuple.Create(4102, "16A9 0001") },

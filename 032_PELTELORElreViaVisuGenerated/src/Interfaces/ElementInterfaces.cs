@@ -196,8 +196,7 @@ namespace PELTELOR.ElreVia.VisuGenerated
     }
     /// <summary>
     /// The host's drawing of a visualisation's background and static elements (the element base library's paint pass calls
-    /// it through the instance class; no line gives the host's body or the three leading arguments' types, which the one
-    /// caller hands as null).
+    /// it through the instance class; the one caller hands the three leading arguments as null).
     /// </summary>
     public interface IRequiredExternalMethods10
     {

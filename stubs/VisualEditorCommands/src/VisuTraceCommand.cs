@@ -151,7 +151,7 @@ namespace ElreVia.VisualEditorCommands
             public IVisu_FbSubDivisionConfig CreateIVisu_FbSubDivisionConfig(IVisuStructPoint direction, IVisuStructElementPen pen, short sSize, float fDivision, float fDistance, short sLabelAlignmentType, short sTypeOfLabel, IVisuStructFont labelFont, IVisuStructColors labelTextColor, IVisuStructTextProperties labelFormat, bool bGrid, IVisuStructElementPen gridPen, IGlobalContext globalContext) => new Vector();
             public IVisu_FbAxisSystemConfig CreateIVisu_FbAxisSystemConfig(IRealVector frontiersX, IRealVector frontiersY, IVisuStructPoint positionDescription, IVisuStructPoint directionDescription, ISubDivisionConfigVector subDivisionsX, ISubDivisionConfigVector subDivisionsY, short sForceFrontiers, IVisuStructElementLook look, short sPaintArrow, short sArrowSize, IStringVector descriptionsX, IStringVector descriptionsY, short sDescriptionXStyle, short sDescriptionYStyle, IVisuStructFont styleX, IVisuStructFont styleY, IGlobalContext globalContext)
             {
-                // Bit 0 fixes x, bit 1 y: this build's own codes (PlotLib.GetForceFrontiers); no file gives them.
+                // Bit 0 fixes x, bit 1 y: this build's own codes (PlotLib.GetForceFrontiers).
                 Frontiers = new[] { frontiersX.ToString() + ((sForceFrontiers & 1) != 0 ? " (fixed)" : string.Empty), frontiersY.ToString() + ((sForceFrontiers & 2) != 0 ? " (fixed)" : string.Empty) };
                 return null;
             }

@@ -72,7 +72,7 @@ namespace ElreVia.Tests.IntegratedVisu
             Cycles(3);
             Click(150, 60);
             // The list's frame (56) is drawn after its rows without a fill (its look's fill flags 1): the item texts "0".."9"
-            // stay, each in its row of 31 from the field's bottom (70), dark on the rows' background (before: all white).
+            // stay, each in its row of 31 from the field's bottom (70), dark on the rows' background.
             for (int nRow = 0; nRow < 10; nRow++)
             {
                 int nDark = 0;
