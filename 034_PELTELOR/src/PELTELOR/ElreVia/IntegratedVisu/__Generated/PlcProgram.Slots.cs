@@ -1,6 +1,5 @@
-// The blocks of the converted program (PlcProgram) whose classes no file of either tree declares: the program creates one
-// of each with the global context (the Ciw slot it sets to null), and no line reads a member through them; members come
-// when a caller calls one.
+// The blocks of the converted program (PlcProgram) that have no members: the program creates one
+// of each with the global context (the Ciw slot it sets to null), and no line reads a member through them.
 namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 {
 	public class Fk

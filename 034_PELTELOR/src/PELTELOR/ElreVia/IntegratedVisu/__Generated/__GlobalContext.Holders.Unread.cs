@@ -1,8 +1,4 @@
-// Two library holders that the constructor (__GlobalContext.2.2.cs) creates and initialises and that no line reads:
-// their classes stand in neither tree (the _3S constructor creates them in the same places as Visufplot.Pnl and
-// Visuelemsdatetime.Vwe, between the holders that are PlotElements/ChartComponents and DefaultRange/DateTimeMasks here,
-// whose classes it names VisuPlotPnlHandler and VisuElementsDateTimeVweHandler, declared nowhere); members come when a
-// caller reads one.
+// Two library holders that the constructor (__GlobalContext.2.2.cs) creates and initialises and that no line reads.
 namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
 {
 	public class PlotSettings

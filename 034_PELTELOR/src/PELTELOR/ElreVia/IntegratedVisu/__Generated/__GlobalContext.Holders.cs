@@ -2,7 +2,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 {
     public partial class __GlobalContext
     {
-        // The library holders (fields moved from __GlobalContext.7.cs) with the holder fields that the
+        // The library holders with the holder fields that the
         // constructor (__GlobalContext.2.2.cs) creates in them, typed by the class it creates.
         public __Cmplog Cmplog;
         
@@ -56,7 +56,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
         }
         public partial class __Visuinputs
         {
-            /// <summary>The element info values (the _3S constructor's Fg, written as VisuInputsFgHandler).</summary>
+            /// <summary>The element info values.</summary>
             public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuinputs.VisuInputsFgHandler Fg;
         }
         public partial class __Visuelems

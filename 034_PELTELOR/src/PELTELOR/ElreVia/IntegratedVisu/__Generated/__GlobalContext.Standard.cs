@@ -9,7 +9,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 
         /// <summary>
         /// The IEC standard library's functions that the generated code calls on the holder
-        /// (created by the constructor beside Cmpdynamictext, as the _3S constructor does).
+        /// (created by the constructor beside Cmpdynamictext).
         /// </summary>
         public partial class __Standard
         {

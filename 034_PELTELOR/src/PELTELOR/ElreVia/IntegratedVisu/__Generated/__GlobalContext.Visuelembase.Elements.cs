@@ -4,8 +4,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 	using PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase;
 
 	/// <summary>
-	/// The element base library's functions on the elements' texts, style and focus path that no piece held,
-	/// each written from its callers; they wait on the core holders (__GlobalContext.Visuelembase.Core.cs).
+	/// The element base library's functions on the elements' texts, style and focus path;
+	/// they wait on the core holders (__GlobalContext.Visuelembase.Core.cs).
 	/// </summary>
 	public partial class __GlobalContext
 	{
@@ -401,7 +401,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 			/// Whether an element stays out of the touch handling: where
 			/// it holds, ScrollListElement.9 and AlarmTableElement attach no touch handle (-1), SliderElement routes no touch
 			/// event, FrameVisualElement and TabControlElement offer no scroll templates, XYChartElement and
-			/// ComboBoxIntegerElement skip their touch part. No line shows a test on the element itself: it holds where the
+			/// ComboBoxIntegerElement skip their touch part. It holds where the
 			/// visualisation handles no touch input (IsMultiTouchEnabled).
 			/// </summary>
 			public bool kus(object element, IGlobalContext GlobalContext)

@@ -150,7 +150,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 			/// <summary>
 			/// Refreshes a client's frame: FrameVisualElement's
 			/// RefreshFrame calls it with the client data and null before ApplyFrameUpdate, which does the frame's work.
-			/// No line shows more, so the body is empty.
+			/// The body is empty.
 			/// </summary>
 			public void kuw(ClientData2 data, object argument, IGlobalContext GlobalContext)
 			{

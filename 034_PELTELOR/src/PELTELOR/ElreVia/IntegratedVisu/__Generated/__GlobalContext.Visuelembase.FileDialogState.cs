@@ -1,7 +1,6 @@
 // The element base library's holder field FileDialogState with its flag IsRegistered: the dialog manager
-// (visuelembase/FbDialogManager.cs, RegisterDialog) sets it when the dialog named "FileOpenSave" is registered, as the
-// other versions set fty.cs' Fes.fgt and Fcr.cs' Epi.erj. No line reads it, names its class or gives it another value,
-// and the constructor (__GlobalContext.2.2.cs) does not create it: it stands here, created with the holder, false at start.
+// (visuelembase/FbDialogManager.cs, RegisterDialog) sets it when the dialog named "FileOpenSave" is registered.
+// No line reads it or gives it another value; it is created with the holder, false at start.
 namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 {
 	public class FileDialogState

@@ -3,7 +3,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 	using PELTELOR.ElreVia.ConvertedIECCode;
 
 	/// <summary>
-	/// The flag and state tests of the element base library, which no piece held; written from their callers.
+	/// The flag and state tests of the element base library.
 	/// </summary>
 	public partial class __GlobalContext
 	{

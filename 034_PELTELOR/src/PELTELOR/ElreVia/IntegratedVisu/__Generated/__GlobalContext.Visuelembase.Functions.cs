@@ -14,7 +14,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 		{
 			/// <summary>
 			/// The range check of a client's element slot: the index is one of the count slots
-			/// (Commands.Counter, old bw, the element count that the _3S InitElementCounts sets), so that GetUpdateRects may index
+			/// (Commands.Counter, the element count that the _3S InitElementCounts sets), so that GetUpdateRects may index
 			/// the client's element data with it; otherwise the callers return at once.
 			/// </summary>
 			public bool IsUpdateRequired(int index, int count, IGlobalContext GlobalContext)
@@ -312,8 +312,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 
 			/// <summary>
 			/// The colour with its red, green and blue bytes each scaled by factor / 128 and held to 0..255, the
-			/// alpha byte kept (DateTimeElement4.4.cs calls AdjustBrightness(colors.SecondaryColor, 80)
-			/// on the lines where the _3S VxbClass.cs calls Fq(colors.agp, 80)). 128 keeps the colour: the 3D
+			/// alpha byte kept (DateTimeElement4.4.cs calls AdjustBrightness(colors.SecondaryColor, 80)).
+			/// 128 keeps the colour: the 3D
 			/// frames take their light edge with factors above it (180, 182, 158) and their dark edge with factors
 			/// below (80, 43, 98), the edges that other styles read as ElementControlColorBright and
 			/// ElementControlDarkColor.

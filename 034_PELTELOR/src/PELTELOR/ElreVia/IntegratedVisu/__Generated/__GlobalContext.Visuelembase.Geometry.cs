@@ -11,8 +11,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 	using VisuRectangle = PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle;
 
 	/// <summary>
-	/// The rectangle and region functions of the element base library, which no piece held; written
-	/// from their callers. A region is a ChildSlots of four corners, indexed by Constants2's
+	/// The rectangle and region functions of the element base library.
+	/// A region is a ChildSlots of four corners, indexed by Constants2's
 	/// CornerTopLeft..CornerBottomLeft; its edges are inclusive, as the elements build them.
 	/// </summary>
 	public partial class __GlobalContext
@@ -288,7 +288,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 				}
 			}
 
-			/// <summary>An angle in degrees in radians, with the library's pi (MathConstants.Pi, old Imj.erj).</summary>
+			/// <summary>An angle in degrees in radians, with the library's pi (MathConstants.Pi).</summary>
 			public double DegreesToRadians(double degrees, IGlobalContext GlobalContext)
 			{
 				return degrees * ((__GlobalContext) GlobalContext).Visuelembase.MathConstants.Pi / 180.0;
@@ -480,7 +480,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 			}
 
 			/// <summary>
-			/// Puts the point into a mouse event's first parameter (which stood nowhere), X in the upper and
+			/// Puts the point into a mouse event's first parameter, X in the upper and
 			/// Y in the lower 16 bits, as GetEventPoint reads it back: VisualElement3.RequestMode sets the centre of the
 			/// focused element into the event before it dispatches it as a press.
 			/// </summary>

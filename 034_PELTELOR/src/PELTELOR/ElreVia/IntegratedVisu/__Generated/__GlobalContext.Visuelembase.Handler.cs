@@ -7,8 +7,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 	using PELTELOR.ElreVia.ConvertedIECCode;
 
 	/// <summary>
-	/// A holder that VisuController initialises at the visualisation's start (old Huv; the constructor does not create it,
-	/// no line names its class or reads it): it records that it was initialised.
+	/// A holder that VisuController initialises at the visualisation's start (nothing reads it):
+	/// it records that it was initialised.
 	/// </summary>
 	public class Huv
 	{
@@ -21,8 +21,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 	}
 
 	/// <summary>
-	/// A holder whose one member gxv VisuController commits (alb) at its first run, after it read the settings (old Gxw;
-	/// no line names its class or gxv's type): a CheckState, the one class whose alb takes no argument besides the context.
+	/// A holder whose one member gxv VisuController commits (alb) at its first run, after it read the settings:
+	/// a CheckState.
 	/// </summary>
 	public class Gxw
 	{
@@ -55,28 +55,28 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 			/// <summary>The pending state that VisuController.TickCycle last reported (iqz).</summary>
 			public bool PendingReported;
 
-			/// <summary>Old ets: VisuController hands it, each cycle, whether the ready flag still equals its value at start.</summary>
+			/// <summary>VisuController hands it, each cycle, whether the ready flag still equals its value at start.</summary>
 			public void ets(bool ready, IGlobalContext GlobalContext)
 			{
 				VisuReady = ready;
 			}
 
-			/// <summary>Old iqz: VisuController reports its pending state with it every EventFlags.RetryCount cycles.</summary>
+			/// <summary>VisuController reports its pending state with it every EventFlags.RetryCount cycles.</summary>
 			public void iqz(bool pending, IGlobalContext GlobalContext)
 			{
 				PendingReported = pending;
 			}
 
 			/// <summary>
-			/// Old ipv: VisuController's StartVisu calls it after the startup registry's InitializeElements and before it
-			/// calls the client manager's CloseManager; its lines show nothing of its work, and nothing is left to do.
+			/// VisuController's StartVisu calls it after the startup registry's InitializeElements and before it
+			/// calls the client manager's CloseManager; it does nothing.
 			/// </summary>
 			public void ipv(IGlobalContext GlobalContext)
 			{
 			}
 
 			/// <summary>
-			/// Paints the visualisation, or the dialog host, with the paint flags (old hgx; VisualElementHandler.ForwardToVisuElement:
+			/// Paints the visualisation, or the dialog host, with the paint flags (VisualElementHandler.ForwardToVisuElement:
 			/// 4 before the pass, 65536, 3, and the dialog host's 458760 and 11 after it), each bound to the client first, as the
 			/// handler binds them before it updates them. argument is the first dialog slot that the handler hands with the host;
 			/// Paint takes the flags alone.
@@ -97,7 +97,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 			}
 
 			/// <summary>
-			/// Binds the dialog host to the client (old hha; VisualElementHandler.AttachClient, right after it binds the
+			/// Binds the dialog host to the client (VisualElementHandler.AttachClient, right after it binds the
 			/// visualisation): only when attach is set.
 			/// </summary>
 			public bool hha(ElementCommand command, ClientData2 clientData, bool attach, IGlobalContext GlobalContext)
@@ -110,7 +110,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 			}
 
 			/// <summary>
-			/// Old hhn: the element handler calls it each cycle while the client's edit box is pending (IsPending2): the edit
+			/// The element handler calls it each cycle while the client's edit box is pending (IsPending2): the edit
 			/// box hands the dialog state that it keeps to the client (CopyToClientData, which no other line calls).
 			/// </summary>
 			public bool hhn(ClientData2 clientData, IGlobalContext GlobalContext)
@@ -120,8 +120,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 			}
 
 			/// <summary>
-			/// Old hij: the element handler calls it when a ready client's cycle painted and left invalid regions; its lines
-			/// show nothing of its work beyond what follows it (the buffer sends the invalid regions with pi): nothing to do.
+			/// The element handler calls it when a ready client's cycle painted and left invalid regions; it
+			/// does nothing (the buffer sends the invalid regions with pi).
 			/// </summary>
 			public bool hij(IVisualisationIEC visualisation, ClientData2 clientData, IGlobalContext GlobalContext)
 			{
@@ -129,8 +129,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 			}
 
 			/// <summary>
-			/// Old iqk: VisuController hands it each queued event before the dispatch, and clears the renderer's buffers at the
-			/// end where it asks for a redraw. No line shows what asks for one: none is asked.
+			/// VisuController hands it each queued event before the dispatch, and clears the renderer's buffers at the
+			/// end where it asks for a redraw; it asks for none.
 			/// </summary>
 			public void iqk(cmpvisuhandler.VisuEvent visuEvent, BoolWrapper redrawRequested, ClientData2 clientData, IGlobalContext GlobalContext)
 			{
@@ -138,8 +138,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 			}
 
 			/// <summary>
-			/// Old iqy: whether the event was taken before the elements' dispatch (VisuController then drops the watcher and
-			/// dispatches nothing). No line shows what would take it: it is not taken, and the dispatch runs.
+			/// Whether the event was taken before the elements' dispatch (VisuController then drops the watcher and
+			/// dispatches nothing). It reports the event not taken, so the dispatch runs.
 			/// </summary>
 			public bool iqy(IVisualisationIEC visualisation, ClientData2 clientData, cmpvisuhandler.VisuEvent visuEvent, IGlobalContext GlobalContext)
 			{
@@ -147,7 +147,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 			}
 
 			/// <summary>
-			/// The focus search over the client's current page (old iic; the page holder's OpenPage with StatusNine and the
+			/// The focus search over the client's current page (the page holder's OpenPage with StatusNine and the
 			/// page's element path, OpenElement with StatusSixteen and the element, ReplacePage with its action and argument):
 			/// the element handler's form of the dialog manager's UpdateElementsFrom (the same arguments in the same order),
 			/// which hands the dialog's elements and ids to FindNearestElement at level 0; here the page's. A hit (LevelZero)

@@ -4,7 +4,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 	using PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase;
 
 	/// <summary>
-	/// The text and input functions of the element base library that no piece held; each written from its callers.
+	/// The text and input functions of the element base library.
 	/// </summary>
 	public partial class __GlobalContext
 	{

@@ -4,7 +4,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 	using PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase;
 
 	/// <summary>
-	/// The element base library's reading of the host's answer to a text measurement, which no piece held; written from its callers.
+	/// The element base library's reading of the host's answer to a text measurement.
 	/// </summary>
 	public partial class __GlobalContext
 	{

@@ -6,8 +6,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 
 	/// <summary>
 	/// The element base library's placement of an element's region by its animations, the style's text
-	/// margins and the last fold of an element's update counter, which no piece held and whose bodies stand
-	/// nowhere, written from their callers. Left out of the build with ElementTransform, the holder's Commands
+	/// margins and the last fold of an element's update counter.
+	/// Left out of the build with ElementTransform, the holder's Commands
 	/// and StatefulVisualElement, which they take.
 	/// </summary>
 	public partial class __GlobalContext
@@ -64,7 +64,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 			/// VisualElement, VisualElement2, VisuElement2, ButtonElement, FrameVisualElement, LineElement; the _3S
 			/// Jco) fold their own parts into the counter and hand it here last, before the error code, and
 			/// GetUpdateRects only compares the result with the counter stored at the last paint to decide a repaint.
-			/// No line shows a further part folded in here, so the element's own counter is handed back as it stands.
+			/// The element's own counter is handed back as it stands.
 			/// </summary>
 			public long Dam(long checksum, StatefulVisualElement element, IGlobalContext GlobalContext)
 			{

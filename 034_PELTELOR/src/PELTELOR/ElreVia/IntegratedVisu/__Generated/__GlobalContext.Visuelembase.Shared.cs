@@ -26,8 +26,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 	}
 
 	/// <summary>
-	/// The shared calendar that the date picker initialises. No line shows its state nor what Initialize does:
-	/// it changes nothing.
+	/// The shared calendar that the date picker initialises. Its Initialize
+	/// changes nothing.
 	/// </summary>
 	public class SharedCalendar
 	{

@@ -3,7 +3,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 	using PELTELOR.ElreVia.ConvertedIECCode;
 
 	/// <summary>
-	/// The element base library's reading of a touch event, which no piece held; written from its callers.
+	/// The element base library's reading of a touch event.
 	/// </summary>
 	public partial class __GlobalContext
 	{

@@ -88,10 +88,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
             /// <summary>The limit and the state values 0..5 (default 4) that the constructor sets beside the kinds and modes.</summary>
             public short BaseLimit, BaseState0, BaseState1, BaseState2, BaseState3, BaseState4, BaseState5, BaseDefaultState;
 
-            /// <summary>The ModeValues that the constructor creates (moved in from the _3S visual_ele.cs, where alone it stood).</summary>
+            /// <summary>The ModeValues that the constructor creates.</summary>
             public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ModeValues ModeValues;
 
-            /// <summary>The step position that visuelems.ElementController publishes (old holder name Gji, declared nowhere).</summary>
+            /// <summary>The step position that visuelems.ElementController publishes.</summary>
             public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Gji Gji;
 
             /// <summary>

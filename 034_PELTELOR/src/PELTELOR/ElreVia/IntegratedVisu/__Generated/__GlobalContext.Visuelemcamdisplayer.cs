@@ -9,8 +9,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
         public partial class __Visuelemcamdisplayer
         {
             /// <summary>
-            /// Sets the four corners of region from the rectangle (which no piece held; written from its
-            /// callers, which fill a label's region from its rectangle before drawing the label text into it).
+            /// Sets the four corners of region from the rectangle (its
+            /// callers fill a label's region from its rectangle before drawing the label text into it).
             /// </summary>
             public void xqa(ChildSlots region, VisuRectangle rect, IGlobalContext GlobalContext)
             {

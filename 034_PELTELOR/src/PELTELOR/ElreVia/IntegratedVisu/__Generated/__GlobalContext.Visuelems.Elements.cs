@@ -10,8 +10,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 		public partial class __Visuelems
 		{
 			/// <summary>
-			/// The frame's screen-switch listener (it stands nowhere). Nothing in this tree
-			/// or in _3S sets its kvb: the host may hand one in, and in this build it stays null.
+			/// The frame's screen-switch listener. Nothing
+			/// sets its kvb: the host may hand one in, and in this build it stays null.
 			/// </summary>
 			public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems.ScreenSwitchHook Kvc = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems.ScreenSwitchHook();
 

@@ -5,7 +5,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 	using Vector2D = PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems.Vector2D;
 
 	/// <summary>
-	/// The vector functions of the elements library, which no piece held; written from their one caller, the
+	/// The vector functions of the elements library; their one caller is the
 	/// thick line's corner and cap geometry (ThickLineElement).
 	/// </summary>
 	public partial class __GlobalContext

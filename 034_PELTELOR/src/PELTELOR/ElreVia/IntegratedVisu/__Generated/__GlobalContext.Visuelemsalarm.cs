@@ -4,7 +4,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
     {
         /// <summary>
         /// The names of the acknowledge comment and user id columns, beside ColumnRemoteDevName and ColumnLatchName
-        /// in __GlobalContext.cs, with the texts that the _3S constructor gives them (AlarmElement.BuildAlarmMessage reads them).
+        /// in __GlobalContext.cs, with their texts (AlarmElement.BuildAlarmMessage reads them).
         /// </summary>
         public static readonly global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString ColumnCommentAckName = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString((System.String) "ColCommentAck");
         public static readonly global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString ColumnUserIdAckName = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString((System.String) "ColUserIdAck");

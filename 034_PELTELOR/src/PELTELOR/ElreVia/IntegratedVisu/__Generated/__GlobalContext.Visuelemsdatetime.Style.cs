@@ -6,8 +6,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
     public partial class __GlobalContext
     {
         /// <summary>
-        /// The date/time library's style getters, which no piece held; written from their callers (the pickers'
-        /// LoadParameters). As the callers do for the frame widths, only the element of index 0 reads the
+        /// The date/time library's style getters; their callers are the pickers'
+        /// LoadParameters. As the callers do for the frame widths, only the element of index 0 reads the
         /// visualisation style; the others take the value that they pass in.
         /// </summary>
         public partial class __Visuelemsdatetime

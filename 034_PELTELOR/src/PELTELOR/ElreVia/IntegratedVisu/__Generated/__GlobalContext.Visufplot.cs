@@ -139,9 +139,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
             }
 
             /// <summary>
-            /// The vector scaled by factor, in the vector-first order of VisuPlotAxis (the `_3S`
-            /// PlotAxis maps a fraction onto the axis with rjs(Position, shf(delta, ratio)) on the line where
-            /// VisuPlotAxis calls VectorAdd(Position, VectorScale(delta, fraction))).
+            /// The vector scaled by factor, in the vector-first order of VisuPlotAxis (VisuPlotAxis calls
+            /// VectorAdd(Position, VectorScale(delta, fraction))).
             /// </summary>
             public PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotVector VectorScale(PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotVector vector, float factor, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
                 return VectorMultiply(factor, vector, GlobalContext);

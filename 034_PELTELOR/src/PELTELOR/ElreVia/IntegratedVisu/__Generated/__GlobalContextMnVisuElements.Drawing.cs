@@ -4,7 +4,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
     using PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase;
 
     /// <summary>
-    /// The MnVisuElements library's drawing functions that stand nowhere, written from their callers: the ring
+    /// The MnVisuElements library's drawing functions: the ring
     /// element (Cvr) and the slider (Cru) hand them a shape, its sizes, the colours and line style, the
     /// element's custom outline flag and style (ceo, cep) and a pivot point. Each builds the outline as a
     /// polygon and draws it as Cii-.generated.cs draws a range: with the custom outline style through its

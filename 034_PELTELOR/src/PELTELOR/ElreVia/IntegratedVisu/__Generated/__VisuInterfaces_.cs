@@ -301,7 +301,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.elementcollections
         /// </summary>
         short Pop(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__GenericWrapper item, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
         /// <summary>
-        /// Takes the node out of the stack (old hdh: the element handler drops a handled event's store entry, on the lines
+        /// Takes the node out of the stack (the element handler drops a handled event's store entry, on the lines
         /// where the controller drops the watcher with RemoveElement).
         /// </summary>
         short RemoveElement(PELTELOR.ElreVia.IntegratedVisu.__Generated.elementcollections.IElementNode node, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);

@@ -1,4 +1,4 @@
-// Stands nowhere in either tree: the date/time holders `Ros` and `Rom` create and deep-copy it and read no member of it.
+// The date/time holders `Ros` and `Rom` create and deep-copy it and read no member of it.
 namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined {
 	using PELTELOR.ElreVia.ConvertedIECCode;
 	public class Ily

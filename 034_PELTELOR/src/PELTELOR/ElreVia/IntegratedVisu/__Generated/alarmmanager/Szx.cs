@@ -1,7 +1,7 @@
 namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.alarmmanager
 {
     /// <summary>
-    /// The alarm class that Sza.szw (GetEntryAlarmClass) returns. It stood nowhere; no caller reads a
+    /// The alarm class that Sza.szw (GetEntryAlarmClass) returns. No caller reads a
     /// member of it.
     /// </summary>
     public interface Szx

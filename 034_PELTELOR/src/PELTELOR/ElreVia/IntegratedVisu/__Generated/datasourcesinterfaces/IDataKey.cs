@@ -1,7 +1,7 @@
 namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.datasourcesinterfaces
 {
     /// <summary>
-    /// The key that IDataBinder.Process, IDataReader.Read and IDataWriter.Write take. It stood nowhere; no caller reads a member of it.
+    /// The key that IDataBinder.Process, IDataReader.Read and IDataWriter.Write take. No caller reads a member of it.
     /// </summary>
     public interface IDataKey
     {

@@ -1,7 +1,7 @@
 namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.datasourcesinterfaces
 {
     /// <summary>
-    /// What IDataStore.Link and Unlink take. It stood nowhere; no caller reads a member of it.
+    /// What IDataStore.Link and Unlink take. No caller reads a member of it.
     /// </summary>
     public interface IDataLink
     {

@@ -1,4 +1,4 @@
-// Written from its one user: the base interface that visuelembase.Mug extends; no caller reads a member of it.
+// The base interface that visuelembase.Mug extends; no caller reads a member of it.
 namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.elementcollections
 {
 	public interface gnn

@@ -8,7 +8,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
     /// changed state is reported as areas to redraw.
     /// </summary>
     public class Cru : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.PositionedVisualElement, IVisualElementIECGenericAccess, IVisualElementIEC, IGenericAccess {
-        // The fields: their declarations stood nowhere; each is typed by what __init, __MOVE,
+        // The fields: each is typed by what __init, __MOVE,
         // the generic setters and CreateAnimationInstances assign to it.
         public long bxp;
         public string bxq;

@@ -7,7 +7,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
 /// </summary>
 public partial class Cvr : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.PositionedVisualElement, PELTELOR.ElreVia.VisuGenerated.IVisualElementIECGenericAccess, PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC, PELTELOR.ElreVia.VisuGenerated.IGenericAccess
 {
-        // The fields: their declarations stood nowhere; each is typed by what __init, __MOVE,
+        // The fields: each is typed by what __init, __MOVE,
         // the generic setters and CreateAnimationInstances assign to it.
         public long bxp;
         public string bxq;

@@ -13,7 +13,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
         global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.PositionedVisualElement, 
         global::PELTELOR.ElreVia.VisuGenerated.IVisualElementIECGenericAccess
     {
-        // The fields: their declarations stood nowhere; each is typed by what __init, __MOVE,
+        // The fields: each is typed by what __init, __MOVE,
         // the generic setters and CreateAnimationInstances assign to it.
         public short cxa;
         public long bxp;

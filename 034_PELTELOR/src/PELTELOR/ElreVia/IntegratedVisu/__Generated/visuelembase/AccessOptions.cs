@@ -1,7 +1,7 @@
 namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 {
     /// <summary>
-    /// The access argument of ValueElement.TrySetValue. It stood nowhere; no caller creates it or reads a
+    /// The access argument of ValueElement.TrySetValue. No caller creates it or reads a
     /// member of it.
     /// </summary>
     public interface AccessOptions

@@ -2,7 +2,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 {
     /// <summary>
     /// The reference that the date/time holders (Rok.rom, Skp.skr, Xol.xon, Roe.rog) keep and copy.
-    /// It stood nowhere; its callers read no member of it and assign it nothing but null.
+    /// Its callers read no member of it and assign it nothing but null.
     /// </summary>
     public interface Bpw
     {

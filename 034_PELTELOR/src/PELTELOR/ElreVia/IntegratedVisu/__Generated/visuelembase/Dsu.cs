@@ -1,7 +1,7 @@
 namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 {
     /// <summary>
-    /// The reference that Dtp.dtq holds and copies. It stood nowhere; its callers read no member of it.
+    /// The reference that Dtp.dtq holds and copies. Its callers read no member of it.
     /// </summary>
     public interface Dsu
     {

@@ -16,7 +16,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
         public IVisualElementIEC eud;
         public bool eue;
         /// <summary>
-        /// The client's dialog state when the element took the slot (old bxw, the name of VisuInputData's Styles, the one
+        /// The client's dialog state when the element took the slot (VisuInputData's Styles, the one
         /// field of that type: ClientInputSlotTable.OccupySlot keeps a deep copy of it here; nothing reads it back).
         /// </summary>
         public DialogState2 Styles;

@@ -6,7 +6,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 
     /// <summary>
     /// The dialog host that IVisuManager.GetDialogHost gives (VisuController.CurrentVisu): the members that its callers call,
-    /// in the form of the dialog manager that implements it (the _3S FbDialogManager; fty.cs and Fcr.cs are its other versions).
+    /// in the form of the dialog manager that implements it (FbDialogManager).
     /// </summary>
     public interface ElementCommand : IDialogManagerBase
     {
@@ -15,15 +15,15 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
         bool GetUpdateRects(short acb, IGlobalContext GlobalContext);
         bool Update(IGlobalContext GlobalContext);
         bool CloseDialog(IVisualisationDialogIEC pActiveDialog, IVisuStructClientData pVisuClientData, IGlobalContext GlobalContext);
-        /// <summary>Repaints the open dialogs that show the client's current visualisation (old acc).</summary>
+        /// <summary>Repaints the open dialogs that show the client's current visualisation.</summary>
         bool RefreshActiveDialogs(IGlobalContext GlobalContext);
-        /// <summary>Detaches the dialogs' interfaces (old bea).</summary>
+        /// <summary>Detaches the dialogs' interfaces.</summary>
         void DetachDialogInterfaces(IGlobalContext GlobalContext);
-        /// <summary>True when the event's point lies outside the topmost enabled dialog, or no dialog is open (old acd).</summary>
+        /// <summary>True when the event's point lies outside the topmost enabled dialog, or no dialog is open.</summary>
         bool CheckOverlapForInput(VisuEvent vk, IGlobalContext GlobalContext);
-        /// <summary>Hands an event that no element took to the open dialogs (`__GlobalContext.3.cs`; the `_3S` `__GlobalContext.3.2.cs` on the same line).</summary>
+        /// <summary>Hands an event that no element took to the open dialogs (`__GlobalContext.3.cs`).</summary>
         bool HandleInput(VisuEvent vk, IGlobalContext GlobalContext);
-        /// <summary>Opens a dialog for a client in the rectangle, with the output list and the initial position flags (old bjk; OpenDialog2 passes 0).</summary>
+        /// <summary>Opens a dialog for a client in the rectangle, with the output list and the initial position flags (OpenDialog2 passes 0).</summary>
         /// <summary>Paints the open dialogs with the paint flags.</summary>
         bool Paint(long nb, IGlobalContext GlobalContext);
         bool OpenDialogCore(IVisualisationDialogIEC pActiveDialog, ClientData2 pVisuClientData, bool pAlwaysVisibleFlag, VisuRectangle pDialogRectangle, DialogOutputInfoList pDialogOutputInfoList, long pInitialPositionFlags, IGlobalContext GlobalContext);

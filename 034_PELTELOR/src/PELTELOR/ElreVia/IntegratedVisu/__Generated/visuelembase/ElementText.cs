@@ -4,10 +4,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
     using PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler;
 
     /// <summary>
-    /// The client's invalid region (GlobalData.Canvas; old Bh, as Rri.3.cs's spd returns it where AlarmElement.3.cs's
-    /// GetBaseElement returns an ElementText): the rectangles that the elements invalidate until the cycle resets it, kept up
+    /// The client's invalid region (GlobalData.Canvas):
+    /// the rectangles that the elements invalidate until the cycle resets it, kept up
     /// to the capacity that the client manager hands to Initialize; Addinfinite, or a rectangle beyond the capacity, makes
-    /// the whole client invalid. It stood nowhere and is written from its callers, with the members that they call.
+    /// the whole client invalid.
     /// </summary>
     public partial class ElementText
     {
@@ -180,8 +180,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
         }
 
         /// <summary>
-        /// Whether the rectangle meets the invalid area, so that what lies in it must be sent again: tj for a rectangle (old tk:
-        /// the tooltip handlers test the tooltip's area with it before they write the text).
+        /// Whether the rectangle meets the invalid area, so that what lies in it must be sent again: tj for a rectangle
+        /// (the tooltip handlers test the tooltip's area with it before they write the text).
         /// </summary>
         public virtual bool tk(VisuRectangle rect, IGlobalContext GlobalContext)
         {

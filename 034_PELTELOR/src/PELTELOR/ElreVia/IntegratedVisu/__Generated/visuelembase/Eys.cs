@@ -1,7 +1,7 @@
 namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 {
     /// <summary>
-    /// What Hdw.hdx returns. It stood nowhere; its callers read no member of it.
+    /// What Hdw.hdx returns. Its callers read no member of it.
     /// </summary>
     public interface Eys
     {

@@ -8,11 +8,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
     public partial class GlobalData
     {
         /// <summary>
-        /// The client's drawing element (old ahg): the callers draw through it into the client's paint buffer and assign it
+        /// The client's drawing element: the callers draw through it into the client's paint buffer and assign it
         /// to a visuelembase.VisualElement.
         /// </summary>
         public VisualElement ChartMath;
-        /// <summary>The client's open dialogs (old dpi/eca): their tracker, the focus timestamp and the active one.</summary>
+        /// <summary>The client's open dialogs: their tracker, the focus timestamp and the active one.</summary>
         public ElementList2 DialogElements;
         /// <summary>
         /// The client's draw batch: marked dirty when the shown visualisation changes or the

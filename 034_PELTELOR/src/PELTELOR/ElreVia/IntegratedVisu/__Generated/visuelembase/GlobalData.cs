@@ -17,11 +17,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
         public __IecString ahk;
         /// <summary>The client kind (4 and 8 select other output paths; 1 is set when the client is created).</summary>
         public short ahn;
-        /// <summary>The client's protocol version (a UDINT), old aho; older clients use inclusive bottom-right corners.</summary>
+        /// <summary>The client's protocol version (a UDINT); older clients use inclusive bottom-right corners.</summary>
         public long ProtocolVersion;
         /// <summary>The visualisation that the client shows, old ahp.</summary>
         public IVisualisationIEC RootVisu;
-        /// <summary>The client's redraw flags, old dqq/edx.</summary>
+        /// <summary>The client's redraw flags.</summary>
         public RedrawState RedrawState;
         public short awf;
         public bool awg;
@@ -56,7 +56,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
         public long dkd;
         public bool dkr;
         public bool dwe;
-        /// <summary>The client's invalid region (old bx), reset each cycle.</summary>
+        /// <summary>The client's invalid region, reset each cycle.</summary>
         public ElementText Canvas;
         /// <summary>
         /// The client's history of shown views (a RingBuffer of view indices): NextMainVisu/LastMainVisu step it, a view
@@ -73,10 +73,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
         /// while positive, when it closes one); no line reads it beyond those, none declared it.
         /// </summary>
         public short RestorableCount;
-        /// <summary>The value of the holder's Dex.dey that the client last saw (old fil): the element handler flags the client once when it changes.</summary>
+        /// <summary>The value of the holder's Dex.dey that the client last saw: the element handler flags the client once when it changes.</summary>
         public bool fil;
         /// <summary>
-        /// A count that selects the element handler's drain-only path for the queued events while it is positive (old fiu); no
+        /// A count that selects the element handler's drain-only path for the queued events while it is positive; no
         /// line gives it a value, so it stays 0.
         /// </summary>
         public short fiu;

@@ -1,5 +1,5 @@
-// Written from its callers (the mnvisuelem elements): the gradient data of a fill, set through the keys
-// m_GradientData.m_Color_1 .. m_Color_Bright in that order; nothing in either tree declares it.
+// The gradient data of a fill (the mnvisuelem elements), set through the keys
+// m_GradientData.m_Color_1 .. m_Color_Bright in that order.
 namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 {
   public class Hm

@@ -1,7 +1,7 @@
 namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 {
     /// <summary>
-    /// The base of Hnj. It stood nowhere; its callers read no member of it.
+    /// The base of Hnj. Its callers read no member of it.
     /// </summary>
     public interface Hnk
     {

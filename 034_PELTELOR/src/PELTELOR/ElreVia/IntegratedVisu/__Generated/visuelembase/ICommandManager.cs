@@ -2,7 +2,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 {
     /// <summary>
     /// An interface of the element base library (CommandManager names it as a base; VisuContext.ParentContext and the converted program hold one).
-    /// It stood nowhere. The callers run ExecuteByTag through VisuContext.ParentContext (old eau, the dialog managers'
+    /// The callers run ExecuteByTag through VisuContext.ParentContext (the dialog managers'
     /// CommandExecutor.Executor), which the registry sets to its CommandManager, and the visu manager hands it to the host.
     /// </summary>
     public interface ICommandManager : PELTELOR.ElreVia.VisuGenerated.IInternCommandManagerBase

@@ -4,7 +4,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 
     /// <summary>
     /// The listener of a dialog entry (DialogVisualState.Target): the dialog manager tells it that the dialog came to the
-    /// front, with the client, and the dialog's name. It stood nowhere; its members are the two calls made on it.
+    /// front, with the client, and the dialog's name. Its members are the two calls made on it.
     /// </summary>
     public interface IEventForwarder
     {

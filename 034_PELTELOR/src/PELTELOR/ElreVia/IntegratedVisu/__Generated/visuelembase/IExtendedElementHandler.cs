@@ -5,7 +5,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
     /// <summary>
     /// The drawing calls that the meter and the analog clock make through a handler: the client's renderer
     /// (GlobalData.ChartMath) when painting, or MeterElement7, which only widens a bounding box, when measuring.
-    /// It stood nowhere; its members are the ones called through it, in MeterElement7's form.
+    /// Its members are the ones called through it, in MeterElement7's form.
     /// </summary>
     public interface IExtendedElementHandler
     {

@@ -1,9 +1,8 @@
 namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 {
     /// <summary>
-    /// An interface of the dialog host (FbDialogManager and the VisuAccess.cs interfaces name it as a base). It stood
-    /// nowhere; its one member is the one that __GlobalContext.3.cs (and the _3S __GlobalContext.3.2.cs on the same
-    /// line) calls through it, in FbDialogManager's form.
+    /// An interface of the dialog host (FbDialogManager and the VisuAccess.cs interfaces name it as a base). Its
+    /// one member is the one that __GlobalContext.3.cs calls through it, in FbDialogManager's form.
     /// </summary>
     public interface IFullDialogManager
     {

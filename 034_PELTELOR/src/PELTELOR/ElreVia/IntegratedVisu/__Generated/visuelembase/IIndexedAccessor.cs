@@ -4,7 +4,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 
     /// <summary>
     /// The row heights and column widths of a touch segment (ElementLayout2.Target): TouchHandlingElement sums them to find
-    /// the visible rows and columns. It stood nowhere; its members are the four calls made on it.
+    /// the visible rows and columns. Its members are the four calls made on it.
     /// </summary>
     public interface IIndexedAccessor
     {

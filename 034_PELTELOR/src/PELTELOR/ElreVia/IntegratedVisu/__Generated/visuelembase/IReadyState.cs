@@ -2,7 +2,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 {
     /// <summary>
     /// An interface of the dialog elements (DateTimeElement6 and ComboBoxInteger name it as a base; the converted program
-    /// holds one). It stood nowhere; no caller reads a member through it.
+    /// holds one). No caller reads a member through it.
     /// </summary>
     public interface IReadyState
     {

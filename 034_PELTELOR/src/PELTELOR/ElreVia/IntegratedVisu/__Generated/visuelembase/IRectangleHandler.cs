@@ -4,7 +4,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 
     /// <summary>
     /// The rectangle that an element's layout animation moves with it (SetRectangle/SetParent hand it in): VisualElement3
-    /// normalizes it and shifts it by the laid-out corner's offset. It stood nowhere; only these two calls are made on it.
+    /// normalizes it and shifts it by the laid-out corner's offset. Only these two calls are made on it.
     /// </summary>
     public interface IRectangleHandler
     {

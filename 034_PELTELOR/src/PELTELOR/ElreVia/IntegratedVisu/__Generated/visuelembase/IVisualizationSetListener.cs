@@ -2,7 +2,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 {
     /// <summary>
     /// An interface of the element base library (VisuElementContainer and the converted program hold one).
-    /// It stood nowhere; no caller reads a member through it.
+    /// No caller reads a member through it.
     /// </summary>
     public interface IVisualizationSetListener
     {

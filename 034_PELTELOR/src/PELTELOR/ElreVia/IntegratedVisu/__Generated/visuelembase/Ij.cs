@@ -1,4 +1,4 @@
-// Stands nowhere in either tree: the trace records `Plc` and `TraceSettingsSet` create and deep-copy it and read no member of it.
+// The trace records `Plc` and `TraceSettingsSet` create and deep-copy it and read no member of it.
 namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 	using PELTELOR.ElreVia.ConvertedIECCode;
 	public class Ij

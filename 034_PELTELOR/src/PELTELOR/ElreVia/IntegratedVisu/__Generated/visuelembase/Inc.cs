@@ -1,7 +1,7 @@
 namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 {
     /// <summary>
-    /// An interface of StatefulVisualElement. It stood nowhere; no caller reads a member through it.
+    /// An interface of StatefulVisualElement. No caller reads a member through it.
     /// </summary>
     public interface Inc
     {

@@ -5,7 +5,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
     /// <summary>
     /// The writer that the time parser hands GetLanguageText and WriteMayLabel (TimeInputParser's TryMatchLanguageText,
     /// TryMatchCurrent): it keeps the text that they render, and hvc gives it back for the parser to match against the
-    /// input. It stood nowhere and is written from those callers.
+    /// input.
     /// </summary>
     public class LanguageTextBuffer : IBufferWriter
     {

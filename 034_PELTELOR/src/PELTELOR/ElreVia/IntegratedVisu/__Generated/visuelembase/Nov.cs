@@ -1,4 +1,4 @@
-// Written from its one user: what Nug.nui returns; nothing calls nui or reads a member of it.
+// What Nug.nui returns; nothing calls nui or reads a member of it.
 namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 {
 	public interface Nov

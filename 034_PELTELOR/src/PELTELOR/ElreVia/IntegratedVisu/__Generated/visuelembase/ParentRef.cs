@@ -5,8 +5,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
     using PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler;
 
     /// <summary>
-    /// The dialog host's side that the dialogs and the event dispatch call (old Cpq; its members cpr, cpt, cpy, cpz):
-    /// in the form of the dialog manager that implements it (the _3S FbDialogManager; fty.cs its other version).
+    /// The dialog host's side that the dialogs and the event dispatch call (its members cpr, cpt, cpy, cpz):
+    /// in the form of the dialog manager that implements it (FbDialogManager).
     /// </summary>
     public interface ParentRef
     {

@@ -12,9 +12,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
     /// </summary>
     public partial class RenderTarget
     {
-        // The command numbers of these calls: no line of the generated code, of its other version (whose constructor
-        // numbers the buffer's codes 0..104 without naming them) or of the host interfaces tells which call writes which,
-        // so they are set here, once, above the renderer's (VisualElement.Command*).
+        // The command numbers of these calls, this build's own, set here once, above the renderer's (VisualElement.Command*).
         public const long CommandClipRect = 78;
         public const long CommandUnclipRect = 79;
         public const long CommandCreateBuffer = 80;
@@ -49,7 +47,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
         public const long CommandAmb = 107;
 
         /// <summary>
-        /// Opens a clip at the rectangle around what the caller paints next (old of: the draw contexts' AddClipRect, the
+        /// Opens a clip at the rectangle around what the caller paints next (the draw contexts' AddClipRect, the
         /// alarm table and frames around their partial repaint); ps closes it.
         /// </summary>
         public virtual bool of(VisuRectangle rect, IGlobalContext GlobalContext)
@@ -57,14 +55,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
             return WriteCall(CommandClipRect, GlobalContext, rect.TopLeft.X, rect.TopLeft.Y, rect.BottomRight.X, rect.BottomRight.Y);
         }
 
-        /// <summary>Closes the clip that of opened at the same rectangle (old ps: AddUnclipRect).</summary>
+        /// <summary>Closes the clip that of opened at the same rectangle (AddUnclipRect).</summary>
         public virtual bool ps(VisuRectangle rect, IGlobalContext GlobalContext)
         {
             return WriteCall(CommandUnclipRect, GlobalContext, rect.TopLeft.X, rect.TopLeft.Y, rect.BottomRight.X, rect.BottomRight.Y);
         }
 
         /// <summary>
-        /// Creates the off-screen buffer id of the size (old byc: the lists and tables create one per cell layout, with the id
+        /// Creates the off-screen buffer id of the size (the lists and tables create one per cell layout, with the id
         /// that the client's slot pool allocates, and release it with ReleaseBuffer before they free the id).
         /// </summary>
         public virtual bool byc(long id, long width, long height, long kind, IGlobalContext GlobalContext)
@@ -73,7 +71,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
         }
 
         /// <summary>
-        /// Releases the off-screen buffer id (old byf: the alarm table's loop over its four cells runs the lines of the scroll
+        /// Releases the off-screen buffer id (the alarm table's loop over its four cells runs the lines of the scroll
         /// list's, which call ReleaseBuffer, then the slot pool's release of the id).
         /// </summary>
         public virtual bool ReleaseBuffer(long id, IGlobalContext GlobalContext)
@@ -81,20 +79,20 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
             return WriteCall(CommandReleaseBuffer, GlobalContext, id);
         }
 
-        /// <summary>The off-screen buffer id, after the cell's content is painted into it (old byg).</summary>
+        /// <summary>The off-screen buffer id, after the cell's content is painted into it.</summary>
         public virtual bool byg(long id, IGlobalContext GlobalContext)
         {
             return WriteCall(CommandBufferByg, GlobalContext, id);
         }
 
-        /// <summary>The off-screen buffer id, before the cell's content is drawn from it (old byh).</summary>
+        /// <summary>The off-screen buffer id, before the cell's content is drawn from it.</summary>
         public virtual bool byh(long id, IGlobalContext GlobalContext)
         {
             return WriteCall(CommandBufferByh, GlobalContext, id);
         }
 
         /// <summary>
-        /// Draws the off-screen buffer id of the list's cell index at the point (old byi: the handle of the list, the cell,
+        /// Draws the off-screen buffer id of the list's cell index at the point (the handle of the list, the cell,
         /// the buffer, its two flags, the point).
         /// </summary>
         public virtual bool byi(long handle, long index, long id, bool flagA, bool flagB, long x, long y, IGlobalContext GlobalContext)
@@ -102,44 +100,44 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
             return WriteCall(CommandDrawBuffer, GlobalContext, handle, index, id, flagA, flagB, (short)x, (short)y);
         }
 
-        /// <summary>One remembered element id, from the bottom of the client's stacks upward (old cmz).</summary>
+        /// <summary>One remembered element id, from the bottom of the client's stacks upward.</summary>
         public virtual bool cmz(long id, IGlobalContext GlobalContext)
         {
             return WriteCall(CommandElementIdCmz, GlobalContext, id);
         }
 
-        /// <summary>One remembered element id, from the top of the client's stacks downward (old coa).</summary>
+        /// <summary>One remembered element id, from the top of the client's stacks downward.</summary>
         public virtual bool coa(long id, IGlobalContext GlobalContext)
         {
             return WriteCall(CommandElementIdCoa, GlobalContext, id);
         }
 
-        /// <summary>count ids of the array from start, the range form of cmz (old cvn: ShortPairQueue's left slots).</summary>
+        /// <summary>count ids of the array from start, the range form of cmz (ShortPairQueue's left slots).</summary>
         public virtual bool cvn(short start, short count, short[] ids, IGlobalContext GlobalContext)
         {
             return WriteIds(CommandElementIdsCvn, start, count, ids, GlobalContext);
         }
 
-        /// <summary>count ids of the array from start, the range form of coa (old cvd: ShortPairQueue's right slots).</summary>
+        /// <summary>count ids of the array from start, the range form of coa (ShortPairQueue's right slots).</summary>
         public virtual bool cvd(short start, short count, short[] ids, IGlobalContext GlobalContext)
         {
             return WriteIds(CommandElementIdsCvd, start, count, ids, GlobalContext);
         }
 
-        /// <summary>The tooltip text at the point, with its flags (old nn: the tooltip handlers, when the text is shown or moved).</summary>
+        /// <summary>The tooltip text at the point, with its flags (the tooltip handlers, when the text is shown or moved).</summary>
         public virtual bool nn(cmpvisuhandler.VisuPoint position, char[] text, long flags, IGlobalContext GlobalContext)
         {
             return WriteCall(CommandTooltip, GlobalContext, position.X, position.Y, flags, text);
         }
 
-        /// <summary>The result code of the edit box input that the host handed in (old nr: success and error alike).</summary>
+        /// <summary>The result code of the edit box input that the host handed in (success and error alike).</summary>
         public virtual bool nr(short result, IGlobalContext GlobalContext)
         {
             return WriteCall(CommandEditResult, GlobalContext, result);
         }
 
         /// <summary>
-        /// The cursor that the client shows (old nt: the element handler sends it when it differs from the one sent last,
+        /// The cursor that the client shows (the element handler sends it when it differs from the one sent last,
         /// the lists send the last one again on a move). The value stays as the caller set it.
         /// </summary>
         public virtual bool nt(IntWrapper cursor, IGlobalContext GlobalContext)
@@ -148,7 +146,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
         }
 
         /// <summary>
-        /// The regions that the cycle repaints (old pi: the client's Canvas before the elements paint): whether the whole
+        /// The regions that the cycle repaints (the client's Canvas before the elements paint): whether the whole
         /// client is invalid, the count, and each rectangle.
         /// </summary>
         public virtual bool pi(ElementText canvas, IGlobalContext GlobalContext)
@@ -170,44 +168,44 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
             return WriteLengthField(GlobalContext);
         }
 
-        /// <summary>Old bhy: the input dispatcher writes it between its two colour palette calls.</summary>
+        /// <summary>The input dispatcher writes it between its two colour palette calls.</summary>
         public virtual bool bhy(IGlobalContext GlobalContext)
         {
             return WriteCall(CommandBhy, GlobalContext);
         }
 
-        /// <summary>The events that the client is to send (old bhz: the bits BaseFlag1..8 that the element handler sets).</summary>
+        /// <summary>The events that the client is to send (the bits BaseFlag1..8 that the element handler sets).</summary>
         public virtual bool bhz(long eventMask, IGlobalContext GlobalContext)
         {
             return WriteCall(CommandEventMask, GlobalContext, eventMask);
         }
 
-        /// <summary>One client setting, its number (BaseMode1..4) and value (old cfr: gains scaled by 100, flags as 0/1).</summary>
+        /// <summary>One client setting, its number (BaseMode1..4) and value (gains scaled by 100, flags as 0/1).</summary>
         public virtual bool cfr(short setting, long value, IGlobalContext GlobalContext)
         {
             return WriteCall(CommandSetting, GlobalContext, setting, value);
         }
 
-        /// <summary>Old dif: written after the settings, but for clients of kind 4.</summary>
+        /// <summary>Written after the settings, but for clients of kind 4.</summary>
         public virtual bool dif(IGlobalContext GlobalContext)
         {
             return WriteCall(CommandDif, GlobalContext);
         }
 
-        /// <summary>Old cdr: the one result of a cycle that ends before the elements run.</summary>
+        /// <summary>The one result of a cycle that ends before the elements run.</summary>
         public virtual bool cdr(IGlobalContext GlobalContext)
         {
             return WriteCall(CommandCdr, GlobalContext);
         }
 
-        /// <summary>Old cmr: three points in client coordinates (Idz, the scroll value provider's positions).</summary>
+        /// <summary>Three points in client coordinates (Idz, the scroll value provider's positions).</summary>
         public virtual bool cmr(long x1, long y1, long x2, long y2, long x3, long y3, IGlobalContext GlobalContext)
         {
             return WriteCall(CommandCmr, GlobalContext, (short)x1, (short)y1, (short)x2, (short)y2, (short)x3, (short)y3);
         }
 
         /// <summary>
-        /// Copies an area (old cvi: its source point, target point, the enabled and visible flags, the layer's index and the
+        /// Copies an area (its source point, target point, the enabled and visible flags, the layer's index and the
         /// clip's point and size; the element base's own area passes no clip, -1 wide and high).
         /// </summary>
         public virtual bool cvi(long sourceX, long sourceY, long targetX, long targetY, bool enabled, bool visible, long index, long clipX, long clipY, long clipWidth, long clipHeight, IGlobalContext GlobalContext)

@@ -3,8 +3,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
     using PELTELOR.ElreVia.ConvertedIECCode;
 
     /// <summary>
-    /// The record that a meter's formatted table text is drawn with (MeterElement7.DrawFormattedTable; the other
-    /// version arc.cs calls it visuelembase.No). It stood nowhere; its callers read none of its members but take
+    /// The record that a meter's formatted table text is drawn with (MeterElement7.DrawFormattedTable).
+    /// Its callers read none of its members but take
     /// their own copy of it, as every record parameter is taken.
     /// </summary>
     public class TextRecord

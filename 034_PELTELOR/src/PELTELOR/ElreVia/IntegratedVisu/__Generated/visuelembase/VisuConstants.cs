@@ -262,7 +262,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
         public short CornerBottomLeft;
 
         /// <summary>
-        /// The point count of a triangle (old holder Izd.izc, standing nowhere): the eight arrow
+        /// The point count of a triangle: the eight arrow
         /// triangles of visuelembase-VisualElements.cs set their polygon's count to it after making
         /// their three vertices.
         /// </summary>
@@ -275,7 +275,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
         public long InputSource;
         
         /// <summary>
-        /// Another event source, tested beside MouseMove for a refresh (old E.deu); this build's own value, as InputSource's.
+        /// Another event source, tested beside MouseMove for a refresh; this build's own value, as InputSource's.
         /// </summary>
         public long deu;
         
@@ -286,7 +286,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
         public long che;
         
         /// <summary>
-        /// The text alignment flags that the host's painter reads (old E.baz..bbe): left, horizontal centre, right,
+        /// The text alignment flags that the host's painter reads: left, horizontal centre, right,
         /// top, vertical centre, bottom. The elements map their alignment 1/2 to bba/bbb and 4/8 to bbd/bbe, and
         /// other callers hand the configured alignment to the same flags unchanged, so they are the values of
         /// VISUENUMHORIZONTALALIGNMENT/VISUENUMVERTICALALIGNMENT (__EnumValueLookup): left and top are 0.
@@ -335,20 +335,20 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
         public long clv;
         
         /// <summary>
-        /// The opaque flag of an element's surface (old E.cea, VisualElement.GetSurfaceFlags); this build's own value.
+        /// The opaque flag of an element's surface (VisualElement.GetSurfaceFlags); this build's own value.
         /// </summary>
         public long cea;
         
         /// <summary>
-        /// The edit box's dialog states that send only the first or only the second notification (old E.biz/bja;
-        /// ShortOne2 sends both, -1 none); this build's own values.
+        /// The edit box's dialog states that send only the first or only the second notification
+        /// (ShortOne2 sends both, -1 none); this build's own values.
         /// </summary>
         public short biz;
         
         public short bja;
         
         /// <summary>
-        /// The low-word bits of a touch event's Sequence (old E.bmq: every touch contact; bmr: the active contact), under
+        /// The low-word bits of a touch event's Sequence (bmq: every touch contact; bmr: the active contact), under
         /// the contact id in the high word; this build's own values, above the modifier bits 1..8 that callers test.
         /// </summary>
         public long bmq;
@@ -356,7 +356,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
         public long bmr;
         
         /// <summary>
-        /// The native control's messages to the client (old E.btl: reset, btm: redraw or removal, btn: text changed,
+        /// The native control's messages to the client (btl: reset, btm: redraw or removal, btn: text changed,
         /// handed to IVariableBinder.WriteValuePair) and bto, the id under which the painter hands out its binder
         /// (GetObjectValue); this build's own values.
         /// </summary>

@@ -3,8 +3,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 
     /// <summary>
     /// The settings that VisuController reads once at its first run into the visualization's state, and the two
-    /// flags that the element handler and the visu manager test. No file declares them; each is typed by the value
-    /// that its one writer stores (the _3S VisuContext, an older generation, has none of them).
+    /// flags that the element handler and the visu manager test. Each is typed by the value
+    /// that its one writer stores.
     /// </summary>
     public partial class VisuContext {
 

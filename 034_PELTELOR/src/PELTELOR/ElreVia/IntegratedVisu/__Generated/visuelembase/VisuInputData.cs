@@ -32,10 +32,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 		/// </summary>
 		public System.Boolean cxn;
 		public System.Boolean cxp;
-		/// <summary>An element that the element handler clears at the start of each painting cycle (old cro; no line reads it or gives its type or name).</summary>
+		/// <summary>An element that the element handler clears at the start of each painting cycle (nothing reads it).</summary>
 		public PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC cro;
 		/// <summary>
-		/// The client's last input event (old dfl; GlobalData.exf is the same): the element handler hands each event that it
+		/// The client's last input event (GlobalData.exf is the same): the element handler hands each event that it
 		/// has sent to the visualisation to its exp, which is ElementSnapshot.Capture (Image.Runtime.visu.cs: it keeps the
 		/// pointer and key events and drops the others; nothing else created an ElementSnapshot).
 		/// </summary>

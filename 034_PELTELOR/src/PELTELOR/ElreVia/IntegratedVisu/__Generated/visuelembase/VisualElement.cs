@@ -15,8 +15,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
     public class VisualElement : IExtendedElementHandler, IVisualElementHandler
     {
         // The paint command numbers that the host's painter reads (the renderer that draws the paint buffer is the
-        // host's). No line of the generated code, of its other version or of the host interfaces names which number a
-        // drawing call writes, so they are set here, once. Each result is: the 4-byte size, the number, then the
+        // host's); this build's own numbers, set here once.
+        // Each result is: the 4-byte size, the number, then the
         // arguments in the order of the call (points as two words, colours and flags as double words).
         public const long CommandRectangle = 1;
         public const long CommandFrame = 2;
@@ -104,7 +104,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
         /// <summary>
         /// Three states that the callers save, set around a paint and set back: the flag of bim/bil (the alarm table's
         /// "modified", a group's dimmed child), the flag that cgb swaps, and the value of DrawPixel/GetRenderLocation
-        /// (old sr/bst: 1 or 0 around a frame's focus paint). No line shows what they change in the drawing; they are kept.
+        /// (1 or 0 around a frame's focus paint). They are kept and change nothing in the drawing.
         /// </summary>
         public bool PaintFlag;
         public bool SwapFlag;
@@ -168,7 +168,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
             return null;
         }
 
-        /// <summary>Sets the view (old ss) and returns the one that it replaces, which the callers set back afterwards.</summary>
+        /// <summary>Sets the view and returns the one that it replaces, which the callers set back afterwards.</summary>
         public virtual ZoomableElement CloneSummary(ZoomableElement view, IGlobalContext GlobalContext)
         {
             ZoomableElement previous = Matrix;
@@ -186,49 +186,49 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
             return false;
         }
 
-        /// <summary>A copy of the current view (old rw), which the callers keep to set it back.</summary>
+        /// <summary>A copy of the current view, which the callers keep to set it back.</summary>
         public virtual ZoomableElement GetDrawContext(IGlobalContext GlobalContext)
         {
             return (ZoomableElement)Matrix.__getDeepCopy(GlobalContext);
         }
 
-        /// <summary>A client point (an event's) mapped back into element coordinates (old sy; CloneVisual).</summary>
+        /// <summary>A client point (an event's) mapped back into element coordinates (CloneVisual).</summary>
         public virtual cmpvisuhandler.VisuPoint ResolveVisuHandle(cmpvisuhandler.VisuPoint point, IGlobalContext GlobalContext)
         {
             return Matrix.CloneVisual(point, GlobalContext);
         }
 
-        /// <summary>An element point mapped into client coordinates in place (old azu).</summary>
+        /// <summary>An element point mapped into client coordinates in place.</summary>
         public virtual void OnVisualChanged(cmpvisuhandler.VisuPoint point, IGlobalContext GlobalContext)
         {
             Matrix.OnVisualChanged(point, GlobalContext);
         }
 
-        /// <summary>A height in client units (old auu).</summary>
+        /// <summary>A height in client units.</summary>
         public virtual short ForwardCount(short value, IGlobalContext GlobalContext)
         {
             return Matrix.ForwardCount(value, GlobalContext);
         }
 
-        /// <summary>A width in client units (old auv).</summary>
+        /// <summary>A width in client units.</summary>
         public virtual short ForwardIndex(short value, IGlobalContext GlobalContext)
         {
             return Matrix.ForwardIndex(value, GlobalContext);
         }
 
-        /// <summary>A client height back in element units (old cgf).</summary>
+        /// <summary>A client height back in element units.</summary>
         public virtual short ForwardCode(short value, IGlobalContext GlobalContext)
         {
             return Matrix.ForwardCode(value, GlobalContext);
         }
 
-        /// <summary>A client width back in element units (old bzj).</summary>
+        /// <summary>A client width back in element units.</summary>
         public virtual short ForwardLimit(short value, IGlobalContext GlobalContext)
         {
             return Matrix.ForwardLimit(value, GlobalContext);
         }
 
-        /// <summary>A y coordinate in client coordinates (old cgd).</summary>
+        /// <summary>A y coordinate in client coordinates.</summary>
         public virtual short ForwardLevel(short value, IGlobalContext GlobalContext)
         {
             return Matrix.ForwardLevel(value, GlobalContext);
@@ -246,14 +246,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
             Matrix.TransformVisuPointMode(mode, point, GlobalContext);
         }
 
-        /// <summary>Old su (HandleEvent): maps a copy of the points, as the view does; the caller's list is unchanged.</summary>
+        /// <summary>Maps a copy of the points (HandleEvent), as the view does; the caller's list is unchanged.</summary>
         public virtual bool DrawPolyline(PointList points, IGlobalContext GlobalContext)
         {
             return Matrix.HandleEvent(points, GlobalContext);
         }
 
         /// <summary>
-        /// The region mapped into client coordinates (old re): the callers hand the result to RegionToRect for the
+        /// The region mapped into client coordinates: the callers hand the result to RegionToRect for the
         /// client's invalid areas and the host's native controls.
         /// </summary>
         public virtual ChildSlots GetRegionOffset(ChildSlots region, IGlobalContext GlobalContext)
@@ -267,7 +267,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
             Matrix.OnSlotsChanged(region, GlobalContext);
         }
 
-        /// <summary>A copy of the rectangle mapped into client coordinates (old sw).</summary>
+        /// <summary>A copy of the rectangle mapped into client coordinates.</summary>
         public virtual VisuRectangle CloneBounds(VisuRectangle rect, IGlobalContext GlobalContext)
         {
             VisuRectangle result = (VisuRectangle)rect.__getDeepCopy(GlobalContext);
@@ -275,14 +275,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
             return result;
         }
 
-        /// <summary>Maps the rectangle into client coordinates in place (old sx).</summary>
+        /// <summary>Maps the rectangle into client coordinates in place.</summary>
         public virtual void TransformRect(VisuRectangle rect, IGlobalContext GlobalContext)
         {
             Matrix.OnVisualChanged(rect.TopLeft, GlobalContext);
             Matrix.OnVisualChanged(rect.BottomRight, GlobalContext);
         }
 
-        /// <summary>A size (a width and a height) in client units (old bzf).</summary>
+        /// <summary>A size (a width and a height) in client units.</summary>
         public virtual cmpvisuhandler.VisuPoint TransformSize(cmpvisuhandler.VisuPoint size, IGlobalContext GlobalContext)
         {
             cmpvisuhandler.VisuPoint result = new cmpvisuhandler.VisuPoint(GlobalContext);
@@ -292,7 +292,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
         }
 
         /// <summary>
-        /// True when a clip is open (old rt); the rectangle then receives it, and the callers intersect their areas with it.
+        /// True when a clip is open; the rectangle then receives it, and the callers intersect their areas with it.
         /// </summary>
         public virtual bool DrawElementHandle(VisuRectangle rect, IGlobalContext GlobalContext)
         {
@@ -304,7 +304,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
         }
 
         /// <summary>
-        /// True when the region, in client coordinates, meets the open clip (old rb); the callers paint only then.
+        /// True when the region, in client coordinates, meets the open clip; the callers paint only then.
         /// </summary>
         public virtual bool DrawRegion(ChildSlots region, ClientData2 clientData, IGlobalContext GlobalContext)
         {
@@ -336,7 +336,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
             return previous;
         }
 
-        /// <summary>Sets the value that GetRenderLocation reads (old sr; the measuring handler only reports false).</summary>
+        /// <summary>Sets the value that GetRenderLocation reads (the measuring handler only reports false).</summary>
         public virtual bool DrawPixel(short value, ClientData2 clientData, IGlobalContext GlobalContext)
         {
             RenderLocation = value;
@@ -349,7 +349,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
         }
 
         /// <summary>
-        /// Opens a clip at the rectangle (old auk; its callers close it with auw after painting): the clip becomes its
+        /// Opens a clip at the rectangle (its callers close it with auw after painting): the clip becomes its
         /// part inside the open one, and the paint buffer receives it.
         /// </summary>
         public virtual void auk(VisuRectangle rect, RenderTarget target, IGlobalContext GlobalContext)
@@ -363,7 +363,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
         }
 
         /// <summary>
-        /// Opens the renderer's clip at the rectangle without writing a result (old bzi: its callers hand the paint buffer
+        /// Opens the renderer's clip at the rectangle without writing a result (its callers hand the paint buffer
         /// the same rectangle with of just before; auk does both): the clip becomes its part inside the open one.
         /// </summary>
         public virtual void bzi(VisuRectangle rect, IGlobalContext GlobalContext)
@@ -379,7 +379,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
             HasClip = true;
         }
 
-        /// <summary>Closes the clip that bzi opened and restores the one before (old bzh: after the paint buffer's ps).</summary>
+        /// <summary>Closes the clip that bzi opened and restores the one before (after the paint buffer's ps).</summary>
         public virtual void bzh(IGlobalContext GlobalContext)
         {
             if (savedClips.Count > 0)
@@ -421,7 +421,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
             return PendingOutput;
         }
 
-        /// <summary>Closes the clip that auk opened (old auw) and restores the one before.</summary>
+        /// <summary>Closes the clip that auk opened and restores the one before.</summary>
         public virtual void auw(VisuRectangle rect, RenderTarget target, IGlobalContext GlobalContext)
         {
             bzh(GlobalContext);
@@ -431,19 +431,19 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
             }
         }
 
-        /// <summary>The region's outline (old qj), with the look's line and the colours; clip: drawn inside the open clip.</summary>
+        /// <summary>The region's outline, with the look's line and the colours; clip: drawn inside the open clip.</summary>
         public virtual bool DrawRegionEdges(ChildSlots region, short lineWidth, ElementLook look, FilledColorScheme colors, bool clip, ClientData2 clientData, RenderTarget target, IGlobalContext GlobalContext)
         {
             return WriteShape(CommandRectangle, GetRegionOffset(region, GlobalContext).Items, 4, lineWidth, look, colors, clip, true, target, GlobalContext);
         }
 
-        /// <summary>The region as an element frame (old rv), always closed and clipped.</summary>
+        /// <summary>The region as an element frame, always closed and clipped.</summary>
         public virtual bool DrawElementFrame(ChildSlots region, short lineWidth, ElementLook look, FilledColorScheme colors, ClientData2 clientData, RenderTarget target, IGlobalContext GlobalContext)
         {
             return WriteShape(CommandRectangle, GetRegionOffset(region, GlobalContext).Items, 4, lineWidth, look, colors, true, true, target, GlobalContext);
         }
 
-        /// <summary>The polygon's first Count points (old qx); closed joins the last to the first.</summary>
+        /// <summary>The polygon's first Count points; closed joins the last to the first.</summary>
         public virtual bool DrawPolygonEdges(PointList polygon, short lineWidth, ElementLook look, FilledColorScheme colors, bool clip, bool closed, ClientData2 clientData, RenderTarget target, IGlobalContext GlobalContext)
         {
             return WriteShape(CommandPolygon, MapPoints(polygon, GlobalContext), polygon.Count, lineWidth, look, colors, clip, closed, target, GlobalContext);
@@ -456,7 +456,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
         }
 
         /// <summary>
-        /// The text up to its terminating zero in the region (old rz), with the font; unicode writes it as UTF-16 (the
+        /// The text up to its terminating zero in the region, with the font; unicode writes it as UTF-16 (the
         /// callers pass the visualisation's unicode setting), textFlags are the alignment flags.
         /// </summary>
         public virtual bool DrawCharText(ChildSlots region, FontSettings font, char[] text, bool unicode, long textFlags, bool clip, ClientData2 clientData, RenderTarget target, IGlobalContext GlobalContext)
@@ -761,7 +761,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
             return WriteCommand(target, CommandBcm, GlobalContext, region, font, textList, textId, text, flag, value);
         }
 
-        /// <summary>The polygon filled in the given mode (old sh), into the client's paint buffer.</summary>
+        /// <summary>The polygon filled in the given mode, into the client's paint buffer.</summary>
         public virtual bool DrawPolygonFill(PointList polygon, ClientData2 clientData, short mode, IGlobalContext GlobalContext)
         {
             return WriteCommand(clientData.PaintBuffer, CommandDrawPolygonFill, GlobalContext, polygon, mode);

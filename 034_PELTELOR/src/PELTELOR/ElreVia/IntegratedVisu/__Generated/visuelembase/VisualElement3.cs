@@ -328,7 +328,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 			// The element shown before the change is kept so listeners receive it as the primary
 			// element in the notification below.
 			previousElement = state.Element;
-			// Without the FocusChanged bit (old Cv.cwi) the parent element is cleared.
+			// Without the FocusChanged bit the parent element is cleared.
 			if ((pageFlags & globals.Visuelembase.Constants.FocusChanged) == 0 )
 			{
 				state.ParentElement = null;

@@ -27,7 +27,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 		public char[] StackBuffer;
 		public short CurrentIndex;
 		/// <summary>
-		/// The element data slot counts (old bw, cpp, cpo, zu, as the _3S InitElementCounts sets them): Counter all
+		/// The element data slot counts (as the _3S InitElementCounts sets them): Counter all
 		/// slots (the bound of IsUpdateRequired, the client's Info.Items), Phase the slots before the extra ones (the
 		/// combo box's popup slot, Info.crq), Mode the extra slots, Flags the first dialog slot (GetUpdateRects' start).
 		/// </summary>

@@ -5,8 +5,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
         public partial class __Visuelembase
         {
             /// <summary>
-            /// The visu manager's register and unregister results (the callers' holder Cu, which the _3S
-            /// constructor creates as ElementBaseCuHandler; no file declares it).
+            /// The visu manager's register and unregister results (the callers' holder Cu).
             /// </summary>
             public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementBaseCuHandler Cu = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementBaseCuHandler();
 

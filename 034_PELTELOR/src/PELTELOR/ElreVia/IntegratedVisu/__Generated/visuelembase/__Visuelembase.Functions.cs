@@ -10,7 +10,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 	/// <summary>
 	/// The element base library's own vector functions over its Vector2D (the same
 	/// identifiers that the elements library's copies bear in __GlobalContext.Visuelems.Vectors.cs, over that
-	/// library's Vector2D); written from their callers, the polyline's corner geometry (PolylineBase in
+	/// library's Vector2D); their callers are the polyline's corner geometry (PolylineBase in
 	/// VisualElements.2.cs), which runs the thick line's lines; the polygon loader of the shape copiers; and a
 	/// rectangle's size.
 	/// </summary>

@@ -1,4 +1,4 @@
-// Written from its one user: the object that Dny.__Init creates into dnx; no caller reads a member of it.
+// The object that Dny.__Init creates into dnx; no caller reads a member of it.
 namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 {
 	public class dnu

@@ -435,7 +435,7 @@ public interface IDrawingSession : PELTELOR.ElreVia.IntegratedVisu.__Generated.v
 	bool
 	DrawById(long id, PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle element, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.RenderTarget commandBuffer, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
 	/// <summary>
-	/// The format parameter is an ElementList3 (old Fn) and the value a ValueElement2. Both sit between the text
+	/// The format parameter is an ElementList3 and the value a ValueElement2. Both sit between the text
 	/// and the RenderTarget.
 	/// </summary>
 	bool

@@ -1,4 +1,4 @@
-// Stands nowhere in either tree: the meter holder `Arh` creates and deep-copies it and reads no member of it.
+// The meter holder `Arh` creates and deep-copies it and reads no member of it.
 namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter {
 	using PELTELOR.ElreVia.ConvertedIECCode;
 	public class Apm

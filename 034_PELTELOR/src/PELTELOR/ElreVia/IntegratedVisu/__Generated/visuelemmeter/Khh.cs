@@ -1,4 +1,4 @@
-// Stands nowhere in either tree: `MeterElementData` creates and deep-copies it and reads no member of it.
+// `MeterElementData` creates and deep-copies it and reads no member of it.
 namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter {
 	using PELTELOR.ElreVia.ConvertedIECCode;
 	public class Khh

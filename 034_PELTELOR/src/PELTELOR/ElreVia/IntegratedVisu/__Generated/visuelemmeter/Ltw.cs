@@ -1,7 +1,7 @@
 namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter {
 
     /// <summary>
-    /// Written from its callers (it stood nowhere): Ltu's nested ltv, whose name lto the meter
+    /// Ltu's nested ltv, whose name lto the meter
     /// compares with MeterDefaults and whose ltx Luu sets by key.
     /// </summary>
     public class Ltw {

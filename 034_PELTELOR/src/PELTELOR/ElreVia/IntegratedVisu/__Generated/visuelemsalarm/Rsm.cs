@@ -1,4 +1,4 @@
-// Stands nowhere in either tree: VisuElemsAlarmClientData creates and deep-copies it and reads no member of it.
+// VisuElemsAlarmClientData creates and deep-copies it and reads no member of it.
 namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm {
 	using PELTELOR.ElreVia.ConvertedIECCode;
 	public class Rsm

@@ -2,8 +2,8 @@ using PELTELOR.ElreVia.ConvertedIECCode;
 namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 {
 	/// <summary>
-	/// The analog clock's client state (AnalogClock.clientState, shared by reference between copies). It
-	/// stood nowhere; its fields are those that AnalogClock writes: Ticks, the first run's tick count
+	/// The analog clock's client state (AnalogClock.clientState, shared by reference between copies). Its
+	/// fields are those that AnalogClock writes: Ticks, the first run's tick count
 	/// (a DWORD), and IsActive.
 	/// </summary>
 	public class DateTimeValueState

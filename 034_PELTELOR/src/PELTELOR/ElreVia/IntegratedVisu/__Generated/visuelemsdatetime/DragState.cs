@@ -3,7 +3,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 {
 	/// <summary>
 	/// The drag state of one of the range selector's handles (the window and its two date pointers, the
-	/// selector state's yef/yel/yem). It stood nowhere; its fields are those that DateRangeSelector reads,
+	/// selector state's yef/yel/yem). Its fields are those that DateRangeSelector reads,
 	/// under the names it reads them (the four names that follow yef and the type's own name): yeh is set
 	/// once the handle moved, yei while it is grabbed, yej is the last and yek the first x of the drag.
 	/// </summary>

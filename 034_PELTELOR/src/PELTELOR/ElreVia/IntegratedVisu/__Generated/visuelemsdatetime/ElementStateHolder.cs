@@ -2,7 +2,7 @@ using PELTELOR.ElreVia.ConvertedIECCode;
 namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 {
 	/// <summary>
-	/// The analog clock's time source (AnalogClock.timeSource). It stood nowhere; its fields are those that
+	/// The analog clock's time source (AnalogClock.timeSource). Its fields are those that
 	/// AnalogClock reads, under the names it reads them: IsVisible (key 2359708574) selects the variable as
 	/// the source, Reference is the variable's online value, created by CreateAnimationInstances when its
 	/// key is given and null until then.

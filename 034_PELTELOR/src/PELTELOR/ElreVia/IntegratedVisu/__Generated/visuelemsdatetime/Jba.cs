@@ -1,4 +1,4 @@
-// Stands nowhere in either tree: the date/time record `Skx` creates and deep-copies it and reads no member of it.
+// The date/time record `Skx` creates and deep-copies it and reads no member of it.
 namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
 	using PELTELOR.ElreVia.ConvertedIECCode;
 	public class Jba

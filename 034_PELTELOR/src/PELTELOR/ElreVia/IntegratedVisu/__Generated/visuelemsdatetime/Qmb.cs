@@ -1,4 +1,4 @@
-// Stands nowhere in either tree: `Qqt` creates and deep-copies it and reads no member of it.
+// `Qqt` creates and deep-copies it and reads no member of it.
 namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
 	using PELTELOR.ElreVia.ConvertedIECCode;
 	public class Qmb

@@ -4,7 +4,7 @@ using PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase;
 namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 {
 	/// <summary>
-	/// The range selector's state (DateRangeSelector.state, DateTimeChangeTracker.Current). It stood nowhere; its
+	/// The range selector's state (DateRangeSelector.state, DateTimeChangeTracker.Current). Its
 	/// members are those that the two classes read and write, under their names and in their types: the press point
 	/// kca, the character widths stp, the measuring flags stq (measured) and str (requested), the date and time
 	/// formats tnd/tne, the pressed and dragged parts of this cycle (ydu) and of the last paint (yeq), the lower
@@ -62,8 +62,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 	}
 
 	/// <summary>
-	/// The parts of the range selector that a press or drag holds (the name that DateRangeSelector's casts give it;
-	/// it stood nowhere): the pressed flags ydw..yee that the paint tests, the drag states of the window (yef) and of
+	/// The parts of the range selector that a press or drag holds (the type that DateRangeSelector's casts name):
+	/// the pressed flags ydw..yee that the paint tests, the drag states of the window (yef) and of
 	/// its two date pointers (yel, yem), and the regions of the window (yen) and of the two date labels (yeo, yep).
 	/// </summary>
 	public class SelectionSnapshot

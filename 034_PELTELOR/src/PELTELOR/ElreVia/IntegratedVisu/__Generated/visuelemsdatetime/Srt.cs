@@ -1,4 +1,4 @@
-// Stands nowhere in either tree: `DateTimeElements` creates and deep-copies it and reads no member of it.
+// `DateTimeElements` creates and deep-copies it and reads no member of it.
 namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
 	using PELTELOR.ElreVia.ConvertedIECCode;
 	public class Srt

@@ -2,8 +2,8 @@ using PELTELOR.ElreVia.ConvertedIECCode;
 using PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase;
 namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 {
-	// The time selector's records (TimeSelectorElement, moved in from _3S, names them; no file of either tree
-	// declares them). Their members are those that TimeSelectorElement reads and writes, under the names and in
+	// The time selector's records, which TimeSelectorElement names.
+	// Their members are those that TimeSelectorElement reads and writes, under the names and in
 	// the types it uses; ovl is the state of this cycle and ovu that of the last paint, compared field by field.
 
 	/// <summary>A selected value (yqc, written to the bound variable) and its "none" flag (ovq).</summary>

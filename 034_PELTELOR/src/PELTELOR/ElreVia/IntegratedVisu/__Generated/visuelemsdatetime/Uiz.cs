@@ -1,4 +1,4 @@
-// Stands nowhere in either tree: `VisuElementDateTime` creates and deep-copies it and reads no member of it.
+// `VisuElementDateTime` creates and deep-copies it and reads no member of it.
 namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
 	using PELTELOR.ElreVia.ConvertedIECCode;
 	public class Uiz

@@ -2,7 +2,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetimeinterface
 {
     /// <summary>
     /// The date/time source reference of the trace record TraceDateTimeTexts, which keeps and copies it.
-    /// It stood nowhere; its callers read no member of it and assign it nothing but null.
+    /// Its callers read no member of it and assign it nothing but null.
     /// </summary>
     public interface Arj
     {

@@ -5,7 +5,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsspecialcontrols
 	/// The waiting cube's face colours (ARGB), which WaitingCube.PaintContent reads from a fresh
 	/// instance each paint: the top faces, the left and right side faces, and the highlight that
 	/// runs round the top (HighlightColor) and the sides (LeftHighlightColor, RightHighlightColor)
-	/// in its four phases. No line of this tree or of _3S gives their values: these are this
+	/// in its four phases. Their values are this
 	/// build's own, a grey cube whose faces are shaded by side and a blue highlight.
 	/// </summary>
 	public class LayoutConstants

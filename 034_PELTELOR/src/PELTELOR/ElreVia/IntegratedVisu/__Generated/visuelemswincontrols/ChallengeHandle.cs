@@ -1,4 +1,4 @@
-// Stands nowhere in either tree: `SyncChallengeBuf` creates and deep-copies it and reads no member of it.
+// `SyncChallengeBuf` creates and deep-copies it and reads no member of it.
 namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 	using PELTELOR.ElreVia.ConvertedIECCode;
 	public class ChallengeHandle

@@ -3,8 +3,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
     using PELTELOR.ElreVia.ConvertedIECCode;
 
     /// <summary>
-    /// The slider's scale settings (the type of SliderElement.RangeSettingsValue; the _3S slider names
-    /// it Lfm): whether the scale is drawn (pte), the value range and the major and minor step (the
+    /// The slider's scale settings (the type of SliderElement.RangeSettingsValue):
+    /// whether the scale is drawn (pte), the value range and the major and minor step (the
     /// generic setters set them under the keys with which the meter sets MinValue, MaxValue, MajorStep
     /// and MinorStep), the scale's unit caption (lwe, set as text and characters like MeterCaption)
     /// and the label space in percent of the slider (ptg).

@@ -1,7 +1,7 @@
 namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 {
     /// <summary>
-    /// What Ltv.lvf returns. It stood nowhere; its callers read no member of it.
+    /// What Ltv.lvf returns. Its callers read no member of it.
     /// </summary>
     public interface Llz
     {

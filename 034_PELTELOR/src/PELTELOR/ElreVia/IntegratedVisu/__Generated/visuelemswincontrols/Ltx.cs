@@ -1,7 +1,7 @@
 namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 {
     /// <summary>
-    /// The base of Ltv. It stood nowhere; its callers read no member of it.
+    /// The base of Ltv. Its callers read no member of it.
     /// </summary>
     public interface Ltx
     {

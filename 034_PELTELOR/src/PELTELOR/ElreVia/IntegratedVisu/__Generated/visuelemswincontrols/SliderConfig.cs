@@ -4,7 +4,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 
     /// <summary>
     /// The slider's configuration switches, set by SliderElement's generic setters in this order and
-    /// compared there with 0, 1 and 2. The class stood nowhere; it has what SliderElement, its one
+    /// compared there with 0, 1 and 2. It has what SliderElement, its one
     /// user, reads: the five INT fields, the constructor and the deep copy.
     /// </summary>
     public class SliderConfig

@@ -6,7 +6,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
     /// <summary>
     /// The slider's layout state (SliderElement.Geometry, shared by a copy rather than copied): the
     /// checksums of the last paint, the track, thumb and tick positions, the step width, the track,
-    /// thumb and label rectangles and the flags that the layout sets. The class stood nowhere; each
+    /// thumb and label rectangles and the flags that the layout sets. Each
     /// field is typed by what SliderElement, its one user, assigns to it or reads from it.
     /// </summary>
     public class SliderState

@@ -81,8 +81,7 @@ public class ElementSettings : ChecksumBase
 }
 
 /// <summary>
-/// The base of ElementSettings (first named ElementBase, which visuelembase's value-range base of three fields
-/// is not; that name would be ambiguous where both namespaces are imported), which stood nowhere: its one field
+/// The base of ElementSettings: its one field
 /// is the checksum cs (long, as in Mad and Xoi), the one base field that ElementSettings' __MOVE copies; the
 /// hooks that ElementSettings overrides.
 /// </summary>

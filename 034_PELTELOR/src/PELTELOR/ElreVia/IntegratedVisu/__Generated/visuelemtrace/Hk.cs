@@ -1,4 +1,4 @@
-// Stands nowhere in either tree: the trace's two-dimensional real vector (IRealVector2Dim), rows of RealList that the
+// The trace's two-dimensional real vector (IRealVector2Dim), rows of RealList that the
 // host fills through AddRealVector/SetReal and the graphs (acj, Ach) read; the record Aej creates and deep-copies it.
 namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace {
 	using PELTELOR.ElreVia.ConvertedIECCode;
@@ -29,7 +29,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace {
 			_vectors[(int)lVector].SetReal(lIndex, fValue, GlobalContext);
 		}
 
-		/// <summary>The number of rows (old bcf, as on RealList).</summary>
+		/// <summary>The number of rows (as on RealList).</summary>
 		public virtual int GetCount(IGlobalContext GlobalContext)
 		{
 			return _vectors.Count;
@@ -41,7 +41,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace {
 			return index < _vectors.Count ? _vectors[(int)index] : null;
 		}
 
-		/// <summary>Value index of row vector (old bcq, as on RealList); 0 past the end, as RealList.GetValue gives.</summary>
+		/// <summary>Value index of row vector (as on RealList); 0 past the end, as RealList.GetValue gives.</summary>
 		public virtual float GetValue(long vector, long index, IGlobalContext GlobalContext)
 		{
 			return vector < _vectors.Count ? _vectors[(int)vector].GetValue(index, GlobalContext) : 0;

@@ -2,7 +2,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
 {
     /// <summary>
     /// The trace element that the legend's ClickTarget refers to, and the base of ITraceView.
-    /// It stood nowhere; its callers read no member of it, they only keep and cast the reference.
+    /// Its callers read no member of it, they only keep and cast the reference.
     /// </summary>
     public interface ITraceBase
     {

@@ -1,7 +1,7 @@
 namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
 {
     /// <summary>
-    /// The reference that Pos.pps holds. It stood nowhere; its callers read no member of it.
+    /// The reference that Pos.pps holds. Its callers read no member of it.
     /// </summary>
     public interface Ppt
     {

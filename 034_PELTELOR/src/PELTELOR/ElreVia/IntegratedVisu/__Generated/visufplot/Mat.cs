@@ -1,4 +1,4 @@
-// Stands nowhere in either tree: the date/time record `Qpo` creates and deep-copies it and reads no member of it.
+// The date/time record `Qpo` creates and deep-copies it and reads no member of it.
 namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
 	using PELTELOR.ElreVia.ConvertedIECCode;
 	public class Mat

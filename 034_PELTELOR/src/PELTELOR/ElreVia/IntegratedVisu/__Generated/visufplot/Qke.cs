@@ -1,4 +1,4 @@
-// Stands nowhere in either tree: `AxisBound` creates and deep-copies it and reads no member of it.
+// `AxisBound` creates and deep-copies it and reads no member of it.
 namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
 	using PELTELOR.ElreVia.ConvertedIECCode;
 	public class Qke

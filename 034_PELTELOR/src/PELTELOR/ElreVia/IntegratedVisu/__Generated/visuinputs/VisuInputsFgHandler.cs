@@ -2,8 +2,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuinputs
 {
     using PELTELOR.ElreVia.ConvertedIECCode;
     /// <summary>
-    /// The input library's element info values (the _3S constructor creates this class as its holder Fg;
-    /// the PELTELOR constructor did not). ali is the info that an input handler's GetElementInfo compares
+    /// The input library's element info values.
+    /// ali is the info that an input handler's GetElementInfo compares
     /// with: equal, the input defers and the default handling (Gv) replaces its result (ImageElement,
     /// VisualElement2, Hof); other values are the input's own. ali is 1, what the do-nothing input Nop's
     /// GetElementInfo returns (visuelemswincontrols/VisuElemNop.g.cs, "info = 1"), the one input whose

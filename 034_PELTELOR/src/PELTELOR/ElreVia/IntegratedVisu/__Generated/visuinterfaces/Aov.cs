@@ -1,7 +1,7 @@
 namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuinterfaces
 {
     /// <summary>
-    /// What Aou.kip returns. It stood nowhere; its callers read no member of it.
+    /// What Aou.kip returns. Its callers read no member of it.
     /// </summary>
     public interface Aov
     {

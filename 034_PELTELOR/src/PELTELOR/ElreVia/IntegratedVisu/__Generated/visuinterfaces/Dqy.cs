@@ -1,7 +1,7 @@
 namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuinterfaces
 {
     /// <summary>
-    /// The base of IArrayElementMetadata, IAssociativeArrayElement and IAssociativeArrayElementString. It stood nowhere; its callers read no member of it.
+    /// The base of IArrayElementMetadata, IAssociativeArrayElement and IAssociativeArrayElementString. Its callers read no member of it.
     /// </summary>
     public interface Dqy
     {

@@ -1,7 +1,7 @@
 namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuinterfaces
 {
     /// <summary>
-    /// What Nth.nti returns. It stood nowhere; its callers read no member of it.
+    /// What Nth.nti returns. Its callers read no member of it.
     /// </summary>
     public interface Ntj
     {

@@ -1,7 +1,7 @@
 namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuinterfaces
 {
     /// <summary>
-    /// What IElementProvider.GetElement returns. It stood nowhere; its callers read no member of it.
+    /// What IElementProvider.GetElement returns. Its callers read no member of it.
     /// </summary>
     public interface Nyh
     {

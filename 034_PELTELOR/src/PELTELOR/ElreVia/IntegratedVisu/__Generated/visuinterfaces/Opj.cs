@@ -1,7 +1,7 @@
 namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuinterfaces
 {
     /// <summary>
-    /// What Oph.opi returns. It stood nowhere; its callers read no member of it.
+    /// What Oph.opi returns. Its callers read no member of it.
     /// </summary>
     public interface Opj
     {

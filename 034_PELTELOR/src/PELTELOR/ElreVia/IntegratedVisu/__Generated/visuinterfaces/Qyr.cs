@@ -1,7 +1,7 @@
 namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuinterfaces
 {
     /// <summary>
-    /// What visuelemsdatetimeinterfaces.Rep.rey returns. It stood nowhere; its callers read no member of it.
+    /// What visuelemsdatetimeinterfaces.Rep.rey returns. Its callers read no member of it.
     /// </summary>
     public interface Qyr
     {

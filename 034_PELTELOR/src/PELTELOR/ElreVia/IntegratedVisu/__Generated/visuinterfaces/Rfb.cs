@@ -1,7 +1,7 @@
 namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuinterfaces
 {
     /// <summary>
-    /// The second argument of Rep.rez and Rfg.rez. It stood nowhere; its callers read no member of it.
+    /// The second argument of Rep.rez and Rfg.rez. Its callers read no member of it.
     /// </summary>
     public interface Rfb
     {

@@ -1,7 +1,7 @@
 namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuinterfaces
 {
     /// <summary>
-    /// What Rud.rue and Sac.sal return. It stood nowhere; its callers read no member of it.
+    /// What Rud.rue and Sac.sal return. Its callers read no member of it.
     /// </summary>
     public interface Ruf
     {

@@ -1,7 +1,7 @@
 namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuinterfaces
 {
     /// <summary>
-    /// The third argument of Sac.sam and Sat.sam. It stood nowhere; its callers read no member of it.
+    /// The third argument of Sac.sam and Sat.sam. Its callers read no member of it.
     /// </summary>
     public interface Sap
     {

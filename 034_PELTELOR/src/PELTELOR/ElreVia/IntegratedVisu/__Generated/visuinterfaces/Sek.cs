@@ -1,7 +1,7 @@
 namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuinterfaces
 {
     /// <summary>
-    /// What ITaskData.GetTaskInfo returns. It stood nowhere; its callers read no member of it.
+    /// What ITaskData.GetTaskInfo returns. Its callers read no member of it.
     /// </summary>
     public interface Sek
     {
