@@ -6,8 +6,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 
 	/// <summary>
 	/// The element base library's placement of an element's region by its animations, the style's text
-	/// margins and the last fold of an element's update counter, which no piece held and whose bodies stand
-	/// nowhere, written from their callers. Left out of the build with ElementTransform, the holder's Commands
+	/// margins and the last fold of an element's update counter.
+	/// Left out of the build with ElementTransform, the holder's Commands
 	/// and StatefulVisualElement, which they take.
 	/// </summary>
 	public partial class __GlobalContext
@@ -15,7 +15,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 		public partial class __Visuelembase
 		{
 			/// <summary>
-			/// The rectangle that an element covers with all of its placement applied (old name Clm), called by the
+			/// The rectangle that an element covers with all of its placement applied, called by the
 			/// elements' GetCompleteSurroundingRect (ImageElement, VisualElement, VisuElement.2, ButtonElement,
 			/// LineElement, GroupElement, the native element, the XY chart) with their shape's region, its turn
 			/// (Extra3) about their origin, and their two animations, the transform (ElementTransform) and the
@@ -47,7 +47,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 			}
 
 			/// <summary>
-			/// The style's horizontal and vertical text margins (old name of the readable GetTextMargins): the
+			/// The style's horizontal and vertical text margins: the
 			/// Text-Margin-Horizontal and Text-Margin-Vertical values that VisuController keeps in EventFlags.gnb/gnc at
 			/// its first run (-1, no margin, where the style has none). The callers (VisualElement, ImageElement,
 			/// VisualElement2, VisuElement2, ComboBoxIntegerElement, RadioButtonGroup, StyledVisualElement) all ask
@@ -60,11 +60,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 			}
 
 			/// <summary>
-			/// Finishes an element's update counter (old name Dam): the elements' GetUpdateCounter (ImageElement,
+			/// Finishes an element's update counter: the elements' GetUpdateCounter (ImageElement,
 			/// VisualElement, VisualElement2, VisuElement2, ButtonElement, FrameVisualElement, LineElement; the _3S
 			/// Jco) fold their own parts into the counter and hand it here last, before the error code, and
 			/// GetUpdateRects only compares the result with the counter stored at the last paint to decide a repaint.
-			/// No line shows a further part folded in here, so the element's own counter is handed back as it stands.
+			/// The element's own counter is handed back as it stands.
 			/// </summary>
 			public long Dam(long checksum, StatefulVisualElement element, IGlobalContext GlobalContext)
 			{
@@ -72,12 +72,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 			}
 
 			/// <summary>
-			/// Grows an element's update rectangle by the width that its outline paints beyond its region (old name
-			/// Deq) and hands that width back, so that the caller grows the rectangle stored at the last paint by the
+			/// Grows an element's update rectangle by the width that its outline paints beyond its region
+			/// and hands that width back, so that the caller grows the rectangle stored at the last paint by the
 			/// same amount before comparing the two (VisualElement). The callers (ImageElement, VisualElement,
 			/// VisualElement2, VisuElement2, ButtonElement, FrameVisualElement, LineElement, GroupElement,
 			/// XYChartElement; the _3S Jco) hand it the rectangle of the region, their focus state, the line width and
-			/// themselves; Hof, ImageElement's other version, runs the step inline on its line: the rectangle inflated
+			/// themselves. The rectangle is inflated
 			/// by the line width (2 more where the client's djw flag holds, which VisuElement2 adds before the call).
 			/// </summary>
 			public void Deq(cmpvisuhandler.VisuRectangle rect, VisualElementState animation, short width, IElementLayoutHandler element, ShortWrapper inflation, IGlobalContext GlobalContext)

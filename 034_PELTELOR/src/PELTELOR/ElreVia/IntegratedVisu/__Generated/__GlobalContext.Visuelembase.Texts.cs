@@ -4,18 +4,16 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 	using PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase;
 
 	/// <summary>
-	/// The element base library's functions on the elements' texts and events that no piece held, each written
-	/// from its callers (old names kept where no line gives another).
+	/// The element base library's functions on the elements' texts and events.
 	/// </summary>
 	public partial class __GlobalContext
 	{
 		public partial class __Visuelembase
 		{
 			/// <summary>
-			/// The element's texts in the current language (old name jkf): the visualisation's translator fills the
+			/// The element's texts in the current language: the visualisation's translator fills the
 			/// element texts from its dynamic texts, in the visualisation's namespace, with the caption and hint as
-			/// defaults. Hof, the other version of ImageElement, runs these lines inline where ImageElement calls jkf
-			/// with the same five arguments (ElementText, Descriptions, Caption, AltText, Visualisation).
+			/// defaults.
 			/// </summary>
 			public void jkf(ElementTexts texts, DynamicTexts dynamicTexts, char[] caption, char[] hint, PELTELOR.ElreVia.VisuGenerated.IVisualisationIEC visualisation, IGlobalContext GlobalContext)
 			{
@@ -24,7 +22,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 			}
 
 			/// <summary>
-			/// ResolveTextStyle for the elements that have a second colour state (old name jkt): the third argument
+			/// ResolveTextStyle for the elements that have a second colour state: the third argument
 			/// is the state that ApplyCursorValue, ApplyChange and the text field's second pass set (IsFilled,
 			/// IsLatched, IsSecondState: the alarm colours in place of the normal ones); in that state the text is
 			/// painted in the style's own Color, the one colour of TextStyle beside its font's.
@@ -39,7 +37,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 			}
 
 			/// <summary>
-			/// The checksum of an element's texts (old name Bn), which the elements fold into their own checksum so that
+			/// The checksum of an element's texts, which the elements fold into their own checksum so that
 			/// a changed caption, hint or dynamic text shows as a change: the caption and hint, then the dynamic texts'
 			/// text list, entry and hint entry and their index, where the element has them, each folded as
 			/// VisuFctAddChecksum folds a value.
@@ -68,7 +66,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 			}
 
 			/// <summary>
-			/// Whether an event is a mouse event, one that carries its point in Flags (old names exs and eeo: the
+			/// Whether an event is a mouse event, one that carries its point in Flags (the
 			/// older copy of the input loop, vl.visuelembase.cs, runs __GlobalContext.3.2.cs' lines with eeo where
 			/// they have exs): MouseDown, MouseUp or MouseMove, the kinds that IsSimpleKind groups. The callers take
 			/// the point of such an event (GetEventPoint, ext) and track the pointer's entering and leaving with it.
@@ -82,11 +80,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 			}
 
 			/// <summary>
-			/// The style name that an element's style text stands for (the readable name that elements5 gave the old
-			/// mdz; the other-version meters call it lue): VisualElementBase and VisuElementMisc (the special
+			/// The style name that an element's style text stands for:
+			/// VisualElementBase and VisuElementMisc (the special
 			/// controls), the meters (MeterElement5, PotentiometerElement, VisualMeter) and AnalogClock put
-			/// "__VisualizationStyle." before the result and read the style's entries by that key. No line shows a
-			/// change made to the text on the way, so the text itself is the identifier, handed back as a copy.
+			/// "__VisualizationStyle." before the result and read the style's entries by that key. The
+			/// text itself is the identifier, handed back as a copy.
 			/// </summary>
 			public __Predefined.__IecString GetStyleIdentifier(__Predefined.__IecString text, IGlobalContext GlobalContext)
 			{

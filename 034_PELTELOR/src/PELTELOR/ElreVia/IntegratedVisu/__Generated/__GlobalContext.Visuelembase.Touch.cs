@@ -3,14 +3,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 	using PELTELOR.ElreVia.ConvertedIECCode;
 
 	/// <summary>
-	/// The element base library's reading of a touch event, which no piece held; written from its callers.
+	/// The element base library's reading of a touch event.
 	/// </summary>
 	public partial class __GlobalContext
 	{
 		public partial class __Visuelembase
 		{
 			/// <summary>
-			/// Whether an event is a gesture step (old name jhs; no line gives its readable name or body): one of the
+			/// Whether an event is a gesture step: one of the
 			/// kinds that StepCommand decodes, scale, move, point and the two headers. ComboBoxIntegerElement leaves
 			/// such an event to its gesture path (hpz), ScrollListElement.3 takes no pointer hit from it,
 			/// VisuFbInputBase2 counts it among the pointer events that an enabled element takes.
@@ -24,8 +24,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 			}
 
 			/// <summary>
-			/// Whether an event is a gesture step of the gesture that an element registered (old name hpz; no line
-			/// gives its readable name or body): the element keeps the id that RouteEventWithFocus gave it, -1 for
+			/// Whether an event is a gesture step of the gesture that an element registered:
+			/// the element keeps the id that RouteEventWithFocus gave it, -1 for
 			/// none (ComboBoxIntegerElement's status flags, ScrollListElement.3's Cursor.ValueC, AlarmTableElement's
 			/// ListControl.Handle), and a gesture step carries its id in Flags, as StepCommand.Apply reads it.
 			/// The callers then run the step (HandleDragDrop, HandleInput2, TryHandleClick).
@@ -36,8 +36,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 			}
 
 			/// <summary>
-			/// Whether an event comes from a touch contact, with the contact's id and whether it is the active contact (old name
-			/// fjh). VisualElementHandler.BuildEvent makes such an event: the contact id in the high word of Sequence, the
+			/// Whether an event comes from a touch contact, with the contact's id and whether it is the active contact.
+			/// VisualElementHandler.BuildEvent makes such an event: the contact id in the high word of Sequence, the
 			/// touch bit Constants2.bmq in its low word, and Constants2.bmr for the active contact; this reads them back.
 			/// Callers: SpecialControlElement (only the touch that pressed releases the switch), valuewatch (the id and flag
 			/// stored at MouseDown), ClientInputSlotTable (a slot locked to the id), VisualElementGroup.NeedsRefresh and

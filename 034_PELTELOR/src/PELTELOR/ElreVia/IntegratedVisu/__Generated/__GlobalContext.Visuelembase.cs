@@ -6,38 +6,36 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 
         /// <summary>
         /// The element base library's globals that the constructor creates; Constants2 holds the
-        /// null object (NullObject, the callers' old E.yd) that references are compared with.
+        /// null object (NullObject) that references are compared with.
         /// </summary>
         public partial class __Visuelembase
         {
             public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.VisuConstants Constants2;
 
             /// <summary>
-            /// The configuration keys and type codes (VisuConfig) that the constructor creates; the
-            /// callers' old holder name Dri (the _3S copy reads Dri.PaintbufferSizeKey/PaintbufferLimit).
+            /// The configuration keys and type codes (VisuConfig) that the constructor creates.
             /// </summary>
             public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.VisuConfig VariableNames;
 
             /// <summary>
-            /// The VisuConstants2 that the constructor creates; the callers' old holder name Gys
+            /// The VisuConstants2 that the constructor creates
             /// (ItemList4 reads its MaxItems, the bound that VisuConstants2 ties to ItemList4).
             /// </summary>
             public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.VisuConstants2 VisuConstants2;
 
             /// <summary>
-            /// The CRC-32 seed and lookup table that the constructor fills (old names __Dyt__dyv and
-            /// __Dyt__dyw, in that order; Crc32State XORs with the seed and indexes the table).
+            /// The CRC-32 seed and lookup table that the constructor fills
+            /// (Crc32State XORs with the seed and indexes the table).
             /// </summary>
             public long Crc32Seed;
 
             public long[] Crc32Table;
 
-            /// <summary>The VisuResultCodes that the constructor creates (old name Hvz).</summary>
+            /// <summary>The VisuResultCodes that the constructor creates.</summary>
             public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.VisuResultCodes VisuResultCodes;
 
             /// <summary>
-            /// Holders that the constructor (__GlobalContext.2.2.cs) creates, typed by the class it creates
-            /// (Constants is the StatusValues of the callers' old name Codes).
+            /// Holders that the constructor (__GlobalContext.2.2.cs) creates, typed by the class it creates.
             /// </summary>
             public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.StatusValues Constants;
             public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TypeCodes2 InfoCodeSet;
@@ -52,21 +50,17 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
             public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ItemListHolder ItemListHolder;
 
             /// <summary>
-            /// The frame manager's result codes (the _3S constructor creates ResultCodes2 as its holder Got; the
-            /// callers' old names Got and Hmo read Success, NotFound, IndexOutOfRange, ... on the same lines).
+            /// The frame manager's result codes.
             /// </summary>
             public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ResultCodes2 ResultCodes2;
 
             /// <summary>
-            /// The style key texts (StyleKeys, moved from the _3S copy) that the constructor creates; the
-            /// callers' old holder name Gcs, whose members follow the key order (defaults agree: gcy
-            /// Element-Control-Color 0xFFD4D0C8, gdc the selection's 0xFF0A246A, ggj ScrollBar-Size 20).
+            /// The style key texts (StyleKeys) that the constructor creates.
             /// </summary>
             public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.StyleKeys StyleKeys;
 
             /// <summary>
-            /// The MathConstants that the constructor creates (its one field Pi); the callers' old holder
-            /// name Imj, whose one member erj they read as the float pi of their angles.
+            /// The MathConstants that the constructor creates (its one field Pi, the float pi of the callers' angles).
             /// </summary>
             public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.MathConstants MathConstants;
 
@@ -94,14 +88,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
             /// <summary>The limit and the state values 0..5 (default 4) that the constructor sets beside the kinds and modes.</summary>
             public short BaseLimit, BaseState0, BaseState1, BaseState2, BaseState3, BaseState4, BaseState5, BaseDefaultState;
 
-            /// <summary>The ModeValues that the constructor creates (moved in from the _3S visual_ele.cs, where alone it stood).</summary>
+            /// <summary>The ModeValues that the constructor creates.</summary>
             public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ModeValues ModeValues;
 
-            /// <summary>The step position that visuelems.ElementController publishes (old holder name Gji, declared nowhere).</summary>
+            /// <summary>The step position that visuelems.ElementController publishes.</summary>
             public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Gji Gji;
 
             /// <summary>
-            /// Font equality as ChangeTracker.TrySetHeader asks it (old name gml): the fields that the font
+            /// Font equality as ChangeTracker.TrySetHeader asks it: the fields that the font
             /// comparison of the XY chart's axes (visuelemxychart/Toa.cs) tests, colour and style as 32-bit
             /// values, weight, height and face name.
             /// </summary>

@@ -3,19 +3,19 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
     public partial class __GlobalContext
     {
         /// <summary>
-        /// The element library's functions that its elements call (the callers' old names).
+        /// The element library's functions that its elements call.
         /// </summary>
         public partial class __Visuelems
         {
-            /// <summary>The controllers' shared binding flag (the callers' old name Jvc), which the constructor creates.</summary>
+            /// <summary>The controllers' shared binding flag, which the constructor creates.</summary>
             public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems.ElementBinding ElementBinding;
 
             /// <summary>The library's data-source registries and handler, which the constructor creates as <c>new visuelems.ElementDataSources</c>.</summary>
             public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems.ElementDataSources ElementDataSources;
 
             /// <summary>
-            /// Grows an element's region by its frame line, as the surrounding rectangle needs (old name jlo,
-            /// no other stands): the callers pass the line width, the region and the line style. A visible line
+            /// Grows an element's region by its frame line, as the surrounding rectangle needs:
+            /// the callers pass the line width, the region and the line style. A visible line
             /// (style other than 5, no line) lies half inside and half outside the edge; a width of 0 counts
             /// as 1, and the outer half takes the odd pixel. WaitingFlowerElement and the XY chart run the
             /// same lines in their own GetCompleteSurroundingRect.

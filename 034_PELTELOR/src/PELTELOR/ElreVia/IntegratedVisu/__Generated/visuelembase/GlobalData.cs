@@ -5,7 +5,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
     using PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined;
 
     /// <summary>
-    /// The client's global data (the callers' old ClientData field agg), a record of the client data. Its fields are the ones
+    /// The client's global data, a record of the client data. Its fields are the ones
     /// that the callers read, with the types that they assign and compare; the fields whose classes are not built yet stand
     /// in the partial piece GlobalData.Core.cs.
     /// </summary>
@@ -17,11 +17,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
         public __IecString ahk;
         /// <summary>The client kind (4 and 8 select other output paths; 1 is set when the client is created).</summary>
         public short ahn;
-        /// <summary>The client's protocol version (a UDINT), old aho; older clients use inclusive bottom-right corners.</summary>
+        /// <summary>The client's protocol version (a UDINT); older clients use inclusive bottom-right corners.</summary>
         public long ProtocolVersion;
         /// <summary>The visualisation that the client shows, old ahp.</summary>
         public IVisualisationIEC RootVisu;
-        /// <summary>The client's redraw flags, old dqq/edx.</summary>
+        /// <summary>The client's redraw flags.</summary>
         public RedrawState RedrawState;
         public short awf;
         public bool awg;
@@ -33,7 +33,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
         public short exe;
         /// <summary>
         /// The flag that the date/time picker hands its mouse hit test as activateOnly (a press then only activates the
-        /// element, visuelemsdatetime_.cs); no line gives it a value, so it stays false.
+        /// element, visuelemsdatetime_.cs); nothing sets it, so it stays false.
         /// </summary>
         public bool eyl;
         /// <summary>
@@ -56,7 +56,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
         public long dkd;
         public bool dkr;
         public bool dwe;
-        /// <summary>The client's invalid region (old bx), reset each cycle.</summary>
+        /// <summary>The client's invalid region, reset each cycle.</summary>
         public ElementText Canvas;
         /// <summary>
         /// The client's history of shown views (a RingBuffer of view indices): NextMainVisu/LastMainVisu step it, a view
@@ -64,9 +64,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
         /// </summary>
         public RingBuffer by;
         /// <summary>
-        /// The tracker of the client's position and scale (old bkc: the layout pushes and pops of the visualisation's
-        /// transform read and set its State, the input step hands it a StepCommand); its type is the top5 round's
-        /// pairing, no line declared the field.
+        /// The tracker of the client's position and scale (bkc: the layout pushes and pops of the visualisation's
+        /// transform read and set its State, the input step hands it a StepCommand).
         /// </summary>
         public ObjectTracker bkc;
         /// <summary>
@@ -74,10 +73,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
         /// while positive, when it closes one); no line reads it beyond those, none declared it.
         /// </summary>
         public short RestorableCount;
-        /// <summary>The value of the holder's Dex.dey that the client last saw (old fil): the element handler flags the client once when it changes.</summary>
+        /// <summary>The value of the holder's Dex.dey that the client last saw: the element handler flags the client once when it changes.</summary>
         public bool fil;
         /// <summary>
-        /// A count that selects the element handler's drain-only path for the queued events while it is positive (old fiu); no
+        /// A count that selects the element handler's drain-only path for the queued events while it is positive; no
         /// line gives it a value, so it stays 0.
         /// </summary>
         public short fiu;

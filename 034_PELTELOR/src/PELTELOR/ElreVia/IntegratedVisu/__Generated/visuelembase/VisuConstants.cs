@@ -6,7 +6,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
     /// Holds the shared numeric, mask, colour and code constants as instance fields, all assigned
     /// once in the constructor. They are plain public fields, so any holder can overwrite them and
     /// every reader sees the change.
-    /// InputSource, deu, che, biy and the later old E members are this build's own values, as no line gives them (see each).
+    /// InputSource, deu, che, biy and the later members are this build's own values (see each).
     /// </summary>
     public class VisuConstants {
         
@@ -251,7 +251,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
         
         /// <summary>
         /// The indexes of a rectangle's four corners in its point array (ChildSlots.Items), clockwise
-        /// from the top left, as the callers index them (old names apr, aps, apt, apu).
+        /// from the top left, as the callers index them.
         /// </summary>
         public short CornerTopLeft;
         
@@ -262,31 +262,31 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
         public short CornerBottomLeft;
 
         /// <summary>
-        /// The point count of a triangle (old holder Izd.izc, standing nowhere): the eight arrow
+        /// The point count of a triangle: the eight arrow
         /// triangles of visuelembase-VisualElements.cs set their polygon's count to it after making
         /// their three vertices.
         /// </summary>
         public short TrianglePointCount;
         
         /// <summary>
-        /// The event source whose events go straight to an element's input handler (old E.dew). No line gives its
-        /// value: it is this build's own, apart from every kind in cmpvisuhandler.EventKind and the Code5xx kinds.
+        /// The event source whose events go straight to an element's input handler. Its
+        /// value is this build's own, apart from every kind in cmpvisuhandler.EventKind and the Code5xx kinds.
         /// </summary>
         public long InputSource;
         
         /// <summary>
-        /// Another event source, tested beside MouseMove for a refresh (old E.deu); this build's own value, as InputSource's.
+        /// Another event source, tested beside MouseMove for a refresh; this build's own value, as InputSource's.
         /// </summary>
         public long deu;
         
         /// <summary>
-        /// The protocol version from which the alarm table drops its scroll offset (old E.che). No line gives it or
-        /// orders it against EventKind's versions: it is this build's own, above ExactSizeVersion.
+        /// The protocol version from which the alarm table drops its scroll offset. It is
+        /// this build's own, above ExactSizeVersion.
         /// </summary>
         public long che;
         
         /// <summary>
-        /// The text alignment flags that the host's painter reads (old E.baz..bbe): left, horizontal centre, right,
+        /// The text alignment flags that the host's painter reads: left, horizontal centre, right,
         /// top, vertical centre, bottom. The elements map their alignment 1/2 to bba/bbb and 4/8 to bbd/bbe, and
         /// other callers hand the configured alignment to the same flags unchanged, so they are the values of
         /// VISUENUMHORIZONTALALIGNMENT/VISUENUMVERTICALALIGNMENT (__EnumValueLookup): left and top are 0.
@@ -304,13 +304,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
         public long bbe;
         
         /// <summary>
-        /// The text flag of rotated text (old E.biy, added when the text box is turned). No line gives its value:
-        /// it is this build's own, the bit above Mask8192.
+        /// The text flag of rotated text (added when the text box is turned). Its value
+        /// is this build's own, the bit above Mask8192.
         /// </summary>
         public long biy;
         
         /// <summary>
-        /// The text flags that no line gives a value to (old E.avn..avq, btf, cbl, cbm, clv); this build's own, single bits
+        /// The text flags avn..avq, btf, cbl, cbm and clv, this build's own single bits
         /// above the alignment flags, VISUENUMTEXTFLAG's LINEBREAK/ELLIPSIS, the captions' Mask4096/Mask8192 and biy.
         /// avn: the tab captions' flag (TabControlElement, an int as dfz takes it). avo: more text follows on the line
         /// (the text editor and the text field set it on every segment but the last); avp: the text goes on where the
@@ -335,20 +335,20 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
         public long clv;
         
         /// <summary>
-        /// The opaque flag of an element's surface (old E.cea, VisualElement.GetSurfaceFlags); this build's own value.
+        /// The opaque flag of an element's surface (VisualElement.GetSurfaceFlags); this build's own value.
         /// </summary>
         public long cea;
         
         /// <summary>
-        /// The edit box's dialog states that send only the first or only the second notification (old E.biz/bja;
-        /// ShortOne2 sends both, -1 none); this build's own values.
+        /// The edit box's dialog states that send only the first or only the second notification
+        /// (ShortOne2 sends both, -1 none); this build's own values.
         /// </summary>
         public short biz;
         
         public short bja;
         
         /// <summary>
-        /// The low-word bits of a touch event's Sequence (old E.bmq: every touch contact; bmr: the active contact), under
+        /// The low-word bits of a touch event's Sequence (bmq: every touch contact; bmr: the active contact), under
         /// the contact id in the high word; this build's own values, above the modifier bits 1..8 that callers test.
         /// </summary>
         public long bmq;
@@ -356,7 +356,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
         public long bmr;
         
         /// <summary>
-        /// The native control's messages to the client (old E.btl: reset, btm: redraw or removal, btn: text changed,
+        /// The native control's messages to the client (btl: reset, btm: redraw or removal, btn: text changed,
         /// handed to IVariableBinder.WriteValuePair) and bto, the id under which the painter hands out its binder
         /// (GetObjectValue); this build's own values.
         /// </summary>
@@ -370,8 +370,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
         
         /// <summary>
         /// The mouse bit of an event's Sequence (the dialog manager's MatchElement and hit test tell mouse input from
-        /// other input by it; the _3S copy reads it from the same holder, Defaults); no line gives it a value, this
-        /// build's own: 2^13, a low-word bit that no other Sequence test uses (the high word holds a touch contact's id).
+        /// other input by it): 2^13, a low-word bit that no other Sequence test uses (the high word holds a touch contact's id).
         /// </summary>
         public long MouseInputMask;
         

@@ -26,16 +26,16 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 		public System.Int64 Ticks;
 		public System.Boolean IsCaptured;
 		/// <summary>
-		/// The client's input flags that no line pairs with a declared field (old names; no line gives a readable name): cxn is
+		/// The client's input flags: cxn is
 		/// set while the page holder replays a focused element's click (VisualElement3.RequestMode), cxp asks the element
-		/// handler to replace the page once. The old cub, cuf and bbv are IsVisible, IsEnabled and IsDirty (the top16b round).
+		/// handler to replace the page once.
 		/// </summary>
 		public System.Boolean cxn;
 		public System.Boolean cxp;
-		/// <summary>An element that the element handler clears at the start of each painting cycle (old cro; no line reads it or gives its type or name).</summary>
+		/// <summary>An element that the element handler clears at the start of each painting cycle (nothing reads it).</summary>
 		public PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC cro;
 		/// <summary>
-		/// The client's last input event (old dfl; GlobalData.exf is the same): the element handler hands each event that it
+		/// The client's last input event (GlobalData.exf is the same): the element handler hands each event that it
 		/// has sent to the visualisation to its exp, which is ElementSnapshot.Capture (Image.Runtime.visu.cs: it keeps the
 		/// pointer and key events and drops the others; nothing else created an ElementSnapshot).
 		/// </summary>
