@@ -1,9 +1,11 @@
 // Stand-in for the platform's online layer: a watch of a variable of a logged-in application, read
 // from the controller stand-in ("READ app var"). It reads at once and again at each poll of the
-// online session (after each online command), and tells Changed when the value changed. A variable
+// online session (after each online command), and tells Changed when the value changed (a number as a long,
+// TRUE/FALSE as a bool, which a write sends back as TRUE/FALSE). A variable
 // that the controller does not hold yet is NOT_AVAILABLE. A prepared value (an array as one object a
 // element) waits until a write of the application or an online device sends it ("WRITE app var value").
 using System;
+using System.Linq;
 using System.Text;
 using PELTELOR.ElreVia.Core.LanguageModel;
 using PELTELOR.ElreVia.Core.Online;
@@ -78,7 +80,8 @@ namespace ElreVia.OnlineStandIn
         internal void WritePrepared()
         {
             object[] elements = PreparedValue as object[];
-            string stValue = elements == null ? Convert.ToString(PreparedValue) : "[" + string.Join(",", elements) + "]";
+            Func<object, string> text = value => value is bool ? ((bool)value ? "TRUE" : "FALSE") : Convert.ToString(value);
+            string stValue = elements == null ? text(PreparedValue) : "[" + string.Join(",", elements.Select(text)) + "]";
             try
             {
                 if (PreparedValue != null)
@@ -115,7 +118,8 @@ namespace ElreVia.OnlineStandIn
                 _stRaw = answer[0];
                 Forced = answer.Length > 1 && answer[1] == "forced";
                 long nValue;
-                Value = long.TryParse(_stRaw, out nValue) ? (object)nValue : _stRaw;
+                bool bValue;
+                Value = long.TryParse(_stRaw, out nValue) ? nValue : bool.TryParse(_stRaw, out bValue) ? bValue : (object)_stRaw;
                 State = VarRefState.OK;
             }
             catch (Exception)

@@ -15,8 +15,8 @@ namespace PELTELOR.ElreVia.Trace
     /// <summary>
     /// What the trace editor's panes do, for the open editor (editor open TRACE), in batch mode:
     /// "trace diagram NAME" (a new diagram), "trace add EXPRESSION [DIAGRAM]" (a signal, as one
-    /// dropped on the signal pane), "trace set VARIABLE VALUE" (a value on the stand-in controller:
-    /// one cycle of its task), "trace cursor TIME [TIME]" (the cursors, µs; the values at them),
+    /// dropped on the signal pane), "trace set VARIABLE VALUE" (a value on the stand-in controller,
+    /// a BOOL's TRUE/FALSE as 1/0: one cycle of its task), "trace cursor TIME [TIME]" (the cursors, µs; the values at them),
     /// "trace scroll PIXELS" (a mouse drag in scroll mode), "trace export config|data FILE" and
     /// "trace list" (diagrams, signals and samples).
     /// </summary>
@@ -55,7 +55,8 @@ namespace PELTELOR.ElreVia.Trace
             if (stVerb == "set")
             {
                 Need(arguments, 3);
-                ((DeviceTraceManager)APEnvironment.TraceMgr).SetValue(arguments[1], double.Parse(arguments[2], CultureInfo.InvariantCulture));
+                bool bValue;
+                ((DeviceTraceManager)APEnvironment.TraceMgr).SetValue(arguments[1], bool.TryParse(arguments[2], out bValue) ? (bValue ? 1 : 0) : double.Parse(arguments[2], CultureInfo.InvariantCulture));
                 return;
             }
             TraceEditor editor = EditorViews.ActiveView as TraceEditor;

@@ -1,10 +1,15 @@
+using System;
 using System.Drawing;
+using System.Drawing.Imaging;
 using System.IO;
 using System.Linq;
 using ElreVia.OnlineStandIn;
 using ElreVia.Tests.Online;
 using ElreVia.Tests.TextEditing;
 using PELTELOR.ElreVia.Core;
+using PELTELOR.ElreVia.Core.External;
+using PELTELOR.ElreVia.Core.Objects;
+using PELTELOR.ElreVia.ImagePool;
 using Xunit;
 
 namespace ElreVia.Tests.IntegratedVisu
@@ -51,6 +56,52 @@ namespace ElreVia.Tests.IntegratedVisu
             File.Delete(stFile);
         }
 
+        /// <summary>A check box bound to a BOOL draws the style's checked picture for the controller's TRUE and its unchecked
+        /// one for FALSE (the pictures from the project's image pool under the style's image ids).</summary>
+        [Fact]
+        public void ACheckBoxShowsTheControllersTrueAndFalseOfItsBool()
+        {
+            Ide.Start();
+            string stFile = Path.Combine(Path.GetTempPath(), Ide.Unique("Visu") + ".png"), stFolder = Path.GetTempPath();
+            Host.Batch("object add Application App2");
+            try
+            {
+                Guid pool = SystemInstances.ObjectMgr.AddObject(Ide.Project, Ide.Find("App2"), Guid.NewGuid(), new ImagePoolObject(), "Style", -1);
+                IMetaObject mo = SystemInstances.ObjectMgr.GetObjectToModify(Ide.Project, pool);
+                foreach (string stId in new[] { "CheckboxChecked", "CheckboxUnchecked" })
+                    using (Bitmap image = new Bitmap(4, 4))
+                    {
+                        using (Graphics g = Graphics.FromImage(image))
+                            g.Clear(stId == "CheckboxChecked" ? Color.Lime : Color.Red);
+                        image.Save(Path.Combine(stFolder, stId + ".png"), ImageFormat.Png);
+                        ((IImagePoolObject3)mo.Object).AddNewItem("__VisualizationStyle." + stId, Path.Combine(stFolder, stId + ".png"), true, false, AutoUpdateMode.Ignore);
+                    }
+                SystemInstances.ObjectMgr.SetObject(mo, true, null);
+                Host.Batch("object addbelow App2 POU PLC_PRG \"PROGRAM PLC_PRG\\nVAR\\n bOn : BOOL;\\n bOff : BOOL;\\nEND_VAR\" \"\"");
+                Host.Batch("object addbelow App2 Visualization");
+                Host.Batch("visu element App2/Visualization visufbcheckbox C1 100 50 200 20");
+                Host.Batch("visu property App2/Visualization C1 743958181 PLC_PRG.bOn");
+                Host.Batch("visu element App2/Visualization visufbcheckbox C2 100 150 200 20");
+                Host.Batch("visu property App2/Visualization C2 743958181 PLC_PRG.bOff");
+                Host.Batch("online login App2");
+                Host.Batch("online write App2 PLC_PRG.bOn TRUE");
+                Host.Batch("online write App2 PLC_PRG.bOff FALSE");
+                Host.Batch("visu run App2/Visualization 3 " + stFile);
+            }
+            finally
+            {
+                Host.Batch("online logout App2");
+                SystemInstances.ObjectMgr.RemoveObject(Ide.Project, Ide.Find("App2"));
+            }
+
+            using (Bitmap picture = new Bitmap(stFile))
+            {
+                Assert.Equal(Color.Lime.ToArgb(), picture.GetPixel(105, 55).ToArgb());
+                Assert.Equal(Color.Red.ToArgb(), picture.GetPixel(105, 155).ToArgb());
+            }
+            File.Delete(stFile);
+        }
+
         /// <summary>A runtime trace bound to a trace object that records a declared variable draws the controller's value of
         /// it (0: the flat line across the middle of the plot, whose Y axis the plot gives -1..1 for values that span nothing).</summary>
         [Fact]
@@ -81,7 +132,7 @@ namespace ElreVia.Tests.IntegratedVisu
             File.Delete(stFile);
         }
 
-        /// <summary>What an element writes into its variable goes to the controller: the alarm table resets its "acknowledge
+        /// <summary>What an element writes into its variable goes to the controller (a BOOL as TRUE/FALSE): the alarm table resets its "acknowledge
         /// all" variable (4175809346) that the controller holds TRUE.</summary>
         [Fact]
         public void AVariableThatAnElementWritesIsWrittenToTheController()
@@ -98,7 +149,7 @@ namespace ElreVia.Tests.IntegratedVisu
                 Host.Batch("online login App2");
                 Host.Batch("online write App2 PLC_PRG.bAckAll TRUE");
                 Host.Batch("visu run App2/Visualization 3 " + stFile);
-                Assert.Equal("0", OnlineSession.DeviceConnection.Execute("READ App2 PLC_PRG.bAckAll"));
+                Assert.Equal("FALSE", OnlineSession.DeviceConnection.Execute("READ App2 PLC_PRG.bAckAll"));
             }
             finally
             {

@@ -22,7 +22,7 @@ namespace ElreVia.Tests.Trace
             Ide.Start(true);
             _stApp = Ide.Unique("App");
             Host.Batch("object add Application " + _stApp);
-            Host.Batch("object addbelow " + _stApp + " POU PLC_PRG \"PROGRAM PLC_PRG\\nVAR\\n nCount : INT;\\n rLevel : REAL;\\n sName : STRING;\\nEND_VAR\" \"nCount := nCount + 1;\"");
+            Host.Batch("object addbelow " + _stApp + " POU PLC_PRG \"PROGRAM PLC_PRG\\nVAR\\n nCount : INT;\\n rLevel : REAL;\\n sName : STRING;\\n bRun : BOOL;\\nEND_VAR\" \"nCount := nCount + 1;\"");
             Host.Batch("build application " + _stApp);
             Host.Batch("object addbelow " + _stApp + " Trace Trace1 \"\" \"\"");
             Host.Batch("editor open " + _stApp + "/Trace1");
@@ -69,6 +69,15 @@ namespace ElreVia.Tests.Trace
 
             Record("PLC_PRG.rLevel 4");
             Assert.Equal(new[] { 4.0 }, Editor.Record.Signals[1].Buffer.Samples.Select(s => s.Value));
+        }
+
+        /// <summary>A BOOL takes TRUE and FALSE, recorded as 1 and 0.</summary>
+        [Fact]
+        public void ABoolIsSetAsTrueOrFalse()
+        {
+            Host.Batch("trace add PLC_PRG.bRun");
+            Record("PLC_PRG.bRun TRUE", "PLC_PRG.bRun FALSE");
+            Assert.Equal(new[] { 1.0, 0 }, Editor.Record.Signals[2].Buffer.Samples.Select(s => s.Value));
         }
 
         [Fact]
