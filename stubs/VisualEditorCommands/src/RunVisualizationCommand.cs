@@ -47,7 +47,7 @@ namespace ElreVia.VisualEditorCommands
     [TypeGuid("{730D698D-6C71-4D15-8983-9CB8D3EBE8EA}")]
     public class RunVisualizationCommand : BatchOnlyCommand
     {
-        private static readonly Guid TRACE_COMPLEX_ELEMENT_CALL_DELEGATE = new Guid("{6C0E5B1D-93A4-4F7E-B2D8-4E1A7C3F9B26}");
+        internal static readonly Guid TRACE_COMPLEX_ELEMENT_CALL_DELEGATE = new Guid("{6C0E5B1D-93A4-4F7E-B2D8-4E1A7C3F9B26}");
 
         public override string[] BatchCommand => new[] { "visu", "run" };
 

@@ -1,7 +1,8 @@
 // Stand-in for the visualisation runtime host (not in the tree) running a trace element, as the visual editor's online
 // mode does: "visu trace VISU ELEMENT COUNTER TRIGGER TIMESTAMPS VALUES..." creates the element's complex element call
 // (100's TraceComplexElementCall, by its TypeGuid), hands it the host's parameters, calls it once with the init flag and
-// once with the update flag of the generated runtime's global context (034), the controller's values fed as given:
+// once with the update flag of the generated runtime's global context (034), the controller's values fed as given
+// (refused for an element that is no trace, whose Trace names no trace object, or whose initialisation reports errors):
 // COUNTER the oldest slot of the trace buffer, TRIGGER the trigger's time stamp, TIMESTAMPS and each VALUES the slots
 // (comma-separated from slot 0; "-" a value not read; the slots not given hold 0, a sample not recorded, whose
 // points are not printed). Then it asks the element's queries (variable names, values at the trigger,
@@ -21,6 +22,7 @@ using PELTELOR.ElreVia.IntegratedVisu.__Generated;
 using PELTELOR.ElreVia.IntegratedVisu.__Generated.__PublicAccess;
 using PELTELOR.ElreVia.VisualElem;
 using PELTELOR.ElreVia.VisualObject;
+using PELTELOR.ElreVia.VisuElementImplementationExtensions;
 using PELTELOR.ElreVia.VisuGenerated;
 using PELTELOR.ElreVia.VisuInterfaceExtensions.Trace;
 
@@ -47,6 +49,10 @@ namespace ElreVia.VisualEditorCommands
                 .FirstOrDefault(e => string.Equals(e.InstanceName, arguments[1], StringComparison.OrdinalIgnoreCase));
             if (elem == null)
                 throw new ArgumentException("'" + arguments[0] + "' has no element '" + arguments[1] + "'.");
+            if (elem.ElementName != "Trace")
+                throw new ArgumentException("'" + arguments[1] + "' is no trace element (" + elem.TypeName + ").");
+            if (((ITraceComplexElementCallDelegate)ComponentManager.Singleton.CreateInstance(RunVisualizationCommand.TRACE_COMPLEX_ELEMENT_CALL_DELEGATE)).GetTraceObject(elem, null) == null)
+                throw new ArgumentException("The trace of '" + arguments[1] + "' (its Trace: '" + elem.GetVisualElemMember("Trace")?.Value + "') is no trace object beside the visualisation.");
 
             TraceHost host = new TraceHost(elem, SystemInstances.ObjectMgr.GetMetaObjectStub(nProject, visu).ParentObjectGuid);
             host.Values["counter"] = arguments[2];
@@ -61,6 +67,10 @@ namespace ElreVia.VisualEditorCommands
             {
                 __GlobalContext context = new __GlobalContext();
                 call.ElementCall(host.Element, null, context.GetVisuComplexInitValue(), context);
+                // An error of the initialisation (a variable of the record not found, ...) leaves the element without its
+                // variables: it is not updated.
+                if (host.Messages.Count > 0)
+                    throw new ArgumentException("'" + arguments[1] + "' does not run: its initialisation reported the errors above.");
                 if (host.Frontiers != null)
                     Visu.Print("axis x " + host.Frontiers[0] + " y " + host.Frontiers[1] + ", " + host.Graphs + " graph(s)");
                 if (!call.ElementCall(host.Element, null, context.GetVisuComplexUpdateValue(), context))

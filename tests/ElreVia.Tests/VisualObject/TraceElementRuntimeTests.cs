@@ -83,5 +83,24 @@ namespace ElreVia.Tests.VisualObject
             Assert.Equal(new[] { "axis x 0..0 y 0..100, 2 graph(s)", "not refreshed" }, Run("1 250 400,-,200,300 4.5,1.5,2.5,3.5 7,4,5,6"));
             Assert.Equal(new[] { "axis x 0..0 y 0..100, 2 graph(s)", "not refreshed" }, Run("- 250 400,100,200,300 4.5,1.5,2.5,3.5 7,4,5,6"));
         }
+
+        /// <summary>An element that is no trace, one whose Trace names no trace object, and one whose record's variable is not
+        /// declared are refused with what is wrong.</summary>
+        [Fact]
+        public void AnElementThatCannotRunAsTraceIsRefusedWithWhatIsWrong()
+        {
+            Host.Batch("object addbelow " + _stApp + " Trace Trace2 \"\" \"\" PLC_PRG.nNone");
+            Host.Batch("visu element " + _stApp + "/Visualization VisuFbElemSimple R1 10 10 20 20");
+            Host.Batch("visu element " + _stApp + "/Visualization Trace trend2 10 10 200 100");
+            Host.Batch("visu property " + _stApp + "/Visualization trend2 Trace None.Record");
+            Host.Batch("visu element " + _stApp + "/Visualization Trace trend3 10 10 200 100");
+            Host.Batch("visu property " + _stApp + "/Visualization trend3 Trace Trace2.Record");
+            Func<string, string> refusal = stElement => Assert.Throws<ArgumentException>(() => Host.Batch("visu trace " + _stApp + "/Visualization " + stElement + " 0 0 10,20 1,2")).Message;
+
+            Assert.Contains("is no trace element", refusal("R1"));
+            Assert.Contains("'None.Record') is no trace object", refusal("trend2"));
+            Assert.Contains("does not run", refusal("trend3"));
+            Assert.Contains("The trace variable 'PLC_PRG.nNone' is not found.", SystemInstances.MessageStorage.GetMessages(ScriptMessageCategory.Instance).Select(m => m.Text).Last());
+        }
     }
 }
