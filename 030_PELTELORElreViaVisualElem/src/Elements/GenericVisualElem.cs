@@ -10,8 +10,9 @@ using PELTELOR.ElreVia.Core.Objects;
 namespace PELTELOR.ElreVia.VisualElem
 {
     /// <summary>
-    /// A visual element of a kind (its type name: Rectangle, Line, Frame, ...) with its place, its points
-    /// and, for a frame, the visualisation it shows with its interface assignments.
+    /// A visual element of an element block (its type name: VisuFbElemSimple, VisuFbFrame, ...; its kind, ElementName, is the
+    /// repository's name of the block: Rectangle, Frame, ...) with its place, its points and, for a frame, the visualisation it
+    /// shows with its interface assignments.
     /// </summary>
     [TypeGuid("{F86C2928-8614-4cca-824B-E819AC4D58C4}")]
     [StorageVersion("3.3.0.0")]
@@ -117,7 +118,7 @@ namespace PELTELOR.ElreVia.VisualElem
             }
         }
 
-        public bool IsFrame => string.Equals(_stTypeName, "Frame", StringComparison.OrdinalIgnoreCase);
+        public bool IsFrame => string.Equals(_stTypeName, "VisuFbFrame", StringComparison.OrdinalIgnoreCase);
 
         public IVisualFrameInfo FrameInformation => IsFrame ? new FrameInformation(this) : null;
 

@@ -91,7 +91,7 @@ namespace PELTELOR.ElreVia.VisualElem
 
             protected override GenericVisualElem Create(string stInstanceName)
             {
-                GenericVisualElem elem = new GenericVisualElem("Frame", stInstanceName);
+                GenericVisualElem elem = new GenericVisualElem("VisuFbFrame", stInstanceName);
                 elem.SetRect(_rect.X, _rect.Y, _rect.Width, _rect.Height);
                 elem.ContainedVisu = ContainedVisu;
                 foreach (KeyValuePair<string, string> kv in InterfaceAssignments)

@@ -1,5 +1,5 @@
 // Stand-in for the visual editor (not in the tree): "visu rename VISU NAME" names a visualisation, "visu interface VISU TEXT" sets a visualisation's
-// interface declaration, "visu element VISU TYPE NAME X Y W H" adds an element, "visu show VISU" prints
+// interface declaration, "visu element VISU TYPE NAME X Y W H" adds an element (TYPE an element block or its kind), "visu show VISU" prints
 // its elements (type, name, place, points, a frame's visualisation, the members set, the toggle inputs), "visu property
 // VISU ELEMENT PATH VALUE" sets a property of an element (as the editor's property page does), "visu frames VISU FRAME"
 // opens the visual editor's frame selection dialog (136) on a frame element and keeps the visualisations chosen there,
@@ -21,6 +21,7 @@ using PELTELOR.ElreVia.Core.Messages;
 using PELTELOR.ElreVia.Core.Objects;
 using PELTELOR.ElreVia.VisualEditor;
 using PELTELOR.ElreVia.VisualElem;
+using PELTELOR.ElreVia.VisualElemRepository;
 using PELTELOR.ElreVia.VisualObject;
 
 namespace ElreVia.VisualEditorCommands
@@ -114,7 +115,10 @@ namespace ElreVia.VisualEditorCommands
                 throw new ArgumentException("Give the visualisation, the element's type and name, and X Y WIDTH HEIGHT.");
             IMetaObject mo = Visu.ToModify(arguments[0]);
             IVisualObject vo = (IVisualObject)mo.Object;
-            GenericVisualElem elem = new GenericVisualElem(arguments[1], arguments[2]);
+            // A kind of the element repository (Rectangle, Frame, ...) gives its element block's type name; a type name stays.
+            string stType = (ComponentManager.Singleton.InstanceFactory.GetSystemInstance(typeof(IVisualElementRepository).FullName) as IVisualElementRepository)?.AllInstalledElements
+                .FirstOrDefault(e => string.Equals(e.Name, arguments[1], StringComparison.OrdinalIgnoreCase) && !string.Equals(e.TypeName, arguments[1], StringComparison.OrdinalIgnoreCase))?.TypeName;
+            GenericVisualElem elem = new GenericVisualElem(stType ?? arguments[1], arguments[2]);
             elem.SetRect(rect[0], rect[1], rect[2], rect[3]);
             elem.OwningObjectGuid = mo.ObjectGuid;
             elem.Identification = Guid.NewGuid();

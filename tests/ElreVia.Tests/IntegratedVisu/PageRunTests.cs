@@ -65,6 +65,27 @@ namespace ElreVia.Tests.IntegratedVisu
             }
         }
 
+        /// <summary>An element added by its kind (Frame, Rectangle, Table, Trace) is of its element block, which the run draws:
+        /// the frame's outline, the rectangle's fill, the table's face and the trace's plot area.</summary>
+        [Fact]
+        public void ElementsAddedByTheirKindAreDrawnAsTheirElementBlocks()
+        {
+            string stApp = NewApplication();
+            Host.Batch("visu element " + stApp + "/Visualization Frame F1 10 10 200 100");
+            Host.Batch("visu element " + stApp + "/Visualization Rectangle R1 250 10 200 100");
+            Host.Batch("visu property " + stApp + "/Visualization R1 FillColor 16#FFFF0000");
+            Host.Batch("visu element " + stApp + "/Visualization Table T1 10 150 300 150");
+            Host.Batch("visu element " + stApp + "/Visualization Trace TR1 350 150 400 250");
+
+            using (Bitmap picture = Run(stApp))
+            {
+                Assert.NotEqual(Color.White.ToArgb(), picture.GetPixel(10, 60).ToArgb());
+                Assert.Equal(Color.Red.ToArgb(), picture.GetPixel(350, 60).ToArgb());
+                Assert.NotEqual(Color.White.ToArgb(), picture.GetPixel(160, 225).ToArgb());
+                Assert.NotEqual(Color.White.ToArgb(), picture.GetPixel(550, 300).ToArgb());
+            }
+        }
+
         /// <summary>A member set by its value id to TRUE reaches the element as a BOOL: the group box draws its frame with its
         /// frame flag (394923068), which it reads only as a BOOL.</summary>
         [Fact]

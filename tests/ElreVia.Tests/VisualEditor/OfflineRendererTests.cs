@@ -47,9 +47,11 @@ namespace ElreVia.Tests.VisualEditor
                 Assert.Equal(new Size(250, 70), img.Size);
                 Assert.Equal(Color.Black.ToArgb(), img.GetPixel(10, 40).ToArgb());
                 Assert.Equal(Color.White.ToArgb(), img.GetPixel(140, 40).ToArgb());
-                // Sub (200x100) fills the frame at half its size: Pad's corner lies at (150 + 50, 10 + 25).
-                Assert.Equal(Color.Black.ToArgb(), img.GetPixel(200, 45).ToArgb());
-                Assert.Equal(Color.Black.ToArgb(), img.GetPixel(175, 34).ToArgb());
+                // Sub (200x100) fills the frame at half its size: Pad's corner lies at (150 + 50, 10 + 25), its outlines drawn at
+                // half their width (grey).
+                Assert.NotEqual(Color.White.ToArgb(), img.GetPixel(200, 45).ToArgb());
+                Assert.NotEqual(Color.White.ToArgb(), img.GetPixel(175, 34).ToArgb());
+                Assert.Equal(Color.White.ToArgb(), img.GetPixel(175, 40).ToArgb());
             }
 
             Host.Batch("visu element " + stApp + "/Sub Frame Self 0 60 40 40");
@@ -86,7 +88,7 @@ namespace ElreVia.Tests.VisualEditor
             string stApp = Ide.Unique("App"), stStyle = Ide.Unique("Style");
             Host.Batch("object add Application " + stApp);
             FrameSelectionTests.AddVisu(stApp, "Main");
-            Host.Batch("visu element " + stApp + "/Main Rectangle Box 0 0 40 40");
+            Host.Batch("visu element " + stApp + "/Main Rectangle Box 20 0 40 40");
             string stFolder = Tool.TempFolder(), stFile = Path.Combine(stFolder, "style.xml");
             File.WriteAllText(stFile, "<VisualStyle company=\"Lorvolin\" name=\"" + stStyle + "\" version=\"1.0.0.0\">" +
                 "<Entry key=\"Visualization-Background-Color\" type=\"Color\" value=\"#336699\"/></VisualStyle>");

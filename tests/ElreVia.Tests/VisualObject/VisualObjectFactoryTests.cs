@@ -113,12 +113,12 @@ namespace ElreVia.Tests.VisualObject
 
             string stCode = string.Join("\n", ((PELTELOR.ElreVia.Core.LanguageModel.ILanguageModelProvider)Ide.Object(stApp + "/Visualization")).GetSourceDocuments().Select(d => d.Text));
             Assert.Contains("FUNCTION_BLOCK Visualization__vis IMPLEMENTS VisuElems.IVisualization", stCode);
-            Assert.Contains(" _visu_elems_Frame  : ARRAY [0..0] OF Frame;", stCode);
-            Assert.Contains(" _visu_elems_Table  : ARRAY [0..0] OF Table;", stCode);
+            Assert.Contains(" _visu_elems_VisuFbFrame  : ARRAY [0..0] OF VisuFbFrame;", stCode);
+            Assert.Contains(" _visu_elems_VisuFbElemTable  : ARRAY [0..0] OF VisuFbElemTable;", stCode);
             Assert.Contains("IElemArray  : ARRAY [0..1] OF VisuElems.IVisualElement;", stCode);
             Assert.Contains("METHOD Initialize : BOOL", stCode);
-            Assert.Contains("IElemArray[0] := _visu_elems_Frame[0];IElemArray[1] := _visu_elems_Table[0];", stCode);
-            Assert.Contains("VisuElems.VisuFctCallFrameSetPathElementInfo(_visu_elems_Frame[0], THIS^, 'F1', '', 0);", stCode);
+            Assert.Contains("IElemArray[0] := _visu_elems_VisuFbFrame[0];IElemArray[1] := _visu_elems_VisuFbElemTable[0];", stCode);
+            Assert.Contains("VisuElems.VisuFctCallFrameSetPathElementInfo(_visu_elems_VisuFbFrame[0], THIS^, 'F1', '', 0);", stCode);
             Assert.Contains("IElemArray[_visu_localloop_element_index].Paint(dwPaintFlags,bStaticOnly,bDynamicOnly);", stCode);
 
             Host.Batch("visu element " + stApp + "/Visualization Rectangle T1 0 120 10 10");
@@ -148,8 +148,8 @@ namespace ElreVia.Tests.VisualObject
             Assert.Contains("SUPER^.Initialize(parentVisu);", stInputs);
             string stClick = stInputs.Substring(stInputs.IndexOf("METHOD ExecuteMouseClick"));
             Assert.Contains("arrgenv : ARRAY[0..0] OF POINTER TO Visualization__vis;", stClick);
-            Assert.Contains("CASE elementId OF\n\t1:\narrgenv[0] := _pParentVisu;\narrgenv[0]^._visu_elems_Frame[0].SetVisuIndex(clientData, 2);\n\t2:", stClick);
-            Assert.Contains("arrgenv[0]^._visu_elems_Frame[0].SetVisuIndex(clientData, 0);", stClick.Substring(0, stClick.IndexOf("METHOD", 1)));
+            Assert.Contains("CASE elementId OF\n\t1:\narrgenv[0] := _pParentVisu;\narrgenv[0]^._visu_elems_VisuFbFrame[0].SetVisuIndex(clientData, 2);\n\t2:", stClick);
+            Assert.Contains("arrgenv[0]^._visu_elems_VisuFbFrame[0].SetVisuIndex(clientData, 0);", stClick.Substring(0, stClick.IndexOf("METHOD", 1)));
             Assert.Contains("CASE elementId OF\n\t2:\nPLC_PRG.iFrame := PLC_PRG.iFrame + 1;", stInputs.Substring(stInputs.IndexOf("METHOD ExecuteMouseUp")));
             Assert.Contains("VisuElems.VisuFctActivateDataServerVar(ADR('PLC_PRG.iFrame'), bVar);", stCode);
         }
@@ -207,8 +207,8 @@ namespace ElreVia.Tests.VisualObject
             string stCode = System.Text.RegularExpressions.Regex.Replace(string.Join("\n", ((PELTELOR.ElreVia.Core.LanguageModel.ILanguageModelProvider)Ide.Object(stApp + "/Visualization")).GetSourceDocuments().Select(d => d.Text)), @"\{p -?\d+\}", string.Empty);
             string stInit = stCode.Substring(stCode.IndexOf("METHOD Initialize"));
             string stUpdate = stCode.Substring(stCode.IndexOf("METHOD Update"));
-            Assert.Contains("_visu_elems_Rectangle[0].FillColor := 16#FF0000;", stInit.Substring(0, stInit.IndexOf("METHOD", 1)));
-            Assert.Contains("_visu_elems_Rectangle[0].Text := PLC_PRG.sText;", stUpdate);
+            Assert.Contains("_visu_elems_VisuFbElemSimple[0].FillColor := 16#FF0000;", stInit.Substring(0, stInit.IndexOf("METHOD", 1)));
+            Assert.Contains("_visu_elems_VisuFbElemSimple[0].Text := PLC_PRG.sText;", stUpdate);
             Assert.DoesNotContain("FillColor", stUpdate);
             Assert.Contains("VisuElems.VisuFctActivateDataServerVar(ADR('PLC_PRG.bOn'), bVar);", stCode);
             Assert.Contains("VisuElems.VisuFctActivateDataServerVar(ADR('GVL.sMode'), bVar);", stCode);
