@@ -161,7 +161,9 @@ namespace PELTELOR.ElreVia.VisualElem
         /// <summary>A generic element groups no elements.</summary>
         public IVisualElem[] NestedElements => null;
 
-        public IVisualElemMemberList MemberList => new VisualElemMemberList();
+        /// <summary>The members set on the element (its interface assignments), by their paths, as its description tree orders them.</summary>
+        public IVisualElemMemberList MemberList =>
+            new VisualElemMemberList(_assignments.Keys.Cast<string>().OrderBy(st => st, StringComparer.OrdinalIgnoreCase).Select(st => new Member(this, st)));
 
         public ITypeNodeTree GetDescriptionTree(VisualTargetType targetType) => DescriptionTree;
 
@@ -239,7 +241,8 @@ namespace PELTELOR.ElreVia.VisualElem
                 _stPath = stPath;
             }
 
-            public long Id => _stPath.GetHashCode();
+            /// <summary>The id of the description tree's node of the member's path.</summary>
+            public long Id => new ElementMemberTypeNode(_stPath, null, 0).CRCIdNumber;
 
             public object Value
             {

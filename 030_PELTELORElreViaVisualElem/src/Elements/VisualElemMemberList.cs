@@ -7,6 +7,12 @@ namespace PELTELOR.ElreVia.VisualElem
     {
         private readonly ArrayList _members = new ArrayList();
 
+        public VisualElemMemberList(IEnumerable members)
+        {
+            foreach (IVisualElemMember member in members)
+                _members.Add(member);
+        }
+
         public int Count => _members.Count;
 
         public IVisualElemMember this[int nIndex] => (IVisualElemMember)_members[nIndex];

@@ -69,6 +69,8 @@ namespace ElreVia.Tests.VisualObject
             Host.Batch("object addbelow " + stApp + " Visualization");
             Host.Batch("visu element " + stApp + "/Visualization Frame F1 0 0 100 100");
             Host.Batch("visu element " + stApp + "/Visualization Table T1 110 0 200 100");
+            Host.Batch("visu property " + stApp + "/Visualization T1 FillColor 16#FFFF0000");
+            Host.Batch("visu property " + stApp + "/Visualization T1 Text 'Pump'");
             int nVisus = SystemInstances.ObjectMgr.GetAllObjects(Ide.Project)
                 .Count(g => SystemInstances.ObjectMgr.GetMetaObjectStub(Ide.Project, g).ObjectType == typeof(PELTELOR.ElreVia.VisualObject.VisualObject));
 
@@ -79,6 +81,9 @@ namespace ElreVia.Tests.VisualObject
             System.Xml.Linq.XElement dump = System.Xml.Linq.XElement.Parse("<Dump>" + stDump + "</Dump>");
             Assert.Equal(nVisus, dump.Elements("Visualization").Count());
             Assert.Contains(dump.Elements("Visualization"), v => (string)v.Attribute("name") == "Visualization" && v.Elements("VisualElemMemberList").Count() == 2);
+            // Each element's members set, with the paths of their ids in its description tree, and their values.
+            Assert.Contains("[] [FillColor=16#FFFF0000 Text='Pump']", dump.Elements("Visualization").Select(v => string.Join(" ", v.Elements("VisualElemMemberList")
+                .Select(l => "[" + string.Join(" ", l.Elements("VisualElemMember").Select(m => (string)m.Attribute("path") + "=" + (string)m.Attribute("value"))) + "]"))));
             Assert.Contains("<Visualization name=\"Visualization_1\" />", stDump);
         }
     
