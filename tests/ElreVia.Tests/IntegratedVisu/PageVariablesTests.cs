@@ -56,10 +56,10 @@ namespace ElreVia.Tests.IntegratedVisu
             File.Delete(stFile);
         }
 
-        /// <summary>A check box bound to a BOOL draws the style's checked picture for the controller's TRUE and its unchecked
-        /// one for FALSE (the pictures from the project's image pool under the style's image ids).</summary>
+        /// <summary>A check box and a lamp bound to a BOOL draw the style's checked and "on" picture for the controller's TRUE
+        /// and the unchecked and "off" one for FALSE (the pictures from the project's image pool under the style's image ids).</summary>
         [Fact]
-        public void ACheckBoxShowsTheControllersTrueAndFalseOfItsBool()
+        public void ACheckBoxAndALampShowTheControllersTrueAndFalseOfTheirBool()
         {
             Ide.Start();
             string stFile = Path.Combine(Path.GetTempPath(), Ide.Unique("Visu") + ".png"), stFolder = Path.GetTempPath();
@@ -68,11 +68,11 @@ namespace ElreVia.Tests.IntegratedVisu
             {
                 Guid pool = SystemInstances.ObjectMgr.AddObject(Ide.Project, Ide.Find("App2"), Guid.NewGuid(), new ImagePoolObject(), "Style", -1);
                 IMetaObject mo = SystemInstances.ObjectMgr.GetObjectToModify(Ide.Project, pool);
-                foreach (string stId in new[] { "CheckboxChecked", "CheckboxUnchecked" })
+                foreach (string stId in new[] { "CheckboxChecked", "CheckboxUnchecked", "-On", "-Off" })
                     using (Bitmap image = new Bitmap(4, 4))
                     {
                         using (Graphics g = Graphics.FromImage(image))
-                            g.Clear(stId == "CheckboxChecked" ? Color.Lime : Color.Red);
+                            g.Clear(stId == "CheckboxChecked" || stId == "-On" ? Color.Lime : Color.Red);
                         image.Save(Path.Combine(stFolder, stId + ".png"), ImageFormat.Png);
                         ((IImagePoolObject3)mo.Object).AddNewItem("__VisualizationStyle." + stId, Path.Combine(stFolder, stId + ".png"), true, false, AutoUpdateMode.Ignore);
                     }
@@ -83,6 +83,10 @@ namespace ElreVia.Tests.IntegratedVisu
                 Host.Batch("visu property App2/Visualization C1 743958181 PLC_PRG.bOn");
                 Host.Batch("visu element App2/Visualization visufbcheckbox C2 100 150 200 20");
                 Host.Batch("visu property App2/Visualization C2 743958181 PLC_PRG.bOff");
+                Host.Batch("visu element App2/Visualization Lamp L1 400 50 100 100");
+                Host.Batch("visu property App2/Visualization L1 743958181 PLC_PRG.bOn");
+                Host.Batch("visu element App2/Visualization Lamp L2 400 200 100 100");
+                Host.Batch("visu property App2/Visualization L2 743958181 PLC_PRG.bOff");
                 Host.Batch("online login App2");
                 Host.Batch("online write App2 PLC_PRG.bOn TRUE");
                 Host.Batch("online write App2 PLC_PRG.bOff FALSE");
@@ -98,6 +102,8 @@ namespace ElreVia.Tests.IntegratedVisu
             {
                 Assert.Equal(Color.Lime.ToArgb(), picture.GetPixel(105, 55).ToArgb());
                 Assert.Equal(Color.Red.ToArgb(), picture.GetPixel(105, 155).ToArgb());
+                Assert.Equal(Color.Lime.ToArgb(), picture.GetPixel(450, 100).ToArgb());
+                Assert.Equal(Color.Red.ToArgb(), picture.GetPixel(450, 250).ToArgb());
             }
             File.Delete(stFile);
         }
