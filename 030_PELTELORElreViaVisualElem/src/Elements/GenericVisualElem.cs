@@ -10,8 +10,9 @@ using PELTELOR.ElreVia.Core.Objects;
 namespace PELTELOR.ElreVia.VisualElem
 {
     /// <summary>
-    /// A visual element of a kind (its type name: Rectangle, Line, Frame, ...) with its place, its points
-    /// and, for a frame, the visualisation it shows with its interface assignments.
+    /// A visual element of an element block (its type name: VisuFbElemSimple, VisuFbFrame, ...; its kind, ElementName, is the
+    /// repository's name of the block: Rectangle, Frame, ...) with its place, its points and, for a frame, the visualisation it
+    /// shows with its interface assignments.
     /// </summary>
     [TypeGuid("{F86C2928-8614-4cca-824B-E819AC4D58C4}")]
     [StorageVersion("3.3.0.0")]
@@ -117,7 +118,7 @@ namespace PELTELOR.ElreVia.VisualElem
             }
         }
 
-        public bool IsFrame => string.Equals(_stTypeName, "Frame", StringComparison.OrdinalIgnoreCase);
+        public bool IsFrame => string.Equals(_stTypeName, "VisuFbFrame", StringComparison.OrdinalIgnoreCase);
 
         public IVisualFrameInfo FrameInformation => IsFrame ? new FrameInformation(this) : null;
 
@@ -160,7 +161,9 @@ namespace PELTELOR.ElreVia.VisualElem
         /// <summary>A generic element groups no elements.</summary>
         public IVisualElem[] NestedElements => null;
 
-        public IVisualElemMemberList MemberList => new VisualElemMemberList();
+        /// <summary>The members set on the element (its interface assignments), by their paths, as its description tree orders them.</summary>
+        public IVisualElemMemberList MemberList =>
+            new VisualElemMemberList(_assignments.Keys.Cast<string>().OrderBy(st => st, StringComparer.OrdinalIgnoreCase).Select(st => new Member(this, st)));
 
         public ITypeNodeTree GetDescriptionTree(VisualTargetType targetType) => DescriptionTree;
 
@@ -238,7 +241,8 @@ namespace PELTELOR.ElreVia.VisualElem
                 _stPath = stPath;
             }
 
-            public long Id => _stPath.GetHashCode();
+            /// <summary>The id of the description tree's node of the member's path.</summary>
+            public long Id => new ElementMemberTypeNode(_stPath, null, 0).CRCIdNumber;
 
             public object Value
             {
