@@ -34,7 +34,7 @@ namespace ElreVia.Tests.CANopen
                 GenericDeviceEditor editor = DeviceEditorPages.Open((DeviceObject)SystemInstances.ObjectMgr.GetObjectToRead(nProject, guid).Object);
                 PDOEditorControl rpdos = DeviceEditorPages.All<PDOEditorControl>(DeviceEditorPages.Page(editor, "PDOs").Control).Single(c => c.PDOType == PDOType.RPDO);
                 // the objects of the EDS file, imported when the device was added, read back from its connector
-                Assert.Equal(new uint[] { 0x1000, 0x1001, 0x2000, 0x2001 }, rpdos.PDOInfo.OD.Select(o => o.Index));
+                Assert.Equal(new uint[] { 0x1000, 0x1001, 0x1018, 0x2000, 0x2001 }, rpdos.PDOInfo.OD.Select(o => o.Index));
                 ListView list = DeviceEditorPages.All<ListView>(rpdos).Single();
                 Assert.Empty(list.Items);
 
@@ -54,7 +54,7 @@ namespace ElreVia.Tests.CANopen
 
                 editor.Save(true);
                 IConnector con = ((IDeviceObject)SystemInstances.ObjectMgr.GetObjectToRead(nProject, guid).Object).Connectors.Cast<IConnector>().Single();
-                Assert.Equal("6", con.HostParameterSet.GetParameter(0x100).Value);
+                Assert.Equal("7", con.HostParameterSet.GetParameter(0x100).Value);
                 Assert.Contains("(wIndex := 5120, bySubCnt := 3)", con.HostParameterSet.GetParameter(0x101).SubElements.Cast<IDataElement>().Select(e => e.Value));
             }
             finally
@@ -90,6 +90,9 @@ namespace ElreVia.Tests.CANopen
                 Host.Batch("canopen eds export \"" + stDevice + "\" \"" + stFile + "\"");
                 string stText = File.ReadAllText(stFile);
                 Assert.Contains("ProductName=Demo CANopen Device", stText);
+                // the vendor and product numbers, taken from the identity object 16#1018 of the description
+                Assert.Contains("VendorNumber=0x0EA1", stText);
+                Assert.Contains("ProductNumber=0x0017", stText);
                 Assert.Contains("[1400sub1]", stText);
                 Assert.Contains("DefaultValue=$NODEID+0x200", stText);
 
