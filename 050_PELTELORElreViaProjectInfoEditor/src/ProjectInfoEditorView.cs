@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
+using PELTELOR.ElreVia.Core;
 using PELTELOR.ElreVia.Core.Objects;
 using PELTELOR.ElreVia.Core.Views;
 using PELTELOR.ElreVia.ProjectInfoObject;
@@ -13,7 +14,7 @@ namespace PELTELOR.ElreVia.ProjectInfoEditor
 	/// The editor of the project-information object: one row a key (the well-known keys first, then
 	/// the others that the object holds) with its value. An edited value is stored in the object, as
 	/// the type of the value it replaces, or, for a new value, as the type the library manager reads
-	/// under that key (text, yes/no, number).
+	/// under that key (text, yes/no, number, version).
 	/// </summary>
 	public class ProjectInfoEditorView : UserControl, IEditorView, IEditor
 	{
@@ -97,6 +98,8 @@ namespace PELTELOR.ElreVia.ProjectInfoEditor
 				value = bool.Parse(stText);
 			else if (old is int || (old == null && s_numberKeys.Contains(stKey)))
 				value = int.Parse(stText);
+			else if (old is IVersion || (old == null && stKey == WellknownProperties.VERSION))
+				value = VersionValue.Parse(stText);
 			info.PutValue(stKey, value);
 			Save(true);
 		}
@@ -110,7 +113,7 @@ namespace PELTELOR.ElreVia.ProjectInfoEditor
 			{
 				SetValue((string)row.Cells[0].Value, (string)row.Cells[1].Value);
 			}
-			catch (FormatException ex)
+			catch (Exception ex) when (ex is FormatException || ex is ArgumentException)
 			{
 				APEnvironment.MessageService.Error(ex.Message);
 				// The grid is still committing the edit: show the stored value again once it is done.

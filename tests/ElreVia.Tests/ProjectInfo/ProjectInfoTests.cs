@@ -1,10 +1,13 @@
 using System;
+using System.IO;
 using System.Linq;
 using PELTELOR.ElreVia.Core;
 using PELTELOR.ElreVia.Core.Commands;
 using PELTELOR.ElreVia.Core.Views;
+using PELTELOR.ElreVia.LibManObject;
 using PELTELOR.ElreVia.ProjectInfoEditor;
 using PELTELOR.ElreVia.ProjectInfoObject;
+using ElreVia.Tests.LibraryManager;
 using Xunit;
 
 namespace ElreVia.Tests.ProjectInfo
@@ -73,6 +76,31 @@ namespace ElreVia.Tests.ProjectInfo
             view.SetValue("ActivateSigning", "");
             Assert.False(info.ContainsValue("ActivateSigning"));
             SystemInstances.ObjectMgr.RemoveObject(project.Handle, guid);
+        }
+
+        [Fact]
+        public void AVersionEnteredInTheEditorLetsTheProjectBeSavedAsACompiledLibraryThatInstalls()
+        {
+            IProject project = Host.PrimaryProject();
+            ProjectInfoObject info = new ProjectInfoObject();
+            Guid guid = SystemInstances.ObjectMgr.AddObject(project.Handle, Guid.Empty, Guid.NewGuid(), info, "Info copy", -1);
+            ProjectInfoEditorView view = new ProjectInfoEditorView();
+            view.SetObject(project.Handle, guid);
+            view.SetValue("Title", "Blender");
+            view.SetValue("Version", "2.4.1.0");
+            view.SetValue("Company", "Acme");
+            SystemInstances.ObjectMgr.RemoveObject(project.Handle, guid);
+
+            // a project of this information, opened and saved as a compiled library by the program, then installed
+            string dir = StandAlone.Tool.TempFolder(), stCompiled = Path.Combine(dir, "Blender.compiled-library");
+            string stOut = LibraryManagerTests.Run("project open " + LibraryManagerTests.ProjectFile(dir, "Blender", "Title", info.GetValue("Title"), "Version", info.GetValue("Version"), "Company", info.GetValue("Company")),
+                "project savecompiledlibrary " + stCompiled);
+            Assert.True(File.Exists(stCompiled), stOut);
+            Host.Batch("library install " + stCompiled);
+            ManagedLibraryManager manager = new ManagedLibraryManager();
+            IManagedLibrary installed = manager.FindLibrary("Blender, 2.4.1.0 (Acme)", out IManagedLibraryRepository repository);
+            Assert.NotNull(installed);
+            manager.UninstallLibrary(repository, installed);
         }
     }
 }
