@@ -192,6 +192,17 @@ namespace ElreVia.Tests.LibraryManager
         }
 
         [Fact]
+        public void ALibraryShippedBesideTheProgramOpensAsAProjectAndIsSavedAsACompiledLibrary()
+        {
+            string dir = StandAlone.Tool.TempFolder();
+            string stProject = Path.Combine(dir, "Standard.library"), stCompiled = Path.Combine(dir, "Standard.compiled-library");
+            File.Copy(Path.Combine(Launcher.BinFolder, "Libraries", "Standard_3.5.2.library"), stProject);
+            string stOut = Run("project open " + stProject, "project savecompiledlibrary " + stCompiled);
+            Assert.True(File.Exists(stCompiled), stOut);
+            Assert.Equal("Standard, 3.5.2.0 (System)", new ManagedLibrary(stCompiled).DisplayName);
+        }
+
+        [Fact]
         public void AProtectedLibraryStaysClosedWithoutItsDongle()
         {
             Host.PrimaryProject();

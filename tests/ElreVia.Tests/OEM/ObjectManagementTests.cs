@@ -44,7 +44,11 @@ namespace ElreVia.Tests.OEM
             {
                 RunChoosingFirstTemplate("project wizard LibraryWizard MyLib.v1 " + stFolder);
                 Assert.True(File.Exists(Path.Combine(stFolder, "MyLib.library")), string.Join("|", prompts.Texts));
-                Assert.Equal(stFolder, SystemInstances.Engine.Projects.Projects.Single(p => p.Name == "MyLib").Location);
+                IProject library = SystemInstances.Engine.Projects.Projects.Single(p => p.Name == "MyLib");
+                Assert.Equal(stFolder, library.Location);
+                // the template's project information holds the compatibility version that a compiled library needs
+                Assert.Equal("ElreVia", ((PELTELOR.ElreVia.ProjectInfoObject.IProjectInfoObject)SystemInstances.ObjectMgr.GetObjectToRead(library.Handle,
+                    new Guid("{11C0FC3A-9BCF-4dd8-AC38-EFB93363E521}")).Object).GetValue("CompiledLibraryCompatibilityVersion"));
                 Assert.Empty(prompts.Texts);
                 // The file exists now: the wizard asks, and "No" keeps it and makes no project.
                 int nProjects = SystemInstances.Engine.Projects.Projects.Length;
