@@ -53,6 +53,8 @@ namespace PELTELOR.ElreVia.DeviceObject
             IDeviceCatalogueFactory[] factories = cm.GetTypeGuids(typeof(IDeviceCatalogueFactory)).Select(g => cm.CreateInstance<IDeviceCatalogueFactory>(g)).ToArray();
             return Repository.GetAllDevices().Where(d =>
             {
+                if (!Fits(parent, d))
+                    return false;
                 foreach (IDeviceCatalogueFactory factory in factories)
                 {
                     bool bDoNotShowDevice;
@@ -61,6 +63,13 @@ namespace PELTELOR.ElreVia.DeviceObject
                 }
                 return true;
             }).ToArray();
+        }
+
+        /// <summary>Below a device, a description fits where one of its Child connectors has the interface of one of the device's Parent connectors.</summary>
+        private static bool Fits(IMetaObjectStub parent, IDeviceDescription description)
+        {
+            Connector[] hosts = ((parent as IMetaObject)?.Object as DeviceObject)?.GetConnectors(ConnectorRole.Parent);
+            return hosts == null || description.Connectors.Cast<IConnector>().Any(c => c.ConnectorRole == ConnectorRole.Child && hosts.Any(h => h.Interface == c.Interface));
         }
 
         /// <summary>Lets the user pick a description of the catalogue; null when cancelled.</summary>
@@ -111,6 +120,8 @@ namespace PELTELOR.ElreVia.DeviceObject
                 if (!int.TryParse(stBatchArguments[0], out nType))
                     throw new ArgumentException("The device type must be a number: " + stBatchArguments[0]);
                 description = repository.GetDevice(repository.CreateDeviceIdentification(nType, stBatchArguments[1], stBatchArguments[2]));
+                if (description != null && !Fits(parent, description))
+                    throw new ArgumentException("A device '" + description.DeviceInfo.Name + "' may not go below '" + parent.Name + "'.");
             }
             else
             {

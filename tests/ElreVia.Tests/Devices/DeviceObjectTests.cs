@@ -57,12 +57,16 @@ namespace ElreVia.Tests.Devices
         }
 
         [Fact]
-        public void ADeviceGoesBelowADeviceWithAConnectorOfRoleParentOnly()
+        public void ADeviceGoesBelowADeviceWhoseParentConnectorHasTheInterfaceOfOneOfItsChildConnectors()
         {
             var run = Launcher.Run("--noUI --profile=ElreVia",
-                "project new Bus\nobject add Device \"Demo Controller\"\nobject add Device \"Demo IO Module\"\nobject addbelow Device Device \"Demo IO Module\"\nobject addbelow Device_1 Device \"Demo IO Module\"\nobject list\n");
-            Assert.Contains("Device (DeviceObject)\n  Device (DeviceObject)\nDevice_1 (DeviceObject)", run.Out.Replace("\r", ""));
+                "project new Bus\nobject add Device \"Demo Controller\"\nobject add Device \"Demo IO Module\"\nobject addbelow Device Device \"Demo IO Module\"\nobject addbelow Device_1 Device \"Demo IO Module\"\n" +
+                "object add Device \"Demo CAN Controller\"\nobject addbelow Device_2 Device CANbus\nobject addbelow Device Device CANbus\nobject add Device \"Demo ASi Master\"\nobject addbelow Device_3 Device \"Demo Controller\"\nobject list\n");
+            Assert.Contains("Device (DeviceObject)\n  Device (DeviceObject)\nDevice_1 (DeviceObject)\nDevice_2 (DeviceObject)\n  Device (DeviceObject)\nDevice_3 (DeviceObject)\n", run.Out.Replace("\r", ""));
             Assert.Contains("Batch: Error: A Device cannot be placed there.", run.Err);
+            // Demo Controller has an Ethernet port only; the ASi master hosts ASi slaves only
+            Assert.Contains("Batch: Error: A device 'CANbus' may not go below 'Device'.", run.Err);
+            Assert.Contains("Batch: Error: A device 'Demo Controller' may not go below 'Device_3'.", run.Err);
         }
 
         [Fact]

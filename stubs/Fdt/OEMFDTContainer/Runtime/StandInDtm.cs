@@ -37,7 +37,8 @@ namespace OEMFDTContainer.Runtime
                     DTMType = DTMType.Device,
                     FDTXml = "<FDT/>",
                     DeviceIdentifications = new DeviceIdentification[0],
-                    RequiredProtocols = new ProtocolInfo[0],
+                    // a station of the stand-in channel's bus
+                    RequiredProtocols = new[] { new ProtocolInfo { ProtocolID = StandInDtmChannel.ProtocolID } },
                     SupportedProtocols = new ProtocolEntry[0],
                     SupportedDataSetFormats = new[] { DataSetFormat },
                     CurrentDataSetFormat = DataSetFormat,
