@@ -94,8 +94,16 @@ namespace ElreVia.Tests.DeviceEditorCIP
             Assert.Equal(ChannelType.Input, set.GetParameter(0x10010000).ChannelType);
             Assert.Equal(ChannelType.Output, set.GetParameter(0x10020000).ChannelType);
 
-            Answer<EthernetIPConnectionForm>(dialog => DeviceEditorPages.Find<NumericUpDown>(dialog, "_numRPI").Value = 12, () => page.EditConnection(page.Connections[0]));
+            int nSettingsTop = -1;
+            Answer<EthernetIPConnectionForm>(dialog =>
+            {
+                nSettingsTop = DeviceEditorPages.Find<Panel>(dialog, "_pnSettingsPanel").Top;
+                DeviceEditorPages.Find<NumericUpDown>(dialog, "_numRPI").Value = 12;
+            }, () => page.EditConnection(page.Connections[0]));
             Assert.Equal("12000", set.GetParameter(268435457).SubElements["RPI"].Value);
+            // the edit keeps the sizes that it does not change; no room is left for the hidden connection choice
+            Assert.Equal(new[] { 1u, 1u }, new[] { page.Connections[0].uiOTSize, page.Connections[0].uiTOSize });
+            Assert.Equal(0, nSettingsTop);
             Assert.Equal("Exclusive Owner", Assert.Single(page.Connections).stConnectionName);
 
             page.DeleteConnection(page.Connections[0]);

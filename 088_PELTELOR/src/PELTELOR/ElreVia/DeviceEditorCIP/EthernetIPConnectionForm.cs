@@ -343,7 +343,7 @@ namespace PELTELOR.ElreVia.DeviceEditorCIP
         private void UpdateControls()
         {
             // Every value-changed handler that checks _bUpdate ignores the control changes made
-            // below. Handlers without that check, such as trigger, mode, type, priority and sizes,
+            // below. Handlers without that check, such as trigger, mode, type and priority,
             // still fire and write the same values back.
             _bUpdate = true;
             //clear all controls
@@ -1041,7 +1041,7 @@ namespace PELTELOR.ElreVia.DeviceEditorCIP
         private void _comboTOSize_SelectedIndexChanged(object sender, EventArgs e)
         {
             uint uiTOSize;
-            if (ValidateTOSize(out uiTOSize))
+            if (!_bUpdate && ValidateTOSize(out uiTOSize))
             {
                 selectedconnection.uiTOSize = uiTOSize;
             }
@@ -1156,7 +1156,7 @@ namespace PELTELOR.ElreVia.DeviceEditorCIP
         private void _comboOTSize_SelectedIndexChanged(object sender, EventArgs e)
         {
             uint uiOTSize;
-            if (ValidateOTSize(out uiOTSize))
+            if (!_bUpdate && ValidateOTSize(out uiOTSize))
             {
                 selectedconnection.uiOTSize = uiOTSize;
             }

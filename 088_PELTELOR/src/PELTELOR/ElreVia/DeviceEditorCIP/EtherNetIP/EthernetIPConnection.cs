@@ -168,6 +168,8 @@ namespace PELTELOR.ElreVia.DeviceEditorCIP.EtherNetIP
             uiConnectionParameters = edsConnection.uiConnectionParameters;
             bOTRPIValid = edsConnection.bOTRPIValid;
             bTORPIValid = edsConnection.bTORPIValid;
+            bOTSizeValid = edsConnection.bOTSizeValid;
+            bTOSizeValid = edsConnection.bTOSizeValid;
             uiOTSize = edsConnection.uiOTSize;
             uiTOSize = edsConnection.uiTOSize;
             OTParameter = edsConnection.OTParameter;
