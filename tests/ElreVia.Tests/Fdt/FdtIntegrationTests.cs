@@ -131,6 +131,42 @@ namespace ElreVia.Tests.Fdt
         }
 
         [Fact]
+        public void DtmFunctionsInTheProjectTreesContextMenuListsTheDtmsFunctionsAndRunsTheOneChosen()
+        {
+            Fdt();
+            using (PELTELOR.ElreVia.Core.Views.Frame frame = new PELTELOR.ElreVia.Core.Views.Frame())
+            using (Timer timer = new Timer { Interval = 50 })
+            {
+                SystemInstances.Engine.Frame = frame;
+                try
+                {
+                    AddDtmDevice("DtmContext");
+                    typeof(Control).GetMethod("OnEnter", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(frame.ProjectTree, new object[] { EventArgs.Empty });
+                    ContextMenuStrip menu = frame.ProjectTree.ContextMenuStrip;
+                    typeof(ToolStripDropDown).GetMethod("OnOpening", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(menu, new object[] { new System.ComponentModel.CancelEventArgs() });
+                    ToolStripMenuItem functions = menu.Items.OfType<ToolStripMenuItem>().Single(i => i.Text == "DTM functions");
+                    string stCaption = null;
+                    timer.Tick += (s, e) =>
+                    {
+                        Form form = Application.OpenForms.OfType<DtmModalHostControl>().FirstOrDefault(f => f.Visible);
+                        if (form == null)
+                            return;
+                        timer.Stop();
+                        stCaption = form.Text;
+                        ((Button)form.Controls.Find("Cancel", true).Single()).PerformClick();
+                    };
+                    timer.Start();
+                    functions.DropDownItems.Cast<ToolStripItem>().Single(i => i.Text == "Settings").PerformClick();
+                    Assert.Equal("[DtmContext] Settings", stCaption);
+                }
+                finally
+                {
+                    SystemInstances.Engine.Frame = null;
+                }
+            }
+        }
+
+        [Fact]
         public void TheDtmEditorPageShowsTheDeviceAndLetsGoOfItsDtmWhenClosed()
         {
             FdtIntegration fdt = Fdt();

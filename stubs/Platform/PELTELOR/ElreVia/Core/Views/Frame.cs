@@ -268,8 +268,9 @@ namespace PELTELOR.ElreVia.Core.Views
                 foreach (ICommand command in group.OrderBy(c => c.Name))
                 {
                     ICommand cmd = command;
-                    ToolStripMenuItem item = new ToolStripMenuItem(cmd.Name) { ToolTipText = cmd.ToolTipText, Image = cmd.SmallIcon?.ToBitmap(), Tag = cmd };
-                    item.Click += (s, e) => Run(cmd);
+                    ToolStripMenuItem item = CommandItem(cmd);
+                    item.ToolTipText = cmd.ToolTipText;
+                    item.Image = cmd.SmallIcon?.ToBitmap();
                     menu.DropDownItems.Add(item);
                     _commandsInMenus.Add(cmd);
                     cmd.AddedToUI();
@@ -283,6 +284,8 @@ namespace PELTELOR.ElreVia.Core.Views
                     {
                         item.Text = ((ICommand)item.Tag).Name;
                         item.Enabled = ((ICommand)item.Tag).Enabled;
+                        if (item.Tag is IListCommand)
+                            AddListEntries(item, false);
                     }
                 };
                 _menu.Items.Add(menu);
@@ -311,8 +314,10 @@ namespace PELTELOR.ElreVia.Core.Views
             foreach (ICommand command in SystemInstances.Engine.CommandManager.Commands.Where(c => c.IsVisible(true)).OrderBy(c => c.Name))
             {
                 ICommand cmd = command;
-                ToolStripMenuItem item = new ToolStripMenuItem(cmd.Name) { Enabled = cmd.Enabled };
-                item.Click += (s, a) => Run(cmd);
+                ToolStripMenuItem item = CommandItem(cmd);
+                item.Enabled = cmd.Enabled;
+                if (cmd is IListCommand)
+                    AddListEntries(item, true);
                 menu.Items.Add(item);
             }
             e.Cancel = menu.Items.Count == 0;
@@ -414,14 +419,37 @@ namespace PELTELOR.ElreVia.Core.Views
             ShowEditor(view);
         }
 
+        /// <summary>The menu item of a command: a click runs it; a list command's item holds its entries instead.</summary>
+        private static ToolStripMenuItem CommandItem(ICommand command)
+        {
+            ToolStripMenuItem item = new ToolStripMenuItem(command.Name) { Tag = command };
+            if (!(command is IListCommand))
+                item.Click += (s, e) => Run(command);
+            return item;
+        }
+
+        /// <summary>Puts the list command's subcommands below its item; entry i runs the command with its batch arguments for index i.</summary>
+        private static void AddListEntries(ToolStripMenuItem item, bool bContextMenu)
+        {
+            IListCommand command = (IListCommand)item.Tag;
+            item.DropDownItems.Clear();
+            string[] entries = command.Subcommands;
+            for (int i = 0; i < entries.Length; i++)
+            {
+                int nIndex = i;
+                item.DropDownItems.Add(entries[i], null, (s, e) => Run(command, () => command is IListCommand2 list2 ? list2.CreateBatchArguments(nIndex, bContextMenu) : command.CreateBatchArguments(nIndex)));
+            }
+        }
+
         /// <summary>Runs a command as chosen in a menu; a failure is shown to the user.</summary>
-        public static void Run(ICommand command)
+        public static void Run(ICommand command) => Run(command, () => command is IStandardCommand standard ? standard.CreateBatchArguments() : new string[0]);
+
+        private static void Run(ICommand command, Func<string[]> arguments)
         {
             try
             {
-                IStandardCommand standard = command as IStandardCommand;
                 CommandManager manager = (CommandManager)SystemInstances.Engine.CommandManager;
-                manager.Execute(manager.GuidOf(command), command, standard != null ? standard.CreateBatchArguments() : new string[0]);
+                manager.Execute(manager.GuidOf(command), command, arguments());
             }
             catch (Exception e)
             {
