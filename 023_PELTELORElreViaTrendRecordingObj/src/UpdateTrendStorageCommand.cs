@@ -17,7 +17,7 @@ namespace PELTELOR.ElreVia.TrendRecordingObjects
 	[TypeGuid("{6D2B8E47-3A1C-4F95-B0E8-7C4D2A9F1E53}")]
 	public class UpdateTrendStorageCommand : IStandardCommand
 	{
-		public Guid Category => new Guid("{ABF325DA-EDEF-4010-9B49-0DE4EC1BB653}");
+		public Guid Category => TypeGuidAttribute.FromType(typeof(TrendRecordingCommandCategory)).Guid;
 
 		public string Name => "Update trend storage";
 

@@ -37,6 +37,23 @@ namespace ElreVia.Tests
         }
 
         [Fact]
+        public void EveryMenuOfTheMainWindowIsOnItsBarUnderAName()
+        {
+            Host.PrimaryProject();
+            using (Frame frame = new Frame())
+            {
+                frame.Show();
+                Application.DoEvents();
+                ToolStripMenuItem[] menus = frame.MainMenuStrip.Items.OfType<ToolStripMenuItem>().ToArray();
+                Assert.Contains("Internal", menus.Select(m => m.Text));
+                Assert.Contains("Trend recording", menus.Select(m => m.Text));
+                Guid guid;
+                Assert.All(menus, m => Assert.False(Guid.TryParse(m.Text, out guid), m.Text));
+                Assert.All(menus, m => Assert.True(m.Placement == ToolStripItemPlacement.Main && frame.MainMenuStrip.ClientRectangle.Contains(m.Bounds), m.Text));
+            }
+        }
+
+        [Fact]
         public void SplashShowsTheProfileAndTheProgressOfTheSystemInstances()
         {
             Host.Start();

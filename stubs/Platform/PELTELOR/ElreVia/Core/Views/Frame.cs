@@ -15,7 +15,8 @@ namespace PELTELOR.ElreVia.Core.Views
     [TypeGuid("{F9E83065-701C-4cb4-90D4-DDC4C1FB8EB6}")]
     public class Frame : Form, IFrame18, IWinFormWrapper
     {
-        private readonly MenuStrip _menu = new MenuStrip();
+        // The menus go on in a new row where the bar ends, so that each can be reached.
+        private readonly MenuStrip _menu = new MenuStrip { LayoutStyle = ToolStripLayoutStyle.Flow };
         private readonly HashSet<ICommand> _commandsInMenus = new HashSet<ICommand>();
         private readonly Dictionary<Guid, ToolStripMenuItem> _categoryMenus = new Dictionary<Guid, ToolStripMenuItem>();
         private readonly ListBox _messages = new ListBox { Dock = DockStyle.Fill, IntegralHeight = false };
