@@ -126,6 +126,24 @@ namespace ElreVia.Tests.UnitConversion
         }
     
         [Fact]
+        public void BuildInTheWindowBuildsTheActiveApplicationSetInTheTreeAndShowsItsMessages()
+        {
+            string stApp = _stPath.Split('/')[0];
+            Add("Level", Range);
+            _editor.SelectConversion("Level");
+            ((TypeBaseAndTargetRangeControl)_editor.TypeControl).TargetEnd = "";
+            Host.Batch("object select " + stApp);
+            Frame.Run(SystemInstances.Engine.CommandManager.GetCommand(new Guid("{A71E3C95-2D48-4B60-8F1C-5E9D7B3A2C04}")));
+            ToolStripMenuItem build = ((Frame)SystemInstances.Engine.Frame).MainMenuStrip.Items.OfType<ToolStripMenuItem>().Single(m => m.Text == "Build");
+            int nBefore = SystemInstances.MessageStorage.GetMessages(ScriptMessageCategory.Instance).Length;
+            build.DropDownItems.OfType<ToolStripMenuItem>().Single(i => i.Text == "Build").PerformClick();
+            string stShown = string.Join("\n", SystemInstances.MessageStorage.GetMessages(ScriptMessageCategory.Instance).Skip(nBefore).Select(m => m.Text));
+            Assert.Empty(Ide.Messages);
+            Assert.Contains("A value of the base or target range is empty (Conversion: Level, Setting: Target end value)", stShown);
+            Assert.Contains("of '" + stApp + "'", stShown);
+        }
+
+        [Fact]
         public void FindAndReplaceReachTheFieldsOfTheConversionTypes()
         {
             string stOld = Ide.Unique("kScale"), stNew = Ide.Unique("kGain");

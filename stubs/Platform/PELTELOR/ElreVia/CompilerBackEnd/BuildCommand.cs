@@ -1,6 +1,7 @@
-// Stand-in for the IDE platform: the "Build" command. It compiles a project file for the processor
-// of its device with that processor's code generator and prints the code as disassembly; the
-// errors of the build are reported as error messages.
+// Stand-in for the IDE platform: the batch command "build FILE" (in no menu: Build > Build builds the
+// project's application). It compiles a project file for the processor of its device with that
+// processor's code generator and prints the code as disassembly; the errors of the build are
+// reported as error messages.
 using System;
 using System.Drawing;
 using System.IO;
@@ -31,17 +32,13 @@ namespace PELTELOR.ElreVia.CompilerBackEnd
 
         public string[] BatchCommand => new[] { "build" };
 
-        public bool IsVisible(bool bContextMenu) => !bContextMenu;
+        public bool IsVisible(bool bContextMenu) => false;
 
         public void AddedToUI() { }
 
         public void RemovedFromUI() { }
 
-        public string[] CreateBatchArguments()
-        {
-            using (System.Windows.Forms.OpenFileDialog dlg = new System.Windows.Forms.OpenFileDialog())
-                return dlg.ShowDialog() == System.Windows.Forms.DialogResult.OK ? new[] { dlg.FileName } : null;
-        }
+        public string[] CreateBatchArguments() => null;
 
         public void ExecuteBatch(string[] arguments)
         {

@@ -1,6 +1,7 @@
 // Stand-in for the IDE platform: "Set active application" of the project tree (batch "project
 // activeapplication OBJECT"): the object becomes the primary project's active application.
 using System;
+using System.Linq;
 using System.Drawing;
 using PELTELOR.ElreVia.Core.Components;
 using PELTELOR.ElreVia.Core.Messages;
@@ -37,7 +38,8 @@ namespace PELTELOR.ElreVia.Core.Commands
         {
         }
 
-        public string[] CreateBatchArguments() => new string[0];
+        /// <summary>The object selected in the project tree.</summary>
+        public string[] CreateBatchArguments() => (SystemInstances.Engine.Projects.PrimaryProject as OpenProject)?.Selection.Take(1).Select(ObjectPaths.PathOf).ToArray() ?? new string[0];
 
         public void ExecuteBatch(string[] arguments)
         {
