@@ -5,6 +5,7 @@ using System.Windows.Forms;
 using ELREVIA.Forms;
 using PELTELOR.ElreVia.Core;
 using PELTELOR.ElreVia.Core.Components;
+using PELTELOR.ElreVia.Core.Objects;
 using PELTELOR.ElreVia.Core.Views;
 using Xunit;
 
@@ -33,6 +34,32 @@ namespace ElreVia.Tests
                 ToolStripMenuItem gm = frame.MainMenuStrip.Items.OfType<ToolStripMenuItem>().Single(m => m.Text == "GM");
                 Assert.Contains("PANATERM", gm.DropDownItems.OfType<ToolStripMenuItem>().Select(i => i.Text));
                 Assert.StartsWith("GM Programmer - ElreVia", frame.Text);
+            }
+        }
+
+        [Fact]
+        public void ANewProjectBecomesThePrimaryOneThatTheTreeShowsAndThatTakesTheNewObjects()
+        {
+            IProject first = Host.PrimaryProject();
+            string stApp = "App" + Guid.NewGuid().ToString("N"), stProject = "New" + Guid.NewGuid().ToString("N");
+            using (Frame frame = new Frame())
+            {
+                Host.Batch("object add Application " + stApp);
+                frame.ProjectTree.SelectedNode = frame.ProjectTree.Nodes.Find(ObjectPaths.Find(stApp).ToString(), false).Single();
+                Host.Batch("project new " + stProject);
+                IProject project = SystemInstances.Engine.Projects.PrimaryProject;
+                try
+                {
+                    Assert.Equal(stProject, project.Name);
+                    Assert.Null(frame.ProjectTree.SelectedNode);
+                    Host.Batch("object add Application " + stApp);
+                    Assert.Equal(new[] { stApp }, frame.ProjectTree.Nodes.Cast<TreeNode>().Select(n => n.Text));
+                }
+                finally
+                {
+                    project.Close();
+                }
+                Assert.Same(first, SystemInstances.Engine.Projects.PrimaryProject);
             }
         }
 

@@ -23,29 +23,5 @@ namespace ElreVia.Tests.OEM
             Assert.Equal(new[] { "Overview" }, PagesOf(GMDevices.Add("GM Unit 92", 92, "0000 0001")));
             Assert.Equal(new[] { "Overview", "Device parameters", "Ethernet" }, PagesOf(GMDevices.Add("GM Unit 93", 93, "0000 0001")));
         }
-
-        [Fact]
-        public void FileNewSetsTheMappingDefaultsOfTheActiveApplicationsTopDevice()
-        {
-            DeviceObject device = GMDevices.Add("GM Init PLC", 4102, "16A9 0001");
-            IProject project = SystemInstances.Engine.Projects.PrimaryProject;
-            Guid before = project.ActiveApplication;
-            Host.Batch("object addbelow \"GM Init PLC\" Application");
-            Guid application = SystemInstances.ObjectMgr.GetMetaObjectStub(project.Handle, device.MetaObject.ObjectGuid).SubObjectGuids.Single();
-            try
-            {
-                project.ActiveApplication = application;
-                IDriverInfo12 driver = (IDriverInfo12)device.DriverInfo;
-                driver.PlcCreateWarningsAsErros = true;
-                Host.Batch("project new GMInitNew");
-                Assert.True(driver.PlcAlwaysMapping);
-                Assert.Equal(AlwaysMappingMode.AlwaysInBusCycle, driver.PlcAlwaysMappingMode);
-                Assert.False(driver.PlcCreateWarningsAsErros);
-            }
-            finally
-            {
-                project.ActiveApplication = before;
-            }
-        }
     }
 }

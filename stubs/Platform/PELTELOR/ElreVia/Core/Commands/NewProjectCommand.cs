@@ -1,5 +1,5 @@
-// Stand-in for the IDE platform: "File > New" ("project new NAME") creates an empty project in memory;
-// the first one is the primary project. "project new WIZARD NAME [LOCATION]" has the plug-ins' project
+// Stand-in for the IDE platform: "File > New" ("project new NAME") creates an empty project in memory
+// and makes it the primary project. "project new WIZARD NAME [LOCATION]" has the plug-ins' project
 // wizard of that class name make it (as "project wizard" does). From the menu, a dialog lists the
 // empty project and the wizards.
 using System;
@@ -33,7 +33,7 @@ namespace PELTELOR.ElreVia.Core.Commands
             }
             if (arguments.Length != 1)
                 throw new BatchTooManyArgumentsException(BatchCommand, arguments.Length, 1);
-            IProject project = SystemInstances.Engine.Projects.CreateProject(Environment.CurrentDirectory, arguments[0], null);
+            IProject project = SystemInstances.Engine.Projects.CreateProject(Environment.CurrentDirectory, arguments[0], ProjectAttributes.Primary);
             SystemInstances.MessageStorage.AddMessage(ScriptMessageCategory.Instance, new Message("Project '" + project.Name + "' created.", Severity.Text));
         }
     }

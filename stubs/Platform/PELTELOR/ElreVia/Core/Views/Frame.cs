@@ -375,9 +375,11 @@ namespace PELTELOR.ElreVia.Core.Views
                 node.ImageIndex = node.SelectedImageIndex = 0;
         }
 
-        /// <summary>Shows the navigator's tree: the objects below the project's node, in the navigator's order.</summary>
+        /// <summary>Shows the navigator's tree: the objects below the project's node, in the navigator's order;
+        /// the selected object stays selected while the tree shows it.</summary>
         private void FillProjectTree()
         {
+            object selected = ProjectTree.SelectedNode?.Tag;
             ProjectTree.Nodes.Clear();
             if (Navigator == null)
                 return;
@@ -385,6 +387,7 @@ namespace PELTELOR.ElreVia.Core.Views
             for (int i = 0; i < sentinel.ChildCount; i++)
                 AddNodes(sentinel.GetChild(i), ProjectTree.Nodes);
             ProjectTree.ExpandAll();
+            ProjectTree.SelectedNode = selected is Guid ? ProjectTree.Nodes.Find(selected.ToString(), true).FirstOrDefault() : null;
         }
 
         private void AddNodes(ITreeTableNode parent, TreeNodeCollection nodes)
