@@ -1,4 +1,5 @@
-// Stand-in for the platform's login service: logs in to applications of the controller stand-in.
+// Stand-in for the platform's login service: logs in to applications of the controller stand-in
+// (applications of the primary project: without an open project it refuses).
 // For each application it compares the project's code with the controller's; when they differ it
 // changes the code online or downloads it as the flags say, else as the online-change dialog
 // delegate (or, without one, the user's answer to a prompt) chooses. A failure on the controller
@@ -93,6 +94,8 @@ namespace ElreVia.OnlineStandIn
         private bool Login(Guid app)
         {
             string stApp = OnlineSession.ApplicationName(app);
+            if (SystemInstances.Engine.Projects.PrimaryProject == null)
+                throw new LoginServiceException("No project is open: open or create the project of the application " + stApp + " first.");
             if ((Has(LoginServiceFlags.CompileCodeBeforeLogin) || Has(LoginServiceFlags.GenerateCodeBeforeLogin)) && OnlineSession.ProjectCode(stApp).Length == 0)
                 throw new LoginServiceException("The application " + stApp + " has no code to compile.");
             bool bRunning;

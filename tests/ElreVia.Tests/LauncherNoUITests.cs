@@ -1,5 +1,6 @@
 using System;
 using System.Diagnostics;
+using System.Linq;
 using System.Text;
 using System.Threading;
 using Xunit;
@@ -48,6 +49,23 @@ namespace ElreVia.Tests
             Assert.Equal(0, run.ExitCode);
             Assert.Contains("Batch: Error: Unknown batch command: no such command", run.Err);
             Assert.Equal("", run.Out);
+        }
+
+        [Fact]
+        public void CommandsThatShowADialogAreRefusedInConsoleMode()
+        {
+            var run = Launcher.Run("--noUI --profile=ElreVia", "project wizard LibraryWizard Lib " + System.IO.Path.GetTempPath() + "\nproject new ProjectWizard P\noptions dialog\n");
+            Assert.Equal(0, run.ExitCode);
+            string stWizard = "Batch: Error: The command 'project wizard' needs the user interface.";
+            Assert.Equal(new[] { stWizard, stWizard, "Batch: Error: The command 'options dialog' needs the user interface." },
+                run.Err.Split('\n').Select(l => l.Trim()).Where(l => l.Contains("needs the user interface")));
+        }
+
+        [Fact]
+        public void LoginWithoutAnOpenProjectIsRefused()
+        {
+            var run = Launcher.Run("--noUI --profile=ElreVia", "online login Application ForceDownload\n");
+            Assert.Contains("Batch: Error: No project is open: open or create the project of the application Application first.", run.Err);
         }
 
         [Fact]

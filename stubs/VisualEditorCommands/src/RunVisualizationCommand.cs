@@ -1,7 +1,7 @@
 // Stand-in for the IDE platform and the IEC code converter (not in the tree): "visu run VISU CYCLES FILE.png" makes a page
 // (ElementPage) of a visualisation's elements as the converter's generated page holds them, registers it and runs the
 // generated visualisation (034) in the host's visualisation runtime stand-in (Visualization.VisualizationHost) for CYCLES
-// cycles and saves what it draws as a PNG; "visu run VISU" shows it in a window that runs its cycle and passes the mouse
+// cycles and saves what it draws as a PNG; "visu run VISU" (needs the main window) shows it in a window that runs its cycle and passes the mouse
 // and the keys to it. Each element is made by the generated element factory from its type name, placed at its
 // rectangle (X, Y, width and height through its SetValuesGeneric ids, as the converter's page sets them; a line also its
 // two points, a polygon its points) and given the members set on it that map plainly onto the simple element's fields (m_StaticType,
@@ -66,6 +66,8 @@ namespace ElreVia.VisualEditorCommands
             int nCycles = 0;
             if (arguments.Length == 3 && (!int.TryParse(arguments[1], out nCycles) || nCycles < 1))
                 throw new BatchWrongArgumentTypeException(BatchCommand, 2, "positive number");
+            if (arguments.Length == 1 && SystemInstances.Engine.Frame == null)
+                throw new BatchInteractiveException(BatchCommand);
             VisualizationHost host = new VisualizationHost();
             foreach (Guid guid in SystemInstances.ObjectMgr.GetAllObjects(mo.ProjectHandle).Where(g => typeof(ImagePoolObject).IsAssignableFrom(SystemInstances.ObjectMgr.GetMetaObjectStub(mo.ProjectHandle, g).ObjectType)))
             {

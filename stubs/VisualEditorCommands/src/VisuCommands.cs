@@ -2,7 +2,7 @@
 // interface declaration, "visu element VISU TYPE NAME X Y W H" adds an element, "visu show VISU" prints
 // its elements (type, name, place, points, a frame's visualisation, the members set, the toggle inputs), "visu property
 // VISU ELEMENT PATH VALUE" sets a property of an element (as the editor's property page does), "visu frames VISU FRAME"
-// opens the visual editor's frame selection dialog (136) on a frame element and keeps the visualisations chosen there,
+// (needs the main window) opens the visual editor's frame selection dialog (136) on a frame element and keeps the visualisations chosen there,
 // "visu input VISU ELEMENT EVENT CONDITION ACTION CONFIG..." adds an input action (a factory of the profile, by its name) to an
 // element's event; for "Change shown frame" CONFIG is "local FRAME INDEX", "global direct VARIABLE INDEX" or "global expression EXPR INDEX"
 // (the event one of those the input configuration offers),
@@ -197,6 +197,8 @@ namespace ElreVia.VisualEditorCommands
         {
             if (arguments.Length != 2)
                 throw new ArgumentException("Give the visualisation and the frame element's name.");
+            if (SystemInstances.Engine.Frame == null)
+                throw new BatchInteractiveException(BatchCommand);
             IMetaObject mo = Visu.ToModify(arguments[0]);
             GenericVisualElem frame = ((IVisualObject)mo.Object).VisualElemList.OfType<GenericVisualElem>()
                 .FirstOrDefault(e => e.IsFrame && string.Equals(e.InstanceName, arguments[1], StringComparison.OrdinalIgnoreCase));

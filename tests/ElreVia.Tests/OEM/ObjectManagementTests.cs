@@ -40,6 +40,7 @@ namespace ElreVia.Tests.OEM
             IMessageService old = SystemInstances.MessageService;
             var prompts = new VersionHelpTests.AnsweringMessageService { Answer = PromptResult.No };
             ((Engine)SystemInstances.Engine).SetMessageService(prompts);
+            Frame frame = new Frame();
             try
             {
                 RunChoosingFirstTemplate("project wizard LibraryWizard MyLib.v1 " + stFolder);
@@ -56,6 +57,7 @@ namespace ElreVia.Tests.OEM
             {
                 foreach (IProject project in SystemInstances.Engine.Projects.Projects.Where(p => p.Name == "MyLib"))
                     project.Close();
+                frame.Dispose();
                 ((Engine)SystemInstances.Engine).SetMessageService(old);
                 Directory.Delete(stFolder, true);
             }

@@ -24,7 +24,7 @@ namespace ElreVia.Tests.VisualEditor
         [Fact]
         public void TheFrameShowsTheVisualisationsAddedInTheDialog()
         {
-            Ide.Start();
+            Ide.Start(true);
             string stApp = Ide.Unique("App");
             Host.Batch("object add Application " + stApp);
             AddVisu(stApp, "Main");
@@ -48,6 +48,7 @@ namespace ElreVia.Tests.VisualEditor
             timer.Start();
             Host.Batch("visu frames " + stApp + "/Main F1");
             timer.Dispose();
+            Ide.CloseWindow();
 
             Assert.Equal(new[] { "Sub1", "Sub2" }, available);
             GenericVisualElem frame = ((IVisualObject)Ide.Object(stApp + "/Main")).VisualElemList.OfType<GenericVisualElem>().Single();

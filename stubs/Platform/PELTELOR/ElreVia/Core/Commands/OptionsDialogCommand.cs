@@ -24,6 +24,8 @@ namespace PELTELOR.ElreVia.Core.Commands
 
         public override void ExecuteBatch(string[] arguments)
         {
+            if (SystemInstances.Engine.Frame == null)
+                throw new BatchInteractiveException(BatchCommand);
             OptionRoot root = arguments.Length > 0 ? (OptionRoot)Enum.Parse(typeof(OptionRoot), arguments[0], true) : OptionRoot.Project;
             using (OptionsDialog dialog = new OptionsDialog(root))
                 dialog.ShowDialog(SystemInstances.FrameForm);

@@ -43,6 +43,8 @@ namespace PELTELOR.ElreVia.Core.Commands
                 throw new InvalidOperationException("The text that the caret is in cannot be printed.");
             if (arguments.Length == 0)
             {
+                if (SystemInstances.Engine.Frame == null)
+                    throw new BatchInteractiveException(BatchCommand);
                 using (System.Drawing.Printing.PrintDocument document = new System.Drawing.Printing.PrintDocument())
                 using (PrintPreviewDialog preview = new PrintPreviewDialog { Document = document })
                 {

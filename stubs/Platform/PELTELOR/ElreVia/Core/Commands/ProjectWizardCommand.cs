@@ -1,6 +1,7 @@
 // Stand-in for the IDE platform: "File > New project from wizard" (batch "project wizard WIZARD NAME
 // [LOCATION]"): the plug-ins' project wizard of that class name makes the project NAME in LOCATION
 // (the current folder unless named). From the menu, a dialog asks for the three (File > New's dialog).
+// The wizards ask in dialogs: it needs the window.
 using System;
 using System.Linq;
 using System.Windows.Forms;
@@ -73,6 +74,8 @@ namespace PELTELOR.ElreVia.Core.Commands
                 throw new BatchTooFewArgumentsException(BatchCommand, arguments.Length, 2);
             if (arguments.Length > 3)
                 throw new BatchTooManyArgumentsException(BatchCommand, arguments.Length, 3);
+            if (SystemInstances.Engine.Frame == null)
+                throw new BatchInteractiveException(BatchCommand);
             Guid wizardGuid = cm.GetTypeGuids(typeof(IProjectWizard)).FirstOrDefault(g => string.Equals(cm.GetType(g).Name, arguments[0], StringComparison.OrdinalIgnoreCase));
             if (wizardGuid == Guid.Empty)
                 throw new ArgumentException("No project wizard is named '" + arguments[0] + "': " + string.Join(", ", wizards) + ".");
