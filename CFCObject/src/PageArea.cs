@@ -1,8 +1,8 @@
 namespace PELTELOR.ElreVia.CFCObject
 {
     /// <summary>
-    /// The part of a page that an element stands in: the body, the left or right column, or (for
-    /// input and output elements) the column of their kind. Several names stand for one part.
+    /// The part of a page that an element stands in: the body, the left or right column, (for
+    /// input and output elements) the column of their kind, or the head or foot row. Several names stand for one part.
     /// </summary>
     public enum PageArea
     {
@@ -22,10 +22,11 @@ namespace PELTELOR.ElreVia.CFCObject
         RightBorder = Right,
         Input = 4,
         EnableInput = Input,
-        PageHead = Input,
         Output = 5,
-        PageFoot = Output,
         /// <summary>Free text outside the page's parts (the editor lays it out as an element of no part).</summary>
-        FreeText = 6
+        FreeText = 6,
+        /// <summary>The head and foot rows of a page (the editor sizes their elements to the page's margin).</summary>
+        PageHead = 7,
+        PageFoot = 8
     }
 }

@@ -95,14 +95,41 @@ namespace ElreVia.Tests.CFC
                 string stName = NewCfcPou(impl => Simple(impl, INPUT, "nA"));
                 CFCEditor editor = Open(stName);
                 frame.Show();
-                ToolBoxView toolbox = frame.EditorArea.TabPages.Cast<TabPage>().Select(t => t.Tag).OfType<ToolBoxView>().Single();
-                Assert.Contains("Box", toolbox.Items.Cast<IToolBoxItem>().Select(i => i.Name));
-                toolbox.SelectedItem = toolbox.Items.Cast<IToolBoxItem>().Single(i => i.Name == "Box");
-                GfxEdControl chart = Parts(editor).OfType<GfxEdControl>().First();
-                foreach (string stHandler in new[] { "OnMouseDown", "OnMouseUp" })
-                    typeof(Control).GetMethod(stHandler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(chart, new object[] { new MouseEventArgs(MouseButtons.Left, 1, 200, 150, 0) });
+                PlaceFromToolbox(frame, editor, "Box", 200, 150);
                 Assert.Equal(2, Chart(stName).Items.Count);
                 Assert.IsAssignableFrom<ICFCElement>(Chart(stName).Items[1]);
+            }
+            finally
+            {
+                frame.Dispose();
+                Ide.CloseWindow();
+            }
+        }
+
+        /// <summary>Picks the item in the "ToolBox" tab and clicks into the chart there.</summary>
+        private static void PlaceFromToolbox(Frame frame, CFCEditor editor, string stItem, int x, int y)
+        {
+            ToolBoxView toolbox = frame.EditorArea.TabPages.Cast<TabPage>().Select(t => t.Tag).OfType<ToolBoxView>().Single();
+            toolbox.SelectedItem = toolbox.Items.Cast<IToolBoxItem>().Single(i => i.Name == stItem);
+            GfxEdControl chart = Parts(editor).OfType<GfxEdControl>().First();
+            foreach (string stHandler in new[] { "OnMouseDown", "OnMouseUp" })
+                typeof(Control).GetMethod(stHandler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(chart, new object[] { new MouseEventArgs(MouseButtons.Left, 1, x, y, 0) });
+        }
+
+        [Fact]
+        public void AnInputAndAnOutputFromTheToolboxAreLaidOutInAChartWithoutPages()
+        {
+            Ide.Start(true);
+            Frame frame = (Frame)SystemInstances.Engine.Frame;
+            try
+            {
+                string stName = NewCfcPou(impl => { });
+                CFCEditor editor = Open(stName);
+                frame.Show();
+                PlaceFromToolbox(frame, editor, "Input", 100, 100);
+                PlaceFromToolbox(frame, editor, "Output", 300, 100);
+                Assert.Empty(Ide.Messages);
+                Assert.Equal(2, Chart(stName).Items.Count);
             }
             finally
             {
