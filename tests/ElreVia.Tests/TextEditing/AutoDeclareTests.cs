@@ -1,6 +1,7 @@
 using System;
 using System.Linq;
 using System.Windows.Forms;
+using PELTELOR.ElreVia.AutoDeclare;
 using PELTELOR.ElreVia.Controls.AdvancedTypeDialog;
 using PELTELOR.ElreVia.Controls.Controls;
 using PELTELOR.ElreVia.Core.Commands;
@@ -109,6 +110,22 @@ namespace ElreVia.Tests.TextEditing
                 Ide.CloseWindow();
             }
             Assert.Contains("\tbStart : WORD;", Ide.Text(stPrg, 0));
+        }
+
+        [Fact]
+        public void TheServiceOfTheEditorsDeclaresAnUndeclaredNameOnlyWhenTheDialogSaysOK()
+        {
+            string stApp = Build();
+            string stPrg = stApp + "/" + stApp + "_Prg";
+            IAutoDeclareService4 service = (IAutoDeclareService4)ComponentManager.Singleton.CreateInstance(new Guid("{6E2568C1-9E75-4f9e-891B-A13CEE274F51}"));
+            WhenShown<Form>(dialog => { }, DialogResult.OK);
+            service.Invoke(Ide.Project, Ide.Find(stPrg), "{implicit on}nLimit := 5;", false, null, "nLimit");
+            // Silent: a declared name would be declared at once, without the dialog.
+            service.Invoke(Ide.Project, Ide.Find(stPrg), "{implicit on}ADD", true, null, "ADD");
+            Assert.Empty(service.Invoke2(Ide.Project, Ide.Find(stPrg), "a", true, "INT", "a"));
+            WhenShown<Form>(dialog => { }, DialogResult.Cancel);
+            Assert.Null(service.Invoke2(Ide.Project, Ide.Find(stPrg), "tDelay", false, "TON", "tDelay"));
+            Assert.Equal("PROGRAM " + stApp + "_Prg\nVAR\n a : INT;\n\tnLimit : INT;\nEND_VAR", Ide.Text(stPrg, 0));
         }
 
         [Fact]

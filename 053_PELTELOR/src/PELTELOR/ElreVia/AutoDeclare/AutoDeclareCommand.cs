@@ -85,14 +85,14 @@ namespace PELTELOR.ElreVia.AutoDeclare
             return false;
         }
 
-        /// <summary>What the object's texts tell of the identifier when nothing declares it; null when it is declared (or no identifier).</summary>
-        private static IDeclarationInfo Unknown(int nProject, Guid objectGuid, string stName)
+        /// <summary>What the text (by default the object's texts) tells of the identifier when nothing declares it; null when it is declared (or no identifier).</summary>
+        internal static IDeclarationInfo Unknown(int nProject, Guid objectGuid, string stName, string stContent = null)
         {
             IMetaObject mo = APEnvironment.ObjectMgr.GetObjectToRead(nProject, objectGuid);
             ILanguageModelProvider provider = mo.Object as ILanguageModelProvider;
             if (provider == null)
                 return null;
-            string stContent = string.Join("\n", provider.GetSourceDocuments().Skip(1).Select(d => d.Text));
+            stContent = stContent ?? string.Join("\n", provider.GetSourceDocuments().Skip(1).Select(d => d.Text));
             IAutoDeclareInformationProvider info;
             IPreCompileContext pcc;
             string stPou, stAction;
@@ -115,19 +115,24 @@ namespace PELTELOR.ElreVia.AutoDeclare
             if (unknown == null)
                 throw new AutoDeclareException(string.Format(Strings.AlreadyDeclared, arguments[1], stub.Name));
             AutoDeclare declaration = new AutoDeclare(stub, unknown.Name, Convert.ToString(unknown.DerivedType), Position(stub, unknown.Name));
-            if (arguments.Length == 2)
-            {
-                if (APEnvironment.Engine.Frame == null)
-                    throw new BatchInteractiveException(BatchCommand);
-                using (AutoDeclareDialog dialog = new AutoDeclareDialog(declaration))
-                    if (dialog.ShowDialog(APEnvironment.Engine.Frame.Form) != DialogResult.OK)
-                        return;
-            }
-            else
+            if (arguments.Length == 2 && APEnvironment.Engine.Frame == null)
+                throw new BatchInteractiveException(BatchCommand);
+            if (arguments.Length > 2)
                 Take(declaration, arguments);
+            Declare(declaration, arguments.Length == 2);
+        }
+
+        /// <summary>Asks in the dialog first when bAsk, then declares the variable and tells so; false when the dialog was cancelled.</summary>
+        internal static bool Declare(AutoDeclare declaration, bool bAsk)
+        {
+            if (bAsk)
+                using (AutoDeclareDialog dialog = new AutoDeclareDialog(declaration))
+                    if (dialog.ShowDialog(APEnvironment.Engine.Frame?.Form) != DialogResult.OK)
+                        return false;
             Guid target = declaration.Declare();
-            APEnvironment.Engine.MessageService.Information(string.Format(Strings.Declared, declaration.Name, declaration.Type, APEnvironment.ObjectMgr.GetMetaObjectStub(nProject, target).Name));
+            APEnvironment.Engine.MessageService.Information(string.Format(Strings.Declared, declaration.Name, declaration.Type, APEnvironment.ObjectMgr.GetMetaObjectStub(declaration.InvokedBy.ProjectHandle, target).Name));
             Declared?.Invoke(new IAutoDeclare[] { declaration });
+            return true;
         }
 
         /// <summary>Where the identifier first stands in the object's implementation; null when not found.</summary>

@@ -37,7 +37,7 @@ namespace PELTELOR.ElreVia.Core.LanguageModel
         {
             "ABS", "SQRT", "LN", "LOG", "EXP", "SIN", "COS", "TAN", "ASIN", "ACOS", "ATAN", "EXPT", "MOVE", "SHL", "SHR",
             "ROL", "ROR", "SEL", "MAX", "MIN", "LIMIT", "MUX", "LEN", "LEFT", "RIGHT", "MID", "CONCAT", "INSERT",
-            "DELETE", "REPLACE", "FIND", "TRUNC",
+            "DELETE", "REPLACE", "FIND", "TRUNC", "ADD", "SUB", "MUL", "DIV", "GT", "GE", "EQ", "NE", "LE", "LT",
         };
 
         /// <summary>The keywords that begin a POU: operators, as the compiler scans them.</summary>
