@@ -89,6 +89,7 @@ namespace ElreVia
     {
       AppDomain.CurrentDomain.UnhandledException +=
         new UnhandledExceptionEventHandler(OnUnhandledException);
+      Application.ThreadException += OnThreadException;
 
       AppDomain.CurrentDomain.AssemblyLoad += CurrentDomainOnAssemblyLoad;
 
@@ -437,7 +438,22 @@ namespace ElreVia
       Environment.Exit(1);
     }
 
+    /// <summary>An error in a window's handler: the crash dialog, then the IDE goes on unless a restart was asked for.</summary>
+    private void OnThreadException(Object sender, ThreadExceptionEventArgs e)
+    {
+      if (ShowCrashDialog(new UnhandledExceptionEventArgs(e.Exception, false)))
+        Environment.Exit(1);
+    }
+
     private void OnUnhandledException(Object sender, UnhandledExceptionEventArgs e)
+    {
+      ShowCrashDialog(e);
+      // The crashed process always exits with code 1, whether or not a new instance was started.
+      Environment.Exit(1);
+    }
+
+    /// <summary>Tells the plug-ins and the user of the error; true when the user started a new instance.</summary>
+    private bool ShowCrashDialog(UnhandledExceptionEventArgs e)
     {
       ComponentManager.Singleton.NotifyUnhandledException(e);
 
@@ -477,9 +493,7 @@ namespace ElreVia
       }
 
       bugReport.Dispose();
-
-      // The crashed process always exits with code 1, whether or not a new instance was started.
-      Environment.Exit(1);
+      return dialog.Restart;
     }
 
     private static void OnMessageAdded(IMessageCategory category, IMessage message)

@@ -63,6 +63,53 @@ namespace ElreVia.Tests
         }
 
         [Fact]
+        public void AnErrorInAWindowsHandlerShowsTheCrashDialogAndTheWindowGoesOn()
+        {
+            Host.Start();
+            Exception told = null;
+            UnhandledExceptionEventHandler tell = (s, e) => told = (Exception)e.ExceptionObject;
+            System.Threading.ThreadExceptionEventHandler handler = (System.Threading.ThreadExceptionEventHandler)Delegate.CreateDelegate(typeof(System.Threading.ThreadExceptionEventHandler), new Program(),
+                typeof(Program).GetMethod("OnThreadException", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance));
+            ComponentManager.Singleton.UnhandledException += tell;
+            Application.ThreadException += handler;
+            string stReport = null;
+            try
+            {
+                using (Form form = new Form())
+                using (Timer timer = new Timer { Interval = 50 })
+                {
+                    // Closes the crash dialog; once it has gone, the window that raised the error closes.
+                    timer.Tick += (s, e) =>
+                    {
+                        CrashDialog dialog = Application.OpenForms.OfType<CrashDialog>().FirstOrDefault(f => f.Visible);
+                        if (dialog != null)
+                        {
+                            stReport = dialog.Controls.OfType<TextBox>().Single().Text;
+                            dialog.DialogResult = DialogResult.Cancel;
+                        }
+                        else if (stReport != null)
+                            form.Close();
+                    };
+                    form.Paint += (s, e) =>
+                    {
+                        if (timer.Enabled)
+                            return;
+                        timer.Start();
+                        throw new InvalidOperationException("boom in a handler");
+                    };
+                    Application.Run(form);
+                }
+            }
+            finally
+            {
+                Application.ThreadException -= handler;
+                ComponentManager.Singleton.UnhandledException -= tell;
+            }
+            Assert.Equal("boom in a handler", told.Message);
+            Assert.Contains("boom in a handler", stReport);
+        }
+
+        [Fact]
         public void BugReportOfACrashIsKeptWithTheExceptionAndTheProfile()
         {
             Host.Start();
