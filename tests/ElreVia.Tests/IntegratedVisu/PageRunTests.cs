@@ -159,6 +159,8 @@ namespace ElreVia.Tests.IntegratedVisu
         {
             string stApp = NewApplication();
             Host.Batch("visu element " + stApp + "/Visualization VisuFbElemXYChart X1 100 50 400 300");
+            // The chart's font (its labels, whose size sets the axes' places), a face that this machine has.
+            Host.Batch("visu property " + stApp + "/Visualization X1 109613752 \"DejaVu Sans\"");
 
             using (Bitmap picture = Run(stApp))
             {

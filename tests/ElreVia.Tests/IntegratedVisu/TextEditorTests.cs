@@ -15,6 +15,8 @@ namespace ElreVia.Tests.IntegratedVisu
     public class TextEditorTests
     {
         private const long TextKey = 4132196440L;
+        // The editor's font name (TextFontSettings.FontName): a face that this machine has, whose size the rows follow.
+        private const long FontKey = 4127561890L;
         private const string VARIABLE = "PLC_PRG.sText";
 
         [Fact]
@@ -216,7 +218,7 @@ namespace ElreVia.Tests.IntegratedVisu
         {
             G.visuelemtexteditor.TextEditorElement editor = (G.visuelemtexteditor.TextEditorElement)new __VisuElementFactory().CreateElement("visufbelemtexteditor", context);
             editor.CreateAnimationInstances(new Hashtable { { TextKey, VARIABLE } }, context);
-            editor.SetValuesGeneric(new Hashtable { { TextKey, VARIABLE } });
+            editor.SetValuesGeneric(new Hashtable { { TextKey, VARIABLE }, { FontKey, "DejaVu Sans Mono" } });
             editor.Position.X = 100;
             editor.Position.Y = 50;
             editor.Position.Extra1 = 300;
