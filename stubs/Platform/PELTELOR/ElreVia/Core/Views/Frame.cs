@@ -115,12 +115,19 @@ namespace PELTELOR.ElreVia.Core.Views
             IObjectManager om = SystemInstances.ObjectMgr;
             if (om != null)
             {
-                om.ObjectModified += (s, e) => RenameNode(ProjectTree.Nodes, e.ObjectGuid);
+                ObjectModifiedEventHandler modified = (s, e) =>
+                {
+                    if (e.ProjectHandle == SystemInstances.Engine.Projects.PrimaryProject?.Handle)
+                        RenameNode(ProjectTree.Nodes, e.ObjectGuid);
+                };
+                om.ObjectModified += modified;
+                Disposed += (s, e) => om.ObjectModified -= modified;
             }
             Action<int, Guid[]> redraw = (nProject, objects) =>
             {
-                foreach (Guid guid in objects)
-                    RenameNode(ProjectTree.Nodes, guid);
+                if (nProject == SystemInstances.Engine.Projects.PrimaryProject?.Handle)
+                    foreach (Guid guid in objects)
+                        RenameNode(ProjectTree.Nodes, guid);
             };
             Navigation.AbstractNavigatorFactory.DecorationsUpdated += redraw;
             Disposed += (s, e) => Navigation.AbstractNavigatorFactory.DecorationsUpdated -= redraw;
