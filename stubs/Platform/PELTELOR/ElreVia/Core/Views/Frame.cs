@@ -112,23 +112,19 @@ namespace PELTELOR.ElreVia.Core.Views
                 ActiveViewChanged?.Invoke(this, EventArgs.Empty);
             };
             Shown += (s, e) => (SystemInstances.Engine as Engine)?.ReportUIReady();
-            IObjectManager om = SystemInstances.ObjectMgr;
-            if (om != null)
-            {
-                ObjectModifiedEventHandler modified = (s, e) =>
-                {
-                    if (e.ProjectHandle == SystemInstances.Engine.Projects.PrimaryProject?.Handle)
-                        RenameNode(ProjectTree.Nodes, e.ObjectGuid);
-                };
-                om.ObjectModified += modified;
-                Disposed += (s, e) => om.ObjectModified -= modified;
-            }
             Action<int, Guid[]> redraw = (nProject, objects) =>
             {
                 if (nProject == SystemInstances.Engine.Projects.PrimaryProject?.Handle)
                     foreach (Guid guid in objects)
                         RenameNode(ProjectTree.Nodes, guid);
             };
+            IObjectManager om = SystemInstances.ObjectMgr;
+            if (om != null)
+            {
+                ObjectModifiedEventHandler modified = (s, e) => redraw(e.ProjectHandle, new[] { e.ObjectGuid });
+                om.ObjectModified += modified;
+                Disposed += (s, e) => om.ObjectModified -= modified;
+            }
             Navigation.AbstractNavigatorFactory.DecorationsUpdated += redraw;
             Disposed += (s, e) => Navigation.AbstractNavigatorFactory.DecorationsUpdated -= redraw;
             IMessageStorage storage = SystemInstances.MessageStorage;
