@@ -3,6 +3,7 @@ using System.IO;
 using System.Linq;
 using PELTELOR.ElreVia.Core;
 using PELTELOR.ElreVia.Core.Objects;
+using PELTELOR.ElreVia.DeviceEditorCIP;
 using PELTELOR.ElreVia.DeviceEditorCIP.EtherNetIP;
 using PELTELOR.ElreVia.DeviceObject;
 using PELTELOR.ElreVia.TaskConfig;
@@ -59,6 +60,39 @@ namespace ElreVia.Tests.DeviceEditorCIP
             Assert.Equal(4u, connection.uiRPI);
             Assert.Equal("20 04 24 66 2C 64 2C 65", connection.ConnectionPath.ToString());
             Assert.Equal(1, connection.ProducingAssembly.Size);
+        }
+
+        [Fact]
+        public void AConnectionsSizesAndTransferSettingsAreStoredInItsWordsAndReadBack()
+        {
+            IConnector adapter = AdapterBelowScannerWithBusTask("10");
+            EthernetIPDevice device = new EthernetIPDevice(adapter);
+            device.AddConnection("Exclusive Owner");
+            EthernetIPConnection connection = (EthernetIPConnection)Assert.Single(device.ReadAllConnectionsFromConfig(adapter));
+            Assert.Equal(new[] { ConnectionType.POINT2POINT, ConnectionType.POINT2POINT }, new[] { connection.OTConnectionType, connection.TOConnectionType });
+
+            connection.uiOTSize = 16;
+            connection.uiTOSize = 12;
+            connection.OTPriority = connection.TOPriority = ConnectionPriority.SCHEDULED;
+            connection.TOConnectionType = ConnectionType.MULTICAST;
+            connection.TOTransmissionType = TransmissionType.VARIABLE;
+            connection.TORedundantOwner = true;
+            device.SaveAllConnectionsToConfig(adapter, new ArrayList { connection });
+
+            IParameter settings = adapter.HostParameterSet.GetParameter(268435457);
+            Assert.Equal(new[] { "18448", "43532" }, new[] { settings.SubElements["OTConnectionParams"].Value, settings.SubElements["TOConnectionParams"].Value });
+            EthernetIPConnection read = (EthernetIPConnection)Assert.Single(device.ReadAllConnectionsFromConfig(adapter));
+            Assert.Equal(new[] { 16u, 12u }, new[] { read.uiOTSize, read.uiTOSize });
+            Assert.Equal(new[] { ConnectionPriority.SCHEDULED, ConnectionPriority.SCHEDULED }, new[] { read.OTPriority, read.TOPriority });
+            Assert.Equal(new[] { ConnectionType.POINT2POINT, ConnectionType.MULTICAST }, new[] { read.OTConnectionType, read.TOConnectionType });
+            Assert.Equal(new[] { TransmissionType.FIXED, TransmissionType.VARIABLE }, new[] { read.OTTransmissionType, read.TOTransmissionType });
+            Assert.Equal(new[] { false, true }, new[] { read.OTRedundantOwner, read.TORedundantOwner });
+            Assert.Equal(12, read.ProducingAssembly.Size);
+
+            // a word of zero (a connector stored without it) leaves the EDS file's size
+            settings.SubElements["OTConnectionParams"].Value = "0";
+            read = (EthernetIPConnection)Assert.Single(device.ReadAllConnectionsFromConfig(adapter));
+            Assert.Equal(new[] { 1u, 12u }, new[] { read.uiOTSize, read.uiTOSize });
         }
 
         [Fact]

@@ -92,7 +92,10 @@ namespace PELTELOR.ElreVia.DeviceEditorCIP.EtherNetIP
             if (typeof(IDeviceObject).IsAssignableFrom(mos.ObjectType))
             {
                 if (EtherNetIPHelper.IsDeviceTypeOf(mos, ENIP_ADAPTER_TYPE))
+                {
                     this.CreateRemoteAdapterInstance(mos);
+                    this.TakeEDSSizes(mos);
+                }
                 else if (EtherNetIPHelper.IsDeviceTypeOf(mos, ENIP_SCANNER_TYPE))
                 {
                     bool bMod = false;
@@ -118,6 +121,28 @@ namespace PELTELOR.ElreVia.DeviceEditorCIP.EtherNetIP
                             APEnvironment.ObjectMgr.SetObject(mo, bMod, null);
                     }
                 }
+            }
+        }
+
+        /// <summary>The connections that an updated adapter keeps in its connector take the sizes of its EDS file's connections.</summary>
+        private void TakeEDSSizes(IMetaObjectStub mos)
+        {
+            IMetaObject mo = APEnvironment.ObjectMgr.GetObjectToModify(mos.ProjectHandle, mos.ObjectGuid);
+            IConnector connector = EtherNetIPHelper.GetAdapterConnector(CIPHelper.GetDeviceObject(mo));
+            try
+            {
+                if (connector != null)
+                {
+                    EthernetIPDevice device = new EthernetIPDevice(connector);
+                    System.Collections.ArrayList connections = device.ReadAllConnectionsFromConfig(connector);
+                    foreach (EthernetIPConnection connection in connections)
+                        connection.TakeEDSSizes();
+                    device.SaveAllConnectionsToConfig(connector, connections);
+                }
+            }
+            finally
+            {
+                APEnvironment.ObjectMgr.SetObject(mo, connector != null, null);
             }
         }
 

@@ -30,9 +30,13 @@ namespace PELTELOR.ElreVia.DeviceEditorCIP.EtherNetIP
 
         public bool bTORPIValid;
 
-        public uint uiOTSize;
+        /// <summary>The data sizes (bytes) of the directions; bits 0-8 of the direction's connection parameters word (that of a Forward_Open) carry them.</summary>
+        public uint uiOTSize { get => _uiOTSize; set => SetBits(ref usOTConnectionParams, 0, 0x1FF, _uiOTSize = value); }
 
-        public uint uiTOSize;
+        public uint uiTOSize { get => _uiTOSize; set => SetBits(ref usTOConnectionParams, 0, 0x1FF, _uiTOSize = value); }
+
+        /// <summary>The sizes, and those of the EDS file's connection that a device update gives again (TakeEDSSizes).</summary>
+        private uint _uiOTSize, _uiTOSize, _uiOTSizeEDS, _uiTOSizeEDS;
 
         /// <summary>Whether the file gives the size of the direction (a number or a parameter).</summary>
         public bool bOTSizeValid;
@@ -80,10 +84,10 @@ namespace PELTELOR.ElreVia.DeviceEditorCIP.EtherNetIP
         /// <summary>The multiple of the RPI after which a heartbeat of a target is missed.</summary>
         public uint uiHeartbeatMultiplier = 1;
 
-        /// <summary>Set by the connection dialog for a redundant owner connection.</summary>
-        public bool OTRedundantOwner;
+        /// <summary>Set by the connection dialog for a redundant owner connection (bit 15 of the direction's word).</summary>
+        public bool OTRedundantOwner { get => Bits(usOTConnectionParams, 15, 1) != 0; set => SetBits(ref usOTConnectionParams, 15, 1, value ? 1u : 0u); }
 
-        public bool TORedundantOwner;
+        public bool TORedundantOwner { get => Bits(usTOConnectionParams, 15, 1) != 0; set => SetBits(ref usTOConnectionParams, 15, 1, value ? 1u : 0u); }
 
         private CIPParameter _otRPIParameter;
 
@@ -161,7 +165,7 @@ namespace PELTELOR.ElreVia.DeviceEditorCIP.EtherNetIP
             bTOSizeValid = true;
         }
 
-        /// <summary>Takes what the EDS file's connection describes (its options, formats, sizes, assemblies and path), not the configuration.</summary>
+        /// <summary>Takes what the EDS file's connection describes (its options, formats, assemblies and path), not the configuration; its sizes where the connection has no connection parameters words.</summary>
         public void CloneOnlyEDSData(EthernetIPConnection edsConnection)
         {
             uiTriggerAndTransport = edsConnection.uiTriggerAndTransport;
@@ -170,8 +174,10 @@ namespace PELTELOR.ElreVia.DeviceEditorCIP.EtherNetIP
             bTORPIValid = edsConnection.bTORPIValid;
             bOTSizeValid = edsConnection.bOTSizeValid;
             bTOSizeValid = edsConnection.bTOSizeValid;
-            uiOTSize = edsConnection.uiOTSize;
-            uiTOSize = edsConnection.uiTOSize;
+            _uiOTSizeEDS = edsConnection.uiOTSize;
+            _uiTOSizeEDS = edsConnection.uiTOSize;
+            uiOTSize = usOTConnectionParams != 0 ? Bits(usOTConnectionParams, 0, 0x1FF) : _uiOTSizeEDS;
+            uiTOSize = usTOConnectionParams != 0 ? Bits(usTOConnectionParams, 0, 0x1FF) : _uiTOSizeEDS;
             OTParameter = edsConnection.OTParameter;
             TOParameter = edsConnection.TOParameter;
             stOTFormat = edsConnection.stOTFormat;
@@ -251,6 +257,9 @@ namespace PELTELOR.ElreVia.DeviceEditorCIP.EtherNetIP
             OTPriority = other.OTPriority;
             TOPriority = other.TOPriority;
         }
+
+        /// <summary>Takes the sizes of the EDS file's connection again (a device update brings a newer file).</summary>
+        public void TakeEDSSizes() => (uiOTSize, uiTOSize) = (_uiOTSizeEDS, _uiTOSizeEDS);
 
         /// <summary>
         /// Gives the connection assemblies of its own: copies of the EDS file's (which the cache
@@ -354,17 +363,23 @@ namespace PELTELOR.ElreVia.DeviceEditorCIP.EtherNetIP
 
         public bool TOPoint2PointSupported => (uiConnectionParameters & 0x400000) != 0;
 
-        public ConnectionType OTConnectionType { get; set; }
+        /// <summary>The settings of the directions, kept in their connection parameters words: connection type in bits 13-14, fixed or variable in bit 9, priority in bits 10-11.</summary>
+        public ConnectionType OTConnectionType { get => (ConnectionType)Bits(usOTConnectionParams, 13, 3); set => SetBits(ref usOTConnectionParams, 13, 3, (uint)value); }
 
-        public ConnectionType TOConnectionType { get; set; }
+        public ConnectionType TOConnectionType { get => (ConnectionType)Bits(usTOConnectionParams, 13, 3); set => SetBits(ref usTOConnectionParams, 13, 3, (uint)value); }
 
-        public TransmissionType OTTransmissionType { get; set; }
+        public TransmissionType OTTransmissionType { get => (TransmissionType)Bits(usOTConnectionParams, 9, 1); set => SetBits(ref usOTConnectionParams, 9, 1, (uint)value); }
 
-        public TransmissionType TOTransmissionType { get; set; }
+        public TransmissionType TOTransmissionType { get => (TransmissionType)Bits(usTOConnectionParams, 9, 1); set => SetBits(ref usTOConnectionParams, 9, 1, (uint)value); }
 
-        public ConnectionPriority OTPriority { get; set; }
+        public ConnectionPriority OTPriority { get => (ConnectionPriority)Bits(usOTConnectionParams, 10, 3); set => SetBits(ref usOTConnectionParams, 10, 3, (uint)value); }
 
-        public ConnectionPriority TOPriority { get; set; }
+        public ConnectionPriority TOPriority { get => (ConnectionPriority)Bits(usTOConnectionParams, 10, 3); set => SetBits(ref usTOConnectionParams, 10, 3, (uint)value); }
+
+        /// <summary>The bits of a connection parameters word at the shift, under the mask.</summary>
+        private static uint Bits(ushort usWord, int nShift, uint uiMask) => ((uint)usWord >> nShift) & uiMask;
+
+        private static void SetBits(ref ushort usWord, int nShift, uint uiMask, uint uiValue) => usWord = (ushort)((usWord & ~(uiMask << nShift)) | ((uiValue & uiMask) << nShift));
 
         /// <summary>
         /// Reads the entry. False when the two words are no numbers or the line has fewer than the
@@ -380,11 +395,11 @@ namespace PELTELOR.ElreVia.DeviceEditorCIP.EtherNetIP
                 return false;
             EDS = edsFile;
             bOTRPIValid = ReadNumber(edsFile, items[2], out uiOTRPI, out _otRPIParameter);
-            bOTSizeValid = ReadNumber(edsFile, items[3], out uiOTSize, out OTParameter);
+            bOTSizeValid = ReadNumber(edsFile, items[3], out _uiOTSize, out OTParameter);
             stOTFormat = items[4];
             ConsumingAssembly = edsFile.GetAssembly(stOTFormat);
             bTORPIValid = ReadNumber(edsFile, items[5], out uiTORPI, out _toRPIParameter);
-            bTOSizeValid = ReadNumber(edsFile, items[6], out uiTOSize, out TOParameter);
+            bTOSizeValid = ReadNumber(edsFile, items[6], out _uiTOSize, out TOParameter);
             stTOFormat = items[7];
             ProducingAssembly = edsFile.GetAssembly(stTOFormat);
             ReadNumber(edsFile, items[8], out uiProxyConfigSize, out proxyConfigParameterSize);
@@ -397,10 +412,8 @@ namespace PELTELOR.ElreVia.DeviceEditorCIP.EtherNetIP
             stHelpString = DeviceNetIOEntry.Unquote(items[13]);
             _stEDSPath = DeviceNetIOEntry.Unquote(string.Join(",", items, 14, items.Length - 14));
             // Without a size item the size is the assembly's.
-            if (!bOTSizeValid && ConsumingAssembly != null)
-                uiOTSize = (uint)ConsumingAssembly.Size;
-            if (!bTOSizeValid && ProducingAssembly != null)
-                uiTOSize = (uint)ProducingAssembly.Size;
+            uiOTSize = !bOTSizeValid && ConsumingAssembly != null ? (uint)ConsumingAssembly.Size : _uiOTSize;
+            uiTOSize = !bTOSizeValid && ProducingAssembly != null ? (uint)ProducingAssembly.Size : _uiTOSize;
             if (proxyConfigAssembly != null && uiProxyConfigSize == 0)
                 uiProxyConfigSize = (uint)proxyConfigAssembly.Size;
             if (targetConfigAssembly != null && uiTargetConfigSize == 0)
