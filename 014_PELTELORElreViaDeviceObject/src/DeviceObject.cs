@@ -1,5 +1,6 @@
 using System;
 using System.Linq;
+using PELTELOR.ElreVia.Core.Components;
 using PELTELOR.ElreVia.Core.Device;
 using PELTELOR.ElreVia.Core.Objects;
 
@@ -10,6 +11,7 @@ namespace PELTELOR.ElreVia.DeviceObject
     /// A change of any of its parameters raises ParameterChanged with the connector's id, or -1 for
     /// the device's own parameter set.
     /// </summary>
+    [TypeGuid("{FFCE065C-0200-4F34-A411-C25E19031626}")]
     public class DeviceObject : IDeviceObject14, IDeviceObject11, IIoProvider, ICloneable
     {
         /// <summary>The connector id that ParameterChanged reports for the device's own parameters.</summary>

@@ -7,6 +7,8 @@ using PELTELOR.ElreVia.Core;
 using PELTELOR.ElreVia.Core.Components;
 using PELTELOR.ElreVia.Core.Objects;
 using PELTELOR.ElreVia.Core.Views;
+using PELTELOR.ElreVia.DeviceCommunicationEditor;
+using PELTELOR.ElreVia.DeviceEditor;
 using Xunit;
 
 namespace ElreVia.Tests
@@ -77,6 +79,29 @@ namespace ElreVia.Tests
                     project.Close();
                 }
                 Assert.Same(first, SystemInstances.Engine.Projects.PrimaryProject);
+            }
+        }
+
+        [Fact]
+        public void TheMenuOfACommandOfAnEditorsPageJoinsTheBarWhenThePageComesInFront()
+        {
+            IProject project = Host.PrimaryProject();
+            Guid device = Devices.Devices.Add("\"Demo Controller\"").MetaObject.ObjectGuid;
+            using (Frame frame = new Frame())
+            {
+                SystemInstances.Engine.Frame = frame;
+                frame.Show();
+                try
+                {
+                    var editor = (GenericDeviceEditor)frame.OpenEditorView(SystemInstances.ObjectMgr.GetMetaObjectStub(project.Handle, device), Guid.Empty, null);
+                    editor.Controls.OfType<TabControl>().Single().SelectedIndex = Array.FindIndex(editor.Pages, p => p is PLCOptionsPage);
+                    ToolStripMenuItem communication = frame.MainMenuStrip.Items.OfType<ToolStripMenuItem>().Single(m => m.Text == "Communication");
+                    Assert.Contains("Edit Licenses...", communication.DropDownItems.OfType<ToolStripMenuItem>().Select(i => i.Text));
+                }
+                finally
+                {
+                    SystemInstances.Engine.Frame = null;
+                }
             }
         }
 

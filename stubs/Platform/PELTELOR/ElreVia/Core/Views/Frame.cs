@@ -254,11 +254,15 @@ namespace PELTELOR.ElreVia.Core.Views
             EditorViews.ActiveView = view;
             SetNavigatorActive(false);
             BuildMenus();
+            // The editor's own tabs are its pages (a device editor's "PLC Settings", ...).
+            foreach (TabControl pages in view.Control.Controls.OfType<TabControl>())
+                pages.SelectedIndexChanged += (s, e) => BuildMenus();
         }
 
         /// <summary>
         /// Adds the commands that are visible now and not yet in the menus (at the start, and when
-        /// another editor comes in front: a command may be offered only with its editor).
+        /// another editor or another page of an editor's tabs comes in front: a command may be offered
+        /// only with its editor or page).
         /// </summary>
         private void BuildMenus()
         {
