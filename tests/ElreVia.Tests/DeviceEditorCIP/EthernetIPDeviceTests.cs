@@ -93,6 +93,15 @@ namespace ElreVia.Tests.DeviceEditorCIP
             settings.SubElements["OTConnectionParams"].Value = "0";
             read = (EthernetIPConnection)Assert.Single(device.ReadAllConnectionsFromConfig(adapter));
             Assert.Equal(new[] { 1u, 12u }, new[] { read.uiOTSize, read.uiTOSize });
+
+            // a path that the EDS file does not name: read back as a generic connection, with the sizes of its words
+            read.ConnectionPath.SetEPath("[16#20,16#04,16#24,16#70,16#2C,16#71,16#2C,16#72]", false);
+            read.DefaultEDSPath = read.ConnectionPath;
+            read.uiOTSize = 3;
+            device.SaveAllConnectionsToConfig(adapter, new ArrayList { read });
+            read = (EthernetIPConnection)Assert.Single(device.ReadAllConnectionsFromConfig(adapter));
+            Assert.True(read.IsGenericConnection);
+            Assert.Equal(new[] { 3u, 12u }, new[] { read.uiOTSize, read.uiTOSize });
         }
 
         [Fact]

@@ -115,14 +115,14 @@ namespace PELTELOR.ElreVia.DeviceEditorCIP.EtherNetIP
 
         public uint MaxRPI => Math.Min(Bound(_otRPIParameter?.stMaximum, uint.MaxValue), Bound(_toRPIParameter?.stMaximum, uint.MaxValue)) / 1000;
 
-        /// <summary>The size bounds of the directions: those of the parameter that gives the size, else 0 to 65535.</summary>
+        /// <summary>The size bounds of the directions: those of the parameter that gives the size, else 0; at most 511, what the connection parameters word carries.</summary>
         public uint MinimumOTSize => Bound(OTParameter?.stMinimum, 0);
 
-        public uint MaximumOTSize => Bound(OTParameter?.stMaximum, ushort.MaxValue);
+        public uint MaximumOTSize => Math.Min(Bound(OTParameter?.stMaximum, 0x1FF), 0x1FF);
 
         public uint MinimumTOSize => Bound(TOParameter?.stMinimum, 0);
 
-        public uint MaximumTOSize => Bound(TOParameter?.stMaximum, ushort.MaxValue);
+        public uint MaximumTOSize => Math.Min(Bound(TOParameter?.stMaximum, 0x1FF), 0x1FF);
 
         /// <summary>A parameter's bound (an IEC literal), the default where there is none.</summary>
         private static uint Bound(string stLiteral, uint uiDefault)
@@ -234,8 +234,8 @@ namespace PELTELOR.ElreVia.DeviceEditorCIP.EtherNetIP
             usConnectionFlags = other.usConnectionFlags;
             uiProxyConfigSize = other.uiProxyConfigSize;
             uiTargetConfigSize = other.uiTargetConfigSize;
-            uiOTSize = other.uiOTSize;
-            uiTOSize = other.uiTOSize;
+            uiOTSize = other.uiOTSize != 0 ? other.uiOTSize : Bits(other.usOTConnectionParams, 0, 0x1FF);
+            uiTOSize = other.uiTOSize != 0 ? other.uiTOSize : Bits(other.usTOConnectionParams, 0, 0x1FF);
             DefaultEDSPath = other.DefaultEDSPath;
         }
 

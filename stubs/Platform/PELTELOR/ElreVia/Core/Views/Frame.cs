@@ -129,7 +129,14 @@ namespace PELTELOR.ElreVia.Core.Views
             Disposed += (s, e) => Navigation.AbstractNavigatorFactory.DecorationsUpdated -= redraw;
             IMessageStorage storage = SystemInstances.MessageStorage;
             if (storage != null)
+            {
                 storage.MessageAdded += OnMessageAdded;
+                MessagesClearedEventHandler cleared = c => OnMessagesChanged();
+                EventHandler<MessagesRemovedEventArgs> removed = (s, e) => OnMessagesChanged();
+                storage.MessagesCleared += cleared;
+                storage.MessagesRemoved += removed;
+                Disposed += (s, e) => { storage.MessagesCleared -= cleared; storage.MessagesRemoved -= removed; };
+            }
             FillProjectTree();
         }
 
@@ -488,6 +495,15 @@ namespace PELTELOR.ElreVia.Core.Views
             {
                 _messages.Items.Add(string.Format("{0}: {1}", message.Severity, message.Text));
             }
+        }
+
+        /// <summary>A category cleared or messages removed: the view shows what stays.</summary>
+        private void OnMessagesChanged()
+        {
+            if (!InvokeRequired)
+                ShowMessages();
+            else if (IsHandleCreated)
+                BeginInvoke(new MethodInvoker(ShowMessages));
         }
 
         /// <summary>The message view: the messages of the category chosen above the list.</summary>
