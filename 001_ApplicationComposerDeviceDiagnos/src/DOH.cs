@@ -76,6 +76,7 @@ namespace ApplicationComposerDeviceDiagnosis
                             IFbInstance3 instance2 = instance as IFbInstance3;
                             if (instance2 != null)
                             {
+                                stFBName = null;
                                 // An explicit diagnosis FB name wins over asking the instance
                                 // factories.
                                 if (!string.IsNullOrEmpty(instance2.FbNameDiag))
