@@ -195,7 +195,7 @@ namespace ApplicationComposerDeviceDiagnosis
             {
                 // fatherX is the x where a wrapped child line restarts, which is just right of a
                 // parent device frame.
-                if (!CreateDeviceAndChildFrames(vo, vt, subdev, m_CurX + voTemp.Size.Width, false, true, ref maxHeight, ref bLocalLineBreaks))
+                if (!CreateDeviceAndChildFrames(vo, vt, subdev, m_CurX + vt.GetTemp(subdev.FBType, false, false).Size.Width, false, true, ref maxHeight, ref bLocalLineBreaks))
                     return false;
                 m_CurX += m_Settings.Spacing;
             }
