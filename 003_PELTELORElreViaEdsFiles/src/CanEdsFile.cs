@@ -1683,7 +1683,7 @@ namespace PELTELOR.ElreVia.EdsFiles
             //get Datatype of subobject
             int iDatatypeindex;
             if (nIndex < 0) iDatatypeindex = nSubIndex;
-            else iDatatypeindex = GetDataTypeIndex(nIndex, nSubIndex);
+            else iDatatypeindex = GetDataTypeIndex(nIndex, nSubIndex, iModule, bSubExtends);
 
             switch (iDatatypeindex)
             {
@@ -2276,7 +2276,7 @@ namespace PELTELOR.ElreVia.EdsFiles
         {
             string stSectionName;
             // Subindex 0 of a compact object is never mappable.
-            if (bSubExtends == false && IsCompactSubObject(nIndex, -1))
+            if (bSubExtends == false && IsCompactSubObject(nIndex, iModule))
             {
                 if (nSubIndex == 0)
                 {
