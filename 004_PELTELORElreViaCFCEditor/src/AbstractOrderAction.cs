@@ -155,6 +155,8 @@ namespace PELTELOR.ElreVia.CFCEditor
 		/// </summary>
 		protected void UndoSwapping(ICFCItemList list)
 		{
+			if (_swapActions == null)
+				return;
 			Debug.Assert(_swapActions != null);
 			for (int iAction = _swapActions.Count - 1; iAction >= 0; --iAction)
 			{
@@ -585,6 +587,8 @@ namespace PELTELOR.ElreVia.CFCEditor
 
 		protected void UndoSwapping(ICFCItemList list)
 		{
+			if (_swapActions == null)
+				return;
 			Debug.Assert(_swapActions != null);
 			for (int iAction = _swapActions.Count - 1; iAction >= 0; --iAction)
 			{
@@ -828,11 +832,11 @@ namespace PELTELOR.ElreVia.CFCEditor
 			if (this.FirstRedo)
 			{
 				int nPagePos = implObj.Items.IndexOf(_pageId);
-				// Every item is placed at the end. Since --i and ++i cancel out, i stays at
-				// nPagePos and keeps reading the item that moves in behind it.
+				// Every item is placed at the end. i stays at nPagePos and keeps reading the
+				// item that moves in behind it.
 				int nDestPos = implObj.Items.Count - 1;
 
-				for (int i = nPagePos; i < implObj.Items.Count; --i, ++i)
+				for (int i = nPagePos, nMoved = 0; nMoved < implObj.Items.Count - nPagePos; ++nMoved)
 				{
 					ICFCItem item = implObj.Items[i];
 					if (item is ICFCPage && item.Id != _pageId)
