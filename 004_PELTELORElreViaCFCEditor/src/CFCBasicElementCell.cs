@@ -156,7 +156,7 @@ namespace PELTELOR.ElreVia.CFCEditor
 							break;
 
 						default:
-							pageArea = new Rectangle(marginWidth, 0, pageWidth - marginWidth, pageHeight);
+							pageArea = new Rectangle(marginWidth, 0, pageWidth - 2 * marginWidth, pageHeight);
 							break;
 
 					}
