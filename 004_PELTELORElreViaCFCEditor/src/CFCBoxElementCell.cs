@@ -99,7 +99,9 @@ namespace PELTELOR.ElreVia.CFCEditor
 					Rectangle rect = AbsoluteBounds;
 					// Creates a Graphics object on every read. DrawParameterButton reads this
 					// property several times per paint.
-					Size size = Control.CreateGraphics().MeasureString( Strings.ParamatersButtonText, Font ).ToSize();
+					Size size;
+					using( Graphics g = Control.CreateGraphics() )
+						size = g.MeasureString( Strings.ParamatersButtonText, Font ).ToSize();
 					bounds = new Rectangle( rect.Left + 2, rect.Bottom - Adapter.GridSize - 1, size.Width + 2, size.Height + 2 );
 				}
 
