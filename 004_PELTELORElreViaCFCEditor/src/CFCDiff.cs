@@ -372,7 +372,6 @@ namespace PELTELOR.ElreVia.CFCEditor
 
                 if (dictPageDiffs.Count > 0)
                 {
-                    _diffItems.AddRange(dictPageDiffs.Select(p => p.Key));
                     foreach (KeyValuePair<IDiffItem, long> kvp in dictPageDiffs)
                     {
                         _diffItems.Add(kvp.Key);
@@ -425,8 +424,8 @@ namespace PELTELOR.ElreVia.CFCEditor
                             collectionRight = new List<ICFCItem>().AsReadOnly();
 
                         //perform the actual diff operation
-                        IDiffItem[] diffItems = diffEngine.Compare(collectionLeft,
-                            collectionRight, comparer, _bIgnoreWhitespace,
+                        IDiffItem[] diffItems = diffEngine.Compare(collElemsLeft,
+                            collElemsRight, comparer, _bIgnoreWhitespace,
                             _bIgnoreComments, true, _bOpposeChanges);
                         _diffItems.AddRange(diffItems);
 
@@ -440,6 +439,8 @@ namespace PELTELOR.ElreVia.CFCEditor
                         // Reset collections
                         collectionRight = null;
                         collectionLeft = null;
+                        collElemsLeft = new LList<ICFCElement>();
+                        collElemsRight = new LList<ICFCElement>();
                     }
                 }
 
@@ -452,8 +453,10 @@ namespace PELTELOR.ElreVia.CFCEditor
                     {
                         ICFCItem lItemLeft = lLoopLeftElement.LeftItem as ICFCItem;
                         ICFCItem lItemRight = lLoopLeftElement.RightItem as ICFCItem;
-                        // Items in an equal diff are expected to exist on both sides. In release
-                        // builds a null here would throw on the Bounds access.
+                        // Page name and description diff items hold no cfc items and are skipped.
+                        if (lItemLeft == null || lItemRight == null)
+                            continue;
+                        // Items in an equal diff are expected to exist on both sides.
                         Debug.Assert(lItemLeft != null);
                         Debug.Assert(lItemRight != null);
                         if (lItemLeft.Bounds != lItemRight.Bounds)
@@ -563,13 +566,14 @@ namespace PELTELOR.ElreVia.CFCEditor
             // case of page-oriented editor,only!
             long lPageId = -1;
             if (bPageOriented)
-                lPageId = _dictIndexToPage[_diffItems.IndexOf(diffItem)];
+                if (!_dictIndexToPage.TryGetValue(_diffItems.IndexOf(diffItem), out lPageId))
+                    lPageId = -1;
 
             if (itemLeft != null && itemLeft.Inputs.Count > 0)
             {
                 // First check whether left inputs have the same position on the right side
                 // and compare them
-                for (int j = 0; j < itemLeft.Inputs.Count; j++)
+                for (int j = 0; j < Math.Max(itemLeft.Inputs.Count, itemRight == null ? 0 : itemRight.Inputs.Count); j++)
                 {
                     {
                         ICFCItem4 leftInput = (itemLeft == null) ? null : Common.GetConnectedInputItem(
