@@ -1832,6 +1832,12 @@ namespace PELTELOR.ElreVia.CFCEditor
             // Dropping the cached object makes the next read fetch and subscribe to the current
             // one. With no previous object, SetImplementationObject reports no reload, so the undo
             // history survives.
+            if (_currentImplementationObject != null)
+            {
+                _currentImplementationObject.ItemAdded -= new CFCItemEventHandler(this.OnImplementationObjectItemAdded);
+                _currentImplementationObject.ItemChanged -= new CFCItemChangedEventHandler(this.OnImplementationObjectItemChanged);
+                _currentImplementationObject.ItemRemoved -= new CFCItemEventHandler(this.OnImplementationObjectItemRemoved);
+            }
             _currentImplementationObject = null;
             GetImplementationObject(false); // ensures that the event handling mechanism is initialized
 
@@ -1862,6 +1868,12 @@ namespace PELTELOR.ElreVia.CFCEditor
                 _uial.Save(bCommit);
                 // After saving, the cached object is dropped, so the next access fetches the
                 // object again from the parent editor.
+                if (_currentImplementationObject != null)
+                {
+                    _currentImplementationObject.ItemAdded -= new CFCItemEventHandler(this.OnImplementationObjectItemAdded);
+                    _currentImplementationObject.ItemChanged -= new CFCItemChangedEventHandler(this.OnImplementationObjectItemChanged);
+                    _currentImplementationObject.ItemRemoved -= new CFCItemEventHandler(this.OnImplementationObjectItemRemoved);
+                }
                 _currentImplementationObject = null;
             }
         }
