@@ -173,7 +173,7 @@ namespace PELTELOR.ElreVia.CFCEditor
 			if (this.Selected)
             {
                 using (Brush brush = new SolidBrush(SelectedDarkBackColor))
-				    e.Graphics.FillRectangle(Brushes.DarkRed, nExecLeft, nYCenter - 4, nExecRight - nExecLeft, 8);
+				    e.Graphics.FillRectangle(brush, nExecLeft, nYCenter - 4, nExecRight - nExecLeft, 8);
             }
 
 			if (cfcPin.Negated)
@@ -316,9 +316,11 @@ namespace PELTELOR.ElreVia.CFCEditor
         {
             get
             {
-                ICFCPin2 cfcPin = Adapter.Host.ImplementationObject.Find(this.ItemId) as ICFCPin2;
+                ICFCPin cfcPin = Adapter.Host.ImplementationObject.Find(this.ItemId) as ICFCPin;
                 Debug.Assert(cfcPin != null);
-                return cfcPin.SetResetRef;
+                if (cfcPin is ICFCPin2)
+                    return ((ICFCPin2)cfcPin).SetResetRef;
+                return (SetResetRef)cfcPin.SetReset;
             }
         }
         #endregion //Accessors
