@@ -131,14 +131,14 @@ namespace PELTELOR.ElreVia.CFCEditor
             case GfxDirection.Right:
                 if (cfcElement.Outputs.Count > 0)
                 {
-                    // Texts[1] is read as the text of the first output, and the same entry is cast
-                    // to a pin when it is not modifiable.
+                    // Texts[1] is read as the text of the first output; when it is not modifiable
+                    // the first output pin is used instead.
                     ICFCText text = cfcElement.Texts[1] as ICFCText;
                     if (text.Modifiable)
                         return this.Adapter.GetCellForItem(text.Id);
                     else
                     {
-                        ICFCPin pin = cfcElement.Texts[1] as ICFCPin;
+                        ICFCPin pin = cfcElement.Outputs[0] as ICFCPin;
                         return this.Adapter.GetCellForItem(pin.Id);
                     }
                 }
