@@ -148,6 +148,7 @@ namespace PELTELOR.ElreVia.CFCEditor
 		private GfxCell AddCellForText(ICFCText text)
 		{
 			Debug.Assert(text != null);
+			GfxCellAttributes pageAttributes = null;
 
 			CFCCell cell;            
 			switch (_currentKindOfTextCell)
@@ -161,14 +162,15 @@ namespace PELTELOR.ElreVia.CFCEditor
 					break;
                 case KindOfTextCell.PageDescription:
 					cell = new CFCPlainTextCell(_adapter, text.Id, false, false, StringAlignment.Near, Strings.EnterThePageDescriptionHere);
-					// This writes the modification colour into the shared static page description
-					// set, so it affects every cell that uses that set until UpdateAttributes runs
-					// again.
-					SetModificationToAttribute(text, s_pageDescriptionAttributes);
+					// The modification colour goes into a copy of the shared page description
+					// set, used by this cell only.
+					pageAttributes = new GfxCellAttributes(s_pageDescriptionAttributes);
+					SetModificationToAttribute(text, pageAttributes);
 					break;
                 case KindOfTextCell.PageName:
 					cell = new CFCPlainTextCell(_adapter, text.Id, false, false, StringAlignment.Near, Strings.EnterThePageNameHere);
-					SetModificationToAttribute(text, s_pageNameAttributes);
+					pageAttributes = new GfxCellAttributes(s_pageNameAttributes);
+					SetModificationToAttribute(text, pageAttributes);
 					break;
 				case KindOfTextCell.ConnectionMark:
 					cell = new CFCPlainTextCell(_adapter, text.Id, false, true, StringAlignment.Center, null);
@@ -180,6 +182,10 @@ namespace PELTELOR.ElreVia.CFCEditor
 			}
 
 			this.AddCell(cell);
+			if (pageAttributes != null)
+			{
+				cell.Attributes = pageAttributes;
+			}
 
 			return cell;
 		}
