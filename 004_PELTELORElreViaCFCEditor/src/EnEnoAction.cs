@@ -34,7 +34,14 @@ namespace PELTELOR.ElreVia.CFCEditor
 						_bEnEno = true;
 				}
 			}
-			_itemIds = elements.ToArray();
+			LList<long> targets = new LList<long>();
+			foreach (long l in elements)
+			{
+				ICFCElement element = implObj.Find(l) as ICFCElement;
+				if (element.EnEno != _bEnEno)
+					targets.Add(l);
+			}
+			_itemIds = targets.ToArray();
 
 			//create subActions
 			this._subActions = new SingleEnEnoAction[_itemIds.Length];
@@ -231,9 +238,10 @@ namespace PELTELOR.ElreVia.CFCEditor
 
 			foreach (ICFCConnection con in this._connections)
 			{
-				// Each connection is removed through its current owning list. The connection must
-				// still belong to a list when this runs.
-				con.OwningList.Remove(con);
+				// Each connection is looked up by id and removed through its current owning list.
+				// The connection must still belong to a list when this runs.
+				ICFCConnection current = implObj.Find(con.Id) as ICFCConnection;
+				current.OwningList.Remove(current);
 			}
 		}
 		//---------------------------------------------------------------------------
