@@ -70,12 +70,11 @@ namespace PELTELOR.ElreVia.CFCEditor
             //Delete all manually closed connections out of the array cons
             if (cons.Any(p => p.IsLocked))
             {
-                ((ICFCConnectionPathTable2)_impl.RoutingPaths).ClearBut(cons.Where(q => q.IsLocked).Select(p => p.ConnectionId).ToArray());
+                ((ICFCConnectionPathTable2)_impl.RoutingPaths).ClearBut(cons.Where(q => q.IsLocked).Select(p => p.ConnectionId).Concat(connections.Select(p => p.Id)).ToArray());
             }
-            else
+            else if (connections == null || connections.Count() == 0 || !(_impl.RoutingPaths is ICFCConnectionPathTable2))
             {
-                // With no locked connections every path is cleared, which also drops any grouped
-                // paths that ClearBut kept above.
+                // With no locked and no kept grouped connections every path is cleared.
                 _impl.RoutingPaths.Clear();
             }
 
