@@ -23,15 +23,14 @@ namespace PELTELOR.ElreVia.CFCEditor
 
         internal void OnTextCellTextChanged(object sender, GfxCellTextChangedEventArgs e)
         {
+            // If the object cannot be modified, the method returns before the compound action
+            // starts, so the finally block never ends one that was not begun.
+            if (Host.AttemptToModify() == false)
+            {
+                return; // no further handling of event
+            }
             try
             {
-                // If the object cannot be modified, the method returns before the compound action
-                // starts, so the finally block never ends one that was not begun.
-                if (Host.AttemptToModify() == false)
-                {
-                    return; // no further handling of event
-                }
-
                 //Starting Compound is necessary, to set Dirty mark!
                 Host.BeginCompoundAction();
 
@@ -384,10 +383,10 @@ namespace PELTELOR.ElreVia.CFCEditor
                                     // unchanged.
                                     if (ioSign.POUType == Operator.FUNCTION_BLOCK && ioSign.AllInputs[i].HasAttribute("input_constant"))
                                     {
-                                        ICFCParameter parameter = element.Parameters.Cast<ICFCParameter>().FirstOrDefault(p => p.Identifier.Equals(ioSign.Inputs[i].Name, System.StringComparison.InvariantCultureIgnoreCase));
+                                        ICFCParameter parameter = element.Parameters.Cast<ICFCParameter>().FirstOrDefault(p => p.Identifier.Equals(ioSign.AllInputs[i].Name, System.StringComparison.InvariantCultureIgnoreCase));
                                         if (parameter != null)
                                         {
-                                            IExpression initial = ioSign.Inputs[i].Initial;
+                                            IExpression initial = ioSign.AllInputs[i].Initial;
                                             if (initial != null)
                                             {
                                                 parameter.InitialValue = initial.ToString();
