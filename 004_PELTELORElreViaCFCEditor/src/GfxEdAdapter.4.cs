@@ -369,8 +369,9 @@ namespace PELTELOR.ElreVia.CFCEditor
 									}
 								}
 								
-								// element stays set to the existing block here, so the insertion
-								// step below still runs on it.
+								// element is cleared here, so the insertion step below is skipped
+								// for the existing block.
+								element = null;
 								break;
 
 							case ItemType.AddOutput:
@@ -394,6 +395,7 @@ namespace PELTELOR.ElreVia.CFCEditor
 										}
 									}
 								}
+								element = null;
 								break;
 
 							case ItemType.SourceConnectionMark:
