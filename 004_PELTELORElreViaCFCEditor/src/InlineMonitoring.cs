@@ -111,6 +111,10 @@ namespace PELTELOR.ElreVia.CFCEditor
                                 if (item != null && !(item is ICFCElement))
                                 {
                                     _elementToWatchBox.Remove(item);
+                                    _onlineVarRefToWatchBox.Remove(watchBox.OnlineVarRef);
+                                    watchBox.OnlineVarRef.Changed -= _handler;
+                                    watchBox.OnlineVarRef.Release();
+                                    watchBox.Release();
                                     break;
                                 }
 
@@ -118,6 +122,10 @@ namespace PELTELOR.ElreVia.CFCEditor
                                 if (item != null && !(item is ICFCElement))
                                 {
                                     _elementToWatchBox.Remove(item);
+                                    _onlineVarRefToWatchBox.Remove(wb.OnlineVarRef);
+                                    wb.OnlineVarRef.Changed -= _handler;
+                                    wb.OnlineVarRef.Release();
+                                    wb.Release();
                                     break;
                                 }
                             }
@@ -149,7 +157,7 @@ namespace PELTELOR.ElreVia.CFCEditor
                 throw new ArgumentNullException("host");
             }
 
-            if (!_onlineState.Equals(host.OnlineState) && !bRefillAlways)
+            if (_onlineState.Equals(host.OnlineState) && !bRefillAlways)
             {
                 return;
             }
@@ -285,7 +293,7 @@ namespace PELTELOR.ElreVia.CFCEditor
 
                             if (elementGuid == Common.GUID_CFCBOXELEMENT)
                             {
-                                // for box elements the second last text is the instance name, the last is the type name
+                                // for box elements the last text is the instance name, the second last is the type name
                                 ICFCText itemInstanceName = element.Texts[element.Inputs.Count + element.Outputs.Count + 1] as ICFCText;
                                 System.Diagnostics.Debug.Assert(itemInstanceName != null);
                                 for (int i = 0; i < element.Inputs.Count; ++i)
