@@ -365,7 +365,7 @@ namespace PELTELOR.ElreVia.CFCEditor
                                     // Refused when the move would carry the segment across the
                                     // neighbouring control point, reversing the route direction at
                                     // that point.
-                                    if (pointBefore.IsControlpoint && _newStartpoint.Y < pointBefore.Y && _lineSegment.StartPoint.Y > pointBefore.Y)
+                                    if (pointBefore.IsControlpoint && _newStartpoint.Y > pointBefore.Y && _lineSegment.StartPoint.Y < pointBefore.Y)
                                     {
                                         return null;
                                     }
@@ -402,7 +402,7 @@ namespace PELTELOR.ElreVia.CFCEditor
                                     {
                                         return null;
                                     }
-                                    if (pointAfter.IsControlpoint && _newEndpoint.Y > pointAfter.Y && _lineSegment.EndPoint.Y < pointAfter.Y)
+                                    if (pointAfter.IsControlpoint && _newEndpoint.Y < pointAfter.Y && _lineSegment.EndPoint.Y > pointAfter.Y)
                                     {
                                         return null;
                                     }
