@@ -22,6 +22,7 @@ namespace PELTELOR.ElreVia.CFCEditor
 			ICFCImplementationObject implObj = GetModifiableImplementationObject();
 			Debug.Assert(implObj != null);
 			LList<long> pinItems = new LList<long> ();
+			LList<bool> oldStates = new LList<bool> ();
 			_bNegate = false;
 			foreach (long l in itemIds)
 			{
@@ -31,15 +32,18 @@ namespace PELTELOR.ElreVia.CFCEditor
 				if (item is ICFCPin)
 				{
 					pinItems.Add(l);
+					oldStates.Add(((ICFCPin)item).Negated);
 					if (((ICFCPin)item).Negated == false)
 						_bNegate = true;
 				}
 			}
 			_itemIds = pinItems.ToArray();
+			_oldStates = oldStates.ToArray();
 		}
 		//---------------------------------------------------------------------------
 		private long[] _itemIds;
 		private bool _bNegate;
+		private bool[] _oldStates;
 		//---------------------------------------------------------------------------
 		public override string Description
 		{
@@ -52,14 +56,14 @@ namespace PELTELOR.ElreVia.CFCEditor
 		public override object Undo()
 		{
 			ICFCImplementationObject implObj = GetModifiableImplementationObject();
+			int i = 0;
 			Debug.Assert(implObj != null);
 			foreach (long id in _itemIds)
 			{
 				ICFCPin pin = implObj.Find(id) as ICFCPin;
 				Debug.Assert(pin != null);
-				// Undo sets the opposite of the target state instead of each pin's earlier value.
-				// For a mixed selection, pins that were negated before come back cleared.
-				pin.Negated = !_bNegate;
+				// Undo restores each pin's earlier value.
+				pin.Negated = _oldStates[i++];
 			}
 			return _itemIds;
 		}
