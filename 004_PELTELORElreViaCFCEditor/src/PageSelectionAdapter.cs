@@ -293,7 +293,7 @@ namespace PELTELOR.ElreVia.CFCEditor
 					ICFCPage page = itemQueue.Dequeue() as ICFCPage;
 					if (page != null)
 					{
-						Host.PerformAction(new AddAction(Host, page, itemIndex++, true, false, Host.RoutingImplementationObject.RoutingPaths), true, false);
+						Host.PerformAction(new AddAction(Host, page, itemIndex++, true, false, Host.RoutingImplementationObject != null ? Host.RoutingImplementationObject.RoutingPaths : null), true, false);
 						selection.Add(page.Id);
 
 						ICFCPage owningPage = Host.ImplementationObject.Find(page.Id) as ICFCPage;
@@ -1361,7 +1361,7 @@ namespace PELTELOR.ElreVia.CFCEditor
 			{
 				// Compares against the last index, so MoveDown is offered whenever the single
 				// selected page is not the last one.
-				return (_adapter.SingleSelectedPageIndex < _adapter.PageCount-1);
+				return (_adapter.SingleSelectedPageIndex >= 0 && _adapter.SingleSelectedPageIndex < _adapter.PageCount-1);
 			}
 
 			public bool Is()
@@ -1430,7 +1430,7 @@ namespace PELTELOR.ElreVia.CFCEditor
 			{
 				// Same rule as MoveDown: SendToBack needs a single selected page that is not
 				// already the last.
-				return (_adapter.SingleSelectedPageIndex < _adapter.PageCount-1);
+				return (_adapter.SingleSelectedPageIndex >= 0 && _adapter.SingleSelectedPageIndex < _adapter.PageCount-1);
 			}
 
 			public bool Is()
