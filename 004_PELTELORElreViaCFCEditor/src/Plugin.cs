@@ -491,17 +491,16 @@ namespace PELTELOR.ElreVia.CFCEditor
         private static readonly ICFCImplementationObjectProvider CFC_OBJECT_PROVIDER = new CFCTransitionImplementationObjectProvider();
 
         /// <summary>
-        /// Transitions are compared with two embedded types, declaration first and implementation
-        /// second. This holds even though the transition editor factory reports that no declaration
-        /// part is required.
+        /// Transitions are compared with one embedded type, the graphical implementation. This
+        /// matches the transition editor factory, which reports that no declaration part is
+        /// required.
         /// </summary>
         public bool AcceptsObjectType(Type objectType, Type[] embeddedObjectTypes)
         {
             return typeof(TransitionObject.ITransitionObject).IsAssignableFrom(objectType) &&
                 embeddedObjectTypes != null &&
-                embeddedObjectTypes.Length == 2 &&
-                typeof(VarDeclObject.IVarDeclObject).IsAssignableFrom(embeddedObjectTypes[0]) &&
-                typeof(ICFCImplementationObject).IsAssignableFrom(embeddedObjectTypes[1]);
+                embeddedObjectTypes.Length == 1 &&
+                typeof(ICFCImplementationObject).IsAssignableFrom(embeddedObjectTypes[0]);
         }
 
         public ProjectCompare.IEmbeddedDiffViewer Create(int nLeftProjectHandle, Guid leftObjectGuid, int nRightProjectHandle, Guid rightObjectGuid, bool bIgnoreWhitespace, bool bIgnoreComments, bool bIgnoreProperties, string stLeftLabel, string stRightLabel)
