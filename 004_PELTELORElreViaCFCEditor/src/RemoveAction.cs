@@ -38,6 +38,8 @@ namespace PELTELOR.ElreVia.CFCEditor
             // Counts pins already marked for removal per box, so the minimum pin count holds after
             // all selected pins are gone.
             int nInputOffset = 0, nOutputOffset = 0;
+            Dictionary<long, int> inputOffsets = new Dictionary<long, int>();
+            Dictionary<long, int> outputOffsets = new Dictionary<long, int>();
 
             // The routing table is cloned before anything is removed, so Undo can restore bend
             // points that the removal erases.
@@ -122,6 +124,8 @@ namespace PELTELOR.ElreVia.CFCEditor
                             }
                             else  // no connection at that pin
                             {
+                                inputOffsets.TryGetValue(element.Id, out nInputOffset);
+                                outputOffsets.TryGetValue(element.Id, out nOutputOffset);
                                 switch (pin.Direction)
                                 {
                                     case PinDirection.InputAndOutput:
@@ -138,6 +142,7 @@ namespace PELTELOR.ElreVia.CFCEditor
                                             // removed with it, keeping pins and Texts aligned.
                                             items[element.Texts[nIndex].Id] = new OwningListDescriptor(element, "Texts");
                                             ++nInputOffset;
+                                            inputOffsets[element.Id] = nInputOffset;
                                         }
                                         break;
                                     case PinDirection.Output:
@@ -149,6 +154,7 @@ namespace PELTELOR.ElreVia.CFCEditor
                                             // hence the Inputs.Count offset.
                                             items[element.Texts[element.Inputs.Count + nIndex].Id] = new OwningListDescriptor(element, "Texts");
                                             ++nOutputOffset;
+                                            outputOffsets[element.Id] = nOutputOffset;
                                         }
                                         break;
                                 }
