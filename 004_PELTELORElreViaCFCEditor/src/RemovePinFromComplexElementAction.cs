@@ -123,6 +123,7 @@ namespace PELTELOR.ElreVia.CFCEditor
             {
                 ICFCConnection con = AbstractAction.CreateCloneOfPrototypeItem<ICFCConnection>(_connections[nIdx], impl, false);
                 GetModifiableImplementationObject().Items.Insert(_connectionIndices[nIdx], con);
+                _connections[nIdx] = con;
             }
 
             RemoveConnections(impl, ele);
@@ -158,13 +159,13 @@ namespace PELTELOR.ElreVia.CFCEditor
             #endregion
 
             #region remove item
-            // The stored pin and text objects are removed by reference, so after an Undo they must
-            // be the objects in the box's lists for the removal to take effect.
+            // The pin and text at the stored index are removed, so the objects that an Undo
+            // inserted are removed as well.
             if (_bInput)
-                ele.Inputs.Remove(_pin);
+                ele.Inputs.Remove(ele.Inputs[_nIndex]);
             else
-                ele.Outputs.Remove(_pin);
-            ele.Texts.Remove(_text);
+                ele.Outputs.Remove(ele.Outputs[_nIndex]);
+            ele.Texts.Remove(ele.Texts[_bInput ? _nIndex : ele.Inputs.Count + _nIndex]);
             #endregion
 
             // Connections of the pin are removed from the top-level list so none is left without
