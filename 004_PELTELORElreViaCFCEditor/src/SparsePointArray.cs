@@ -156,8 +156,8 @@ namespace PELTELOR.ElreVia.CFCEditor
         }
 
         /// <summary>
-        /// Only one of the two maps is cleaned per call: if the line appears in
-        /// _connectionIndices1, its entries in _connectionIndices2 are left in place.
+        /// Both maps are cleaned per call: the line is removed from _connectionIndices1 and
+        /// from every set in _connectionIndices2.
         /// </summary>
         public void ClearConnectionIndices(int connectionIndex)
         {
@@ -172,7 +172,7 @@ namespace PELTELOR.ElreVia.CFCEditor
 
                 clears.ForEach(p => _connectionIndices1.Remove(p.Key));
             }
-            else if (_connectionIndices2.Values.Any(p => p.Any(t => t == connectionIndex)))
+            if (_connectionIndices2.Values.Any(p => p.Any(t => t == connectionIndex)))
             {
                 LList<KeyValuePair<int, LHashSet<int>>> toRemove = new LList<KeyValuePair<int, LHashSet<int>>>();
 
