@@ -828,7 +828,7 @@ namespace PELTELOR.ElreVia.CFCEditor
                             // their clones by position. Only connections between elements of the
                             // copied page are rebuilt.
                             int pageElemIndex = pageElements.ToList().IndexOf(ele as ICFCElement);
-                            if (ele != null)
+                            if (ele != null && pageElemIndex >= 0)
                             {
                                 ICFCConnection conClone = ComponentManager.Singleton.CreateInstance(Common.GUID_CFCCONNECTION) as ICFCConnection;
                                 conClone.Accept(idsVisitor);
