@@ -520,14 +520,14 @@ namespace PELTELOR.ElreVia.CFCEditor
         {
             if (this.InlineMonitoring != null)
             {
-                // Converts the visible area to grid cells. The scroll offset is divided by the
-                // zoomed grid size, but the width and height are divided by the unzoomed one. One
+                // Converts the visible area to grid cells. The scroll offset, width and height are
+                // all divided by the zoomed grid size. One
                 // extra cell is added on each side to cover partly visible cells. Example:
                 // GridSize 10, zoom 1, display X -200, width 300 give left -200/10 - 1 = 19 and
                 // width 32.
                 Rectangle area = new Rectangle(-Control.DisplayRectangle.X / (int)(GridSize * Control.ZoomFactor) - 1,
                     -Control.DisplayRectangle.Y / (int)(GridSize * Control.ZoomFactor) - 1,
-                    Control.Width / GridSize + 2, Control.Height / GridSize + 2);
+                    Control.Width / (int)(GridSize * Control.ZoomFactor) + 2, Control.Height / (int)(GridSize * Control.ZoomFactor) + 2);
                 this.InlineMonitoring.SetMonitoringArea(area);
                 Control.Invalidate();
             }
