@@ -33,6 +33,7 @@ namespace PELTELOR.ElreVia.CFCEditor
 				try
 				{
 					List<ICFCConnection> allConns = new List<ICFCConnection> ();
+					List<ICFCConnection> collectedConns = new List<ICFCConnection> ();
 
 					#region Collect the items to copy #######
 					for ( int i = 0;  i < e.ItemIds.Length;  i++ )
@@ -89,11 +90,11 @@ namespace PELTELOR.ElreVia.CFCEditor
 									if ( mayBeAdded )
 									{
 										ICloneable clone = conn;
-										// The list holds clones, so this check compares against
-										// clones and may not catch the same connection collected
-										// from both of its elements.
-										if ( !allConns.Contains ( clone as ICFCConnection ) )
+										// The originals are tracked separately, so the same connection
+										// collected from both of its elements is copied only once.
+										if ( !collectedConns.Contains ( conn ) )
 										{
+											collectedConns.Add ( conn );
 											allConns.Add ( clone.Clone() as ICFCConnection );
 										}
 									}
