@@ -766,7 +766,7 @@ namespace PELTELOR.ElreVia.CFCEditor
 
             /// <summary>
             /// Mirrors the input command for outputs. AddPinToComplexElementId still takes priority
-            /// over the selection here, but it is not cleared afterwards.
+            /// over the selection here, and it is cleared once it has been read.
             /// </summary>
             public void Do(Action<IUndoableAction> action)
             {
@@ -782,6 +782,7 @@ namespace PELTELOR.ElreVia.CFCEditor
                 }
 
                 element = _adapter.Host.ImplementationObject.Find(id) as ICFCElement;
+                _adapter.AddPinToComplexElementId = null;
                 if (element != null)
                 {
                     // The new output is appended at index Outputs.Count, and Count - 1 addresses
