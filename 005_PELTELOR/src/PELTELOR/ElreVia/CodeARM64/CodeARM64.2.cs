@@ -160,10 +160,9 @@ namespace PELTELOR.ElreVia.CodeARM64
                     Assert(distInBytes % 4 == 0, "Invlid pc-relative offset!");
                     int real_distInBytes = distInBytes / 4;
 
-                    // The imm19 field of a literal LDR holds 19 bits of word offset. Passing the
-                    // value as uint means a negative distance would show up as too large and fail
-                    // this check.
-                    if (!FitsInUnsigned19((uint)real_distInBytes))
+                    // The imm19 field of a literal LDR holds a signed 19-bit word offset, so the
+                    // value must lie within that signed range.
+                    if (!BitHelper.FitsInSigned(real_distInBytes, 19))
                     {
                         Assert(false, "Error: pc-relative load offset out of range");
                     }
@@ -557,7 +556,7 @@ namespace PELTELOR.ElreVia.CodeARM64
                                 string stCondLabel = Adapter.MakeUniqueLabel("__BitaccessRetryLabel__");
                                 DefineLabel(stCondLabel);
                                 // This is an exclusive load/insert/store loop. The store writes a
-                                // status into regLoad, and a nonzero status retries from the
+                                // status into regBit, and a nonzero status retries from the
                                 // label, so the bit update is atomic.
                                 AppendInstruction(MakeLoadExclusiveRegister(tc, regDest, regLoad));
                                 if (access == Access.SetOnBit)
@@ -573,8 +572,8 @@ namespace PELTELOR.ElreVia.CodeARM64
                                     Assert(false, "Invalid bit access");
                                 }
                                 AppendInstruction(MakeBitFieldInsert(regBit, regLoad, (uint)nBitNr, 1, bigreg));
-                                AppendInstruction(MakeStoreExclusiveRegister(tc, regLoad, regDest, regLoad));
-                                CodeJump(regLoad, stCondLabel, false, false, false);
+                                AppendInstruction(MakeStoreExclusiveRegister(tc, regBit, regDest, regLoad));
+                                CodeJump(regBit, stCondLabel, false, false, false);
                                 // This label is reached only by a local jump, so the global data
                                 // info is kept valid.
                                 DefineLabel(stJumpEnd, false);
@@ -585,12 +584,14 @@ namespace PELTELOR.ElreVia.CodeARM64
                         case Access.SetValue:
                             {
                                 IRegister regLoad = AllocateGPRegister();
+                                IRegister regStatus = AllocateGPRegister();
                                 string stCondLabel = Adapter.MakeUniqueLabel("__bitaccessRetryLabel__");
                                 DefineLabel(stCondLabel);
                                 AppendInstruction(MakeLoadExclusiveRegister(tc, regDest, regLoad));
                                 AppendInstruction(MakeBitFieldInsert(regSrc, regLoad, (uint)nBitNr, 1, bigreg));
-                                AppendInstruction(MakeStoreExclusiveRegister(tc, regLoad, regDest, regLoad));
-                                CodeJump(regLoad, stCondLabel, false, false, false);
+                                AppendInstruction(MakeStoreExclusiveRegister(tc, regStatus, regDest, regLoad));
+                                CodeJump(regStatus, stCondLabel, false, false, false);
+                                FreeRegister(regStatus);
                                 FreeRegister(regLoad);
                                 break;
                             }
