@@ -29,7 +29,7 @@ namespace PELTELOR.ElreVia.CodeARM64
 
                 uint inst = 0x1E380000u;
 
-                // Both branches set the type field to 1, and only bit 31 differs.
+                // The type field selects double for L types and single otherwise, and bit 31 follows the same choice.
                 if (IsLType(tc))
                 {
                     SetBit(ref inst, 31, true);
@@ -38,7 +38,7 @@ namespace PELTELOR.ElreVia.CodeARM64
                 else
                 {
                     SetBit(ref inst, 31, false);
-                    SetBits(ref inst, 22, 2, 1u);
+                    SetBits(ref inst, 22, 2, 0u);
                 }
 
                 SetRn(ref inst, reg1);
@@ -438,11 +438,13 @@ namespace PELTELOR.ElreVia.CodeARM64
                         // then we use asr -> arithmetic shift right
                         AppendInstruction(MakeShiftImmediate(reg1, regDest, shift, op == Operator.Shl, !bIsSigned, bIsLType));
 
-                        // A left shift on a signed narrow type can change the bits above its
-                        // width. Re-extending keeps the register equal to the sign-extended value
-                        // of the type.
+                        // A left shift on a narrow type can change the bits above its
+                        // width. Re-extending keeps the register equal to the sign- or
+                        // zero-extended value of the type.
                         if (bIsSigned && op == Operator.Shl)
                             CodeSignExtendTo32Bit(regDest, tc);
+                        else if (op == Operator.Shl)
+                            CodeZeroExtendTo32Bit(regDest, tc);
                         return true;
                     }
                 case Operator.Ror:
