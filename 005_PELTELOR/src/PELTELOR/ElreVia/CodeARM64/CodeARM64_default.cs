@@ -649,7 +649,11 @@ namespace PELTELOR.ElreVia.CodeARM64
 						// low bits.
 						if (nTypeSize < 4)
 						{
-							CodeMaskRegister(reg1, regDest, nTypeSize);
+							if (reg1 != regDest)
+							{
+								CodeMove(reg1, regDest);
+							}
+							CodeMaskRegister(regDest, regDest, nTypeSize);
 							reg1 = regDest;
 						}
 
