@@ -337,7 +337,7 @@ namespace PELTELOR.ElreVia.CodeARM64
 					_instruction1.Breakpoint = _breakpoint;
 					// The breakpoint stays on the first word so execution stops before the
 					// condition is tested.
-					_instruction2 = new Instruction(MakeUnconditionalBranch(_nDistance));
+					_instruction2 = new Instruction(MakeUnconditionalBranch(_nDistance - 4));
 					
 					return true;
 				}
