@@ -130,12 +130,15 @@ namespace PELTELOR.ElreVia.CodeARM64
                     for (; k < i + count; k++)
                     {
                         if ((regs[k] as IRegister2).Usage != 0)
+                        {
                             bAllFree = false;
+                            break;
+                        }
                     }
                     if (bAllFree == false)
                     {
-                        // On a used register inside the run, the scan moves past the run that was
-                        // checked.
+                        // On a used register inside the run, the scan resumes after that used
+                        // register.
                         i = k - 1;
                         continue;
                     }
@@ -370,7 +373,8 @@ namespace PELTELOR.ElreVia.CodeARM64
                             bool freeBase;
                             // forceNew makes sure b is a private register, because it is advanced
                             // by 8 below.
-                            IRegister b = CalculateNewBase(regBase, regIndex, nOffset + count * 16, nScale, true, out freeBase);
+                            // When the full registers were loaded, regIndex is already scaled.
+                            IRegister b = CalculateNewBase(regBase, regIndex, nOffset + count * 16, li != null ? 1 : nScale, true, out freeBase);
                             
                             // Scale -1 is passed with no index register.
                             CodeLoad(TypeClass.real64, b, null, 0, tmp, -1);            // loads 8 bytes (first 2 components)
