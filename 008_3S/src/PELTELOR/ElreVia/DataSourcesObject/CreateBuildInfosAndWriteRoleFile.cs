@@ -436,6 +436,13 @@ namespace PELTELOR.ElreVia.DataSourcesObject
         {
         }
 
+        private bool IsDataSourceSupported(DataSourceObject Datasource)
+        {
+            IProviderFactory factory = Common.FindProviderFactoryBySettings(Datasource.ProviderSettings);
+            Guid appGuid = Common.GetApplicationGuid(Datasource.MetaObject.ProjectHandle, Datasource.MetaObject.ObjectGuid);
+            return factory.IsSupported(Datasource.MetaObject.ProjectHandle, appGuid);
+        }
+
         #region overrides
         protected override int GlobalInitCallSlot
         {
@@ -453,6 +460,11 @@ namespace PELTELOR.ElreVia.DataSourcesObject
             int datasourceIndex = 0;
             foreach (DataSourceObject datasource in Datasources)
             {
+                // Only sources that have an entry in "allDatasources" get items and an index.
+                if (datasource.ProviderSettings == null || !IsDataSourceSupported(datasource))
+                {
+                    continue;
+                }
                 IDataSourceObject dsource = (IDataSourceObject)datasource;
                 //sort update by default items
                 List<string> allUpdateByDefaultVars = new List<string>();
