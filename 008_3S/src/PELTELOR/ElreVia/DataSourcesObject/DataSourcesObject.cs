@@ -354,7 +354,7 @@ namespace PELTELOR.ElreVia.DataSourcesObject
 					// 1..3] of a 4-leaf struct gives 30 * 4 = 120.
 					if (IsHugeArray(mts) && lmbh.LMB.ParseType(mts.LocalType) is IArrayType arrayType)
                     {
-                        if (DataSourcesObject.GetArraySize(arrayType, out var arraySize))
+                        if (!DataSourcesObject.GetArraySize(arrayType, out var arraySize))
                             n += arraySize * CountLeafsInMapping(mts.Mappings.Mappings.First(), mappingInfo, lmbh, ref bError);  // just repeate the first childe (there's only one) arraySize times
                         else
                             bError = true;
