@@ -106,6 +106,8 @@ namespace PELTELOR.ElreVia.DataSourcesObject
         internal static IProvider GetProviderBySettings(IProviderSettings settings)
         {
             IProviderFactory factory = Common.FindProviderFactoryBySettings(settings) as IProviderFactory;
+            if (factory == null)
+                return null;
             return factory.Create();
         }
 
