@@ -27,14 +27,14 @@ namespace PELTELOR.ElreVia.DeviceEditorASInterface
         #region Methods
 
         /// <summary>
-        /// Copies the address onto every entry with the same object GUID; entries with an empty
-        /// GUID all match each other here.
+        /// Copies the address onto every entry with the same object GUID; an entry with an empty
+        /// GUID only matches the same instance.
         /// </summary>
         internal void UpdateAddress(SlaveConfig source)
         {
             foreach (SlaveConfig config in _slaves)
             {
-                if (source.ObjectGuid == config.ObjectGuid)
+                if (source.ObjectGuid == config.ObjectGuid && (config.ObjectGuid != Guid.Empty || ReferenceEquals(config, source)))
                 {
                     config.Address = source.Address;
                 }
@@ -166,9 +166,9 @@ namespace PELTELOR.ElreVia.DeviceEditorASInterface
         internal IList<byte> GetFreeAddresses()
         {
             List<byte> addresses = new List<byte>();
-            // Upper bound is exclusive, so 0x3F is never listed. Only exact address matches count
-            // here, unlike CheckAddressUsed, and 0x20 can appear.
-            for (byte address = 0x01; address < 0x3F; address++)
+            // Upper bound is exclusive, so 0x3F is the last address listed. Only exact address
+            // matches count here, unlike CheckAddressUsed, and 0x20 is skipped.
+            for (byte address = 0x01; address < 0x40; address++)
             {
                 bool isUsed = false;
                 foreach (SlaveConfig config in _slaves)
@@ -179,7 +179,7 @@ namespace PELTELOR.ElreVia.DeviceEditorASInterface
                         break;
                     }
                 }
-                if (!isUsed)
+                if (!isUsed && address != 0x20)
                 {
                     addresses.Add(address);
                 }
