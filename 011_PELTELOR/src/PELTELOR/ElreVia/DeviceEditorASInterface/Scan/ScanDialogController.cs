@@ -309,6 +309,9 @@ namespace PELTELOR.ElreVia.DeviceEditorASInterface.Scan
                     um.Undo();
                 }
             }
+            IDeviceManager deviceManager = ComponentManager.Singleton.InstanceFactory.GetSystemInstance(typeof(IDeviceManager).FullName) as IDeviceManager;
+            _rootDevice = deviceManager.CreateInfo(rootMeta.ProjectHandle, rootMeta.ObjectGuid).Object as IDeviceObject;
+            ReloadExistingSlaves(_rootDevice);
         }
 
         private ICreateDeviceDialog importDialog = null;
