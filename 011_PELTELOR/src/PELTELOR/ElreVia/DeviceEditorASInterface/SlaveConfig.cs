@@ -83,7 +83,7 @@ namespace PELTELOR.ElreVia.DeviceEditorASInterface
             // parameter 256 is absent, the current values stay unchanged.
             IParameterSet2 ps = con.HostParameterSet as IParameterSet2;
             IParameter p = ps.GetParameter(256);
-            if (p != null)
+            if (p != null && p.HasSubElements)
             {
                 IDataElement deAddress = p.SubElements["Address"];
                 IDataElement deParameter = p.SubElements["Parameter"];
