@@ -385,8 +385,9 @@ namespace PELTELOR.ElreVia.DeviceEditorASInterface
         private void UpdateConfig()
         {
             byte addr = 0;
-            // An unparsable address keeps the last valid one instead of saving garbage.
-            if (ASiAddressParser.TryParseAddress(Address, out addr))
+            // An unparsable or already used address keeps the last valid one instead of saving garbage.
+            if (ASiAddressParser.TryParseAddress(Address, out addr) &&
+                (_addressManager == null || !_addressManager.CheckAddressUsed(_slaveConfig, addr)))
             {
                 _slaveConfig.Address = addr;
             }
@@ -433,18 +434,18 @@ namespace PELTELOR.ElreVia.DeviceEditorASInterface
                 }
                 else if ( columnName == "IoCode" )
                 {
-                    if (!IoConfig.IsDataBit3Enabled(IoCode))
+                    // Only a slave with extended addressing (ID code A) loses data bit 3.
+                    if (IdCode0 == 10 && !IoConfig.IsDataBit3Enabled(IoCode))
                     {
                         _lastError = Strings.ErrorProfileNotInExtAdressing;
                     }
                     else
                     {
                         _lastError = string.Empty;
+                        // The profile is checked only when extended addressing is allowed, so the
+                        // extended addressing error is kept.
+                        CheckM3Profile();
                     }
-
-                    // CheckM3Profile overwrites the message just set, so the extended addressing
-                    // error never survives this branch.
-                    CheckM3Profile();
                 }
                 else if (columnName == "IdCode0")
                 {
