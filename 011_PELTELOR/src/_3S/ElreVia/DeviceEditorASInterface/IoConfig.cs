@@ -35,9 +35,8 @@ namespace PELTELOR.ElreVia.DeviceEditorASInterface
             T = 4;     // [4] Tristate
             N = 0;  // [0] Not used
 
-            // Slot 0 is default(IOBits), so an input role on bit 0 yields that default value
-            // rather than a named bit.
-            inputBits = new IOBits[4] { default(IOBits), IOBits.DI1, IOBits.DI2, IOBits.DI3 };
+            // Slot 0 is DI0, so an input role on bit 0 yields the bit-0 input.
+            inputBits = new IOBits[4] { IOBits.DI0, IOBits.DI1, IOBits.DI2, IOBits.DI3 };
             outputBits = new IOBits[] { IOBits.DO0, IOBits.DO1, IOBits.DO2, IOBits.DO3 };
 
             ioConfig[0] = new byte[4] { I, I, I, I };
@@ -106,12 +105,13 @@ namespace PELTELOR.ElreVia.DeviceEditorASInterface
         }
 
         /// <summary>
-        /// Accepts only IO codes 0..15; any larger code returns false.
+        /// Accepts only IO codes 0..15; any larger code returns false. In extended addressing an
+        /// output bit 3 is lost (N in ioConfigEx), a bidirectional one stays an input.
         /// </summary>
         public static bool IsDataBit3Enabled(byte ioCode)
         {
             return (ioCode >= 0 && ioCode <= 0x0F) && 
-                (ioConfig [ioCode][3] != O || !(ioConfig[ioCode][3] == B));
+                (ioConfig [ioCode][3] != O);
         }
 
         private static IOBits[] inputBits;
