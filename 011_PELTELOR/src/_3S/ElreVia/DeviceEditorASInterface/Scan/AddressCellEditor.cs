@@ -124,7 +124,10 @@ namespace PELTELOR.ElreVia.DeviceEditorASInterface.Scan
                 {
                     if (_controller.AddressManager != null)
                     {
-                        return _controller.AddressManager.CheckAddress(slaveConfig, address, out stErrorMessage);
+                        bool bValid = _controller.AddressManager.CheckAddress(slaveConfig, address, out stErrorMessage);
+                        errorProvider.SetIconAlignment(control, ErrorIconAlignment.MiddleLeft);
+                        errorProvider.SetError(control, bValid ? string.Empty : stErrorMessage);
+                        return bValid;
                     }
                 }
 
