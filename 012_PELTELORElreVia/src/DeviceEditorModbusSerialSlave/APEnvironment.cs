@@ -261,18 +261,15 @@ namespace PELTELOR.ElreVia.DeviceEditorModbusSerialSlave
             if (mapping != null)
             {
                 dataElement.IoMapping.AutomaticIecAddress = mapping.AutomaticIecAddress;
-                if (mapping.AutomaticIecAddress)
-                {
-                    // coupler must be newly created
-                    if (mapping.VariableMappings.Count > 0)
-                    {
-                        dataElement.IoMapping.VariableMappings.AddMapping(mapping.VariableMappings[0].Variable,
-                            mapping.VariableMappings[0].CreateVariable);
-                    }
-                }
-                else
+                if (!mapping.AutomaticIecAddress)
                 {
                     dataElement.IoMapping.IecAddress = mapping.IecAddress;
+                }
+                // coupler must be newly created
+                for (Int32 iVar = 0; iVar < mapping.VariableMappings.Count; iVar++)
+                {
+                    dataElement.IoMapping.VariableMappings.AddMapping(mapping.VariableMappings[iVar].Variable,
+                        mapping.VariableMappings[iVar].CreateVariable);
                 }
             }
         }
