@@ -85,8 +85,8 @@ namespace PELTELOR.ElreVia.RepTool
 
         public void Rename(string stSource, string stDest)
         {
-            string dirSource = GetSourceSafeDirectory(stSource);
-            string dirDest = GetSourceSafeDirectory(stDest);
+            string dirSource = GetSourceSafeDirectory(GetSourceSafePath(stSource));
+            string dirDest = GetSourceSafeDirectory(GetSourceSafePath(stDest));
             // Only renames within the same folder are allowed; folder names are compared ignoring
             // case.
             if (0 != string.Compare(dirDest, dirSource, StringComparison.OrdinalIgnoreCase))
@@ -218,7 +218,7 @@ namespace PELTELOR.ElreVia.RepTool
 
         private string GetSourceSafeDirectory(string stPath)
         {
-            int pos = stPath.LastIndexOf('\\');
+            int pos = stPath.LastIndexOfAny(new char[] { '\\', '/' });
             if (pos == -1)
             {
                 pos = stPath.LastIndexOf('/');
