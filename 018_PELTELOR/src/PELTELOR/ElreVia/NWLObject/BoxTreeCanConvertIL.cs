@@ -140,7 +140,7 @@ namespace PELTELOR.ElreVia.NWLObject
             // Edge triggers on box inputs are rejected before that input is visited.
             for (int i = 0; i < array.Length; i++)
             {
-                if (btb6.InputFlags[i].Rtrig || btb6.InputFlags[i].Ftrig)
+                if (btb6 != null && (btb6.InputFlags[i].Rtrig || btb6.InputFlags[i].Ftrig))
                 {
                     _bResult = false;
                     return;
