@@ -353,9 +353,9 @@ namespace PELTELOR.ElreVia.NWLObject
 
                             if (i > 0 && i < array.Length - 1 && stLocalPreFix == "")
                             {
-                                if (_inwil.ILLineCount > 0 && _inwilLocal.ILLineCount >= _inwil.ILLineCount - 1)
+                                if (_inwilLocal.ILLineCount > 0)
                                 {
-                                    _inwilLocal.GetILLine(_inwil.ILLineCount - 1).PostFix = ",";
+                                    _inwilLocal.GetILLine(_inwilLocal.ILLineCount - 1).PostFix = ",";
                                 }
                             }
                         }
