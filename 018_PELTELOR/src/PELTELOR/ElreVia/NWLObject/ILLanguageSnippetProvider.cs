@@ -577,7 +577,7 @@ namespace PELTELOR.ElreVia.NWLObject
 						bNegation = false;
 					}
 					
-					if (iiline.PostFix == ")")
+					if (iiline.PostFix == ")" && iLineOperator != "CAL" && iLineOperator != "CALC" && iLineOperator != "CALCN")
 					{
 						if(stCurrentLine == null)
 						{
