@@ -762,10 +762,10 @@ namespace PELTELOR.ElreVia.NWLObject{
 					IScanner scanner = APEnvironment.LanguageModelMgr.CreateScanner(nw.Label, false, false, false, false);
 					sourceSnippet.Append(nw.Label);
 					IToken t;
-					// ":" is appended only when the label's first two tokens are an identifier and
-					// a colon. Any other label is emitted as written, followed by a line break.
+					// ":" is appended only when the label starts with an identifier that is not
+					// followed by a colon. Any other label is emitted as written, followed by a line break.
 					if (scanner.GetNext(out t) == TokenType.Identifier &&
-						scanner.GetNext(out t) == TokenType.Colon)
+						scanner.GetNext(out t) != TokenType.Colon)
 					{
 						sourceSnippet.Append(":");
 					}
