@@ -348,11 +348,11 @@ namespace PELTELOR.ElreVia.CodeMIPS
                     break;
                 case 1: // I
                     {
-                        // The offset counts words, so it is shifted left by 2 before the cast and
-                        // added to the address of the next instruction. Example: immediateU 0x0003
-                        // gives 12 and a target of uiStartAddress + 16. immediateU 0xFFFF gives
-                        // 0x3FFFC, which casts to -4, so the target is uiStartAddress itself.
-                        Int16 immedeateShift = (Int16)(immediateU << 2);
+                        // The offset counts words, so the sign-extended value is shifted left by 2
+                        // and added to the address of the next instruction. Example: immediateU 0x0003
+                        // gives 12 and a target of uiStartAddress + 16. immediateU 0xFFFF sign-extends
+                        // to -1 and gives -4, so the target is uiStartAddress itself.
+                        Int32 immedeateShift = immediateS << 2;
                         // uiStartAddress + 4 is unsigned 32-bit addition and wraps. Widening to
                         // Int64 before adding lets a negative offset subtract, and the final cast
                         // brings the sum back to 32 bits. Example: start 0 with offset -4 gives
@@ -425,7 +425,7 @@ namespace PELTELOR.ElreVia.CodeMIPS
                     {
                         // Same target calculation as for op 1. Word offset times 4, added to
                         // uiStartAddress + 4, e.g. immediateU 0x0003 from start 0x100 gives 0x110.
-                        Int16 immedeateShift = (Int16)(immediateU << 2);
+                        Int32 immedeateShift = immediateS << 2;
                         UInt32 PC = (UInt32)((Int64)(uiStartAddress + 4) + immedeateShift);
                         // The outer labels already limit op to 4..7, so every path here assigns
                         // isaInstruction.
@@ -622,7 +622,7 @@ namespace PELTELOR.ElreVia.CodeMIPS
 
                                 // Same target calculation as the integer branches. Word offset
                                 // shifted by 2, added to uiStartAddress + 4, and printed in hex.
-                                Int16 immedeateShift = (Int16)(immediateU << 2);
+                                Int32 immedeateShift = immediateS << 2;
                                 UInt32 nump = (UInt32)((Int64)(uiStartAddress + 4) + immedeateShift);
 
                                 switch (nd) // 0100 0101 000 	cc nd tf offset (0010 01 nd = ..llll) 	BC1F cc, offset
