@@ -196,6 +196,10 @@ namespace PELTELOR.ElreVia.CNCFunctionBlocks
 			{
 				throw new FBUnsupportedFormatVersion(iVersion);
 			}
+			if (i == st.Length)
+			{
+				return new List<IFBConfigData>();
+			}
 			Parse.Const(st, ref i, ";");
 
 			List<string> l = Parse.List(st, ref i, ";");
