@@ -60,7 +60,7 @@ namespace PELTELOR.ElreVia.CNCFunctionBlocks
 			int iNumInSrc = m_gc.Sm3cnc.Smc_getcount(q, m_gc);
 			// Moves at most one element per Run, and only once the source is full or at end of
 			// list.
-			if (iNumInSrc != 0 && (q.bfull || q.bendoflist))
+			if (iNumInSrc != 0 && !m_queue.bfull && (q.bfull || q.bendoflist))
 			{
 				Smc_geoinfo geo = m_gc.Sm3cnc.Smc_getobj(q, 0, m_gc);
 				if (geo == null) { throw new FBExceptionI(-1, "FBCount", -1); }
