@@ -160,8 +160,8 @@ namespace PELTELOR.ElreVia.CNCFunctionBlocks
 
         public static Polynomial operator -(double r, Polynomial rhs)
         {
-            // This returns rhs - r and not r - rhs.
-            return rhs + -r;
+            // This returns r - rhs.
+            return -rhs + r;
         }
 
         public static Polynomial operator -(Polynomial lhs, double r)
