@@ -76,7 +76,8 @@ namespace PELTELOR.ElreVia.CNCFunctionBlocks
 			sm3math.Smc_vector3d retVal = new sm3math.Smc_vector3d(global);
 
 			// Smc_intersecspline returns true on failure, so the result is negated. On success dx
-			// holds the parameter on gi1 and dy the parameter on the spline.
+			// holds the parameter on gi1 and dy the parameter on the spline when gi1 is a spline;
+			// for a line or an arc dx holds the parameter on the spline.
 			var success = !global.Sm3cnc.Smc_intersecspline(Conversion.ConvertGeoInfo(global, gi1),
 																	Conversion.ConvertGeoInfo(global, giSpline),
 																	retVal,
@@ -84,7 +85,8 @@ namespace PELTELOR.ElreVia.CNCFunctionBlocks
 																	global);
 
 			if (success)
-				return TS(SplinePnt(gi1, retVal.dx), SplinePnt(giSpline, retVal.dy), 0.5);
+				return gi1.MOVTYP == 5 ? TS(SplinePnt(gi1, retVal.dx), SplinePnt(giSpline, retVal.dy), 0.5)
+									   : SplinePnt(giSpline, retVal.dx);
 			return null;
 		}
 
