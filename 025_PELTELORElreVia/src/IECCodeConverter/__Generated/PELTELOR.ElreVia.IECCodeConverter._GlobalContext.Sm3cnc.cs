@@ -46,6 +46,10 @@ namespace PELTELOR.ElreVia.IECCodeConverter.__Generated {
               pSeg.djerk = 0;
               
               pg = __context.Sm3cnc.Smc_getobj(poqinterndatain, __ConversionFunctions.INT_TO_UINT(iStartObj), globalContext);
+              if ((object)pg == __context.Sm3basic.Math_Globals.null_Renamed) {
+                __RESULT = 1003;
+                return __RESULT;
+              }
               // Only the part of the start object not yet travelled counts. For example, a length
               // of 10 with dPosInStartObj 4 leaves 6.
               dlength = pg.dlength - dPosInStartObj;
