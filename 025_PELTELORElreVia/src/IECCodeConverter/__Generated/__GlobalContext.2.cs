@@ -23,8 +23,8 @@ namespace PELTELOR.ElreVia.IECCodeConverter.__Generated {
 					rad = (pg.dt1 + t * pg.dt2) / 180 * self.Sm3math.Global_Constants.smc_pi;
 					pv.dx = pg.dp1 + pg.dp3 * System.Math.Cos(rad);
 					pv.dy = pg.dp2 + pg.dp3 * System.Math.Sin(rad);
+					pv.dz = pg.dp4 + t * pg.dp5;
 					if (pg.b3dmode) {
-						pv.dz = pg.dp4 + t * pg.dp5;
 						self.Sm3math.Smc_matrixmult(pg.vx, pg.vy, pg.vn, pv, pv, globalContext);
 					}
 				}
