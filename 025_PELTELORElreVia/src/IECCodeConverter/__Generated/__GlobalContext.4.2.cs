@@ -41,7 +41,7 @@ public double Smc_computetangentangle (PELTELOR.ElreVia.IECCodeConverter.__Gener
 		}
 		// Acos is only defined on [-1, 1]; the normed inputs keep the dot product there apart from
 		// rounding.
-		smc_computetangentangle = (double)Math.Acos(__globalContext.Sm3math.Smc_scalprod3d(tan1, tan2, globalContext));
+		smc_computetangentangle = (double)Math.Acos(Math.Max(-1.0, Math.Min(1.0, __globalContext.Sm3math.Smc_scalprod3d(tan1, tan2, globalContext))));
 	}
 	
 	return smc_computetangentangle;
