@@ -482,8 +482,8 @@ namespace PELTELOR.ElreVia.IECCodeConverter.__Generated {
                             yd = (((((pgSpline.dp1 * roots[i]) + pgSpline.dp2) * roots[i]) 
                                         + pgSpline.dp3) * roots[i]) 
                                         + pgSpline.dp4;
-                            if (((yd < pg1.pistartpos.dx) 
-                                        | (yd > pg1.pidestpos.dx))) {
+                            if (((yd < System.Math.Min(pg1.pistartpos.dx, pg1.pidestpos.dx)) 
+                                        | (yd > System.Math.Max(pg1.pistartpos.dx, pg1.pidestpos.dx)))) {
                                 k = i;
                                 for (; (k <= (numroots - 2)); k = (short)((k + 1))) {
                                     roots[k] = roots[k + 1];
