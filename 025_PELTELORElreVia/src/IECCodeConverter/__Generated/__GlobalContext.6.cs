@@ -288,15 +288,22 @@ namespace PELTELOR.ElreVia.IECCodeConverter.__Generated
 						i = (short)0;
 						while ((i <= __context.Sm3cnc.SoftMotion_CNC_Constants.max_iposwitches))
 						{
+							if ((j <= i))
+							{
+								j = (Int16)(((((Int32)(i) + 1)) % ((Int32)byte.MaxValue + 1)));
+							}
 							while ((j <= __context.Sm3cnc.SoftMotion_CNC_Constants.max_iposwitches) && ((pg.ihelpid[(Int32)((i % ((Int32)byte.MaxValue + 1)))] == 0) && (pg.ihelpid[(Int32)((j % ((Int32)byte.MaxValue + 1)))] == 0)))
 							{
 								j = (Int16)(((((Int32)(j) + 1)) % ((Int32)byte.MaxValue + 1)));
 							}
 							if ((j <= __context.Sm3cnc.SoftMotion_CNC_Constants.max_iposwitches))
 							{
-								pg.ihelpid[(Int32)((i % ((Int32)byte.MaxValue + 1)))] = (pg.ihelpid[(Int32)((j % ((Int32)byte.MaxValue + 1)))]);
-								pg.dhelppos[(Int32)((i % ((Int32)byte.MaxValue + 1)))] = (pg.dhelppos[(Int32)((j % ((Int32)byte.MaxValue + 1)))]);
-								pg.ihelpid[(Int32)((j % ((Int32)byte.MaxValue + 1)))] = 0;
+								if ((pg.ihelpid[(Int32)((i % ((Int32)byte.MaxValue + 1)))] == 0))
+								{
+									pg.ihelpid[(Int32)((i % ((Int32)byte.MaxValue + 1)))] = (pg.ihelpid[(Int32)((j % ((Int32)byte.MaxValue + 1)))]);
+									pg.dhelppos[(Int32)((i % ((Int32)byte.MaxValue + 1)))] = (pg.dhelppos[(Int32)((j % ((Int32)byte.MaxValue + 1)))]);
+									pg.ihelpid[(Int32)((j % ((Int32)byte.MaxValue + 1)))] = 0;
+								}
 							}
 							else
 							{
@@ -421,10 +428,14 @@ namespace PELTELOR.ElreVia.IECCodeConverter.__Generated
 					if ((bStrict != System.Convert.ToBoolean(0)))
 					{
 						// In strict mode the axis acceleration is taken as acc*v^2 plus vel1*path
-						// acceleration, and it must stay within the smaller of the two limits. If
+						// acceleration, and it must stay within the smaller of the set limits. If
 						// one term uses more than half of that limit only that term is reduced,
 						// otherwise both are limited to half each.
 						d1 = (double)System.Math.Min((double)(dMaxAcc), (double)(dMaxDec));
+						if (((bAcc == System.Convert.ToBoolean(0)) || (bDec == System.Convert.ToBoolean(0))))
+						{
+							d1 = (double)System.Math.Max((double)(dMaxAcc), (double)(dMaxDec));
+						}
 						if (((acc > 0.0) || (vel1 > 0.0)))
 						{
 							factorAcc = acc * gon.dvel * gon.dvel;
