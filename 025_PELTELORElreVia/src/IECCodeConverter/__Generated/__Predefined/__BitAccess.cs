@@ -14,9 +14,9 @@ namespace PELTELOR.ElreVia.IECCodeConverter.__Generated.__Predefined
 			// Bits are counted from 0 at the least significant end. For shorts the shift is done
 			// on int and then cast, so bit 15 gives the mask -32768.
 			short mask = (short)(1 << bitPos);
-			// The arithmetic right shift carries the sign bit along. For a set bit 15 this returns
-			// -1 instead of 1.
-			return (short)((value & mask) >> bitPos);
+			// The arithmetic right shift carries the sign bit along, so the result is masked to
+			// the lowest bit.
+			return (short)(((value & mask) >> bitPos) & 1);
 		}
 
 		public static int getBit(int value, int bitPos)
@@ -24,13 +24,13 @@ namespace PELTELOR.ElreVia.IECCodeConverter.__Generated.__Predefined
 			// For int, C# uses only the low 5 bits of bitPos, so bitPos 32 acts as bit 0. For long
 			// it uses the low 6 bits.
 			int mask = 1 << bitPos;
-			return (value & mask) >> bitPos;
+			return ((value & mask) >> bitPos) & 1;
 		}
 
 		public static long getBit(long value, int bitPos)
 		{
 			long mask = 1L << bitPos;
-			return (value & mask) >> bitPos;
+			return ((value & mask) >> bitPos) & 1;
 		}
 
 		public static bool isBitSet(short value, int bitPos)
