@@ -493,7 +493,7 @@ namespace PELTELOR.ElreVia.IECCodeConverter.__Generated.__Predefined
                     break;
 
                 case 'm':
-                    if('s' == str[1])
+                    if(str.Length > 1 && 's' == str[1])
                         nTimeUnit = 1;
                     else
                         nTimeUnit = (60*1000);
