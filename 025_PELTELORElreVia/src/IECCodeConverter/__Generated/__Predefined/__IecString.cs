@@ -107,19 +107,19 @@ namespace PELTELOR.ElreVia.IECCodeConverter.__Generated.__Predefined
         #region __MOVE
         /// <summary>
         /// Clears the buffer first so that no old characters remain past the new end. A literal
-        /// longer than the buffer overwrites even the terminator slot.
+        /// longer than the buffer is cut at the capacity, keeping the terminator slot.
         /// </summary>
         public void __MOVE(string literal)
         {
             char[] charrep = literal.ToCharArray();
-            int mlength = Math.Min(value.Length, charrep.Length);
+            int mlength = Math.Min(value.Length - 1, charrep.Length);
             Array.Clear(value, 0, value.Length);
             Array.Copy(charrep, value, mlength);
         }
 
         public void __MOVE(__IecString source)
         {
-            int mlength = Math.Min(value.Length, source.value.Length);
+            int mlength = Math.Min(value.Length - 1, source.value.Length);
             Array.Clear(value, 0, value.Length);
             Array.Copy(source.value, value, mlength);
         }
