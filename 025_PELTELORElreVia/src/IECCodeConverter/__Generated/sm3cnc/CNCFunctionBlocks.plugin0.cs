@@ -234,10 +234,9 @@ namespace PELTELOR.ElreVia.IECCodeConverter.__Generated.sm3cnc {
                         // Z position and Z slope
                         this.gonew.dp4 = this.gonew.pistartpos.dz;
                         this.gonew.dp5 = (this.gonew.pidestpos.dz - this.gonew.pistartpos.dz);
+                        // State 2 is set only when an arc was built for the gap.
+                        this.state = ((short)(2));
                     }
-                    // State 2 is set for any gap larger than eps, even when no arc was built for
-                    // it.
-                    this.state = ((short)(2));
                 }
             }
         }
@@ -538,7 +537,7 @@ namespace PELTELOR.ElreVia.IECCodeConverter.__Generated.sm3cnc {
                                     && ((go.dp1 != 0) 
                                     || (go.dp2 != 0) 
                                     || (go.dp3 != 0) 
-                                    || (go.dp4 != 0) 
+                                    || (go.dp7 != 0) 
                                     || (go.dp5 != 0) 
                                     || (go.dp6 != 0)));
                     } else {
@@ -1000,8 +999,7 @@ namespace PELTELOR.ElreVia.IECCodeConverter.__Generated.sm3cnc {
             gi.pidestpos.dx = tmp_x0.value;
             gi.pidestpos.dy = tmp_y0.value;
             gi.pidestpos.dz = tmp_z0.value;
-            // In type 5 each Rotate call feeds its Z result into the Z input of the next call. The
-            // starting Z input is 0.
+            // In type 5 each Rotate call starts with a Z input of 0.
             if ((gi.imovetype == 5)) {
                 double xz = 0;
                 PELTELOR.ElreVia.IECCodeConverter.__Generated.sm3cnc.Smc_coordinatetransformation3d tmp_ct1 = this.ct;
@@ -1011,7 +1009,7 @@ namespace PELTELOR.ElreVia.IECCodeConverter.__Generated.sm3cnc {
                 this.Rotate(tmp_ct1, tmp_x1, tmp_y1, tmp_z1, globalContext);
                 gi.dp1 = tmp_x1.value;
                 gi.dp5 = tmp_y1.value;
-                double yz = tmp_z1.value;
+                double yz = 0;
                 PELTELOR.ElreVia.IECCodeConverter.__Generated.sm3cnc.Smc_coordinatetransformation3d tmp_ct2 = this.ct;
                 PELTELOR.ElreVia.ConvertedIECCode.DoubleWrapper tmp_x2 = new PELTELOR.ElreVia.ConvertedIECCode.DoubleWrapper(gi.dp2);
                 PELTELOR.ElreVia.ConvertedIECCode.DoubleWrapper tmp_y2 = new PELTELOR.ElreVia.ConvertedIECCode.DoubleWrapper(gi.dp6);
@@ -1019,7 +1017,7 @@ namespace PELTELOR.ElreVia.IECCodeConverter.__Generated.sm3cnc {
                 this.Rotate(tmp_ct2, tmp_x2, tmp_y2, tmp_z2, globalContext);
                 gi.dp2 = tmp_x2.value;
                 gi.dp6 = tmp_y2.value;
-                double zz = tmp_z2.value;
+                double zz = 0;
                 PELTELOR.ElreVia.IECCodeConverter.__Generated.sm3cnc.Smc_coordinatetransformation3d tmp_ct3 = this.ct;
                 PELTELOR.ElreVia.ConvertedIECCode.DoubleWrapper tmp_x3 = new PELTELOR.ElreVia.ConvertedIECCode.DoubleWrapper(gi.dp3);
                 PELTELOR.ElreVia.ConvertedIECCode.DoubleWrapper tmp_y3 = new PELTELOR.ElreVia.ConvertedIECCode.DoubleWrapper(gi.dp7);
@@ -1027,7 +1025,7 @@ namespace PELTELOR.ElreVia.IECCodeConverter.__Generated.sm3cnc {
                 this.Rotate(tmp_ct3, tmp_x3, tmp_y3, tmp_z3, globalContext);
                 gi.dp3 = tmp_x3.value;
                 gi.dp7 = tmp_y3.value;
-                double x1 = tmp_z3.value;
+                double x1 = 0;
                 PELTELOR.ElreVia.IECCodeConverter.__Generated.sm3cnc.Smc_coordinatetransformation3d tmp_ct4 = this.ct;
                 PELTELOR.ElreVia.ConvertedIECCode.DoubleWrapper tmp_x4 = new PELTELOR.ElreVia.ConvertedIECCode.DoubleWrapper(gi.dp4);
                 PELTELOR.ElreVia.ConvertedIECCode.DoubleWrapper tmp_y4 = new PELTELOR.ElreVia.ConvertedIECCode.DoubleWrapper(gi.dp8);
