@@ -278,6 +278,7 @@ namespace PELTELOR.ElreVia.IECCodeConverter.__Generated.sm3cnc
 				berror = true;
 				werrorid = (int)1600;
 				{
+					SMC_DoBeforeLeave(globalContext);
 					return;
 				}
 			}
