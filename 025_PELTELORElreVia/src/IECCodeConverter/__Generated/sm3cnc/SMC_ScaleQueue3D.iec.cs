@@ -117,6 +117,8 @@ namespace PELTELOR.ElreVia.IECCodeConverter.__Generated.sm3cnc {
       	this.data.bendoflist = false;
       	this.bworking = false;
       	this.bdone = false;
+      	this.berror = false;
+      	this.werrorid = (int)0;
       }
 		
 		
