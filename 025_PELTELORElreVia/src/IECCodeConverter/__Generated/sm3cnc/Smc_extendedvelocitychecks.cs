@@ -285,8 +285,8 @@ namespace PELTELOR.ElreVia.IECCodeConverter.__Generated.sm3cnc
 		public virtual void SMC_DoBeforeLeave(global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext /* PELTELOR.ElreVia.ConvertedIECCode.__GlobalContext */ globalContext)
 		{
 			this.boldexecute/* OUTPUT: REFERENCE/RESULT */ /* $(3003001) */ = this.bexecute/* REF INPUT: EXCLUSIVE VAR_IN_OUT */ /* $(3003001) */;
-			// bbusy is set as the inverse of bworking.
-			this.bbusy/* OUTPUT: REFERENCE/RESULT */ /* $(3003001) */ = (bool) ((bool) !this.bworking/* REF INPUT: EXCLUSIVE VAR_IN_OUT */ /* $(3003001) */);
+			// bbusy follows bworking.
+			this.bbusy/* OUTPUT: REFERENCE/RESULT */ /* $(3003001) */ = (bool) ((bool) this.bworking/* REF INPUT: EXCLUSIVE VAR_IN_OUT */ /* $(3003001) */);
 
 		} /* SMC_DoBeforeLeave */
 
