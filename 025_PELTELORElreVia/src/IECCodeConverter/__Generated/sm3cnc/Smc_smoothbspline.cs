@@ -617,7 +617,7 @@ namespace PELTELOR.ElreVia.IECCodeConverter.__Generated.sm3cnc
                     this.istatus = (short)5;
                 }
             }
-            if (this.istatus != (short)100)
+            if ((this.istatus != (short)100) && (this.istatus != (short)1000))
             {
                 // The block waits without error until input queue, output buffer and capacity are
                 // all present. It also waits while the output queue is full, so no element gets
