@@ -257,6 +257,7 @@ namespace PELTELOR.ElreVia.IECCodeConverter.__Generated.sm3cnc
 						this.berror = true;
 						#line 1230
 						this.werrorid = 1501;
+						this.istatus = (short)100;
 						#line 1231
 						SMC_DoBeforeLeave(globalContext);
 						#line 1232
