@@ -508,9 +508,9 @@ namespace PELTELOR.ElreVia.IECCodeConverter.__Generated {
                 }
 #line 253 "sm3math.cc.st"
                 // Setting the derivative of v0.dx·cos t + s.dx·sin t to zero gives tan t = s.dx /
-                // v0.dx. When v0.dx is 0 this axis is skipped, and only the end points above bound
-                // it.
-                if ((v0.dx != 0)) {
+                // v0.dx. When v0.dx is 0 the ratio is infinite and Atan gives ±π/2. Only when s.dx
+                // is also 0 is this axis skipped, and then the end points above bound it.
+                if (((v0.dx != 0) || (s.dx != 0))) {
 #line 256 "sm3math.cc.st"
                     #region step begin
 
@@ -560,7 +560,7 @@ namespace PELTELOR.ElreVia.IECCodeConverter.__Generated {
                     }
                 }
 #line 271 "sm3math.cc.st"
-                if ((v0.dy != 0)) {
+                if (((v0.dy != 0) || (s.dy != 0))) {
 #line 274 "sm3math.cc.st"
                     #region step begin
 
@@ -607,7 +607,7 @@ namespace PELTELOR.ElreVia.IECCodeConverter.__Generated {
                     }
                 }
 #line 289 "sm3math.cc.st"
-                if ((v0.dz != 0)) {
+                if (((v0.dz != 0) || (s.dz != 0))) {
 #line 292 "sm3math.cc.st"
                     #region step begin
 
