@@ -860,12 +860,11 @@ namespace PELTELOR.ElreVia.IECCodeConverter.__Generated.sm3cnc
 						{
 							d = Math.Max(Math.Abs(vmax.dx), Math.Abs(vmin.dx));
 							// The bound is tested against the larger of daccel and ddecel, and
-							// then both are set to the same value. This keeps the two equal on
-							// every axis that overruns.
+							// then each is capped at the same limit.
 							if ((double) d*Math.Max(gon.daccel, gon.ddecel) > dmad)
 							{
-								gon.daccel = dmad/d;
-								gon.ddecel = dmad/d;
+								gon.daccel = Math.Min(gon.daccel, dmad/d);
+								gon.ddecel = Math.Min(gon.ddecel, dmad/d);
 							}
 						}
 						if ((int) (waxis & INT_TO_WORD(2)) > 0)
@@ -873,8 +872,8 @@ namespace PELTELOR.ElreVia.IECCodeConverter.__Generated.sm3cnc
 							d = Math.Max(Math.Abs(vmax.dy), Math.Abs(vmin.dy));
 							if ((double) d*Math.Max(gon.daccel, gon.ddecel) > dmad)
 							{
-								gon.daccel = dmad/d;
-								gon.ddecel = dmad/d;
+								gon.daccel = Math.Min(gon.daccel, dmad/d);
+								gon.ddecel = Math.Min(gon.ddecel, dmad/d);
 							}
 						}
 						if ((int) (waxis & INT_TO_WORD(4)) > 0 && gon.b3dmode)
@@ -882,8 +881,8 @@ namespace PELTELOR.ElreVia.IECCodeConverter.__Generated.sm3cnc
 							d = Math.Max(Math.Abs(vmax.dz), Math.Abs(vmin.dz));
 							if ((double) d*Math.Max(gon.daccel, gon.ddecel) > dmad)
 							{
-								gon.daccel = dmad/d;
-								gon.ddecel = dmad/d;
+								gon.daccel = Math.Min(gon.daccel, dmad/d);
+								gon.ddecel = Math.Min(gon.ddecel, dmad/d);
 							}
 						}
 					}
