@@ -435,7 +435,8 @@ namespace AEConfiguration
 
     private void LoadInifile(string stFileName)
     {
-      CloseApp();
+      if(!CloseApp())
+        return;
 
       _fi = new FileInfo(stFileName);
       StreamReader _reader = new StreamReader(stFileName,true);
@@ -860,7 +861,7 @@ namespace AEConfiguration
         dr=MessageBox.Show(stMessageText,stText,MessageBoxButtons.YesNo,icon,MessageBoxDefaultButton.Button1);
       }
       
-      if(!fileEncoding.Equals(Encoding.Unicode))
+      if(dr==DialogResult.Yes && !fileEncoding.Equals(Encoding.Unicode))
       {
         icon=MessageBoxIcon.Warning;
         stText = Resources.Err_Save;
@@ -882,7 +883,10 @@ namespace AEConfiguration
         inifile.AddSection(GetSectionAlarmItems(_alarmOrganizer.ConnectedAlarmList));
         WriteStringTables(inifile);
       }
-      finally
+      catch
+      {
+        throw;
+      }
       {
         StreamWriter writer=new StreamWriter(stFileName);
         if(fileEncoding.Equals(Encoding.Unicode))
@@ -1004,11 +1008,10 @@ namespace AEConfiguration
         int index=0;
         foreach(ConnectedAlarmItem node in list)
         {
-          if(node==null)
+          if(node==null || node.Alarm==null)
             continue;
           item.AddSectionEntry(index+".Var",node.SymbolName);
-          if(node.Alarm!=null)
-            item.AddSectionEntry(index+".ID",node.Alarm.ID.ToString());
+          item.AddSectionEntry(index+".ID",node.Alarm.ID.ToString());
           ++index;
         }      
       }
