@@ -127,13 +127,15 @@ namespace AEConfiguration
 
 		/// <summary>
 		/// MemberwiseClone would share the return-to-normal entry and the event subscribers; the
-		/// entry is cloned separately, but the clone's copy is not subscribed to
+		/// entry is cloned separately and the clone's copy is subscribed to the clone's
 		/// OnRaiseAlarmChanged.
 		/// </summary>
 		public virtual object Clone()
 		{
 			AbstractAlarm a = MemberwiseClone() as AbstractAlarm;
 			a._returnToNormalEntry = _returnToNormalEntry.Clone() as ReturnToNormalAlarmEntry;
+			a._returnToNormalEntry.OnAlarmEntryChanged -= OnRaiseAlarmChanged;
+			a._returnToNormalEntry.OnAlarmEntryChanged += a.OnRaiseAlarmChanged;
 			a._nId = _nId;
 			a._stName = _stName;
 			a._nUpdateInMs = _nUpdateInMs;
