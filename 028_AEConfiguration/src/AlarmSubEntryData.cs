@@ -140,9 +140,10 @@ namespace AEConfiguration
 
 			if (stringNode == null)
 			{
-				// A node created here is not subscribed to OnValueChanged, unlike those made by
+				// A node created here is subscribed to OnValueChanged, like those made by
 				// AddStringNode or GetVisibleStringNodes.
 				stringNode = new StringNode(stLang, string.Empty, _type);
+				stringNode.OnValueChanged += OnRaiseAlarmChanged;
 				_stringNodes.Add(stringNode);
 			}
 				
