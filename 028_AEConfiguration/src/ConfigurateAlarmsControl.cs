@@ -59,15 +59,15 @@ namespace AEConfiguration
 		{
 			List<AbstractTreeTableNodeAlarm> selected = new List<AbstractTreeTableNodeAlarm>();
 
-			// A null view node is skipped, but a view node whose model node is not an alarm node
-			// still adds null to the list, so callers must handle null entries.
+			// A null view node, or one whose model node is not an alarm node, is skipped.
 			foreach (TreeTableViewNode selectedViewNode in _treeViewAlarms.SelectedNodes)
 			{
 				AbstractTreeTableNodeAlarm node = null;
 				if (selectedViewNode != null)
 				{
 					node = _treeViewAlarms.GetModelNode(selectedViewNode) as AbstractTreeTableNodeAlarm;
-					selected.Add(node);
+					if (node != null)
+						selected.Add(node);
 				}
 				
 			}
@@ -119,6 +119,7 @@ namespace AEConfiguration
 		/// <param name="e"></param>
 		protected override void OnHandleCreated(EventArgs e)
 		{
+			base.OnHandleCreated(e);
 			// Each column gets half the current tree width; with a width of 400, both columns
 			// become 200.
 			_treeViewAlarms.Columns[0].Width = _treeViewAlarms.Width / 2;
