@@ -41,6 +41,8 @@ namespace AEConfiguration
 				// A null entry is ignored and the previously shown entry stays in place.
 				if (value == null)
 					return;
+				if (_retNormEntry != null)
+					_retNormEntry.StringNodeAdded -= new StringNodesAddedEventHandler(_retNormEntry_StringNodeAdded);
 				_retNormEntry = value;
 				// Setting Checked fires CheckedChanged, and that handler returns early because the
 				// values already match.
@@ -54,7 +56,7 @@ namespace AEConfiguration
 				}
 
 				// Removing before adding keeps one subscription when the same entry is assigned
-				// again; a previously assigned different entry stays subscribed.
+				// again; a previously assigned different entry was unsubscribed above.
 				_retNormEntry.StringNodeAdded -= new StringNodesAddedEventHandler(_retNormEntry_StringNodeAdded);
 				_retNormEntry.StringNodeAdded += new StringNodesAddedEventHandler(_retNormEntry_StringNodeAdded);
 			}
