@@ -69,8 +69,13 @@ namespace AEConfiguration
             }
             catch (Exception ex)
             {
-                // Errors are shown but not rethrown; _server can stay set even though not
-                // connected, and a later call will then not retry.
+                // Errors are shown but not rethrown; a server object that did not connect is
+                // dropped, so a later call will retry.
+                if (_server != null && !_server.IsConnected)
+                {
+                    _server.Dispose();
+                    _server = null;
+                }
                 System.Windows.Forms.MessageBox.Show(ex.Message, Properties.Resources.ConnectionFailed);
             }
             finally
@@ -116,8 +121,8 @@ namespace AEConfiguration
         /// </summary>
         public void Browse()
         {
-            // Throws if ConnectServer never created a server.
-            if (!_server.IsConnected) return;
+            // Returns at once if there is no server or it is not connected.
+            if (!IsConnected) return;
            
            try
             {
