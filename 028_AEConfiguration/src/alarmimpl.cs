@@ -329,7 +329,11 @@ namespace AEConfiguration
 			clonedObj._lolo = (LimitAlarmEntry)this._lolo.Clone();
 			clonedObj._hi = (LimitAlarmEntry)this._hi.Clone();
 			clonedObj._hihi = (LimitAlarmEntry)this._hihi.Clone();
-			clonedObj._returnToNormalEntry = (ReturnToNormalAlarmEntry)this._returnToNormalEntry.Clone();
+			foreach (LimitAlarmEntry clonedEntry in new LimitAlarmEntry[] {clonedObj._lo, clonedObj._lolo, clonedObj._hi, clonedObj._hihi})
+			{
+				clonedEntry.OnAlarmEntryChanged -= new EventHandler(this.OnLimitChanged);
+				clonedEntry.OnAlarmEntryChanged += new EventHandler(clonedObj.OnLimitChanged);
+			}
 			return clonedObj;
 		}
 
@@ -657,6 +661,8 @@ namespace AEConfiguration
 			// they are value types.
 			DigitalAlarm clonedObj = (base.Clone() as DigitalAlarm);
 			clonedObj._enableEntry = this._enableEntry.Clone() as EnableAlarmEntry;
+			clonedObj._enableEntry.OnAlarmEntryChanged -= new EventHandler(this.OnRaiseAlarmChanged);
+			clonedObj._enableEntry.OnAlarmEntryChanged += new EventHandler(clonedObj.OnRaiseAlarmChanged);
 			clonedObj._bVal = this._bVal;
 			clonedObj._nSev = this._nSev;
 			return clonedObj;
