@@ -167,7 +167,10 @@ namespace PELTELOR.ENI.ENIClientL7Sync
 				// caller's own array when it is unchanged or the server's data, are joined into
 				// one new array.
 				List<byte[]> existingDataChunks = new List<byte[]>();
-				existingDataChunks.Add(existingData);
+				if(existingData != null)
+				{
+					existingDataChunks.Add(existingData);
+				}
 
 				List<byte[]> objectDataChunks = this.GetObject(objectId, existingDataChunks, version, out objectInfo);
 
