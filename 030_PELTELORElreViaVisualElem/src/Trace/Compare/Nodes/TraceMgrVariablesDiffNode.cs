@@ -43,6 +43,7 @@ namespace PELTELOR.ElreVia.VisualElem.Trace.Compare.Nodes
                 tempList.AddRange(packet.Variables);
                 
                 List<TraceMgrVariableDiffNode> nodes = new List<TraceMgrVariableDiffNode>();
+                List<TraceMgrVariableDiffNode> deletedNodes = new List<TraceMgrVariableDiffNode>();
 
                 bool bInsertions = false;
                 bool bDeletions = false;
@@ -58,19 +59,19 @@ namespace PELTELOR.ElreVia.VisualElem.Trace.Compare.Nodes
                 foreach (TraceMgrVariableDiffNode deletedNode in deletions)
                 {
                     bDeletions = true;
-                    nodes.Add(deletedNode);
+                    deletedNodes.Add(deletedNode);
                 }
 
                 if (bInsertions || bDeletions)
                 {
-                    // With only deletions the nodes are sorted descending, so each RemoveAt leaves
+                    // Deletions are kept apart and sorted descending, so each RemoveAt leaves
                     // the lower indices still to remove unchanged.
                     nodes.Sort(new ListMemberNodeComparer(bSortAscending));
+                    deletedNodes.Sort(new ListMemberNodeComparer(false));
 
                     if (bInsertions)
                     {
-                        // Insertion and deletion nodes share one list; a call that brings both
-                        // would also insert the deleted nodes and remove the inserted ones.
+                        // Only insertion nodes are in this list; deletions are handled below.
                         foreach (TraceMgrVariableDiffNode node in nodes)
                         {
                             // An index at or past the end appends, e.g. index 7 on a 5-item list
@@ -83,7 +84,7 @@ namespace PELTELOR.ElreVia.VisualElem.Trace.Compare.Nodes
                     }
                     if (bDeletions)
                     {
-                        foreach (TraceMgrVariableDiffNode node in nodes)
+                        foreach (TraceMgrVariableDiffNode node in deletedNodes)
                         {
                             // Each VirtualIndex must still be valid in the current list, or
                             // RemoveAt throws.
