@@ -195,15 +195,15 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
                     tickStep = computedStep;
                 }
                 // The range is turned to seconds here, after the tick step is found, so the step
-                // stays in the provider's own units. Only the calendar-scale test and DrawMarker
-                // below see the converted range.
+                // stays in the provider's own units. Only DrawMarker below sees the converted
+                // range; the calendar-scale test scales it back to milliseconds.
                 if (UseMilliseconds)
                 {
                     range = range / millisecondsPerSecond;
                 }
                 // Ranges longer than 15 days switch to the calendar scale. dayLength is
                 // 24*60*60*1000 = 86,400,000, so the limit is 1,296,000,000.
-                if ((dayLength * (long)(15) < range))
+                if ((dayLength * (long)(15) < (UseMilliseconds ? range * millisecondsPerSecond : range)))
                 {
                     scale = dateScale;
                     dateScale.UseMilliseconds = UseMilliseconds;
