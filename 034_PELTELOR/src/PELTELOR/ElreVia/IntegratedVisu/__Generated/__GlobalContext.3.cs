@@ -559,13 +559,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 					}
 					
 					BoolWrapper firstHandled = new BoolWrapper(resultModified);
-					ctxt.Visuelembase.DispatchEventToElement(clientData, elementEvent, firstHandled, GlobalContext);
+					bool firstDispatched = ctxt.Visuelembase.DispatchEventToElement(clientData, elementEvent, firstHandled, GlobalContext);
 					resultModified = firstHandled.value;
 					BoolWrapper secondHandled = new BoolWrapper(resultModified);
-					bool dispatched = ctxt.Visuelembase.DispatchEventToElement(clientData, elementEvent, secondHandled, GlobalContext);
+					bool dispatched = firstDispatched || ctxt.Visuelembase.DispatchEventToElement(clientData, elementEvent, secondHandled, GlobalContext);
 					resultModified = secondHandled.value;
-					// Only the return value of the second DispatchEventToElement call decides
-					// whether the fallback chain below runs.
+					// Whether the event was dispatched to an element decides whether the
+					// fallback chain below runs.
 					notDispatched = !dispatched;
 					
 					if (notDispatched)
