@@ -68,9 +68,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.stringutils
             // such as -1 becomes 65535.
             this.declaredLength = ((ushort)((size & 65535)));
             this.stringType = kind;
-            // The array holds exactly declaredLength elements, with no extra slot for a
-            // terminator.
-            this.chars = new char[declaredLength];
+            // The array holds declaredLength elements plus one extra slot for a terminator.
+            this.chars = new char[(declaredLength + 1)];
             return ReturnValue;
         }
         
