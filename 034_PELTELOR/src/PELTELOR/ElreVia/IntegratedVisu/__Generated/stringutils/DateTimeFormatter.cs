@@ -141,7 +141,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.stringutils
 			System.Boolean ret = (System.Boolean) false;
 			this.DayNameLong.FromString(((System.String) "ddddd"), GlobalContext);
 			this.DayNameMedium.FromString(((System.String) "dddd"), GlobalContext);
-			this.DayNameAbbrev.FromString(((System.String) "dddd"), GlobalContext);
+			this.DayNameAbbrev.FromString(((System.String) "ddd"), GlobalContext);
 			this.DayTwoDigit.FromString(((System.String) "dd"), GlobalContext);
 			this.DayOneDigit.FromString(((System.String) "d"), GlobalContext);
 			this.DayOfYear.FromString(((System.String) "jjj"), GlobalContext);
@@ -527,6 +527,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.stringutils
 				{
 					PELTELOR.ElreVia.ConvertedIECCode.IntWrapper lengthWrapper = new PELTELOR.ElreVia.ConvertedIECCode.IntWrapper(sourceLength);
 					PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString fetched = this.FetchSourceText(dateTime.DayOfWeek, (System.Int16) 42, lengthWrapper, GlobalContext);
+					appendLastDigit = (System.Boolean) false;
 					sourceLength = lengthWrapper.value;
 					sourceText.__MOVE(fetched);
 					if (sourceLength > 0)
@@ -547,6 +548,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.stringutils
 				{
 					PELTELOR.ElreVia.ConvertedIECCode.IntWrapper lengthWrapper = new PELTELOR.ElreVia.ConvertedIECCode.IntWrapper(sourceLength);
 					PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString fetched = this.FetchSourceText(dateTime.DayOfWeek, (System.Int16) 41, lengthWrapper, GlobalContext);
+					appendLastDigit = (System.Boolean) false;
 					sourceLength = lengthWrapper.value;
 					sourceText.__MOVE(fetched);
 					if (sourceLength > 0)
@@ -618,6 +620,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.stringutils
 				{
 					PELTELOR.ElreVia.ConvertedIECCode.IntWrapper lengthWrapper = new PELTELOR.ElreVia.ConvertedIECCode.IntWrapper(sourceLength);
 					PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString fetched = this.FetchSourceString(dateTime.Month, (System.Int16) 47, lengthWrapper, GlobalContext);
+					appendLastDigit = (System.Boolean) false;
 					sourceLength = lengthWrapper.value;
 					sourceText.__MOVE(fetched);
 					if (sourceLength > 0)
@@ -633,6 +636,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.stringutils
 				{
 					PELTELOR.ElreVia.ConvertedIECCode.IntWrapper lengthWrapper = new PELTELOR.ElreVia.ConvertedIECCode.IntWrapper(sourceLength);
 					PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString fetched = this.FetchSourceString(dateTime.Month, (System.Int16) 46, lengthWrapper, GlobalContext);
+					appendLastDigit = (System.Boolean) false;
 					sourceLength = lengthWrapper.value;
 					sourceText.__MOVE(fetched);
 					if (sourceLength > 0)
