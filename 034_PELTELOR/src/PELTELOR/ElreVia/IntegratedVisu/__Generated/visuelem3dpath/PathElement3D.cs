@@ -1479,12 +1479,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath
 			look.Version = this.SecondaryPath.xui;
 			// In resume mode the walk starts at DashState.xqn and runs up to the end of the
 			// window. When xqn lies before xtq, the index is taken as wrapped and one length xtp
-			// is subtracted. Example: xtq = 90, xtr = 20, xtp = 100 and xqn = 5 give 90+20-1-5 =
-			// 104, minus 100 = 4 steps from node 5.
+			// is subtracted. Example: xtq = 90, xtr = 20, xtp = 100 and xqn = 5 give 90+20-5 =
+			// 105, minus 100 = 5 steps from node 5.
 			if(isClipped && ((object) this.DashState != g.Visuelembase.Constants2.NullObject))
 			{
 				nodeIndex = (Int32) this.DashState.xqn;
-				stepCount = __ConversionFunctions.UDINT_TO_DINT(this.SecondaryPath.xug.xtq) + __ConversionFunctions.UDINT_TO_DINT(this.SecondaryPath.xug.xtr) - 1 - this.DashState.xqn;
+				stepCount = __ConversionFunctions.UDINT_TO_DINT(this.SecondaryPath.xug.xtq) + __ConversionFunctions.UDINT_TO_DINT(this.SecondaryPath.xug.xtr) - this.DashState.xqn;
 				if(this.DashState.xqn < __ConversionFunctions.UDINT_TO_DINT(this.SecondaryPath.xug.xtq))
 				{
 					stepCount -= __ConversionFunctions.UDINT_TO_DINT(this.SecondaryPath.xug.xtp);
