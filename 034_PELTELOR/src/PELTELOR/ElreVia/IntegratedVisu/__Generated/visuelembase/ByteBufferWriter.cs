@@ -42,6 +42,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 
         private  long pendingSize;
 
+        private  bool resultOpen;
+
         public RenderTarget(IGlobalContext GlobalContext)
 		{
 			__init(GlobalContext);
@@ -78,14 +80,20 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
         public  virtual bool WriteDWordAligned(long value, IGlobalContext GlobalContext)
 		{
 			lastLongValue = value;
+			if (Overflowed)
+			{
+				savedPosition = -1;
+				return false;
+			}
 			pendingSize = (long) 0;
 			savedPosition = WritePosition;
 			//we have to do that, to have correct access again to parameters of measured strings which must start at 4 byte aligned positions
 			CheckCondition(WritePosition % 4 == 0, 3);
 			LengthPosition = WritePosition;
+			resultOpen = true;
 			Advance(4);
-			WriteDWord(value, GlobalContext);
 			Storage.SecondaryValue = Storage.SecondaryValue + 1;
+			WriteDWord(value, GlobalContext);
 			return false;
 		}
 
@@ -158,6 +166,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 			{
 				for (uint iDrawingResultIterator = 0; iDrawingResultIterator < Storage.SecondaryValue; iDrawingResultIterator++)
 				{
+					if (resultOpen && usedSize >= LengthPosition)
+						break;
 					uint resultSize = (uint)ReadResultSize(usedSize, GlobalContext);
 					if (usedSize + resultSize > TotalSize - 500)
 					{
@@ -422,6 +432,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 
 			CheckCondition(WritePosition % 4 == 0, 2);
 
+			resultOpen = false;
 			return !Overflowed;
 		}
 
@@ -685,7 +696,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 			}
 			else
 			{
-				bytes = SwapBytes(bytes, 0, GlobalContext);
+				bytes = SwapBytes(bytes, size == 1 ? 1 : 0, GlobalContext);
 			}
 			return bytes;
 		}
