@@ -55,11 +55,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
         public virtual void __MOVE(object obj, IGlobalContext GlobalContext)
         {
             ChangeTrackedRecord f = (ChangeTrackedRecord)obj;
-            // Current is deep-copied, but Previous is assigned as the same reference that the
-            // source holds.
+            // Current and Previous are both deep-copied, so no look is shared with the source.
             this.Current = (ElementLook)f.Current.__getDeepCopy(GlobalContext);
             this.ChangeFlags = f.ChangeFlags;
-            this.Previous = f.Previous;
+            this.Previous = (ElementLook)f.Previous.__getDeepCopy(GlobalContext);
         }
 
         // checksum method
