@@ -57,9 +57,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 				duj[index] = new Dup(GlobalContext);
 			}
 			owner = this;
-			// duk has 26 slots. Only some are filled by Initialize, and the rest stay as
-			// __CREATE_15 made them.
-			length = index = 26;
+			// duk has 34 slots, 14 for built-in and reserved entries and 20 for plug-ins. Only some
+			// are filled by Initialize, and the rest stay as __CREATE_15 made them.
+			length = index = 34;
 			owner.duk = __ArrayCopy.__CREATE_15(new int[1] { length }, GlobalContext);
 			dul = 0;
 			fq = 0;
