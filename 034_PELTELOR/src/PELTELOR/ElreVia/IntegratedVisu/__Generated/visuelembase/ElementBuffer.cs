@@ -34,9 +34,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
         }
         public virtual void __MOVE(object obj, IGlobalContext GlobalContext) {
             ElementBuffer _ElementBuffer = (ElementBuffer)obj;
-            // Only the array reference is copied. A deep copy therefore shares one Items array
-            // with its source, and element changes show through both.
-            Items = _ElementBuffer.Items;
+            // The Items array is copied, so a deep copy has its own array; the element objects
+            // themselves are not duplicated.
+            Items = (VisuElement2[])_ElementBuffer.Items?.Clone();
             ItemCount = _ElementBuffer.ItemCount;
             Revision = _ElementBuffer.Revision;
         }
