@@ -52,14 +52,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
             Source = (ElementPairState)src.Source.__getDeepCopy(GlobalContext);
             Target = (FilledColorScheme)src.Target.__getDeepCopy(GlobalContext);
             ChangeFlags = src.ChangeFlags;
-            // Buffer is shared by reference, unlike Source and Target which are deep-copied, so a
-            // copy and its source write to the same buffer on Flush.
-            Buffer = src.Buffer;
+            // Buffer is deep-copied like Source and Target, so a copy and its source each write
+            // to their own buffer on Flush.
+            Buffer = (FilledColorScheme)src.Buffer.__getDeepCopy(GlobalContext);
         }
 
         public virtual long __checksum()
         {
-            long __checksumresult = GetHashCode();
+            long __checksumresult = 0;
             // Part for local variables
             {
                 __checksumresult += __Rotate.ror(IsDirty ? 65552 : 131840, 2, 32); __checksumresult = __Rotate.ror(__checksumresult, 3, 32);
