@@ -30,10 +30,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
         }
         public virtual void __MOVE(object obj, IGlobalContext GlobalContext) {
             ElementTexts _ElementTexts = (ElementTexts)obj;
-            // Array references are shared with the source, not duplicated. Editing characters in
-            // place affects both copies.
-            Caption = _ElementTexts.Caption;
-            Hint = _ElementTexts.Hint;
+            // Arrays are duplicated from the source, so editing characters in place affects only
+            // this copy.
+            Caption = _ElementTexts.Caption == null ? null : (char[])_ElementTexts.Caption.Clone();
+            Hint = _ElementTexts.Hint == null ? null : (char[])_ElementTexts.Hint.Clone();
         }
         /// <summary>
         /// Always returns false. Only __init runs, which changes no field.
