@@ -62,13 +62,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
         }
         
         /// <summary>
-        /// Starts from the object's hash code, so the checksum differs between instances with equal
-        /// fields and between runs. Each field is rotated right by 2 and the total by 3 within 32
+        /// Starts from zero, so instances with equal fields give the same checksum in every run.
+        /// Each field is rotated right by 2 and the total by 3 within 32
         /// bits.
         /// </summary>
         public virtual long __checksum()
         {
-            long retVal = this.GetHashCode();
+            long retVal = 0;
             // The two constants only make true and false contribute different amounts.
             retVal += PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__Rotate.ror(((((long)(this.IsActive? 65552:131840))) & 4294967295), 2, 32);
             retVal = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__Rotate.ror(retVal, 3, 32);
