@@ -750,8 +750,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
             hour = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.UINT_TO_INT(gas.Hour);
             if (gck)
             {
-                // In 12-hour mode, 15 becomes 3, and both 0 and 12 become 0.
+                // In 12-hour mode, 15 becomes 3, and both 0 and 12 become 12.
                 hour = (short)(hour % 12);
+                if (hour == 0)
+                {
+                    hour = 12;
+                }
             }
 
             text.__MOVE(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.INT_TO_STRING(hour));
@@ -798,7 +802,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
             {
                 return _RETVAL;
             }
-            else if (mm.value + 1 > gax)
+            else if (mm.value + 2 > gax)
             {
                 return _RETVAL;
             }
