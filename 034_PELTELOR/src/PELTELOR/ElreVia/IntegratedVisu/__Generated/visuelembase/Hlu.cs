@@ -357,7 +357,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 				return __FC_RESULT;
 			}
 			hvv = this.eom.did(aqr, GlobalContext);
-			if ( !( hvv < -1 ) ) {
+			if ( !( hvv < 0 ) ) {
 				this.eom.dhu(hvv, GlobalContext);
 				__FC_RESULT = ConvertedGlobalContext.Visuelembase.ResultCodes2.Success;
 			}
