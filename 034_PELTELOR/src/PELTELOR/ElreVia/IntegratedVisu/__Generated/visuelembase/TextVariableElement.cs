@@ -221,8 +221,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
  public override bool IsValid(IGlobalContext GlobalContext) {
   bool retValue = false;
   RegisterVariables(GlobalContext);
-  // Dereferences ValueVariable directly, so calling this with no value variable name set throws.
-  retValue = this.ValueVariable.IsGood(GlobalContext);
+  // Reports false when no value variable is bound.
+  retValue = this.ValueVariable != null && this.ValueVariable.IsGood(GlobalContext);
   return retValue;
  }
 
