@@ -279,6 +279,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 						index++;
 					}
 					lastColumn.value = index;
+					result = true;
 				}
 			}
 			return result;
