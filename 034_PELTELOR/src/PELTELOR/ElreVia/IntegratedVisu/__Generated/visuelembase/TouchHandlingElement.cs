@@ -72,7 +72,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
             },
             GlobalContext
           );
-        Actions[0] = (ValueRecord2) PressDetector.__getDeepCopy(GlobalContext);
+        Actions[0] = PressDetector;
         ElementOffsetData = new ElementLayer2(GlobalContext);
         LayoutParent = null;
         RenderItems = 
