@@ -153,6 +153,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
             // MinIndex and MaxIndex start at -1, the same empty marker used by CurrentIndex.
             this.MinIndex = -1;
             this.MaxIndex = -1;
+            this.CaptionText = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString();
             // Set last, so that it is true only once every field above has been assigned.
             this.IsInitialized = true;
         }
