@@ -116,6 +116,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 				if (scale >= 0)
 				{
 					border = scale;
+					offset = border;
 				}
 				short extraOffset = shortProvider.GetDefaultOffset(GlobalContext);
 				if (extraOffset != 0)
