@@ -167,7 +167,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
                     }
                     // The caller expects a zero-terminated buffer, so exactly one terminator is
                     // kept at the end of the returned array.
-                    if (!(textString.EndsWith(NullTerminator)))
+                    if (!(textString.EndsWith(NullTerminator, StringComparison.Ordinal)))
                     {
                         textString += NullTerminator;
                     }
