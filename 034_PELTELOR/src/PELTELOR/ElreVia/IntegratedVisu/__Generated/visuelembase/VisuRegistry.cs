@@ -42,7 +42,7 @@ public VisuRegistry(IGlobalContext GlobalContext)
 	{
 		this.Slots[i] = new VisuSlot(GlobalContext);
 	};
-	this.Elements=  __Predefined.__ArrayCopy.__CREATE_21(new int [] {26}, GlobalContext);
+	this.Elements=  __Predefined.__ArrayCopy.__CREATE_21(new int [] {34}, GlobalContext);
 	this.Count = 0;
 	this.Index = 0;
 	this.VisibleCount = 0;
@@ -78,8 +78,8 @@ public virtual void Initialize(IGlobalContext GlobalContext)
 	this.Elements[++this.Cursor] = this.EventQueue;
 	this.Elements[++this.Cursor] = this.TimerStore;
 	this.Elements[++this.Cursor] = this.CommandStore;
-	// Positions 6 to 13 are skipped, so slot entries always start at index 14; with 26 elements
-	// this leaves room for 12 slots, although 20 slots exist.
+	// Positions 6 to 13 are skipped, so slot entries always start at index 14 (the command
+	// tags CommandA to CommandL); the 34 elements leave room for all 20 slots.
 	this.Cursor = 13;
 
 
@@ -100,8 +100,8 @@ public virtual void Initialize(IGlobalContext GlobalContext)
 			this.Slots[this.VisibleCount].SetVisualisation(this.Current, GlobalContext);
 
 			this.Cursor++;
-			// More than 12 visible visualisations would run past the 26-element array, and more
-			// than 20 past the slots.
+			// More than 20 visible visualisations would run past the slots and the 34-element
+			// array.
 			this.Elements[this.Cursor] = this.Slots[this.VisibleCount];
 			this.VisibleCount++;
 		}; // end_if
