@@ -28,6 +28,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 			return _vector.Count;
 		}
 		public System.Int64 RemoveAt(System.Int32 index, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext){
+			if ((index < 0) || (index >= _vector.Count)) return 1;
 			_vector.RemoveAt((int)(index));
 			return 0;
 		}
