@@ -135,7 +135,7 @@ public class KeyedValueTable
 		return result;
 	}
 	/// <summary>
-	/// Clears every slot up to Capacity, not just the live ones, but leaves Count unchanged.
+	/// Clears every slot up to Capacity, not just the live ones, and resets Count to 0.
 	/// </summary>
 	public virtual bool Clear(IGlobalContext GlobalContext)
 	{
@@ -151,6 +151,7 @@ public class KeyedValueTable
 		{
 			ClearEntry(Entries[index], GlobalContext);
 		}
+		Count = 0;
 		return result;
 	}
 	public virtual short GetCapacity(IGlobalContext GlobalContext)
@@ -256,8 +257,8 @@ public class KeyedValueTable
 		return index;
 	}
 	/// <summary>
-	/// Adopts the caller's array without copying it and clears it. Count is not reset, so a table
-	/// reused with a new array keeps its old count.
+	/// Adopts the caller's array without copying it and clears it. Clearing resets Count, so a
+	/// table reused with a new array starts empty.
 	/// </summary>
 	public virtual long Initialize(TableEntry[] entries, short capacity, IGlobalContext GlobalContext)
 	{
