@@ -556,7 +556,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
             global::PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper __0out1temp = new global::PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper(utcOffset);
             __context.Visuelembase.jlm(this.Time, input, __0out1temp, GlobalContext);
             utcOffset = __0out1temp.value;
-            this.Time.Microsecond = ((int)((time & 65535)));
+            this.Time.Microsecond = ((int)((time % 1000)));
         }
         
         public override void OnReady(global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
