@@ -21,8 +21,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
         }
 
         /// <summary>
-        /// The copy shares the Values array with the source, because __MOVE copies the reference,
-        /// not the elements.
+        /// The copy gets its own Values array, because __MOVE copies the elements,
+        /// not the reference.
         /// </summary>
         public virtual object __getDeepCopy(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
             __GlobalContext globals = (__GlobalContext)GlobalContext;
@@ -34,11 +34,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
         public virtual void __MOVE(object obj, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
         {
             ValueBlock other = (ValueBlock)obj;
-            // Values is assigned by reference, so writes through either block's array show in
-            // both.
+            // Values is copied element by element, so writes through one block's array do not
+            // show in the other.
             Timestamp = other.Timestamp;
             // Array
-            Values = other.Values;
+            Values = other.Values == null ? null : (short[])other.Values.Clone();
             Duration = other.Duration;
         }
 
