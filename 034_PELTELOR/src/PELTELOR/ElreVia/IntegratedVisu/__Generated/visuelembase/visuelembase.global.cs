@@ -394,10 +394,9 @@ return _visuelembase_memory_PutElement;
         public virtual Boolean NotifyEntries(ClientData2 data, IGlobalContext GlobalContext)
         {
 Boolean _visuelembase_memory_PaintElements = false;
-System.Int16 index = (System.Int16)(Count);
-// The walk starts at Count, one past the top entry, and goes down to 0. Popped slots hold -1 and
-// are skipped, but Count equals the array length when the stack is full, so Keys[Count] would then
-// be read out of range.
+System.Int16 index = (System.Int16)(Count - 1);
+// The walk starts at Count - 1, the top entry, and goes down to 0. Popped slots hold -1 and
+// are skipped.
 for (; index >= 0; index--)
 {
 if (Keys[index] != -1)
