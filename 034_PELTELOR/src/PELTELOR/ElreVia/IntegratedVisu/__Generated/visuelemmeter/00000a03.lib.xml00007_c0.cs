@@ -149,11 +149,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
 				absY = ((short)(System.Math.Abs(rawY)));
 				
 				// Abs of a short is never negative, so only the upper clamp can change absY. The
-				// clamp keeps the Table index within 0..Radius2.
+				// clamp keeps the Table index within 0..min(Radius2, MeterThresholds.RefreshMs).
 				if ((absY < 0)) {
 					absY = ((short)(0));
-				} else if ((absY > Radius2)) {
-					absY = ((short)(Radius2));
+				} else if ((absY > System.Math.Min(Radius2, _context.Visuelemmeter.MeterThresholds.RefreshMs))) {
+					absY = ((short)(System.Math.Min(Radius2, _context.Visuelemmeter.MeterThresholds.RefreshMs)));
 				}
 				
 				rawX = ((short)(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT(exactX)));
@@ -161,8 +161,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
 				
 				if ((absX < 0)) {
 					absX = ((short)(0));
-				} else if ((absX > Radius2)) {
-					absX = ((short)(Radius2));
+				} else if ((absX > System.Math.Min(Radius2, _context.Visuelemmeter.MeterThresholds.RefreshMs))) {
+					absX = ((short)(System.Math.Min(Radius2, _context.Visuelemmeter.MeterThresholds.RefreshMs)));
 				}
 				
 				// negateY and negateX set the sign of the table values by which range of erj
