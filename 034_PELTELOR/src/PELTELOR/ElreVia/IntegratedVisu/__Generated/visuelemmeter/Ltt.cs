@@ -112,10 +112,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter {
             // The array contents go into the target's own lgv, so that array must already exist in
             // the target.
             PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ArrayCopy.__MOVE(___sourceTypedRef.lgv, this.lgv, GlobalContext);
-            // lle and izi are plain reference assignments. After a copy, both elements share the
-            // same Llf and Ai objects, so values written into one through SetValuesGeneric appear
-            // in the other.
-            this.lle = ___sourceTypedRef.lle;
+            // lle and izi are deep-copied when present, so after a copy each element has its own
+            // Llf and Ai objects. A null one in the source stays null in the copy.
+            this.lle = ((null == ___sourceTypedRef.lle) ? null : ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter.Llf)(___sourceTypedRef.lle.__getDeepCopy(GlobalContext))));
             this.afi = ___sourceTypedRef.afi;
             this.amg = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ShapePoint)(___sourceTypedRef.amg.__getDeepCopy(GlobalContext)));
             this.iym = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)(___sourceTypedRef.iym.__getDeepCopy(GlobalContext)));
@@ -124,7 +123,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter {
             this.lmb = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter.Lmc)(___sourceTypedRef.lmb.__getDeepCopy(GlobalContext)));
             this.lmp = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter.Lmq)(___sourceTypedRef.lmp.__getDeepCopy(GlobalContext)));
             this.kxh = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter.Lmt)(___sourceTypedRef.kxh.__getDeepCopy(GlobalContext)));
-            this.izi = ___sourceTypedRef.izi;
+            this.izi = ((null == ___sourceTypedRef.izi) ? null : ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ai)(___sourceTypedRef.izi.__getDeepCopy(GlobalContext))));
             this.ltm = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter.Ltu)(___sourceTypedRef.ltm.__getDeepCopy(GlobalContext)));
         }
 
