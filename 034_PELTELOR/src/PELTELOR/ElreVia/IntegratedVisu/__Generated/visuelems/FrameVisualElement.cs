@@ -614,6 +614,7 @@ public class FrameVisualElement : PELTELOR.ElreVia.IntegratedVisu.__Generated.vi
 					ChildTemplate.SetStart(Position.Y, GlobalContext);
 					ChildTemplate.SetDelta(Position.Extra1, GlobalContext);
 					ChildTemplate.SetLength(Position.Extra2, GlobalContext);
+					Templates[0] = ((visuelembase.ValueRecord2)ChildTemplate.__getDeepCopy(GlobalContext));
 					
 					sink.SetItems(Templates, 1, GlobalContext);
 				} // if
@@ -647,8 +648,6 @@ public class FrameVisualElement : PELTELOR.ElreVia.IntegratedVisu.__Generated.vi
 			bool __result = false;
 			
 			bool __n0 = ((bool)(false));
-			
-			IsScrollRequested = false;
 			
 			__n0 = (((HasScrollableChildren(GlobalContext))) && (IsScrollRequested));
 			__result = __n0;
@@ -2221,6 +2220,7 @@ public class FrameVisualElement : PELTELOR.ElreVia.IntegratedVisu.__Generated.vi
 			IndexedVisuElement ins=null;
 		
 			if (setEnd) {
+				ins = ClientData;
 				// The end index is written only for a valid client and index on a registered
 				// multi-screen frame.
 				if ((! ((Object)clientData == __globalContext.Visuelembase.Constants2.NullObject)) && (index >= 0) && (index < ChildElements.Level)) {
@@ -2578,7 +2578,7 @@ public class FrameVisualElement : PELTELOR.ElreVia.IntegratedVisu.__Generated.vi
 		bool lockedVp = false;
 		bool isInputEvent = false;
 		
-		short actInt = 0;
+		short actInt = GetCurrentElementIndex(GlobalContext);
 		PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo valInfoVarDesc = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo(GlobalContext);
 		bool visibleComponent = false;
 
