@@ -31,13 +31,16 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems {
       state = 0;
     }
     /// <summary>
-    /// The copy shares the elements, values and extraValues arrays with this instance, because
-    /// __MOVE assigns array references, so changing an element of either array shows in both.
+    /// The copy gets its own elements, values and extraValues arrays, so changing an element of
+    /// either array does not show in the other; the objects referenced by elements are shared.
     /// </summary>
     public virtual object __getDeepCopy(IGlobalContext GlobalContext) {
       __GlobalContext __global = (__GlobalContext)GlobalContext;
       SliderBlock __copy = new SliderBlock(GlobalContext);
       __copy.__MOVE(this, GlobalContext);
+      __copy.elements = elements == null ? null : (PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC[])elements.Clone();
+      __copy.values = values == null ? null : (short[])values.Clone();
+      __copy.extraValues = extraValues == null ? null : (short[])extraValues.Clone();
       return __copy;
     }
 
