@@ -1419,7 +1419,7 @@ public class TabControlElement : InputElement, IVisualElementIEC3, IVisualElemen
 		{
 			SetScrollPosition( pageIndex, GlobalContext );
 		}
-		else if( ((int) (pageIndex)) > ((int) (((int) (GetScrollPosition( GlobalContext ))) + ((int) (GetVisiblePageCount( true, GlobalContext ))))) )
+		else if( ((int) (pageIndex)) >= ((int) (((int) (GetScrollPosition( GlobalContext ))) + ((int) (GetVisiblePageCount( true, GlobalContext ))))) )
 		{
 			// Example: page 7 with 3 visible slots scrolls to 7 - 3 + 1 = 5, so the page lands in
 			// the last slot.
@@ -2110,8 +2110,8 @@ public class TabControlElement : InputElement, IVisualElementIEC3, IVisualElemen
 			if( Pages.ItemCount > ((short) (0)) )
 			{
 				index = __ConversionFunctions.REAL_TO_INT((float) SelectedIndexBinding.GetValue( GlobalContext ));
-				// This assumes the bound index lies within Pages; it is not range-checked here.
-				if( Pages.Items[index].IsDirty )
+				// A bound index outside Pages is left as it is here.
+				if( (index >= ((short) (0))) && (index < Pages.ItemCount) && Pages.Items[index].IsDirty )
 				{
 					changed = true;
 				}
@@ -2125,7 +2125,8 @@ public class TabControlElement : InputElement, IVisualElementIEC3, IVisualElemen
 				lg.Visuelembase.Commands.Items.ShowPage( Data, lg.Visuelembase.Constants.FocusChanged, GlobalContext );
 			}
 			index = __ConversionFunctions.REAL_TO_INT((float) SelectedIndexBinding.GetValue( GlobalContext ));
-			if( Pages.ItemCount > ((short) (0)) )
+			// A bound index outside Pages is left as it is here too.
+			if( (index >= ((short) (0))) && (index < Pages.ItemCount) )
 			{
 				counter = ((short) (0));
 				// Search forward from the current index for a page that is not hidden. Running off
