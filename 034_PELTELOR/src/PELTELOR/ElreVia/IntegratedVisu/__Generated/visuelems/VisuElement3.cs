@@ -64,7 +64,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
 	    { 
 		    VisuElement3 __obj 
 			    = (VisuElement3)obj;
-		    // Fields copied by plain assignment, such as Data, Owner, State and MainPartRef, are
+		    // Fields copied by plain assignment, such as Data, Owner and MainPartRef, are
 		    // shared with the source. Only the fields cloned through __getDeepCopy become
 		    // independent copies.
 		    Data = __obj.Data;
@@ -130,7 +130,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
 		    // is reused rather than replaced.
 		    __ArrayCopy.__MOVE(__obj.PartList,PartList
 			    ,__GLOBAL);
-            State = __obj.State;
+            State = (FlagElement)__obj.State.__getDeepCopy(__GLOBAL);
             SlotIndex = __obj.SlotIndex;
 	    }
 
@@ -190,9 +190,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
 				    __global.Visuelembase.Commands.Pump.Release(
 					    SlotIndex
 					    ,__GLOBAL);
-				    // After release SlotIndex becomes 0, not -1. A second call would therefore
-				    // pass the -1 check and release slot 0.
-				    SlotIndex = 0;
+				    // After release SlotIndex becomes -1 again, so a second call releases nothing.
+				    SlotIndex = -1;
 			    }
 		    }
 		    return ReleaseSlot;
