@@ -716,6 +716,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
                     PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper rowWrapper = new PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper(0);
                     lmo(elementId, columnWrapper, rowWrapper, GlobalContext);
                     column = columnWrapper.value;
+                    row = rowWrapper.value;
                     columnCount = ler(GlobalContext);
                     rowCount = sih(GlobalContext);
                     visibleColumns = lhb(GlobalContext);
