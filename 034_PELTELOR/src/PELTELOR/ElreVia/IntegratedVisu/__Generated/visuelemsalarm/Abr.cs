@@ -1675,9 +1675,9 @@ __GDrowHeight = this.fzn(GlobalContext);
 // minus the first visible row gives the row. For example, with fzn = 8, first column 1, first row
 // 3 and a position of 43: 43 % 8 = 3 gives column 3 - 1 = 2, and 43 / 8 = 5 gives row 5 - 3 = 2.
 erl.value = (short) (adb % __GDrowHeight - this.fys.gcm(GlobalContext));
-// This guard only prevents the row result when fzn equals the first visible row. It does not
+// This guard only skips the row division when fzn is zero. It does not
 // protect the modulo on the line above, which still divides by fzn.
-if ((__GDrowHeight - this.fys.__getFirstVisibleRow(GlobalContext)) != 0)
+if (__GDrowHeight != 0)
 {ehl.value = (short) (adb / __GDrowHeight - this.fys.__getFirstVisibleRow(GlobalContext));}
 
 else
