@@ -125,11 +125,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 				}
 			}
 			this.FlushAlarms(GlobalContext);
-			// After the flush, the selection is moved to one row above the current first row, so a
+			// After the flush, the selection is moved to the last row that remains, so a
 			// selection that was on the last row stays on a row that still exists.
 			if (lastRowSelected)
 			{
-				this.SetSelectionMode((Int16)(this.GetFirstRow(GlobalContext) - 1),GlobalContext);
+				this.SetSelectionMode((Int16)(scroller.GetRowCount(GlobalContext) - 1),GlobalContext);
 			}
 		}
 		public virtual System.Boolean IsAcknowledged(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
