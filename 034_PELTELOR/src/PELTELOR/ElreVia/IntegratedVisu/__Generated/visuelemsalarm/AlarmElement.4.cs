@@ -751,7 +751,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 									}
 									if (TryPaintRow(cellBounds, paintFlags, GlobalContext)) {
 										Data.GlobalData.ChartMath.DrawRegionEdges(cellBounds, 0, BorderProvider.GetLimitElementCopy(GlobalContext), colors, filled, Data, Data.PaintBuffer, GlobalContext);
-										if (GetFirstRow(GlobalContext) == rowOffset & IsEditing(GlobalContext)) {
+										if (rowOffset == focusedOffset & IsEditing(GlobalContext)) {
 											// The focus frame is the cell inset by one pixel at
 											// the top and bottom. It is drawn over the cell
 											// background.
