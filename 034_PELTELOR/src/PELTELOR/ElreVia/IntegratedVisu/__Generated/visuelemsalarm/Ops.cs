@@ -959,11 +959,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
             
             
             if ((this.bff.opw != vInstance.Visuelembase.Constants2.NullObject)) {
-                // oud is used with a first-row argument of 0, so it is passed to the data block as
-                // an absolute index here.
-                vVAR12_970_5 = ((PELTELOR.ElreVia.VisuInterfaceExtensions.AlarmTable.IAlarmDataBlockBase2)(this.bff.opw)).GetAlarmMetaObjectStub(this.fzt.oud, 0, GlobalContext);
-                this.paa = ((int)((vVAR12_970_5.GetID(GlobalContext) & 65535)));
-                this.pab = true;
+                // oud is an offset from the first visible row, so it is passed to the data block
+                // together with that row.
+                vVAR12_970_5 = ((PELTELOR.ElreVia.VisuInterfaceExtensions.AlarmTable.IAlarmDataBlockBase2)(this.bff.opw)).GetAlarmMetaObjectStub(this.fzt.oud, this.otd.__getFirstVisibleRow(GlobalContext), GlobalContext);
+                if ((vInstance.Visuelembase.Constants2.NullObject != vVAR12_970_5)) {
+                    this.paa = ((int)((vVAR12_970_5.GetID(GlobalContext) & 65535)));
+                    this.pab = true;
+                }
             }
             
             return vRETVAL_970_1;
@@ -1707,10 +1709,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
                     if ((this.fzt.oug == false)) {
                         this.pgh(vVAR50_823_67, GlobalContext);
                         this.phz(vVAR50_823_67, GlobalContext);
-                        // oul is stored as first visible row + target. It is the value read back
+                        // oul is stored as target - first visible row. It is the value read back
                         // by the oum branch above, which adds the first visible row again. The two
                         // steps must be changed together.
-                        this.fzt.oul = ((short)((this.otd.__getFirstVisibleRow(GlobalContext) + vVAR50_823_67)));
+                        this.fzt.oul = ((short)((vVAR50_823_67 - this.otd.__getFirstVisibleRow(GlobalContext))));
                     }
                 }
 
@@ -1832,22 +1834,21 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
             if (this.pik(GlobalContext)) {
             }
             else {
-                // The row count stays 0 when there is no data block. The loop still runs once with
-                // index 0 and fetches through bff.opw.
+                // The row count stays 0 when there is no data block, and the loop then does not
+                // run.
                 if ((this.bff.opw != vInstance.Visuelembase.Constants2.NullObject)) {
                     vVAR65_836_5 = ((PELTELOR.ElreVia.VisuInterfaceExtensions.AlarmTable.IAlarmDataBlockBase2)(this.bff.opw)).GetCountRows(GlobalContext);
                 }
 
                 vVAR64_836_1 = 0;
-                // The bound is inclusive, so the loop also asks the data block for the index equal
-                // to the row count.
+                // The bound is exclusive, so the loop asks only for existing row indices.
                 for (
-                ; (vVAR64_836_1 <= vVAR65_836_5);
+                ; (vVAR64_836_1 < vVAR65_836_5);
                 vVAR64_836_1 = ((short)((vVAR64_836_1 + 1)))) {
                     vVAR66_836_9 = ((PELTELOR.ElreVia.VisuInterfaceExtensions.AlarmTable.IAlarmDataBlockBase2)(this.bff.opw)).GetAlarmMetaObjectStub(vVAR64_836_1, 0, GlobalContext);
                     // paa holds only the low 16 bits of the ID (see qad). This compares against
                     // the full GetID value, so it matches only IDs that fit in 16 bits.
-                    if ((this.paa == vVAR66_836_9.GetID(GlobalContext))) {
+                    if (((vInstance.Visuelembase.Constants2.NullObject != vVAR66_836_9) && (this.paa == vVAR66_836_9.GetID(GlobalContext)))) {
                         this.phz(vVAR64_836_1, GlobalContext);
                         this.pgh(vVAR64_836_1, GlobalContext);
                         // The first match wins. Duplicate IDs further down are never selected.
