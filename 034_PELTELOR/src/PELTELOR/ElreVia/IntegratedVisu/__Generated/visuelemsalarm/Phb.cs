@@ -2724,7 +2724,7 @@ public class Phb : __Generated.visuelemsalarm.Phc, __Generated.visuelembase.Ie, 
       }
 
       row = 0;
-      for (; !(row > rowCount); row++)
+      for (; !(row > rowCount - 1); row++)
       {
         stub = ((PELTELOR.ElreVia.VisuInterfaceExtensions.AlarmTable.IAlarmDataBlockBase2) dataBlock).GetAlarmMetaObjectStub(row, (short) 0, GlobalContext);
         if (ptb == stub.GetID(GlobalContext))
