@@ -2331,8 +2331,8 @@ if(!((dataBlock) == (f.Visuelembase.Constants2.NullObject)))
 {
 rowCount = (short)(((PELTELOR.ElreVia.VisuInterfaceExtensions.AlarmTable.IAlarmDataBlockBase2)(dataBlock)).GetCountRows(GlobalContext));
 }
-// The loop runs from 0 up to and including rowCount.
-for(index = (short)(0); !(index > rowCount); index = (short)(index + (short)1))
+// The loop runs from 0 up to and including rowCount - 1.
+for(index = (short)(0); !(index > rowCount - 1); index = (short)(index + (short)1))
 {
 alarmStub = ((PELTELOR.ElreVia.VisuInterfaceExtensions.AlarmTable.IAlarmDataBlockBase2)(dataBlock)).GetAlarmMetaObjectStub(index, (short)0, GlobalContext);
 if((sel == alarmStub.GetID(GlobalContext)) & (sem.Equals((object)alarmStub.GetAlarmGroup(GlobalContext))))
