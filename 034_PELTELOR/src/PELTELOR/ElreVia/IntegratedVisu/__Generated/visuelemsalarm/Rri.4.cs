@@ -108,7 +108,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 									if (rb(cellRect, nb, GlobalContext))
 									{
 										Data.GlobalData.ChartMath.DrawRegionEdges(cellRect, (short)0, hxq.rzy(GlobalContext), fillColor, isBlocking, Data, Data.PaintBuffer, GlobalContext);
-										if ((sqb(GlobalContext) == row) && soh(GlobalContext))
+										if ((selectedRow == row) && soh(GlobalContext))
 										{
 											// A deep copy keeps cellRect unchanged for the text
 											// and button drawn next. The copy is inset by one unit
