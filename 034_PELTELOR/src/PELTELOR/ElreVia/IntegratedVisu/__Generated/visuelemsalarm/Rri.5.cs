@@ -54,7 +54,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 							// The hash is masked to its low 32 bits so it compares equal to the
 							// values stored in the state array, which are masked the same way.
 							alarmHash = (long)((sqd(alarmStub, GlobalContext)) & 4294967295L);
-							alarmChanged = (bool)(lac.sej[(int)(row)] != alarmHash);
+							alarmChanged = (bool)((row >= sek) || (lac.sej[(int)(row)] != alarmHash));
 							// Only internal stubs can say whether a single column changed; any
 							// other stub treats every column as changed, so its whole row is
 							// redrawn.
@@ -91,7 +91,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 							// The new hash is stored only after all columns of the row were
 							// checked, so every column of a changed row still sees alarmChanged as
 							// true.
-							lac.sej[(int)(row)] = (long)((alarmHash) & 4294967295L);
+							if (row < sek)
+							{
+								lac.sej[(int)(row)] = (long)((alarmHash) & 4294967295L);
+							}
 						}
 						
 						row = (short)(row + 1);
@@ -901,7 +904,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 							// because the stub lookup below uses relative indices.
 							selectedIndex = (short)(__Predefined.__ConversionFunctions.DINT_TO_INT(sqb(GlobalContext) - rvb.__getFirstVisibleRow2(GlobalContext)));
 							alarmStub = ((IAlarmDataBlockBase2)(dataBlock)).GetAlarmMetaObjectStub(selectedIndex, (short)(rvb.__getFirstVisibleRow(GlobalContext)), GlobalContext);
-							alarmStub.SetAcknowledge(false, GlobalContext);
+							alarmStub.SetAcknowledge(true, GlobalContext);
 							// notify stays true once any acknowledged stub is of type Suq; the
 							// single notifying call below is sent after all alarms are processed.
 							notify = notify || ((notifyingStub = (object)(alarmStub) as Suq) != null);
