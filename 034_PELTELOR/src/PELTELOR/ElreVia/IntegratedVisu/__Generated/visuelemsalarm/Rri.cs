@@ -273,7 +273,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 			rvb = (Rvc)source.rvb.__getDeepCopy(GlobalContext);
 			hxq = (Rzj)source.hxq.__getDeepCopy(GlobalContext);
 			sbs = source.sbs;
-			hvc = source.hvc;
+			hvc = (Rwh)source.hvc.__getDeepCopy(GlobalContext);
 			hwv = source.hwv;
 			qbh = source.qbh;
 			qbi = source.qbi;
