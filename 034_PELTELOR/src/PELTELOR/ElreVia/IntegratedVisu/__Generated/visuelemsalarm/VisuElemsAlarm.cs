@@ -48,7 +48,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 								// Behavior.Values holds one stored checksum per visible row slot,
 								// indexed by the row's position relative to the first visible row
 								// rather than by the alarm's absolute index.
-								changed = ((Behavior.Values[currentIndex]) != cksum);
+								changed = (currentIndex < ClientDataCount) && ((Behavior.Values[currentIndex]) != cksum);
 								if (changed)
 								{
 									// The flag is set for any changed row, even when the redraw
@@ -80,7 +80,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 								}
 								
 								// SAVE NEW CHECKSUM
-								if ((Behavior.Values[currentIndex]) != cksum)
+								if ((currentIndex < ClientDataCount) && ((Behavior.Values[currentIndex]) != cksum))
 								{
 									// The stored value is written only when it differs, and it is
 									// masked to 32 bits so later comparisons with the masked
