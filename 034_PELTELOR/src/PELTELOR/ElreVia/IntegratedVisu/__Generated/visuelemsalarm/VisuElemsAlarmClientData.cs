@@ -49,9 +49,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 		{
 			VisuElemsAlarmClientData sourceObject = (VisuElemsAlarmClientData)obj;
 			this.Count = sourceObject.Count;
-			// Values is assigned by reference, so the copy and the source share one array while
+			// Values is copied into a new array and
 			// Data is deep copied.
-			this.Values = sourceObject.Values;
+			this.Values = sourceObject.Values == null ? null : (long[])sourceObject.Values.Clone();
 			this.Data = (Rsm)sourceObject.Data.__getDeepCopy(GlobalContext);
 		}
 		
