@@ -116,6 +116,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
                             & (length > 0))) {
                     Cells[State.SelectedItem].Text.setCharacter((length - 1), 0);
                 }
+                return handled;
             }
             // Only the low byte of the key code is stored as the character. For example, a key
             // code of 0x141 becomes 0x41.
