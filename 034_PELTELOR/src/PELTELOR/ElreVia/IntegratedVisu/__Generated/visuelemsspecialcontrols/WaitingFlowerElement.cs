@@ -475,8 +475,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsspecialcontrols
         if ((RegistrationIndex != (-1)))
         {
           __Global.Visuelembase.Commands.Pump.Release((int)(RegistrationIndex), GlobalContext);
-          // The index is set to 0 here, not back to -1.
-          RegistrationIndex = 0;
+          // The index is set back to -1 here, so the element counts as unregistered.
+          RegistrationIndex = -1;
         }
       }
       return vc;
