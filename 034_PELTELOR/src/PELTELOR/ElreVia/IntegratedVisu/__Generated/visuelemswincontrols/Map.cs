@@ -34,9 +34,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
         public virtual void __MOVE(object obj, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
         {
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols.Map temp = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols.Map)(obj));
-            // The array is shared rather than cloned, so a deep copy and its source refer to the
-            // same characters.
-            this.np = temp.np;
+            // The array is cloned, so a deep copy and its source hold separate characters.
+            this.np = temp.np == null ? null : (char[])temp.np.Clone();
             // Copies the contents into the copy's own __IecString, which its constructor has
             // already created; this needs temp.irn to be non-null.
             this.irn.__MOVE(temp.irn);
