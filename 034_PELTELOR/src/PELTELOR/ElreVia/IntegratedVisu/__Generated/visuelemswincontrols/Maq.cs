@@ -35,9 +35,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
         public virtual void __MOVE(object obj, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
         {
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols.Maq temp = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols.Maq)(obj));
-            // The array is shared rather than cloned, so a deep copy and its source refer to the
-            // same characters.
-            this.agz = temp.agz;
+            // The array is cloned, so a deep copy and its source hold separate characters.
+            this.agz = temp.agz == null ? null : (char[])temp.agz.Clone();
             // Copies the contents into the copy's own __IecString, which its constructor has
             // already created; this needs temp.mar to be non-null.
             this.mar.__MOVE(temp.mar);
