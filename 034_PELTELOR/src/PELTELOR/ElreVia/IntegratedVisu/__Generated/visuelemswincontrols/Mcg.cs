@@ -1529,7 +1529,7 @@ public class Mcg : ComboBoxInteger, IVisualElementIECGenericAccess
 				// returns to the first row.
 				if (dummy)
 				{
-					i_Surround = mkz(1, GlobalContext);
+					i_Surround = mkz(0, GlobalContext);
 					dummy = (IECBOOL)false;
 				}
 				else
