@@ -302,11 +302,15 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
         
         public virtual bool nif(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
         {
+            __GlobalContext CSI_GlobalContext = (__GlobalContext)GlobalContext;
             bool output = false;
             Mtp data;
             data = nie(GlobalContext);
             // Sets the flag that makes SetClientData and nnm use the list data returned by nie.
-            data.mtq = true;
+            if (data != CSI_GlobalContext.Visuelembase.Constants2.NullObject)
+            {
+                data.mtq = true;
+            }
             return output;
         }
         
