@@ -38,9 +38,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
     public virtual void __MOVE(Object obj, IGlobalContext GlobalContext)
     {
       SyncChallengeCounter typedinstance = (SyncChallengeCounter)obj;
-      // Only the array reference is copied, so both instances share the same characters and an
-      // element change shows in both.
-      challenge = typedinstance.challenge;
+      // The array is cloned, so each instance keeps its own characters and an element change
+      // shows only in that instance.
+      challenge = typedinstance.challenge == null ? null : (char[])typedinstance.challenge.Clone();
       // Moves into the content object that __init created, so the target keeps its own string
       // instance rather than sharing the source's.
       content.__MOVE(typedinstance.content);
