@@ -2925,9 +2925,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
                             CallArgs.Column = column;
                             CallArgs.Row = row;
                             CallArgs.Method = ctx.Visuelemswincontrols.VisuConstants.DialogClosedMethod;
-                            // CallHandler is used without a null check; a matching cell implies
-                            // the handler has been set.
-                            CallHandler.ElementCall(this, Visualisation, CallArgs, GlobalContext);
+                            // The call is made only when a handler has been set.
+                            if (CallHandler != ctx.Visuelembase.Constants2.NullObject)
+                            {
+                                CallHandler.ElementCall(this, Visualisation, CallArgs, GlobalContext);
+                            }
                         }
                     }
                 }
