@@ -107,8 +107,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
             HasExternalValue = this_.HasExternalValue;
             TextAlignment = this_.TextAlignment;
             ElementStatus = (ElementFlags2)this_.ElementStatus.__getDeepCopy(GlobalContext);
-            // CursorState is shared with the source element, not copied.
-            CursorState = this_.CursorState;
+            // CursorState is copied, so each element keeps its own caret and selection.
+            CursorState = (ControlState)this_.CursorState.__getDeepCopy(GlobalContext);
             ClientDataHandle = this_.ClientDataHandle;
             BackgroundColor = this_.BackgroundColor;
             ForegroundColor = this_.ForegroundColor;
@@ -1225,7 +1225,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
                     // If the caret or the selection start lies beyond the text end plus one, the
                     // caret moves just past the last character and the selection collapses. For
                     // example, with 4 characters and Left at 9, Left becomes 5.
-                    if (this.CursorState.Position.Width > beginNextSymbol + 1 | this.CursorState.Position.Top > beginNextSymbol)
+                    if (this.CursorState.Position.Left > beginNextSymbol + 1 | this.CursorState.Position.Top > beginNextSymbol)
                     {
                         this.CursorState.Position.Left = (short)(beginNextSymbol + 1);
                         ResetSelection(GlobalContext);
