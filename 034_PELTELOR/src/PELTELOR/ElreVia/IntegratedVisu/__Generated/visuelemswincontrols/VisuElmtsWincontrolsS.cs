@@ -10,7 +10,7 @@ using PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase;
 namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 {
     /// <summary>
-    /// Position and Size are deep-copied by __MOVE, but Values is shared between copies.
+    /// Position, Size and Values are deep-copied by __MOVE.
     /// </summary>
     public class ControlState 
     {
@@ -92,9 +92,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
             Flags = __obj.Flags;
             Counter = __obj.Counter;
             Index = __obj.Index;
-            // The array reference is copied, not its elements; a write through either record's
-            // Values is seen by both.
-            Values = __obj.Values;
+            // The array elements are copied into a new array, so a write through either record's
+            // Values is not seen by the other.
+            Values = __obj.Values == null ? null : (short[])__obj.Values.Clone();
             Scale = __obj.Scale;
             Rotation = __obj.Rotation;
             Opacity = __obj.Opacity;
