@@ -31,9 +31,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 		
 		public virtual void __MOVE(object obj, IGlobalContext GlobalContext) {
 			CharTextPair f = (CharTextPair)obj;
-			// Both objects end up holding the same array after this assignment, so a change to its
-			// elements shows in the source and in the copy.
-			characters=f.characters;
+			// The array is cloned, so a change to its elements shows only in the object changed.
+			characters=f.characters == null ? null : (Char[])f.characters.Clone();
 			text.__MOVE(f.text);
 		}
 		
