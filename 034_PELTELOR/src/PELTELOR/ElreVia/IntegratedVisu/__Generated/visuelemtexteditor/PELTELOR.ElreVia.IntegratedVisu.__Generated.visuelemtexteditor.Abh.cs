@@ -1639,6 +1639,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
             {
                 offset = offset - pageBytes & 4294967295L;
             }
+
+            this.eth.gfm = offset & 4294967295L;
         }
 
         /// <summary>
