@@ -57,6 +57,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
             __GlobalContext __context = ((__GlobalContext)(GlobalContext));
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor.ScrollBarState __deepcopyinstance1 = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor.ScrollBarState(((IGlobalContext)(GlobalContext)));
             __deepcopyinstance1.__MOVE(this, ((IGlobalContext)(GlobalContext)));
+            if ((this.Name != null)) __deepcopyinstance1.Name = ((char[])(this.Name.Clone()));
+            if ((this.Description != null)) __deepcopyinstance1.Description = ((char[])(this.Description.Clone()));
             return __deepcopyinstance1;
         }
         
