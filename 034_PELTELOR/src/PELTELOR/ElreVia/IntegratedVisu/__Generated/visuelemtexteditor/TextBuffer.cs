@@ -51,6 +51,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
             __GlobalContext __context = ((__GlobalContext)(GlobalContext));
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor.TextBuffer __deepcopyinstance1 = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor.TextBuffer(((IGlobalContext)(GlobalContext)));
             __deepcopyinstance1.__MOVE(this, ((IGlobalContext)(GlobalContext)));
+            __deepcopyinstance1.Text = ((this.Text == null) ? null : ((char[])(this.Text.Clone())));
+            __deepcopyinstance1.Label = ((this.Label == null) ? null : ((char[])(this.Label.Clone())));
+            __deepcopyinstance1.Data = ((this.Data == null) ? null : ((char[])(this.Data.Clone())));
             return __deepcopyinstance1;
         }
         
