@@ -137,7 +137,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
         }
         
         /// <summary>
-        /// Every entry from startIndex through Length inclusive is moved by the size of delta, with
+        /// Every entry from startIndex up to but not including Length is moved by the size of delta, with
         /// 32-bit wraparound. For example, 2 minus 5 gives 4294967293.
         /// </summary>
         public virtual void ShiftValues(short startIndex, int delta, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
@@ -156,9 +156,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
                 amount = ((long)((PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_UDINT(-delta) & ((long)(4294967295)))));
             }
             index = startIndex;
-            // The loop bound is <= Length, so the entry at index Length is visited as well. The
-            // index is a short and wraps if Length is 32767.
-            for (; (index <= this.Length); index++)
+            // The loop bound is < Length, so only valid entries are visited.
+            for (; (index < this.Length); index++)
             {
                 value = ((long)((this.GetValueAt(index, ((IGlobalContext)(GlobalContext))) & ((long)(4294967295)))));
                 if ((0 < delta))
