@@ -204,9 +204,9 @@ public class PlotTraceData : IPlotData2, IPlotData, IVisuTracePlotData2, IVisuTr
 		__GlobalContext pou = (__GlobalContext) GlobalContext;
 		IVisuStructLintInterval OUT = new visufplot.LongInterval(GlobalContext);
 		int startIndex = 0;
-		// A LastIndex of zero is treated as no data, so a single sample at index 0 yields an empty
-		// interval.
-		if (((0 == LastIndex) | (0 == count)))
+		// A negative LastIndex is treated as no data, so an empty interval is returned; a single
+		// sample at index 0 is a valid interval.
+		if (((LastIndex < 0) | (0 == count)))
 		{
 			OUT = pou.Visufplot.CreateEmptyTimeRange(GlobalContext);
 		}
@@ -250,12 +250,12 @@ public class PlotTraceData : IPlotData2, IPlotData, IVisuTracePlotData2, IVisuTr
 	virtual public void SetXRange2(IVisuStructLintInterval range, IGlobalContext GlobalContext)
 	{
 		__GlobalContext pou = (__GlobalContext) GlobalContext;
-		// The caller's range is deep-copied and not used further; the check below compares the
-		// stored span against the full history.
+		// The caller's range is deep-copied and stored as the visible span; the check below
+		// compares it against the full history.
 		range = (visufplot.LongInterval) ((visufplot.LongInterval) range).__getDeepCopy(GlobalContext);
 		visufplot.LongInterval currentRange = new visufplot.LongInterval(GlobalContext);
-		TimeRange.Min = Timestamps.GetValue(0, GlobalContext);
-		TimeRange.Max = Timestamps.GetValue(__ConversionFunctions.DINT_TO_UDINT(LastIndex), GlobalContext);
+		TimeRange.Min = ((visufplot.LongInterval) range).Min;
+		TimeRange.Max = ((visufplot.LongInterval) range).Max;
 		currentRange = (visufplot.LongInterval) GetTimeRange2(-1, GlobalContext);
 		// OutOfRange is set when the stored span and the full-history span do not overlap, and
 		// GetErrorText reports it.
