@@ -1103,16 +1103,15 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
                                         show_color_text = false;
                                     }
                                     // k is advanced whether or not the entry was drawn; once k
-                                    // reaches nameIndexMax, the next cell returns from Paint
-                                    // without drawing the error overlay below.
+                                    // reaches nameIndexMax, the remaining cells are skipped and
+                                    // the error overlay below is still drawn.
                                     k = ((short)((k + 1)));
                                 }
                             }
                             else {
-                                // This early return skips the error-text drawing at the end of
-                                // Paint, so the error overlay only appears when the grid has room
-                                // for every entry.
-                                return _Paint;
+                                // Leaving the row here still reaches the error-text drawing at
+                                // the end of Paint, so the error overlay appears for any layout.
+                                break;
                             }
                         }
                     }
