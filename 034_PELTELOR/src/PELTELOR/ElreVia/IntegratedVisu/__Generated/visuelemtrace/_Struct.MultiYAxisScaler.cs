@@ -709,10 +709,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
                 null
             )
             {
-                // Auto-scale replaces the computed range completely with the axis view's own
-                // configuration.
+                // Without auto-scale, the computed range is replaced completely with the axis
+                // view's own configuration.
                 if(
-                    axisView.IsAutoScale(GlobalContext)
+                    !axisView.IsAutoScale(GlobalContext)
                 )
                 {
                     resultRange
