@@ -772,9 +772,9 @@ public partial class XYChartElement : RectangleElement, IVisualElementIEC3, ICli
                                 for (levelIndex = 1; levelIndex <= globals.Visuelemxychart.ChartSizeLimits.MaxSize; levelIndex++) {
                                     if ( ChartState.AxisSettings[axisIndex].Curves[levelIndex - 1].Index == -1 ) {
                                         measureResult = MeasureLabelText( ChartState.AxisSettings[axisIndex].Labels[levelIndex - 1], ChartState.AxisSettings[axisIndex].Curves[levelIndex - 1], font, GlobalContext );
-                                        // This check is the reverse of the ones above: the level
-                                        // loop stops on any result other than 0 or -2.
-                                        if ( ! ( measureResult == 0 || measureResult == -2 ) ) {
+                                        // As in the passes above, the level loop stops on a
+                                        // result of 0 or -2.
+                                        if ( ( measureResult == 0 || measureResult == -2 ) ) {
                                             break;
                                         }
 
