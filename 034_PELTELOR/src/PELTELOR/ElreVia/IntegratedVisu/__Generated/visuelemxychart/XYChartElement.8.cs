@@ -59,7 +59,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 				this.RowCount = this.BaseX;
 				axisIndex = this.ActiveAxisIndex;
 				axis = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart.XyChartAxisWorkingData)(this.DataProvider.GetPntWorkingDataAxis(axisIndex, GlobalContext)));
-				if (((axis.VisuSettings.TwoLineLabels && (axis.VisuSettings.NumberRotationAngle == ((float)(0))))))
+				if (((axis != globals.Visuelembase.Constants2.NullObject) && (axis.VisuSettings.TwoLineLabels && (axis.VisuSettings.NumberRotationAngle == ((float)(0))))))
 				{
 					this.HasUnit = true;
 				}
