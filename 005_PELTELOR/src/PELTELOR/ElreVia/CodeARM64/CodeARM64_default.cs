@@ -631,11 +631,15 @@ namespace PELTELOR.ElreVia.CodeARM64
 						uint instruction = MakeDataProcessing2Source(op, tc, reg1, reg2, regDest);
 						this.AppendInstruction(instruction);
 
-						// A signed left shift can push bits beyond the type width; sign extension
+						// A left shift can push bits beyond the type width; sign or zero extension
 						// brings the register back into the range of the type.
 						if (IsSigned(tc) && op == Core.LanguageModel.Operator.SHL)
 						{
 							CodeSignExtendTo32Bit(regDest, tc);
+						}
+						else if (op == Core.LanguageModel.Operator.SHL)
+						{
+							CodeZeroExtendTo32Bit(regDest, tc);
 						}
 
 						break;
@@ -802,17 +806,19 @@ namespace PELTELOR.ElreVia.CodeARM64
 
 						Core.LanguageModel.IRegister regSum = AllocateGPRegister();
 						Core.LanguageModel.IRegister regOld = AllocateGPRegister();
+						Core.LanguageModel.IRegister regStatus = AllocateGPRegister();
 
-						// Retry loop: the exclusive store writes its status into regSum, and a
+						// Retry loop: the exclusive store writes its status into regStatus, and a
 						// non-zero status jumps back to reload and re-add. The old value is kept
 						// in regOld and returned.
 						AppendInstruction(MakeLoadExclusiveRegister(tc, reg1, regSum));
 						CodeMove(regSum, regOld);
 						CodeOperator(Core.LanguageModel.Operator.PLUS, tc, reg2, regSum, ref regSum);
-						AppendInstruction(MakeStoreExclusiveRegister(tc, regSum, reg1, regSum));
-						CodeJump(regSum, strLoop, false, false, false);
+						AppendInstruction(MakeStoreExclusiveRegister(tc, regStatus, reg1, regSum));
+						CodeJump(regStatus, strLoop, false, false, false);
 						CodeMove(regOld, regDest);
 
+						FreeRegister(regStatus);
 						FreeRegister(regSum);
 						FreeRegister(regOld);
 
@@ -834,8 +840,8 @@ namespace PELTELOR.ElreVia.CodeARM64
 						// when stored and 0 otherwise.
 						AppendInstruction(MakeLoadExclusiveRegister(tc, reg1, regLoaded));
 						CodeJump(Core.LanguageModel.Operator.NE, Core.LanguageModel.TypeClass.LWORD, reg2, regLoaded, strNotEqual);
-						AppendInstruction(MakeStoreExclusiveRegister(tc, regDest, reg1, regDest));
-						CodeOperator(Core.LanguageModel.Operator.NOT, Core.LanguageModel.TypeClass.BOOL, regDest, null, ref regDest);
+						AppendInstruction(MakeStoreExclusiveRegister(tc, regLoaded, reg1, regDest));
+						CodeOperator(Core.LanguageModel.Operator.NOT, Core.LanguageModel.TypeClass.BOOL, regLoaded, null, ref regDest);
 						CodeJump(strEqual);
 
 						DefineLabel(strNotEqual);
