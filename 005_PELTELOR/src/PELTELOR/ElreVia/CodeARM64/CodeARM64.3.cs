@@ -459,13 +459,17 @@ namespace PELTELOR.ElreVia.CodeARM64
 
                         int nSize = GetTypeSize(tc); //in bytes sizeof(var)
 
-                        // Types narrower than 4 bytes are masked first, so the bits rotated in
-                        // from the top come from a register with nothing above the value. reg1 is
-                        // then redirected so the rotate reads the masked copy instead of the
-                        // original.
+                        // Types narrower than 4 bytes are first copied to regDest and spread over
+                        // the whole 32-bit register, so the bits rotated in from the top repeat the
+                        // value. reg1 is then redirected so the rotate reads that copy instead of
+                        // the original.
                         if (nSize < 4)
                         {
-                            CodeMaskRegister(reg1, regDest, nSize);
+                            if (reg1 != regDest)
+                            {
+                                CodeMove(reg1, regDest);
+                            }
+                            CodeMaskRegister(regDest, regDest, nSize);
                             reg1 = regDest;
                         }
 
