@@ -113,7 +113,7 @@ namespace ElreVia.Tests.CodeGenerators
             Assert.True(far.Disassemble(0x1000, sb, null));
             // The inverted condition skips the unconditional branch that reaches the target.
             Assert.Contains(Instruction("B.LE", "0x00001008"), sb.ToString());
-            Assert.Contains(Instruction("B", "0x00401004"), sb.ToString());
+            Assert.Contains(Instruction("B", "0x00401000"), sb.ToString());
         }
 
         [Fact]
