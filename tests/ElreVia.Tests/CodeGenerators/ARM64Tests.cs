@@ -54,6 +54,18 @@ namespace ElreVia.Tests.CodeGenerators
         }
 
         [Fact]
+        public void RotatingAByteFirstRepeatsTheByteOverTheWholeRegister()
+        {
+            string st = Build("DEVICE ARM64\nPROGRAM P\nVAR a : BYTE; b : BYTE; n : BYTE; END_VAR\na := ROR(b, 3);\na := ROR(b, n);\nEND_PROGRAM\n");
+            // b is copied into the destination and its byte repeated there, so the 32-bit rotation
+            // leaves the byte's rotation in the low bits.
+            Assert.Equal(2, Regex.Matches(st, Regex.Escape(Instruction("MOV", "X20, X19"))).Count);
+            Assert.Equal(2, Regex.Matches(st, Regex.Escape(Instruction("BFM", "W20, W20, #24, #7"))).Count);
+            Assert.Contains(Instruction("ROR", "W20, W20, #3"), st);
+            Assert.Contains(Instruction("ROR", "W20, W20, W21"), st);
+        }
+
+        [Fact]
         public void BranchesOfAnIfReachTheirLabels()
         {
             string st = Build("DEVICE ARM64\nPROGRAM P\nVAR a : DINT; b : DINT; END_VAR\nIF a > b THEN b := a; ELSE b := 0; END_IF;\nEND_PROGRAM\n");
