@@ -517,10 +517,10 @@ namespace PELTELOR.ElreVia.CFCEditor
 							{
 								ICFCParameter param = (ICFCParameter) Core.Components.ComponentManager.Singleton.CreateInstance(Common.GUID_CFCPARAMETER);
 								System.Diagnostics.Debug.Assert(param != null);
-								param.Identifier = dclSignature.Inputs[i].OrgName;
-								param.Type = dclSignature.Inputs[i].Type;
+								param.Identifier = dclSignature.AllInputs[i].OrgName;
+								param.Type = dclSignature.AllInputs[i].Type;
 								
-								Core.LanguageModel.IExpression expression = dclSignature.Inputs[i].Initial;
+								Core.LanguageModel.IExpression expression = dclSignature.AllInputs[i].Initial;
 								if (expression != null)
 								{
 									param.InitialValue = expression.ToString();
