@@ -117,6 +117,35 @@ namespace ElreVia.Tests.CFC
         }
 
         [Fact]
+        public void TheInputPinToolAddsAnInputToTheClickedBoxAndLeavesTheBoxInPlace()
+        {
+            Ide.Start(true);
+            Frame frame = (Frame)SystemInstances.Engine.Frame;
+            try
+            {
+                ICFCElement add = null;
+                string stName = NewCfcPou(impl =>
+                {
+                    add = Box(impl, "ADD", "", new[] { "IN1", "IN2" }, new[] { "OUT" });
+                    Place(add, 14, 2);
+                });
+                CFCEditor editor = Open(stName);
+                frame.Show();
+                GfxEdControl chart = Parts(editor).OfType<GfxEdControl>().First();
+                System.Drawing.Rectangle box = chart.RectangleToControl(chart.Cells.Cast<GfxCell>().Single().AbsoluteBounds);
+                PlaceFromToolbox(frame, editor, "Input Pin", box.Left + box.Width / 2, box.Top + box.Height / 2);
+                ICFCElement changed = (ICFCElement)Chart(stName).Items.Cast<ICFCItem>().Single();
+                Assert.Equal(3, changed.Inputs.Count);
+                Assert.Equal(new System.Drawing.Point(14, 2), changed.Bounds.Location);
+            }
+            finally
+            {
+                frame.Dispose();
+                Ide.CloseWindow();
+            }
+        }
+
+        [Fact]
         public void AnInputAndAnOutputFromTheToolboxAreLaidOutInAChartWithoutPages()
         {
             Ide.Start(true);

@@ -174,6 +174,42 @@ namespace ElreVia.Tests.CFC
             }
         }
 
+        /// <summary>A page-oriented chart with a page for each input name, the input on it.</summary>
+        private string AddPagedChart(params string[] inputs)
+        {
+            string stName = Ide.Unique("Paged");
+            Host.Batch("object add \"CFC (page-oriented)\" " + stName + " PROGRAM");
+            PELTELOR.ElreVia.Core.Objects.IMetaObject mo = SystemInstances.ObjectMgr.GetObjectToModify(Host.PrimaryProject().Handle, Ide.Find(stName));
+            ICFCImplementationObject impl = Chart(mo);
+            foreach (string stInput in inputs)
+            {
+                ICFCPage page = Make<ICFCPage>(new Guid("{CCD3E0F5-8AE3-4237-8D37-0CF1C2D18184}"));
+                page.Bounds = new Rectangle(0, 0, 72, 96);
+                impl.Items.Add(page);
+                ICFCElement input = Simple(impl, INPUT, stInput);
+                ((ICFCElement2)input).OwningPage = page;
+                Place(input, 10, 10);
+            }
+            SystemInstances.ObjectMgr.SetObject(mo, true, null);
+            return stName;
+        }
+
+        [Fact]
+        public void TheCompareViewOfTwoPageOrientedChartsCountsTheDifferencesOfTheirPages()
+        {
+            Ide.Start(true);
+            try
+            {
+                // The first page is the same on both sides; the second page and its input are only on the right.
+                string stLeft = AddPagedChart("nA"), stRight = AddPagedChart("nA", "nB");
+                Assert.EndsWith("0 only left, 2 only right, 1 changed.", Printed("compare " + stLeft + " " + stRight));
+            }
+            finally
+            {
+                Ide.CloseWindow();
+            }
+        }
+
         private static IEnumerable<WatchBox> WatchBoxes(CFCEditor editor)
         {
             object monitoring = editor.ViewModel.GetType().GetProperty("InlineMonitoring", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(editor.ViewModel);
