@@ -85,6 +85,48 @@ namespace ElreVia.Tests.CFC
             Assert.All(paths.GetConnections(null), c => Assert.True(paths.GetPoints(c).Length >= 2));
         }
 
+        private static readonly Guid EDITUNDO = new Guid("{9ECCAF22-3293-4165-943E-88C2C40B4A58}");
+        private static readonly Guid EDITDELETE = new Guid("{C5AAECF0-F55A-4864-871E-4584D1CCC9AF}");
+
+        [Fact]
+        public void DeletingTheOpenPinsOfTwoBoxesRemovesEach()
+        {
+            Ide.Start();
+            ICFCElement first = null, second = null;
+            string stName = NewCfcPou(impl =>
+            {
+                first = Box(impl, "ABS", "", new[] { "IN" }, new[] { "OUT" });
+                second = Box(impl, "SQRT", "", new[] { "IN" }, new[] { "OUT" });
+                Place(first, 14, 2); Place(second, 14, 10);
+            });
+            CFCEditor editor = Open(stName);
+            Select(editor, first.Inputs[0], second.Inputs[0]);
+            editor.ExecuteStandardCommand(EDITDELETE);
+            Assert.Empty(((ICFCElement)Chart(stName).Find(first.Id)).Inputs);
+            Assert.Empty(((ICFCElement)Chart(stName).Find(second.Id)).Inputs);
+        }
+
+        [Fact]
+        public void UndoingANegationGivesEachPinItsFormerState()
+        {
+            Ide.Start();
+            ICFCElement and = null;
+            string stName = NewCfcPou(impl =>
+            {
+                and = Box(impl, "AND", "", new[] { "IN1", "IN2" }, new[] { "OUT" });
+                ((ICFCPin)and.Inputs[0]).Negated = true;
+                Place(and, 14, 2);
+            });
+            CFCEditor editor = Open(stName);
+            Select(editor, and.Inputs[0], and.Inputs[1]);
+            typeof(CFCEditor).GetMethod("Negate", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(editor, null);
+            Assert.All(((ICFCElement)Chart(stName).Find(and.Id)).Inputs.Cast<ICFCPin>(), pin => Assert.True(pin.Negated));
+            editor.ExecuteStandardCommand(EDITUNDO);
+            ICFCElement box = (ICFCElement)Chart(stName).Find(and.Id);
+            Assert.True(((ICFCPin)box.Inputs[0]).Negated);
+            Assert.False(((ICFCPin)box.Inputs[1]).Negated);
+        }
+
         [Fact]
         public void InTheWindowTheToolboxItemAndAClickInTheChartPlaceAnElement()
         {
