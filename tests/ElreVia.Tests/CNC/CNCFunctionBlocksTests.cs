@@ -155,6 +155,8 @@ namespace ElreVia.Tests.CNC
             Assert.Equal("error: ) expected.\n", Run("load " + stFile));
             File.WriteAllText(stFile, "v2;SMC_RoundPath(dRadius:2)");
             Assert.Contains("error: Unsupported format version 2", Run("load " + stFile));
+            Assert.Equal("saved 0 block(s)\n", Run("save " + stFile, "load " + stFile));
+            Assert.Equal("v1", File.ReadAllText(stFile));
             File.Delete(stFile);
         }
     }
