@@ -107,6 +107,19 @@ namespace ElreVia.Tests.AEConfigurator
         }
 
         [Fact]
+        public void CancellingTheSaveQuestionKeepsTheUnsavedConfigurationInsteadOfOpening()
+        {
+            string stPath = Write("unsaved.ini", Plant, Encoding.Unicode);
+            WithForm(DialogResult.Cancel, form =>
+            {
+                form.OpenMRUFile(stPath);
+                Menu(form, "Edit", "Add alarm", "Digital alarm").PerformClick();
+                form.OpenMRUFile(stPath);
+                Assert.Equal(new[] { "TankLevel", "PumpFault", "" }, Organizer.AlarmList.Cast<AbstractAlarm>().Select(a => a.Name));
+            });
+        }
+
+        [Fact]
         public void MalformedFileIsRefusedAndLeavesTheRecentFiles()
         {
             string stGood = Write("good.ini", Plant, Encoding.Unicode);
