@@ -417,6 +417,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
                     }
                 }
                 lastColumn.value = ((int) index);
+                VAR_OUTPUT = true;
             }
         }
         return VAR_OUTPUT;
