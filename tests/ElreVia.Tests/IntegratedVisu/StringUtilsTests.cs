@@ -68,6 +68,27 @@ namespace ElreVia.Tests.IntegratedVisu
             Assert.Equal("07/03/26 09:05:04 PM", DateTimeText(context, "dd/MM/yy hh:mm:ss tt"));
         }
 
+        /// <summary>The day and month names of a text list, as the formatter's data source hands them.</summary>
+        private class Names : IStringSource
+        {
+            public char[] GetMidChars(int day, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) { return "Sat\0".ToCharArray(); }
+            public char[] GetLeftChars(int day, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) { return "Saturday\0".ToCharArray(); }
+            public char[] GetRightChars(int month, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) { return "Mar\0".ToCharArray(); }
+            public char[] GetCharsFromIndex(int month, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) { return "March\0".ToCharArray(); }
+        }
+
+        [Fact]
+        public void DateTimePatternWritesTheDayAndMonthNamesOfItsSource()
+        {
+            __GlobalContext context = Context();
+            DateTimeFormatter formatter = new DateTimeFormatter(context);
+            formatter.SetDataSource(new Names(), context);
+            formatter.CompileFormat(new __IecString("ddd dd MMM yyyy"), context);
+            Assert.Equal("Sat 07 Mar 2026", formatter.FormatDateTime(SaturdayEvening(context), 0, 0, 0, context).GetString());
+            formatter.CompileFormat(new __IecString("dddd, d MMMM"), context);
+            Assert.Equal("Saturday, 7 March", formatter.FormatDateTime(SaturdayEvening(context), 0, 0, 0, context).GetString());
+        }
+
         [Fact]
         public void PatternWithTooManyPlaceholdersGivesTheErrorText()
         {
