@@ -211,15 +211,15 @@ yRounded = __ConversionFunctions.REAL_TO_INT((float)(exactY));
 yIndex = System.Math.Abs(yRounded);
 				if (yIndex < 0) {
 					yIndex = 0;
-				} else if (yIndex > iyl) {
-					yIndex = iyl;
+				} else if (yIndex > System.Math.Min(iyl, (globals).Visuelemmeter.Lnk.lnn)) {
+					yIndex = System.Math.Min(iyl, (globals).Visuelemmeter.Lnk.lnn);
 				}
 xRounded = __ConversionFunctions.REAL_TO_INT((float)(exactX));
 xIndex = System.Math.Abs(xRounded);
 				if (xIndex < 0) {
 					xIndex = 0;
-				} else if (xIndex > iyl) {
-					xIndex = iyl;
+				} else if (xIndex > System.Math.Min(iyl, (globals).Visuelemmeter.Lnk.lnn)) {
+					xIndex = System.Math.Min(iyl, (globals).Visuelemmeter.Lnk.lnn);
 				}
 				// The sign of each table lookup follows the quadrant the angle lies in. The sign
 				// for y comes from the x-based lookup, and the sign for x from the y-based lookup.
