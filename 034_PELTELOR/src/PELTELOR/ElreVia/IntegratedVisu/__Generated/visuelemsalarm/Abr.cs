@@ -1486,7 +1486,7 @@ if (GLOBAL_ARM_unique_28.Visuelembase.Commands.IsRunning && this.glo(GlobalConte
 {if (this.gjf(GlobalContext))
 {if (!(this.dzj.fzz == -1 || !glj))
 {pStub = ((PELTELOR.ElreVia.VisuInterfaceExtensions.AlarmTable.IAlarmDataBlockBase)this.ehh.AlarmDataBlock).GetAlarmMetaObjectStub(this.dzj.fzz,this.fys.__getFirstVisibleRow(GlobalContext),GlobalContext);
-pStub.SetAcknowledge(false,GlobalContext);}
+pStub.SetAcknowledge(true,GlobalContext);}
 
 this.gkj(GlobalContext);}
 
