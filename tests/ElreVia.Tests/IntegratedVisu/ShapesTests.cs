@@ -110,6 +110,28 @@ namespace ElreVia.Tests.IntegratedVisu
             Assert.True(Holds(host.Picture, Color.FromArgb(unchecked((int)lColor)), nLeft, nTop, nRight, nBottom));
         }
 
+        /// <summary>A tab control of two pages whose selected-page variable holds a page that it lacks (5) runs its cycles
+        /// and draws its frame.</summary>
+        [Fact]
+        public void ATabControlRunsWithASelectedPageThatItLacks()
+        {
+            VisualizationHost host = new VisualizationHost();
+            G.__GlobalContext context = (G.__GlobalContext)host.GlobalContext;
+            host.Variables["PLC_PRG.nPage"] = (short)5;
+            IVisualElementIEC element = new __VisuElementFactory().CreateElement("visufbtabcontrol", context);
+            Hashtable values = new Hashtable { { X, 100 }, { Y, 50 }, { Width, 200 }, { Height, 100 }, { 2349357054L, (short)2 },
+                { 2837776246L, new[] { new G.visuelems.TextImageItem(context), new G.visuelems.TextImageItem(context) } },
+                { 1311860368L, "PLC_PRG.nPage" } };
+            element.GetType().GetMethod("CreateAnimationInstances").Invoke(element, new object[] { values, context });
+            element.GetType().GetMethod("SetValuesGeneric", new[] { typeof(Hashtable) }).Invoke(element, new object[] { values });
+            ElementPage page = new ElementPage("Page", context);
+            page.Add(element, context);
+            page.Register(context);
+            for (int i = 0; i < 3; i++)
+                host.RunCycle();
+            Assert.True(Holds(host.Picture, Color.FromArgb(unchecked((int)0xFFD4D0C8L)), 98, 60, 106, 140));
+        }
+
         /// <summary>The structs that the host builds through the public object factory (032's IVisuGeneratedAssemblyObjectFactory)
         /// as the elements read them: its points tested against a drawn rectangle (IVisualElementIEC.ContainsPoint), a font
         /// that the element fills with its text font (GetTextProperties), colours, a look and text properties in the fields
