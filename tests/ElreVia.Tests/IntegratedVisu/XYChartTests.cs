@@ -44,6 +44,27 @@ namespace ElreVia.Tests.IntegratedVisu
             Assert.True(Enumerable.Range(180, 20).Any(y => host.Picture.GetPixel(160, y).ToArgb() == Color.Red.ToArgb()));
         }
 
+        [Fact]
+        public void AnXYChartWhoseProviderHasNoAxesIsLaidOutAndDrawn()
+        {
+            // A provider with a curve but no axis yet: the chart's layout finds no axis at its X axis index and goes on.
+            VisualizationHost host = new VisualizationHost();
+            G.__GlobalContext context = (G.__GlobalContext)host.GlobalContext;
+            G.visuelemxychart.XYChartElement chart = (G.visuelemxychart.XYChartElement)new __VisuElementFactory().CreateElement("visufbelemxychart", context);
+            host.Variables["PLC_PRG.aX"] = new float[] { 0, 50, 100 };
+            host.Variables["PLC_PRG.aY"] = new float[] { 0, 100, 0 };
+            XYChartDataProvider provider = new XYChartDataProvider(host.Variables, context);
+            provider.AddCurve("Curve", "Y", "PLC_PRG.aX", "PLC_PRG.aY", context);
+            chart.SetValuesGeneric(new Hashtable { { 1649127785L, (short)50 }, { 357335551L, (short)40 }, { 2422045748L, (short)400 },
+                { 2134141914L, (short)300 }, { 1147327394L, provider } });
+            ElementPage page = new ElementPage("Page", context);
+            page.Add(chart, context);
+            page.Register(context);
+            for (int i = 0; i < 6; i++)
+                host.RunCycle();
+            Assert.True(Enumerable.Range(50, 400).Any(x => host.Picture.GetPixel(x, 40).ToArgb() != Color.White.ToArgb()));
+        }
+
         /// <summary>A curve's index window (IndexMin..IndexMax, 0..0 for all) is clipped to the borders of its X (10 values) and
         /// Y (5 values) arrays; a window outside them makes the curve out of range (true, 0..0).</summary>
         [Theory]
