@@ -509,9 +509,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath
 				if(this.DashIndex != (-1))
 				{
 					g.Visuelembase.Commands.Pump.Release(this.DashIndex, GlobalContext);
-					// After a release the index is 0, not -1, so a later call with retain false
-					// releases slot 0 again.
-					this.DashIndex = (Int32) 0;
+					// After a release the index is -1 again, so a later call with retain false
+					// releases nothing.
+					this.DashIndex = (Int32) (-1);
 				}
 			}
 			return result;
