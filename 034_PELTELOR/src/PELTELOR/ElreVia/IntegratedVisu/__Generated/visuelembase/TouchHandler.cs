@@ -555,7 +555,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 				if (!(this.clientDataIndex == -1))
 				{
 					__global.Visuelembase.Commands.Pump.Release(this.clientDataIndex, GlobalContext);
-					this.clientDataIndex = 0;
+					this.clientDataIndex = -1;
 				}
 			}
 			return result;
