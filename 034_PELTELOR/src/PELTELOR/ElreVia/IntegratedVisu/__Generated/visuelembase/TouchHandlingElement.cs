@@ -1017,13 +1017,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
              PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
         __GlobalContext LocalContext = (__GlobalContext) GlobalContext;
         bool VAR_OUTPUT = false;
-        // Copy code skips the reset entirely. Afterwards RegistrationId is 0, not -1, so
-        // SetClientData still binds the bars.
+        // Copy code skips the reset entirely. Afterwards RegistrationId is -1 again, so
+        // SetClientData no longer binds the bars.
         if (! inCopyCode) {
             OnReset(inCopyCode, GlobalContext);
             if (RegistrationId != - 1) {
                 LocalContext.Visuelembase.Commands.Pump.Release(RegistrationId, GlobalContext);
-                RegistrationId = 0;
+                RegistrationId = -1;
             }
         }
         return VAR_OUTPUT;
