@@ -418,8 +418,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
     }
 
     /// <summary>
-    /// Only when no move has been done is the handle released; afterwards it is set to 0 rather
-    /// than -1, so a repeat call releases handle 0.
+    /// Only when no move has been done is the handle released; afterwards it is set back to
+    /// -1, so a repeat call releases nothing.
     /// </summary>
     public virtual bool UnregisterClientData(bool MoveDone, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
     {
@@ -431,7 +431,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
             if (!(this.ClientDataHandle == -1))
             {
                 __Global.Visuelembase.Commands.Pump.Release(ClientDataHandle, GlobalContext);
-                ClientDataHandle = 0;
+                ClientDataHandle = -1;
             }
         }
         return retVal;
