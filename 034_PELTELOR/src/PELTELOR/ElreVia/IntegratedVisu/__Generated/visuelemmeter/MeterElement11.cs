@@ -1519,7 +1519,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
 				if(!(this.ClientDataHandle == -1))
 				{
 					globals.Visuelembase.Commands.Pump.Release(this.ClientDataHandle, GlobalContext);
-					this.ClientDataHandle = 0;
+					this.ClientDataHandle = -1;
 				}
 			}
 			return result;
