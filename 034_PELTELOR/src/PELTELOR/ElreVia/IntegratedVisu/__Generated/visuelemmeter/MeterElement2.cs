@@ -899,12 +899,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
             bool  ret = default(bool);  
             if(!retain & f.Visuelembase.Commands.IsRunning)
             {
-                // After release the slot becomes 0 rather than -1, so HasSelectedClient still
+                // After release the slot becomes -1 again, so HasSelectedClient no longer
                 // treats it as registered.
                 if(!(this.ClientDataSlot == -(int)(1)))
                 {
                     f.Visuelembase.Commands.Pump.Release((int)(this.ClientDataSlot), GlobalContext);
-                    this.ClientDataSlot = (int)(0); 
+                    this.ClientDataSlot = (int)(-1); 
                 }
             }
             return ret;
