@@ -483,11 +483,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter {
             __GlobalContext globalContext = (__GlobalContext)GlobalContext;
             bool __ReleaseClientData_result = false;
             // Client data is released only when not retained and when client-specific data is in
-            // use. The index is then set to 0, not -1.
+            // use. The index is then set back to -1.
             if ((!(retain) & globalContext.Visuelembase.Commands.IsRunning)) {
                 if (!(ClientDataIndex == -1)) {
                     globalContext.Visuelembase.Commands.Pump.Release(ClientDataIndex, GlobalContext);
-                    ClientDataIndex = 0;
+                    ClientDataIndex = -1;
                 }
             }
             return __ReleaseClientData_result;
