@@ -2911,7 +2911,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             if (!(ClientDataHandle==-1))
             {
                 Global.Visuelembase.Commands.Pump.Release(ClientDataHandle,GlobalContext);
-                ClientDataHandle=(int)(0);
+                ClientDataHandle=(int)(-1);
             }
             }
             
