@@ -880,11 +880,11 @@ public class FrameVisualElement : PELTELOR.ElreVia.IntegratedVisu.__Generated.vi
 				} // if
 				if (RegistrationId != -1) {
 					__globalContext.Visuelembase.Commands.Pump.Release(RegistrationId, GlobalContext);
-					RegistrationId = 0;
+					RegistrationId = -1;
 				} // if
 				if (SecondRegistrationId != -1) {
 					__globalContext.Visuelembase.Commands.Pump.Release(SecondRegistrationId, GlobalContext);
-					SecondRegistrationId = 0;
+					SecondRegistrationId = -1;
 				} // if
 				
 			} // if
