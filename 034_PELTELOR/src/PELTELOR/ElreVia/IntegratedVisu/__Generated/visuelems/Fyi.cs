@@ -629,19 +629,19 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                 if (this.fyl != (int) -1)
                 {
                     __globalContext.Visuelembase.Commands.Pump.Release(this.fyl, GlobalContext);
-                    this.fyl = 0;
+                    this.fyl = -1;
                 }
 
                 if (this.fyp != (int) -1)
                 {
                     __globalContext.Visuelembase.Commands.Pump.Release(this.fyp, GlobalContext);
-                    this.fyp = 0;
+                    this.fyp = -1;
                 }
                 
                 if (this.fza != (int) -1)
                 {
                     __globalContext.Visuelembase.Commands.Pump.Release(this.fza, GlobalContext);
-                    this.fza = 0;
+                    this.fza = -1;
                 }
             }
             return bRet;
