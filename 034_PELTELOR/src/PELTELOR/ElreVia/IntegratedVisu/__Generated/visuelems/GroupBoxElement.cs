@@ -2585,7 +2585,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
         
         /// <summary>
         /// Unregisters client data only for a real release, not during copy code, and only when a
-        /// handle is held (not -1). Afterwards the handle is 0.
+        /// handle is held (not -1). Afterwards the handle is -1.
         /// </summary>
         public override bool ReleaseSlot(bool inCopyCode, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
         {
@@ -2596,7 +2596,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                 if ((this.ClientDataHandle != -1))
                 {
                     f.Visuelembase.Commands.Pump.Release(this.ClientDataHandle, GlobalContext);
-                    this.ClientDataHandle = ((int)(0));
+                    this.ClientDataHandle = ((int)(-1));
                 }
             }
             return result;
