@@ -1879,15 +1879,15 @@ using PELTELOR.ElreVia.VisuGenerated;
         }
         
         /// <summary>
-        /// Releases the client data handle when it is not -1 and then sets it to 0, not -1. A
-        /// repeated call therefore passes 0 to ml.
+        /// Releases the client data handle when it is not -1 and then sets it back to -1. A
+        /// repeated call therefore releases nothing.
         /// </summary>
         public override bool Destruct(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
             __GlobalContext context = ((__GlobalContext)(GlobalContext));
             bool f__tmp1 = false;
             if ((this.ClientDataHandle != -1)) {
                 context.Visuelembase.Commands.Pump.Release(this.ClientDataHandle, GlobalContext);
-                this.ClientDataHandle = 0;
+                this.ClientDataHandle = -1;
             }
             return f__tmp1;
         }
