@@ -2092,7 +2092,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems {
 			if (!(inCopyCode)) {
 				if (!(registrationId==-1)) {
 					g.Visuelembase.Commands.Pump.Release(registrationId, GlobalContext);
-					registrationId=0;
+					registrationId=-1;
 				}
 			}
 			return ReleaseRegistration;
