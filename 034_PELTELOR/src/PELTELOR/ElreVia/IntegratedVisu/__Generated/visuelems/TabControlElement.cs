@@ -916,7 +916,7 @@ public class TabControlElement : InputElement, IVisualElementIEC3, IVisualElemen
 		return result;
 	}
 	/// <summary>
-	/// The handles are reset to 0, not -1, so the guards that check for -1 stay open after release.
+	/// The handles are reset to -1, so the guards that check for -1 are closed after release.
 	/// </summary>
 	public virtual bool ReleaseStateHandles( bool inCopyCode, IGlobalContext GlobalContext )
 	{
@@ -927,12 +927,12 @@ public class TabControlElement : InputElement, IVisualElementIEC3, IVisualElemen
 			if( ClientDataIndex != -( 1 ) )
 			{
 				lg.Visuelembase.Commands.Pump.Release( ClientDataIndex, GlobalContext );
-				ClientDataIndex = 0;
+				ClientDataIndex = -1;
 			}
 			if( AnimationHandle != -( 1 ) )
 			{
 				lg.Visuelembase.Commands.Pump.Release( AnimationHandle, GlobalContext );
-				AnimationHandle = 0;
+				AnimationHandle = -1;
 			}
 		}
 		return result;
