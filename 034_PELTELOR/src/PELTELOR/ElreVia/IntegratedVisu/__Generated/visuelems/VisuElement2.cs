@@ -2604,7 +2604,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                 if ((!(this.HandleId == (-1))))
                 {
                     __globalcontext.Visuelembase.Commands.Pump.Release(this.HandleId, GlobalContext);
-                    this.HandleId = 0;
+                    this.HandleId = -1;
                 }
             }
             return __result;
