@@ -2800,7 +2800,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                 if (!(HandleId == -1))
                 {
                     Context.Visuelembase.Commands.Pump.Release(HandleId, GlobalContext);
-                    HandleId = 0;
+                    HandleId = -1;
                 }
             }
             return ret;
