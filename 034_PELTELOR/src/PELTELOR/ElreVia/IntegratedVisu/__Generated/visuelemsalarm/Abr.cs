@@ -1295,7 +1295,7 @@ if (this.gmu(GlobalContext) && this.gkg(iRow,GlobalContext) == this.dzj.fzu)
 }
 
 /// <summary>
-/// Leaving the element releases the registered client data slot and marks it as 0 rather than -1.
+/// Leaving the element releases the registered client data slot and marks it as -1 again.
 /// </summary>
 public virtual bool arn(bool aun,IGlobalContext GlobalContext)
 {
@@ -1306,7 +1306,7 @@ this.eid.ejd(aun,GlobalContext);
 if (!aun)
 {if (this.eas != -1)
 {GLOBAL_ARM_unique_23.Visuelembase.Commands.Pump.Release(this.eas,GlobalContext);
-this.eas = 0;}
+this.eas = -1;}
 }
 
 iRow = 0;
