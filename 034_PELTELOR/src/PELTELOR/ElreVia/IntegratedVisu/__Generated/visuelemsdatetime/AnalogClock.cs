@@ -2414,7 +2414,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
         
         /// <summary>
         /// Gives the client slot back only when not retaining and when time reading is enabled. The
-        /// index is then set to 0.
+        /// index is then set to -1.
         /// </summary>
         public virtual bool ReleaseClientData(bool retain, IGlobalContext GlobalContext)
         {
@@ -2426,7 +2426,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                 if ((this.clientDataIndex != -1))
                 {
                     __globalcontext.Visuelembase.Commands.Pump.Release(this.clientDataIndex, GlobalContext);
-                    this.clientDataIndex = 0;
+                    this.clientDataIndex = -1;
                 }
             }
             return msg;
