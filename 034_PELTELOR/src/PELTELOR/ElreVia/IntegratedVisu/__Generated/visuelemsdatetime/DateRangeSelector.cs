@@ -955,7 +955,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
         }
         /// <summary>
         /// Releases the registered handles. The client handle is kept when called from copy code.
-        /// After release a handle is set to 0, not -1.
+        /// After release a handle is set back to -1.
         /// </summary>
         public override bool UnregisterClientData(bool inCopyCode, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
             __GlobalContext globals = (__GlobalContext)(object)GlobalContext;
@@ -963,12 +963,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
             if (!inCopyCode) {
                 if (!(clientDataHandle == -1)) {
                     globals.Visuelembase.Commands.Pump.Release(clientDataHandle, GlobalContext);
-                    clientDataHandle = 0;
+                    clientDataHandle = -1;
                 }
             }
             if (!(zoneHandle == -1)) {
                 globals.Visuelembase.Commands.Pump.Release(zoneHandle, GlobalContext);
-                zoneHandle = 0;
+                zoneHandle = -1;
             }
             return result;
         }
