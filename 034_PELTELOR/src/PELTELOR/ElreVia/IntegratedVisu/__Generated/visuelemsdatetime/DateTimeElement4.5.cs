@@ -269,17 +269,17 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 		#endregion
 
 			#region Method GenCleanup
-            // Each registration is released only when it is not -1. Afterwards it is set to 0, not
-            // -1, so a second call with 0 would pass the check again.
+            // Each registration is released only when it is not -1. Afterwards it is set back to
+            // -1, so a second call releases nothing.
             if (SecondClientRegistrationState != -1)
             {
                 Global.Visuelembase.Commands.Pump.Release(SecondClientRegistrationState, GlobalContext);
-				SecondClientRegistrationState = 0;
+				SecondClientRegistrationState = -1;
 			}
 			if (ClientIndex != -1)
 			{
 				Global.Visuelembase.Commands.Pump.Release(ClientIndex, GlobalContext);
-				ClientIndex = 0;
+				ClientIndex = -1;
 			}
 			#endregion
 
