@@ -248,12 +248,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 
 			bool result = false;
 
-			// The client handle is released and then set to 0, not -1, so a later SetClientData
-			// finds it not equal to -1 and goes into its initialisation check again.
+			// The client handle is released and then set back to -1, so a later SetClientData
+			// finds it equal to -1 and skips its initialisation block.
 			Host.Footer.ReleaseSlots(active, GlobalContext);
 			if (ClientHandle != -1) { 
 				__global.Visuelembase.Commands.Pump.Release(ClientHandle, GlobalContext);
-				ClientHandle = 0;
+				ClientHandle = -1;
 			}
 			DataSource.UpdateTokens(active, GlobalContext);
 			return result;
