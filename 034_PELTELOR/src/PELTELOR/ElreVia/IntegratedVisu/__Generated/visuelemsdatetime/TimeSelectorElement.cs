@@ -1145,14 +1145,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 		{
 			__GlobalContext gctx_0 = (__GlobalContext)GlobalContext;
 			bool retVal = ((bool)false);
-			// Releases only when keep is false and an id has been assigned. The id is then set to
-			// 0, not -1.
+			// Releases only when keep is false and an id has been assigned. The id is then set
+			// back to -1.
 			if (!keep)
 			{
 				if (!(ClientDataId == ((int)(-1))))
 				{
 					gctx_0.Visuelembase.Commands.Pump.Release(ClientDataId, GlobalContext);
-					ClientDataId = (int)0;
+					ClientDataId = (int)-1;
 				}
 			}
 			return retVal;
