@@ -439,7 +439,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsspecialcontrols
 				if (!(ClientDataIndex == -1))
 				{
 					__globalcontext.Visuelembase.Commands.Pump.Release(ClientDataIndex, GlobalContext);
-					ClientDataIndex = 0;
+					ClientDataIndex = -1;
 				}
 			}
 			return CANCEL;
