@@ -464,9 +464,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsspecialcontrols
 				if (!(RegistrationId == (-1)))
 				{
 					f.Visuelembase.Commands.Pump.Release(RegistrationId, GlobalContext);
-					// After release the id becomes 0, not -1, so the counter and frame checks
-					// still treat the element as registered.
-					RegistrationId = 0;
+					// After release the id becomes -1 again, so the counter and frame checks
+					// no longer treat the element as registered.
+					RegistrationId = -1;
 				}
 			}
 			#region RETURN
