@@ -2559,11 +2559,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 		{
 			__GlobalContext global = (__GlobalContext)GlobalContext;
 			bool result=false;
-			// A reserved slot is released through ml, then set to 0 instead of -1.
+			// A reserved slot is released through ml, then set back to -1.
 			if(!(this.ClientDataSlot == -1))
 			{
 				global.Visuelembase.Commands.Pump.Release(this.ClientDataSlot,GlobalContext);
-				this.ClientDataSlot=(int)(0);
+				this.ClientDataSlot=(int)(-1);
 			}
 			return result;
 		}
