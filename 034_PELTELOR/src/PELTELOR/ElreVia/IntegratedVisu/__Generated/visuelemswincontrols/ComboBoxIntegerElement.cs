@@ -2014,7 +2014,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			if (!(ClientDataId == -1))
 			{
 				globals.Visuelembase.Commands.Pump.Release(ClientDataId, GlobalContext);
-				ClientDataId = 0;
+				ClientDataId = -1;
 			}
 			
 			return result;
