@@ -2494,9 +2494,9 @@ public class Mcg : ComboBoxInteger, IVisualElementIECGenericAccess
 		BOOL res = false;
 		if (!(mgr == -1))
 		{
-			// The registered client slot is released once and mgr is reset to 0.
+			// The registered client slot is released once and mgr is reset to -1.
 			g.Visuelembase.Commands.Pump.Release(mgr, GlobalContext);
-			mgr = (IECINT)0;
+			mgr = (IECINT)(-1);
 		}
 		return res;
 	}
