@@ -1797,7 +1797,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
    return adq;
   }
   /// <summary>
-  /// Registered client data is released once and nhq reset to 0, so a second call does nothing.
+  /// Registered client data is released once and nhq reset to -1, so a second call does nothing.
   /// </summary>
   public override bool arn (bool baj, IGlobalContext GlobalContext)
   {
@@ -1805,7 +1805,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
    bool arn = false;
    if(!(nhq == -1)) {
     __GlobVarAccess.Visuelembase.Commands.Pump.Release(nhq,GlobalContext);
-    nhq = 0;
+    nhq = -1;
    }
    return arn;
   }
