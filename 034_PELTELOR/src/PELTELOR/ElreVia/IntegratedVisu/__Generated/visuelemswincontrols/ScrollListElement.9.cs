@@ -537,7 +537,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 	    
 	    /// <summary>
 	    /// Clears the edit index and releases each handle that is not -1 through ml, setting it to
-	    /// 0 afterwards. It always returns false.
+	    /// -1 afterwards. It always returns false.
 	    /// </summary>
 	    public virtual bool IsDirty(bool reset, IGlobalContext GlobalContext)
 	    {
@@ -548,25 +548,25 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 	        if (!((ClientDataHandle == -1)))
 	        {
 	            context.Visuelembase.Commands.Pump.Release(ClientDataHandle, GlobalContext);
-	            ClientDataHandle = 0;
+	            ClientDataHandle = -1;
 	        }
 	
 	        if (!((AnchorPage == -1)))
 	        {
 	            context.Visuelembase.Commands.Pump.Release(AnchorPage, GlobalContext);
-	            AnchorPage = 0;
+	            AnchorPage = -1;
 	        }
 	
 	        if (!((AnchorColumn == -1)))
 	        {
 	            context.Visuelembase.Commands.Pump.Release(AnchorColumn, GlobalContext);
-	            AnchorColumn = 0;
+	            AnchorColumn = -1;
 	        }
 	
 	        if (!((AnchorRow == -1)))
 	        {
 	            context.Visuelembase.Commands.Pump.Release(AnchorRow, GlobalContext);
-	            AnchorRow = 0;
+	            AnchorRow = -1;
 	        }
 	
 	        return result;
