@@ -2084,8 +2084,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 			}
 		}
 		/// <summary>
-		/// Releases the client data registration once outside a copy. ClientDataId is then 0, not
-		/// -1, so a later release calls ml(0) again.
+		/// Releases the client data registration once outside a copy. ClientDataId is then -1
+		/// again, so a later release does nothing.
 		/// </summary>
 		public virtual bool ReleaseRegistration(bool inCopy, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
 			__GlobalContext context = (__GlobalContext)GlobalContext;
@@ -2093,7 +2093,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 			if (!inCopy) {
 				if (ClientDataId != -1) {
 					context.Visuelembase.Commands.Pump.Release(ClientDataId, GlobalContext);
-					ClientDataId = 0;
+					ClientDataId = -1;
 				}
 			}
 			return result;
