@@ -2604,7 +2604,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
                 if (!(ClientDataHandle == -1))
                 {
                     _globalcontext.Visuelembase.Commands.Pump.Release(ClientDataHandle, GlobalContext);
-                    ClientDataHandle = 0;
+                    ClientDataHandle = -1;
                 }
             }
             ((VisuGenerated.IClientManager2)_globalcontext.Visuelembase.Commands.ClientManager).FreeMemoryForVisualElement(Owner, GlobalContext);
