@@ -1692,7 +1692,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
                 if (!(this.eus == -1))
                 {
                     context.Visuelembase.Commands.Pump.Release(this.eus, GlobalContext);
-                    this.eus = 0;
+                    this.eus = -1;
                 }
             }
 
