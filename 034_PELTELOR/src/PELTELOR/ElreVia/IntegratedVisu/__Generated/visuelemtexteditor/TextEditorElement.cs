@@ -1826,7 +1826,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
         }
 
         /// <summary>
-        /// With keepHandle false the registered handle is released and reset to 0. The listener and
+        /// With keepHandle false the registered handle is released and reset to -1. The listener and
         /// element memory are always removed.
         /// </summary>
         public virtual bool ReleaseClientData(bool keepHandle, IGlobalContext GlobalContext)
@@ -1839,7 +1839,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
                 if (!(clientDataHandle == -1))
                 {
                     Temp.Visuelembase.Commands.Pump.Release(clientDataHandle, GlobalContext);
-                    clientDataHandle = 0;
+                    clientDataHandle = -1;
                 }
             }
             ((IClientManager2)Temp.Visuelembase.Commands.ClientManager).RemoveClientManagerListener(clientManagerListener, (IGlobalContext)GlobalContext);
