@@ -478,19 +478,19 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
     {
       __GlobalContext context = ((__GlobalContext)(GlobalContext));
       bool result = false;
-      // Handles are released only when the data is not retained. After release they are set to 0,
-      // not -1.
+      // Handles are released only when the data is not retained. After release they are set back
+      // to -1.
       if ((!retain))
       {
         if ((this.ClientDataHandle2 != -(1)))
         {
           context.Visuelembase.Commands.Pump.Release(this.ClientDataHandle2, GlobalContext);
-          this.ClientDataHandle2 = 0;
+          this.ClientDataHandle2 = -1;
         }
         if ((this.ErrorHandle != -(1)))
         {
           context.Visuelembase.Commands.Pump.Release(this.ErrorHandle, GlobalContext);
-          this.ErrorHandle = 0;
+          this.ErrorHandle = -1;
         }
       }
       return result;
