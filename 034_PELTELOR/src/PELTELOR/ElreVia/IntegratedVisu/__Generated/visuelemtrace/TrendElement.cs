@@ -1438,9 +1438,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
 			{
 				if (!(ClientDataIndex == -1))
 				{
-					// After release the index becomes 0, not -1.
+					// After release the index becomes -1 again.
 					f.Visuelembase.Commands.Pump.Release(ClientDataIndex, GlobalContext);
-					ClientDataIndex = 0;
+					ClientDataIndex = -1;
 				}
 			}
 			return result;
