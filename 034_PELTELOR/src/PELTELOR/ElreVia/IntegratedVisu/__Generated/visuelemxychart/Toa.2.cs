@@ -406,12 +406,12 @@ public partial class Toa : PositionedVisualElement, IClientManagerListener, IEle
 			if ( ! ( gyy == (Int32) (-1) ) ) 
 			{
 				globals . Visuelembase.Commands . Pump . Release ( (Int32)gyy , GlobalContext );
-				gyy = (Int32) (0);
+				gyy = (Int32) (-1);
 			}
 			if ( ! ( suh == (Int32) (-1) ) ) 
 			{
 				globals . Visuelembase.Commands . Pump . Release ( (Int32)suh , GlobalContext );
-				suh = (Int32) (0);
+				suh = (Int32) (-1);
 			}
 		}
 		(( (IClientManager2 ) globals.Visuelembase.Commands.ClientManager) ) . RemoveClientManagerListener (kpv , GlobalContext );
