@@ -286,13 +286,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
       if ( !keepHandles ) {
          if ( !(ListenerHandle==-1) ) {
             ctx.Visuelembase.Commands.Pump.Release( ListenerHandle, GlobalContext );
-            // Released handles are set to 0 here, not -1.
-            ListenerHandle = 0;
+            // Released handles are set back to -1 here.
+            ListenerHandle = -1;
          }
 
          if ( !(HoverIndex==-1) ) {
             ctx.Visuelembase.Commands.Pump.Release( HoverIndex, GlobalContext );
-            HoverIndex = 0;
+            HoverIndex = -1;
          }
       }
 
