@@ -274,17 +274,17 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol
 			bool _arnret = false;
 			if (baj == false)
 			{
-				// Registered references are released only when baj is false; they are then set to
-				// 0, not -1, so Initialize does not register them again.
+				// Registered references are released only when baj is false; they are then set back
+				// to -1, so Initialize can register them again.
 				if (hwx != - 1)
 				{
 					glctx.Visuelembase.Commands.Pump.Release(hwx,GlobalContext);
-					hwx = 0;
+					hwx = -1;
 				}
 				if (hwz != - 1)
 				{
 					glctx.Visuelembase.Commands.Pump.Release(hwz,GlobalContext);
-					hwz = 0;
+					hwz = -1;
 				}
 			}
 			return _arnret;
