@@ -542,8 +542,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol {
 		}
 		
 		/// <summary>
-		/// Releases the client-specific handles only outside copy code, then resets them to 0
-		/// instead of -1. Because of that, Initialize will not set the arrays up again afterward.
+		/// Releases the client-specific handles only outside copy code, then resets them to -1.
+		/// Because of that, Initialize can set the arrays up again afterward.
 		/// </summary>
 		public override bool arn(bool inCopyCode, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
 			__GlobalContext context = ((__GlobalContext)(GlobalContext));
@@ -551,11 +551,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol {
 			if ( ! inCopyCode) {
 				if ( ! (tzf == -1)) {
 					context.Visuelembase.Commands.Pump.Release(tzf, GlobalContext);
-					tzf = 0;
+					tzf = -1;
 				}
 				if ( ! (tzh == -1)) {
 					context.Visuelembase.Commands.Pump.Release(tzh, GlobalContext);
-					tzh = 0;
+					tzh = -1;
 				}
 				if ( ! (tzc == context.Visuelembase.Constants2.NullObject)) {
 					tzc = null;
