@@ -814,12 +814,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol
             // Implementation of method 'ReleaseClientData':
             if (!retain)
             {
-                // Releasing resets the index to 0, not -1, so SetClientData and Initialize still
+                // Releasing resets the index to -1, so SetClientData and Initialize no longer
                 // treat the slot as set.
                 if (!(ClientDataIndex == (-1)))
                 {
                     LocalContext.Visuelembase.Commands.Pump.Release(ClientDataIndex, GlobalContext);
-                    ClientDataIndex = 0;
+                    ClientDataIndex = -1;
                 }
             }
             return returnValue_02;
