@@ -483,11 +483,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol {
             if (!inCopyCode) {
                 if (this.FlagHandle != (int)-1) {
                     context.Visuelembase.Commands.Pump.Release(this.FlagHandle, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext);
-                    this.FlagHandle = (int)0;
+                    this.FlagHandle = (int)-1;
                 }
                 if (this.TimestampHandle != (int)-1) {
                     context.Visuelembase.Commands.Pump.Release(this.TimestampHandle, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext);
-                    this.TimestampHandle = (int)0;
+                    this.TimestampHandle = (int)-1;
                 }
                 if (this.Elements != context.Visuelembase.Constants2.NullObject) {
                     this.Elements = null;
