@@ -556,7 +556,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol
 
         /// <summary>
         /// When baj is false, this releases both client-data slots and drops sul. Both slots are
-        /// set to 0 rather than -1, so Initialize will not allocate them again.
+        /// set back to -1, so Initialize can allocate them again.
         /// </summary>
         public override System.Boolean arn(System.Boolean baj, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
         {
@@ -567,12 +567,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol
                 if (this.suo != -1)
                 {
                     lcontext.Visuelembase.Commands.Pump.Release(this.suo, GlobalContext);
-                    this.suo = 0;
+                    this.suo = -1;
                 }
                 if (this.suq != -1)
                 {
                     lcontext.Visuelembase.Commands.Pump.Release(this.suq, GlobalContext);
-                    this.suq = 0;
+                    this.suq = -1;
                 }
                 if (this.sul != lcontext.Visuelembase.Constants2.NullObject)
                 {
