@@ -541,7 +541,7 @@ public override bool Activate(
 				{
 					globalContext.Visuelembase.Commands.Pump.Release(ClientRegistrationId, GlobalContext);
 					
-					ClientRegistrationId = 0;
+					ClientRegistrationId = -1;
 				}
 			}	
 		
