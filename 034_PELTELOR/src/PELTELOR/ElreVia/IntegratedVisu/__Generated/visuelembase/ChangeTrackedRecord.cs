@@ -64,10 +64,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
         // checksum method
         public virtual long __checksum()
         {
-            // The hash-code seed makes the value differ per instance. The nested look checksums
+            // The seed is 0, so the value depends only on the contents. The nested look checksums
             // are folded in with the same rotate-and-add step, in the order Current, ChangeFlags,
             // Previous.
-            long checksum = GetHashCode();
+            long checksum = 0;
             checksum += __Rotate.ror(Current.__checksum(), 2, 32);
             checksum = __Rotate.ror(checksum, 3, 32);
             checksum += __Rotate.ror((long)this.ChangeFlags, 2, 32);
