@@ -41,7 +41,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 
         public virtual long __checksum()
         {
-            long checksum = GetHashCode();
+            long checksum = 0;
             checksum += __Rotate.ror(this.cz ? 1L : 0L, 2, 32);
             checksum = __Rotate.ror(checksum, 3, 32);
             checksum += __Rotate.ror(this.da ? 1L : 0L, 2, 32);
