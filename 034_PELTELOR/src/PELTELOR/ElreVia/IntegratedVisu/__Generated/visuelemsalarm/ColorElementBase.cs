@@ -44,9 +44,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
         }
         public virtual long __checksum()
         {
-            // Starts from GetHashCode, so the checksum depends on the object's identity and not
-            // just on its fields.
-            long retVal = GetHashCode();
+            // Starts from 0, so the checksum depends only on the object's fields.
+            long retVal = 0;
             retVal += __Predefined.__Rotate.ror((long)(Color), 2, 32);
             retVal = __Predefined.__Rotate.ror(retVal, 3, 32);
             retVal += __Predefined.__Rotate.ror((long)(ValidColors), 2, 32);
