@@ -54,7 +54,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
         
         public virtual long __checksum()
         {
-            long retVal = this.GetHashCode();
+            long retVal = 0;
             retVal += PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__Rotate.ror(((long)(this.Source.__checksum())), 2, 32);
             retVal = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__Rotate.ror(retVal, 3, 32);
             retVal += PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__Rotate.ror(((long)(this.ChangeMask)), 2, 32);
