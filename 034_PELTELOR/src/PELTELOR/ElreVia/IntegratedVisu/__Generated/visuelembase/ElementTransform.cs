@@ -39,9 +39,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 
  public virtual long __checksum() {
   long checksum;
-  // GetHashCode is per instance, so two equal transforms give different checksums; the value only
-  // detects change within one object.
-  checksum = this.GetHashCode();
+  // The seed is 0, so two equal transforms give the same checksum.
+  checksum = 0;
   checksum = checksum + __Rotate.ror(Effect.__checksum(), 2, 32);
   checksum = __Rotate.ror(checksum, 3, 32);
   return checksum;
