@@ -40,9 +40,9 @@ public class NestedStateHolder {
 	}
 
 	public virtual long __checksum() {
-			// GetHashCode seeds the sum with a per-instance value, so two holders with equal State
-			// usually give different checksums. A copy does not reproduce its source's checksum.
-			long checksum = this.GetHashCode();
+			// The sum starts from 0, so two holders with equal State give the same checksum, and a
+			// copy reproduces its source's checksum.
+			long checksum = 0;
 			checksum += __Rotate.ror(State.__checksum(), 2, 32);
 			checksum = __Rotate.ror(checksum, 3, 32);
 			return checksum;
