@@ -48,9 +48,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 
         public virtual long __checksum()
         {
-            // Seeded with GetHashCode, so two equal-content instances generally give different
-            // checksums. The value is only comparable for the same object over time.
-            long __checksumresult = GetHashCode();
+            // Seeded with 0, so two equal-content instances give the same checksum.
+            long __checksumresult = 0;
             // Part for local variables
             {
                 // Each field is rotated before adding and the running sum rotated after, so field
