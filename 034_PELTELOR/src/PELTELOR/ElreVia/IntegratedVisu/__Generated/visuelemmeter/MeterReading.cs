@@ -39,13 +39,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter {
       this.DisplayedReading = ((System.Single) (localInstance.DisplayedReading));
     }
     /// <summary>
-    /// The result starts from GetHashCode, so two instances with equal readings usually produce
-    /// different values. The value is only meaningful for one object over time.
+    /// The result starts from 0, so two instances with equal readings produce the same value.
     /// </summary>
     public virtual System.Int64 __checksum()
     {
       System.Int64 hash;
-      hash = GetHashCode();
+      hash = 0;
       // The cast to Int64 drops the fraction, so 2.2 and 2.9 contribute the same amount. A change
       // below 1 is not reflected in this checksum.
       hash += PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__Rotate.ror(((System.Int64) (this.Reading)), 2, 32);
