@@ -46,12 +46,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
         }
         
         /// <summary>
-        /// Combines the object hash with the rotated RawBits and TypeCode, rotating right by 3
-        /// after each step. The hash part differs between instances, so equal contents do not give
-        /// equal checksums.
+        /// Starts from 0 and adds the rotated RawBits and TypeCode, rotating right by 3 after each
+        /// step, so equal contents give equal checksums.
         /// </summary>
         public virtual long __checksum() {
-            long checksum = GetHashCode();
+            long checksum = 0;
             // ror(x, 2, 32) is given a 32-bit width. For example, 4 rotated right by 2 gives 1.
             checksum += __Rotate.ror(this.RawBits, 2, 32);
             checksum = __Rotate.ror(checksum, 3, 32);
