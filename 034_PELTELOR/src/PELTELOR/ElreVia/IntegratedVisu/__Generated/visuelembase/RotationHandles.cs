@@ -49,7 +49,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 
  public virtual long __checksum() {
   long checksum;
-  checksum = this.GetHashCode();
+  checksum = 0;
   checksum = checksum + __Rotate.ror(StartHandle.__checksum(), 2, 32);
   checksum = __Rotate.ror(checksum, 3, 32);
   checksum = checksum + __Rotate.ror(EndHandle.__checksum(), 2, 32);
