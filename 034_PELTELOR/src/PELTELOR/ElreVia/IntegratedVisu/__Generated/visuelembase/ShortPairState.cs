@@ -49,9 +49,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
         // checksum method
         public virtual long __checksum()
         {
-            // The seed is the object hash code. Two instances with equal values therefore give
-            // different checksums, so compare checksums only for the same instance.
-            long checksum = GetHashCode();
+            // The seed is 0. Two instances with equal values therefore give the same checksum.
+            long checksum = 0;
             // Each field is rotated right by 2 within 32 bits and added, then the running sum is
             // rotated by 3. This makes the result depend on field order.
             checksum += __Rotate.ror((long)this.CurrentValue, 2, 32);
