@@ -42,9 +42,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 		
 		public virtual long __checksum()
 		{
-			// The result starts from GetHashCode, so it depends on the object instance as well as
-			// on Value. Two instances with equal Value can give different checksums.
-			long retValue = GetHashCode();
+			// The result starts from 0, so it depends only on Value. Two instances with equal Value
+			// give the same checksum.
+			long retValue = 0;
 			retValue += __Predefined.__Rotate.ror(this.Value, 2, 32);
 			retValue = (long)__Predefined.__Rotate.ror(retValue, 3, 32);
 			return retValue;
