@@ -38,10 +38,9 @@ namespace _3S.ElreVia.IntegratedVisu.__Generated.visuelembase
 
 		public virtual long __checksum()
 		{
-			long __cs = GetHashCode();
-			// The checksum starts from GetHashCode, so it depends on the object instance and not
-			// only on field values. Each field is rotated right by 2 within 32 bits, added, and
-			// then the running sum is rotated right by 3.
+			long __cs = 0;
+			// The checksum starts from 0, so it depends only on field values. Each field is rotated
+			// right by 2 within 32 bits, added, and then the running sum is rotated right by 3.
 			__cs += (__Predefined.__Rotate.ror(RawValue,2,32));__cs = __Predefined.__Rotate.ror(__cs,3,32);
 			__cs += (__Predefined.__Rotate.ror((long) IntValue,2,32));__cs = __Predefined.__Rotate.ror(__cs,3,32);
 			return __cs;
