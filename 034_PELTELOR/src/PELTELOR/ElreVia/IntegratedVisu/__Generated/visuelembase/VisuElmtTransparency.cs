@@ -40,7 +40,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 
 		public virtual long __checksum()
 		{
-			long __cs = GetHashCode();
+			long __cs = 0;
 			__cs += (__Predefined.__Rotate.ror(Parameters.__checksum(),2,32));__cs = __Predefined.__Rotate.ror(__cs,3,32);
 			return __cs;
 		}
