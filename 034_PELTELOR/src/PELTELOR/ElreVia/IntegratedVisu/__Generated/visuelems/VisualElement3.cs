@@ -38,10 +38,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems {
     }
     
     public virtual long __checksum() {
-      // The hash of this object is the starting value, and then each point's checksum is rotated
-      // by 2 and added, with the running total rotated by 3 after each addition. The order of the
-      // points therefore changes the result.
-      long __result = this.GetHashCode();
+      // The starting value is 0, and then each point's checksum is rotated by 2 and added, with
+      // the running total rotated by 3 after each addition. The order of the points therefore
+      // changes the result.
+      long __result = 0;
       __result = (__result + PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__Rotate.ror(FirstBounds.__checksum(), 2, 32));
       __result = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__Rotate.ror(__result, 3, 32);
       __result = (__result + PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__Rotate.ror(SecondBounds.__checksum(), 2, 32));
