@@ -198,9 +198,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 		} // __MOVE
 
 		public virtual long __checksum() {
-			// Seeded with the object hash, so equal values in two instances give different
-			// checksums; checksums only compare states of one object over time.
-			long crc = GetHashCode();
+			// Seeded with 0, so equal values in two instances give the same checksum.
+			long crc = 0;
 			// Each field is rotated by 2 within 32 bits before it is added, and the sum by 3
 			// after, so the order of the fields affects the result.
 			crc += __Rotate.ror((long) Value, 2, 32);
@@ -324,7 +323,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 		} // __MOVE
 
 		public virtual long __checksum() {
-			long crc = GetHashCode();
+			long crc = 0;
 			crc += __Rotate.ror((long) Value, 2, 32);
 			crc = __Rotate.ror(crc, 3, 32);
 			return crc;
@@ -413,7 +412,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 		} // __MOVE
 
 		public virtual long __checksum() {
-			long crc = GetHashCode();
+			long crc = 0;
 			// Casting to long drops the fraction, so values that differ only after the point, such
 			// as 1.2 and 1.7, give the same checksum.
 			crc += __Rotate.ror((long) Value, 2, 32);
