@@ -177,6 +177,12 @@ namespace PELTELOR.ElreVia.CFCObject
 
         public event CFCItemEventHandler ItemRemoved;
 
+        /// <summary>Reports an item removed from a list of an element (a pin, a text) as removed from the chart.</summary>
+        internal void OnItemRemoved(ICFCItem item)
+        {
+            ItemRemoved?.Invoke(this, new CFCItemEventArgs(item));
+        }
+
         public event CFCItemChangedEventHandler ItemChanged;
 
         public override object Clone()

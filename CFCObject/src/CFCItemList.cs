@@ -115,6 +115,7 @@ namespace PELTELOR.ElreVia.CFCObject
             if (item.OwningList == this)
                 item.OwningList = null;
             ItemRemoved?.Invoke(this, new CFCItemEventArgs(item));
+            ((_owner as CFCItem)?.ImplementationObject as CFCImplementationObject)?.OnItemRemoved(item);
         }
 
         public void Clear()

@@ -102,6 +102,8 @@ namespace ElreVia.Tests.CFC
             CFCEditor editor = Open(stName);
             Select(editor, first.Inputs[0], second.Inputs[0]);
             editor.ExecuteStandardCommand(EDITDELETE);
+            using (System.Drawing.Bitmap bitmap = new System.Drawing.Bitmap(800, 600))
+                Parts(editor).OfType<GfxEdControl>().First().DrawToBitmap(bitmap, new System.Drawing.Rectangle(0, 0, 800, 600));
             Assert.Empty(((ICFCElement)Chart(stName).Find(first.Id)).Inputs);
             Assert.Empty(((ICFCElement)Chart(stName).Find(second.Id)).Inputs);
         }
