@@ -1414,13 +1414,7 @@ namespace PELTELOR.ElreVia.CFCEditor
             SystemInstances.Engine.Frame.ViewOpened -= new ViewEventHandler(OnFrameViewOpened);
             SystemInstances.Engine.Frame.ViewClosed -= new ViewEventHandler(OnFrameViewClosed);
 
-            if (_currentImplementationObject != null)
-            {
-                _currentImplementationObject.ItemAdded -= new CFCItemEventHandler(this.OnImplementationObjectItemAdded);
-                _currentImplementationObject.ItemChanged -= new CFCItemChangedEventHandler(this.OnImplementationObjectItemChanged);
-                _currentImplementationObject.ItemRemoved -= new CFCItemEventHandler(this.OnImplementationObjectItemRemoved);
-                _currentImplementationObject = null;
-            }
+            DropImplementationObject();
 
             if (_undoMgr != null && _undoMgr is IUndoManager5)
             {
@@ -1832,13 +1826,7 @@ namespace PELTELOR.ElreVia.CFCEditor
             // Dropping the cached object makes the next read fetch and subscribe to the current
             // one. With no previous object, SetImplementationObject reports no reload, so the undo
             // history survives.
-            if (_currentImplementationObject != null)
-            {
-                _currentImplementationObject.ItemAdded -= new CFCItemEventHandler(this.OnImplementationObjectItemAdded);
-                _currentImplementationObject.ItemChanged -= new CFCItemChangedEventHandler(this.OnImplementationObjectItemChanged);
-                _currentImplementationObject.ItemRemoved -= new CFCItemEventHandler(this.OnImplementationObjectItemRemoved);
-            }
-            _currentImplementationObject = null;
+            DropImplementationObject();
             GetImplementationObject(false); // ensures that the event handling mechanism is initialized
 
             _uial.Reload();
@@ -1846,6 +1834,18 @@ namespace PELTELOR.ElreVia.CFCEditor
             _uial.AdaptOnlineMode();
 
             InvokeHandleCurrentStatementChanged();
+        }
+
+        /// <summary>Unsubscribes from the cached implementation object and drops it.</summary>
+        private void DropImplementationObject()
+        {
+            if (_currentImplementationObject != null)
+            {
+                _currentImplementationObject.ItemAdded -= new CFCItemEventHandler(this.OnImplementationObjectItemAdded);
+                _currentImplementationObject.ItemChanged -= new CFCItemChangedEventHandler(this.OnImplementationObjectItemChanged);
+                _currentImplementationObject.ItemRemoved -= new CFCItemEventHandler(this.OnImplementationObjectItemRemoved);
+                _currentImplementationObject = null;
+            }
         }
 
         public void SetObject(int nProjectHandle, Guid objectGuid)
@@ -1868,13 +1868,7 @@ namespace PELTELOR.ElreVia.CFCEditor
                 _uial.Save(bCommit);
                 // After saving, the cached object is dropped, so the next access fetches the
                 // object again from the parent editor.
-                if (_currentImplementationObject != null)
-                {
-                    _currentImplementationObject.ItemAdded -= new CFCItemEventHandler(this.OnImplementationObjectItemAdded);
-                    _currentImplementationObject.ItemChanged -= new CFCItemChangedEventHandler(this.OnImplementationObjectItemChanged);
-                    _currentImplementationObject.ItemRemoved -= new CFCItemEventHandler(this.OnImplementationObjectItemRemoved);
-                }
-                _currentImplementationObject = null;
+                DropImplementationObject();
             }
         }
 
