@@ -465,11 +465,7 @@ namespace PELTELOR.ElreVia.CodeARM64
                         // the original.
                         if (nSize < 4)
                         {
-                            if (reg1 != regDest)
-                            {
-                                CodeMove(reg1, regDest);
-                            }
-                            CodeMaskRegister(regDest, regDest, nSize);
+                            CodeMaskRegister(reg1, regDest, nSize);
                             reg1 = regDest;
                         }
 

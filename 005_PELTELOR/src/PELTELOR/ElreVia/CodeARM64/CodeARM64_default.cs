@@ -374,19 +374,25 @@ namespace PELTELOR.ElreVia.CodeARM64
 
 
 		/// <summary>
-		/// Copies the low 8 bits into bits 8 to 15 (for sizes 0 and 1), then the low 16 bits into
-		/// bits 16 to 31, so a narrow value fills all 32 bits as a repeated pattern.
+		/// Copies reg into regDest, then its low 8 bits into bits 8 to 15 (for sizes 0 and 1), then
+		/// the low 16 bits into bits 16 to 31, so a narrow value fills all 32 bits of regDest as a
+		/// repeated pattern.
 		/// </summary>
 		public void CodeMaskRegister(Core.LanguageModel.IRegister reg, Core.LanguageModel.IRegister regDest, int nSize)
 		{
 			Assert((nSize == 0) || (nSize == 1) || (nSize == 2), "Invalid type size");
 
-			if ((nSize == 0) || (nSize == 1))
+			if (reg != regDest)
 			{
-				AppendInstruction(MakeBitFieldInsert(reg, regDest, 8, 8, false));
+				CodeMove(reg, regDest);
 			}
 
-			AppendInstruction(MakeBitFieldInsert(reg, regDest, 16, 16, false));
+			if ((nSize == 0) || (nSize == 1))
+			{
+				AppendInstruction(MakeBitFieldInsert(regDest, regDest, 8, 8, false));
+			}
+
+			AppendInstruction(MakeBitFieldInsert(regDest, regDest, 16, 16, false));
 		}
 
 
@@ -653,11 +659,7 @@ namespace PELTELOR.ElreVia.CodeARM64
 						// low bits.
 						if (nTypeSize < 4)
 						{
-							if (reg1 != regDest)
-							{
-								CodeMove(reg1, regDest);
-							}
-							CodeMaskRegister(regDest, regDest, nTypeSize);
+							CodeMaskRegister(reg1, regDest, nTypeSize);
 							reg1 = regDest;
 						}
 
