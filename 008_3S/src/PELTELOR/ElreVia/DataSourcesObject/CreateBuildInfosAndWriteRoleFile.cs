@@ -275,13 +275,6 @@ namespace PELTELOR.ElreVia.DataSourcesObject
             }
         }
 
-        private bool IsDataSourceSupported(DataSourceObject Datasource)
-        {
-            IProviderFactory factory = Common.FindProviderFactoryBySettings(Datasource.ProviderSettings);
-            Guid appGuid = Common.GetApplicationGuid(Datasource.MetaObject.ProjectHandle, Datasource.MetaObject.ObjectGuid);
-            return factory.IsSupported(Datasource.MetaObject.ProjectHandle, appGuid);
-        }
-
         private class DSAndProviderCodeGen
         {
             internal DataSourceObject Datasource { get; private set; }
@@ -434,13 +427,6 @@ namespace PELTELOR.ElreVia.DataSourcesObject
     {
         internal DatasourcesUpdateByDefaultLanguagemodel(DataSourcesObject dso, LanguageModelHelper lmh, ILanguageModelBuilderHelper lmbh, IProgramBuilder program) : base(dso, lmh, lmbh, program)
         {
-        }
-
-        private bool IsDataSourceSupported(DataSourceObject Datasource)
-        {
-            IProviderFactory factory = Common.FindProviderFactoryBySettings(Datasource.ProviderSettings);
-            Guid appGuid = Common.GetApplicationGuid(Datasource.MetaObject.ProjectHandle, Datasource.MetaObject.ObjectGuid);
-            return factory.IsSupported(Datasource.MetaObject.ProjectHandle, appGuid);
         }
 
         #region overrides

@@ -1,5 +1,7 @@
+using System;
 using System.Collections.Generic;
 using PELTELOR.ElreVia.Core.LanguageModel;
+using PELTELOR.ElreVia.DataSourcesObject.Provider;
 
 namespace PELTELOR.ElreVia.DataSourcesObject
 {
@@ -38,6 +40,13 @@ namespace PELTELOR.ElreVia.DataSourcesObject
 		internal ILanguageModel LanguageModel => _lmh.LanguageModel;
 
 		protected IEnumerable<DataSourceObject> Datasources => _dso.Datasources;
+
+		protected bool IsDataSourceSupported(DataSourceObject Datasource)
+		{
+			IProviderFactory factory = Common.FindProviderFactoryBySettings(Datasource.ProviderSettings);
+			Guid appGuid = Common.GetApplicationGuid(Datasource.MetaObject.ProjectHandle, Datasource.MetaObject.ObjectGuid);
+			return factory.IsSupported(Datasource.MetaObject.ProjectHandle, appGuid);
+		}
 
 		/// <summary>The element type of the symbol root array: the root interface from compiler 3.5.12, a pointer to a root before.</summary>
 		protected string RootItfOrPtrArray => CompilerVersions.GE_V35_12 ? _lmh.DSVarAsString("IRootDatasource") : "POINTER TO " + _lmh.DSVarAsString("RootDatasource");
