@@ -872,7 +872,6 @@ namespace AEConfiguration
         return dr;
 
       IniFile inifile = new IniFile();      
-      try
       {
         IniSection aeserverSection = new IniSection("AEServer");
         aeserverSection.AddSectionEntry("NumDefs",_alarmOrganizer.AlarmCount.ToString());
@@ -882,10 +881,6 @@ namespace AEConfiguration
         WriteAlarms(_alarmOrganizer.AlarmList, inifile);        
         inifile.AddSection(GetSectionAlarmItems(_alarmOrganizer.ConnectedAlarmList));
         WriteStringTables(inifile);
-      }
-      catch
-      {
-        throw;
       }
       {
         StreamWriter writer=new StreamWriter(stFileName);
