@@ -157,7 +157,6 @@ namespace PELTELOR.ElreVia.CFCEditor
 		{
 			if (_swapActions == null)
 				return;
-			Debug.Assert(_swapActions != null);
 			for (int iAction = _swapActions.Count - 1; iAction >= 0; --iAction)
 			{
 				SwapAction swapAction = _swapActions[iAction];
@@ -589,7 +588,6 @@ namespace PELTELOR.ElreVia.CFCEditor
 		{
 			if (_swapActions == null)
 				return;
-			Debug.Assert(_swapActions != null);
 			for (int iAction = _swapActions.Count - 1; iAction >= 0; --iAction)
 			{
 				SwapAction swapAction = _swapActions[iAction];

@@ -456,9 +456,6 @@ namespace PELTELOR.ElreVia.CFCEditor
                         // Page name and description diff items hold no cfc items and are skipped.
                         if (lItemLeft == null || lItemRight == null)
                             continue;
-                        // Items in an equal diff are expected to exist on both sides.
-                        Debug.Assert(lItemLeft != null);
-                        Debug.Assert(lItemRight != null);
                         if (lItemLeft.Bounds != lItemRight.Bounds)
                             dictDiffItemsToAdd[lLoopLeftElement] = (IDiffItem)diffEngine.CreateDiffItem(lLoopLeftElement.LeftItem, lLoopLeftElement.RightItem, DiffState.Modified);
                         

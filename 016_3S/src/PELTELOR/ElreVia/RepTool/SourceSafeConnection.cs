@@ -219,10 +219,6 @@ namespace PELTELOR.ElreVia.RepTool
         private string GetSourceSafeDirectory(string stPath)
         {
             int pos = stPath.LastIndexOfAny(new char[] { '\\', '/' });
-            if (pos == -1)
-            {
-                pos = stPath.LastIndexOf('/');
-            }
             // The path must contain a separator, or Substring(0, -1) throws.
             return stPath.Substring(0, pos);
         }
