@@ -63,7 +63,8 @@ namespace PELTELOR.ElreVia.CFCEditor
             IEnumerable<ICFCRoutingConnection2> cons = conArray.Cast<ICFCRoutingConnection2>();
 
             //Close only Routing-Connections which are not in a group
-            if (connections != null && connections.Count() > 0 && _impl.RoutingPaths is ICFCConnectionPathTable2)
+            bool bGroupedKept = connections != null && connections.Count() > 0 && _impl.RoutingPaths is ICFCConnectionPathTable2;
+            if (bGroupedKept)
             {
                 ((ICFCConnectionPathTable2)_impl.RoutingPaths).ClearBut(connections.Select(p => p.Id).ToArray());
             }
@@ -72,7 +73,7 @@ namespace PELTELOR.ElreVia.CFCEditor
             {
                 ((ICFCConnectionPathTable2)_impl.RoutingPaths).ClearBut(cons.Where(q => q.IsLocked).Select(p => p.ConnectionId).Concat(connections.Select(p => p.Id)).ToArray());
             }
-            else if (connections == null || connections.Count() == 0 || !(_impl.RoutingPaths is ICFCConnectionPathTable2))
+            else if (!bGroupedKept)
             {
                 // With no locked and no kept grouped connections every path is cleared.
                 _impl.RoutingPaths.Clear();
