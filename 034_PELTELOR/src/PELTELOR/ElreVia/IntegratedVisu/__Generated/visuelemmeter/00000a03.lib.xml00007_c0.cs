@@ -119,6 +119,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
 			short absY = ((short)(0));
 			short rawX = ((short)(0));
 			short absX = ((short)(0));
+			short limit = ((short)(System.Math.Min(Radius2, _context.Visuelemmeter.MeterThresholds.RefreshMs)));
 			bool negateY = false;
 			bool negateX = false;
 			short candidateX = ((short)(0));
@@ -152,8 +153,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
 				// clamp keeps the Table index within 0..min(Radius2, MeterThresholds.RefreshMs).
 				if ((absY < 0)) {
 					absY = ((short)(0));
-				} else if ((absY > System.Math.Min(Radius2, _context.Visuelemmeter.MeterThresholds.RefreshMs))) {
-					absY = ((short)(System.Math.Min(Radius2, _context.Visuelemmeter.MeterThresholds.RefreshMs)));
+				} else if ((absY > limit)) {
+					absY = ((short)(limit));
 				}
 				
 				rawX = ((short)(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT(exactX)));
@@ -161,8 +162,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
 				
 				if ((absX < 0)) {
 					absX = ((short)(0));
-				} else if ((absX > System.Math.Min(Radius2, _context.Visuelemmeter.MeterThresholds.RefreshMs))) {
-					absX = ((short)(System.Math.Min(Radius2, _context.Visuelemmeter.MeterThresholds.RefreshMs)));
+				} else if ((absX > limit)) {
+					absX = ((short)(limit));
 				}
 				
 				// negateY and negateX set the sign of the table values by which range of erj
