@@ -64,10 +64,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
                     // and the loop body never runs.
                     for (; (index <= ((short)((CurveCount - ((short)(1))))));) {
                         curveData = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart.CurveWorkingData)(DataProvider.GetPntWorkingDataCurve(index, ((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)))));
-                        curveValid = true;
-                        // A curve whose working data is missing is still counted as valid here and
-                        // gets Enabled set below, where a null curveData would throw. Only present
-                        // data is checked for category -1 or a missing provider.
+                        curveValid = (curveData != context.Visuelembase.Constants2.NullObject);
+                        // A curve whose working data is missing is counted as invalid and reported
+                        // below. Only present data is checked for category -1 or a missing provider.
                         if ((curveData != context.Visuelembase.Constants2.NullObject)) {
                             if ((curveData.Category == ((short)(-1)))) {
                                 curveValid = false;
@@ -100,9 +99,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
                 Axes = (DataProvider2 as PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart.IXYChartProvider);
                 CheckCurveFilters(GlobalContext);
             }
-            // Read before the null check on DataProvider further down, so a null provider throws
-            // here first.
-            chartStyle = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart.ChartStyle)(DataProvider.GetPntData(((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)))));
+            // Read only when a provider is present; otherwise chartStyle stays null.
+            chartStyle = (DataProvider != context.Visuelembase.Constants2.NullObject) ? ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart.ChartStyle)(DataProvider.GetPntData(((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext))))) : null;
             if ((ChartState != context.Visuelembase.Constants2.NullObject)) {
                 // Bounds follow the element only when they differ from WorkingRect. IsRectPointsEmpty decides
                 // whether the stored bounds are just overwritten, for example when there are none
@@ -239,15 +237,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
                         curve.AxisName = curveData.Description;
                         // Slots 1 and 2 are read as DINT only if the variable also implements
                         // IXYChartGenericVariable2; otherwise the earlier curve values are kept.
-                        // This assumes curveData.DataProvider is not null, since it is used
-                        // without a check.
-                        variable = curveData.DataProvider.GetVariableItf(((short)(1)), ((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
+                        // Without a curve data provider no variable is read.
+                        variable = (curveData.DataProvider != context.Visuelembase.Constants2.NullObject) ? curveData.DataProvider.GetVariableItf(((short)(1)), ((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext))) : null;
                         if ((variable != context.Visuelembase.Constants2.NullObject)) {
                             if ((variable2 = (variable as PELTELOR.ElreVia.VisuInterfaceExtensions.XYChart.IXYChartGenericVariable2)) != null) {
                                 curve.IndexMin = ((int)(variable2.GetValueDINT(((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)))));
                             }
                         }
-                        variable = curveData.DataProvider.GetVariableItf(((short)(2)), ((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
+                        variable = (curveData.DataProvider != context.Visuelembase.Constants2.NullObject) ? curveData.DataProvider.GetVariableItf(((short)(2)), ((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext))) : null;
                         if ((variable != context.Visuelembase.Constants2.NullObject)) {
                             if ((variable2 = (variable as PELTELOR.ElreVia.VisuInterfaceExtensions.XYChart.IXYChartGenericVariable2)) != null) {
                                 curve.IndexMax = ((int)(variable2.GetValueDINT(((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)))));
