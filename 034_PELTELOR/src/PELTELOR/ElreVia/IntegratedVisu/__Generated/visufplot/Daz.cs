@@ -87,9 +87,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
       }
       
       /// <summary>
-      /// Concrete pens, brush, font and collections are deep-copied, but the interface fields below
-      /// are copied as references. They keep pointing at the source's objects, not at this copy's
-      /// new ones.
+      /// Concrete pens, brush, font and collections are deep-copied, and the interface fields below
+      /// are set to alias this copy's new objects.
       /// </summary>
       public virtual void __MOVE(object obj, IGlobalContext GlobalContext) {
          Daz source = (Daz)obj;
@@ -106,13 +105,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
          this.qcj = (PlotPen)source.qcj.__getDeepCopy(GlobalContext);
          this.qck = (Plz)source.qck.__getDeepCopy(GlobalContext);
          this.qcl = (FontInfo)source.qcl.__getDeepCopy(GlobalContext);
-         this.qcq = source.qcq;
-         this.qcr = source.qcr;
-         this.qcs = source.qcs;
-         this.qct = source.qct;
-         this.qcu = source.qcu;
-         this.qcv = source.qcv;
-         this.qcw = source.qcw;
+         this.qcq = this.qcf;
+         this.qcr = this.qcg;
+         this.qcs = this.qch;
+         this.qct = this.qci;
+         this.qcu = this.qcj;
+         this.qcv = this.qck;
+         this.qcw = this.qcl;
          this.qcx = source.qcx;
          this.qcy = (UdintList)source.qcy.__getDeepCopy(GlobalContext);
          this.qcz = (UdintListEnumerator)source.qcz.__getDeepCopy(GlobalContext);
