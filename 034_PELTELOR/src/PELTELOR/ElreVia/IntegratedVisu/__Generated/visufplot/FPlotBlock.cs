@@ -449,7 +449,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
 
         public virtual int GetCursorCount(IGlobalContext GlobalContext) {
             int  LOC_result/*VAR*/ = 0;
-            LOC_result = this.LegendItems.GetCount(GlobalContext);
+            LOC_result = this.CursorList.GetCount(GlobalContext);
             return LOC_result;
         }
 
