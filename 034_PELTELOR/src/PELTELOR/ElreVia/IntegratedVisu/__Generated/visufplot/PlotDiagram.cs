@@ -117,7 +117,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
             PlotVector delta;
             delta = new PlotVector(GlobalContext);
             position = ((PlotVector)(this.XAxis.GetPos(GlobalContext)));
-            delta = ((PlotVector)(this.YAxis.GetDelta(GlobalContext)));
+            delta = ((PlotVector)(this.XAxis.GetDelta(GlobalContext)));
             ((PlotVector)(GetMinCorner)).X = System.Math.Min(position.X, (position.X + delta.X));
             position = ((PlotVector)(this.YAxis.GetPos(GlobalContext)));
             delta = ((PlotVector)(this.YAxis.GetDelta(GlobalContext)));
@@ -209,12 +209,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
                                     if (((candidateYAxis = (candidateAxis as PELTELOR.ElreVia.VisuInterfaceExtensions.Trace.IAdditionalYAxis)) != null)) {
                                         axisFound = (candidateYAxis == plotYAxis);
                                     }
-                                    // The index moves on only after a lookup that returned hjn and
-                                    // did not match.
-                                    if ((axisFound == false)) {
-                                        axisIndex = (((axisIndex + 1) 
-                                                    & 4294967295L));
-                                    }
+                                }
+                                // The index moves on after every lookup that did not match.
+                                if ((axisFound == false)) {
+                                    axisIndex = (((axisIndex + 1) 
+                                                & 4294967295L));
                                 }
                             }
                             while (((axisFound == false) 
