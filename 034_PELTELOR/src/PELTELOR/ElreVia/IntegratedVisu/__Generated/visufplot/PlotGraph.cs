@@ -1663,8 +1663,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
                 {
                     scaled = (tickValue - ScaleOrigin) / StepSize + Offset;
                     posY = (float)(DataArea.BottomRight.Y - (float)scaled);
-                    // This loop compares against ClipArea's bottom edge.
-                    if ((int)__Predefined.__ConversionFunctions.REAL_TO_INT((float)posY) < (int)ClipArea.BottomRight.Y)
+                    // This loop compares against ClipArea's top edge.
+                    if ((int)__Predefined.__ConversionFunctions.REAL_TO_INT((float)posY) < (int)ClipArea.TopLeft.Y)
                     {
                         break;
                     }
