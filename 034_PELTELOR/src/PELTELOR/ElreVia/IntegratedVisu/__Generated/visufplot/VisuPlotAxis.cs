@@ -99,10 +99,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
 		{
 			__GlobalContext _context = (__GlobalContext)GlobalContext;
 			VisuPlotAxis _new = new visufplot.VisuPlotAxis(GlobalContext);
-			// __MOVE copies the instance objects deeply, but it copies the interface fields
-			// (AxisPen and the others) as references. After a copy those fields still point at the
-			// source's instances, not at the copy's own, unless the source had been given other
-			// objects.
+			// __MOVE copies the instance objects deeply. Interface fields (AxisPen and the others)
+			// that pointed at the source's own instances are set to the copy's instances; fields
+			// that had been given other objects are copied as references.
 			_new.__MOVE(this, GlobalContext);
 			return _new;
 		}
@@ -123,17 +122,17 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
 			MinorTickGridPenInstance = (PlotPen)_from.MinorTickGridPenInstance.__getDeepCopy(GlobalContext);
 			LabelBrushInstance = (PlotBrush)_from.LabelBrushInstance.__getDeepCopy(GlobalContext);
 			LabelFontInstance = (FontInfo)_from.LabelFontInstance.__getDeepCopy(GlobalContext);
-			AxisPen = _from.AxisPen;
-			MajorTickPen = _from.MajorTickPen;
-			MajorTickGridPen = _from.MajorTickGridPen;
-			MinorTickPen = _from.MinorTickPen;
-			MinorTickGridPen = _from.MinorTickGridPen;
-			LabelBrush = _from.LabelBrush;
-			LabelFont = _from.LabelFont;
+			AxisPen = object.ReferenceEquals(_from.AxisPen, _from.AxisPenInstance) ? AxisPenInstance : _from.AxisPen;
+			MajorTickPen = object.ReferenceEquals(_from.MajorTickPen, _from.MajorTickPenInstance) ? MajorTickPenInstance : _from.MajorTickPen;
+			MajorTickGridPen = object.ReferenceEquals(_from.MajorTickGridPen, _from.MajorTickGridPenInstance) ? MajorTickGridPenInstance : _from.MajorTickGridPen;
+			MinorTickPen = object.ReferenceEquals(_from.MinorTickPen, _from.MinorTickPenInstance) ? MinorTickPenInstance : _from.MinorTickPen;
+			MinorTickGridPen = object.ReferenceEquals(_from.MinorTickGridPen, _from.MinorTickGridPenInstance) ? MinorTickGridPenInstance : _from.MinorTickGridPen;
+			LabelBrush = object.ReferenceEquals(_from.LabelBrush, _from.LabelBrushInstance) ? LabelBrushInstance : _from.LabelBrush;
+			LabelFont = object.ReferenceEquals(_from.LabelFont, _from.LabelFontInstance) ? LabelFontInstance : _from.LabelFont;
 			TickMarkFixedDistance = _from.TickMarkFixedDistance;
 			AxisValueFormatter = _from.AxisValueFormatter;
 			TickMarkRendererInstance = (PlotAxis2)_from.TickMarkRendererInstance.__getDeepCopy(GlobalContext);
-			ConfigProvider = _from.ConfigProvider;
+			ConfigProvider = object.ReferenceEquals(_from.ConfigProvider, _from) ? this : _from.ConfigProvider;
 			TickMarkStyle = _from.TickMarkStyle;
 			TickMarkVisible = _from.TickMarkVisible;
 			DrawLevel = _from.DrawLevel;
@@ -302,8 +301,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
 			// images about the axis line.
 			rotateRight = _context.Visufplot.RotationMatrix((float)(0.0f - headAngle), GlobalContext);
 			arrow[0] = (PlotVector)end.__getDeepCopy(GlobalContext);
-			arrow[1] = _context.Visufplot.VectorAdd(end, rotateLeft.Apply(head, GlobalContext), GlobalContext);
-			arrow[2] = _context.Visufplot.VectorAdd(end, rotateRight.Apply(head, GlobalContext), GlobalContext);
+			arrow[1] = _context.Visufplot.VectorSub(end, rotateLeft.Apply(head, GlobalContext), GlobalContext);
+			arrow[2] = _context.Visufplot.VectorSub(end, rotateRight.Apply(head, GlobalContext), GlobalContext);
 			// The head is filled with the pen's brush, so it has the same colour as the line.
 			drawContext.FillPolygon(pen.GetBrush(GlobalContext), (FPlotExtension.IVisuStructVector[])arrow, (short)(3), (__GlobalContext)GlobalContext);
 			
