@@ -121,12 +121,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol {
 			this.ixk = source.ixk;
 			this.ixt = source.ixt;
 			this.izh = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementFlags2)(source.izh.__getDeepCopy(GlobalContext)));
-			// tzc, tze and tzg are array references, so after this assignment copy and source
-			// share the same arrays and the same per-method state.
+			// tzc is an array reference and is shared with the source. tze and tzg are cloned, so
+			// copy and source keep their own per-method state.
 			this.tzc = source.tzc;
-			this.tze = source.tze;
+			this.tze = ((source.tze == null) ? null : ((bool[])(source.tze.Clone())));
 			this.tzf = source.tzf;
-			this.tzg = source.tzg;
+			this.tzg = ((source.tzg == null) ? null : ((long[])(source.tzg.Clone())));
 			this.tzh = source.tzh;
 			this.tzi = source.tzi;
 			this.tzj = source.tzj;
@@ -444,11 +444,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol {
 			if ( ! (tze == context.Visuelembase.Constants2.NullObject)) {
 				index = 0;
 				for (; ! (index > (tzi - 1)); index = (short)(index + 1)) {
-					// The current request state is copied into the previous-state slot before tyq
-					// evaluates it. tyq then compares the stored request against this copy, so a
+					// The current request state is copied into the previous-state slot after tyq
+					// evaluates it. The next pass compares the stored request against this copy, so a
 					// flag that stays set does not fire again.
-					tzq(index, tzr(index, GlobalContext), GlobalContext);
 					checksum = (context.Visuelembase.VisuFctAddChecksum(checksum, __ConversionFunctions.BOOL_TO_UDINT(tyq(index, GlobalContext)), GlobalContext) & 4294967295L);
+					tzq(index, tzr(index, GlobalContext), GlobalContext);
 				}
 			}
 			result = (checksum & 4294967295L);
@@ -622,10 +622,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol {
 				interval = tzn.txq.txs[index].ure.GetValue(GlobalContext);
 			}
 			if ( ! (tzg == context.Visuelembase.Constants2.NullObject)) {
-				// TickCount is an int that wraps around. The difference is taken in long, so right
-				// after a wrap the first difference is negative and no call fires until the stamp
-				// is reset by a later pass.
-				if (((System.Environment.TickCount - tzg[index]) 
+				// TickCount is an int that wraps around. The difference is taken in unchecked int
+				// arithmetic, so the elapsed time stays correct across a wrap.
+				if ((unchecked(System.Environment.TickCount - (int)tzg[index]) 
 							> interval)) {
 					result = true;
 					// The stamp moves only when the call fires. A 200 ms interval checked every 50
@@ -634,7 +633,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol {
 				}
 			}
 			else {
-				if (((System.Environment.TickCount - jrs.txb) 
+				if ((unchecked(System.Environment.TickCount - (int)jrs.txb) 
 							> interval)) {
 					result = true;
 					jrs.txb = System.Environment.TickCount;
