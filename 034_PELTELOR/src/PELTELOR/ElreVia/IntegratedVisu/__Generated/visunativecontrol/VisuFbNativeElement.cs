@@ -581,6 +581,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol
             // doWrite starts true and keeps its last value between items, so with both flags false
             // every item is written.
             bool doWrite = true;
+            bool written = false;
             short last;
 
             // Implementation of method 'PaintItems':
@@ -610,10 +611,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol
                         {
                             OnElementDrawn(i, (LocalContext));
                         }
-                        // Clearing IsDirty after the first write means that, under notifyDrawn,
-                        // only the first item is forced; later items need their own change.
-                        State.IsDirty = false;
+                        // IsDirty is cleared only after the loop, so under notifyDrawn every item
+                        // of the container is forced.
+                        written = true;
                     }
+                }
+                if (written)
+                {
+                    State.IsDirty = false;
                 }
             }
         }
