@@ -703,20 +703,20 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol
             // Before Initialize allocates sup, all entries share the single timestamp izs.ssm.
             if (this.sup != lcontext.Visuelembase.Constants2.NullObject)
             {
-                if (((System.Int64)(System.Environment.TickCount)) - this.sup[mm] > lvarCPeriod)
+                if (((((System.Int64)(System.Environment.TickCount)) & 4294967295L) - this.sup[mm] & 4294967295L) > lvarCPeriod)
                 {
                     RETVAL = true;
                     // The timestamp is updated only on an accepted call, so rejected calls do not
                     // extend the wait.
-                    this.sup[mm] = (System.Int64)(System.Environment.TickCount);
+                    this.sup[mm] = ((System.Int64)(System.Environment.TickCount)) & 4294967295L;
                 }
             }
             else
             {
-                if (((System.Int64)(System.Environment.TickCount)) - this.izs.ssm > lvarCPeriod)
+                if (((((System.Int64)(System.Environment.TickCount)) & 4294967295L) - this.izs.ssm & 4294967295L) > lvarCPeriod)
                 {
                     RETVAL = true;
-                    this.izs.ssm = (System.Int64)(System.Environment.TickCount);
+                    this.izs.ssm = ((System.Int64)(System.Environment.TickCount)) & 4294967295L;
                 }
             }
             return RETVAL;
