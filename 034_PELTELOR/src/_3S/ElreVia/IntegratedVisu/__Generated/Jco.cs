@@ -759,12 +759,12 @@ namespace _3S.ElreVia.IntegratedVisu.__Generated
                     if ((this.jcr != -1))
                     {
                         ctx.Visuelembase.Ct.aqj.ml(this.jcr, GlobalContext);
-                        this.jcr = 0;
+                        this.jcr = -1;
                     }
                     if ((this.jcu != -1))
                     {
                         ctx.Visuelembase.Ct.aqj.ml(this.jcu, GlobalContext);
-                        this.jcu = 0;
+                        this.jcu = -1;
                     }
                 }
                 return ret;
@@ -1798,10 +1798,10 @@ namespace _3S.ElreVia.IntegratedVisu.__Generated
                             if (this.jct.jbs(this.jcq, GlobalContext))
                             {
                                 horizontalOffset = this.jcz.jeo(GlobalContext);
-                                // The test compares the left edge with the inner right edge (vo).
-                                // A left edge beyond the right edge therefore takes the max(... ,
-                                // 0) branch, not the Min branch below.
-                                if ((absScaleTopLeft.vf < innerRect.vo.vf))
+                                // The test compares the left edge with the inner left edge (vn).
+                                // A left edge before it takes the max(... , 0) branch; otherwise
+                                // a right edge beyond the inner right edge takes the Min branch.
+                                if ((absScaleTopLeft.vf < innerRect.vn.vf))
                                 {
                                     ScaleStep = this.jct.jbx(this.jcq, GlobalContext) ? AddScaleableLastStep : (short)0;
                                     // The horizontal scroll is limited to 0 at the low end and to
@@ -2199,7 +2199,7 @@ namespace _3S.ElreVia.IntegratedVisu.__Generated
             {
                 __GlobalContext ctx = ((__GlobalContext)(GlobalContext));
                 bool ret = default(bool);
-                _3S.ElreVia.IntegratedVisu.__Generated.visuelembase.Ei clientMySelf = default(_3S.ElreVia.IntegratedVisu.__Generated.visuelembase.Ei);
+                _3S.ElreVia.IntegratedVisu.__Generated.visuelembase.Ei clientMySelf = this.jcp;
                 if ((dbk == true))
                 {
                     if ((((qo != ctx.Visuelembase.E.yd) 
