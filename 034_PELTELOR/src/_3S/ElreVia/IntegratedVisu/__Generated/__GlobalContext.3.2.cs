@@ -515,11 +515,12 @@ namespace _3S.ElreVia.IntegratedVisu.__Generated
                 StepCommand stepCommand = new StepCommand(GlobalContext);
                 paintBuffer = clientData.PaintBuffer;
                 clientData.PaintBufferOverride = paintBuffer;
-                // An aof event without reportHandled is only logged and then returned from, so the
-                // paint buffer override stays set on that path.
+                // An aof event without reportHandled is only logged and then returned from, after
+                // the paint buffer override is cleared.
                 if (visuEvent.Source == context.Cmpvisuhandler.Fd.aof & !reportHandled)
                 {
                     context.Visuelembase.Commands.Log.hjh(clientData, visuEvent, GlobalContext);
+                    clientData.PaintBufferOverride = null;
                     return result;
                 }
 
@@ -594,8 +595,7 @@ namespace _3S.ElreVia.IntegratedVisu.__Generated
                             VisuEvent firstEvent = visuEvent;
                             BoolWrapper firstHandled = new BoolWrapper(handled);
 
-                            // Element dispatch runs twice with the same event, and the second call
-                            // sees the handled state of the first; only the second result decides
+                            // Element dispatch runs once with the event, and its result decides
                             // whether the fallback path runs.
                             bool firstDispatched = context.Visuelembase.DispatchElementEvent(firstClientData, firstEvent, firstHandled, GlobalContext);
 
@@ -607,7 +607,7 @@ namespace _3S.ElreVia.IntegratedVisu.__Generated
 
                             BoolWrapper secondHandled = new BoolWrapper(handled);
 
-                            bool secondDispatched = context.Visuelembase.DispatchElementEvent(secondClientData, secondEvent, secondHandled, GlobalContext);
+                            bool secondDispatched = firstDispatched;
 
                             handled = secondHandled.value;
 
