@@ -19,11 +19,12 @@ namespace _3S.ElreVia.IntegratedVisu.__Generated
                 global::System.Char[] difofs;
                 token = token.__getDeepCopy();
                 replacement = replacement.__getDeepCopy();
-                // Capacity is 2 * (DefaultPriority + 1) characters; with DefaultPriority 3 the
-                // token buffer holds 8. If DefaultPriority exceeds 62 the SByte product wraps, so
-                // the capacity comes from the wrapped value.
+                // diff is 2 * (DefaultPriority + 1); with DefaultPriority 3 it is 8. If
+                // DefaultPriority exceeds 62 the SByte product wraps. The token buffer capacity is
+                // the length of its array.
                 diff = ((global::System.SByte)((global::_3S.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.USINT_TO_SINT(2) * (global::_3S.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.BYTE_TO_SINT(_3SLocal_GlobalContext_.Alarmmanager.AlarmState.DefaultPriority) + global::_3S.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.USINT_TO_SINT(1)))));
-                // Capacity is 2 * (MaxCount + 1) characters, cast to Int16; MaxCount 10 gives 22.
+                // diffo is 2 * (MaxCount + 1), cast to Int16; MaxCount 10 gives 22. The
+                // replacement buffer capacity is the length of its array.
                 // A MaxCount above 16382 does not fit in Int16.
                 diffo = ((global::System.Int16)((2 * (global::_3S.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.WORD_TO_INT(_3SLocal_GlobalContext_.Alarmmanager.AlarmState.MaxCount) + global::_3S.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.USINT_TO_SINT(1)))));
                 diffoffset = new global::_3S.ElreVia.IntegratedVisu.__Generated.stringutils.CharBufferString(0, text.__getStringType(GlobalContext), GlobalContext);
@@ -42,8 +43,8 @@ namespace _3S.ElreVia.IntegratedVisu.__Generated
                 }
                 // Both work strings share the string type of text, so the token and the
                 // replacement compare and copy in the same character width as the target.
-                diffoffset.SetBuffer(diffofs, _3S.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.INT_TO_UINT(diff), text.__getStringType(GlobalContext), GlobalContext);
-                difoffset.SetBuffer(difofs, _3S.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.INT_TO_UINT(diffo), text.__getStringType(GlobalContext), GlobalContext);
+                diffoffset.SetBuffer(diffofs, _3S.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.INT_TO_UINT(((global::System.Int16)(diffofs.Length))), text.__getStringType(GlobalContext), GlobalContext);
+                difoffset.SetBuffer(difofs, _3S.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.INT_TO_UINT(((global::System.Int16)(difofs.Length))), text.__getStringType(GlobalContext), GlobalContext);
                 // Nothing is replaced unless both the token and the replacement fit their buffers.
                 // A token or replacement longer than the capacity leaves text unchanged.
                 if (diffoffset.FromString(token.GetString(), GlobalContext))
@@ -212,7 +213,8 @@ namespace _3S.ElreVia.IntegratedVisu.__Generated
                 timestamp = ((global::_3S.ElreVia.IntegratedVisu.__Generated.systimertc.SystemTimeDateValues)(timestamp.__getDeepCopy(GlobalContext)));
                 expression = expression.__getDeepCopy();
                 alarmClass = alarmClass.__getDeepCopy();
-                // Same capacity rule as in ReplaceToken: 2 * (DefaultPriority + 1), plus 1 below.
+                // diff is 2 * (DefaultPriority + 1); the value buffer capacity is the length of its
+                // array.
                 diff = ((global::System.SByte)((global::_3S.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.USINT_TO_SINT(2) * (global::_3S.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.BYTE_TO_SINT(_3SLocal_GlobalContext_.Alarmmanager.AlarmState.DefaultPriority) + global::_3S.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.USINT_TO_SINT(1)))));
                 value = new global::_3S.ElreVia.IntegratedVisu.__Generated.stringutils.CharBufferString(0, target.__getStringType(GlobalContext), GlobalContext);
                 {
@@ -228,7 +230,7 @@ namespace _3S.ElreVia.IntegratedVisu.__Generated
                 {
                     return;
                 }
-                value.SetBuffer(valu, _3S.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.INT_TO_UINT(((global::System.Int16)((diff + 1)))), target.__getStringType(GlobalContext), GlobalContext);
+                value.SetBuffer(valu, _3S.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.INT_TO_UINT(((global::System.Int16)(valu.Length))), target.__getStringType(GlobalContext), GlobalContext);
                 target.Copy(source, GlobalContext);
                 // <DATE> and <TIME> come from two different formatter objects. <TIME> gets bias 0,
                 // so no time-zone offset is shown here.
@@ -413,10 +415,10 @@ namespace _3S.ElreVia.IntegratedVisu.__Generated
                 if ((index != 0))
                 {
                     // 12-hour clock: hours 0 and 12 both give 12, and 13 gives 1. The check
-                    // against 12 covers noon only, so midnight gives "00".
+                    // for a remainder of 0 covers both noon and midnight.
                     time = ((global::System.UInt32)((dateTime.Hour % 12 & 4294967295L)));
                     hour = ((global::System.UInt32)((dateTime.Hour % 24 & 4294967295L)));
-                    if ((hour == 12L))
+                    if ((time == 0L))
                     {
                         time = ((global::System.UInt32)(12L));
                     }
