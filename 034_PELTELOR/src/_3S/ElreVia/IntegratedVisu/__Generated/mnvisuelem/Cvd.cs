@@ -1007,6 +1007,7 @@ namespace _3S.ElreVia.IntegratedVisu.__Generated.mnvisuelem
             global::_3S.ElreVia.VisuGenerated.IVisuTextTranslator pTextID = null;
             __inst.bwk.rg = (global::_3S.ElreVia.IntegratedVisu.__Generated.visuelembase.Eh)__inst.bxe.rg.__getDeepCopy(GlobalContext);
             __inst.bwk.ahz = (short)(__inst.bxe.ahz);
+            __inst.bwk.aia = (short)(__inst.bxe.aia);
             // The character arrays are shared with bxd, not copied.
             __inst.bwj.np = (char[])__inst.bxd.np;
             __inst.bwj.agz = (char[])__inst.bxd.agz;
