@@ -57,8 +57,8 @@ namespace _3S.ElreVia.IntegratedVisu.__Generated.visuelembase {
 			if (bls.ajk == h.Cmpvisuhandler.Fd.akg) {
 				if (ghi) {
 					gha = flag;
-					// Keeps only the low 16 bits; for example, 70000 becomes 4464.
-					ghb = (System.Int32)(value) & 65535;
+					// Keeps the full value for later comparison.
+					ghb = (System.Int32)(value);
 					ghd = true;
 					accepted = true;
 				}
