@@ -61,6 +61,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 			__GlobalContext __globalContext = (__GlobalContext)GlobalContext;
 			ClientState __result = new ClientState(GlobalContext);
 			__result.__MOVE(this, GlobalContext);
+			if (this.Payload != null)
+			{
+				__result.Payload = (byte[])this.Payload.Clone();
+			}
 			return __result;
 		}
 		/// <summary>
@@ -79,7 +83,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 			this.SecondaryValue = __targetStruc.SecondaryValue;
 			this.TertiaryValue = __targetStruc.TertiaryValue;
 			// Payload is copied by reference, so the copy and the original share one byte array. A
-			// deep copy does not duplicate it.
+			// deep copy duplicates it separately.
 			this.Payload = __targetStruc.Payload;
 		}
 		/// <summary>
