@@ -430,7 +430,7 @@ namespace _3S.ElreVia.IntegratedVisu.__Generated.visuelembase
             vKeyboardFocusStackLength = vFocusCount.value;
           }
           // An element registered as the active source gets the input first. Consumed or Handled
-          // input is reported as Handled, and the method returns without the matching
+          // input is reported as Handled, and the method returns after the matching
           // ShowDialogWindow for this dialog.
           vActiveElement = Client.GlobalData.DialogElements.Source;
           if (vActiveElement != vInstanceGlobalContext.Visuelembase.Defaults.NullRef)
@@ -439,6 +439,11 @@ namespace _3S.ElreVia.IntegratedVisu.__Generated.visuelembase
             if (vReturn == vInstanceGlobalContext.Visuelembase.VisuConstants.InputConsumed || vReturn == vInstanceGlobalContext.Visuelembase.VisuConstants.InputHandled)
             {
               vReturn = vInstanceGlobalContext.Visuelembase.VisuConstants.InputHandled & 4294967295L;
+              ShowDialogWindow(null, vActiveDialog.Payload.Dialog, vActiveDialog.Payload.StateHandler, vActiveDialog.Payload.Timestamp, 0L, GlobalContext);
+              if (pVisuClientData.IsPending)
+              {
+                pVisuClientData.GlobalData.Transform.SetMatrix(vMatrixBackup, GlobalContext);
+              }
               return vReturn;
             }
           }
@@ -773,8 +778,8 @@ namespace _3S.ElreVia.IntegratedVisu.__Generated.visuelembase
         if (OverlayRects[vCounterActiveDialog].IsActive)
         {
           vRedrawRect = (VisuRectangle)OverlayRects[vCounterActiveDialog].Handler.__getDeepCopy(GlobalContext);
-          // The queued rectangle is shrunk by 10 on every side before it is invalidated.
-          vInstanceGlobalContext.Visuelembase.InflateRect(vRedrawRect, -10, -10, -10, -10, GlobalContext);
+          // The queued rectangle is widened by 10 on every side before it is invalidated.
+          vInstanceGlobalContext.Visuelembase.InflateRect(vRedrawRect, 10, 10, 10, 10, GlobalContext);
           Client.GlobalData.Canvas.SetClipping(false, GlobalContext);
           Client.GlobalData.Canvas.Invalidate(vRedrawRect, GlobalContext);
           OverlayRects[vCounterActiveDialog].IsActive = false;
