@@ -88,7 +88,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 				info.RequestedInfo = context.Visuelembase.InfoCodeSet.anz;
 				info.Param1 = infoParam & (long) 0xFFFFFFFF;
 				info.Param2Object = visuEvent.Data;
-				element.ElementInfo(info, GlobalContext);
+				if (element != null)
+				{
+					element.ElementInfo(info, GlobalContext);
+				}
 			}
 			return result;
 		}
