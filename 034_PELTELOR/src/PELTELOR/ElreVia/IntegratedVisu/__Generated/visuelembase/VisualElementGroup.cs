@@ -392,6 +392,9 @@ System.Char[] value = default(System.Char[]);
 System.Int16 index = 0;
 // When the focused element has no tooltip, the nested element of its slot is asked; with several
 // matching slots the last one wins.
+if (Object.ReferenceEquals(CurrentElement,__InternalContext.Visuelembase.Constants2.NullObject)) {
+return value;
+}
 value = CurrentElement.GetTooltip(GlobalContext);
 if (Object.ReferenceEquals(value,__InternalContext.Visuelembase.Constants2.NullObject)) {
 for (index = (System.Int16)0; !(index > __InternalContext.Visuelembase.Constants2.ShortFive); index++){
