@@ -752,7 +752,7 @@ namespace _3S.ElreVia.IntegratedVisu.__Generated.visuelembase
 			__GlobalContext ldl_context = (__GlobalContext) GlobalContext;
 		
 			bool nLocalResult = false;
-		    _3S.ElreVia.IntegratedVisu.__Generated.visuelembase.PaintState lvh_state = (_3S.ElreVia.IntegratedVisu.__Generated.visuelembase.PaintState) null;
+		    _3S.ElreVia.IntegratedVisu.__Generated.visuelembase.PaintState lvh_state = this.Paint2;
 		    if (!((object) lvh_state == ldl_context.Visuelembase.E.yd))
 		    {
 		        lvh_state.IsShown = false;
