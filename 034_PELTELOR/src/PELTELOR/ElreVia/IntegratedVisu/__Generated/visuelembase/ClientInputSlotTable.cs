@@ -140,10 +140,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
             Slots[slotIndex].IsLocked = hasOrder;
             if (Slots[slotIndex].IsLocked)
             {
-                // The order is masked to its low 16 bits, e.g. 0x12345 is stored as 0x2345.
-                // FindSlotIndex compares the unmasked order, so values above 0xFFFF never match
-                // their own slot.
-                Slots[slotIndex].Order = order & 0xffff;
+                // The order is stored unmasked, as FindSlotIndex compares the full value.
+                Slots[slotIndex].Order = order;
             }
             // The masks keep the low 32 bits of the flags and sequence values.
             Slots[slotIndex].StampFirst = visuEvent.Flags & 0xffffffff;
