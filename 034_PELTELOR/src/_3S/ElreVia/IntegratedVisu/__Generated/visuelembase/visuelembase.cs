@@ -236,6 +236,7 @@ namespace _3S.ElreVia.IntegratedVisu.__Generated.visuelembase
             }
             // copy up to slen characters of the ANSI string
             char[] _chars = _ansiString.ToCharArray();
+            _slen = System.Math.Min(_slen, _chars.Length);
             // Counts are taken in decoded chars but Position below advances in bytes, so they
             // agree only for single-byte code pages.
             System.Array.Copy(_chars, target, System.Math.Min(_slen, target.Length));
