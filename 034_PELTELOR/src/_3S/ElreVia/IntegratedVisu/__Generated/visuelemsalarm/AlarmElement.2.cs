@@ -228,20 +228,20 @@ namespace _3S.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
             
             if ((visible == false)) {
                 
-                // A released index is reset to 0, not -1. A later hide will therefore call bhu
-                // again for index 0.
+                // A released index is reset to -1, so a later hide does not call bhu for it
+                // again.
                 if ((ActiveRow != -1)) {
                     
                     context.Visuelembase.Ct.aqj.bhu(ActiveRow, (0 < context.Visuelembase.Ear.isi), GlobalContext);
                     
-                    ActiveRow = 0;
+                    ActiveRow = -1;
                 }
                 
                 if ((FocusColumnIndex != -1)) {
                     
                     context.Visuelembase.Ct.aqj.bhu(FocusColumnIndex, (0 < context.Visuelembase.Ear.isi), GlobalContext);
                     
-                    FocusColumnIndex = 0;
+                    FocusColumnIndex = -1;
                 }
             }
             
@@ -774,6 +774,7 @@ namespace _3S.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
                     ShortWrapper linePart = new ShortWrapper(default(short));
                     SplitRowPosition(cellIndex, columnPart, linePart, GlobalContext);
                     columnIndex = columnPart.value;
+                    lineIndex = linePart.value;
                     
                     selectedRow = GetSelectedRow(GlobalContext);
                     
