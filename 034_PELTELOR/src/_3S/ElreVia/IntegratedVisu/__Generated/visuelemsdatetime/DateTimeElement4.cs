@@ -390,7 +390,7 @@ public partial class DateTimeElement4 : _3S.ElreVia.IntegratedVisu.__Generated.v
                         // + day - 1. For example, awj 3 and day 10 give 12. The early return skips
                         // reapplying selectedOffset.
                         Calendar.Entries[this.CellCount - 1].yur = (short)((Calendar.Entries[this.CellCount-1].awj + __ConversionFunctions.UINT_TO_INT(today.Day) - 1));
-                        Calendar.Selected = 0;
+                        Calendar.Selected = (short)(this.CellCount - 1);
                         return result;
                     }
                 }
@@ -408,7 +408,7 @@ public partial class DateTimeElement4 : _3S.ElreVia.IntegratedVisu.__Generated.v
             {
                 // The copy runs from the end downward, so each source entry is read before it is
                 // overwritten.
-                index = CellCount;
+                index = (short)(CellCount - 1);
                 while (index >= 1)
                 {
                     Calendar.Entries[index].awj = Calendar.Entries[index-1].awj;
