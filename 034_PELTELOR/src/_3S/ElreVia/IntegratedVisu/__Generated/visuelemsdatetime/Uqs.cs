@@ -142,8 +142,8 @@ namespace _3S.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
             __ret.ud = uuk.ud;
             // utk selects horizontal alignment. 0 puts the first cell half a cell left of the
             // element. 2 right-aligns as in the auto branch. Any other value uses the element's
-            // midpoint. The midpoint is taken from vf + uc, divided with integer division before
-            // REAL_TO_INT, so an odd sum loses its half.
+            // midpoint. The midpoint is vf plus half of uc, halved with integer division before
+            // REAL_TO_INT, so an odd width loses its half.
             if (((int) uuk.utk) == 0)
             {
                 __ret.vf = (short) (((int) amg.vf) - (((int) cellWidth) / 2));
@@ -156,7 +156,7 @@ namespace _3S.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                 }
                 else
                 {
-                    __ret.vf = _3S.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT((float) ((((int) amg.vf) + ((int) amg.uc)) / 2));
+                    __ret.vf = _3S.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT((float) (((int) amg.vf) + (((int) amg.uc) / 2)));
                 }
             }
             // uti 0 places the popup above the element, eight cell heights up. Any other value
