@@ -162,9 +162,9 @@ namespace _3S.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 			ylp = obj_.ylp;
 			mnc = obj_.mnc;
 			ylq = obj_.ylq;
-			// xzg is assigned by reference and is not deep-copied, so both elements share one Ylr
+			// xzg gets its own deep copy, so the two elements do not share one Ylr
 			// instance afterwards.
-			xzg = obj_.xzg;
+			xzg = (Ylr)obj_.xzg.__getDeepCopy(GlobalContext);
 			yah = obj_.yah;
 			ymd = (Yme)obj_.ymd.__getDeepCopy(GlobalContext);
 			ymk = (Em)obj_.ymk.__getDeepCopy(GlobalContext);
