@@ -464,9 +464,9 @@ namespace _3S.ElreVia.IntegratedVisu.__Generated.visuelemsspecialcontrols
 				if (!(RegistrationId == (-1)))
 				{
 					f.Visuelembase.Runtime.ClientDataRegistry.Unregister(RegistrationId, GlobalContext);
-					// After release the id becomes 0, not -1, so the counter and frame checks
-					// still treat the element as registered.
-					RegistrationId = 0;
+					// After release the id returns to -1, so the counter and frame checks
+					// treat the element as unregistered.
+					RegistrationId = -1;
 				}
 			}
 			#region RETURN
