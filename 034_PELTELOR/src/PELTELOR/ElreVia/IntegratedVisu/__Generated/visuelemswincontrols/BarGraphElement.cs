@@ -897,7 +897,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
         fillColors.PrimaryColor = (fillColors.SecondaryColor & 4294967295L);
         borderColors.SecondaryColor = (l.Visuelembase.Commands.Style.GetColor(l.Visuelembase.StyleKeys.ProgressbarFrameColor.GetString(), 4285032552L, ((global::PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)(null)), GlobalContext) 
                         & 4294967295L);
-        fillColors.PrimaryColor = (borderColors.SecondaryColor & 4294967295L);
+        borderColors.PrimaryColor = (borderColors.SecondaryColor & 4294967295L);
       }
       else {
         if ((styleKind == 9)) {
