@@ -1845,7 +1845,7 @@ namespace _3S.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
                                     // the way the key points.
                                     if (bad.bbt == 0)
                                     {
-                                        if (hzz.GetValue(GlobalContext) > iap.hzd)
+                                        if (!(hzz == context.Visuelembase.E.yd) && hzz.GetValue(GlobalContext) > iap.hzd)
                                         {
 
                                             if (!(hzz == context.Visuelembase.E.yd))
@@ -1868,7 +1868,7 @@ namespace _3S.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 
                                     else
                                     {
-                                        if (hzz.GetValue(GlobalContext) < iap.hze)
+                                        if (!(hzz == context.Visuelembase.E.yd) && hzz.GetValue(GlobalContext) < iap.hze)
                                         {
 
                                             if (!(hzz == context.Visuelembase.E.yd))
@@ -1920,7 +1920,7 @@ namespace _3S.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
                                     {
                                         if (bad.bbt == 0)
                                         {
-                                            if (hzz.GetValue(GlobalContext) < iap.hze)
+                                            if (!(hzz == context.Visuelembase.E.yd) && hzz.GetValue(GlobalContext) < iap.hze)
                                             {
 
                                                 if (!(hzz == context.Visuelembase.E.yd))
@@ -1941,7 +1941,7 @@ namespace _3S.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 
                                         else
                                         {
-                                            if (hzz.GetValue(GlobalContext) > iap.hzd)
+                                            if (!(hzz == context.Visuelembase.E.yd) && hzz.GetValue(GlobalContext) > iap.hzd)
                                             {
 
                                                 if (!(hzz == context.Visuelembase.E.yd))
@@ -1994,7 +1994,7 @@ namespace _3S.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
                                         {
                                             if (bad.bbu == 1)
                                             {
-                                                if (hzz.GetValue(GlobalContext) > iap.hzd)
+                                                if (!(hzz == context.Visuelembase.E.yd) && hzz.GetValue(GlobalContext) > iap.hzd)
                                                 {
 
                                                     if (!(hzz == context.Visuelembase.E.yd))
@@ -2016,7 +2016,7 @@ namespace _3S.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 
                                             else
                                             {
-                                                if (hzz.GetValue(GlobalContext) < iap.hze)
+                                                if (!(hzz == context.Visuelembase.E.yd) && hzz.GetValue(GlobalContext) < iap.hze)
                                                 {
 
                                                     if (!(hzz == context.Visuelembase.E.yd))
@@ -2071,7 +2071,7 @@ namespace _3S.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
                                             {
                                                 if (bad.bbu == 1)
                                                 {
-                                                    if (hzz.GetValue(GlobalContext) < iap.hze)
+                                                    if (!(hzz == context.Visuelembase.E.yd) && hzz.GetValue(GlobalContext) < iap.hze)
                                                     {
 
                                                         if (!(hzz == context.Visuelembase.E.yd))
@@ -2093,7 +2093,7 @@ namespace _3S.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 
                                                 else
                                                 {
-                                                    if (hzz.GetValue(GlobalContext) > iap.hzd)
+                                                    if (!(hzz == context.Visuelembase.E.yd) && hzz.GetValue(GlobalContext) > iap.hzd)
                                                     {
 
                                                         if (!(hzz == context.Visuelembase.E.yd))
@@ -2170,6 +2170,10 @@ namespace _3S.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
                 knobRect = context.Visuelembase.Cg(knob, GlobalContext);
 
                 zd_return = context.Visuelembase.Bq(ami, uy, knobRect, ada, adb, adc, GlobalContext) & 0xFFFFFFFF;
+                if (result == 0)
+                {
+                    result = zd_return & 0xFFFFFFFF;
+                }
             }
 
             // A rejected key bumps lfl, which cs feeds into the checksum, so the element is
