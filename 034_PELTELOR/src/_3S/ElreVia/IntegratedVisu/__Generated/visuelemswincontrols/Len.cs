@@ -1192,7 +1192,7 @@ namespace _3S.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
                 if (row > 0) {
                     // After a scroll at an edge the focus stays on the first row.
                     if (wrapped) {
-                        rowArea = this.lla(1, GlobalContext);
+                        rowArea = this.lla(0, GlobalContext);
                         wrapped = false;
                     }
                     else {
@@ -1686,9 +1686,9 @@ namespace _3S.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
                     }
                     else {
                         if (entry > this.lhj) {
-                            // Stepping below index zero turns the walk upward, so a lower bound
-                            // under every entry resolves to the first entry.
-                            if (index > -1) {
+                            // Reaching index zero ends the walk, so a lower bound under every
+                            // entry resolves to the first entry.
+                            if (index > 0) {
                                 index--;
                                 movedDown = true;
                                 // A change of direction means the value lies between two entries,
@@ -1701,10 +1701,8 @@ namespace _3S.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
                             else {
                                 index++;
                                 movedUp = true;
-                                if (movedDown) {
-                                    firstFound = true;
-                                    firstIndex = index;
-                                }
+                                firstFound = true;
+                                firstIndex = index - 1;
                             }
                         }
                         else {
