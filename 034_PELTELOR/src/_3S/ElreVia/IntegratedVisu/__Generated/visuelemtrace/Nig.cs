@@ -211,15 +211,14 @@ namespace _3S.ElreVia.IntegratedVisu.__Generated.visuelemtrace {
 		public virtual void SetXRange2(_3S.ElreVia.VisuInterfaceExtensions.FPlot.IVisuStructLintInterval range, _3S.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 		{
 			__GlobalContext __globalcontext = (__GlobalContext) GlobalContext;
-			// The range is deep-copied and then never read again. The out-of-view flag depends
-			// only on the stored timestamps.
+			// The range is deep-copied, and the out-of-view flag compares the stored timestamps
+			// with that copy.
 			range = (_3S.ElreVia.VisuInterfaceExtensions.FPlot.IVisuStructLintInterval) ((_3S.ElreVia.IntegratedVisu.__Generated.visufplot.Nil)((_3S.ElreVia.IntegratedVisu.__Generated.visufplot.Nil)(range)).__getDeepCopy(GlobalContext) );
 			_3S.ElreVia.IntegratedVisu.__Generated.visufplot.Nil currentRange = new _3S.ElreVia.IntegratedVisu.__Generated.visufplot.Nil(GlobalContext);
 			lup.nim = (long)nij.cfb(0, GlobalContext);
 			lup.nin = (long)nij.cfb(DINT_TO_UDINT(lub), GlobalContext);
-			// GetTimeRange2(-1) returns the same first-to-last span as lup, unless lub is 0, in
-			// which case it returns the value from niw. The comparison in niy decides luo.
-			currentRange = (_3S.ElreVia.IntegratedVisu.__Generated.visufplot.Nil)GetTimeRange2(-1, GlobalContext);
+			// currentRange is the passed view range. The comparison in niy decides luo.
+			currentRange = (_3S.ElreVia.IntegratedVisu.__Generated.visufplot.Nil)range;
 			luo = !__globalcontext.Visufplot.niy(lup, currentRange, GlobalContext);
 		}
 		
