@@ -249,8 +249,8 @@ namespace _3S.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 		/*Determine y axes*/
 			yAxisIndex = 0;
 		
-			// The first enabled y axis that has a scale wins. If none qualifies, yAxis ends as the
-			// last one fetched, and the enabled check then lives only in the condition below.
+			// The first enabled y axis that has a scale wins. If none qualifies, yAxis is cleared
+			// so that the condition below skips the synchronization.
 			for (; !(yAxisIndex > ywk - 1); yAxisIndex++)
 			{
 				yAxis = (Zdb)(object)ynv.GetPntWorkingDataAxis(yAxisIndex, GlobalContext);
@@ -259,6 +259,11 @@ namespace _3S.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 				{
 					break;
 				}
+			}
+		
+			if (yAxisIndex > ywk - 1)
+			{
+				yAxis = null;
 			}
 		
 			if (!((object)xAxis == globals.Visuelembase.E.yd) & xAxis.zjh & !((object)xAxis.zcz == globals.Visuelembase.E.yd) & !((object)yAxis == globals.Visuelembase.E.yd))
