@@ -64,7 +64,7 @@ namespace _3S.ElreVia.IntegratedVisu.__Generated.visuelemxychart
             {
                 if (gyy != -1)
                 {
-                    if (_clientdata_.tok == true)
+                    if (((object)_clientdata_ != __TargetContext.Visuelembase.E.yd) && (_clientdata_.tok == true))
                     {
                         _tempaccepted_ = true;
                         break;
