@@ -154,7 +154,7 @@ namespace _3S.ElreVia.IntegratedVisu.__Generated.visufplot
 					// Skips leading null samples, which Ppn.ppk reports as +infinity, so the first
 					// drawn vertex is a real value. start ends one past the first non-null index,
 					// which is why the main loop begins there.
-					for (; ((_picGlobals.Visufplot.Pls.ppo.ppk(((float)(previous.pig)), GlobalContext)) & ((start) < (count)));(previous) = ((Pnu)(this.pns(start, GlobalContext))))
+					for (; ((_picGlobals.Visufplot.Pls.ppo.ppk(((float)(previous.pig)), GlobalContext)) & ((start) < (count)));(previous) = ((Pnu)(this.pns(System.Math.Min(start, (count) - (1)), GlobalContext))))
 					{
 						(start) = ((int)((start) + (1)));
 					}
