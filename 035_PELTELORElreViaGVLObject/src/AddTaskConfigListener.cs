@@ -230,7 +230,18 @@ namespace PELTELOR.ElreVia.GVLObject
                     // Walk the stored order and keep each entry in its old position, so existing
                     // retained data stays where it is.
                     varsOrderInternallyOld.Clear();
-                    varsOrderInternallyOld.AddRange(varsOrderInternallyTmp.ToArray());
+                    // Work on copies so the entries of the read object stay untouched.
+                    foreach (var intVarStored in varsOrderInternallyTmp)
+                    {
+                        PersVariable intVarCopy;
+                        CopyVar2(intVarStored, intVarStored.Name, out intVarCopy);
+                        intVarCopy.AttributesValue.Clear();
+                        foreach (var itemValue in intVarStored.AttributesValue)
+                        {
+                            intVarCopy.AttributesValue.Add(itemValue);
+                        }
+                        varsOrderInternallyOld.Add(intVarCopy);
+                    }
                     varsOrderInternallyTmp.Clear();
                     equal1 = false;
                     persVarOld = null;
