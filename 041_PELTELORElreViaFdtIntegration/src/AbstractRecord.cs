@@ -164,6 +164,8 @@ namespace PELTELOR.ElreVia.FdtIntegration
             // editor's device object; the editor then owns the save.
             IDeviceObject deviceObject = GetDeviceObject(true, out bNeedToSave);
             System.Diagnostics.Debug.Assert(deviceObject != null);
+            if (deviceObject == null)
+                return;
 
             // Null or empty text removes the parameter instead of storing an empty value.
             if (!String.IsNullOrEmpty(xmlCustomAttributes))
