@@ -134,6 +134,7 @@ namespace PELTELOR.ElreVia.FdtIntegration
             }
             catch
             {
+                throw;
             }
         }
 
