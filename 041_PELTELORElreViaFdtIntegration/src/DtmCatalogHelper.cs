@@ -40,6 +40,9 @@ namespace PELTELOR.ElreVia.FdtIntegration
 
 			// create catalog human interface
 			_fdt = FdtHelper.GetFdtIntegration();
+			_bCleanUpNeeded = false;
+			_catalog = null;
+			_progressCallback = null;
 
 			// When no shared integration exists a private one is created, and _bCleanUpNeeded
 			// makes OnCatalogUpdated dispose its frame afterwards.
@@ -72,13 +75,26 @@ namespace PELTELOR.ElreVia.FdtIntegration
 						_progressCallback.NextTask(Strings.UpdatingDtmCatalog, (int)-1, String.Empty);
 					}
 
-					// Any exception here is swallowed, so a failed update leaves no progress
-					// finished and no catalog disposed by this method.
+					// Any exception here finishes the progress, disposes the catalog and any
+					// private frame, and is passed on to the caller.
 					_catalog.Update();
 				}
 				catch
 				{
-					// Relax - do nothing
+					if (_catalog != null)
+					{
+						_catalog.Events.Updated -= new FDTContainer.Runtime.DTMCatalogUpdatedEventHandler(OnCatalogUpdated);
+						_catalog.Events.Progress -= new FDTContainer.Runtime.ProgressEventHandler(OnProgress);
+					}
+					if (_progressCallback != null) _progressCallback.Finish();
+					if (_catalog != null) _catalog.Dispose();
+					if (_bCleanUpNeeded)
+					{
+						runtimeFrame.DisposeRequest(true);
+						_fdt = null;
+						_bCleanUpNeeded = false;
+					}
+					throw;
 				}
 			}
 		}
@@ -121,10 +137,13 @@ namespace PELTELOR.ElreVia.FdtIntegration
 			{
 				if (_progressCallback != null) _progressCallback.Finish();
 				if (_catalog != null) _catalog.Dispose();
+				_progressCallback = null;
+				_catalog = null;
 				if (_bCleanUpNeeded)
                 {
 					_fdt.RuntimeFrame.DisposeRequest(true);
 					_fdt = null;
+					_bCleanUpNeeded = false;
 				}
 			}
 		}
