@@ -195,16 +195,17 @@ namespace PELTELOR.ElreVia.FdtIntegration
 		internal void RefreshPages()
         {
 			int nDefaultFunctionId = -1;
-			_editorPages.Clear();
+			List<IEditorPage> aNewPages = new List<IEditorPage>();
 			DtmFunctionStorage dtmFunctionStorage = _fdt.DtmFunctionStorage;
             List<DTMFunctionElement> aFunctionList = dtmFunctionStorage.GetFunctionList(_connectorEditorFrame.Editor.ObjectGuid.ToString());
             if(_dtmMainEditorPage != null)
             {
-                _editorPages.Add(_dtmMainEditorPage);
+                aNewPages.Add(_dtmMainEditorPage);
             }
 
             if(_bReadOnly)
             {
+                ReplaceEditorPages(aNewPages);
                 return;
             }
 
@@ -212,6 +213,7 @@ namespace PELTELOR.ElreVia.FdtIntegration
             {
                 string stErrMsg = string.Format(Strings.ErrorExecutingDtmFunction_NotEnoughMemory, Strings.CommandCheckDtmInstances_Name);
                 FdtHelper.LogFdtMessage(LogEventTypeEnum.Error, this.ToString(), stErrMsg);
+                ReplaceEditorPages(aNewPages);
                 return;
             }
 
@@ -227,7 +229,7 @@ namespace PELTELOR.ElreVia.FdtIntegration
                     DtmEditorPage dtmEditorPage = CreateDtmFunctionPageWithChecks(dtmDefaultFunction);
                     if(dtmEditorPage != null)
                     {
-                        _editorPages.Add(dtmEditorPage);
+                        aNewPages.Add(dtmEditorPage);
                     }
 					nDefaultFunctionId = dtmDefaultFunction.FunctionID;
                 }
@@ -244,11 +246,25 @@ namespace PELTELOR.ElreVia.FdtIntegration
 						DtmEditorPage dtmEditorPage = CreateDtmFunctionPageWithChecks(aFunctionList[i]);
 						if (dtmEditorPage != null)
 						{
-							_editorPages.Add(dtmEditorPage);
+							aNewPages.Add(dtmEditorPage);
 						}
 					}
                 }
             }
+            ReplaceEditorPages(aNewPages);
+        }
+
+        private void ReplaceEditorPages(List<IEditorPage> aNewPages)
+        {
+            foreach(IEditorPage editorPage in _editorPages)
+            {
+                DtmEditorPage dtmEditorPage = editorPage as DtmEditorPage;
+                if(dtmEditorPage != null && !aNewPages.Contains(editorPage))
+                {
+                    dtmEditorPage.DtmHostControl.Dispose();
+                }
+            }
+            _editorPages = aNewPages;
         }
 
         /// <summary>
