@@ -462,7 +462,7 @@ namespace PELTELOR.ElreVia.FdtIntegration
                         return true;
                     }
 
-                    foreach (DtmInstance dtmInstance in _dtmInstanceList) //see if any one instance can be unlocked if we have reached the instance count
+                    foreach (DtmInstance dtmInstance in _dtmInstanceList.ToArray()) //see if any one instance can be unlocked if we have reached the instance count
                     {//for devices with multiple HwIdentify instances, every one will be checked until there is nothing left but this single instance, in which case
                      //it will not be unlocked. This is expected behavior, and we don't allow another HwIdentify instance. 
                      //same for editors remove the next editor instance.
@@ -560,8 +560,7 @@ namespace PELTELOR.ElreVia.FdtIntegration
 
         internal static void UnlockDtmInstance(string stDtmID, bool bIsSetOfflineByUser, bool bIsEditorClosedByUser, bool bIsClosedAfterTreeTransaction, bool bIsUnlockedByCommand, bool bIsUnlockedImplicitly)
         {
-            if (_fdt == null)
-                _fdt = FdtHelper.GetFdtIntegration();
+            Initialize();
             DtmInstanceController.UnlockDtmInstance(_fdt.GetDeviceObjectGuid(stDtmID), bIsSetOfflineByUser, bIsEditorClosedByUser, bIsClosedAfterTreeTransaction, bIsUnlockedByCommand, bIsUnlockedImplicitly);
         }
 
