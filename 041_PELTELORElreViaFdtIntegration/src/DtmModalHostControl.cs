@@ -54,8 +54,8 @@ namespace PELTELOR.ElreVia.FdtIntegration
             this.SuspendLayout();
             Type axType = FdtHelper.GetTypeFromProgID(progID);
             
-            String guidString = axType.GUID.ToString();
-            if (axType.IsSubclassOf(typeof(Control)))
+            String guidString = axType != null ? axType.GUID.ToString() : String.Empty;
+            if (axType != null && axType.IsSubclassOf(typeof(Control)))
             {
                 using (RegistryKey dotNetKey = Registry.ClassesRoot.OpenSubKey(
                     String.Format("CLSID\\{0}\\InProcServer32", axType.GUID.ToString("B"))))
