@@ -52,6 +52,9 @@ namespace PELTELOR.ElreVia.FdtIntegration
             {
                 Initialize();
                 List<string> subCommands = new List<string>();
+                _dtmHelpInfos.Clear();
+                _dtmDocumentList.Clear();
+                _dtmPrintableFuncInfos.Clear();
 
                 // This call also refreshes _nProjectHandle and _objectGuid, which ExecuteBatch
                 // uses later.
