@@ -144,6 +144,7 @@ namespace PELTELOR.ElreVia.FdtIntegration
         {
             FdtScanOptionsForm optionsForm = new FdtScanOptionsForm();
             optionsForm.Initialize(_nTimeoutSecs, _stStartAddr, _stEndAddr);
+            _deviceItemList = new List<ScannerDeviceItem>();
             _fdt = FdtHelper.GetFdtIntegration();
             string stProtocolID = string.Empty;
             string stChannelID = string.Empty;
@@ -178,8 +179,8 @@ namespace PELTELOR.ElreVia.FdtIntegration
                     FdtHelper.LogFdtMessage(LogEventTypeEnum.Error, ToString(), Strings.ErrorFunctionNotSupported);
                 }
             }
-            // The list is a field that is never cleared, so items from earlier scans on this
-            // instance are returned again.
+            // The list is replaced at the start of each call, so only items from this scan are
+            // returned.
             return _deviceItemList;
         }
 
@@ -208,8 +209,8 @@ namespace PELTELOR.ElreVia.FdtIntegration
 
         private void OnScanFinished(object sender, string stDtmID, ScanResult scanResult)
         {
-            // Guard so results are handled only once per instance: _bFinished is never reset, so a
-            // second finished callback, or a later scan on the same instance, adds no items.
+            // Guard so results are handled only once per scan: _bFinished is reset before each
+            // scan starts, so a second finished callback for the same scan adds no items.
             if (!_bFinished)
             {
                 _bFinished = true;
@@ -408,6 +409,7 @@ namespace PELTELOR.ElreVia.FdtIntegration
             // _startTime must be reset right before Scan, because the timeout loop measures from
             // it and the field otherwise still holds the construction time or the previous scan's
             // start.
+            _bFinished = false;
             _startTime = DateTime.Now;
             proxy.Scan(request, _progressCallback, _finishedCallback);
             // Busy-waits on the UI thread; DoEvents pumps messages so the scan callbacks can run
