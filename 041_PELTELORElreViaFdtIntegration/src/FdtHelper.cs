@@ -1297,6 +1297,10 @@ namespace PELTELOR.ElreVia.FdtIntegration
         static internal string CreateUniqueName(int nProjectHandle, string stBaseName)
         {
             int nIndex = 1;
+            if (!IsIdentifierStart(stBaseName.EndsWith("_") ? stBaseName + "1" : stBaseName + "_1"))
+            {
+                stBaseName = "_" + stBaseName;
+            }
             string stTestName = stBaseName;
             while (!CheckUniqueName(nProjectHandle, stTestName))
             {
@@ -1312,6 +1316,14 @@ namespace PELTELOR.ElreVia.FdtIntegration
                 nIndex += 1;
             }
             return stTestName;
+        }
+
+        private static bool IsIdentifierStart(string stName)
+        {
+            IScanner idscanner = APEnvironment.LanguageModelMgr.CreateScanner(stName, false, false, false, false);
+            IToken idtoken;
+            idscanner.GetNext(out idtoken);
+            return idtoken.Type == TokenType.Id;
         }
         #endregion
 
