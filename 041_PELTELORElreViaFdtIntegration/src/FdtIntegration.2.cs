@@ -262,8 +262,7 @@ namespace PELTELOR.ElreVia.FdtIntegration
 
                             _pendingDeviceObjectGuid = e.ObjectGuid;
                             // The flag stays set across ImportDTM and AddDtmToTopology and is
-                            // cleared only on success. After a failure, nothing in this catch
-                            // block resets it.
+                            // cleared on success. After a failure, the catch block resets it.
                             _bDtmImportIsInProgress = true;
                             var dtmItem = frameProj.DTMs.ImportDTM(exportData, true);
                             
@@ -279,6 +278,7 @@ namespace PELTELOR.ElreVia.FdtIntegration
                         }
                         catch(Exception)
                         {
+                              _bDtmImportIsInProgress = false;
                               FdtHelper.LogFdtMessage(LogEventTypeEnum.Error, this.ToString(), Strings.ErrorImportingDtm);
                               if (bSuccessful)
                               {
