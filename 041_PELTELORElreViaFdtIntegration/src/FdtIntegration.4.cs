@@ -276,8 +276,8 @@ namespace PELTELOR.ElreVia.FdtIntegration
                         }
                         commDtmInfoList.Add(new CommDtmInfo(GetDtmDeviceTreeName(dtmGuid, false), dtmGuid, dictChannels, dtmProxy.DTMDeviceTypeInfo));
                       }
-                      // Disposes with objectGuid rather than dtmGuid, unlike the other call sites.
-                      DtmInstanceController.DisposeDtmProxyAndInstance(dtmProxy, objectGuid);
+                      // Disposes with the DTM's own GUID, like the other call sites.
+                      DtmInstanceController.DisposeDtmProxyAndInstance(dtmProxy, dtmGuid);
                     }
                   }
                 }
