@@ -67,9 +67,8 @@ namespace PELTELOR.ElreVia.FdtIntegration
           {
             foreach (XmlAttribute _fdtAttr in _fdtNodes[0].Attributes)
             {
-              // This check runs for each attribute of the FDT element in turn. Any attribute that
-              // is not "defaultFunctionId" triggers the parameterization fallback at once, so an
-              // earlier attribute can decide the result before the default ID is ever read.
+              // This check runs for each attribute of the FDT element in turn. The parameterization
+              // fallback is tried only at the last attribute, after the default ID has been read.
               if (_fdtAttr.Name.Equals("defaultFunctionId"))
               {
                 DTMStandardFunction _guiFunc = null;
@@ -110,7 +109,7 @@ namespace PELTELOR.ElreVia.FdtIntegration
                   return _guiFunc;
                 }
               }
-              else
+              else if (_fdtAttr == _fdtNodes[0].Attributes[_fdtNodes[0].Attributes.Count - 1])
               {
                 foreach (DTMStandardFunction _func in comDtm.DTMFunctions.StandardFunctions)
                 {
@@ -317,8 +316,8 @@ namespace PELTELOR.ElreVia.FdtIntegration
                   BusAddress _adrToDtm = new BusAddress(_xmlDoc.OuterXml);
                   _adrToDtm.BusAddressString = stBusAddress;
                   _dtmProxy.SetBusAddress(false, _adrToDtm);
-                  // On success this returns before the dispose call at the end, so the proxy is
-                  // left open.
+                  // On success the proxy is released here before returning.
+                  DtmInstanceController.DisposeDtmProxyAndInstance(_dtmProxy, objectGuid);
                   return true;
                 }
               }
