@@ -179,6 +179,11 @@ namespace PELTELOR.ElreVia.FdtIntegration
                 // The new project's handle drives the access control, and the dirty flag restarts
                 // as clean until the project reports otherwise.
                 InitializeAccessControl(newProject.Handle);
+                if (_accessControl != null)
+                {
+                    _accessControl.UserChanged -= ChangeUser;
+                    _accessControl.UserChanged += ChangeUser;
+                }
                 _bIsDirtyProject = false;
                 newProject.DirtyChanged += OnPrimaryProjectDirtyChanged;
             }
@@ -539,6 +544,8 @@ namespace PELTELOR.ElreVia.FdtIntegration
                             progress = SystemInstances.Engine.StartLengthyOperation();
                             progress.NextTask(Strings.DownloadingParameters, modifiedDtmIDs.Count, Strings.UnitDevices);
                             progress.Abortable = true;
+                            try
+                            {
                             // Walking backwards keeps the remaining indices valid when RemoveAt
                             // drops a successful entry.
                             for (index = modifiedDtmIDs.Count - 1; index >= 0; index--)
@@ -557,8 +564,12 @@ namespace PELTELOR.ElreVia.FdtIntegration
                             // The count reported here is the number of managers whose download did
                             // not succeed.
                             progress.TaskProgress(Strings.OpModeFinished, modifiedDtmIDs.Count);
-                            progress.Finish();
-                            _bSuppressDialogs = false;
+                            }
+                            finally
+                            {
+                                progress.Finish();
+                                _bSuppressDialogs = false;
+                            }
                         }
                     }
                 }
