@@ -98,7 +98,7 @@ namespace PELTELOR.ElreVia.FdtIntegration
         }
 
         /// <summary>
-        /// Linear scan. Returns the whole DictionaryEntry, not the byte array, or null when the key
+        /// Linear scan. Returns the stored byte array, or null when the key
         /// is absent or not a string.
         /// </summary>
         public object this[object key]
@@ -110,7 +110,7 @@ namespace PELTELOR.ElreVia.FdtIntegration
                     foreach (DictionaryEntry de in (IDictionary)_dictProjectTopology)
                     {
                         if ((string)de.Key == (string)key)
-                            return de;
+                            return de.Value;
                     }
                 }
 
