@@ -381,13 +381,13 @@ namespace PELTELOR.ElreVia.FdtIntegration
         }
 
         /// <summary>
-        /// Returns true whether or not the inner component is available.
+        /// Returns true when the inner component is not available.
         /// </summary>
         public bool ValidateSlotUnplugging(int nProjectHandle, Guid objectGuid)
         {
             if (_fdtIntegration != null)
             {
-                _fdtIntegration.ValidateSlotUnplugging(nProjectHandle, objectGuid);
+                return _fdtIntegration.ValidateSlotUnplugging(nProjectHandle, objectGuid);
             }
             return true;
         }
@@ -439,12 +439,18 @@ namespace PELTELOR.ElreVia.FdtIntegration
 
         public void AddLazyDtm(int nProjectHandle, Guid objectGuid)
         {
-            _fdtIntegration.AddLazyDtm(nProjectHandle, objectGuid);
+            if (_fdtIntegration != null)
+            {
+                _fdtIntegration.AddLazyDtm(nProjectHandle, objectGuid);
+            }
         }
 
         public void RemoveLazyDtm(int nProjectHandle, Guid objectGuid, bool bValidate)
         {
-            _fdtIntegration.RemoveLazyDtm(nProjectHandle, objectGuid, bValidate);
+            if (_fdtIntegration != null)
+            {
+                _fdtIntegration.RemoveLazyDtm(nProjectHandle, objectGuid, bValidate);
+            }
         }
 
         /// <summary>
