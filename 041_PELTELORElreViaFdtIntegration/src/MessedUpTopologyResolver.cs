@@ -160,8 +160,8 @@ namespace PELTELOR.ElreVia.FdtIntegration
                         SystemInstances.ObjectMgr.RemoveObject(_nProjectHandle, _messedUpDtms[nI].ObjectGuid);
                     }
 
-                    // Skipped for entries without type info; the re-add loop below dereferences
-                    // DtmDeviceTypeInfo without this check.
+                    // Skipped for entries without type info; the re-add loop below skips such
+                    // entries as well.
                     if (_messedUpDtms[nI].DtmDeviceTypeInfo != null)
                     {
                         FdtHelper.LogFdtMessage(LogEventTypeEnum.Information, this.ToString(),
@@ -176,6 +176,9 @@ namespace PELTELOR.ElreVia.FdtIntegration
                     // Add devices
                     for (int nI = 0; nI < _messedUpDtms.Count; nI++)
                     {
+                        if (_messedUpDtms[nI].DtmDeviceTypeInfo == null)
+                            continue;
+
                         FdtHelper.LogFdtMessage(LogEventTypeEnum.Information, this.ToString(),
                             "[" + _messedUpDtms[nI].DtmDeviceTypeInfo.Name + "] Adding DTM...");
 
