@@ -18,6 +18,7 @@ namespace PELTELOR.ElreVia.FdtIntegration
         private bool _bIsLocked;
         private int _nProjectHandle;
         private Guid _objectGuid;
+        private bool _bLastSaveSucceeded;
 
         private DBRecordEvents _dbRecordEvents = new DBRecordEvents();
         private String _stId = String.Empty;    //id of the blockobject
@@ -75,10 +76,11 @@ namespace PELTELOR.ElreVia.FdtIntegration
                     //You need to read the number of bytes from the stream.
                     engineeringData = new byte[memoryStream.Length];
                     engineeringData = memoryStream.ToArray();
-                    // The auxiliary entry is removed before the data is saved in the new place. If
-                    // that save fails, it is logged but the old entry is already gone.
-                    FdtHelper.RemoveAuxiliaryTopologyRecord(nodeID, _nProjectHandle, stProjectId);
+                    // The auxiliary entry is removed only after the data is saved in the new place.
+                    // If that save fails, it is logged and the old entry is kept.
                     SaveEngineeringData(nodeID, engineeringData, stProjectId);
+                    if (_bLastSaveSucceeded)
+                        FdtHelper.RemoveAuxiliaryTopologyRecord(nodeID, _nProjectHandle, stProjectId);
                     return engineeringData;
                 }
             }
@@ -129,6 +131,7 @@ namespace PELTELOR.ElreVia.FdtIntegration
 
         public void SaveEngineeringData(string nodeID, byte[] engineeringData, String stFrameProjectID)
         {
+            _bLastSaveSucceeded = false;
             try
             {
                 _nProjectHandle = FdtHelper.GetFdtProjectHandle();
@@ -182,6 +185,7 @@ namespace PELTELOR.ElreVia.FdtIntegration
                 // The open editor of the project object, if any, is passed as the originator of
                 // the change.
                 SystemInstances.ObjectMgr.SetObject(metaObj, true, editor);
+                _bLastSaveSucceeded = true;
             }
             catch (Exception ex)
             {
