@@ -28,6 +28,9 @@ namespace PELTELOR.ElreVia.FdtIntegration
 
             if (Directory.Exists(SourcePath))
             {
+               // Set before the loops, so a failed subfolder or an exception reaching the catch
+               // gives false; a missing source folder leaves false.
+               result = true;
                int ziplevel = 6;
          
                Crc32 crc32 = new Crc32();
@@ -54,9 +57,6 @@ namespace PELTELOR.ElreVia.FdtIntegration
                   }                      
                }  
             }
-            // Set after the loops, so a failed subfolder still ends in true; only an exception
-            // reaching the catch gives false.
-            result = true;
          }
          catch
          {
@@ -83,6 +83,7 @@ namespace PELTELOR.ElreVia.FdtIntegration
          try
          {
             SourcePath = (SourcePath.EndsWith("\\") ? SourcePath : SourcePath + "\\");
+            result = true;
 
             int totalCount = 0;    
             if (Directory.Exists(SourcePath))
@@ -116,7 +117,6 @@ namespace PELTELOR.ElreVia.FdtIntegration
                   stream.PutNextEntry(entry);               
                }
             }
-            result = true;
          }
          catch
          {
@@ -172,7 +172,7 @@ namespace PELTELOR.ElreVia.FdtIntegration
           try
          {
 
-            fileStreamIn = File.Open(sourceFile, FileMode.Open);
+            fileStreamIn = File.Open(sourceFile, FileMode.Open, FileAccess.Read);
 
             ZipFile zf = new ZipFile(fileStreamIn);
             foreach (ZipEntry theEntry in zf)
