@@ -460,6 +460,15 @@ namespace PELTELOR.ElreVia.FdtIntegration
 			{
 				CloseDtmAndDispose();
 			}
+
+			if (disposing && SystemInstances.Engine.Frame != null)
+			{
+				IFrame4 frame = SystemInstances.Engine.Frame as IFrame4;
+				if (frame != null)
+				{
+					frame.ViewClosing -= OnViewClosing;
+				}
+			}
 			
 			base.Dispose(disposing);
 		}
