@@ -504,6 +504,9 @@ namespace _3S.ElreVia.FdtIntegration
 
             // Both handlers are given to the proxy. OnScanFinished ends the wait loop below by
             // setting _bFinished.
+            _deviceItemList = new List<ScannerDeviceItem>();
+            _bFinished = false;
+            _startTime = DateTime.Now;
             _progressCallback += OnScanProgress;
             _finishedCallback += OnScanFinished;
             if (bUseFullAddressing)
