@@ -121,12 +121,12 @@ namespace PELTELOR.ElreVia.FdtIntegration
 									PromptResult res = SystemInstances.MessageService.Prompt(Strings.ErrorGoingOffline, PromptChoice.YesNo, PromptResult.Yes, "ErrorGoingOffline");
 									if (res == PromptResult.Yes)
 									{
-										proxy.GoOffline(true);
+										try { proxy.GoOffline(true); } catch {}
 									}
 								}
 								else
 								{
-									proxy.GoOffline(true);
+									try { proxy.GoOffline(true); } catch {}
 								}
 							}
 						}
