@@ -68,9 +68,9 @@ namespace PELTELOR.ElreVia.ProfinetIO.EL6631
             byte[] data = new byte[uiBufferLength];
             System.BitConverter.GetBytes(subModule.recordDataCount).CopyTo(data, 0);
 
-            // Records start at offset 2, directly after the record count; the rest of the 30-byte
-            // header stays zero.
-            uint uiPos = 2;
+            // Records start at offset 30, directly after the 30-byte header; the header bytes after
+            // the record count stay zero.
+            uint uiPos = 30;
             foreach (RecordData recordData in subModule.recordData)
             {
                 //a virtual module extra record entry
@@ -708,6 +708,7 @@ namespace PELTELOR.ElreVia.ProfinetIO.EL6631
 
                         //Submodule block count
                         ushort uSubmodCount = (ushort) slave.internalSubmodules.Count;
+                        uSubmodCount += (ushort) slave.submoduleDevices.Count;
                             //count external modules
                         foreach (ModuleConfig externalModule in slave.moduleDevices)
                         {
@@ -778,13 +779,14 @@ namespace PELTELOR.ElreVia.ProfinetIO.EL6631
 
                     // Numbers every submodule of this device across all four loops, starting at 0.
                     ushort uiReference = 0;
+                    ushort uiRtClass = (ushort) (slave.slaveParams?.RTClass ?? 0);
                     //Internal modules -> ok
                     foreach (Submodule submodule in slave.internalSubmodules)
                     {
                         var liModuleConfig = new LList<byte>();
                         //create ModuleConfigs and insert it there
                         CreateModuleConfig(stationNames, liModuleConfig, configManager, submodule, slave.module,
-                            slave.slaveParams.RTClass, ref uiReference);
+                            uiRtClass, ref uiReference);
                         liModuleConfigs.Add(liModuleConfig);
                     }
 
@@ -793,7 +795,7 @@ namespace PELTELOR.ElreVia.ProfinetIO.EL6631
                         var liModuleConfig = new LList<byte>();
                         //create ModuleConfigs and insert it there
                         CreateModuleConfig(stationNames, liModuleConfig, configManager, subModules.submodule, slave.module,
-                            slave.slaveParams.RTClass, ref uiReference);
+                            uiRtClass, ref uiReference);
                         liModuleConfigs.Add(liModuleConfig);
                     } 
 
@@ -806,7 +808,7 @@ namespace PELTELOR.ElreVia.ProfinetIO.EL6631
                             var liModuleConfig = new LList<byte>();
                             //create ModuleConfigs and insert it there
                             CreateModuleConfig(stationNames, liModuleConfig, configManager, submodule,
-                                externalModule.module, slave.slaveParams.RTClass, ref uiReference);
+                                externalModule.module, uiRtClass, ref uiReference);
                             liModuleConfigs.Add(liModuleConfig);
                         }
                         foreach (SubmoduleConfig submodule in externalModule.submoduleDevices)
@@ -814,7 +816,7 @@ namespace PELTELOR.ElreVia.ProfinetIO.EL6631
                             var liModuleConfig = new LList<byte>();
                             //create ModuleConfigs and insert it there
                             CreateModuleConfig(stationNames, liModuleConfig, configManager, submodule.submodule,
-                                externalModule.module, slave.slaveParams.RTClass, ref uiReference);
+                                externalModule.module, uiRtClass, ref uiReference);
                             liModuleConfigs.Add(liModuleConfig);
                         }
                     }
