@@ -225,7 +225,7 @@ namespace PELTELOR.ElreVia.ProfinetIO.GsdmlDB
             {
                 // Matches on vendor ID, product ID and module ident number; with no ident number
                 // the slave stays bare.
-                LList<DevdescEntry> dapDevEntries = repos.FindDevdesc((UInt16)scanInfo.iVendorId, (UInt16)scanInfo.iProductID, scanInfo.IdentNr);
+                List<DevdescEntry> dapDevEntries = repos.FindDevdesc((UInt16)scanInfo.iVendorId, (UInt16)scanInfo.iProductID, scanInfo.IdentNr);
                 if (dapDevEntries != null && dapDevEntries.Count > 0)
                 {
                     DevdescEntry devdesc = dapDevEntries[0];
