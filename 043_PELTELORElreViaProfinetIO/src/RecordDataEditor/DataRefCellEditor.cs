@@ -58,9 +58,9 @@ namespace PELTELOR.ElreVia.ProfinetIO.RecordDataEditor
 						cb.BindingContext = new BindingContext(); // Reset owner ddl explicitly. Therefore change of values get effective
 						cb.SelectedValue = value;
 
-						// The match compares keys as UInt32, so enum keys and the read value must
-						// both convert to an unsigned 32-bit value.
-						KeyValuePair<IConvertible, string> found = values.Find(match => match.Key.ToUInt32(null) == value.ToUInt32(null));
+						// The match compares keys as Decimal, so enum keys and the read value must
+						// both convert to a decimal value.
+						KeyValuePair<IConvertible, string> found = values.Find(match => match.Key.ToDecimal(null) == value.ToDecimal(null));
 
 						return cb;
 					}
