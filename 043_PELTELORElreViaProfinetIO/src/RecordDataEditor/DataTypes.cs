@@ -71,9 +71,9 @@ namespace PELTELOR.ElreVia.ProfinetIO.RecordDataEditor
             // string.
             if (GetTimeSource(Status, out cTS))
             {
-                // The seconds shown are the sum of both fields. Example: SecondsHigh 0, SecondsLow
-                // 12 gives 12.
-                Int64 iSeconds = (Int64)SecondsHigh + SecondsLow;
+                // The seconds shown combine both fields, SecondsHigh as the upper bits. Example:
+                // SecondsHigh 0, SecondsLow 12 gives 12.
+                Int64 iSeconds = ((Int64)SecondsHigh << 32) + SecondsLow;
                 // Nanoseconds are padded to nine digits and trailing zeros dropped. Example:
                 // 500000000 becomes "5", so the result is "G12.5". Zero nanoseconds leave nothing
                 // after the dot, as in "G12.".
@@ -91,7 +91,7 @@ namespace PELTELOR.ElreVia.ProfinetIO.RecordDataEditor
             // '+' is default, '-' stands for negative
             String strSign = Status == 0 ? "" : "-"; ;
 
-            Int64 iSeconds = (Int64)SecondsHigh + SecondsLow; ;
+            Int64 iSeconds = ((Int64)SecondsHigh << 32) + SecondsLow; ;
             return String.Format("{0}{1}.{2:d}", strSign, iSeconds, Nanoseconds.ToString("D9").TrimEnd( '0' ));
         }
 
@@ -103,7 +103,7 @@ namespace PELTELOR.ElreVia.ProfinetIO.RecordDataEditor
         {
             get
             {
-                long seconds = (long)SecondsHigh + SecondsLow;
+                long seconds = ((long)SecondsHigh << 32) + SecondsLow;
                 long timeValue = seconds * TimeSpan.TicksPerSecond + Nanoseconds / 100;
                 // Throws ArgumentOutOfRangeException if the ticks exceed DateTime.MaxValue.
                 DateTime dateTime = new DateTime(timeValue);
