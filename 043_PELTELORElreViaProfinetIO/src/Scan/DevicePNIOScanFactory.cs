@@ -352,8 +352,8 @@ namespace PELTELOR.ElreVia.ProfinetIO.Scan
 					break;
 				case ParamIndex.IdentNr:
 					return true;
-				// The MAC is checked with the dotted four-byte IP rule.
-				case ParamIndex.Mac:
+				// The subnet mask is checked with the dotted four-byte IP rule.
+				case ParamIndex.SubnetMask:
 				case ParamIndex.IP:
 					if(!CheckIPAddress(stData))
 					{
@@ -716,7 +716,7 @@ namespace PELTELOR.ElreVia.ProfinetIO.Scan
 							List<Guid> matchingGuids = new List<Guid>(MatchingDeviceGuids);
 							foreach(SlaveConfig slave in ScanData.PNConfig.slaveDevices)
 							{
-								foreach(SubmoduleConfig subdummy in matchingConfig.submoduleDevices)
+								foreach(SubmoduleConfig subdummy in slave.submoduleDevices)
 								{
 									// Is this module matching one of the matching Guids
 									if(matchingGuids.Contains(subdummy.Guid))
@@ -987,9 +987,9 @@ namespace PELTELOR.ElreVia.ProfinetIO.Scan
 								}
 								scannedSubmodule.Index = iSubmoduleCount2++;
 								// If a module has no scanned entry, scannedModule stays null here.
-								// Any of its submodules found in the lookup would then be added to
-								// null.
-								scannedModule.AddSubDevice(scannedSubmodule);
+								// Any of its submodules found in the lookup are then not added.
+								if(scannedModule != null)
+									scannedModule.AddSubDevice(scannedSubmodule);
 							}
 						}
 					}
