@@ -237,12 +237,16 @@ namespace PELTELOR.ElreVia.ProfinetIO.Topology
             this.commandResponses.Clear();
             this.readResult.Clear();
 
-            // An empty list never calls FinishProcessing. The dialog is not updated and
-            // _processDone stays false. The caller in Scan would then keep polling.
+            // An empty list goes straight to FinishProcessing, which updates the dialog and
+            // sets _processDone, so the caller in Scan stops polling.
             if (commands.Count > 0)
             {
                 LockControl(true);
                 ContinueProcessing();
+            }
+            else
+            {
+                FinishProcessing();
             }
 
 
@@ -377,9 +381,9 @@ namespace PELTELOR.ElreVia.ProfinetIO.Topology
             }
             finally
             {
-                // The lock is released on the dialog directly, not through LockControl. The
-                // controller's own locked flag therefore stays set.
-                this.dialog.LockControl(false);
+                // The lock is released through LockControl, so the controller's own locked
+                // flag is cleared as well.
+                this.LockControl(false);
                 _processDone = true;
             }
         }
