@@ -737,7 +737,12 @@ namespace PELTELOR.ElreVia.Trace.SignalPane
         {
             TreeTableViewNode ttvn = GetNodeAt(X, Y);
             if (null != ttvn)
+            {
+                ISignalNode tsn = this.m_ttv.GetModelNode(ttvn) as ISignalNode;
+                if (null != tsn)
+                    return tsn.SignalIndex;
                 return ttvn.Index;
+            }
             // Over empty space the result is the root child count, meaning append; with bMove it
             // is the last child instead. Example: 5 root children give 5, or 4 with bMove.
             return this.m_ttv.Model.Sentinel.ChildCount - (bMove ? 1 : 0);
