@@ -241,8 +241,10 @@ namespace PELTELOR.ElreVia.Trace
             }
 
             Pair<IType, string> dt = detType(stName);
-            // Plain variables take the caller's address flags. The error text returned by detType
-            // is not inspected here.
+            if (dt.first == null)
+                return dt.second;
+            // Plain variables take the caller's address flags. When a type was found, the error
+            // text returned by detType is not inspected here.
             WriteLine(sw, stAddrPrefix + ".AddrFlags", stAddressFlags);
             WriteLine(sw, stVarPrefix + ".Class", (uint)dt.first.Class);
             WriteLine(sw, stVarPrefix + ".Size", Helper.GetTypeSize(dt.first));
