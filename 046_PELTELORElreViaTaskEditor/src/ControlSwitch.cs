@@ -72,14 +72,17 @@ namespace PELTELOR.ElreVia.TaskEditor {
 				control.Hide();
 				return;
 			}
+			control.Show();
 			control.Enabled = false;
 		}
 
 		protected void EnableControl(Control control) {
 			if (_hideDisabled) {
 				control.Show();
+				control.Enabled = true;
 				return;
 			}
+			control.Show();
 			control.Enabled = true;
 		}
 	}
