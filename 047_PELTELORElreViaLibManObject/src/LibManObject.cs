@@ -1443,17 +1443,17 @@ namespace PELTELOR.ElreVia.LibManObject
 		    // XML layout: language-model, then library-list (id = this object's GUID), then
 		    // placeholder or library elements. Each element may contain a parameter-list with
 		    // parameter name/value entries.
-		    XmlTextWriter writer = new XmlTextWriter(stringWriter);
-		    writer.WriteStartElement("language-model");
+		    XmlTextWriter lmWriter = new XmlTextWriter(stringWriter);
+		    lmWriter.WriteStartElement("language-model");
 
 		    if (guidPlcGuid != Guid.Empty)
             {
-                writer.WriteAttributeString("plclogic-id", guidPlcGuid.ToString());
+                lmWriter.WriteAttributeString("plclogic-id", guidPlcGuid.ToString());
             }
 
             if (guidAppGuid != Guid.Empty)
             {
-                writer.WriteAttributeString("application-id", guidAppGuid.ToString());
+                lmWriter.WriteAttributeString("application-id", guidAppGuid.ToString());
             }
 
             // Project handle given by metalibman stream to get since projectinfo isn't added in library phase
@@ -1461,13 +1461,13 @@ namespace PELTELOR.ElreVia.LibManObject
             Debug.Assert(prLibrary != null);
 		    if (prLibrary.Library)
 		    {
-		        writer.WriteAttributeString("library-id", prLibrary.Id);
+		        lmWriter.WriteAttributeString("library-id", prLibrary.Id);
 		    }
 
 
         
-            writer.WriteStartElement("library-list");
-		    writer.WriteAttributeString("id", _metaObject.ObjectGuid.ToString());
+            lmWriter.WriteStartElement("library-list");
+		    lmWriter.WriteAttributeString("id", _metaObject.ObjectGuid.ToString());
 
             #endregion
 
@@ -1476,6 +1476,8 @@ namespace PELTELOR.ElreVia.LibManObject
 
             foreach (ILibManItem libmanItem in itemArray)
             {
+                StringWriter itemStringWriter = new StringWriter();
+                XmlTextWriter writer = new XmlTextWriter(itemStringWriter);
                 try
                 {
 
@@ -1483,9 +1485,9 @@ namespace PELTELOR.ElreVia.LibManObject
 					{
 						IPlaceholderLibManItem libmanAsPlc = libmanItem as IPlaceholderLibManItem;
 
-						// If an exception is thrown part-way through an element, the catch
-						// swallows it while the element is still open. The EndElement calls at the
-						// end then close it, so later items would end up nested inside it.
+						// Each item is written to its own writer and copied into the model only
+						// when it completes, so an exception part-way through an element leaves
+						// nothing of that item behind.
 						writer.WriteStartElement("placeholder");
 						writer.WriteAttributeString("name", libmanAsPlc.PlaceholderName);
 						if (libmanItem is IPlaceholderLibManItem2)
@@ -1713,6 +1715,8 @@ namespace PELTELOR.ElreVia.LibManObject
 						}
 						writer.WriteEndElement();
 					}
+					writer.Close();
+					lmWriter.WriteRaw(itemStringWriter.ToString());
 				}
                 catch
                 {
@@ -1721,9 +1725,9 @@ namespace PELTELOR.ElreVia.LibManObject
 
             // The first call closes library-list and the second closes language-model. Both must
             // run before Close so the string holds complete XML.
-            writer.WriteEndElement();
-            writer.WriteEndElement();
-		    writer.Close();
+            lmWriter.WriteEndElement();
+            lmWriter.WriteEndElement();
+		    lmWriter.Close();
 
             APEnvironment.LibraryLoader.UpdateLibrariesPerApplication(ctx, this);
             return stringWriter.ToString();
