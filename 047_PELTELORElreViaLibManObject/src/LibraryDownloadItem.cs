@@ -89,7 +89,7 @@ namespace PELTELOR.ElreVia.LibManObject
         /// </returns>
         public override int GetHashCode()
         {
-            return ToString().GetHashCode();
+            return StringComparer.OrdinalIgnoreCase.GetHashCode(ToString());
         }
 
         /// <summary>
