@@ -107,9 +107,9 @@ namespace PELTELOR.ElreVia.LibManObject
                     _delayedPlaceholders = null;
                 }
 
-                // When this runs, _updateStage still holds AccessingProjects, and
-                // CloseUnusedLibraryProjects returns at once, because the stage is reset only
-                // afterwards.
+                // The stage is reset first, because CloseUnusedLibraryProjects does nothing
+                // while an environment update stage is active.
+                _updateStage = UpdateEnvironmentStage.ReconnectingDevices;
                 CloseUnusedLibraryProjects(APEnvironment.Engine.Projects.PrimaryProject.Handle);
             }
 
@@ -666,6 +666,8 @@ namespace PELTELOR.ElreVia.LibManObject
                         SetLibraryPreCompileContextCompletionData cd = new SetLibraryPreCompileContextCompletionData(project);
                         APEnvironment.LanguageModelMgr.EnqueueSetLibraryPreCompileContextFromArchive(
                             stream, typeGuid, project.Id, sds, OnSetLibraryPreCompileContextCompletion, cd);
+                        // The background loader now owns the stream and reads it later.
+                        stream = null;
 
                         _bLibrariesLoaded = false;
                     }
