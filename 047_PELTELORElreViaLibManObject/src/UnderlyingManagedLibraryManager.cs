@@ -254,7 +254,7 @@ namespace PELTELOR.ElreVia.LibManObject {
 		/// <returns>The new repository.</returns>
 		/// <exception cref="ArgumentOutOfRangeException">If the repository index is invalid.</exception>
 		public IManagedLibraryRepository InsertRepository(int nIndex, string stRootFolder, string stName) {
-			return this._repositories.Insert(nIndex, stRootFolder, stName);
+			return this._repositories.Insert(MapEnabledToRealIndex(nIndex), stRootFolder, stName);
 		}
 
 
