@@ -220,6 +220,12 @@ namespace PELTELOR.ElreVia.FdtCommunicationManager
             catch
             {
                 oemService.ServiceResult = FdtServiceResults.FDT_SERVICE_FAILED;
+                // end method, so that session can be used by another service
+                if (oemService.ServiceEndCallback != null)
+                {
+                    oemService.ServiceEndCallback(result);
+                }
+                return;
             }
 
             bool endCallbackAlreadyCalled = false;
