@@ -40,7 +40,8 @@ namespace PELTELOR.ElreVia.FdtCommunicationManager
             {
                 // Matching ignores case on the first invoke ID only, while the other lookups
                 // compare IDs and comRefs exactly.
-                if (element.InitialInvokeID.ToLowerInvariant() == stInvokeID.ToLowerInvariant())
+                if (element.ListOfInvokeIDs.Count > 0
+                    && element.InitialInvokeID.ToLowerInvariant() == stInvokeID.ToLowerInvariant())
                 {
                     element.UpdateComRef(stCommRef);
                     return element.Callback;
@@ -62,9 +63,8 @@ namespace PELTELOR.ElreVia.FdtCommunicationManager
             // from running over the list it just changed.
             foreach( ComServiceStorageElement element in _comServices )
             {
-                // A frame without a valid comRef yields an empty string, which matches every entry
-                // whose comRef was never set.
-                if( element.CommunicationReference == stCommRef )
+                // A frame without a valid comRef yields an empty string, which removes no entry.
+                if( stCommRef != string.Empty && element.CommunicationReference == stCommRef )
                 {
                     _comServices.Remove( element );
                     break;
@@ -106,7 +106,7 @@ namespace PELTELOR.ElreVia.FdtCommunicationManager
             // has not been filled in yet.
             foreach( ComServiceStorageElement comServiceElement in _comServices )
             {
-                if( comServiceElement.CommunicationReference == stComRef )
+                if( stComRef != string.Empty && comServiceElement.CommunicationReference == stComRef )
                 {
                     cbCOM = comServiceElement.Callback;
                     return cbCOM;
@@ -272,8 +272,8 @@ namespace PELTELOR.ElreVia.FdtCommunicationManager
         {
             get
             {
-                // Throws if every invoke ID has been removed, which also breaks
-                // FindAndUpdateCallback for later entries in the scan.
+                // Throws if every invoke ID has been removed; FindAndUpdateCallback skips such
+                // entries.
                 return _stInvokeIDs[0];
             }
         }
