@@ -79,8 +79,16 @@ namespace PELTELOR.ElreVia.DeviceEditor.Util
 		private void OnAfterApplicationLogin( object sender, OnlineEventArgs e )
 		{
 			IProject proj = SystemInstances.Engine.Projects.PrimaryProject;
+			if ( proj == null )
+			{
+				return;
+			}
 			Guid appGuid = proj.ActiveApplication;
 			IOnlineApplication app = SystemInstances.OnlineMgr.GetApplication(appGuid);
+			if ( app == null )
+			{
+				return;
+			}
 			// A login to an application that is not running only marks a pending start, completed
 			// by a later change to the running state.
 			if ( ( app.OperatingState & OperatingState.RUNNING ) > 0 )
