@@ -28,6 +28,8 @@ namespace DataLoggerPMX
         System.Timers.Timer keepAlive;
         byte[] rcvd = new byte[100];
         bool active = false;
+        bool reading = false;
+        readonly object readLock = new object();
         private string wGetStr;
 
         private System.Windows.Forms.TextBox destination;
@@ -111,9 +113,9 @@ namespace DataLoggerPMX
                 SettingFile.storagePath = destination.Text;
                 SettingFile.writeFile();
 
+                active = true;
                 Communication = new Thread(beginCommunication);
                 Communication.Start();
-                active = true;
                 statuslabel.Text = "Download Active";
                 Start.Enabled = false;
                 Stop.Enabled = true;
@@ -142,7 +144,15 @@ namespace DataLoggerPMX
                 object o = new object();
                 // received() posts the next read itself while active, so this one call starts the
                 // read loop.
-                stream.BeginRead(rcvd, 0, rcvd.Length, new AsyncCallback(received), o);
+                // A read still pending from an earlier session keeps serving the loop.
+                lock (readLock)
+                {
+                    if (!reading)
+                    {
+                        reading = true;
+                        stream.BeginRead(rcvd, 0, rcvd.Length, new AsyncCallback(received), o);
+                    }
+                }
                 sendMessage("start" + Environment.NewLine);
 
                 this.Invoke(new Action(() => writeLog("Send start Command")));
@@ -159,6 +169,12 @@ namespace DataLoggerPMX
             try
             {
                 int bytes = stream.EndRead(ar);
+                if (bytes == 0)
+                {
+                    writeLog("Connection closed by peer");
+                    userformchange();
+                    return;
+                }
                 // Each read, at most 100 bytes, is passed on as one whole message.
                 string strReceived = Encoding.ASCII.GetString(rcvd, 0, bytes);
 
@@ -168,7 +184,11 @@ namespace DataLoggerPMX
 
 
                 // After Stop clears active, the loop ends once the next message has been handled.
-                if (active) stream.BeginRead(rcvd, 0, rcvd.Length, new AsyncCallback(received), ar);
+                lock (readLock)
+                {
+                    if (active) stream.BeginRead(rcvd, 0, rcvd.Length, new AsyncCallback(received), ar);
+                    else reading = false;
+                }
             }
             catch (Exception aa)
             {
@@ -180,7 +200,8 @@ namespace DataLoggerPMX
 
         private void processInput(string line)
         {
-            // A zero-byte read, as on a closed connection, gives an empty string and is ignored.
+            // An empty message is ignored; a closed connection (a zero-byte read) has already
+            // ended the session in received().
             if (line.Length < 1) return;
             // INFO is tested first. The text after the marker is used, e.g. "x|INFO|ready" gives
             // "ready".
