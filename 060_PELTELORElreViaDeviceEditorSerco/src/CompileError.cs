@@ -65,9 +65,9 @@ namespace PELTELOR.ElreVia.DeviceEditorSercos3
                 {
                     bodyBuilder.AppendFormat("{{messageguid '{0}'}}\n", error.objectGuid);
                 }
-                // Error text is spliced between single quotes unescaped, so a quote inside the
-                // message ends the literal early. Each entry ends in "\n\r".
-                bodyBuilder.Append("{error '" + error.errorMessage + "' show_compile}\n\r");
+                // Error text is placed between single quotes; a quote in it is written as an IEC
+                // string writes it ($'). Each entry ends in "\n\r".
+                bodyBuilder.Append("{error '" + error.errorMessage.Replace("'", "$'") + "' show_compile}\n\r");
             }
 
             foreach(CompileWarning warning in compileWarnings)
@@ -76,7 +76,7 @@ namespace PELTELOR.ElreVia.DeviceEditorSercos3
                 {
                     bodyBuilder.AppendFormat("{{messageguid '{0}'}}\n", warning.objectGuid);
                 }
-                bodyBuilder.Append("{warning '" + warning.warningMessage + "' show_compile}\n\r");
+                bodyBuilder.Append("{warning '" + warning.warningMessage.Replace("'", "$'") + "' show_compile}\n\r");
             }
 
             body = bodyBuilder.ToString();
