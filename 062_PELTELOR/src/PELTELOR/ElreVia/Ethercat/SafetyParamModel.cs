@@ -178,9 +178,12 @@ namespace PELTELOR.ElreVia.Ethercat
                                     break;
                                 nIndex++;
                             }
-                            FixedChoiceCellTreeTableViewCellData data = new FixedChoiceCellTreeTableViewCellData(nIndex, _node.htEnumTexts.Values);
+                            if (nIndex < _node.htEnumTexts.Count)
+                            {
+                                FixedChoiceCellTreeTableViewCellData data = new FixedChoiceCellTreeTableViewCellData(nIndex, _node.htEnumTexts.Values);
 
-                            return data;
+                                return data;
+                            }
                         }
                         catch { }
                     }
