@@ -747,8 +747,10 @@ namespace PELTELOR.ElreVia.Ethercat
                 // are left.
                 case 12:
                     _uiTimeout = 0;
-					if (_bySubIndex <= _byMaxSubIndex)
+					if (_bySubIndex < _byMaxSubIndex)
                         _uiStep = 3;
+                    else
+                        _uiStep = 6;
                     break;
             }
             
@@ -821,7 +823,7 @@ namespace PELTELOR.ElreVia.Ethercat
                         BinaryReader BReader = new BinaryReader(fs);
                         // Each record is subindex, a pad byte, the index, and a fixed data block
                         // of 128 bytes for 0x2040 and 64 bytes for all others; a short final
-                        // record gives fewer bytes than expected.
+                        // record, like any read error, cancels the download.
                         while (BReader.PeekChar() != -1)
                         {
                             TwinCATSafetyData data = new TwinCATSafetyData();
@@ -839,6 +841,8 @@ namespace PELTELOR.ElreVia.Ethercat
                                     break;
                             }
                             data.byData = BReader.ReadBytes(byCount);
+                            if (data.byData.Length != byCount)
+                                throw new EndOfStreamException();
                             _liDownData.Add(data);
                         }
                         BReader.Close();
@@ -846,6 +850,8 @@ namespace PELTELOR.ElreVia.Ethercat
                 }
                 catch
                 {
+                    _liDownData.Clear();
+                    Core.SystemInstances.MessageService.Information(SafetyStrings.DownloadCanceled, "DownloadCanceled");
                 }
                 finally
                 {
