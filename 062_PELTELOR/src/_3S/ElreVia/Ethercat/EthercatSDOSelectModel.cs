@@ -95,7 +95,7 @@ namespace PELTELOR.ElreVia.Ethercat
             else
                 index = UnderlyingModel.Sentinel.GetIndex(node);
 
-            base.RaiseChanged(new TreeTableModelEventArgs(node, index, node));
+            base.RaiseChanged(new TreeTableModelEventArgs(node.Parent, index, node));
 
         }
 
