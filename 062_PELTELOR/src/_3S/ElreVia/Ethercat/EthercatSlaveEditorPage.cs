@@ -1157,6 +1157,18 @@ namespace PELTELOR.ElreVia.Ethercat
 			string prefix = string.Empty;
 			// The array has to be allocated before the early return, because OnOvrChanged and
 			// OnHandleDestroyed index it.
+			if (_ovr != null)
+			{
+				for (int i = 0; i < _ovr.Length; i++)
+				{
+					if (_ovr[i] != null)
+					{
+						_ovr[i].Changed -= new OnlineVarRefEventHandler(OnOvrChanged);
+						_ovr[i].Release();
+						_ovr[i] = null;
+					}
+				}
+			}
 			_numVars = _varname.Length;
 			_ovr = new IOnlineVarRef[_numVars];
           
