@@ -365,12 +365,12 @@ namespace PELTELOR.ElreVia.UnitConversionEditor.ConversionTypeControls
             IUnitConversionSourcePosition convPosTargetEnd = (IUnitConversionSourcePosition)ComponentManager.Singleton.CreateInstance(Guids.UnitConversionSourcePos);
             convPosTargetEnd.SetConversionTypePos(conversion.ConversionId, _targetEndPosRev);
 
-            // Unlike the forward expression, these operands are not wrapped in parentheses after
-            // their position marker. A bound containing operators therefore binds by normal
-            // precedence.
-            string stConvertingExpression = "(" + stVariable + " - ({p " + convPosTargetStart.Position + "}" + _targetStart.ToString() + " - {p " + convPosBaseStart.Position + "}" + _baseStart.ToString() + ")) " +
-                                            "/ (ANY_TO_REAL({p " + convPosTargetEnd.Position + "}" + _targetEnd.ToString() + " - {p " + convPosTargetStart.Position + "}" + _targetStart.ToString() + ") " +
-                                            "/ ({p " + convPosBaseEnd.Position + "}" + _baseEnd.ToString() + " - {p " + convPosBaseStart.Position + "}" + _baseStart.ToString() + ")) ";
+            // As in the forward expression, these operands are wrapped in parentheses after
+            // their position marker. A bound containing operators is therefore evaluated as a
+            // whole.
+            string stConvertingExpression = "(" + stVariable + " - ({p " + convPosTargetStart.Position + "}(" + _targetStart.ToString() + ") - {p " + convPosBaseStart.Position + "}(" + _baseStart.ToString() + "))) " +
+                                            "/ (ANY_TO_REAL({p " + convPosTargetEnd.Position + "}(" + _targetEnd.ToString() + ") - {p " + convPosTargetStart.Position + "}(" + _targetStart.ToString() + ")) " +
+                                            "/ ({p " + convPosBaseEnd.Position + "}(" + _baseEnd.ToString() + ") - {p " + convPosBaseStart.Position + "}(" + _baseStart.ToString() + "))) ";
             return stConvertingExpression;
         }
 
@@ -611,7 +611,8 @@ namespace PELTELOR.ElreVia.UnitConversionEditor.ConversionTypeControls
 
         /// <summary>
         /// Same as Replace, but it is keyed by the reverse-expression ids 5..8, because errors in
-        /// the generated revert code carry those ids.
+        /// the generated revert code carry those ids. Their offsets count the opening bracket that
+        /// GetRevertExpression puts before each bound, so one less is the offset in the field.
         /// </summary>
         public IConversionType ReplaceInGenCode(int iPosition, short nPositionOffset, int nLength, string stReplacement)
         {
@@ -620,8 +621,8 @@ namespace PELTELOR.ElreVia.UnitConversionEditor.ConversionTypeControls
             if (iPosition == _baseStartPosRev)
             {
                 string baseStart = BaseStart;
-                baseStart = baseStart.Remove((int)nPositionOffset, nLength);
-                baseStart = baseStart.Insert((int)nPositionOffset, stReplacement);
+                baseStart = baseStart.Remove((int)nPositionOffset - 1, nLength);
+                baseStart = baseStart.Insert((int)nPositionOffset - 1, stReplacement);
                 newTypeObject.BaseStart = baseStart;
             }
             else
@@ -629,8 +630,8 @@ namespace PELTELOR.ElreVia.UnitConversionEditor.ConversionTypeControls
                 if (iPosition == _baseEndPosRev)
                 {
                     string baseEnd = BaseEnd;
-                    baseEnd = baseEnd.Remove((int)nPositionOffset, nLength);
-                    baseEnd = baseEnd.Insert((int)nPositionOffset, stReplacement);
+                    baseEnd = baseEnd.Remove((int)nPositionOffset - 1, nLength);
+                    baseEnd = baseEnd.Insert((int)nPositionOffset - 1, stReplacement);
                     newTypeObject.BaseEnd = baseEnd;
                 }
                 else
@@ -638,8 +639,8 @@ namespace PELTELOR.ElreVia.UnitConversionEditor.ConversionTypeControls
                     if (iPosition == _targetStartPosRev)
                     {
                         string targetStart = TargetStart;
-                        targetStart = targetStart.Remove((int)nPositionOffset, nLength);
-                        targetStart = targetStart.Insert((int)nPositionOffset, stReplacement);
+                        targetStart = targetStart.Remove((int)nPositionOffset - 1, nLength);
+                        targetStart = targetStart.Insert((int)nPositionOffset - 1, stReplacement);
                         newTypeObject.TargetStart = targetStart;
                     }
                     else
@@ -647,8 +648,8 @@ namespace PELTELOR.ElreVia.UnitConversionEditor.ConversionTypeControls
                         if (iPosition == _targetEndPosRev)
                         {
                             string targetEnd = TargetEnd;
-                            targetEnd = targetEnd.Remove((int)nPositionOffset, nLength);
-                            targetEnd = targetEnd.Insert((int)nPositionOffset, stReplacement);
+                            targetEnd = targetEnd.Remove((int)nPositionOffset - 1, nLength);
+                            targetEnd = targetEnd.Insert((int)nPositionOffset - 1, stReplacement);
                             newTypeObject.TargetEnd = targetEnd;
                         }
                     }
