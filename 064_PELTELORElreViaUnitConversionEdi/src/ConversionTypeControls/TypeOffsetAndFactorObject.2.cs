@@ -323,7 +323,7 @@ namespace PELTELOR.ElreVia.UnitConversionEditor.ConversionTypeControls
         /// <summary>
         /// Builds the reverse expression: subtract the offset, then divide by the factor, with
         /// markers for positions 4 and 3. Example: variable "y", offset "5" and factor "2" give "(y
-        /// - {p O}5) / {p F}2". No message is ever produced here, and empty parts are left out.
+        /// - {p O}(5)) / {p F}(2)". No message is ever produced here, and empty parts are left out.
         /// </summary>
         public string GetRevertExpression(string stVariable, IUnitConversionBase conversion, int nProjectHandle, Guid ObjGuid, out IMessage message)
         {
@@ -334,17 +334,17 @@ namespace PELTELOR.ElreVia.UnitConversionEditor.ConversionTypeControls
             curUnitConversionSourcePos2.SetConversionTypePos(conversion.ConversionId, _FactorRevertPos);
             if (!string.IsNullOrEmpty(_offset) && !string.IsNullOrEmpty(_factor))
             {
-                string stGenCode = "(" + stVariable + " - " + "{p " + curUnitConversionSourcePos.Position + "}" + _offset.ToString() + ") / " + "{p " + curUnitConversionSourcePos2.Position + "}" + _factor.ToString();
+                string stGenCode = "(" + stVariable + " - " + "{p " + curUnitConversionSourcePos.Position + "}(" + _offset.ToString() + ")) / " + "{p " + curUnitConversionSourcePos2.Position + "}(" + _factor.ToString() + ")";
                 return stGenCode;
             }
             else if (!string.IsNullOrEmpty(_offset))
             {
-                string stGenCode = stVariable + " - " + "{p " + curUnitConversionSourcePos.Position + "}" + _offset.ToString();                
+                string stGenCode = stVariable + " - " + "{p " + curUnitConversionSourcePos.Position + "}(" + _offset.ToString() + ")";
                 return stGenCode;
             }
             else if (!string.IsNullOrEmpty(_factor))
             {
-                string stGenCode = stVariable + " / " + "{p " + curUnitConversionSourcePos2.Position + "}" + _factor.ToString();
+                string stGenCode = stVariable + " / " + "{p " + curUnitConversionSourcePos2.Position + "}(" + _factor.ToString() + ")";
                 return stGenCode;
             }
             else
@@ -515,8 +515,8 @@ namespace PELTELOR.ElreVia.UnitConversionEditor.ConversionTypeControls
             {
                 TypeOffsetAndFactorObject clonedTypeOffsetObject = this.Clone() as TypeOffsetAndFactorObject;
                 string stExpression = Factor;
-                string stExpression2 = stExpression.Remove(nPositionOffset, nLength);
-                stExpression = stExpression2.Insert(nPositionOffset, stReplacement);
+                string stExpression2 = stExpression.Remove(nPositionOffset - 1, nLength);
+                stExpression = stExpression2.Insert(nPositionOffset - 1, stReplacement);
                 clonedTypeOffsetObject.Factor = stExpression;
                 return clonedTypeOffsetObject;
             }
@@ -524,8 +524,8 @@ namespace PELTELOR.ElreVia.UnitConversionEditor.ConversionTypeControls
             {
                 TypeOffsetAndFactorObject clonedTypeFactorObject = this.Clone() as TypeOffsetAndFactorObject;
                 string stExpression = Offset;
-                string stExpression2 = stExpression.Remove(nPositionOffset, nLength);
-                stExpression = stExpression2.Insert(nPositionOffset, stReplacement);
+                string stExpression2 = stExpression.Remove(nPositionOffset - 1, nLength);
+                stExpression = stExpression2.Insert(nPositionOffset - 1, stReplacement);
                 clonedTypeFactorObject.Offset = stExpression;
                 return clonedTypeFactorObject;
             }
