@@ -260,8 +260,8 @@ namespace PELTELOR.ElreVia.UnitConversionEditor.ConversionTypeControls
                 IUnitConversionSourcePosition convPos = (IUnitConversionSourcePosition)ComponentManager.Singleton.CreateInstance(Guids.UnitConversionSourcePos);
                 convPos.SetConversionTypePos(conversion.ConversionId, _FactorRevertPos);
 
-                // Example: stVariable "y", factor "2" and position N give "y / {p N}2".
-                string stConversion = stVariable + " / {p " + convPos.Position.ToString() + "}" + _factor.ToString();
+                // Example: stVariable "y", factor "2" and position N give "y / {p N}(2)".
+                string stConversion = stVariable + " / {p " + convPos.Position.ToString() + "}(" + _factor.ToString() + ")";
                 return stConversion;
             }
 
@@ -441,8 +441,8 @@ namespace PELTELOR.ElreVia.UnitConversionEditor.ConversionTypeControls
                 TypeOnlyFactorObject newConversionType = (TypeOnlyFactorObject)this.Clone();
 
                 string stContent = this.Factor as string;
-                stContent = stContent.Remove(nPositionOffset, nLength);
-                stContent = stContent.Insert(nPositionOffset, stReplacement);
+                stContent = stContent.Remove(nPositionOffset - 1, nLength);
+                stContent = stContent.Insert(nPositionOffset - 1, stReplacement);
                 newConversionType.Factor = stContent;
 
                 return newConversionType;
