@@ -257,8 +257,8 @@ namespace PELTELOR.ElreVia.UnitConversionEditor.ConversionTypeControls
                 // told apart from forward errors (1).
                 convPos.SetConversionTypePos(conversion.ConversionId, _OffsetRevertPos);
 
-                // Example: stVariable "y", offset "5" and position N give "y - {p N}5".
-                string stConversion = stVariable + " - {p " + convPos.Position.ToString() + "}" + _offset.ToString();
+                // Example: stVariable "y", offset "5" and position N give "y - {p N}(5)".
+                string stConversion = stVariable + " - {p " + convPos.Position.ToString() + "}(" + _offset.ToString() + ")";
                 return stConversion;
             }
             
@@ -410,8 +410,8 @@ namespace PELTELOR.ElreVia.UnitConversionEditor.ConversionTypeControls
                 TypeOnlyOffsetObject newConversionType = (TypeOnlyOffsetObject)this.Clone();
 
                 string stContent = this.Offset as string;
-                stContent = stContent.Remove(nPositionOffset, nLength);
-                stContent = stContent.Insert(nPositionOffset, stReplacement);
+                stContent = stContent.Remove(nPositionOffset - 1, nLength);
+                stContent = stContent.Insert(nPositionOffset - 1, stReplacement);
                 newConversionType.Offset = stContent;
 
                 return newConversionType;
