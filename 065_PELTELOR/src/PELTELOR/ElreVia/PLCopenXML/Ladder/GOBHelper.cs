@@ -307,13 +307,13 @@ namespace PELTELOR.ElreVia.PLCopenXML.Ladder
 					// The partner is the first remaining element with a higher local id; whether
 					// it is the matching kind is decided by the "as" casts, which give null on a
 					// mismatch.
-					gobSecond = list_rem_filteredCommentList.Where(x => x.LocalId > gobFirst.LocalId).FirstOrDefault();
+					gobSecond = list_rem_filteredCommentList.Where(x => x.LocalId > gobFirst.LocalId).FirstOrDefault() as VendorElement;
 					comment = gobFirst as Comment;
 					vendorElement = gobSecond as VendorElement;
 				}
 				else if (gobFirst is VendorElement)
 				{
-					gobSecond = list_rem_filteredCommentList.Where(x => x.LocalId > gobFirst.LocalId).FirstOrDefault();
+					gobSecond = list_rem_filteredCommentList.Where(x => x.LocalId > gobFirst.LocalId).FirstOrDefault() as Comment;
 					comment = gobSecond as Comment;
 					vendorElement = gobFirst as VendorElement;
 				}
