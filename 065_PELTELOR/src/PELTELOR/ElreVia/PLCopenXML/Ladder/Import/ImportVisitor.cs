@@ -774,7 +774,7 @@ namespace PELTELOR.ElreVia.PLCopenXML.Ladder.Import
 
             if (gob is OutVariable)
             {
-                arguments = new string[6];
+                arguments = new string[Math.Max(6, 4 + sizeOfSelectedGobIds)];
                 StorageModifier storage = (gob as OutVariable).Storage;
                 arguments[0] = storage != StorageModifier.None ? storage.ToString().ToLower() : "assign";
                 arguments[1] = (gob as OutVariable).Expression;
@@ -1629,7 +1629,7 @@ namespace PELTELOR.ElreVia.PLCopenXML.Ladder.Import
                             ibtbNew.SetInputTree(0, firstInput);
                         }
                     }
-                    else if (ces.Parent is IBoxTreeAssign || ces.WorkObject is IBoxTreeAssign)
+                    else if (ces.Parent is IBoxTreeAssign)
                     {
                         IBoxTreeAssign resultObject = ces.WorkObject as IBoxTreeAssign;
                         IBoxTreeAssign finalParent = ces.Parent as IBoxTreeAssign;
@@ -2130,7 +2130,7 @@ namespace PELTELOR.ElreVia.PLCopenXML.Ladder.Import
                     }
 
                     ibtbNew.InputParams.AppendParam(paramName, String.Empty);
-                    ulong localId = inputVars[i].ConnectionPointIn.ConnectionsOrExpression.GetInputConnections()[0].RefLocalId;
+                    ulong localId = inputVars[i].ConnectionPointIn.ConnectionsOrExpression.GetInputConnections().Select(x => x.RefLocalId).FirstOrDefault();
                     GraphicalObjectBase ibtOfInputParameter = _objects.Where(x => x.LocalId == localId).FirstOrDefault();
                     // For the root call, the first input is not built here unless it is a plain
                     // in-variable. It gets an empty box placeholder that the insert code replaces
@@ -3082,7 +3082,7 @@ namespace PELTELOR.ElreVia.PLCopenXML.Ladder.Import
                                     }
                                     else
                                     {
-                                        ee.Network.SetTree(ee.NetworkItemIndex, iBoxTreeAssignNew);
+                                        ee.Network.SetTree(ee.NetworkItemIndex, boxRight);
                                     }
                                 }
                                 else if (idxInFinalParent == box.InputItemList.Length - 1)//Rightmost condition
