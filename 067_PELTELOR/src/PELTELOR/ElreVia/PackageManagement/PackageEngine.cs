@@ -1292,10 +1292,18 @@ namespace PELTELOR.ElreVia.PackageManagement
             {
                 try
                 {
-                    lines = AuthFile.ReadAllLines(progressFile);
-                    // The file is emptied right after reading, so the same line is never reported
-                    // twice across polls.
-                    AuthFile.WriteAllText(progressFile, String.Empty);
+                    // The file is read and emptied under one exclusive handle, so the same line is
+                    // never reported twice across polls and no line is lost in between.
+                    using (AuthFileStream progressStream = new AuthFileStream(progressFile, FileMode.Open, FileAccess.ReadWrite, FileShare.None))
+                    using (StreamReader progressReader = new StreamReader(progressStream))
+                    {
+                        List<string> readLines = new List<string>();
+                        string stLine;
+                        while ((stLine = progressReader.ReadLine()) != null)
+                            readLines.Add(stLine);
+                        progressStream.SetLength(0);
+                        lines = readLines.ToArray();
+                    }
                 }
                 catch
                 {
