@@ -222,10 +222,7 @@ namespace PELTELOR.ElreVia.PackageManagement
 
         private void OnContextMenuTranslationsOpening(object sender, System.ComponentModel.CancelEventArgs e)
         {
-            if (IsPlaceholderReadOnly)
-            {
-                addValueToolStripMenuItem.Enabled = false;
-            }
+            addValueToolStripMenuItem.Enabled = !IsPlaceholderReadOnly;
             deleteValueToolStripMenuItem.Enabled = _lvTranslations.SelectedRows.Count > 0;
         }
 
@@ -550,6 +547,7 @@ namespace PELTELOR.ElreVia.PackageManagement
         {
             // Column 1 is the value column. It is a button column only for the Button column type.
             if (e.ColumnIndex == 1
+           && e.RowIndex >= 0
            && _columtype == DataGridViewValueColumnTypes.Button)
             {
                 DataGridViewRow row = this._lvTranslations.Rows[e.RowIndex];
