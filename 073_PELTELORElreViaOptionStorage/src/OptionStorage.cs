@@ -1007,8 +1007,8 @@ namespace PELTELOR.ElreVia.OptionStorage
       Merge(savedOption, key);
       key.UseLiveAccess = true;
       savedOption.UseLiveAccess = true;
-      // The file is rewritten from key as a whole, not from the merged copy.
-      WriteKeyToFile(key.ParentKey, key, key.Name);
+      // The file is rewritten from the merged copy as a whole.
+      WriteKeyToFile(key.ParentKey, savedOption, key.Name);
     }
 
     internal void DeleteLiveOptionValue(OptionKey key, string stValue)
@@ -1018,9 +1018,10 @@ namespace PELTELOR.ElreVia.OptionStorage
       savedOption.UseLiveAccess = false;
       key.DeleteValue(stValue);
       Merge(savedOption, key);
+      savedOption.DeleteValue(stValue);
       key.UseLiveAccess = true;
       savedOption.UseLiveAccess = true;
-      WriteKeyToFile(key.ParentKey, key, key.Name);
+      WriteKeyToFile(key.ParentKey, savedOption, key.Name);
     }
 
     internal bool HasLiveSubKey(OptionKey key, string stSubKey)
