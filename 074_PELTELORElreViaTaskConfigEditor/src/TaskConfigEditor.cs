@@ -700,7 +700,7 @@ namespace PELTELOR.ElreVia.TaskConfigEditor
 		/// </summary>
 		protected override void OnHandleDestroyed(System.EventArgs e)
 		{
-			_monitorWindow.StopMonitoring();
+			StopMonitoring();
 			APEnvironment.LanguageModelMgr.AfterCompile -= new CompileEventHandler(this.CompilePerformedHandler);
 			APEnvironment.OnlineUIMgr.AfterLogin  -= new AfterLoginEventHandler(OnAfterLogin);
 			APEnvironment.OnlineUIMgr.AfterLogout -= new AfterLogoutEventHandler(OnAfterLogout);
