@@ -571,12 +571,12 @@ namespace PELTELOR.ElreVia.DeviceEditorCANbus
                                         //has to be done this way because of bool/bit
                                         byte[] tempByte = BitConverter.GetBytes(uiValue);
                                         // Overflow on a hex literal is tolerated as long as every
-                                        // byte beyond the type's size is zero. BitConverter uses
+                                        // byte beyond the element type's size is zero. BitConverter uses
                                         // machine byte order, which is little-endian on Windows,
                                         // so index 0 is the lowest byte. For example, with size 2
                                         // a reported overflow on 16#10000 fails because byte 2
                                         // holds 1.
-                                        for (int i = dataType.Size(null); i < tempByte.Length; i++)
+                                        for (int i = iBaseTypeSize; i < tempByte.Length; i++)
                                         {
                                             if (tempByte[i] != 0)
                                             {
@@ -1633,8 +1633,8 @@ namespace PELTELOR.ElreVia.DeviceEditorCANbus
             // An id without an underscore is returned as it is.
             if (stResultIDSplitted.Length >= 2)
             {
-                // Both parts are read as hex but written back as decimal without padding. For
-                // example, "A_10" gives vendor 10 and product 16 and so returns "1016". Parts
+                // Both parts are read as hex and written back as hex padded to four digits each.
+                // For example, "A_10" returns "000A0010". Parts
                 // after the second are ignored.
                 bool valid = UInt32.TryParse(stResultIDSplitted[0], System.Globalization.NumberStyles.HexNumber, null, out iVendorId);
                 // An unreadable product part returns the fixed "00000001" whatever the vendor part
@@ -1646,7 +1646,7 @@ namespace PELTELOR.ElreVia.DeviceEditorCANbus
                 }
                 if (valid)
                 {
-                    return (iVendorId.ToString() + iProductCode.ToString());
+                    return (iVendorId.ToString("X4") + iProductCode.ToString("X4"));
                 }
             }
             return stReturnDeviceID;
