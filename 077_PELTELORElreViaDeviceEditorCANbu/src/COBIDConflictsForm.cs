@@ -689,7 +689,7 @@ namespace PELTELOR.ElreVia.DeviceEditorCANbus
 					foreach (TreeTableViewNode node in _parametersTreeWrongCobId.Nodes)
 					{
 						WrongCobIdNode nodeinfo = _parametersTreeWrongCobId.GetModelNode(node) as WrongCobIdNode;
-						if (nodeinfo != null)
+						if (nodeinfo != null && !nodeinfo.NodeData.IsCOBIDReadonly)
 						{
 							stCurrentDevice = node.CellValues[0] as string;
 							nodeinfo.NodeData.pdodata.uiCobID = nodeinfo.NodeData.uiSuggestedCobID;
