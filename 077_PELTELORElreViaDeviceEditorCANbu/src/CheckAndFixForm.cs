@@ -607,11 +607,11 @@ namespace PELTELOR.ElreVia.DeviceEditorCANbus
                         stDeviceName = node.CellValues[0] as string;
 
                         ndeWrongCob.NodeData.pdodata.uiCobID = ndeWrongCob.NodeData.uiSuggestedCobID;
-                        // The generic COB-ID is stored as a quoted literal of the suggested value,
-                        // matching the quoting used when it is written to the parameter at index +
+                        // The generic COB-ID is stored as an unquoted literal of the suggested value;
+                        // the quotes are added when it is written to the parameter at index +
                         // 1.
-                        ndeWrongCob.NodeData.stGenericCobID = "'" + conv.GetInteger(ndeWrongCob.NodeData.uiSuggestedCobID,
-                                    TypeClass.UDInt) + "'";
+                        ndeWrongCob.NodeData.stGenericCobID = conv.GetInteger(ndeWrongCob.NodeData.uiSuggestedCobID,
+                                    TypeClass.UDInt);
 
                         // Consecutive rows with the same device name are collected and saved in
                         // one call. A change of name flushes the previous device's group first.
