@@ -1154,6 +1154,10 @@ namespace PELTELOR.ElreVia.DeviceEditorCANbus
                 }
                 if (connector == null)
                 {
+                    if (metaobject != null && metaobject.IsToModify == true)
+                    {
+                        APEnvironment.ObjectMgr.SetObject(metaobject, false, null);
+                    }
                     return;
                 }
                 hps = (IParameterSet2)connector.HostParameterSet;
