@@ -3084,7 +3084,7 @@ namespace PELTELOR.ElreVia.DeviceEditorCANbus
         /// </summary>
         private static List<PDO> CreateAutoPDOMappingWithProfile(IConnector con, ObjectDictionary OD, bool bReceivePDO)
         {
-            SortedList<uint, PDO> currentPDOs = null;
+            SortedList<uint, PDO> currentPDOs = new SortedList<uint, PDO>();
             List<int> lLogicalDeviceWithProfile;
             IDeviceObject device = con.GetDeviceObject();
             PDOHelper helper = new PDOHelper(bReceivePDO, device, new EDSFileHelper(device.MetaObject));
@@ -3631,7 +3631,7 @@ namespace PELTELOR.ElreVia.DeviceEditorCANbus
                 }
             }
 
-            foreach (var cModule in lModulesToModify)
+            foreach (var cModule in lModulesToModify ?? new List<IDeviceObject>())
             {
                 //also set Module Download Flags
                 IConnector cCANModul = CANHelper.GetCANModuleConnector(cModule);
