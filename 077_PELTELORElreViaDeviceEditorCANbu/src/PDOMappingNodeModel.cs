@@ -97,7 +97,7 @@ namespace PELTELOR.ElreVia.DeviceEditorCANbus
 			int nIndex = node.Parent != null ?
 				node.Parent.GetIndex(node) : UnderlyingModel.Sentinel.GetIndex(node);
 
-			RaiseChanged(new TreeTableModelEventArgs(node,
+			RaiseChanged(new TreeTableModelEventArgs(node.Parent,
 												   nIndex,
 												   node));
 		}
