@@ -196,14 +196,14 @@ namespace PELTELOR.ElreVia.DeviceEditorCANbus
             }
         }
         /// <summary>
-        /// Only constant and no-access entries are read-only, and bIsWritable is always the
+        /// Constant, no-access and read-only entries are read-only, and bIsWritable is always the
         /// opposite.
         /// </summary>
         public bool bReadOnly
         {
             get
             {
-                return (eAccessRights == AccessType.AttrConstant || eAccessRights == AccessType.AttrNoAccess);
+                return (eAccessRights == AccessType.AttrConstant || eAccessRights == AccessType.AttrNoAccess || eAccessRights == AccessType.AttrReadOnly);
             }
         }
         public bool bIsWritable
