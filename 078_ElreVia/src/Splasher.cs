@@ -12,6 +12,7 @@ namespace ElreVia
   {
     private static SplashForm _form;
     private static Thread _thread;
+    private static readonly ManualResetEvent _ready = new ManualResetEvent(false);
 
     public static void Show()
     {
@@ -19,11 +20,13 @@ namespace ElreVia
       _thread = new Thread(ThreadProc);
       _thread.IsBackground = true;
       _thread.SetApartmentState(ApartmentState.STA);
+      _ready.Reset();
       _thread.Start();
     }
     public static void Close()
     {
-      if (_form == null || _thread == null) return;
+      if (_thread == null) return;
+      _ready.WaitOne();
 
       try
       {
@@ -46,6 +49,7 @@ namespace ElreVia
     private static void ThreadProc()
     {
       _form = new SplashForm();
+      _form.Load += (s, e) => _ready.Set();
       Application.Run(_form);
     }
   }
