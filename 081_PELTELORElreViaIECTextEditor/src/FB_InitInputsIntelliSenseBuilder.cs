@@ -136,9 +136,9 @@ namespace PELTELOR.ElreVia.IECTextEditor
 
                 // the parameter access path must not be at the beginning of the declarationsnippet
                 // loop until the local variable name of the first part of the access path is found
-                bBreakLoop = false;
-                // Finds the identifier token equal to the whole path. A dotted path is not a
-                // single identifier, so it is unlikely to match here.
+                bBreakLoop = bLastIndexInSnippetIsEqualToLastIndexInAccessPath;
+                // A snippet cut after a dotted path holds only what follows the path, so this
+                // search is skipped there. Otherwise it finds the identifier token equal to the path.
                 while (!bBreakLoop &&
                     nIndex < tokens.Count)
                 {
