@@ -174,7 +174,7 @@ namespace PELTELOR.ElreVia.IECTextEditor
                 }
 
                 // find last line to print
-                int nOffsetToLastCharToPrint = textDocument.GetLineStartOffset(nFirstLineToPrint) + nOffsetInFirstLine + nLength;
+                int nOffsetToLastCharToPrint = textDocument.GetLineStartOffset(nFirstLineToPrint) + nOffsetInFirstLine + nLength - 1;
                 int nLastCharToPrint = textDocument.FindLineByOffset(nOffsetToLastCharToPrint);
                 // The offset may land past the last line, so the result is clamped to the last
                 // valid index.
