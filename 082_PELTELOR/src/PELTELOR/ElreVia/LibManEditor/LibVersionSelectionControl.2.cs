@@ -319,7 +319,7 @@ namespace PELTELOR.ElreVia.LibManEditor
                                             // also accepts for the placeholder-resolution
                                             // resolver.
                                             Guid rsg = (lmi as IPlaceholderLibManItem2)?.ResolverGuid ?? Guid.Empty;
-                                            lmiTarget = FindPlaceholderLibraryInLibMan(metaObject.ProjectHandle, metaObject.ObjectGuid, lmi.Name, rsg);
+                                            lmiTarget = FindPlaceholderLibraryInLibMan(metaObject.ProjectHandle, metaObject.ObjectGuid, lmi.Name.StartsWith("#") ? lmi.Name.Substring(1) : lmi.Name, rsg);
                                         }
                                         else
                                         {
