@@ -269,7 +269,7 @@ namespace PELTELOR.ElreVia.LibManEditor
 											Guid resolverGuid = (lmi as IPlaceholderLibManItem2)?.ResolverGuid ?? Guid.Empty;
 											// Items that do not implement IPlaceholderLibManItem2
 											// carry no resolver, so Guid.Empty is passed for them.
-											matchAfterReload = FindPlaceholderLibraryInLibMan(metaObject.ProjectHandle, metaObject.ObjectGuid, lmi.Name, resolverGuid);
+											matchAfterReload = FindPlaceholderLibraryInLibMan(metaObject.ProjectHandle, metaObject.ObjectGuid, (lmi as IPlaceholderLibManItem).PlaceholderName, resolverGuid);
 										}
 										else
 										{
