@@ -132,6 +132,7 @@ namespace PELTELOR.ElreVia.LibManEditor.LibraryRepository
     LDictionary<string, Icon> _htIcons;
     LDictionary<DelayedLoadingIconSupportingAbstractTreeTableNode, object> _htNodesWithUnknownIcon;
     LDictionary<LibraryIconProviderThread, object> _htStartedThreads;
+    readonly object _syncRoot = new object();
 
     LibraryIconProvider()
     {
@@ -183,25 +184,28 @@ namespace PELTELOR.ElreVia.LibManEditor.LibraryRepository
         int iFrom = 0;
         int iTo = 0;
 
-        for (int i = 0; i < COUNT_THREADS; i++)
+        lock (_syncRoot)
         {
-          iTo = Math.Min(iFrom + iCountPerThread, libraries.Count);
+          for (int i = 0; i < COUNT_THREADS; i++)
+          {
+            iTo = Math.Min(iFrom + iCountPerThread, libraries.Count);
 
-          if (i == COUNT_THREADS - 1)
-            iTo = libraries.Count;
+            if (i == COUNT_THREADS - 1)
+              iTo = libraries.Count;
 
-          // The running count also serves as the worker number.
-          _iCountThreadsRunning++;
+            // The running count also serves as the worker number.
+            _iCountThreadsRunning++;
 
-          LibraryIconProviderThread thread = new LibraryIconProviderThread(_iCountThreadsRunning, this, libraries, iFrom, iTo);
+            LibraryIconProviderThread thread = new LibraryIconProviderThread(_iCountThreadsRunning, this, libraries, iFrom, iTo);
 
-          iFrom = iTo;
+            iFrom = iTo;
 
-          _htStartedThreads[thread] = thread;
-          thread.Start();
+            _htStartedThreads[thread] = thread;
+            thread.Start();
+          }
+
+          _eState = ELibraryIconProvidingState.InProgress;
         }
-
-        _eState = ELibraryIconProvidingState.InProgress;
       }
     }
 
@@ -210,23 +214,32 @@ namespace PELTELOR.ElreVia.LibManEditor.LibraryRepository
     /// </summary>
     internal void IconsDetermined(LibraryIconProviderThread providerThread)
     {
-      _htIcons.AddRange(providerThread.DeterminedIcons);
-
-      _iCountThreadsRunning--;
-
-      if (_htStartedThreads.ContainsKey(providerThread))
-        _htStartedThreads.Remove(providerThread);
-
-      if (_iCountThreadsRunning == 0)
+      LList<DelayedLoadingIconSupportingAbstractTreeTableNode> nodesToNotify = null;
+      lock (_syncRoot)
       {
-        _eState = ELibraryIconProvidingState.Completed;
+        _htIcons.AddRange(providerThread.DeterminedIcons);
 
-        // Goes over a copy so that a callback which registers a node does not change the
-        // collection being enumerated.
-        foreach (DelayedLoadingIconSupportingAbstractTreeTableNode node in new LList<DelayedLoadingIconSupportingAbstractTreeTableNode>(_htNodesWithUnknownIcon.Keys))
+        _iCountThreadsRunning--;
+
+        if (_htStartedThreads.ContainsKey(providerThread))
+          _htStartedThreads.Remove(providerThread);
+
+        if (_iCountThreadsRunning == 0)
+        {
+          _eState = ELibraryIconProvidingState.Completed;
+
+          // Goes over a copy so that a callback which registers a node does not change the
+          // collection being enumerated.
+          nodesToNotify = new LList<DelayedLoadingIconSupportingAbstractTreeTableNode>(_htNodesWithUnknownIcon.Keys);
+
+          _htNodesWithUnknownIcon.Clear();
+        }
+      }
+
+      if (nodesToNotify != null)
+      {
+        foreach (DelayedLoadingIconSupportingAbstractTreeTableNode node in nodesToNotify)
           node.IconAvailable();
-
-        _htNodesWithUnknownIcon.Clear();
       }
     }
 
@@ -247,7 +260,10 @@ namespace PELTELOR.ElreVia.LibManEditor.LibraryRepository
           // A null result is not cached, and the caller gets the placeholder.
           icon = Common.DetermineLibraryIcon(library);
           if (icon != null)
+          {
             _htIcons[library.DisplayName] = icon;
+            return icon;
+          }
         }
       }
       
@@ -268,18 +284,21 @@ namespace PELTELOR.ElreVia.LibManEditor.LibraryRepository
       }
 
       // reload icons
-      _iCountThreadsRunning++;
-      LibraryIconProviderThread thread = new LibraryIconProviderThread(_iCountThreadsRunning, this, libraries, 0, libraries.Count);
-      _htStartedThreads[thread] = thread;
-      thread.Start();
+      lock (_syncRoot)
+      {
+        _iCountThreadsRunning++;
+        LibraryIconProviderThread thread = new LibraryIconProviderThread(_iCountThreadsRunning, this, libraries, 0, libraries.Count);
+        _htStartedThreads[thread] = thread;
+        thread.Start();
 
-      // Back to InProgress, so lookups return the placeholder until the reload reports.
-      if (ELibraryIconProvidingState.InProgress != _eState)
-        _eState = ELibraryIconProvidingState.InProgress;
+        // Back to InProgress, so lookups return the placeholder until the reload reports.
+        if (ELibraryIconProvidingState.InProgress != _eState)
+          _eState = ELibraryIconProvidingState.InProgress;
 
-      // prepare invoking callers to update icon once it is reloaded
-      foreach (DelayedLoadingIconSupportingAbstractTreeTableNode node in callers)
-        _htNodesWithUnknownIcon[node] = node;
+        // prepare invoking callers to update icon once it is reloaded
+        foreach (DelayedLoadingIconSupportingAbstractTreeTableNode node in callers)
+          _htNodesWithUnknownIcon[node] = node;
+      }
     }
 
     internal void AddLibrary(IManagedLibrary library, AbstractLibraryNode nodeToUpdate)
