@@ -667,10 +667,9 @@ namespace PELTELOR.ElreVia.LibManEditor
         /// </summary>
         public override int GetHashCode()
         {
-            // The hash comes from ToString, which is case-sensitive. Two items that are equal
-            // ignoring case can still get different hash codes, which affects dictionaries and
-            // hash sets.
-            return ToString().GetHashCode();
+            // The hash comes from ToString and ignores case, matching Equals, so items that are
+            // equal ignoring case get the same hash code.
+            return StringComparer.OrdinalIgnoreCase.GetHashCode(ToString());
         }
 
         /// <summary>
