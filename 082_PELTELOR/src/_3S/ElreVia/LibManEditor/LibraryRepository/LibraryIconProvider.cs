@@ -126,6 +126,8 @@ namespace _3S.ElreVia.LibManEditor.LibraryRepository
 				int iPartSize = libraries.Count / COUNT_THREADS;
 				int iStartIndex = 0;
 				int iEndIndex = 0;
+				_eState = ELibraryIconProvidingState.InProgress;
+				lock (_lockIcons)
 				for (int i = 0; i < COUNT_THREADS; ++i)
 				{
 					iEndIndex = Math.Min(
@@ -149,7 +151,6 @@ namespace _3S.ElreVia.LibManEditor.LibraryRepository
 					_htStartedThreads[thread] = thread;
 					thread.Start();
 				}
-				_eState = ELibraryIconProvidingState.InProgress;
 			}
 		}
 
@@ -161,27 +162,31 @@ namespace _3S.ElreVia.LibManEditor.LibraryRepository
 		internal void IconsDetermined(
 			LibraryIconProviderThread providerThread)
 		{
+			LList<DelayedLoadingIconSupportingAbstractTreeTableNode> nodesToNotify = null;
 			lock (_lockIcons)
 			{
 				_htIcons.AddRange(providerThread.DeterminedIcons);
+				--_iCountThreadsRunning;
+				if (_htStartedThreads.ContainsKey(providerThread))
+				{
+					_htStartedThreads.Remove(providerThread);
+				}
+				if (0 == _iCountThreadsRunning)
+				{
+					_eState = ELibraryIconProvidingState.Completed;
+					nodesToNotify = new LList<DelayedLoadingIconSupportingAbstractTreeTableNode>(
+						_htNodesWithUnknownIcon.Keys);
+					_htNodesWithUnknownIcon.Clear();
+				}
 			}
-			--_iCountThreadsRunning;
-			if (_htStartedThreads.ContainsKey(providerThread))
+			if (nodesToNotify != null)
 			{
-				_htStartedThreads.Remove(providerThread);
-			}
-			if (0 == _iCountThreadsRunning)
-			{
-				_eState = ELibraryIconProvidingState.Completed;
 				// Iterates over a copy because IconAvailable can lead back into GetLibraryIcon,
 				// which may add to _htNodesWithUnknownIcon while it is being enumerated.
-				foreach (DelayedLoadingIconSupportingAbstractTreeTableNode node in
-					new LList<DelayedLoadingIconSupportingAbstractTreeTableNode>(
-						_htNodesWithUnknownIcon.Keys))
+				foreach (DelayedLoadingIconSupportingAbstractTreeTableNode node in nodesToNotify)
 				{
 					node.IconAvailable();
 				}
-				_htNodesWithUnknownIcon.Clear();
 			}
 		}
 
@@ -212,6 +217,7 @@ namespace _3S.ElreVia.LibManEditor.LibraryRepository
 				if (iconDetermined != null)
 				{
 					_htIcons[library.DisplayName] = iconDetermined;
+					return iconDetermined;
 				}
 			}
 			if (caller != null)
@@ -241,26 +247,29 @@ namespace _3S.ElreVia.LibManEditor.LibraryRepository
                     }
 				}
 			}
-			++_iCountThreadsRunning;
-			LibraryIconProviderThread thread = new
-				LibraryIconProviderThread(
-					_iCountThreadsRunning,
-					this,
-					libraries,
-					0,
-					libraries.Count);
-			_htStartedThreads[thread] = thread;
-			thread.Start();
-			// While in progress, GetLibraryIcon returns the placeholder rather than the icons
-			// removed above.
-			if (ELibraryIconProvidingState.InProgress != _eState)
+			lock (_lockIcons)
 			{
-				_eState = ELibraryIconProvidingState.InProgress;
-			}
-			foreach (DelayedLoadingIconSupportingAbstractTreeTableNode node
-				in callers)
-			{
-				_htNodesWithUnknownIcon[node] = node;
+				++_iCountThreadsRunning;
+				LibraryIconProviderThread thread = new
+					LibraryIconProviderThread(
+						_iCountThreadsRunning,
+						this,
+						libraries,
+						0,
+						libraries.Count);
+				_htStartedThreads[thread] = thread;
+				// While in progress, GetLibraryIcon returns the placeholder rather than the icons
+				// removed above.
+				if (ELibraryIconProvidingState.InProgress != _eState)
+				{
+					_eState = ELibraryIconProvidingState.InProgress;
+				}
+				foreach (DelayedLoadingIconSupportingAbstractTreeTableNode node
+					in callers)
+				{
+					_htNodesWithUnknownIcon[node] = node;
+				}
+				thread.Start();
 			}
 		}
 
