@@ -101,8 +101,9 @@ namespace RalraVan
                 }
                 var projectVersion = new Version(releaseVersion);
                 var filteredInstallations = installations.Where(
-                    installation => installation.ProductId.Generation.Major >= projectVersion.Major &&
-                    installation.ProductId.Generation.Minor >= projectVersion.Minor).ToList();
+                    installation => installation.ProductId.Generation.Major > projectVersion.Major ||
+                    (installation.ProductId.Generation.Major == projectVersion.Major &&
+                    installation.ProductId.Generation.Minor >= projectVersion.Minor)).ToList();
 
                 return filteredInstallations;
             }
