@@ -32,6 +32,8 @@ namespace RalraVan
             };
 
             using var process = Process.Start(procStartInfo);
+            process.BeginOutputReadLine();
+            process.BeginErrorReadLine();
             process.WaitForExit();
             return process.ExitCode;
         }
