@@ -457,8 +457,12 @@ namespace ApplicationComposerAlarmGenerator
                     if (row != null)
                     {
                         alarmRow.Default = String.Copy(row.Default);
+                        // The row gets a text for each language of the group's list, and each
+                        // source text is put into the column of its language.
+                        while (alarmRow.LanguageTexts.Count < tlOW.Obj.Languages.Count)
+                            alarmRow.LanguageTexts.Add(String.Empty);
                         foreach (int i in mapLangs.Keys)
-                            alarmRow.LanguageTexts.Insert(mapLangs[i], row.LanguageTexts[i]);
+                            alarmRow.LanguageTexts[mapLangs[i]] = row.LanguageTexts[i];
                     }
                     else
                         alarmRow.Default = setAlarm.Message.TextlistName + "." + setAlarm.Message.Id;
@@ -487,6 +491,8 @@ namespace ApplicationComposerAlarmGenerator
             {
                 Guid gdClass = m_ACGD.AlarmClasses[stClass];
                 IAlarmClassObject aco = GH.Resolve<IAlarmClassObject>(ProjectHandle, gdClass);
+                if (aco == null)
+                    continue;
 
                 bool bNoNotifier = true;
                 String stAlarmFB = STCreator.STR_GVL + "." + STCreator.STR_GLOBAL_ALARMNOTIFIER;
