@@ -236,10 +236,10 @@ namespace PELTELOR.ElreVia.DeviceEditorCIP
             }
             catch
             {
+              value = string.Empty;
             }
           }
-          // If the conversion throws, the value from the previous parameter is stored, or "" for
-          // the first one.
+          // If the conversion throws, an empty value is stored.
           param.Parameter.stValue = value;
         }
       }
