@@ -441,6 +441,7 @@ namespace PELTELOR.ElreVia.DeviceEditorCIP
                 try
                 {
                     _stream = new PELTELOR.ElreVia.Utilities.AuthFileStream(FilePath, System.IO.FileMode.Open);
+                    this.FilePath = FilePath;
                     _bFileMissing = false;
                 }
                 catch
