@@ -160,10 +160,12 @@ namespace PELTELOR.ElreVia.DeviceEditorCIP
 							var path = new EPath(EPath.EPathType.PACKED);
 							// When the stored path is empty, a default path is built from the
 							// parameter instance, so a parameter with no explicit path still
-							// resolves. The instance is formatted with two hex digits. Instance 5
-							// gives "20 0F 24 05 30 01", and an instance above 0xFF gives more
-							// than two digits.
-							path.SetEPath(String.Format("20 0F 24 {0:X2} 30 01", ParameterInstance), true);
+							// resolves. Instances up to 0xFF use an 8-bit instance segment, so
+							// instance 5 gives "20 0F 24 05 30 01"; larger instances use a 16-bit
+							// instance segment.
+							uint uiInst = ParameterInstance.Value;
+							string stInstSeg = uiInst <= 0xFF ? String.Format("24 {0:X2}", uiInst) : String.Format("25 {0:X2} {1:X2}", uiInst & 0xFF, uiInst >> 8);
+							path.SetEPath(String.Format("20 0F {0} 30 01", stInstSeg), true);
 							return path;
 						}
 					}
@@ -678,8 +680,7 @@ namespace PELTELOR.ElreVia.DeviceEditorCIP
 				if (_usDataType != (ushort)value)
 				{
 					// Clearing the list makes EnumtypeList rebuild the BOOL or bit list for the
-					// new type. The list object is cleared in place, so any instance that shares
-					// it through CloneOnlyEDSData is emptied too.
+					// new type. The list object is cleared in place.
 					_enumtypelist?.Clear();
 				}
 
@@ -743,7 +744,7 @@ namespace PELTELOR.ElreVia.DeviceEditorCIP
 		{
 			// ParameterInstance is null when the key does not parse, and then "Param = " is
 			// written.
-			builder.AppendLine(string.Format("Param{0} = ", ParameterInstance));
+			builder.AppendLine(string.Format("{0}{1} = ", Type.ToKeyWord(), ParameterInstance));
 
 			List<string> lines = new List<string>();
             // Set reserved to 0
@@ -875,9 +876,9 @@ namespace PELTELOR.ElreVia.DeviceEditorCIP
 			uiBaseLink = original.uiBaseLink;
 			uiOffsetLink = original.uiOffsetLink;
 			byDecimalPrecision = original.byDecimalPrecision;
-			// The list reference is shared, not copied. A later Datatype change or ParseFixedLine
-			// on either object affects both.
-			_enumtypelist = original._enumtypelist;
+			// The list is copied entry by entry. A later Datatype change or ParseFixedLine
+			// on either object does not affect the other.
+			_enumtypelist = original._enumtypelist?.Select(e => new EnumType { stEnumString = e.stEnumString, lEnumValue = e.lEnumValue, bFixed = e.bFixed, bFixedValue = e.bFixedValue }).ToList();
 		}
 
 		#endregion
@@ -946,6 +947,7 @@ namespace PELTELOR.ElreVia.DeviceEditorCIP
 						int iEnumIndex;
 						if (aryEntries[iIndex].StartsWith("0x", StringComparison.InvariantCultureIgnoreCase))
 						{
+							styles = NumberStyles.HexNumber;
 							aryEntries[iIndex] = aryEntries[iIndex].Substring(2);
 						}
 						if(int.TryParse(aryEntries[iIndex], styles, null, out iEnumIndex))
@@ -1034,10 +1036,10 @@ namespace PELTELOR.ElreVia.DeviceEditorCIP
 							Byte.TryParse(stTempEntry, styles, null, out dataSize);
 							DataSize = dataSize;
 							// For non-string types, the sheet's size is overridden by the bit size
-							// of the type. A 1-bit BOOL yields 0 here.
-							if (!Datatype.IsString() && (Datatype.GetBitSize() / 8) != DataSize)
+							// of the type, rounded up to whole bytes. A 1-bit BOOL yields 1 here.
+							if (!Datatype.IsString() && ((Datatype.GetBitSize() + 7) / 8) != DataSize)
 							{
-								DataSize = (Byte)(Datatype.GetBitSize() / 8);
+								DataSize = (Byte)((Datatype.GetBitSize() + 7) / 8);
 							}
 						}
 						break;
