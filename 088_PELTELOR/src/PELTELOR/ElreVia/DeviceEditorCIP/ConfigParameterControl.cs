@@ -95,7 +95,7 @@ namespace PELTELOR.ElreVia.DeviceEditorCIP
                 bool hasRows = this._userParameterTree.VisibleRowCount != 0;
                 this._chkShowRawValues.Enabled = hasRows;
                 this._chkShowParamGroups.Enabled = hasRows;
-                this._btDefaults.Enabled = hasRows;
+                this._btDefaults.Enabled = hasRows && !this._IsReadOnly;
                 this._editor.ConnectorEditorFrame.GetConnector(this._editor.ConnectorId, false);
                 this.AdjustColumnWidths(true);
                 // Expanding inside the BeginUpdate/EndUpdate bracket keeps the rebuild to a single
@@ -121,7 +121,7 @@ namespace PELTELOR.ElreVia.DeviceEditorCIP
                 bool hasRows = this._userParameterTree.VisibleRowCount != 0;
                 this._chkShowRawValues.Enabled = hasRows;
                 this._chkShowParamGroups.Enabled = hasRows;
-                this._btDefaults.Enabled = hasRows;
+                this._btDefaults.Enabled = hasRows && !this._IsReadOnly;
                 this._editor.ConnectorEditorFrame.GetConnector(this._editor.ConnectorId, false);
                 this.AdjustColumnWidths(true);
                 this._userParameterTree.ExpandAll();
@@ -249,7 +249,7 @@ namespace PELTELOR.ElreVia.DeviceEditorCIP
                         }
                     }
                 }
-                foreach (EthernetIPConnection connection in this._connections)
+                foreach (EthernetIPConnection connection in this._connections ?? new List<EthernetIPConnection>())
                 {
                     if (!connection.IsGenericConnection)
                     {
