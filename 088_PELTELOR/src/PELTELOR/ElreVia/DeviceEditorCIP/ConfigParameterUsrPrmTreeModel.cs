@@ -112,8 +112,8 @@ namespace PELTELOR.ElreVia.DeviceEditorCIP
                 // connections are still listed.
                 try
                 {
-                    // size counts the bytes placed so far and carries over from the proxy section
-                    // into the target section. A single config parameter resets it to that
+                    // size counts the bytes placed so far in the current section and restarts at
+                    // zero for the target section. A single config parameter resets it to that
                     // parameter's size.
                     int size = 0;
                     UsrPrmGroupNode child = new UsrPrmGroupNode(connection.stConnectionName);
@@ -208,6 +208,7 @@ namespace PELTELOR.ElreVia.DeviceEditorCIP
                     {
                         UsrPrmGroupNode node10 = new UsrPrmGroupNode(Strings.TargetConfigData);
                         child.AddChild(node10);
+                        size = 0;
                         if (connection.targetConfigParameter != null)
                         {
                             CIPParameter parameter5 = connection.targetConfigParameter;
