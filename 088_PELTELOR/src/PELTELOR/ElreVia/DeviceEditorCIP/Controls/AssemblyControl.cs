@@ -446,9 +446,11 @@ namespace PELTELOR.ElreVia.DeviceEditorCIP.Controls
 			// at index 3 raises ParameterAdded(3) twice.
 			_assembly.AssemblyParameters.InsertRange(index, newParams);
 
+			int iNodeIndex = index;
+
 			foreach (AssemblyParameter parameter in newParams)
 			{
-				((ParamNModel)_assemblyModel).InsertParameterNode(index, parameter);
+				((ParamNModel)_assemblyModel).InsertParameterNode(iNodeIndex++, parameter);
 
 				//Update Size
 				_assembly.RecalculateSize();
