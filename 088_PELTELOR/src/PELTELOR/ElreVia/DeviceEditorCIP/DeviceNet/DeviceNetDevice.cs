@@ -1165,7 +1165,7 @@ namespace PELTELOR.ElreVia.DeviceEditorCIP.DeviceNet
                             }
                             if (param == null)
                             {
-                                con.HostParameterSet.AddParameter(lNewIdOutput, strName, AccessRight.ReadWrite, AccessRight.ReadWrite, ChannelType.Input, "std:" + type);
+                                con.HostParameterSet.AddParameter(lNewIdOutput, strName, AccessRight.ReadWrite, AccessRight.ReadWrite, ChannelType.Output, "std:" + type);
                             }
                             else if (param.VisibleName != strName)
                             {
