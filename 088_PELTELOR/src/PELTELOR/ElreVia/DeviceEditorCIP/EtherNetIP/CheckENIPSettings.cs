@@ -18,6 +18,8 @@ namespace PELTELOR.ElreVia.DeviceEditorCIP.EtherNetIP
         /// </summary>
         private List<ENIPErrors> _liGenericErrors = new List<ENIPErrors>();
 
+        private int _nShownErrors;
+
         public List<ENIPMessage> Errors
         {
             get
@@ -97,7 +99,8 @@ namespace PELTELOR.ElreVia.DeviceEditorCIP.EtherNetIP
 
         private void ShowErrors()
         {
-            Errors.ForEach(error => APEnvironment.MessageStorage.AddMessage(ENIPMessageCategory.Instance, error));
+            Errors.Skip(_nShownErrors).ToList().ForEach(error => APEnvironment.MessageStorage.AddMessage(ENIPMessageCategory.Instance, error));
+            _nShownErrors = _liGenericErrors.Count;
         }
 
         /// <summary>
