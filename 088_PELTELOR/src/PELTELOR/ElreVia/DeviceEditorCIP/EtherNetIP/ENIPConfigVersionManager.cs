@@ -379,8 +379,7 @@ namespace PELTELOR.ElreVia.DeviceEditorCIP.EtherNetIP
             IConverterFromIEC cfi = APEnvironment.LanguageModelMgr.GetConverterFromIEC();
             if (device != null && device.Connectors != null && cfi != null)
             {
-                // There is no break, so the last matching connector's value wins. The write
-                // methods use the first match instead.
+                // The first matching connector's value is used, as in the write methods.
                 foreach (IConnector connector in device.Connectors)
                 {
                     if (connector.HostParameterSet != null)
@@ -389,6 +388,7 @@ namespace PELTELOR.ElreVia.DeviceEditorCIP.EtherNetIP
                         connector.ModuleType == 120 || connector.ModuleType == 102)
                         {
                             defaultversion = ReadConfigVersionParam(connector, lParamId);
+                            break;
                         }
 
                     }
