@@ -728,7 +728,7 @@ namespace PELTELOR.ElreVia.DeviceEditorCIP
             if (selectedconnection.TOVariableSizeSupported)
                 _comboTypeTarget.Items.Add(Strings.TransmissionTypeVariable);
 
-            CheckCount(_comboTypeTarget,ConnectionType.NULL,selectedconnection.TOTransmissionType);
+            CheckCount(_comboTypeTarget,ConnectionType.UNDEFINED,selectedconnection.TOTransmissionType);
 
             //Set target priority
             _comboPriorityTarget.Items.Add(Strings.PriorityScheduled);
@@ -762,7 +762,7 @@ namespace PELTELOR.ElreVia.DeviceEditorCIP
             if (selectedconnection.OTVariableSizeSupported)
                 _comboTypeScanner.Items.Add(Strings.TransmissionTypeVariable);
     
-            CheckCount(_comboTypeScanner,ConnectionType.NULL,selectedconnection.OTTransmissionType);
+            CheckCount(_comboTypeScanner,ConnectionType.UNDEFINED,selectedconnection.OTTransmissionType);
 
             //Set scanner priority
             _comboPriorityScanner.Items.Add(Strings.PriorityScheduled);
@@ -1180,7 +1180,7 @@ namespace PELTELOR.ElreVia.DeviceEditorCIP
                     sizeParameter.EnumtypeList.Count > 0 &&
                     _comboConfig1Size.SelectedIndex != -1)
                 {
-                    proxyConfigSize = (uint)sizeParameter.EnumtypeList[_comboConfig1Size.SelectedIndex].lEnumValue;
+                    proxyConfigSize = selectedconnection.uiProxyConfigSize;
                     errorProvider1.SetError(_comboConfig1Size, null);
                     return true;
                 }
@@ -1223,7 +1223,7 @@ namespace PELTELOR.ElreVia.DeviceEditorCIP
                     sizeParameter.EnumtypeList.Count > 0 &&
                     _comboConfig2Size.SelectedIndex != -1)
                 {
-                    targetConfigSize = (uint)sizeParameter.EnumtypeList[_comboConfig2Size.SelectedIndex].lEnumValue;
+                    targetConfigSize = selectedconnection.uiTargetConfigSize;
                     errorProvider1.SetError(_comboConfig2Size, null);
                     return true;
                 }
