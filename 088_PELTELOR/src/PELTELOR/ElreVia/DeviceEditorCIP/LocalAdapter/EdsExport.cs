@@ -243,7 +243,7 @@ namespace PELTELOR.ElreVia.DeviceEditorCIP.LocalAdapter
         dialog.FileName = "EnipAdapter";
         // Characters that are not allowed in file names are replaced by '_'; if the product name
         // is empty, the default name is kept.
-        if (!string.IsNullOrEmpty(_model.ProductName))
+        if (!string.IsNullOrEmpty(_model?.ProductName))
         {
           dialog.FileName = string.Join("_", _model.ProductName.Split(Path.GetInvalidFileNameChars()));
         }
@@ -503,10 +503,9 @@ namespace PELTELOR.ElreVia.DeviceEditorCIP.LocalAdapter
             // dropped.
             editor.RemoveSection("Modular");
 
-            // Write reports failure through its return value, which is ignored here, so retVal is
-            // true even if the file could not be written.
-            editor.Write(FileName);
-            retVal = true;
+            // Write reports failure through its return value, which becomes the result of the
+            // export.
+            retVal = editor.Write(FileName);
           }
           catch (Exception ex)
           {
