@@ -114,7 +114,7 @@ namespace PELTELOR.ElreVia.DeviceEditorCIP.LocalAdapter
             }
             entry.Value.Clear();
             // Every entry must end with ';'. It is inserted before a trailing '$' comment, so "1 $
-            // x" becomes "1;  x".
+            // x" becomes "1;$ x".
             LList<String> lines = Value.Split(new String[] { Environment.NewLine }, StringSplitOptions.None).ToLList();
             // Only the text after the first '$' is kept; any later '$' comments are lost.
             String[] comments = lines[lines.Count - 1].Split(new Char[] { '$' });
@@ -123,7 +123,7 @@ namespace PELTELOR.ElreVia.DeviceEditorCIP.LocalAdapter
             {
                 if (comments.Count() > 1)
                 {
-                    lines[lines.Count - 1] = String.Format("{0};{1}", lastLine, comments[1]);
+                    lines[lines.Count - 1] = String.Format("{0};${1}", lastLine, comments[1]);
                 }
                 else
                 {
