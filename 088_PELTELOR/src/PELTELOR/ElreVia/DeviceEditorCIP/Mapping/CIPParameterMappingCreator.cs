@@ -169,6 +169,17 @@ namespace PELTELOR.ElreVia.DeviceEditorCIP.Mapping
                     }
                 }
             }
+            else if (connector.HostParameterSet.Contains(PARAMETERID_TEMPCHANNELMAPPING))
+            {
+                (connector.HostParameterSet.GetParameter(PARAMETERID_TEMPCHANNELMAPPING) as IParameter15).SetParameterId(ParameterID + i);
+                connector.HostParameterSet.RemoveParameter(PARAMETERID_TEMPCHANNELMAPPING);
+
+                (connector.HostParameterSet.GetParameter(PARAMETERID_TEMPCHANNELMAPPING_PARAMN) as IParameter15).SetParameterId(lParamNObjectId + i);
+                connector.HostParameterSet.RemoveParameter(PARAMETERID_TEMPCHANNELMAPPING_PARAMN);
+
+                (connector.HostParameterSet.GetParameter(PARAMETERID_TEMPCHANNELMAPPING_CIPPARAMN) as IParameter15).SetParameterId(lCIPParamObjectId + i);
+                connector.HostParameterSet.RemoveParameter(PARAMETERID_TEMPCHANNELMAPPING_CIPPARAMN);
+            }
 
         }
 
@@ -195,7 +206,7 @@ namespace PELTELOR.ElreVia.DeviceEditorCIP.Mapping
                 lParamNObjectId = PARAMETERID_PARAMETERCHANNELOUTPUT + (ParameterID - PARAMETERID_BASECHANNELOUTPUT);
                 lCIPParamObjectId = PARAMETERID_CIPPARAMOUTPUT + (ParameterID - PARAMETERID_BASECHANNELOUTPUT);
             }
-            if (parameter == null) return;
+            if (lParamNObjectId == 0) return;
                                 
             if (connector.HostParameterSet.Contains(ParameterID))
             {
@@ -210,16 +221,19 @@ namespace PELTELOR.ElreVia.DeviceEditorCIP.Mapping
                 if (parameter != null)
                 {
                     parameter.SetParameterId(ParameterID + i - 1);
+                    connector.HostParameterSet.RemoveParameter(ParameterID + i);
                 }
                 parameter = connector.HostParameterSet.GetParameter(lParamNObjectId + i) as IParameter15;
                 if (parameter != null)
                 {
                     parameter.SetParameterId(lParamNObjectId + i - 1);
+                    connector.HostParameterSet.RemoveParameter(lParamNObjectId + i);
                 }
                 parameter = connector.HostParameterSet.GetParameter(lCIPParamObjectId + i) as IParameter15;
                 if (parameter != null)
                 {
                     parameter.SetParameterId(lCIPParamObjectId + i - 1);
+                    connector.HostParameterSet.RemoveParameter(lCIPParamObjectId + i);
                 }
             }
         }
@@ -304,10 +318,10 @@ namespace PELTELOR.ElreVia.DeviceEditorCIP.Mapping
                     // table, it also becomes the mapping parameter's display name.
                     if (paramCIPParam.SubElements.Contains("Name"))
                     {
-                        if (!paramCIPParam.SubElements["Name"].Value.Equals(cipParam.stParameterName))
+                        if (!paramCIPParam.SubElements["Name"].Value.Equals("'" + cipParam.stParameterName + "'"))
                         {
                             //Change Name in CIPParam
-                            paramCIPParam.SubElements["Name"].Value = cipParam.stParameterName;
+                            paramCIPParam.SubElements["Name"].Value = "'" + cipParam.stParameterName + "'";
                             //change name in struct CfnChannelMappingTable element
                             _stringTable = ((IParameterSet2)connector.HostParameterSet).StringTable;
                             if (_stringTable != null)
@@ -320,14 +334,14 @@ namespace PELTELOR.ElreVia.DeviceEditorCIP.Mapping
 
                     if (paramCIPParam.SubElements.Contains("HelpString"))
                     {
-                        if (!paramCIPParam.SubElements["HelpString"].Value.Equals(cipParam.stHelpString))                            
+                        if (!paramCIPParam.SubElements["HelpString"].Value.Equals("'" + cipParam.stHelpString + "'"))
                         {
                             // The help string is copied only while the mapping parameter has no
                             // description. If a description is present, neither the CIPParam
                             // element nor the description is touched.
                             if (param.Description.Equals(string.Empty))
                             {
-                                paramCIPParam.SubElements["HelpString"].Value = cipParam.stHelpString;
+                                paramCIPParam.SubElements["HelpString"].Value = "'" + cipParam.stHelpString + "'";
 
                                 _stringTable = ((IParameterSet2)connector.HostParameterSet).StringTable;
                                 if (_stringTable != null)
