@@ -45,7 +45,7 @@ namespace PELTELOR.ElreVia.DeviceEditorCIP
             if (node == null) throw new ArgumentNullException("node");
 
             int nIndex = node.Parent != null ? node.Parent.GetIndex(node) : this.UnderlyingModel.Sentinel.GetIndex(node);
-            RaiseChanged(new TreeTableModelEventArgs(node, nIndex, node));
+            RaiseChanged(new TreeTableModelEventArgs(node.Parent, nIndex, node));
         }
 
 		public void RemoveNode( ParamNNode node)
@@ -297,7 +297,7 @@ namespace PELTELOR.ElreVia.DeviceEditorCIP
 			// throw.
 			if (changed)
 			{
-			    _model.RaiseChanged(new TreeTableModelEventArgs(this,nColumnIndex,this));
+			    _model.RaiseChanged(this);
 			}
 			else
 			{
