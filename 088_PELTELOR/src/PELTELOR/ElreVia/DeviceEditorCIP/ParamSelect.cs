@@ -806,7 +806,7 @@ namespace PELTELOR.ElreVia.DeviceEditorCIP
 				foreach (string valueToTest in valuesList)
 				{
 					string test = EdsParser.ConvertToIEC(valueToTest, _itemholder.Datatype);
-					if (!IECParser.checkRange(_itemholder.stMinimum, _itemholder.stMaximum, _itemholder.stValue,
+					if (!IECParser.checkRange(_itemholder.stMinimum, _itemholder.stMaximum, test,
 							_itemholder.Datatype))
 					{
 						errorProvider1.SetError(_tbValue, Strings.ValueOutsideLimits);
