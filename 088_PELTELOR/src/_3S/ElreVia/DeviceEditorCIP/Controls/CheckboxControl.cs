@@ -129,9 +129,12 @@ namespace PELTELOR.ElreVia.DeviceEditorCIP.Controls
                 }
 
             }
-            catch
+            catch (Exception ex)
             {
-                
+                APEnvironment.MessageService.Error(ex.Message, "CheckboxControlSetForm");
+                _tbValue.Text = _param.stValue;
+                _tbValue.Enabled = !bIsReadOnly;
+                return;
 
 
             }
