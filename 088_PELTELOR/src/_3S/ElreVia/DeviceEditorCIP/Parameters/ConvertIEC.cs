@@ -172,7 +172,7 @@ namespace PELTELOR.ElreVia.DeviceEditorCIP.Parameters
         /// </summary>
         public static bool TryParseString(string stIEC, out string stValue)
         {
-            if(stIEC !=null && stIEC.StartsWith("'") && stIEC.EndsWith("'"))
+            if(stIEC !=null && stIEC.Length >= 2 && stIEC.StartsWith("'") && stIEC.EndsWith("'"))
             {
                 stValue = stIEC.Substring(1, stIEC.Length - 2);
                 return true;
