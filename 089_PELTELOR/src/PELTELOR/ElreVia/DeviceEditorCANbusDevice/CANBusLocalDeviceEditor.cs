@@ -224,9 +224,10 @@ namespace PELTELOR.ElreVia.DeviceEditorCANbusDevice
 		            SlaveParameter.SaveConfig(con);
 		        }
 		    }
-			// The flag is cleared even when the connector could not be fetched, so that change is
-			// dropped.
-			SlaveParameter.bChanged = false;
+			// The flag is cleared only when the connector was fetched, so an unwritten change stays
+			// pending.
+			if (con != null)
+				SlaveParameter.bChanged = false;
 			_bInSave = false;
 		}
 
