@@ -502,9 +502,9 @@ namespace PELTELOR.ElreVia.DeviceEditorCANbusDevice
 
 		public void Export(IniFile iniFile, string stSectionSuffix)
 		{
-            // The passed suffix is replaced, so sub-index 2 of 0x1018 is written to section
-            // "1018sub2".
-            stSectionSuffix = "sub" + _uiSubIndex.ToString("X");
+            // The passed suffix is kept and extended, so sub-index 2 of 0x1018 is written to section
+            // "1018sub2" when the suffix is empty.
+            stSectionSuffix = stSectionSuffix + "sub" + _uiSubIndex.ToString("X");
             sdoIndex.Export(iniFile, stSectionSuffix);
 		}
 
