@@ -61,8 +61,8 @@ namespace PELTELOR.ElreVia.DeviceEditorCANbusDevice
                 {
                     IDeviceObject devObj = DeviceHelper.GetPLCDevice(devGuid);
                     var ioAppGuid = DeviceHelper.GetIoApplicationGuid(devObj);
-                    // Stored before the filter, so CheckOD compiles against the IO application of
-                    // the device handled most recently.
+                    // Stored before the filter; CheckOD takes the IO application from the slave it
+                    // checks.
                     _IoApplication = ioAppGuid;
                     if (!ioAppGuid.Equals(applGuid)) { continue; }
 
@@ -124,7 +124,9 @@ namespace PELTELOR.ElreVia.DeviceEditorCANbusDevice
         /// </summary>
         private LList<ICANError> CheckOD(int nProjectHandle, Guid slaveGuid, CANSlaveParameter slaveParams)
         {
+            _IoApplication = DeviceHelper.GetIoApplicationGuid(DeviceHelper.GetPLCDevice(slaveGuid));
             _precom = APEnvironment.LanguageModelMgr.GetPrecompileContext(_IoApplication) as IPreCompileContext12;
+            _precomscope = null;
             if (_precom != null)
             {
                 _precomscope = _precom.CreatePrecompileScope(Guid.Empty) as IPrecompileScope6;
@@ -132,7 +134,7 @@ namespace PELTELOR.ElreVia.DeviceEditorCANbusDevice
 
             var lErrors = new LList<ICANError>();
 
-            if (slaveParams.OD != null)
+            if (slaveParams.OD != null && _precomscope != null)
             {
                 foreach (var index in slaveParams.OD)
                 {
