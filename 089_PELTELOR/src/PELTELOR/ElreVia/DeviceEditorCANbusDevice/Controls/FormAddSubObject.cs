@@ -93,7 +93,7 @@ namespace PELTELOR.ElreVia.DeviceEditorCANbusDevice.Controls
 			private void FormAddSubObject_Load(object sender, EventArgs e)
 		{
 			// Set the start before checking, so the first check sees it.
-			_numSubindex.Value = CalculateSubIndex();
+			_numSubindex.Value = Math.Min(CalculateSubIndex(), _numSubindex.Maximum);
 			_numSubindex.Focus();
 			CheckInputs();
 		}
