@@ -173,7 +173,10 @@ namespace PELTELOR.ElreVia.DeviceEditorCANbusDevice.Controls
 			// A sub-entry only re-sorts its siblings under its parent. A root entry re-sorts the
 			// top level without recursing into children.
 			if (e.Object.SubIndex != -1)
-				base.Sort(GetModelNode(e.Object).Parent, true, new ODNodeComparer());
+			{
+				if (GetModelNode(e.Object) != null)
+					base.Sort(GetModelNode(e.Object).Parent, true, new ODNodeComparer());
+			}
 			else
 				base.Sort(this.Sentinel, false, new ODNodeComparer());
 		}
@@ -193,6 +196,8 @@ namespace PELTELOR.ElreVia.DeviceEditorCANbusDevice.Controls
         {
             _eLastEventArgs = e;
 			ODNode node = GetModelNode(e.Object);
+			if (node == null)
+				return;
 			// Binds the node to the object now stored at that address. SetItemData rebuilds its
 			// children from the new object.
 			node.SetItemData(this._OD.GetObject(e.Object.Index, e.Object.SubIndex), null);
@@ -239,6 +244,8 @@ namespace PELTELOR.ElreVia.DeviceEditorCANbusDevice.Controls
 			}
 			else
 			{
+				if (GetModelNode((item as ISimpleObject)?.ParentObject) == null)
+					return null;
 				if (child == null)
 				{
 					child = new ODNode(item, this, filtermatch);
