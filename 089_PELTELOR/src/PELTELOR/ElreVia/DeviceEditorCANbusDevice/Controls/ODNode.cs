@@ -250,18 +250,19 @@ namespace PELTELOR.ElreVia.DeviceEditorCANbusDevice.Controls
 
 		public int GetIndex(ITreeTableNode node)
 		{
-            // The position comes from the object's SubObjectList, matched by sub-index, not from
-            // _lChilds. It is -1 for a different index or a non-structured parent.
+            // The position comes from _lChilds, matched by sub-index. It is -1 for a different
+            // index or a non-structured parent.
             if (_model.ShowChildren && _object is IStructuredObject && node is ODNode && (node as ODNode).ItemData  is ISimpleObject)
             {
                 ISimpleObject dummyChild = (node as ODNode).ItemData as ISimpleObject;
 				if (dummyChild != null && dummyChild.Index != _object.Index)
 					return -1;
 				int i = -1;
-				foreach (ISimpleObject item in (_object as IStructuredObject).SubObjectList)
+				foreach (ODNode item in _lChilds)
 				{
 					i++;
-					if (dummyChild != null && item.SubIndex == dummyChild.SubIndex)
+					ISimpleObject itemObj = item.ItemData as ISimpleObject;
+					if (dummyChild != null && itemObj != null && itemObj.SubIndex == dummyChild.SubIndex)
 						return i;
 				}
 
