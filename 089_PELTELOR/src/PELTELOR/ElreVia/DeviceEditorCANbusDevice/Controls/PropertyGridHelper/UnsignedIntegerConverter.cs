@@ -91,7 +91,9 @@ namespace PELTELOR.ElreVia.DeviceEditorCANbusDevice.Controls.PropertyGridHelper
                     {
                         // This parses the decimal text of the value; for example, byte 31 gives
                         // "31" and then 31u.
-                        sConverted = (sValue as IConvertible).ToUInt32(null);
+                        bool bHexText = sValue.StartsWith("16#", StringComparison.OrdinalIgnoreCase);
+                        if (!UInt32.TryParse(bHexText ? sValue.Substring(3) : sValue, bHexText ? System.Globalization.NumberStyles.HexNumber : System.Globalization.NumberStyles.Integer, null, out sConverted))
+                            return sValue;
                         if(_bDisplayInHex)
                         {
                         // Uppercase hex without padding, so 255 is shown as "16#FF".
@@ -166,9 +168,9 @@ namespace PELTELOR.ElreVia.DeviceEditorCANbusDevice.Controls.PropertyGridHelper
                 }
 
                 // Text that cannot be parsed returns the current value, so the entry reverts; this
-                // relies on the descriptor ignoring its component. Without a descriptor the result
+                // reads the value from the edited instance. Without a descriptor the result
                 // is null.
-                return context.PropertyDescriptor?.GetValue(null);
+                return context.PropertyDescriptor?.GetValue(context.Instance);
             }
 
             return base.ConvertFrom(context, culture, value);
