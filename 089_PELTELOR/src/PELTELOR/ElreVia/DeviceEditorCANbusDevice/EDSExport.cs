@@ -275,8 +275,10 @@ namespace PELTELOR.ElreVia.DeviceEditorCANbusDevice
             {
                 iniFile.Write(stFileName);
             }
-            catch
+            catch (Exception e)
             {
+                SystemInstances.Engine.MessageService.Error(string.Format("Could not write device file '{0}': {1}",
+                    stFileName, e.Message));
                 return false;
             }
             //Install the device in the device repository.
