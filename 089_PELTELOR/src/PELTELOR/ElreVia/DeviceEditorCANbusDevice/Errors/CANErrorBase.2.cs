@@ -72,8 +72,8 @@ namespace PELTELOR.ElreVia.DeviceEditorCANbusDevice.Errors
 
                 // The message text is inserted unescaped, so a quote in the text ends the literal
                 // early.
-                stLanguageModel += string.Format("{{{0} '" + stMessage + "' show_precompile}}\n", stContext);
-                stLanguageModel += string.Format("{{{0} '" + stMessage + "' show_compile}}\n\r", stContext);
+                stLanguageModel += string.Format("{{{0} '{1}' show_precompile}}\n", stContext, stMessage);
+                stLanguageModel += string.Format("{{{0} '{1}' show_compile}}\n\r", stContext, stMessage);
 
                 return stLanguageModel;
             }
