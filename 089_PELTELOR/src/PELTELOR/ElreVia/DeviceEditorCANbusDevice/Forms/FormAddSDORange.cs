@@ -39,6 +39,11 @@ namespace PELTELOR.ElreVia.DeviceEditorCANbusDevice.Forms
 
 		void _btOK_Click(object sender, EventArgs e)
 		{
+			if (!IECHelper.CheckIecIdentifier(_tbRangeName.Text) || !checkRangeName(_tbRangeName.Text))
+			{
+				DialogResult = DialogResult.None;
+				return;
+			}
 			DialogResult = DialogResult.OK;
 			Close();
 		}
