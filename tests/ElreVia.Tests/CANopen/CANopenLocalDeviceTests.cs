@@ -167,11 +167,11 @@ namespace ElreVia.Tests.CANopen
                 WhenShown<FormCloneObject>(form => { form.StartIndex = 0x2102; form.EndIndex = 0x2103; });
                 tools.Single(i => i.Name == "_btClone").PerformClick();
 
-                // a transmit PDO, its properties: asynchronous (255), event time 100 ms
+                // a transmit PDO (16#1801, as the outputs are sent in 16#1800), its properties: asynchronous (255), event time 100 ms
                 PDOEditorControl tpdos = DeviceEditorPages.All<PDOEditorControl>(DeviceEditorPages.Page(editor, "PDOs").Control).Single(c => c.PDOType == PDOType.TPDO);
                 WhenShown<AddPDOForm>(form => DeviceEditorPages.All<ListView>(form).Single().Items[0].Selected = true);
                 DeviceEditorPages.All<ToolStrip>(tpdos).Single().Items[0].PerformClick();
-                DeviceEditorPages.All<ListView>(tpdos).Single().Items[0].Selected = true;
+                DeviceEditorPages.All<ListView>(tpdos).Single().Items.Cast<ListViewItem>().Single(i => i.Text.StartsWith("16#1801")).Selected = true;
                 WhenShown<PDOPropertiesForm>(form =>
                 {
                     ComboBox type = DeviceEditorPages.Find<ComboBox>(form, "_cbbTransmissionType");
@@ -185,7 +185,7 @@ namespace ElreVia.Tests.CANopen
                 // "Add sub-object" to the PDO's communication parameter: its SYNC start value (sub-index 6)
                 DeviceEditorPages.Page(editor, "Object Dictionary");
                 tree.DeselectAll();
-                tree.Nodes.Cast<TreeTableViewNode>().Single(n => ((ODNode)tree.GetModelNode(n)).ItemData.Index == 0x1800).Selected = true;
+                tree.Nodes.Cast<TreeTableViewNode>().Single(n => ((ODNode)tree.GetModelNode(n)).ItemData.Index == 0x1801).Selected = true;
                 WhenShown<FormAddSubObject>(form =>
                 {
                     DeviceEditorPages.Find<NumericUpDown>(form, "_numSubindex").Value = 6;
@@ -200,10 +200,10 @@ namespace ElreVia.Tests.CANopen
                 Assert.Equal("3", con.HostParameterSet.GetParameter(0x30018000).SubElements["Count"].Value);
                 CANObjectDictionary saved = new CANObjectDictionary();
                 saved.LoadFromConfig(con);
-                Assert.Subset(new System.Collections.Generic.HashSet<uint>(saved.Select(o => o.Index)), new System.Collections.Generic.HashSet<uint> { 0x1800, 0x1A00, 0x2100, 0x2101, 0x2102, 0x2103 });
-                Assert.Equal(255u, ODValueConverter.GetUIntValue((ISimpleObject)saved.GetObject(0x1800, 2), 0));
-                Assert.Equal(100u, ODValueConverter.GetUIntValue((ISimpleObject)saved.GetObject(0x1800, 5), 0));
-                Assert.NotNull(saved.GetObject(0x1800, 6));
+                Assert.Subset(new System.Collections.Generic.HashSet<uint>(saved.Select(o => o.Index)), new System.Collections.Generic.HashSet<uint> { 0x1801, 0x1A01, 0x2100, 0x2101, 0x2102, 0x2103 });
+                Assert.Equal(255u, ODValueConverter.GetUIntValue((ISimpleObject)saved.GetObject(0x1801, 2), 0));
+                Assert.Equal(100u, ODValueConverter.GetUIntValue((ISimpleObject)saved.GetObject(0x1801, 5), 0));
+                Assert.NotNull(saved.GetObject(0x1801, 6));
             }
             finally
             {

@@ -19,7 +19,7 @@ namespace PELTELOR.ElreVia.DeviceEditorCANbusDevice.IoRanges
         private List<PDOObject> _lNewIoRangePDOs;
         /// <summary>
         /// Receive telegrams owned by IO ranges, taken out of the PDO info at the start of a save
-        /// and reused first when mapping output ranges.
+        /// and reused first when mapping input ranges.
         /// </summary>
         private List<PDOObject> _lRxPDOsToRemove;
         private List<PDOObject> _lTxPDOsToRemove;
@@ -168,15 +168,15 @@ namespace PELTELOR.ElreVia.DeviceEditorCANbusDevice.IoRanges
 
 
         /// <summary>
-        /// Packs the ranges of one direction into 8-byte telegrams, in list order. Output ranges go
-        /// into receive telegrams and input ranges into transmit telegrams.
+        /// Packs the ranges of one direction into 8-byte telegrams, in list order. Input ranges go
+        /// into receive telegrams and output ranges into transmit telegrams.
         /// </summary>
         private void AutoMapRanges(IORangeEnum IoType)
         {
             List<PDOObject> lPDOToMap;
             SortedList<uint, PDOObject> lPdoInfo;
 
-            if (IoType == IORangeEnum.Output)
+            if (IoType == IORangeEnum.Input)
             {
                 lPDOToMap = _lRxPDOsToRemove;
                 lPdoInfo = _pdoinfo.lRxPDOList;
@@ -239,7 +239,7 @@ namespace PELTELOR.ElreVia.DeviceEditorCANbusDevice.IoRanges
                             else
                             {
                                 uint uiNextFreeIdx;
-                                if (IoType == IORangeEnum.Output)
+                                if (IoType == IORangeEnum.Input)
                                 {
                                     uiNextFreeIdx = _pdoinfo.GetNextFreeRxPDOIdx();
                                 }
