@@ -53,15 +53,15 @@ namespace PELTELOR.ElreVia.DeviceEditorCANbusDevice.MathFunctions
                 //Check token must be integer constant
                 if (iToken.Type == Core.LanguageModel.TokenType.INTCONST)
                 {
-                    // With removeEnableBit only bits 0 to 24 are kept, so 16#80000180 becomes
-                    // 16#180. Hex constants stay hex with upper-case digits, and decimal stays
-                    // decimal.
+                    // With removeEnableBit only the identifier bits 0 to 28 are kept, so
+                    // 16#80000180 becomes 16#180. Hex constants stay hex with upper-case digits,
+                    // and decimal stays decimal.
                     iScanner.GetInteger(iToken, ref ulValue, ref bSigned, ref eUnaryOp, ref bHasOperand);
                     //Normalize the number
                     if (removeEnableBit)
                     {
                         //Remove Enable bit
-                        ulValue &= 0x01FFFFFF;
+                        ulValue &= 0x1FFFFFFF;
                     }
                     //Check if term can be eliminated completely
                     if (ulValue == 0 && !(
