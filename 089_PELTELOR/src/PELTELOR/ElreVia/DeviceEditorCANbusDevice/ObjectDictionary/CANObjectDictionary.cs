@@ -1066,6 +1066,7 @@ namespace PELTELOR.ElreVia.DeviceEditorCANbusDevice.ObjectDictionary
                 // The set starts with every object that currently has a safety channel. Objects
                 // still mapped are taken out below, and the rest lose their channel at the end.
                 HashSet<ISimpleObject> restObjects = new HashSet<ISimpleObject>(_dtObjectRelatedSafetyParameters.Values);
+                restObjects.Remove(null);
 
                 foreach (PELTELOR.ElreVia.DeviceEditorCANbusDevice.Safety.ObjectDictionary.SRDOObject objReceiver in SRDO_Info.lSRDOList.Values)
                 {
