@@ -308,12 +308,13 @@ namespace PELTELOR.ElreVia.DeviceEditorCANbusDevice.ObjectDictionary
         }
 
         /// <summary>
-        /// Any failure while reading or adding an entry is swallowed here, so the caller's skip
-        /// handlers rarely fire. An entry that fails partway through may stay half-filled in the
-        /// dictionary.
+        /// Any failure while reading or adding an entry is passed on to the caller, which records
+        /// it as skipped. An entry that fails partway through is removed from the dictionary
+        /// again.
         /// </summary>
         private void AddObject(CANObjectDictionary OD, IStructuredObject parent, int iIndex, int iSubIndex)
         {
+            ISimpleObject createdObject = null;
             try
             {
                 string stName = this._EdsFile.GetObjectName(iIndex, iSubIndex);
@@ -330,7 +331,6 @@ namespace PELTELOR.ElreVia.DeviceEditorCANbusDevice.ObjectDictionary
 
 
                 //create an object in CANDictionary
-                ISimpleObject createdObject = null;
                 if (parent != null)
                 {
                     createdObject = parent.SubObjectList.AddSubObject((uint)iSubIndex, stName, (ObjectTypes)iObjectType, currentDataTypeIndex, currentAccess);
@@ -358,6 +358,18 @@ namespace PELTELOR.ElreVia.DeviceEditorCANbusDevice.ObjectDictionary
             }
             catch
             {
+                if (createdObject != null)
+                {
+                    if (parent != null)
+                    {
+                        parent.SubObjectList.RemoveSubObject((uint)iSubIndex);
+                    }
+                    else
+                    {
+                        OD.RemoveObject((uint)iIndex);
+                    }
+                }
+                throw;
             }
         }
     }
