@@ -284,10 +284,9 @@ namespace PELTELOR.ElreVia.DeviceEditorCANbusDevice.ObjectDictionary
             {
                 // check for constant expression
                 System.Text.RegularExpressions.Regex regEx = new System.Text.RegularExpressions.Regex(
-                    @"(?i)^(\s)*\$NODEID((\s)*\+(\s)*((16#|0x)([a-f0-9]+)|[0-9]))?(\s)*$");
+                    @"(?i)^(\s)*\$NODEID((\s)*\+(\s)*((16#|0x)([a-f0-9]+)|([0-9]+)))?(\s)*$");
                 // Matches "$NODEID" optionally followed by "+" and an offset. Group 6 is the hex
-                // prefix and group 7 the hex digits, so a plain decimal offset leaves group 7
-                // empty.
+                // prefix, group 7 the hex digits and group 8 the digits of a plain decimal offset.
                 System.Text.RegularExpressions.Match regExMatch = regEx.Match(simpleObject.DefaultValue);
 
                 // Only the offset is stored; the FORMULA flag shows it still has to be added to
@@ -295,7 +294,7 @@ namespace PELTELOR.ElreVia.DeviceEditorCANbusDevice.ObjectDictionary
                 if( regExMatch.Success )
                 {
                     // found constant formula, convert it into a constant value
-                    stIECDefaultValue = regExMatch.Groups[7].Value;
+                    stIECDefaultValue = regExMatch.Groups[7].Value + regExMatch.Groups[8].Value;
                     if( !string.IsNullOrEmpty(stIECDefaultValue) )
                     {
                         // "$NODEID+0x180" becomes "16#180".
