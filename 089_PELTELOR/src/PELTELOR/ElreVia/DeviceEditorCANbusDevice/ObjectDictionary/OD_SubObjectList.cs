@@ -49,8 +49,9 @@ namespace PELTELOR.ElreVia.DeviceEditorCANbusDevice.ObjectDictionary
             obj.OD = _ParentObject.OD;
             _lSubObjectList.Add(uiSubIndex, obj);
             obj.Parent = _ParentObject;
-            // Throws when the parent has no dictionary, since obj.OD is then null.
-            obj.OD.OnODObjectAdded(new ODObjectEventArgs(obj));
+            // No event is raised when the parent has no dictionary, since obj.OD is then null.
+            if (obj.OD != null)
+                obj.OD.OnODObjectAdded(new ODObjectEventArgs(obj));
         }
 
         public void RemoveSubObject(uint uiSubIndex)
@@ -78,13 +79,13 @@ namespace PELTELOR.ElreVia.DeviceEditorCANbusDevice.ObjectDictionary
 
         public void RemoveAll(Predicate<ISimpleObject> match)
         {
-            // Collected first so the sorted list is not changed while being enumerated; unlike
-            // RemoveSubObject, no removal event is raised and parent links stay set.
+            // Collected first so the sorted list is not changed while being enumerated; each one
+            // is then removed through RemoveSubObject.
             List<SimpleObject> subObjectsToRemove = _lSubObjectList.Values.Where(obj => match(obj)).ToList();
 
             foreach (SimpleObject obj in subObjectsToRemove)
             {
-                _lSubObjectList.Remove((uint)obj.SubIndex);
+                RemoveSubObject((uint)obj.SubIndex);
             }
         }
 
@@ -113,12 +114,24 @@ namespace PELTELOR.ElreVia.DeviceEditorCANbusDevice.ObjectDictionary
 
         public ISimpleObject Current
         {
-            get { return (this._lSubObjectList.Values as IEnumerator<ISimpleObject>).Current; }
+            get { return CurrentEnumerator.Current; }
         }
 
         public void Dispose()
         {
-            (this._lSubObjectList.Values as IEnumerator<ISimpleObject>).Dispose();
+            if (_enumerator != null)
+                _enumerator.Dispose();
+            _enumerator = null;
+        }
+
+        private IEnumerator<ISimpleObject> CurrentEnumerator
+        {
+            get
+            {
+                if (_enumerator == null)
+                    _enumerator = GetEnumerator();
+                return _enumerator;
+            }
         }
 
         #endregion
@@ -127,17 +140,17 @@ namespace PELTELOR.ElreVia.DeviceEditorCANbusDevice.ObjectDictionary
 
         object System.Collections.IEnumerator.Current
         {
-            get { return (this._lSubObjectList.Values as IEnumerator<ISimpleObject>).Current; }
+            get { return CurrentEnumerator.Current; }
         }
 
         public bool MoveNext()
         {
-            return (this._lSubObjectList.Values as IEnumerator<ISimpleObject>).MoveNext();
+            return CurrentEnumerator.MoveNext();
         }
 
         public void Reset()
         {
-            (this._lSubObjectList.Values as IEnumerator<ISimpleObject>).Reset();
+            _enumerator = null;
         }
 
         #endregion
@@ -217,5 +230,6 @@ namespace PELTELOR.ElreVia.DeviceEditorCANbusDevice.ObjectDictionary
 
         StructuredObject _ParentObject = null;
         SortedList<uint, SimpleObject> _lSubObjectList;
+        IEnumerator<ISimpleObject> _enumerator = null;
     }
 }
