@@ -143,7 +143,7 @@ namespace PELTELOR.ElreVia.DeviceEditorCANbusDevice.ObjectDictionary
 						// An entry already at the target index is removed before the move, so a
 						// confirmed duplicate replaces the old entry. If permission for it is
 						// refused, nothing changes and false is returned.
-						IODObject delObj = od.GetObject(uiNewIndex);
+						IODObject delObj = obj.Index != uiNewIndex ? od.GetObject(uiNewIndex) : null;
 						if (delObj != null)
 						{
 							if (!holder.adaptor.view.CheckPermission(delObj))
