@@ -103,8 +103,8 @@ namespace PELTELOR.ElreVia.DeviceEditorCANbusDevice.ObjectDictionary
         {
             get
             {
-                // The mask 0x1FFF keeps the low 13 bits.
-                return uiCOBID & 0x1fff;
+                // Keep the low 29 bits for extended frames and the low 11 bits for standard frames.
+                return b29BitFrame ? (uiCOBID & 0x1fffffff) : (uiCOBID & 0x7ff);
             }
         }
 
