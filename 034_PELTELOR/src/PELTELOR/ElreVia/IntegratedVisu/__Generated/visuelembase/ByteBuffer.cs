@@ -109,6 +109,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 			}
 			var copyText = (string)text;
 			char[]  textChars = copyText.ToCharArray();
+			length = Math.Min(length, textChars.Length);
 			System.Array.Copy(textChars, (int)0, cnd, (int)0, Math.Min((int)length, (int)cnd.Length));
 			if (length > (int)cnd.Length) {
 				cnd[(int)cnd.Length - 1] = '\0';
