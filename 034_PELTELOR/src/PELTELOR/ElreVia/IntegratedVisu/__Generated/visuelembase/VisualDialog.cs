@@ -707,7 +707,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 			__GlobalContext ldl_context = (__GlobalContext) GlobalContext;
 		
 			bool nLocalResult = false;
-		    PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.PaintState lvh_state = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.PaintState) null;
+		    PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.PaintState lvh_state = this.Paint2;
 		    if (!((object) lvh_state == ldl_context.Visuelembase.Constants2.NullObject))
 		    {
 		        lvh_state.IsShown = false;
