@@ -229,20 +229,20 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
             
             if ((visible == false)) {
                 
-                // A released index is reset to 0, not -1. A later hide will therefore call bhu
-                // again for index 0.
+                // A released index is reset to -1, so a later hide does not call bhu for it
+                // again.
                 if ((ActiveRow != -1)) {
                     
                     context.Visuelembase.Commands.Pump.SetItem(ActiveRow, (0 < context.Visuelembase.EventFlags.Priority), GlobalContext);
                     
-                    ActiveRow = 0;
+                    ActiveRow = -1;
                 }
                 
                 if ((FocusColumnIndex != -1)) {
                     
                     context.Visuelembase.Commands.Pump.SetItem(FocusColumnIndex, (0 < context.Visuelembase.EventFlags.Priority), GlobalContext);
                     
-                    FocusColumnIndex = 0;
+                    FocusColumnIndex = -1;
                 }
             }
             
@@ -775,6 +775,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
                     ShortWrapper linePart = new ShortWrapper(default(short));
                     SplitRowPosition(cellIndex, columnPart, linePart, GlobalContext);
                     columnIndex = columnPart.value;
+                    lineIndex = linePart.value;
                     
                     selectedRow = GetSelectedRow(GlobalContext);
                     
