@@ -391,7 +391,7 @@ public partial class DateTimeElement4 : PELTELOR.ElreVia.IntegratedVisu.__Genera
                         // + day - 1. For example, awj 3 and day 10 give 12. The early return skips
                         // reapplying selectedOffset.
                         Calendar.Entries[this.CellCount - 1].Offset = (short)((Calendar.Entries[this.CellCount-1].Hour + __ConversionFunctions.UINT_TO_INT(today.Day) - 1));
-                        Calendar.Selected = 0;
+                        Calendar.Selected = (short)(this.CellCount - 1);
                         return result;
                     }
                 }
@@ -409,7 +409,7 @@ public partial class DateTimeElement4 : PELTELOR.ElreVia.IntegratedVisu.__Genera
             {
                 // The copy runs from the end downward, so each source entry is read before it is
                 // overwritten.
-                index = CellCount;
+                index = (short)(CellCount - 1);
                 while (index >= 1)
                 {
                     Calendar.Entries[index].Hour = Calendar.Entries[index-1].Hour;
