@@ -610,9 +610,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 					}//END_IF
 					else 
 					{
-						// (amg.vf + amg.uc) / 2 is integer division before the conversion, so any
-						// half pixel is dropped.
-						tableFrame.X = __Predefined.__ConversionFunctions.REAL_TO_INT((Position.X + Position.Extra1) / 2);
+						// The element's midpoint, X plus half the width; the integer division drops
+						// any half pixel.
+						tableFrame.X = __Predefined.__ConversionFunctions.REAL_TO_INT(Position.X + Position.Extra1 / 2);
 					}//END_IF
 				}//END_IF
 				if (rnp.rln == 0)
