@@ -239,9 +239,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 			this.IsVisible2 = f.IsVisible2;
 			this.IsFocusable = f.IsFocusable;
 			this.Pinned = f.Pinned;
-			// State, Animator, Animation and InputHandler are copied as references, so the copy
-			// uses the same editor, animator and input handler objects as the source.
-			this.State = f.State;
+			// State gets its own deep copy. Animator, Animation and InputHandler are copied as
+			// references, so the copy uses the same animator and input handler objects as the source.
+			this.State = ((DateTimeEditor)(f.State.__getDeepCopy(GlobalContext)));
 			this.ClientHandle = f.ClientHandle;
 			this.Host = ((DateTimeBinding)(f.Host.__getDeepCopy(GlobalContext)));
 			this.Geometry = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)(f.Geometry.__getDeepCopy(GlobalContext)));
