@@ -202,8 +202,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
          activeAxis = (XyChartAxisWorkingData)DataProvider.GetPntWorkingDataAxis( ActiveAxisIndex, GlobalContext );
          otherAxis = null;
          otherIndex = 0;
-         // Finds the first axis that is active and has plot settings. If none is found the loop
-         // leaves otherAxis as the last axis fetched, and the null check further down rejects it.
+         // Finds the first axis that is active and has plot settings. If none is found otherAxis
+         // is cleared, so the null check further down rejects it.
          while ( !(otherIndex>AxisCount-1) ) {
             otherAxis = (XyChartAxisWorkingData)DataProvider.GetPntWorkingDataAxis( otherIndex, GlobalContext );
             if ( !ReferenceEquals(otherAxis,ctx.Visuelembase.Constants2.NullObject) & otherAxis.IsActive & !ReferenceEquals(otherAxis.CurrentPlotSettings,ctx.Visuelembase.Constants2.NullObject) ) {
@@ -211,6 +211,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
             }
 
             otherIndex++;
+         }
+
+         if ( otherIndex>AxisCount-1 ) {
+            otherAxis = null;
          }
 
          if ( !ReferenceEquals(activeAxis,ctx.Visuelembase.Constants2.NullObject) & activeAxis.IsActive & !ReferenceEquals(activeAxis.CurrentPlotSettings,ctx.Visuelembase.Constants2.NullObject) & !ReferenceEquals(otherAxis,ctx.Visuelembase.Constants2.NullObject) ) {
