@@ -104,10 +104,10 @@ public class PlotLineSeries : PlotSeriesBase2, IPlotDrawable
         firstIndex = 0;
         previousPoint = GetPoint(firstIndex, GlobalContext);
         // Leading null values are skipped. If every value is null, the loop stops at count and
-        // GetPoint is called with index count.
+        // the last point is read again, never index count.
         while (((GlobalContext as PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext).Visufplot.PlotElements.Legend.IsNullValue((float) previousPoint.YValue, GlobalContext) & firstIndex < count)) {
           firstIndex += 1;
-          previousPoint = GetPoint(firstIndex, GlobalContext);
+          previousPoint = GetPoint(System.Math.Min(firstIndex, count - 1), GlobalContext);
         }
         // The main loop starts at the point after the first non-null point, because that point is
         // added to the buffer directly.
