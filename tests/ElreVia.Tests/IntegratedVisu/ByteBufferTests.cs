@@ -67,5 +67,15 @@ namespace ElreVia.Tests.IntegratedVisu
             Assert.Equal("AB", new string(first).TrimEnd('\0'));
             Assert.Equal("C", new string(second).TrimEnd('\0'));
         }
+
+        [Fact]
+        public void AppendCharsCopiesATextThatRunsToTheEndOfTheData()
+        {
+            __GlobalContext context = Context();
+            ByteBuffer buffer = Reader(context, new short[] { 65, 66 }, 0);
+            char[] text = new char[8];
+            buffer.AppendChars(text, 8, new BoolWrapper(false), context);
+            Assert.Equal("AB", new string(text).TrimEnd('\0'));
+        }
     }
 }
