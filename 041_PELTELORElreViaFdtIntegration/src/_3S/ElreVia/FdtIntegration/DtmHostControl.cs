@@ -315,6 +315,8 @@ namespace PELTELOR.ElreVia.FdtIntegration
 			SuspendLayout();
 
 			Type type = FdtHelper.GetTypeFromProgID(progID);
+			if (type == null)
+				return null;
 			Guid guid = type.GUID;
 
 			if (type.IsSubclassOf(typeof(Control)))
