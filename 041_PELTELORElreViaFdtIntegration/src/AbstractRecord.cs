@@ -268,7 +268,7 @@ namespace PELTELOR.ElreVia.FdtIntegration
                     deviceObject.MetaObject.AddProperty(CreateObjectProperty(dtmID, engineeringData, deviceObject.Attributes["dtmProgID"], guidParent, stProjectId));
                 }
             }
-            else
+            else if (deviceObject != null)
             {
                 // Null engineering data removes the property altogether.
                 deviceObject.MetaObject.RemoveProperty(this.ObjectPropertyTypeGuid);
