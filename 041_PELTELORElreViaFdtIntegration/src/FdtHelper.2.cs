@@ -938,11 +938,19 @@ namespace PELTELOR.ElreVia.FdtIntegration
         internal static string CreateUniqueName(int nProjectHandle, string stBaseName)
         {
             int nCount = 1;
+            // A base name whose first token no suffix makes an identifier gets a leading "_", so
+            // the loop below ends.
+            IToken token = null;
+            IScanner scanner = SystemInstances.LanguageModelMgr.CreateScanner(stBaseName.EndsWith("_") ? stBaseName + "1" : stBaseName + "_1", false, false, false, false);
+            scanner.GetNext(ref token);
+            if (token.Type != TokenType.Identifier)
+            {
+                stBaseName = "_" + stBaseName;
+            }
             string stUniqueName = stBaseName;
             // Tries stBaseName first, then adds 1, 2, 3 ... until CheckUniqueName accepts it. For
             // example "Dev" gives "Dev_1", "Dev_2", and "Dev_" gives "Dev_1". Each try builds on
-            // stBaseName, never on the last candidate. If the base name is never a valid
-            // identifier, this loop never ends.
+            // stBaseName, never on the last candidate.
             while (!CheckUniqueName(nProjectHandle, stUniqueName))
             {
                 if (stBaseName.EndsWith("_"))
