@@ -110,15 +110,15 @@ namespace PELTELOR.ElreVia.FdtIntegration
       {
          get
          {
-            // The getter returns the whole DictionaryEntry, not the byte array. Callers must take
-            // .Value. It returns null for a missing key or a non-string key.
+            // The getter returns the stored byte array, or null for a missing key or a non-string
+            // key.
             if( key is String )
             {
                foreach( DictionaryEntry entry in (IDictionary)_dictProjectTopology )
                {
                   if( key.Equals( entry.Key ) )
                   {
-                     return entry;
+                     return entry.Value;
                   }
                }
             }
