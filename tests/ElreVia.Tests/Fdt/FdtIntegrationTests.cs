@@ -376,5 +376,55 @@ namespace ElreVia.Tests.Fdt
                 RemoveInstalled(repository, descriptionsBefore);
             }
         }
+
+        [Fact]
+        public void AScanRepeatedOnTheSameScannerReturnsTheStationsOfItsOwnAddressRange()
+        {
+            Fdt();
+            IDeviceRepository repository = (IDeviceRepository)ComponentManager.Singleton.InstanceFactory.GetSystemInstance(typeof(IDeviceRepository).FullName);
+            IDeviceDescription[] descriptionsBefore = repository.GetAllDevices();
+            try
+            {
+                if (!repository.GetAllDevices().Any(d => d.DeviceIdentification.Id == "Stand-in device_ElreVia.StandInDtm_0"))
+                    Host.Batch("device installdtms");
+                Guid guid = AddDtmDevice("DtmRescan");
+                int nProject = SystemInstances.Engine.Projects.PrimaryProject.Handle;
+                IDeviceObject device = (IDeviceObject)SystemInstances.ObjectMgr.GetObjectToRead(nProject, guid).Object;
+                FdtDeviceScannerFactory scanner = new FdtDeviceScannerFactory();
+                string stEndAddress = "5";
+                int nFirst, nSecond;
+                using (Timer timer = new Timer { Interval = 50 })
+                {
+                    timer.Tick += (s, e) =>
+                    {
+                        Form form = Application.OpenForms.OfType<Form>().FirstOrDefault(f => f.Modal && f.Visible);
+                        if (form is DtmModalHostControl)
+                        {
+                            Control control = form.Controls.OfType<StandInDtmControl>().Single();
+                            control.Controls.Find("Parameters", true).Single().Text = "<Parameters><Station address=\"3\" type=\"Stand-in device_ElreVia.StandInDtm\"/>"
+                                + "<Station address=\"7\" type=\"Stand-in device_ElreVia.StandInDtm\"/></Parameters>";
+                            ((Button)control.Controls.Find("OK", true).Single()).PerformClick();
+                        }
+                        else if (form != null && form.Text == "Scan options")
+                        {
+                            form.Controls.OfType<TextBox>().ElementAt(1).Text = stEndAddress;
+                            ((Button)form.AcceptButton).PerformClick();
+                        }
+                    };
+                    timer.Start();
+                    Host.Batch("fdt dtmfunctions 0");
+                    nFirst = scanner.ScanForDevices(device).Count;
+                    stEndAddress = "8";
+                    nSecond = scanner.ScanForDevices(device).Count;
+                }
+                // the second range takes station 7 as well, and station 3 only once
+                Assert.Equal(1, nFirst);
+                Assert.Equal(2, nSecond);
+            }
+            finally
+            {
+                RemoveInstalled(repository, descriptionsBefore);
+            }
+        }
     }
 }
