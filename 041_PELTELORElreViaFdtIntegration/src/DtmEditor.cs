@@ -164,9 +164,9 @@ namespace PELTELOR.ElreVia.FdtIntegration
 
 		internal void RefreshPages()
 		{
-			// The list is rebuilt from scratch on every call, so duplicate checks only see pages
-			// added during this call.
-			_editorPages.Clear();
+			// A new list is built while the old one stays, so the duplicate checks reuse the pages
+			// that exist; pages that are left out have their host controls disposed.
+			List<IEditorPage> newPages = new List<IEditorPage>();
 
 			DtmFunctionStorage funcStorage = FdtIntegration.Singleton.DtmFunctionStorage;
 			Guid aDtmDeviceId = this.ConnectorEditorFrame.Editor.ObjectGuid;
@@ -176,11 +176,12 @@ namespace PELTELOR.ElreVia.FdtIntegration
 
 			// first page is always the 'DTM' page
 			if (_dtmMainEditorPage != null)
-				_editorPages.Add(_dtmMainEditorPage);
+				newPages.Add(_dtmMainEditorPage);
 
 			// A read-only editor shows only the main page.
 			if (this._bReadOnly)
 			{
+				ReplaceEditorPages(newPages);
 				return;
 			}
 
@@ -189,6 +190,7 @@ namespace PELTELOR.ElreVia.FdtIntegration
 			{
 				string sMessage = string.Format(Strings.ErrorExecutingDtmFunction_NotEnoughMemory, Strings.CommandCheckDtmInstances_Name);
 				FdtHelper.LogFdtMessage(LogEventTypeEnum.Error, this.ToString(), sMessage);
+				ReplaceEditorPages(newPages);
 				return;
 			}
 
@@ -212,7 +214,7 @@ namespace PELTELOR.ElreVia.FdtIntegration
 							DtmEditorPage page = CreateDtmFunctionPageWithChecks(item as UiFunction);
 							if (page == null)
 								break;
-							this._editorPages.Add(page);
+							newPages.Add(page);
 							break;
 						}
 					}
@@ -229,10 +231,22 @@ namespace PELTELOR.ElreVia.FdtIntegration
 					{
 						DtmEditorPage page = CreateDtmFunctionPageWithChecks(uiFuncList[i]);
 						if (page != null)
-							this._editorPages.Add(page);
+							newPages.Add(page);
 					}
 				}
 			}
+			ReplaceEditorPages(newPages);
+		}
+
+		private void ReplaceEditorPages(List<IEditorPage> newPages)
+		{
+			foreach (IEditorPage editorPage in _editorPages)
+			{
+				DtmEditorPage dtmEditorPage = editorPage as DtmEditorPage;
+				if (dtmEditorPage != null && !newPages.Contains(editorPage))
+					dtmEditorPage.DtmHostControl.Dispose();
+			}
+			_editorPages = newPages;
 		}
 
 		private void OnAddingDtmFunction(object sender, DtmFunctionEventArgs e)
