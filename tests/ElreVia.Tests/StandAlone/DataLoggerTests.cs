@@ -79,6 +79,17 @@ namespace ElreVia.Tests.StandAlone
         }
 
         [Fact]
+        public void ADeviceThatClosesTheConnectionBringsBackTheConnectionForm()
+        {
+            var form = Open("/usr/bin/wget", Tool.TempFolder());
+            Assert.True(PumpUntil(() => form.Controls["statuslabel"].Text.StartsWith("Downloaded: data/run2/")));
+            _device.Kill();
+            Assert.True(PumpUntil(() => Application.OpenForms.OfType<Connection>().Any(f => f.Visible)));
+            foreach (Connection connection in Application.OpenForms.OfType<Connection>().ToList())
+                connection.Dispose();
+        }
+
+        [Fact]
         public void MissingWgetIsLoggedAndBringsBackTheConnectionForm()
         {
             var form = Open("/nonexistent/wget", Tool.TempFolder());

@@ -138,5 +138,22 @@ namespace ElreVia.Tests.Trace
                 File.Delete(stData);
             }
         }
+
+        [Fact]
+        public void ExportReportsAnUnknownTriggerVariableAndWritesTheSignals()
+        {
+            Host.Batch("object addbelow " + _stApp + " Trace Trace3 PLC_PRG.nGone \"\" PLC_PRG.nCount");
+            Host.Batch("editor open " + _stApp + "/Trace3");
+            string stConfig = Path.GetTempFileName();
+            try
+            {
+                Assert.Contains("Error in the trigger variable: ", Editor.ExportCsv(stConfig, false));
+                Assert.Contains("0.Size; 2", File.ReadAllLines(stConfig));
+            }
+            finally
+            {
+                File.Delete(stConfig);
+            }
+        }
     }
 }
