@@ -143,5 +143,50 @@ namespace ElreVia.Tests.Composer
             ITextListObject texts = group.TextList;
             Assert.Equal("Pump runs dry", Enumerable.Range(0, texts.Count).Select(i => texts[i]).Single(r => r.ID == "1").Default);
         }
+
+        /// <summary>Gives the text list the languages, each row the text "LANGUAGE:DEFAULT" in each.</summary>
+        private static void SetLanguages(int nProj, Guid gdTexts, params string[] languages)
+        {
+            IMetaObject mo = SystemInstances.ObjectMgr.GetObjectToModify(nProj, gdTexts);
+            TextListObject texts = (TextListObject)mo.Object;
+            texts.Languages.Clear();
+            texts.Languages.AddRange(languages);
+            for (int i = 0; i < texts.Count; i++)
+                texts[i].LanguageTexts = new ArrayList(languages.Select(l => l + ":" + texts[i].Default).ToArray());
+            SystemInstances.ObjectMgr.SetObject(mo, true, null);
+        }
+
+        [Fact]
+        public void TheTranslationsOfAnAlarmTextGoIntoTheColumnsOfTheirLanguages()
+        {
+            int nProj = Host.PrimaryProject().Handle;
+            foreach (string stLine in ("object add Application LangApp\nobject addbelow LangApp POU FB_Tank \"FUNCTION_BLOCK FB_Tank\\nVAR_INPUT\\n bDry : BOOL;\\nEND_VAR\" \"\"\n"
+                + "object add \"Alarm class template\" Fault\nobject add \"Text list\" TankTexts \"Dry=Tank runs dry\"\n"
+                + "object add \"Module declaration\" LangTank \"MODULE LangTank IMPLEMENTED_BY FB_Tank\\nSEC alg.Alarm\\nSEC SetAlarm : Dry\\nClass := Fault;\\nMessage := TankTexts.Dry;\\n"
+                + "SEC Change\\nExpression := 'bDry';\\nEND_SEC\\nEND_SEC\\nEND_SEC\"\nobject addbelow LangApp \"Module instance\" Tank1 LangTank\n" + Libraries() + Visu("LangApp")).Split('\n').Where(l => l.Length > 0))
+                Host.Batch(stLine);
+            Guid app = ObjectPaths.Find("LangApp");
+            try
+            {
+                SetLanguages(nProj, ObjectPaths.Find("TankTexts"), "en");
+                Host.Batch("generate");
+                // A language added in front of the one that the alarm group's list already holds.
+                SetLanguages(nProj, ObjectPaths.Find("TankTexts"), "de", "en");
+                Host.Batch("generate");
+
+                IObjectManager om = SystemInstances.ObjectMgr;
+                IAlarmGroupObject group = om.GetAllObjects(nProj).Where(gd => om.GetObjectToRead(nProj, gd).Object is IAlarmGroupObject)
+                    .Where(gd => om.GetMetaObjectStub(nProj, om.GetMetaObjectStub(nProj, gd).ParentObjectGuid).ParentObjectGuid == app)
+                    .Select(gd => (IAlarmGroupObject)om.GetObjectToRead(nProj, gd).Object).Single();
+                ITextListObject texts = group.TextList;
+                Assert.Equal(new object[] { "en", "de" }, texts.Languages.ToArray());
+                ITextListRow row = Enumerable.Range(0, texts.Count).Select(i => texts[i]).Single(r => r.ID == "0");
+                Assert.Equal(new object[] { "en:Tank runs dry", "de:Tank runs dry" }, row.LanguageTexts.ToArray());
+            }
+            finally
+            {
+                SystemInstances.ObjectMgr.RemoveObject(nProj, app);
+            }
+        }
     }
 }
