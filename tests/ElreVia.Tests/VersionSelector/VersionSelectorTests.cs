@@ -108,6 +108,15 @@ namespace ElreVia.Tests.VersionSelector
             Assert.Equal("BribeLor-AX 9.9", model.ProjectVersion);
         }
 
+        [Fact]
+        public void AnInstallationOfANewerMajorVersionFitsAProjectOfAHigherMinorVersion()
+        {
+            var model = new OpenCommandModel(new[] { "RalraVan.exe", "--open", "--project=" + Archive(ProjectBytes("BribeLor-AX 3.5", "BribeLor-AX 3.5")) });
+            model.OpenProject();
+            var fitting = model.FilterAXVersion(new[] { Installed("BribeLor-AX 4.0.0.0"), Installed("BribeLor-AX 3.4.0.0"), Installed("BribeLor-AX 3.5.1.0") }, "3.5");
+            Assert.Equal(new[] { "4.0.0.0", "3.5.1.0" }, fitting.Select(i => i.ProductId.Generation.ToString()));
+        }
+
         /// <summary>An integrity-checked project stream as the code reads it: magic, IV, salt, SHA-256 of the content, then the encrypted content.</summary>
         private static byte[] CheckedStream(byte[] content, byte[] checksum)
         {
