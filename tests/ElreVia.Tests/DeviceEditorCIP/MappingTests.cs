@@ -32,5 +32,23 @@ namespace ElreVia.Tests.DeviceEditorCIP
             Assert.Equal("localTypes:TBitFieldByte", output.GetTypeString());
             Assert.Equal(ChannelType.Output, output.ChannelType);
         }
+
+        [Fact]
+        public void ARemovedChannelTakesItsStructuresAlongAndTheChannelsAfterItMoveDown()
+        {
+            IConnector connector = EthernetIPDeviceTests.AdapterBelowScannerWithBusTask("4");
+            EthernetIPConnection connection = EdsTests.Read(EdsTests.Adapter).ConnectionManager.Connections[0];
+            long lInput = 0x10010000, lOutput = 0x10020000;
+            CIPParameterMappingCreator creator = new CIPParameterMappingCreator();
+            creator.CreateMapping(connector, connection, ref lInput, ref lOutput, false);
+            string stSecond = connector.HostParameterSet.GetParameter(0x10020001).Identifier;
+
+            creator.RemoveChannel(connector, 0x10020000);
+
+            Assert.Equal(stSecond, connector.HostParameterSet.GetParameter(0x10020000).Identifier);
+            Assert.False(connector.HostParameterSet.Contains(0x10020002));
+            Assert.False(connector.HostParameterSet.Contains(0x10060002));
+            Assert.False(connector.HostParameterSet.Contains(0x10080002));
+        }
     }
 }
