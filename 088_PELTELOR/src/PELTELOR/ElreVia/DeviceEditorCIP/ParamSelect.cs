@@ -718,7 +718,7 @@ namespace PELTELOR.ElreVia.DeviceEditorCIP
 			if (_ckGenericParameter.Checked)
 			{
 				// #3055177: Changed according to the EDS-File specification ODVA (Volume 1, 3-10.6: DataSize = "Data size of the data parameter is bytes") 
-				_itemholder.DataSize = (Byte)(_itemholder.Datatype.GetBitSize() / 8);
+				_itemholder.DataSize = (Byte)((_itemholder.Datatype.GetBitSize() + 7) / 8);
 				_numLength.Value = _itemholder.Datatype.GetBitSize();
 
 				if (_itemholder.Datatype.IsBitString())
