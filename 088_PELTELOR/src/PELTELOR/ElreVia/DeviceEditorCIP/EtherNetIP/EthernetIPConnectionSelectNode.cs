@@ -159,7 +159,7 @@ namespace PELTELOR.ElreVia.DeviceEditorCIP.EtherNetIP
                     _node.uiRPI = _node.MaxRPI;
                 if (_node.uiRPI < _node.MinRPI)
                     _node.uiRPI = _node.MinRPI;
-                ((AbstractTreeTableModel)_model).RaiseChanged(new TreeTableModelEventArgs(this, nColumnIndex, this));
+                _model.RaiseChanged(this);
             }
         }
 
