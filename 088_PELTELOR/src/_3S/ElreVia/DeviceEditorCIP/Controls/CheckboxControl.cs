@@ -689,7 +689,7 @@ namespace PELTELOR.ElreVia.DeviceEditorCIP.Controls
             if (hasChanged)
             {
                 //Notify the model about the change
-                _model.RaiseChanged(new TreeTableModelEventArgs(this, nColumnIndex, this));
+                _model.RaiseChanged(new TreeTableModelEventArgs(null, _model.Sentinel.GetIndex(this), this));
             }
         }
 
