@@ -31,6 +31,14 @@ namespace ElreVia.Tests.DeviceEditorCIP
             Assert.Equal("20 04 24 01 2C 64", byParameter.Path);
         }
 
+        [Fact]
+        public void AParameterWithoutAPathIsReachedThroughItsInstanceOfTheParameterObject()
+        {
+            CIPEDSFile eds = EdsTests.Read(EdsTests.Adapter.Replace("[Assembly]", "Param300 = 0, , , 0x0000, 0xC6, 1, \"Level\", \"\", \"\", 0, 2, 1, , , , , , , , ;\r\n\r\n[Assembly]"));
+            Assert.Equal("20 0F 24 03 30 01", eds.GetParam("Param3").LinkPath.ToString());
+            Assert.Equal("20 0F 25 2C 01 30 01", eds.GetParam("Param300").LinkPath.ToString());
+        }
+
         private class EPathOf
         {
             public EPathOf(string st) { Path = new EPath(); Path.SetEPath(st, true); }
