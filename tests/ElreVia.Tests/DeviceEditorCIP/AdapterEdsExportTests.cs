@@ -38,6 +38,14 @@ namespace ElreVia.Tests.DeviceEditorCIP
             Assert.Throws<ArgumentException>(() => Host.Batch("enip eds export " + stController + " " + stFile));
             Assert.False(File.Exists(stFile));
         }
+
+        [Fact]
+        public void AnExportIntoAFolderThatDoesNotExistFails()
+        {
+            DeviceObject adapter = ElreVia.Tests.Devices.Devices.Add("\"Demo EtherNet/IP Adapter\"");
+            string stFile = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"), "Adapter.eds");
+            Assert.Throws<InvalidOperationException>(() => Host.Batch("enip eds export " + ObjectPaths.PathOf(adapter.MetaObject.ObjectGuid) + " " + stFile));
+        }
     
         [Fact]
         public void TheInstalledExportIsARemoteAdapterThatAScannerReadsTheAdaptersConnectionsFrom()
