@@ -150,6 +150,13 @@ CfgAssembly = 0x66;
         }
 
         [Fact]
+        public void ABoolParameterTakesOneByteOfData()
+        {
+            CIPEDSFile eds = Read(Adapter.Replace("[Assembly]", "Param4 = 0, , , 0x0000, 0xC1, 1, \"Enable\", \"\", \"\", , , , , , , , , , , ;\r\n\r\n[Assembly]"));
+            Assert.Equal(1, eds.GetParam("Param4").DataSize);
+        }
+
+        [Fact]
         public void AMissingFileIsMarkedAndLeavesTheSectionsEmpty()
         {
             Host.Start();
