@@ -44,6 +44,18 @@ namespace ElreVia.Tests.DeviceEditorCIP
                 "The IP address 10.0.7.31 is not in the subnet of the scanner's network 192.168.0.0."
             }, BuildAndReadErrors(connector).OrderBy(t => t));
         }
+
+        [Fact]
+        public void ABuildShowsTheErrorsOfAScannerOnceWhenAnotherScannerFollows()
+        {
+            IConnector connector = EthernetIPDeviceTests.AdapterBelowScannerWithBusTask("4");
+            EthernetIPDevice device = new EthernetIPDevice(connector);
+            device.AddConnection("Exclusive Owner");
+            Assert.True(device.SetIP("10.0.7.31"));
+            ElreVia.Tests.Devices.Devices.Add("\"Demo EtherNet/IP Scanner\"");
+
+            Assert.Equal(new[] { "The IP address 10.0.7.31 is not in the subnet of the scanner's network 192.168.0.0." }, BuildAndReadErrors(connector));
+        }
     
         [Fact]
         public void ABuildShowsAConnectionTagThatALocalAdapterUsesTwice()
