@@ -108,9 +108,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
         
         public virtual void __MOVE(object obj, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
             Tfo source = ((Tfo)(obj));
-            // Value members are deep-copied. Pens, brush, font, driver, formatter and tjb keep the
-            // source's references, so after a move they still point at the source's objects, not
-            // at the new copy's rwk..rwq.
+            // Value members are deep-copied. Pens, brush, font and tjb that pointed at the source's
+            // own objects point at the copy's; driver and formatter keep the source's references.
             this.rwf = ((PlotAxisConfig)(source.rwf.__getDeepCopy(GlobalContext)));
             this.rwg = ((PlotVector)(source.rwg.__getDeepCopy(GlobalContext)));
             this.rwh = ((float)(source.rwh));
@@ -124,17 +123,17 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
             this.rwo = ((PlotPen)(source.rwo.__getDeepCopy(GlobalContext)));
             this.rwp = ((PlotBrush)(source.rwp.__getDeepCopy(GlobalContext)));
             this.rwq = ((FontInfo)(source.rwq.__getDeepCopy(GlobalContext)));
-            this.rwv = (source.rwv);
-            this.rww = (source.rww);
-            this.rwx = (source.rwx);
-            this.rwy = (source.rwy);
-            this.rwz = (source.rwz);
-            this.rxa = (source.rxa);
-            this.rxb = (source.rxb);
+            this.rwv = ((source.rwv == source.rwk) ? this.rwk : source.rwv);
+            this.rww = ((source.rww == source.rwl) ? this.rwl : source.rww);
+            this.rwx = ((source.rwx == source.rwm) ? this.rwm : source.rwx);
+            this.rwy = ((source.rwy == source.rwn) ? this.rwn : source.rwy);
+            this.rwz = ((source.rwz == source.rwo) ? this.rwo : source.rwz);
+            this.rxa = ((source.rxa == source.rwp) ? this.rwp : source.rxa);
+            this.rxb = ((source.rxb == source.rwq) ? this.rwq : source.rxb);
             this.rxc = source.rxc;
             this.tfs = (source.tfs);
             this.tft = ((PlotAxis2)(source.tft.__getDeepCopy(GlobalContext)));
-            this.tjb = (source.tjb);
+            this.tjb = ((source.tjb == source) ? this : source.tjb);
             this.tfx = source.tfx;
             this.tfw = source.tfw;
             this.sof = source.sof;
@@ -254,8 +253,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
             // The tip of the arrowhead sits exactly on the line end; the two rotated points form
             // its base.
             points[0] = ((PlotVector)(end.__getDeepCopy(GlobalContext)));
-            points[1] = context.Visufplot.VectorAdd(end, rotationLeft.rym(arrowBase, GlobalContext), GlobalContext);
-            points[2] = context.Visufplot.VectorAdd(end, rotationRight.rym(arrowBase, GlobalContext), GlobalContext);
+            points[1] = context.Visufplot.VectorSub(end, rotationLeft.rym(arrowBase, GlobalContext), GlobalContext);
+            points[2] = context.Visufplot.VectorSub(end, rotationRight.rym(arrowBase, GlobalContext), GlobalContext);
             drawContext.FillPolygon(pen.GetBrush(((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext))), ((PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IVisuStructVector[])(points)), ((short)(3)), ((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
         }
         
