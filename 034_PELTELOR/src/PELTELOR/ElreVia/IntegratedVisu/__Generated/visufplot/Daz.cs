@@ -246,7 +246,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
       
       /// <summary>
       /// Fills a triangle at the end point: the tip is the end point itself, and the two corners
-      /// are the arrow vector rotated by +angle and -angle and added to the end point.
+      /// are the arrow vector rotated by +angle and -angle and subtracted from the end point.
       /// </summary>
       public virtual void axf(IDrawContext drawContext, IPen pen, PlotVector start, PlotVector end, float arrowLength, float arrowAngle, IGlobalContext GlobalContext) {
          __GlobalContext context = (__GlobalContext)GlobalContext;
@@ -268,8 +268,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
          rotation = (Matrix2x2)context.Visufplot.RotationMatrix((float)arrowAngle, GlobalContext);
          counterRotation = (Matrix2x2)context.Visufplot.RotationMatrix((float)(0.0f - arrowAngle), GlobalContext);
          points[0] = (PlotVector)((PlotVector)end).__getDeepCopy(GlobalContext);
-         points[1] = (PlotVector)context.Visufplot.VectorAdd(end, rotation.Apply(arrowVector, GlobalContext), GlobalContext);
-         points[2] = (PlotVector)context.Visufplot.VectorAdd(end, counterRotation.Apply(arrowVector, GlobalContext), GlobalContext);
+         points[1] = (PlotVector)context.Visufplot.VectorSub(end, rotation.Apply(arrowVector, GlobalContext), GlobalContext);
+         points[2] = (PlotVector)context.Visufplot.VectorSub(end, counterRotation.Apply(arrowVector, GlobalContext), GlobalContext);
          drawContext.FillPolygon(pen.GetBrush(GlobalContext), (IVisuStructVector[])points, 3, GlobalContext);
       }
       
