@@ -236,7 +236,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
         /// <summary>
         /// Draws a line from qxq to qxr, then a filled triangle whose tip is qxr. The other two
         /// corners are a scaled vector built from the line direction and rrg, rotated by +rrh and
-        /// -rrh and added to qxr. The brush comes from the same pen.
+        /// -rrh and subtracted from qxr. The brush comes from the same pen.
         /// </summary>
         public virtual void axf(IDrawContext qqd, IPen qqe, PlotVector qxq, PlotVector qxr, float rrg, float rrh, IGlobalContext GlobalContext) {
             __GlobalContext __context = ((__GlobalContext)(GlobalContext));
@@ -259,8 +259,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
             rotationLeft = __context.Visufplot.RotationMatrix(rrh, GlobalContext);
             rotationRight = __context.Visufplot.RotationMatrix((0 - rrh), GlobalContext);
             arrowHead[0] = ((PlotVector)(qxr.__getDeepCopy(GlobalContext)));
-            arrowHead[1] = __context.Visufplot.VectorAdd(qxr, rotationLeft.rlv(scaledUnit, GlobalContext), GlobalContext);
-            arrowHead[2] = __context.Visufplot.VectorAdd(qxr, rotationRight.rlv(scaledUnit, GlobalContext), GlobalContext);
+            arrowHead[1] = __context.Visufplot.VectorSub(qxr, rotationLeft.rlv(scaledUnit, GlobalContext), GlobalContext);
+            arrowHead[2] = __context.Visufplot.VectorSub(qxr, rotationRight.rlv(scaledUnit, GlobalContext), GlobalContext);
             qqd.FillPolygon(qqe.GetBrush(GlobalContext), arrowHead, ((short)(3)), GlobalContext);
         }
         
