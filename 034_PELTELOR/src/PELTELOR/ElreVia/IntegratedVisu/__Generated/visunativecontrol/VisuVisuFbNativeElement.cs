@@ -713,12 +713,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol {
                 // Example: with a stored tick of 10000 and TickCount at 10250, 250 > 200 makes the
                 // item dirty and stores 10250. With a stored tick of 0 (fresh array) the first
                 // check is dirty as soon as TickCount exceeds the timeout.
-                if (System.Environment.TickCount - this.Timestamps[(int)(index)] > timeout) {
+                if (unchecked(System.Environment.TickCount - (int)this.Timestamps[(int)(index)]) > timeout) {
                     result = true;
                     this.Timestamps[(int)(index)] = System.Environment.TickCount;
                 }
             } else {
-                if (System.Environment.TickCount - this.State.LastTick > timeout) {
+                if (unchecked(System.Environment.TickCount - (int)this.State.LastTick) > timeout) {
                     result = true;
                     this.State.LastTick = System.Environment.TickCount;
                 }
