@@ -237,9 +237,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol
             {
                 // Counts one extra error per call while the leading container has ports and more
                 // than TimeoutTicks milliseconds (200 by default) have passed since
-                // State.LastTick; the subtraction uses Environment.TickCount, so it stays correct
-                // across the tick counter's wrap only while the gap is under about 24.8 days.
-                if (leading.Ports.Count > 0 && (System.Environment.TickCount - State.LastTick) > TimeoutTicks)
+                // State.LastTick; the subtraction is taken in unchecked int arithmetic, so it stays
+                // correct across the tick counter's wrap.
+                if (leading.Ports.Count > 0 && unchecked(System.Environment.TickCount - (int)State.LastTick) > TimeoutTicks)
                 {
                     ErrorCount++;
                 }
