@@ -258,7 +258,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol
 			// The refresh counter only advances when the periodic group has entries and more than
 			// the refresh period has passed since the last refresh; amv resets hxb, so one period
 			// yields one checksum change.
-			if ((hxo.hxh.hxj > 0) && (System.Environment.TickCount - hxb > hxc))
+			if ((hxo.hxh.hxj > 0) && (unchecked(System.Environment.TickCount - (int)hxb) > hxc))
 			{
 				++hxa;
 			}
@@ -388,7 +388,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol
 					// The second group's colour indices start right after the first group's.
 					// Example: 3 entries in hxg give base 3, so hxo entry 0 uses colour 3.
 					color = IntFct.INT_TO_DWORD(hxg.hxh.hxj) & 4294967295L;
-					if (System.Environment.TickCount - hxb > hxc)
+					if (unchecked(System.Environment.TickCount - (int)hxb) > hxc)
 					{
 						hxv(hxo,device,native,color,false,GlobalContext);
 						hxb = System.Environment.TickCount;
