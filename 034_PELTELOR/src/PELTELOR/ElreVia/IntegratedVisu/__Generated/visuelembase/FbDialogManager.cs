@@ -446,7 +446,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
             vKeyboardFocusStackLength = vFocusCount.value;
           }
           // An element registered as the active source gets the input first. Consumed or Handled
-          // input is reported as Handled, and the method returns without the matching
+          // input is reported as Handled, and the method returns after the matching
           // ShowDialogWindow for this dialog.
           vActiveElement = Client.GlobalData.DialogElements.Source;
           if (vActiveElement != vInstanceGlobalContext.Visuelembase.Constants2.NullObject)
@@ -455,6 +455,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
             if (vReturn == vInstanceGlobalContext.Visuelembase.Constants.LevelFive || vReturn == vInstanceGlobalContext.Visuelembase.Constants.LevelZero)
             {
               vReturn = vInstanceGlobalContext.Visuelembase.Constants.LevelZero & 4294967295L;
+              ShowDialogWindow(null, vActiveDialog.Payload.Dialog, vActiveDialog.Payload.StateHandler, vActiveDialog.Payload.Timestamp, 0L, GlobalContext);
+              if (pVisuClientData.IsPending)
+              {
+                pVisuClientData.GlobalData.ChartMath.CloneSummary(vMatrixBackup, GlobalContext);
+              }
               return vReturn;
             }
           }
