@@ -478,7 +478,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 				cstThisVisuHeader = clientData.PaintBuffer;
 				
 				// qp points at cb while the event is processed and is set back to null at the end
-				// of the normal path.
+				// of the normal path and before the early aof return.
 				clientData.PaintBufferOverride = cstThisVisuHeader;
 				
 				
@@ -487,6 +487,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 				if ((elementEvent.Source == ctxt.Cmpvisuhandler.EventKind.aof) & !isHandleInput)
 				{
 					ctxt.Visuelembase.Commands.Log.NotifyElementInfo(clientData, elementEvent, GlobalContext);
+					clientData.PaintBufferOverride = null;
 					return Visu_HandleInput;
 				}
 				else if (elementEvent.Source == ctxt.Cmpvisuhandler.EventKind.ako)
