@@ -24,6 +24,7 @@ namespace ElreVia.Tests.IntegratedVisu
         private sealed class LineRecorder : IDrawContext
         {
             public readonly List<string> Lines = new List<string>();
+            public readonly List<string> Polygons = new List<string>();
 
             public void DrawLine(IPen pen, IVisuStructVector start, IVisuStructVector end, IGlobalContext GlobalContext)
             {
@@ -31,7 +32,10 @@ namespace ElreVia.Tests.IntegratedVisu
                 Lines.Add($"{pen.GetColor(GlobalContext):X}: {from.X},{from.Y} -> {to.X},{to.Y}");
             }
 
-            public void FillPolygon(IBrush brush, IVisuStructVector[] points, short pointCount, IGlobalContext GlobalContext) { }
+            public void FillPolygon(IBrush brush, IVisuStructVector[] points, short pointCount, IGlobalContext GlobalContext)
+            {
+                Polygons.Add(string.Join(" ", System.Linq.Enumerable.Select(points, p => $"{System.Math.Round(((PlotVector)p).X)},{System.Math.Round(((PlotVector)p).Y)}")));
+            }
             public void DrawText(string text, IVisuStructVector position, IFont font, IBrush brush, short horizontalFlags, short verticalFlags, IGlobalContext GlobalContext) { }
             public void AddClipRect(PELTELOR.ElreVia.VisuGenerated.IVisuStructSimpleRectangle rect, IGlobalContext GlobalContext) { }
             public void AddUnclipRect(PELTELOR.ElreVia.VisuGenerated.IVisuStructSimpleRectangle rect, IGlobalContext GlobalContext) { }
@@ -52,6 +56,18 @@ namespace ElreVia.Tests.IntegratedVisu
             marker.gzw(recorder, point, 0xFF0000L, context);
 
             Assert.Equal(new[] { "FF0000: 8,18 -> 12,22", "FF0000: 8,22 -> 12,18" }, recorder.Lines);
+        }
+
+        [Fact]
+        public void AnAxisArrowheadHasItsTipAtTheLineEndAndItsWingsBehindIt()
+        {
+            __GlobalContext context = Context();
+            LineRecorder recorder = new LineRecorder();
+
+            new VisuPlotAxis(context).DrawAxisLine(recorder, new PlotPen(context), new PlotVector(context) { X = 0f, Y = 0f },
+                new PlotVector(context) { X = 100f, Y = 0f }, 10f, (float)(System.Math.PI / 7), context);
+
+            Assert.Equal(new[] { "100,0 91,-4 91,4" }, recorder.Polygons);
         }
 
         [Fact]
