@@ -110,8 +110,8 @@ namespace PELTELOR.ElreVia.DeviceEditorCANbusDevice.Errors
                 // show_precompile and once show_compile. For a warning without a device the result
                 // is "{warning '<text>' show_precompile}" and "{warning '<text>' show_compile}".
                 // Only the last line ends with "\n\r".
-                strLm += string.Format("{{{0} '" + strDescription + "' show_precompile}}\n", strSeverity);
-                strLm += string.Format("{{{0} '" + strDescription + "' show_compile}}\n\r", strSeverity);
+                strLm += string.Format("{{{0} '{1}' show_precompile}}\n", strSeverity, strDescription);
+                strLm += string.Format("{{{0} '{1}' show_compile}}\n\r", strSeverity, strDescription);
 
                 return strLm;
             }
