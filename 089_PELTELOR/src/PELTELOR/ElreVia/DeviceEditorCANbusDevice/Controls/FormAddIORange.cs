@@ -372,9 +372,9 @@ namespace PELTELOR.ElreVia.DeviceEditorCANbusDevice.Controls
             // Each telegram owned by SimpleIO adds a full 8 bytes on top of the bytes already
             // taken by the existing ranges.
             if (_rbInput.Checked)
-                result += uiTxPdos * 8;
-            else
                 result += uiRxPdos * 8;
+            else
+                result += uiTxPdos * 8;
 
             var nIRCount = 1;
             var uiByteCount = nRange.ByteSize;
