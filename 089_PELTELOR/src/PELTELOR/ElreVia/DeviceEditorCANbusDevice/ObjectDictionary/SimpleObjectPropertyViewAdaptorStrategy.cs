@@ -187,7 +187,7 @@ namespace PELTELOR.ElreVia.DeviceEditorCANbusDevice.ObjectDictionary
 					byte newSubIndex = (byte)NewValue;
 					// Same as for the index: an entry already at the new subindex is removed after
 					// a permission check, otherwise nothing changes.
-					IODObject delObj = od.GetObject(obj.Index, newSubIndex);
+					IODObject delObj = obj.SubIndex != newSubIndex ? od.GetObject(obj.Index, newSubIndex) : null;
 					if (delObj != null)
 					{
 						if (!holder.adaptor.view.CheckPermission(delObj))
