@@ -214,6 +214,39 @@ namespace ElreVia.Tests.CANopen
         }
 
         [Fact]
+        public void AnInputRangeIsReceivedInAReceivePDOAndAnOutputRangeSentInATransmitPDO()
+        {
+            int nProject = Host.PrimaryProject().Handle;
+            Guid guid = AddBelowACANbus("Demo CANopen Device");
+            try
+            {
+                GenericDeviceEditor editor = DeviceEditorPages.Open((DeviceObject)SystemInstances.ObjectMgr.GetObjectToRead(nProject, guid).Object);
+                // "Edit I/O area", "Add I/O range...": one UINT input (16#3800), then one UINT output (16#3000)
+                foreach (string stDirection in new[] { "_rbInput", "_rbOutput" })
+                {
+                    WhenShown<PELTELOR.ElreVia.DeviceEditorCANbusDevice.Controls.FormAddIORange>(form =>
+                    {
+                        DeviceEditorPages.Find<RadioButton>(form, stDirection).Checked = true;
+                        DeviceEditorPages.Find<ComboBox>(form, "_cbDatatype").SelectedItem = "UINT";
+                        DeviceEditorPages.Find<Button>(form, "_btOK").PerformClick();
+                    });
+                    WhenShown<PELTELOR.ElreVia.DeviceEditorCANbusDevice.Controls.FormEditIORange>(form => DeviceEditorPages.All<Button>(form).Single(b => b.Text == "Add I/O range...").PerformClick());
+                    DeviceEditorPages.Find<Button>(DeviceEditorPages.Page(editor, "General").Control, "_btEditIO").PerformClick();
+                }
+
+                editor.Save(true);
+                CANObjectDictionary saved = new CANObjectDictionary();
+                saved.LoadFromConfig(((IDeviceObject)SystemInstances.ObjectMgr.GetObjectToRead(nProject, guid).Object).Connectors.Cast<IConnector>().Single());
+                // the receive PDO maps the input's element (16#3800 sub 1, 16 bits), the transmit PDO the output's
+                Assert.Equal(new[] { 0x38000110u, 0x30000110u }, new[] { 0x1600u, 0x1A00u }.Select(i => ODValueConverter.GetUIntValue((ISimpleObject)saved.GetObject(i, 1), 0)));
+            }
+            finally
+            {
+                DeviceEditorPages.CloseAll();
+            }
+        }
+
+        [Fact]
         public void TheSafetyDevicesSRDOPageAddsATransmitSRDOMapsTwoObjectsAndSetsItsCOBIDsAndASafeIORangeInTheConnectors()
         {
             int nProject = Host.PrimaryProject().Handle;
