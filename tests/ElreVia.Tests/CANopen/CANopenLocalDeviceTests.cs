@@ -247,6 +247,28 @@ namespace ElreVia.Tests.CANopen
         }
 
         [Fact]
+        public void ADefaultOfTheNodeIdPlusADecimalOffsetIsWrittenAsThatOffset()
+        {
+            int nProject = Host.PrimaryProject().Handle;
+            Guid guid = AddBelowACANbus("Demo CANopen Device");
+            try
+            {
+                GenericDeviceEditor editor = DeviceEditorPages.Open((DeviceObject)SystemInstances.ObjectMgr.GetObjectToRead(nProject, guid).Object);
+                PDOEditorControl rpdos = DeviceEditorPages.All<PDOEditorControl>(DeviceEditorPages.Page(editor, "PDOs").Control).Single(c => c.PDOType == PDOType.RPDO);
+                // the Setpoint (16#2000) defaults to the node id plus 10
+                ((ISimpleObject)rpdos.PDOInfo.OD.GetObject(0x2000)).DefaultValue = "$NODEID+10";
+
+                editor.Save(true);
+                IConnector con = ((IDeviceObject)SystemInstances.ObjectMgr.GetObjectToRead(nProject, guid).Object).Connectors.Cast<IConnector>().Single();
+                Assert.Contains(con.HostParameterSet.GetParameter(0x103).SubElements.Cast<IDataElement>(), e => e.Value.Contains("xwDefault := 10,"));
+            }
+            finally
+            {
+                DeviceEditorPages.CloseAll();
+            }
+        }
+
+        [Fact]
         public void TheSafetyDevicesSRDOPageAddsATransmitSRDOMapsTwoObjectsAndSetsItsCOBIDsAndASafeIORangeInTheConnectors()
         {
             int nProject = Host.PrimaryProject().Handle;
