@@ -269,6 +269,33 @@ namespace ElreVia.Tests.CANopen
         }
 
         [Fact]
+        public void AnObjectWhoseIndexIsSetToTheIndexItHasStaysInTheObjectDictionary()
+        {
+            int nProject = Host.PrimaryProject().Handle;
+            Guid guid = AddBelowACANbus("Demo CANopen Device");
+            try
+            {
+                GenericDeviceEditor editor = DeviceEditorPages.Open((DeviceObject)SystemInstances.ObjectMgr.GetObjectToRead(nProject, guid).Object);
+                Control od = DeviceEditorPages.Page(editor, "Object Dictionary").Control;
+                TreeTableView tree = DeviceEditorPages.Find<TreeTableView>(od, "_parametersTree");
+                tree.DeselectAll();
+                tree.Nodes.Cast<TreeTableViewNode>().Single(n => ((ODNode)tree.GetModelNode(n)).ItemData.Index == 0x2000).Selected = true;
+                // the index of the Setpoint entered again in the property grid: 16#2000
+                var properties = (PELTELOR.ElreVia.DeviceEditorCANbusDevice.Controls.PropertyGridHelper.PropertyContainer)DeviceEditorPages.Find<PropertyGrid>(od, "_propGrid").SelectedObject;
+                properties[(uint)ObjectPropertyKeys.INDEX_KEY].Value = 0x2000u;
+
+                editor.Save(true);
+                CANObjectDictionary saved = new CANObjectDictionary();
+                saved.LoadFromConfig(((IDeviceObject)SystemInstances.ObjectMgr.GetObjectToRead(nProject, guid).Object).Connectors.Cast<IConnector>().Single());
+                Assert.NotNull(saved.GetObject(0x2000));
+            }
+            finally
+            {
+                DeviceEditorPages.CloseAll();
+            }
+        }
+
+        [Fact]
         public void TheSafetyDevicesSRDOPageAddsATransmitSRDOMapsTwoObjectsAndSetsItsCOBIDsAndASafeIORangeInTheConnectors()
         {
             int nProject = Host.PrimaryProject().Handle;
