@@ -1454,8 +1454,10 @@ namespace PELTELOR.ElreVia.DeviceEditorCANbusDevice.ObjectDictionary
             {
                 ini.Write(stFileName);
             }
-            catch
+            catch (Exception e)
             {
+                APEnvironment.Engine.MessageService.Error(string.Format("Could not write device file '{0}': {1}",
+                    stFileName, e.Message));
                 return false;
             }
 
