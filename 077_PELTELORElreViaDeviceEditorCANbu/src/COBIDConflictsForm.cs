@@ -693,9 +693,9 @@ namespace PELTELOR.ElreVia.DeviceEditorCANbus
 						{
 							stCurrentDevice = node.CellValues[0] as string;
 							nodeinfo.NodeData.pdodata.uiCobID = nodeinfo.NodeData.uiSuggestedCobID;
-							// The formula is replaced by a quoted literal of the suggested value,
-							// so recomputing it yields the new COB-ID rather than the old one.
-							nodeinfo.NodeData.stGenericCobID = "'" + converter.GetInteger(nodeinfo.NodeData.uiSuggestedCobID, TypeClass.UDInt) + "'";
+							// The formula is replaced by an unquoted literal of the suggested value
+							// (saving adds the quotes), so recomputing it yields the new COB-ID.
+							nodeinfo.NodeData.stGenericCobID = converter.GetInteger(nodeinfo.NodeData.uiSuggestedCobID, TypeClass.UDInt);
 							if (stDeviceName != stCurrentDevice)
 							{
 								if (pdolist.Count > 0)
