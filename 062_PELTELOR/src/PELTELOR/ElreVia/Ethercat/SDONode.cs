@@ -114,7 +114,8 @@ namespace PELTELOR.ElreVia.Ethercat
 										nSelectedItem++;
 									}
 								}
-								return new FixedChoiceCellTreeTableViewCellData(nSelectedItem, _node.htEnumTexts.Values);
+								if (nSelectedItem < _node.htEnumTexts.Count)
+									return new FixedChoiceCellTreeTableViewCellData(nSelectedItem, _node.htEnumTexts.Values);
 							}
 
 							// Checking numbers
@@ -131,7 +132,8 @@ namespace PELTELOR.ElreVia.Ethercat
 									}
 									nSelectedItem++;
 								}
-								return new FixedChoiceCellTreeTableViewCellData(nSelectedItem, _node.htEnumTexts.Values);
+								if (nSelectedItem < _node.htEnumTexts.Count)
+									return new FixedChoiceCellTreeTableViewCellData(nSelectedItem, _node.htEnumTexts.Values);
 							}
 
 							// The value is neither a number nor a BOOL text, so it is matched
@@ -144,7 +146,8 @@ namespace PELTELOR.ElreVia.Ethercat
 								}
 								nSelectedItem++;
 							}
-							return new FixedChoiceCellTreeTableViewCellData(nSelectedItem, _node.htEnumTexts.Values);
+							if (nSelectedItem < _node.htEnumTexts.Count)
+								return new FixedChoiceCellTreeTableViewCellData(nSelectedItem, _node.htEnumTexts.Values);
 						}
 						catch
 						{
