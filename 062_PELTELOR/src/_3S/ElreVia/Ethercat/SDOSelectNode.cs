@@ -189,7 +189,8 @@ namespace PELTELOR.ElreVia.Ethercat
                                     {
                                         // intIndex is the position of the matching key in
                                         // hashtable order, which is the same order as Values
-                                        // passed to the cell. If no key matches, it equals Count.
+                                        // passed to the cell. If no key matches, the value is shown
+                                        // as a number below.
                                         int intIndex = 0;
                                         int intValue = 0;
                                         if (_compiledType.Class == TypeClass.BOOL)
@@ -211,7 +212,8 @@ namespace PELTELOR.ElreVia.Ethercat
                                                 break;
                                             intIndex++;
                                         }
-                                        return new FixedChoiceCellTreeTableViewCellData(intIndex, _node.htEnumTexts.Values);
+                                        if (intIndex < _node.htEnumTexts.Count)
+                                            return new FixedChoiceCellTreeTableViewCellData(intIndex, _node.htEnumTexts.Values);
                                     }
                                     catch
                                     {
