@@ -126,6 +126,20 @@ namespace ElreVia.Tests.UnitConversion
         }
     
         [Fact]
+        public void TheReverseOfARangeTakesABoundTypedAsAnExpressionWhole()
+        {
+            Add("Level", Range);
+            _editor.SelectConversion("Level");
+            TypeBaseAndTargetRangeControl range = (TypeBaseAndTargetRangeControl)_editor.TypeControl;
+            range.BaseEnd = "10";
+            range.TargetStart = "2 + 3";
+            range.TargetEnd = "100";
+
+            string stShown = Printed("object show " + _stPath);
+            Assert.Contains("Reverse := (rValue - ((2 + 3) - (0))) / (ANY_TO_REAL((100) - (2 + 3)) / ((10) - (0))) ;", stShown);
+        }
+    
+        [Fact]
         public void BuildInTheWindowBuildsTheActiveApplicationSetInTheTreeAndShowsItsMessages()
         {
             string stApp = _stPath.Split('/')[0];
