@@ -1155,20 +1155,9 @@ namespace PELTELOR.ElreVia.Ethercat
 		public void PrepareWatchParameter()
 		{
 			string prefix = string.Empty;
+			ReleaseWatches();
 			// The array has to be allocated before the early return, because OnOvrChanged and
 			// OnHandleDestroyed index it.
-			if (_ovr != null)
-			{
-				for (int i = 0; i < _ovr.Length; i++)
-				{
-					if (_ovr[i] != null)
-					{
-						_ovr[i].Changed -= new OnlineVarRefEventHandler(OnOvrChanged);
-						_ovr[i].Release();
-						_ovr[i] = null;
-					}
-				}
-			}
 			_numVars = _varname.Length;
 			_ovr = new IOnlineVarRef[_numVars];
           
@@ -2497,7 +2486,13 @@ namespace PELTELOR.ElreVia.Ethercat
             APEnvironment.OnlineMgr.ApplicationStateChanged -= new ApplicationStateChangedEventHandler(OnApplicationStateChanged);
             APEnvironment.OnlineMgr.OperatingStateChanged -= OnOperatingChange;
             
-			// release higher refcount online vars
+			ReleaseWatches();
+
+		}
+
+		// Releases the online variables of the watches (higher refcount) and empties their slots.
+		private void ReleaseWatches()
+		{
 			if (_ovr != null)
 			{
 				for (int i = 0; i < _ovr.Length; i++)
@@ -2510,7 +2505,6 @@ namespace PELTELOR.ElreVia.Ethercat
 					}
 				}
 			}
-
 		}
 		#endregion
         #region eventhandler

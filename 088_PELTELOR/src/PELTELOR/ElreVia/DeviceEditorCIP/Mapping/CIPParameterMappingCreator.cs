@@ -156,31 +156,25 @@ namespace PELTELOR.ElreVia.DeviceEditorCIP.Mapping
                     SwapParameter(connector, PARAMETERID_TEMPCHANNELMAPPING_CIPPARAMN, lCIPParamObjectId + i);
                     i++;
                     if (connector.HostParameterSet.Contains(ParameterID + i) == false)
-                    {
-                        (connector.HostParameterSet.GetParameter(PARAMETERID_TEMPCHANNELMAPPING) as IParameter15).SetParameterId(ParameterID + i);
-                        connector.HostParameterSet.RemoveParameter(PARAMETERID_TEMPCHANNELMAPPING);
-
-                        (connector.HostParameterSet.GetParameter(PARAMETERID_TEMPCHANNELMAPPING_PARAMN) as IParameter15).SetParameterId(lParamNObjectId + i);
-                        connector.HostParameterSet.RemoveParameter(PARAMETERID_TEMPCHANNELMAPPING_PARAMN);
-
-                        (connector.HostParameterSet.GetParameter(PARAMETERID_TEMPCHANNELMAPPING_CIPPARAMN) as IParameter15).SetParameterId(lCIPParamObjectId + i);
-                        connector.HostParameterSet.RemoveParameter(PARAMETERID_TEMPCHANNELMAPPING_CIPPARAMN);
-
-                    }
+                        PlaceHeldChannel(connector, ParameterID + i, lParamNObjectId + i, lCIPParamObjectId + i);
                 }
             }
             else if (connector.HostParameterSet.Contains(PARAMETERID_TEMPCHANNELMAPPING))
-            {
-                (connector.HostParameterSet.GetParameter(PARAMETERID_TEMPCHANNELMAPPING) as IParameter15).SetParameterId(ParameterID + i);
-                connector.HostParameterSet.RemoveParameter(PARAMETERID_TEMPCHANNELMAPPING);
+                PlaceHeldChannel(connector, ParameterID + i, lParamNObjectId + i, lCIPParamObjectId + i);
 
-                (connector.HostParameterSet.GetParameter(PARAMETERID_TEMPCHANNELMAPPING_PARAMN) as IParameter15).SetParameterId(lParamNObjectId + i);
-                connector.HostParameterSet.RemoveParameter(PARAMETERID_TEMPCHANNELMAPPING_PARAMN);
+        }
 
-                (connector.HostParameterSet.GetParameter(PARAMETERID_TEMPCHANNELMAPPING_CIPPARAMN) as IParameter15).SetParameterId(lCIPParamObjectId + i);
-                connector.HostParameterSet.RemoveParameter(PARAMETERID_TEMPCHANNELMAPPING_CIPPARAMN);
-            }
+        // The held parameters take the given free IDs and the holding IDs become empty.
+        private void PlaceHeldChannel(IConnector connector, long ParameterID, long lParamNObjectId, long lCIPParamObjectId)
+        {
+            (connector.HostParameterSet.GetParameter(PARAMETERID_TEMPCHANNELMAPPING) as IParameter15).SetParameterId(ParameterID);
+            connector.HostParameterSet.RemoveParameter(PARAMETERID_TEMPCHANNELMAPPING);
 
+            (connector.HostParameterSet.GetParameter(PARAMETERID_TEMPCHANNELMAPPING_PARAMN) as IParameter15).SetParameterId(lParamNObjectId);
+            connector.HostParameterSet.RemoveParameter(PARAMETERID_TEMPCHANNELMAPPING_PARAMN);
+
+            (connector.HostParameterSet.GetParameter(PARAMETERID_TEMPCHANNELMAPPING_CIPPARAMN) as IParameter15).SetParameterId(lCIPParamObjectId);
+            connector.HostParameterSet.RemoveParameter(PARAMETERID_TEMPCHANNELMAPPING_CIPPARAMN);
         }
 
         /// <summary>
