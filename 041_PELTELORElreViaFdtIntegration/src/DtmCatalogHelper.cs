@@ -86,14 +86,7 @@ namespace PELTELOR.ElreVia.FdtIntegration
 						_catalog.Events.Updated -= new FDTContainer.Runtime.DTMCatalogUpdatedEventHandler(OnCatalogUpdated);
 						_catalog.Events.Progress -= new FDTContainer.Runtime.ProgressEventHandler(OnProgress);
 					}
-					if (_progressCallback != null) _progressCallback.Finish();
-					if (_catalog != null) _catalog.Dispose();
-					if (_bCleanUpNeeded)
-					{
-						runtimeFrame.DisposeRequest(true);
-						_fdt = null;
-						_bCleanUpNeeded = false;
-					}
+					CleanUp();
 					throw;
 				}
 			}
@@ -135,16 +128,22 @@ namespace PELTELOR.ElreVia.FdtIntegration
 			}
 			finally
 			{
-				if (_progressCallback != null) _progressCallback.Finish();
-				if (_catalog != null) _catalog.Dispose();
-				_progressCallback = null;
-				_catalog = null;
-				if (_bCleanUpNeeded)
-                {
-					_fdt.RuntimeFrame.DisposeRequest(true);
-					_fdt = null;
-					_bCleanUpNeeded = false;
-				}
+				CleanUp();
+			}
+		}
+
+		// Finishes the progress, disposes the catalog and a private frame, and clears them.
+		private void CleanUp()
+		{
+			if (_progressCallback != null) _progressCallback.Finish();
+			if (_catalog != null) _catalog.Dispose();
+			_progressCallback = null;
+			_catalog = null;
+			if (_bCleanUpNeeded)
+            {
+				_fdt.RuntimeFrame.DisposeRequest(true);
+				_fdt = null;
+				_bCleanUpNeeded = false;
 			}
 		}
 

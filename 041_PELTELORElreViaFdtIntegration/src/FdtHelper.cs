@@ -1276,16 +1276,7 @@ namespace PELTELOR.ElreVia.FdtIntegration
             }
 
             ///is the fdtname a valid identifier
-            IScanner idscanner = APEnvironment.LanguageModelMgr.CreateScanner(stIdentifier, false, false, false, false);
-
-            IToken idtoken;
-            idscanner.GetNext(out idtoken);
-            if (idtoken.Type != TokenType.Id)
-            {
-                return false;
-            }
-
-            return true;
+            return IsIdentifierStart(stIdentifier);
         }
 
         /// <summary>
@@ -1318,6 +1309,7 @@ namespace PELTELOR.ElreVia.FdtIntegration
             return stTestName;
         }
 
+        // Whether the first token of the name scans as an identifier.
         private static bool IsIdentifierStart(string stName)
         {
             IScanner idscanner = APEnvironment.LanguageModelMgr.CreateScanner(stName, false, false, false, false);

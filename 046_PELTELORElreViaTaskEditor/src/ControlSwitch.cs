@@ -77,11 +77,6 @@ namespace PELTELOR.ElreVia.TaskEditor {
 		}
 
 		protected void EnableControl(Control control) {
-			if (_hideDisabled) {
-				control.Show();
-				control.Enabled = true;
-				return;
-			}
 			control.Show();
 			control.Enabled = true;
 		}

@@ -612,7 +612,7 @@ namespace PELTELOR.ElreVia.UnitConversionEditor.ConversionTypeControls
         /// <summary>
         /// Same as Replace, but it is keyed by the reverse-expression ids 5..8, because errors in
         /// the generated revert code carry those ids. Their offsets count the opening bracket that
-        /// GetRevertExpression puts before each bound, so one less is the offset in the field.
+        /// GetRevertExpression puts before each bound.
         /// </summary>
         public IConversionType ReplaceInGenCode(int iPosition, short nPositionOffset, int nLength, string stReplacement)
         {
@@ -620,37 +620,25 @@ namespace PELTELOR.ElreVia.UnitConversionEditor.ConversionTypeControls
 
             if (iPosition == _baseStartPosRev)
             {
-                string baseStart = BaseStart;
-                baseStart = baseStart.Remove((int)nPositionOffset - 1, nLength);
-                baseStart = baseStart.Insert((int)nPositionOffset - 1, stReplacement);
-                newTypeObject.BaseStart = baseStart;
+                newTypeObject.BaseStart = Utilities.ReplaceConsideringBrackets(BaseStart, iPosition, nPositionOffset, nLength, stReplacement);
             }
             else
             {
                 if (iPosition == _baseEndPosRev)
                 {
-                    string baseEnd = BaseEnd;
-                    baseEnd = baseEnd.Remove((int)nPositionOffset - 1, nLength);
-                    baseEnd = baseEnd.Insert((int)nPositionOffset - 1, stReplacement);
-                    newTypeObject.BaseEnd = baseEnd;
+                    newTypeObject.BaseEnd = Utilities.ReplaceConsideringBrackets(BaseEnd, iPosition, nPositionOffset, nLength, stReplacement);
                 }
                 else
                 {
                     if (iPosition == _targetStartPosRev)
                     {
-                        string targetStart = TargetStart;
-                        targetStart = targetStart.Remove((int)nPositionOffset - 1, nLength);
-                        targetStart = targetStart.Insert((int)nPositionOffset - 1, stReplacement);
-                        newTypeObject.TargetStart = targetStart;
+                        newTypeObject.TargetStart = Utilities.ReplaceConsideringBrackets(TargetStart, iPosition, nPositionOffset, nLength, stReplacement);
                     }
                     else
                     {
                         if (iPosition == _targetEndPosRev)
                         {
-                            string targetEnd = TargetEnd;
-                            targetEnd = targetEnd.Remove((int)nPositionOffset - 1, nLength);
-                            targetEnd = targetEnd.Insert((int)nPositionOffset - 1, stReplacement);
-                            newTypeObject.TargetEnd = targetEnd;
+                            newTypeObject.TargetEnd = Utilities.ReplaceConsideringBrackets(TargetEnd, iPosition, nPositionOffset, nLength, stReplacement);
                         }
                     }
                 }

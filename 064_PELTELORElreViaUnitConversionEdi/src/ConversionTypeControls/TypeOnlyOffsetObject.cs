@@ -409,10 +409,7 @@ namespace PELTELOR.ElreVia.UnitConversionEditor.ConversionTypeControls
             {
                 TypeOnlyOffsetObject newConversionType = (TypeOnlyOffsetObject)this.Clone();
 
-                string stContent = this.Offset as string;
-                stContent = stContent.Remove(nPositionOffset - 1, nLength);
-                stContent = stContent.Insert(nPositionOffset - 1, stReplacement);
-                newConversionType.Offset = stContent;
+                newConversionType.Offset = Utilities.ReplaceConsideringBrackets(this.Offset as string, iPosition, nPositionOffset, nLength, stReplacement);
 
                 return newConversionType;
             }

@@ -601,17 +601,7 @@ namespace _3S.ElreVia.IntegratedVisu.__Generated
 
                             handled = firstHandled.value;
 
-                            ClientData2 secondClientData = clientData;
-
-                            VisuEvent secondEvent = visuEvent;
-
-                            BoolWrapper secondHandled = new BoolWrapper(handled);
-
-                            bool secondDispatched = firstDispatched;
-
-                            handled = secondHandled.value;
-
-                            notDispatched = !secondDispatched;
+                            notDispatched = !firstDispatched;
                             // When no element took the event, the dialog host, then the root
                             // element and then the binding fallback get it in turn, each only
                             // while it is still unhandled.

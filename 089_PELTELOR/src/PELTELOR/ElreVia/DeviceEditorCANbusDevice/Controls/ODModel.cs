@@ -174,8 +174,9 @@ namespace PELTELOR.ElreVia.DeviceEditorCANbusDevice.Controls
 			// top level without recursing into children.
 			if (e.Object.SubIndex != -1)
 			{
-				if (GetModelNode(e.Object) != null)
-					base.Sort(GetModelNode(e.Object).Parent, true, new ODNodeComparer());
+				ODNode modelNode = GetModelNode(e.Object);
+				if (modelNode != null)
+					base.Sort(modelNode.Parent, true, new ODNodeComparer());
 			}
 			else
 				base.Sort(this.Sentinel, false, new ODNodeComparer());
@@ -244,7 +245,8 @@ namespace PELTELOR.ElreVia.DeviceEditorCANbusDevice.Controls
 			}
 			else
 			{
-				if (GetModelNode((item as ISimpleObject)?.ParentObject) == null)
+				ODNode parent = GetModelNode((item as ISimpleObject)?.ParentObject);
+				if (parent == null)
 					return null;
 				if (child == null)
 				{
@@ -256,7 +258,6 @@ namespace PELTELOR.ElreVia.DeviceEditorCANbusDevice.Controls
 				{
 					child.SetItemData(item, filtermatch);
 				}
-				ODNode parent = GetModelNode((item as ISimpleObject)?.ParentObject);
 				parent.AddChild(child);
 			}
 			return child;
