@@ -36,17 +36,18 @@ namespace PELTELOR.ElreVia.DeviceEditorCANbusDevice.ObjectDictionary
                         UInt32 uiLookupIndex;
                         foreach(SRDOMapping mapping in SRDOObj.lMappings){
                              // The key is index << 8 plus subindex. Example: 0x6000 sub 2 gives
-                             // 0x600002. Dictionary.Add throws if two mappings share an object.
-                             // That exception escapes this constructor, because the catch in
-                             // ReadFromOD does not cover this code.
+                             // 0x600002. If two mappings share an object, the first one found
+                             // keeps the key.
                              uiLookupIndex = (((UInt32)mapping.MappingPlainObject.uiMappedIndex << 8) + (UInt32)mapping.MappingPlainObject.byMappedSubIdx);
-                            _dtSRDOMappingLookup.Add(uiLookupIndex, mapping);
+                            if (!_dtSRDOMappingLookup.ContainsKey(uiLookupIndex))
+                                _dtSRDOMappingLookup.Add(uiLookupIndex, mapping);
 
 
                             // The inverse object is keyed as well, so a lookup by either copy
                             // finds the same mapping.
                             uiLookupIndex = (((UInt32)mapping.MappingInverseObject.uiMappedIndex << 8) + (UInt32)mapping.MappingInverseObject.byMappedSubIdx);
-                            _dtSRDOMappingLookup.Add(uiLookupIndex, mapping);                        
+                            if (!_dtSRDOMappingLookup.ContainsKey(uiLookupIndex))
+                                _dtSRDOMappingLookup.Add(uiLookupIndex, mapping);
                         }
                         lSRDOList.Add(uiIndex, SRDOObj);
                         uiNrOfSRDOS++;
