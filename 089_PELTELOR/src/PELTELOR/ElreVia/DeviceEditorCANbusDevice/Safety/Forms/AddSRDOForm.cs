@@ -68,14 +68,11 @@ namespace PELTELOR.ElreVia.DeviceEditorCANbusDevice.Safety.Forms
                 foreach (SRDOObject templateSRDO in lTemplateSRDOs.Values)
                 {
                     SRDOObject configSRDO = null;
-                    if (lConfigSRDOs != null)
+                    // Matching is by ComObj.Index alone, so a configured SRDO hides its
+                    // template even if the two differ in other ways.
+                    if (lConfigSRDOs == null || !lConfigSRDOs.TryGetValue(templateSRDO.ComObj.Index, out configSRDO))
                     {
-                        // Matching is by ComObj.Index alone, so a configured SRDO hides its
-                        // template even if the two differ in other ways.
-                        if (!lConfigSRDOs.TryGetValue(templateSRDO.ComObj.Index, out configSRDO))
-                        {
-                            _model.AddSRDONode(templateSRDO);
-                        }
+                        _model.AddSRDONode(templateSRDO);
                     }
                 }
             }
