@@ -323,9 +323,9 @@ namespace PELTELOR.ElreVia.DeviceEditorCANbusDevice.Safety.Forms
                                         "/" +
                                         CANConstants.MAXSRDOCOUNT.ToString();
 
-            // Add is disabled once the raw Tx+Rx byte sum reaches 8 bytes times MAXSRDOCOUNT. This
-            // test uses the byte sum, not uiResult.
-            if(uiNumbytesTxPdos + uiNumbytesRxPdos >= 8 * CANConstants.MAXSRDOCOUNT)
+            // Add is disabled once the shown SRDO count reaches MAXSRDOCOUNT. This
+            // test uses uiResult, not the raw byte sum.
+            if(uiResult >= CANConstants.MAXSRDOCOUNT)
             {
                 this._btAddArea.Enabled = false;
             }
