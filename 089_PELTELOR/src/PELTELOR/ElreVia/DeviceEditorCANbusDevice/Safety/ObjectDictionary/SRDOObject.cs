@@ -389,9 +389,9 @@ namespace PELTELOR.ElreVia.DeviceEditorCANbusDevice.Safety.ObjectDictionary
                 {
                     newObject = ConfigObj.SubObjectList[0];
                 }
-                // The entry count is the number of subentries minus subindex 0. It is taken before
-                // this SRDO's entry may be added.
-                newObject.DefaultValue = EDSHelper.ConvertStringAsHex((UInt64)ConfigObj.SubObjectList.Count - 1, 2);
+                // The entry count is the number of subentries minus subindex 0. It includes this
+                // SRDO's entry, which is added below if missing.
+                newObject.DefaultValue = EDSHelper.ConvertStringAsHex((UInt64)ConfigObj.SubObjectList.Count - (ConfigObj.SubObjectList.Contains(uiIndex - 0x1300) ? 1UL : 0UL), 2);
 
                 if (!ConfigObj.SubObjectList.Contains(uiIndex - 0x1300))
                 {
@@ -408,6 +408,7 @@ namespace PELTELOR.ElreVia.DeviceEditorCANbusDevice.Safety.ObjectDictionary
                         string sName = String.Format("SRDO {0} signature", uiIndex - 0x1300);
                         CRCSubObject = ConfigObj.SubObjectList.AddSubObject(uiIndex - 0x1300, sName, ObjectTypes.VAR, DataTypes.UNSIGNED16, AccessTypes.ACCESS_RW);
                     }
+                    newObject = CRCSubObject;
                 }
                 else
                 {
@@ -537,6 +538,7 @@ namespace PELTELOR.ElreVia.DeviceEditorCANbusDevice.Safety.ObjectDictionary
                 try
                 {
                     CANObjectDictionary OD = new CANObjectDictionary();
+                    ObjectOwner owner = eOwner;
                     // Owner User is used here, not eOwner, because the scratch dictionary is
                     // thrown away.
                     IODObject obj = database.CreateCODBObject(this.uiIndex, -1, ObjectOwner.User, false) as IStructuredObject;
@@ -545,7 +547,9 @@ namespace PELTELOR.ElreVia.DeviceEditorCANbusDevice.Safety.ObjectDictionary
                     IODObject mappingobj = database.CreateCODBObject(this.uiIndex + 0x80, -1, ObjectOwner.User, true) as IStructuredObject;
                     OD.AddObject(mappingobj);
 
-                    if (ReadFromOD(OD, this.uiIndex))
+                    bool bRead = ReadFromOD(OD, this.uiIndex);
+                    eOwner = owner;
+                    if (bRead)
                     {
                         OD.RemoveObject(obj.Index);
                         OD.RemoveObject(mappingobj.Index);
