@@ -1649,9 +1649,10 @@ namespace PELTELOR.ElreVia.Codex86_64
             }
             // now iterate through the sorted assigns
             int nStackPos = 32;
-            for (int i = 0; i <  m_alSortedInputAssigns.Count; ++i)
+            List<IAssignmentExpression> sortedAssigns = new List<IAssignmentExpression>(m_alSortedInputAssigns.Values);
+            for (int i = 0; i <  sortedAssigns.Count; ++i)
             {
-                IAssignmentExpression assign = m_alSortedInputAssigns.Values[i];
+                IAssignmentExpression assign = sortedAssigns[i];
 
                 TypeClass type = assign.Type.Class;
                 bool isStruct = false;
@@ -3874,7 +3875,9 @@ namespace PELTELOR.ElreVia.Codex86_64
         {
             PushAttributes();
             Adapter.Generate(expInstead);
+            Register Reg = TopOfStack.Register;
             PopAttributes();
+            TopOfStack.Register = Reg;
             return true;
         }
 
