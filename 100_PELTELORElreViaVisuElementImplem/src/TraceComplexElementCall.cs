@@ -129,8 +129,11 @@ namespace PELTELOR.ElreVia.VisuElementImplementationExtensions
 				{
 					// Building the chart also reads the call type codes that the query overload
 					// compares against.
-					Initialize( pVisElement, errorHandling, globalContext );
-					RegisterVariables( pVisElement, globalContext );
+					if( _tr != null && _plPlotLib != null )
+					{
+						Initialize( pVisElement, errorHandling, globalContext );
+						RegisterVariables( pVisElement, globalContext );
+					}
 				}
 			}
 			else
@@ -784,6 +787,10 @@ namespace PELTELOR.ElreVia.VisuElementImplementationExtensions
 				//now paint...
 				for (int i = 0; i < iVariableCount; i++)
 				{					
+					// variables whose type was not found have no registered slots
+					if (iCount > 0 && _variables[i, 0] == null)
+						continue;
+
 					//..for each variable
 					for (int iTimeIndex = iReadIndex; iTimeIndex < iEndIndex; iTimeIndex++)
 					{
@@ -813,7 +820,7 @@ namespace PELTELOR.ElreVia.VisuElementImplementationExtensions
 				else
 					bRefresh = false;
 			}
-			else if( _initParams.VisualizationData != null )
+			else if( _initParams.VisualizationData != null && _counter != null )
 			{
 				VarRefState vrs = _counter.GetState( globalContext );
 				if( VarRefState.Error == vrs || VarRefState.Variant == vrs )
@@ -903,6 +910,7 @@ namespace PELTELOR.ElreVia.VisuElementImplementationExtensions
 			bOk = false;
 
 			if( iVariableIndex < _variables.GetLength( 0 ) && iTimestampPos < _variables.GetLength( 1 )
+				&& _variables[iVariableIndex, iTimestampPos] != null
 				&& _variables[iVariableIndex, iTimestampPos].IsGood( globalContext ) )
 			{
 				stValue = _variables[iVariableIndex, iTimestampPos].GetValueAsString( globalContext );
