@@ -285,7 +285,7 @@ namespace PELTELOR.ElreVia.CodeARM
 							// Negative inputs are multiplied by the literal-pool constant
 							// uint.MaxValue, which is -1. For example, -5 * -1 = 5. For inputs
 							// that are not negative, the LT-conditioned instructions do nothing,
-							// so RegDest is not written by them.
+							// and the GE-conditioned move copies the input to RegDest.
 							uint num58 = ARM.MakeEmptyInstruction(ARM.SA_COP_AL);
 							num58 = InsertBits(num58, Reg1.Num, 16, 4);
 							num58 = InsertBits(num58, 0x35, 20, 8);
@@ -304,6 +304,7 @@ namespace PELTELOR.ElreVia.CodeARM
 							num58 = InsertBits(num58, register28.Num, 0, 4);
 							num58 = InsertBits(num58, 9, 4, 4);
 							AppendInstruction(num58);
+							CodeMove(ARM.SA_COP_GE, Reg1, RegDest);
 							FreeRegister(register28);
 							return;
 						}
