@@ -42,21 +42,30 @@ namespace PELTELOR.ElreVia.NavigatorControl
             Debug.Assert(objNodeX != null);
             Debug.Assert(objNodeY != null);
 
-            // Root objects, whose parent guid is empty, and objects with different parents always
-            // fall through to the type and name sort.
-            if (   objNodeX.ParentObjectGuid != Guid.Empty
-                && objNodeX.ParentObjectGuid == objNodeY.ParentObjectGuid
-                )
+            // Root objects, whose parent guid is empty, and objects under parents that do not keep
+            // their own order fall through to the type and name sort.
+            IMetaObjectStub objParentX = objNodeX.ParentObjectGuid != Guid.Empty ? SystemInstances.ObjectMgr.GetMetaObjectStub(_nProjectHandle, objNodeX.ParentObjectGuid) : null;
+            IMetaObjectStub objParentY = objNodeY.ParentObjectGuid != Guid.Empty ? SystemInstances.ObjectMgr.GetMetaObjectStub(_nProjectHandle, objNodeY.ParentObjectGuid) : null;
+            bool bOrderedX = objParentX != null && objParentX.OrderedSubObjects;
+            bool bOrderedY = objParentY != null && objParentY.OrderedSubObjects;
+            if (bOrderedX != bOrderedY)
             {
-                IMetaObjectStub objParent = objNodeX.ParentObjectGuid != Guid.Empty ? SystemInstances.ObjectMgr.GetMetaObjectStub(_nProjectHandle, objNodeX.ParentObjectGuid) : null;
-                Debug.Assert(objParent != null);
-                if (objParent.OrderedSubObjects)
+                // Objects under a parent that keeps its own order are placed after all other objects.
+                return bOrderedX ? 1 : -1;
+            }
+            if (bOrderedX)
+            {
+                // Objects under such parents are grouped by parent.
+                int nParentResult = objNodeX.ParentObjectGuid.CompareTo(objNodeY.ParentObjectGuid);
+                if (nParentResult != 0)
                 {
-                    // Siblings under a parent that keeps its own order are returned by stored
-                    // index before SortAscending is read, so that order is never reversed or
-                    // regrouped by type. For example, indices 2 and 5 give -3, placing x first.
-                    return objNodeX.Index - objNodeY.Index;
+                    return nParentResult;
                 }
+
+                // Siblings under a parent that keeps its own order are returned by stored
+                // index before SortAscending is read, so that order is never reversed or
+                // regrouped by type. For example, indices 2 and 5 give -3, placing x first.
+                return objNodeX.Index - objNodeY.Index;
             }
 
             int nResult = 0;
