@@ -478,6 +478,19 @@ namespace PELTELOR.ElreVia.NavigatorControl
 				// skipped.
 				if (bMove)
 				{
+					// A move onto a descendant of one of the dragged nodes is refused with nothing
+					// changed.
+					if (destinationNode is ObjectNode)
+					{
+						for (ISVNode ancestor = GetSVNode(((ObjectNode) destinationNode).ObjectGuid); ancestor != null; ancestor = ancestor.Parent)
+						{
+							if (Array.IndexOf(data.ObjectGuids, ancestor.ObjectGuid) >= 0)
+							{
+								bHasBeenEffective = false;
+								return null;
+							}
+						}
+					}
 					IStructuredView sv = ObjectMgr.GetStructuredView(data.SourceProjectHandle, data.SourceStructuredViewGuid);
 					LList<ISVNode> sourceNodes = new LList<ISVNode>(data.ObjectGuids.Length);
 					foreach (Guid guid in data.ObjectGuids)
