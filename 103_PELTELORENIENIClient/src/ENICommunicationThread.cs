@@ -462,6 +462,11 @@ namespace PELTELOR.ENI.ENIClient
 			public HttpResponse Run()
 			{
 				HttpResponse response = null;
+				if (_responseStream.Length > 0)
+				{
+					_responseStream.Seek(0, SeekOrigin.Begin);
+					response = new HttpParser(_responseStream).ParseResponse();
+				}
 				while (response == null)
 				{
 					// Because of the check just above, a closed connection (0) always ends as a
@@ -494,7 +499,14 @@ namespace PELTELOR.ENI.ENIClient
 
 				// Evaluate...
 				if (response.StatusCode == 110)
-					return (new TimeLimitedReceive(_socket, _nTimeout)).Run(); // wait until finished
+				{
+					TimeLimitedReceive next = new TimeLimitedReceive(_socket, _nTimeout);
+					// Bytes already received after the interim response belong to the next one.
+					int nRest;
+					while ((nRest = _responseStream.Read(_buffer, 0, _buffer.Length)) > 0)
+						next._responseStream.Write(_buffer, 0, nRest);
+					return next.Run(); // wait until finished
+				}
 
 				// Status 110 restarts with a fresh receiver on the same socket; anything else but
 				// 200 fails, and success needs a non-empty first body chunk.

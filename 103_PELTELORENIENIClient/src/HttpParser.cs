@@ -68,11 +68,14 @@ namespace PELTELOR.ENI.ENIClient
 			{
 				// Body chunks are built from the stream's current position, right after the
 				// header's blank line.
+				long lBodyStart = _responseStream.Position;
 				ChunkedMemoryStream stream = new ChunkedMemoryStream(_responseStream);
 				// Cuts off any bytes beyond Content-Length, e.g. 120 bytes of body held with
 				// Content-Length 100 keep only 100.
 				stream.SetLength(nContentLength);
 				response.MessageBodyChunks = stream.GetDataChunks();
+				// The stream is left right after this response, at the bytes of a next one.
+				_responseStream.Seek(lBodyStart + nContentLength, SeekOrigin.Begin);
 				return response;
 			}
 
