@@ -328,7 +328,7 @@ namespace PELTELOR.ENI.ENIClient
         {
             lock (this)
             {
-                if (_stValue.Length == 1)
+                if (_stValue != null && _stValue.Length == 1)
                 {
                     cValue = _stValue[0];
                     return true;
@@ -692,6 +692,8 @@ namespace PELTELOR.ENI.ENIClient
 
                                     _valueChunks = stream.GetDataChunks();
                                 }
+                                if (reader.NodeType == System.Xml.XmlNodeType.EndElement)
+                                    return;
                             }
                             else
                             {
