@@ -68,9 +68,11 @@ namespace PELTELOR.ENI.ENIClient
 					if (_nbDataCompressionSupported == null)
 					{
 						// Log in using empty user / empty password in order to make it possible to call this function even if the session will be used with a different user / password later.
+						bool bOwnLogin = !_bLoggedIn;
 						try
 						{
-							Login(string.Empty, string.Empty);
+							if (bOwnLogin)
+								Login(string.Empty, string.Empty);
 							ENIService service = new ENIService(CMD_DATACOMPRESSIONSUPPORTED, true, false);
 							_Send(service, false);
 							if (service.State == ENIServiceState.FinishedSuccess)
@@ -89,7 +91,7 @@ namespace PELTELOR.ENI.ENIClient
 						}
 						finally
 						{
-							if (_bLoggedIn)
+							if (bOwnLogin && _bLoggedIn)
 								Logout();
 						}
 					}
