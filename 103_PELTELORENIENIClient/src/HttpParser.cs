@@ -54,6 +54,7 @@ namespace PELTELOR.ENI.ENIClient
 					if (!Literal(":")) return null;
 					string st;
 					if (!Token(true, out st)) return null;
+					if (st.Trim().Length == 0 && _responseStream.Position >= _responseStream.Length) return null;
 					// Only Content-Length is interpreted; a value that is not a number throws
 					// FormatException from Int32.Parse.
 					if (String.Compare(stToken, "Content-Length", true) == 0)
