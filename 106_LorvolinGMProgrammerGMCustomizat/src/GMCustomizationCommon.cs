@@ -38,11 +38,11 @@ namespace Lorvolin.GMProgrammer.GMCustomizationDialog
 				CmdManager?.GetCategory(GMProgrammerGuidDefine.CATEGORYDATASOURCES)?.Text,	// Category Data Sources
 			};
 			// Keyed by category display text, with the command names to hide inside that category
-			// as the value. Dictionary keys must be non-null and distinct. A category GUID that
-			// resolves to null, a missing command manager, or two categories sharing the same text
-			// makes the collection initializer throw during static construction. Command names
-			// inside a list may still be null.
-			RemoveCommandList = new Dictionary<string, List<string>>()
+			// as the value. An entry whose category text resolves to null, for example with an
+			// unknown GUID or a missing command manager, is skipped. Two categories sharing the
+			// same text make the collection initializer throw during static construction. Command
+			// names inside a list may still be null.
+			RemoveCommandList = new NullKeySkippingDictionary()
 			{
 				{
 					CmdManager?.GetCategory(GMProgrammerGuidDefine.CATEGORYBOOKMARKS)?.Text,
@@ -282,11 +282,11 @@ namespace Lorvolin.GMProgrammer.GMCustomizationDialog
 					}
 				},
 			};
-			// Same key rule as RemoveCommandList: the category text must resolve to a non-null
-			// value. This category's text also appears in RemoveCategoryList, so it is both hidden
+			// Same key rule as RemoveCommandList: an entry whose category text resolves to null is
+			// skipped. This category's text also appears in RemoveCategoryList, so it is both hidden
 			// as a category and named here for its command icons. Any consumer that reads both
 			// tables has to apply them consistently.
-			CommandIconSupported = new Dictionary<string, List<string>>()
+			CommandIconSupported = new NullKeySkippingDictionary()
 			{
 				{
 					CmdManager?.GetCategory(GMProgrammerGuidDefine.GMADDDEVICECATEGORY)?.Text,
@@ -327,5 +327,19 @@ namespace Lorvolin.GMProgrammer.GMCustomizationDialog
 		internal static readonly Dictionary<string, List<string>> CommandIconSupported;
 		#endregion
 		#endregion
+
+		/// <summary>
+		/// Dictionary whose collection-initializer Add skips entries with a null key.
+		/// </summary>
+		private sealed class NullKeySkippingDictionary : Dictionary<string, List<string>>
+		{
+			public new void Add(string key, List<string> value)
+			{
+				if (key != null)
+				{
+					base.Add(key, value);
+				}
+			}
+		}
 	}
 }
