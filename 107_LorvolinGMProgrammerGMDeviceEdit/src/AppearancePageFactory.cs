@@ -361,7 +361,7 @@ namespace Lorvolin.GMProgrammer.GMDeviceEditor
                     if (GMCommon.Properties.Resources.TTIM_TITLE_PAGE_NAME.Equals(page.PageName))
                     {
                         sortedPages.Remove(page);
-                        sortedPages.Insert(1, page);
+                        sortedPages.Insert(Math.Min(1, sortedPages.Count), page);
                         break;
                     }
                     else
@@ -375,20 +375,17 @@ namespace Lorvolin.GMProgrammer.GMDeviceEditor
                         else if (page.PageName.Equals(GMCommon.Properties.Resources.CommissioningPageName))
                         {
                             sortedPages.Remove(page);
-                            // Insert throws when the index is larger than the list count, for
-                            // example index 6 with only five pages. The catch then returns -1 and
-                            // leaves sortedPages partly reordered.
-                            sortedPages.Insert(2, page);
+                            sortedPages.Insert(Math.Min(2, sortedPages.Count), page);
                         }
                         else if (page.PageName.Equals(GMCommon.Properties.Resources.HomingEditorPageName))
                         {
                             sortedPages.Remove(page);
-                            sortedPages.Insert(3, page);
+                            sortedPages.Insert(Math.Min(3, sortedPages.Count), page);
                         }
                         else if (page.PageName.Equals(GMCommon.Properties.Resources.PAGE_NAME_PLC_SHELL))
                         {
                             sortedPages.Remove(page);
-                            sortedPages.Insert(6, page);
+                            sortedPages.Insert(Math.Min(6, sortedPages.Count), page);
                         }
                     }
                 }
