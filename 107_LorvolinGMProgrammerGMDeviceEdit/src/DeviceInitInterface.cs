@@ -52,7 +52,7 @@ namespace Lorvolin.GMProgrammer.GMDeviceEditor
                         {
                             applicationStub = SystemInstances.ObjectMgr.GetMetaObjectStub(projectHandle, applicationStub.ParentObjectGuid);
                         }
-                        IMetaObject fileTopAppObject = SystemInstances.ObjectMgr.GetObjectToRead(projectHandle, applicationStub.ObjectGuid);
+                        IMetaObject fileTopAppObject = SystemInstances.ObjectMgr.GetObjectToModify(projectHandle, applicationStub.ObjectGuid);
                         if (fileTopAppObject == null)
                         {
                             return;
@@ -67,6 +67,7 @@ namespace Lorvolin.GMProgrammer.GMDeviceEditor
                         }
                         else
                         {
+                            SystemInstances.ObjectMgr.SetObject(fileTopAppObject, false, null);
                             return;
                         }
 
@@ -77,6 +78,7 @@ namespace Lorvolin.GMProgrammer.GMDeviceEditor
                         }
                         else
                         {
+                            SystemInstances.ObjectMgr.SetObject(fileTopAppObject, false, null);
                             return;
                         }
                         // The new project's top device gets always-on I/O mapping updated in the
@@ -84,6 +86,7 @@ namespace Lorvolin.GMProgrammer.GMDeviceEditor
                         driver.PlcAlwaysMapping = true;
                         driver.PlcAlwaysMappingMode = AlwaysMappingMode.AlwaysInBusCycle;
                         driver.PlcCreateWarningsAsErros = false;
+                        SystemInstances.ObjectMgr.SetObject(fileTopAppObject, true, null);
                     }
                 }
             }
