@@ -150,7 +150,9 @@ namespace Melmenex.DBService {
         private async Task TryGetResult(string actionName, DataConnectionTaskResultReply result, CancellationToken token, Func<CancellationToken, Task> task) {
             try {
                 await task.Invoke(token);
-                result.ResultStatus = GetTaskResultStatus.Done;
+                if (result.ResultStatus != GetTaskResultStatus.Error) {
+                    result.ResultStatus = GetTaskResultStatus.Done;
+                }
                 Log.Debug($"taskId:{result.TaskId}, DataConnectionApi.{actionName} succes, result:{result.SerializeObject()}");
             } catch (Exception ex) {
                 result.ResultMessage = ex.Message;
