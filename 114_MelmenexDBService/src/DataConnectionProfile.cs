@@ -49,8 +49,12 @@ namespace Melmenex.DBService
                                 if (connectionProperties.ContainsKey("Password"))
                                 {
                                     connectionProperties["Password"] = "********";
+                                    if (connectionProperties.ContainsKey("PWD"))
+                                    {
+                                        connectionProperties["PWD"] = "********";
+                                    }
                                     dest.Properties = connectionProperties.SerializeObject();
-                                    // When Password is present, PWD is left as it is.
+                                    // When Password is present, PWD is hidden here as well.
                                     return;
                                 }
                                 else if (connectionProperties.ContainsKey("PWD"))
