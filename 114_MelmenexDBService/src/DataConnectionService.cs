@@ -26,13 +26,13 @@ public class DataConnectionService : BaseService, IDataConnectionService, IEntit
             query = query.Where(p => p.Name != null && p.Name == request.Name.Trim());
 
         if (!String.IsNullOrWhiteSpace(request.NameLike))
-            query = query.Where(p => p.Name != null && p.Name.Contains(request.NameLike.Trim(), StringComparison.OrdinalIgnoreCase));
+            query = query.Where(p => p.Name != null && p.Name.ToLower().Contains(request.NameLike.Trim().ToLower()));
 
         if(request.Type.HasValue)
             query = query.Where(p => p.Type == (int)request.Type.Value);
 
-        // Paging needs a fixed order; rows sharing a type have no defined order among themselves.
-        query = query.OrderBy(c => c.Type);
+        // Paging needs a fixed order; rows sharing a type are ordered by id among themselves.
+        query = query.OrderBy(c => c.Type).ThenBy(c => c.Id);
 
         var res = new PagedListResponseDto<DataConnection>
         {
