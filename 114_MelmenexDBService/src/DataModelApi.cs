@@ -801,7 +801,10 @@ public class DataModelApi : DataModelServiceApi.DataModelServiceApiBase
         try
         {
             await task(token);
-            result.ResultStatus = GetTaskResultStatus.Done;
+            if (result.ResultStatus != GetTaskResultStatus.Error)
+            {
+                result.ResultStatus = GetTaskResultStatus.Done;
+            }
             Log.Logger.Debug($"taskId:{result.TaskId}, DataModelApi.{actionName} succes, result:{result.SerializeObject()}");
         }
         catch (Exception ex)
