@@ -24,7 +24,7 @@ public class DataModelColumnService : BaseService, IDataModelColumnService, IEnt
     {
         var query = BuiildDataModelColumnQueryable(request);
 
-        var list = await query.Skip(request.Offset).Take(request.Limit).ToListAsync(token);
+        var list = await query.OrderBy(p => p.Id).Skip(request.Offset).Take(request.Limit).ToListAsync(token);
         if (!request.ModelId.IsNullOrEmpty())
         {
             var model = await GetDataModelAsync(request.ModelId.Value, token);
@@ -167,7 +167,8 @@ public class DataModelColumnService : BaseService, IDataModelColumnService, IEnt
         // The old name is kept because the schema entry is found by the name held before this
         // edit.
         var oldName = newEntity.Name;
-        // The check uses the incoming model id and name, excluding this column's id.
+        // The check uses the stored model id and the incoming name, excluding this column's id.
+        entity.DataModelId = newEntity.DataModelId;
         await CheckUniqueName(entity, token);
         newEntity.Name = entity.Name;
         newEntity.DataType = entity.DataType;
