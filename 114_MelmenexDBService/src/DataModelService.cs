@@ -118,7 +118,15 @@ public class DataModelService : BaseService, IDataModelService, IEntityService<D
         // Loads the tracked row first so a missing id fails with not found before any validation
         // runs.
         var newEntity = await GetAsync(entity.Id, token);
-        await CheckPropertiesAndUniqueName(entity, token);
+        var checkEntity = new DataModel
+        {
+            Id = newEntity.Id,
+            DataConnectionId = newEntity.DataConnectionId,
+            DataModelType = newEntity.DataModelType,
+            Name = entity.Name,
+            Properties = entity.Properties
+        };
+        await CheckPropertiesAndUniqueName(checkEntity, token);
         newEntity.Updated();
         newEntity.Name = entity.Name;
         // Properties are replaced only when the stored model already has a defined type; the
