@@ -108,7 +108,7 @@ public sealed class Db2Connection : IConnection
             // quotes.
             var sql = string.Format(PreviewDataSql, QuoteSchema(GetSchema(itemPath)), GetTableName(itemPath).Replace("\"", "\"\""), previewDataNumber);
             Serilog.Log.Logger.Debug("Db2Connection:" + dbName + ", execute sql:" + sql);
-            var result = await _dbConnection.QueryAsync<ColumnInfo>(sql);
+            var result = await _dbConnection.QueryAsync(sql);
             dic.Add("previewData", result?.ToList());
 
         }// preview table data
