@@ -98,8 +98,8 @@ namespace Melmenex.DBService
 		/// </summary>
 		public async Task<DataExecutorResponse> GetItemProfileAsync(string itemPath, IList<string> fieldList, IDictionary<string, object> properties, CancellationToken token)
 		{			
-			// Called with an empty name, so the filter always comes from dbName rather than from
-			// itemPath.
+			// Called with an empty name, so the table listing filter comes from dbName rather than
+			// from itemPath.
 			string schemaWhere = GetSchemaWhere("");
 			var result = new Dictionary<string, object>();
 
@@ -118,7 +118,7 @@ namespace Melmenex.DBService
 			{
 				// Column lookup needs a table; a path like "shop.orders" yields table "orders".
 				if (String.IsNullOrWhiteSpace(itemPath)) throw new ArgumentNullException("itemPath");
-				string getTableSql = string.Format(GetColumnsSql, schemaWhere);
+				string getTableSql = string.Format(GetColumnsSql, GetSchemaWhere(itemPath));
 				Log.Logger.Debug("MySqlConnection:" + dbName + ", execute sql:" + getTableSql);
 
 				IEnumerable<ColumnInfo> dbColumns = await _dbConnection.QueryAsync<ColumnInfo>(getTableSql, new { TableName = GetTableName(itemPath) });
@@ -147,9 +147,8 @@ namespace Melmenex.DBService
 				if (schema.Length > 0) schema = "`" + schema.TrimEnd('.').Replace("`", "``") + "`.";
 				string getTableSql = string.Format(PreviewDataSql, schema, GetTableName(itemPath).Replace("`", "``"), previewDataSize);
 				Log.Logger.Debug("MySqlConnection:" + dbName + ", execute sql:" + getTableSql);
-				// Preview rows are mapped onto ColumnInfo, so only columns whose names match its
-				// properties carry values.
-				IEnumerable<ColumnInfo> dbColumns = await _dbConnection.QueryAsync<ColumnInfo>(getTableSql);
+				// Preview rows are read as dynamic rows, so every column carries its value.
+				IEnumerable<dynamic> dbColumns = await _dbConnection.QueryAsync(getTableSql);
 				result.Add("previewData", dbColumns?.ToList());
 			}
 			return new DataExecutorResponse() { Result = result.SerializeObject() };
@@ -237,13 +236,14 @@ namespace Melmenex.DBService
 				connectionString = properties.ConnectionString;
 
 				string subString = "Database=";
-				// Matching is case-sensitive and needs "Database=" after position 0 and a
-				// following semicolon; otherwise dbName stays unset and no schema filter is
-				// applied.
+				// Matching is case-sensitive and needs "Database=" after position 0; the name ends
+				// at the next semicolon or the end of the string. Otherwise dbName stays unset and
+				// no schema filter is applied.
 				if (connectionString.IndexOf(subString) > 0)
 				{
 					int start = connectionString.IndexOf(subString) + subString.Length;
 					int end = connectionString.IndexOf(";", start);
+					if (end < 0) end = connectionString.Length;
 					if (end > 0 && end > start) dbName = connectionString.Substring(start, end - start);
 				}
 			}
