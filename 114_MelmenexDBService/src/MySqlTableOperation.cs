@@ -328,8 +328,12 @@ namespace Melmenex.DBService
                 {
                     int startIndex = connString.IndexOf(flag) + flag.Length;
                     int endIndex = connString.IndexOf(";", startIndex);
-                    // The database value is taken only when a ';' follows "database=". If the name
-                    // is the last item with no trailing ';', dbname remains "".
+                    if (endIndex < 0)
+                    {
+                        endIndex = connString.Length;
+                    }
+                    // The database value runs up to the next ';', or to the end of the string when
+                    // it is the last item.
                     if (endIndex > 0 && endIndex > startIndex)
                     {
                         dbname = connString.Substring(startIndex, endIndex - startIndex);
