@@ -37,7 +37,7 @@ namespace Melmenex.DBService
 
         private const string GetTablesSql = "select table_name from user_tables;";
         private const string GetColumnsSql = @"select column_name,data_type,data_length,DATA_PRECISION ,DATA_SCALE
-            from all_tab_columns where table_name=:tableName";
+            from all_tab_columns where table_name=:tableName and (:owner is null or owner=:owner)";
         private const string PreviewDataSql = "SELECT TOP {2} * FROM {0}\"{1}\"";
 
         public OracleConnection(DataConnection dataConnection, DataCenterContext dataCenterContext)
@@ -100,9 +100,9 @@ namespace Melmenex.DBService
 
                 var extractSchemaSql = GetColumnsSql;
                 Serilog.Log.Logger.Debug($"OracleConnection execute sql:{extractSchemaSql}");
-                // The table name is bound as a parameter, so only the part after the first dot is
-                // matched. For "HR.EMP" that is "EMP".
-                response.Add("getTableSchema", (await this.DbConnection.QueryAsync<ColumnInfo>(extractSchemaSql, new { tableName = GetTableName(itemPath) }))?.ToList());
+                // The table name and owner are bound as parameters. For "HR.EMP" the table is "EMP"
+                // and the owner is "HR"; without a dot every owner is matched.
+                response.Add("getTableSchema", (await this.DbConnection.QueryAsync<ColumnInfo>(extractSchemaSql, new { tableName = GetTableName(itemPath), owner = itemPath.Contains(".") ? itemPath.Substring(0, itemPath.IndexOf(".")) : null }))?.ToList());
             }
 
             if (fieldList.Contains("previewData"))
@@ -129,7 +129,7 @@ namespace Melmenex.DBService
                 // "HR.A\"B" the schema part becomes "\"HR\"." and the table part becomes A""B.
                 var extractDataSql = string.Format(PreviewDataSql, GetSchema(itemPath), GetTableName(itemPath).Replace("\"", "\"\""), previewRowCount);
                 Serilog.Log.Logger.Debug($"OracleConnection execute sql:{extractDataSql}");
-                response.Add("previewData", (await this.DbConnection.QueryAsync<ColumnInfo>(extractDataSql))?.ToList());
+                response.Add("previewData", (await this.DbConnection.QueryAsync(extractDataSql))?.ToList());
             }
 
             return new DataExecutorResponse
