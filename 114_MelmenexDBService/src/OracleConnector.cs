@@ -112,8 +112,24 @@ namespace Melmenex.DBService
                 using var command = dbConnection.DbConnection.CreateCommand();
                 command.CommandText = sql;
                 command.CommandType = CommandType.Text;
-                // Only the reader's column metadata is used. The parameters are processed but
-                // never attached to this command.
+                if (command is OracleCommand oracleCommand)
+                {
+                    oracleCommand.BindByName = true;
+                }
+
+                if (runParams != null)
+                {
+                    foreach (var runParam in runParams)
+                    {
+                        var parameter = command.CreateParameter();
+                        parameter.ParameterName = runParam.Key;
+                        parameter.Value = runParam.Value ?? DBNull.Value;
+                        command.Parameters.Add(parameter);
+                    }
+                }
+
+                // Only the reader's column metadata is used. The parameters are bound by name
+                // to this command.
                 var reader = await command.ExecuteReaderAsync(token);
                 return await GetColumnInfoAsync(reader, token);
             }
