@@ -73,11 +73,11 @@ namespace Melmenex.DBService
         /// </summary>
         public async Task<DataExecutorResponse> GetItemProfileAsync(string itemPath, IList<string> fieldList, IDictionary<string, object> properties, CancellationToken token)
         {
-            string schemaWhere = GetSchemaWhere("");
+            string schemaWhere = GetSchemaWhere(itemPath ?? "");
             var dictionary = new Dictionary<string, object>();
             if (fieldList.Contains("listTable"))
             {
-                string tableSql = string.Format(GetTablesSql, schemaWhere);
+                string tableSql = string.Format(GetTablesSql, "");
                 Log.Logger.Debug("PostgreSqlConnection:" + SafeConnectionString + ", execute sql:" + tableSql);
                 IEnumerable<TableInfo> tables = await _dbConnection.QueryAsync<TableInfo>(tableSql, null, null, null, null);
                 dictionary.Add("listTable", tables.ToList());
@@ -114,7 +114,7 @@ namespace Melmenex.DBService
                 // With no dot, the schema is empty and the bare table name is used.
                 string tableSchemaSql = string.Format(PreviewDataSql, CheckIdentifier(GetSchema(itemPath)), CheckIdentifier(GetTableName(itemPath)), dataLimit);
                 Log.Logger.Debug("PostgreSqlConnection:" + SafeConnectionString + ", execute sql:" + tableSchemaSql);
-                IEnumerable<ColumnInfo> rows = await _dbConnection.QueryAsync<ColumnInfo>(tableSchemaSql, null, null, null, null);
+                IEnumerable<dynamic> rows = await _dbConnection.QueryAsync(tableSchemaSql, null, null, null, null);
                 dictionary.Add("previewData", rows?.ToList());
             }
             return new DataExecutorResponse() { Result = dictionary.SerializeObject() };
@@ -160,7 +160,7 @@ namespace Melmenex.DBService
             {
                 if (!string.IsNullOrWhiteSpace(dbName))
                 {
-                    return " cl.table_schema ='" + EscapeLiteral(dbName) + "' AND ";
+                    return " cl.table_catalog ='" + EscapeLiteral(dbName) + "' AND ";
                 }
                 else
                 {
