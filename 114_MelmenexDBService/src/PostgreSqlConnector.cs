@@ -111,13 +111,15 @@ namespace Melmenex.DBService
                 {
                     command.CommandText = sql;
                     command.CommandType = CommandType.Text;
-                    NpgsqlDataReader reader = await command.ExecuteReaderAsync(token);
-                    // A result with zero rows returns a response with no column list, even though
-                    // the column schema exists.
-                    if (!await reader.ReadAsync(token))
+                    if (runParams != null)
                     {
-                        return new DataExecutorResponse<IList<ColumnInfo>>();
+                        foreach (var p in runParams)
+                        {
+                            command.Parameters.AddWithValue(p.Key, p.Value ?? DBNull.Value);
+                        }
                     }
+                    NpgsqlDataReader reader = await command.ExecuteReaderAsync(token);
+                    // The column schema is available even when the result has zero rows.
                     ReadOnlyCollection<NpgsqlDbColumn> columnSchema = await reader.GetColumnSchemaAsync(token);
                     return new DataExecutorResponse<IList<ColumnInfo>>()
                     {
