@@ -42,8 +42,9 @@ namespace Melmenex.DBService
             SYS.COLUMNS.SCALE as 'Scale', SYS.COLUMNS.IS_NULLABLE  as Nullable,
 	        CASE WHEN EXISTS
     (SELECT 1
-        FROM INFORMATION_SCHEMA.KEY_COLUMN_USAGE
-        WHERE TABLE_NAME=@TableName AND COLUMN_NAME=SYS.COLUMNS.NAME) THEN 1  ELSE 0
+        FROM INFORMATION_SCHEMA.KEY_COLUMN_USAGE K
+        JOIN INFORMATION_SCHEMA.TABLE_CONSTRAINTS T ON T.CONSTRAINT_NAME=K.CONSTRAINT_NAME AND T.CONSTRAINT_SCHEMA=K.CONSTRAINT_SCHEMA
+        WHERE T.CONSTRAINT_TYPE='PRIMARY KEY' AND K.TABLE_NAME=@TableName AND K.TABLE_SCHEMA=SCHEMA_NAME(SYS.TABLES.SCHEMA_ID) AND K.COLUMN_NAME=SYS.COLUMNS.NAME) THEN 1  ELSE 0
             END AS ISPRIMARYKEY
         FROM SYS.COLUMNS,SYS.TABLES,SYS.TYPES
         WHERE SYS.TABLES.OBJECT_ID=SYS.COLUMNS.OBJECT_ID
@@ -144,7 +145,7 @@ namespace Melmenex.DBService
                 // int, so the values spliced into the text cannot close the identifier early.
                 string previewDataSql = string.Format(PreviewDataSql, GetSchema(itemPath), GetTableName(itemPath).Replace("]", "]]"), limit);
                 Serilog.Log.Logger.Debug($"SqlServerConnection:{dbName}, execute sql:{previewDataSql}");
-                var previewDataResult = await _dbConnection.QueryAsync<ColumnInfo>(previewDataSql);
+                var previewDataResult = await _dbConnection.QueryAsync(previewDataSql);
                 resultMap.Add("previewData", previewDataResult?.ToList());
             }
             return new DataExecutorResponse { Result = resultMap.SerializeObject() };
