@@ -157,7 +157,7 @@ namespace PELTELOR.ElreVia.SymbolConfigObject
 				IDirectVariable direct = this.DirectVariable;
 				if (direct != null)
 					_bitoffset = direct.Components[direct.Components.Length-1]%8;
-				if (_type.Class == TypeClass.Bit)
+				if (_type != null && _type.Class == TypeClass.Bit)
 					_bitoffset = _variable.DataLocation.BitNr;
 				return _bitoffset; 
 			}
@@ -555,16 +555,15 @@ namespace PELTELOR.ElreVia.SymbolConfigObject
 									SymbolPathEntry sign2Entry;
 									// An entry is created when the name is missing or is held by
 									// something other than a signature entry. In the second case
-									// the new entry replaces it in the dictionary, but sign2Entry
-									// keeps the old object.
+									// the new entry replaces it in the dictionary and in
+									// sign2Entry.
 									if (!(toplevelVars2Entry.TryGetValue(sign.OrgName, out sign2Entry) && sign2Entry is SignaturePathEntry))
 									{
 										SignaturePathEntry sign2EntryNew = new SignaturePathEntry(_libVersion, _bSupportOPCUA);
 										sign2EntryNew.Name = sign.OrgName;
 										sign2EntryNew.Content = new LDictionary<string, SymbolPathEntry>(StringComparer.OrdinalIgnoreCase);
 										toplevelVars2Entry[sign2EntryNew.Name] = sign2EntryNew;
-										if (sign2Entry == null)
-											sign2Entry = sign2EntryNew;
+										sign2Entry = sign2EntryNew;
 									}
 
 									VariablePathEntry var2Entry = new VariablePathEntry(_libVersion, _bSupportOPCUA);
@@ -968,6 +967,7 @@ namespace PELTELOR.ElreVia.SymbolConfigObject
 						GetAllVariables(variables, sign, scope);
 						int componentIndex = 0;
 						int propertyInfoIndex = 0;
+						int staticIndex = 0;
                         int iTotalSizeAllComponents = 0;
 						string varComponents = varName + NAME_SEPARATOR + "Components";
 						string varComponentsPtr = varComponents + "ptr";
@@ -992,14 +992,14 @@ namespace PELTELOR.ElreVia.SymbolConfigObject
 									// Added dereferencing pointer since ElreVia 3.4.2.0
 									if (_libVersion < s_version3420)
 										continue;
-									// The static slot takes its ITF index from propertyInfoIndex,
-									// which properties also advance, so the two share one counter.
-									sb.AppendFormat("\t{0}[{1}]._pAddress := ADR({2}ITF[{3}]);\n", varComponents, componentIndex, SymbolConfigObject.NAME_PREFIX+this._type.ToString(), propertyInfoIndex);
+									// The static slot takes its ITF index from its own counter,
+									// separate from the property info index.
+									sb.AppendFormat("\t{0}[{1}]._pAddress := ADR({2}ITF[{3}]);\n", varComponents, componentIndex, SymbolConfigObject.NAME_PREFIX+this._type.ToString(), staticIndex);
 									sb.AppendFormat("\t{0}[{1}]._accessRights := {2:d};\n", varComponents, componentIndex, access);
 									sb.AppendFormat("\t{0}[{1}] := ADR({2}[{1}]);\n", varComponentsPtr, componentIndex, varComponents);
 									iTotalSizeAllComponents += variable.CompiledType.Size(scope);
 									componentIndex++;
-									propertyInfoIndex++;
+									staticIndex++;
 									continue;
 								}
 
