@@ -969,7 +969,7 @@ namespace PELTELOR.ElreVia.SymbolConfigObject.NewCodeGen
 			WriteNameAttribute(exportSignature);
 			_xmlwriterExport.WriteAttributeString("size", exportSignature.OutputDataSize.ToString(CultureInfo.InvariantCulture));
 			_xmlwriterExport.WriteAttributeString("nativesize",
-			                                       exportSignature.OutputDataSize.ToString(CultureInfo.InvariantCulture));
+			                                       exportSignature.NativeSize.ToString(CultureInfo.InvariantCulture));
 			_xmlwriterExport.WriteAttributeString("typeclass", exportSignature.TypeClass.ToString());
 			string pouType;
 			if (exportSignature.Signature.POUType == Operator.FUNCTION)
