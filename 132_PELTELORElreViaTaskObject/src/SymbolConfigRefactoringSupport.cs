@@ -280,9 +280,9 @@ namespace PELTELOR.ElreVia.TaskObject
                             // End position is last character of word
                             int nWordEnd = TextUtilities.FindWordEnd(stLine, nOffset + 1, null);
 
-                            // The returned position points at the word start, but without the
+                            // The returned position points at the word start, with the same
                             // 2-character lead that incoming positions carry.
-                            nPosition = PositionHelper.CombinePosition(lineId, (Int16)nWordStart);
+                            nPosition = PositionHelper.CombinePosition(lineId, (Int16)(nWordStart + 2));
                             nLength = nWordEnd - nWordStart;
                             return stLine.Substring(nWordStart, nLength);
                         }
