@@ -114,12 +114,12 @@ namespace PELTELOR.ElreVia.TraceObject
             // of the old name in the same expression is not replaced. The offset is where the
             // cross-reference was found when it was recorded, and the name is expected at or after
             // it.
-            var i = st.IndexOf(stOldName, nOffset);
+            var i = st.IndexOf(stOldName, nOffset, StringComparison.Ordinal);
             if (i == -1)
                 return false;
-            // The cut length comes from the stored source position, not from stOldName. Example:
-            // "a.bTrig AND x" with offset 0, length 7, renamed to "c.d" gives "c.d AND x".
-            int nDropEnd = i + nLength;
+            // The cut length is the length of stOldName at the index where it was found. Example:
+            // "a.bTrig AND x" with old name "a.bTrig", renamed to "c.d" gives "c.d AND x".
+            int nDropEnd = i + stOldName.Length;
             set(Prefix(st, i) + stNewName + Suffix(st, nDropEnd));
             return true;
         }
