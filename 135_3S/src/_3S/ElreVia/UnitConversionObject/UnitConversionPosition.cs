@@ -110,8 +110,8 @@ namespace PELTELOR.ElreVia.UnitConversionObject
         {
             get 
             {
-                // The result of the mask is cast to int before the shift.
-                return (int)(this._lPositionId & UnitConversionPosition.CONVERSIONMASK) >> 16; 
+                // The result of the mask is shifted before the cast to int.
+                return (int)((this._lPositionId & UnitConversionPosition.CONVERSIONMASK) >> 16); 
             }
             set 
             {
