@@ -264,6 +264,7 @@ namespace PELTELOR.ElreVia.VisualEditor.AlarmTable
                     // When a local VAR section exists, the additions go inside it. Otherwise a
                     // separate VAR block is appended after all sections.
                     bool bVarDeclared = false;
+                    bool bAdditionsWritten = false;
                     foreach (IStatement var in seq.Statements)
                     {
                         IVariableDeclarationListStatement list = var as IVariableDeclarationListStatement;
@@ -316,8 +317,9 @@ namespace PELTELOR.ElreVia.VisualEditor.AlarmTable
                                 sb.AppendLine(";");
                             }
                             // add declaration of additional variables, because they are not already declared 
-                            if (VarFlag.Local == list.Flags && _bVariableToDeclareAlreadyDetermined)
+                            if (VarFlag.Local == list.Flags && _bVariableToDeclareAlreadyDetermined && !bAdditionsWritten)
                             {
+                                bAdditionsWritten = true;
                                 AppendVarDeclaration(sb, _stAckSelectedVariableToDeclare);
                                 AppendVarDeclaration(sb, _stAckAllVisibleVariableToDeclare);
                                 AppendVarDeclaration(sb, _stHistoryVariableToDeclare);
