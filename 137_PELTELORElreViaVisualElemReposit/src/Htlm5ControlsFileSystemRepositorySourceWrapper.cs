@@ -230,12 +230,12 @@ namespace PELTELOR.ElreVia.VisualElemRepository
                                         Directory.Delete(stTypeFolder, true);
                                     }
 
-                                    if (stlTypeFolders.Length == 1)
+                                    if (stlVersionFolders.Length == 1 && stlTypeFolders.Length == 1)
                                     {
                                         Directory.Delete(stCompanyFolder, true);
                                     }
 
-                                    if (stlCompanyFolders.Length == 1)
+                                    if (stlVersionFolders.Length == 1 && stlTypeFolders.Length == 1 && stlCompanyFolders.Length == 1)
                                     {
                                         Directory.Delete(this.Html5ControlsRootFolder(), true);
                                     }
@@ -297,9 +297,8 @@ namespace PELTELOR.ElreVia.VisualElemRepository
             _bException = false;
             try
             {
-                // OpenOrCreate does not truncate the file, so a shorter text list leaves the end
-                // of the old file in place.
-                aws = new AuthFileStream(stFileName, FileMode.OpenOrCreate);
+                // Create truncates an existing file, so nothing of the old text list remains.
+                aws = new AuthFileStream(stFileName, FileMode.Create);
                 LoadSaveHelper.SaveObject(stl, aws);
             }
             catch
@@ -443,9 +442,9 @@ namespace PELTELOR.ElreVia.VisualElemRepository
 
             Html5ControlVisualElementIdentification ident = new Html5ControlVisualElementIdentification();            
             ident.Source = _repositorySource;
-            // Note that this is the version folder's name, because stElementFolder is the version
-            // folder.
-            ident.TypeName = Path.GetFileName(stElementFolder);
+            // Note that this is the type folder's name, the parent of the version folder
+            // stElementFolder.
+            ident.TypeName = Path.GetFileName(Path.GetDirectoryName(stElementFolder));
 
             VisualElementPersistentInfo info = this.ReadElementPersistentInfo(ident, stElementFolder);
             if (info != null)
