@@ -45,7 +45,8 @@ namespace PELTELOR.ElreVia.VisualElemRepository.Profiles
       Debug.Assert(vo5 != null, "vo5 != null");
       // Language model GUIDs are renewed first, then every element is set to point to this
       // visualization as its owner.
-      vo5.LanguageModelGuidInfo.Update();
+      if (vo5 != null)
+        vo5.LanguageModelGuidInfo.Update();
       foreach (IVisualElem ve in vo.VisualElemList)
       {
         ve.OwningObjectGuid = vo.MetaObject.ObjectGuid;
