@@ -47,7 +47,7 @@ namespace PELTELOR.ElreVia.VisualElemRepository.VisuCodeConverter.External
             sbValue.AppendLine("\t\tpDate.wminute = calendar.get(java.util.Calendar.MINUTE);");
             sbValue.AppendLine("\t\tpDate.wsecond = calendar.get(java.util.Calendar.SECOND);");
             sbValue.AppendLine("\t\tpDate.wmilliseconds = calendar.get(java.util.Calendar.MILLISECOND);");
-            sbValue.AppendLine("\t\tint iDayOfWeek = calendar.get(java.util.Calendar.DAY_OF_WEEK);");
+            sbValue.AppendLine("\t\tint iDayOfWeek = calendar.get(java.util.Calendar.DAY_OF_WEEK) - 1;");
             sbValue.AppendLine("\t\tif (0 == iDayOfWeek) {");
             sbValue.AppendLine("\t\t\tpDate.wdayofweek = 7;");
             sbValue.AppendLine("\t\t} else {");
