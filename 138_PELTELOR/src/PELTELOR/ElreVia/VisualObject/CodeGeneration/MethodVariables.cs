@@ -92,7 +92,7 @@ namespace PELTELOR.ElreVia.VisualObject.CodeGeneration
 						sb.Append(string.Format("{0},{1},", varsToDecl.Count, varsToDecl.Type));
 						if(varsToDecl.InitialValues != null)
 							foreach(string initialVal in varsToDecl.InitialValues)
-							sb.Append(initialVal);
+							sb.Append(string.Format("{0}:{1}", initialVal == null ? -1 : initialVal.Length, initialVal));
 						
 						sb.AppendLine();
 					}
@@ -161,7 +161,8 @@ namespace PELTELOR.ElreVia.VisualObject.CodeGeneration
 				List<IVariableToDeclare> lstVariablesToDeclare = new List<IVariableToDeclare>();
 				foreach (IVariableToDeclare[] varsDecl in _action2Variables.Values)
 				{
-					lstVariablesToDeclare.AddRange(varsDecl);
+					if (varsDecl != null)
+						lstVariablesToDeclare.AddRange(varsDecl);
 				}
 				return lstVariablesToDeclare.ToArray();
 			}
