@@ -236,8 +236,8 @@ namespace PELTELOR.ElreVia.VisualObject.CodeGeneration
             }
             Debug.Assert (val1 != null && val2 != null);
 
-            // Values are compared case-insensitively.
-            return (string.Compare (val1, val2, StringComparison.OrdinalIgnoreCase) == 0);
+            // Values are compared case-sensitively.
+            return (string.Compare (val1, val2, StringComparison.Ordinal) == 0);
         }
 
 		public bool IsEqualTo(ITypeNode tnToCheck)
