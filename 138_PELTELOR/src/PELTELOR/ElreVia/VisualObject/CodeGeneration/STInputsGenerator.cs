@@ -228,7 +228,7 @@ namespace PELTELOR.ElreVia.VisualObject.CodeGeneration
 			{
 				// Elements with no configured input but standard input handling still answer
 				// GetElementInfo with 1 for their element number.
-				if (inputconfig.StandardInputhandling)
+				if (inputconfig != null && inputconfig.StandardInputhandling)
 				{
           inputsFb["GetElementInfo"].AddMethodCode(iElemNr, "GetElementInfo := 1; RETURN;"); /*lets configuration do this job*/
 				}
