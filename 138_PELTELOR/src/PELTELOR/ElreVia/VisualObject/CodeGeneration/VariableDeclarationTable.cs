@@ -188,7 +188,7 @@ namespace PELTELOR.ElreVia.VisualObject.CodeGeneration
 					{
 						sb.Append(string.Format("{0} : {1}", ivtd.VariableNames[0], ivtd.Type));
 						if (ivtd.InitialValues != null && !string.IsNullOrEmpty(ivtd.InitialValues[0]))
-							sb.AppendLine(string.Format(" := {0}", ivtd.InitialValues[0]));
+							sb.AppendLine(string.Format(" := {0};", ivtd.InitialValues[0]));
 						else
 							sb.AppendLine(";");
 					}
