@@ -2777,7 +2777,7 @@ END_VAR
             IXYChartPropertiesCurve2 curve2 = curve as IXYChartPropertiesCurve2;
 
             // With an array description, the borders come from its literals, which may be
-            // expressions; blank literals become "0". Both descriptor entries 0 and 1 are read.
+            // expressions; blank literals become "0". Entry 1 is read only when present, else "0".
             if (null != curve2 && curve2.ArrayDescDataXVariable.Length != 0)
             {
                 IXYChartPropertiesArrayDesc[] arrayDesc = curve2.ArrayDescDataXVariable;
@@ -2787,10 +2787,10 @@ END_VAR
                 _stUpperBorderX1 = !String.IsNullOrWhiteSpace(arrayDesc[0].UpperBorderLit) ?
                      arrayDesc[0].UpperBorderLit :
                         "0";
-                _stLowerBorderX2 = !String.IsNullOrWhiteSpace(arrayDesc[1].LowerBorderLit) ?
+                _stLowerBorderX2 = arrayDesc.Length > 1 && !String.IsNullOrWhiteSpace(arrayDesc[1].LowerBorderLit) ?
                      arrayDesc[1].LowerBorderLit :
                         "0";
-                _stUpperBorderX2 = !String.IsNullOrWhiteSpace(arrayDesc[1].UpperBorderLit) ?
+                _stUpperBorderX2 = arrayDesc.Length > 1 && !String.IsNullOrWhiteSpace(arrayDesc[1].UpperBorderLit) ?
                      arrayDesc[1].UpperBorderLit :
                         "0";
             }
@@ -2812,10 +2812,10 @@ END_VAR
                 _stUpperBorderY1 = !String.IsNullOrWhiteSpace(arrayDesc[i].UpperBorderLit) ?
                      arrayDesc[i].UpperBorderLit :
                         "0";
-                _stLowerBorderY2 = !String.IsNullOrWhiteSpace(arrayDesc[1].LowerBorderLit) ?
+                _stLowerBorderY2 = arrayDesc.Length > 1 && !String.IsNullOrWhiteSpace(arrayDesc[1].LowerBorderLit) ?
                      arrayDesc[1].LowerBorderLit :
                         "0";
-                _stUpperBorderY2 = !String.IsNullOrWhiteSpace(arrayDesc[1].UpperBorderLit) ?
+                _stUpperBorderY2 = arrayDesc.Length > 1 && !String.IsNullOrWhiteSpace(arrayDesc[1].UpperBorderLit) ?
                      arrayDesc[1].UpperBorderLit :
                         "0";
             }
