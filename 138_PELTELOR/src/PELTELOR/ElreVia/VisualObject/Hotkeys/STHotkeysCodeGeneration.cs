@@ -79,7 +79,7 @@ namespace PELTELOR.ElreVia.VisualObject.Hotkeys
             else
             {
                 this._singletonCode = new CodeOfInputActionOncePerVisuTable();
-                this._bGenerateSingletonCode = false;
+                this._bGenerateSingletonCode = true;
             }
         }
 
