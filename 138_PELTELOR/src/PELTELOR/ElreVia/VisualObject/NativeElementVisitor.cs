@@ -55,9 +55,8 @@ namespace PELTELOR.ElreVia.VisualObject
         public void visit(IPointerTypeNode node)
         {
             Push(node);
-            // The pointer node is pushed to the client animation builder twice: once here and once
-            // inside Push. Pop removes only one of those entries.
-            _optClientAnimations?.Push(node);
+            // The pointer node is pushed to the client animation builder once, inside Push, and
+            // removed again by Pop.
             _optClientAnimations?.Handle(node);            
             foreach (ITypeNode child in node)
             {
@@ -833,11 +832,11 @@ namespace PELTELOR.ElreVia.VisualObject
                     caller.FB.DeclareVariable(VarInfo.Create(propertyVarName, "__LAZY"));
                     var previousExprToAddress = exprToAddress;
                     exprToAddress = lmBuilder.CreateVariableExpression(null, propertyVarName);
-                    // Emits the previous expression and the new __LAZY variable joined by a
-                    // bitwise AND as a standalone expression statement, so the new variable
-                    // appears after the value it stands for. From here on, pVar, TYPEOF and SIZEOF
-                    // all point at the new variable.
-                    IExpressionStatement propertyInstanceAssignment = lmBuilder.CreateExpressionStatement(lmBuilder.CreateOperatorExpression(null, Operator.BitAnd, DUP(previousExprToAddress, context), DUP(exprToAddress, context)));
+                    // Assigns the previous expression to the new __LAZY variable, so the new
+                    // variable holds the value it stands for. From here on, pVar points at the new
+                    // variable; TYPEOF and SIZEOF, built above, describe the previous expression,
+                    // whose type the new variable takes.
+                    var propertyInstanceAssignment = lmBuilder.CreateAssignmentStatement(null, DUP(exprToAddress, context), DUP(previousExprToAddress, context));
                     sequence.Add(propertyInstanceAssignment);
                 }
                 prerequisiteStatements = lmBuilder.CreateSequenceStatement(null, sequence);
