@@ -123,12 +123,12 @@ namespace PELTELOR.ElreVia.VisualObject.Refactoring
                                     }
                                     else if (pos.IsTypeNodePosition)
                                     {
-                                        bChanged |= PerformTypeNodeRefactoring(pos, elemToModify, renameOperation, node);
+                                        bChanged |= elemToModify != null && PerformTypeNodeRefactoring(pos, elemToModify, renameOperation, node);
 
                                         // Table columns are handled once per element, since one
                                         // element can appear under many type node positions in a
                                         // single run.
-                                        if (!tableElementAlreadyChanged.ContainsKey(elemToModify))
+                                        if (elemToModify != null && !tableElementAlreadyChanged.ContainsKey(elemToModify))
                                         {
                                             bChanged |= PerformTableRefactoring(elemToModify, renameOperation, node);
 
