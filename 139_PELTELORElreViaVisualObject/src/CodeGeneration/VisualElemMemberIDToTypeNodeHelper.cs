@@ -77,10 +77,10 @@ namespace PELTELOR.ElreVia.VisualObject.CodeGeneration
 		#region private Section
 
 		/// <summary>
-		/// Static, so every helper shares one table, and the constructor clears it; lookups
-		/// therefore reflect only the tree of the most recently built helper.
+		/// Per instance, so each helper has its own table; lookups
+		/// therefore reflect only the tree this helper was built from.
 		/// </summary>
-		private static Hashtable _htTypeNodeTable = new Hashtable();
+		private Hashtable _htTypeNodeTable = new Hashtable();
 
 		#endregion
 
