@@ -125,6 +125,7 @@ namespace PELTELOR.ElreVia.VisualObject
             try
             {
                 progress.NextTask( "Dumping Visus", visus.Length, "Visualizations" );
+                xmlWriter.WriteStartElement( "Visualizations" );
                 foreach( IMetaObjectStub visu in visus )
                 {
                     progress.TaskProgress( visu.Name );
@@ -172,8 +173,10 @@ namespace PELTELOR.ElreVia.VisualObject
                     }
                     catch( Exception )
                     {
+                        throw;
                     }
                 }
+                xmlWriter.WriteEndElement();
             }
             finally
             {

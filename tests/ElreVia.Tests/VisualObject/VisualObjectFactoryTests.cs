@@ -78,7 +78,7 @@ namespace ElreVia.Tests.VisualObject
 
             string stDump = System.IO.File.ReadAllText("VisualizationsDump.xml", System.Text.Encoding.Unicode);
             System.IO.File.Delete("VisualizationsDump.xml");
-            System.Xml.Linq.XElement dump = System.Xml.Linq.XElement.Parse("<Dump>" + stDump + "</Dump>");
+            System.Xml.Linq.XElement dump = System.Xml.Linq.XElement.Parse(stDump);
             Assert.Equal(nVisus, dump.Elements("Visualization").Count());
             Assert.Contains(dump.Elements("Visualization"), v => (string)v.Attribute("name") == "Visualization" && v.Elements("VisualElemMemberList").Count() == 2);
             // Each element's members set, with the paths of their ids in its description tree, and their values.
