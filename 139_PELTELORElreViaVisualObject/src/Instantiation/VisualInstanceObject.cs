@@ -118,11 +118,9 @@ namespace PELTELOR.ElreVia.VisualObject.Instantiation
                     throw new ArgumentNullException("VisualizationIdentification");
                 }
 
-                // The lookup of the new value runs only when the currently held identification has
-                // a non-empty library name and a non-empty guid. A fresh object, with an empty
-                // guid, therefore accepts any value without a lookup.
-                if (_id.LibraryDisplayName != String.Empty
-                    && _id.ObjectGuid != Guid.Empty)
+                // The lookup of the new value runs whenever the new value has a non-empty guid.
+                // An empty guid clears the reference and needs no lookup.
+                if (value.ObjectGuid != Guid.Empty)
                 {
                     if (ObjectUtils.FindVisualObject(value.LibraryDisplayName, value.ObjectGuid) == null)
                     {
