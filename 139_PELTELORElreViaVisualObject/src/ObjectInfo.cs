@@ -278,5 +278,28 @@ namespace PELTELOR.ElreVia.VisualObject
 		{
 			get => _GuidTextList;
 		}
+
+		/// <summary>
+		/// Equal only when the other object is also a ComboboxTextlistInfo, the base fields match and
+		/// the text list name and guid match.
+		/// </summary>
+		public override bool Equals(object obj)
+		{
+			if (obj == null)
+				return false;
+
+			if (!(obj is ComboboxTextlistInfo))
+				return false;
+
+			ComboboxTextlistInfo rightObject = (ComboboxTextlistInfo)obj;
+			return base.Equals(obj) &&
+				rightObject._GuidTextList == _GuidTextList &&
+				rightObject._stNameTextlist == _stNameTextlist;
+		}
+
+		public override int GetHashCode()
+		{
+			return _objectGuid.GetHashCode() ^ _GuidTextList.GetHashCode();
+		}
 	}
 }
