@@ -169,13 +169,13 @@ namespace PELTELOR.ElreVia.VisualObject.Refactoring
                                     // check for typenode
                                     if (pos.IsTypeNodePosition)
                                     {
-                                        bPerformed |= PerformTypeNodeRefactoring(pos, elemToModify, refactoringRename, crn);
+                                        bPerformed |= elemToModify != null && PerformTypeNodeRefactoring(pos, elemToModify, refactoringRename, crn);
 
                                         // The table step rewrites all column variables of an
                                         // element in one pass. It therefore runs at most once per
                                         // element per Perform call, even when several references
                                         // point into that element.
-                                        if (!performedForElement.ContainsKey(elemToModify))
+                                        if (elemToModify != null && !performedForElement.ContainsKey(elemToModify))
                                         {
                                             // check for table
                                             bPerformed |= PerformTableRefactoring(elemToModify, refactoringRename, crn);
