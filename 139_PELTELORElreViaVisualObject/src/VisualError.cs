@@ -80,12 +80,15 @@ namespace PELTELOR.ElreVia.VisualObject
 		}
 
 		/// <summary>
-		/// Always reports Severity.Error, whatever _severity and targetType are.
+		/// Reports Severity.Warning for warnings and for errors at runtime, otherwise Severity.Error.
 		/// </summary>
 		internal VisualMessage GetVisualMessage(VisualTargetType targetType)
 		{
+			Severity messageSeverity = Severity.Error;
+			if (_severity == VisualErrorSeverity.Warning || (_severity == VisualErrorSeverity.Error && targetType == VisualTargetType.Runtime))
+				messageSeverity = Severity.Warning;
 			return new VisualMessage(_gdObject, _nProjectHandle, _stError,
-				Severity.Error, (short)0, _position);
+				messageSeverity, (short)0, _position);
 		}
 	}
 }
