@@ -24,7 +24,7 @@ namespace PELTELOR.ElreVia.VisualObject
 		{
 			get
 			{
-				object[] atr = typeof(VisualProperty).GetCustomAttributes(typeof(PELTELOR.ElreVia.Core.Components.TypeGuidAttribute), false);
+				object[] atr = typeof(VisualManagerViewSettings).GetCustomAttributes(typeof(PELTELOR.ElreVia.Core.Components.TypeGuidAttribute), false);
 				return ((PELTELOR.ElreVia.Core.Components.TypeGuidAttribute)atr[0]).Guid;
 			}
 		}

@@ -3,8 +3,8 @@ using PELTELOR.ElreVia.Core.Components;
 namespace PELTELOR.ElreVia.VisualObject
 {
     /// <summary>
-    /// The property of a visualisation that holds its size and usage; VisualManagerViewSettings.Guid
-    /// names its type Guid. The full class stands in 139's VisualPropertyDialog.cs, which is left
+    /// The property of a visualisation that holds its size and usage (its type Guid only). The full
+    /// class stands in 139's VisualPropertyDialog.cs, which is left
     /// out of the build (it names members of VisualVisuSizeMode and VisualUsageType that 104's
     /// released enums do not have).
     /// </summary>
