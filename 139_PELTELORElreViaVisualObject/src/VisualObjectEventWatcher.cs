@@ -1703,7 +1703,7 @@ namespace PELTELOR.ElreVia.VisualObject
 					visu.LanguageModelEntries.Update();
 				}
 			}
-			foreach (IVisualElem elem in visu.VisualElemList)
+			foreach (IVisualElem elem in vo.VisualElemList)
 			{
 				// Reset the owning object guid after paste
 				elem.OwningObjectGuid = Guid.Empty;
