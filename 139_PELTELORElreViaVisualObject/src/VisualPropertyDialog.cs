@@ -245,6 +245,7 @@ namespace PELTELOR.ElreVia.VisualObject
 					else if (visualProperty.VisuSizeMode == VisualVisuSizeMode.Normal)
 					{
 						_rbAutoVisuSize.Checked = true;
+						_cbIncludeBackgroundImage.Checked = false;
 					}
 					else
 					{
