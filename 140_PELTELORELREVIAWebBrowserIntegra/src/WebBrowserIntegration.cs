@@ -39,7 +39,9 @@ namespace PELTELOR.ELREVIA.WebBrowserIntegration
                 CefSettings cefSettings = new CefSettings();
                 cefSettings.IgnoreCertificateErrors = false;
                 cefSettings.PersistSessionCookies = false;
+#if DEBUG
                 cefSettings.RemoteDebuggingPort = 8888;
+#endif
                 cefSettings.BrowserSubprocessPath = CefAssemblyLoader.CombinePath("CefSharp.BrowserSubprocess.exe");
                 cefSettings.LogFile = APEnvironment.Engine.TemporaryFileService.GetTempFile("WBI_DebugLog", "log");
                 
