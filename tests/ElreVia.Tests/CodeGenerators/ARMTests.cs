@@ -1,3 +1,4 @@
+using PELTELOR.ElreVia.Core.LanguageModel;
 using Xunit;
 
 namespace ElreVia.Tests.CodeGenerators
@@ -24,6 +25,23 @@ namespace ElreVia.Tests.CodeGenerators
             // The data pointer and 2.5 come from the constant pool behind the code.
             Assert.Contains(".WORD  \t0x00000000 (area 0)", st);
             Assert.Contains(".WORD  \t0x40040000", st);
+        }
+
+        [Fact]
+        public void AbsOfANonNegativeValueIsTheValue()
+        {
+            // ABS is not in the build's expressions: the back end is driven as the compiler drives it.
+            var arm = new PELTELOR.ElreVia.CodeARM.ARM();
+            var compiler = new PELTELOR.ElreVia.CompilerBackEnd.RiscCompiler();
+            arm.Initialize(compiler, new PELTELOR.ElreVia.CompilerBackEnd.CodeAdapter(), compiler);
+            arm.GeneratePOUProlog(false, 0, 0, null);
+            var regIn = arm.AllocateRegister(TypeClass.DINT);
+            var regOut = arm.AllocateRegister(TypeClass.DINT);
+            arm.CodeOperator(Operator.ABS, TypeClass.DINT, regIn, null, ref regOut);
+            var code = (PELTELOR.ElreVia.CompilerBackEnd.RiscCompiledCode)typeof(PELTELOR.ElreVia.CodeARM.ARM)
+                .GetField("_code", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(arm);
+            // a >= 0: the input itself is the result.
+            Assert.Contains("MOVGE  \tR5, R4", code.Disassemble(0));
         }
 
         [Fact]
