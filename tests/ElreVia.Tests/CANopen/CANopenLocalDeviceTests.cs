@@ -436,6 +436,19 @@ namespace ElreVia.Tests.CANopen
             }
         }
 
+        [Fact]
+        public void TheSignatureRecordCountsEachSavedSRDO()
+        {
+            CANObjectDictionary od = new CANObjectDictionary();
+            foreach (uint uiIndex in new uint[] { 0x1301, 0x1302 })
+            {
+                var srdo = new PELTELOR.ElreVia.DeviceEditorCANbusDevice.Safety.ObjectDictionary.SRDOObject { uiIndex = uiIndex, eOwner = ObjectOwner.User };
+                srdo.lMappings = new System.Collections.Generic.List<PELTELOR.ElreVia.DeviceEditorCANbusDevice.Safety.ObjectDictionary.SRDOMapping>();
+                srdo.SaveToOD(od, null);
+            }
+            Assert.Equal("0x02", ((ISimpleObject)od.GetObject(0x13FF, 0)).DefaultValue);
+        }
+
         /// <summary>Adds a CAN controller, a CANbus below it and the device below that, as a user adds them; the device's guid.</summary>
         private static Guid AddBelowACANbus(string stDevice)
         {
