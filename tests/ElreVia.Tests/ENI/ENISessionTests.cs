@@ -16,6 +16,7 @@ namespace ElreVia.Tests.ENI
 		[InlineData("200 OK", "<handshake user-name=\"mallory\" fingerprint-1=\"0123456789ABCDEF\" fingerprint-2=\"0123456789ABCDEF0123\"/>", typeof(HandshakeException))]
 		[InlineData("200 OK", "<handshake user-name=\"admin\" fingerprint-1=\"\" fingerprint-2=\"\"/>", typeof(HandshakeException))]
 		[InlineData("503 Service Unavailable", "", typeof(HttpStatusException))]
+		[InlineData("110 Continue\r\nContent-Length: 0\r\n\r\nHTTP/1.1 503 Service Unavailable", "", typeof(HttpStatusException))]
 		public void AnAnswerThatBreaksTheProtocolFailsTheService(string stStatus, string stBody, Type exceptionType)
 		{
 			string stAnswer = "HTTP/1.1 " + stStatus + "\r\nContent-Length: " + Encoding.UTF8.GetByteCount(stBody) + "\r\n\r\n" + stBody;
