@@ -21,4 +21,16 @@ public class SqlModelTests
         Assert.Equal(GetTaskResultStatus.Error, missing.ResultStatus);
         Assert.StartsWith("Failed To Execute Sql", missing.ResultMessage);
     }
+
+    [Fact]
+    public void ExecuteOnAModelThatIsNotSqlIsAnError()
+    {
+        using var host = new ServiceHost();
+        var connection = host.AddConnection("db", DataConnectionType.MySql, ServiceHost.MariaDb());
+        var model = host.Run(m => m.Insert(new ModelAddReq { DataConnectionId = connection, Name = "plain", Type = DataModelType.NotDefined, Properties = "{}" })).Result;
+
+        var reply = host.Run(m => m.Execute(new ExecuteReq { Id = model.Id, Params = "{}" }));
+        Assert.Equal(GetTaskResultStatus.Error, reply.ResultStatus);
+        Assert.Equal("unsupported operation", reply.ResultMessage);
+    }
 }
