@@ -97,4 +97,17 @@ public class DataModelTests
             host.Run(m => m.Delete(new DeleteDataModelReq { Id = model.Id, DeleteTable = true }));
         }
     }
+
+    [Fact]
+    public void ModelIsRenamedToANameUsedOnAnotherConnection()
+    {
+        using var host = new ServiceHost();
+        var maria = host.AddConnection("maria", DataConnectionType.MySql, ServiceHost.MariaDb());
+        var pg = host.AddConnection("pg", DataConnectionType.PostgreSql, ServiceHost.Postgres);
+        const string sql = "{\"Sql\":\"SELECT 1 AS one\",\"Type\":1}";
+        Done(host.Run(m => m.Insert(new ModelAddReq { DataConnectionId = maria, Name = "report", Type = DataModelType.Sql, Properties = sql })));
+        var model = Done(host.Run(m => m.Insert(new ModelAddReq { DataConnectionId = pg, Name = "draft", Type = DataModelType.Sql, Properties = sql }))).Result;
+
+        Assert.Equal("report", Done(host.Run(m => m.Update(new ModelUpdateReq { Id = model.Id, Name = "report", Properties = sql }))).Result.Name);
+    }
 }
