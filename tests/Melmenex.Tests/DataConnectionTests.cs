@@ -33,6 +33,25 @@ public class DataConnectionTests
         Assert.Equal(GetTaskResultStatus.Error, host.Run(c => c.Get(new GetReq { Id = pg })).ResultStatus);
     }
 
+    [Fact]
+    public void NameFilterFindsConnectionsInASqliteStore()
+    {
+        var file = Path.Combine(Path.GetTempPath(), "melmenex-" + Guid.NewGuid().ToString("N") + ".db");
+        try
+        {
+            using var host = new ServiceHost("Sqlite", $"Data Source={file}");
+            host.AddConnection("Line A", DataConnectionType.MySql, ServiceHost.MariaDb());
+            host.AddConnection("store", DataConnectionType.MySql, ServiceHost.MariaDb());
+            var found = host.Run(c => c.Query(new ConnectionListQueryReq { NameLike = "line" }));
+            Assert.True(found.ResultStatus == GetTaskResultStatus.Done, found.ResultMessage);
+            Assert.Equal("Line A", Assert.Single(found.Results).Name);
+        }
+        finally
+        {
+            File.Delete(file);
+        }
+    }
+
     [Theory]
     [InlineData(DataConnectionType.Sqlserver, "Server=127.0.0.1,1;Database=x;User ID=u;Password=p;Connect Timeout=3", "Could not open a connection to SQL Server")]
     [InlineData(DataConnectionType.Oracle, "Data Source=127.0.0.1:1/x;User Id=u;Password=p", "ORA-50201")]
