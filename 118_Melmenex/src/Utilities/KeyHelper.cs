@@ -41,7 +41,7 @@ namespace Melmenex.Utilities
         /// </summary>
         /// <param name="key"></param>
         /// <returns></returns>
-        public static string ToKey(DateTimeOffset key) => ToKey(long.MaxValue - key.Ticks);
+        public static string ToKey(DateTimeOffset key) => ToKey(long.MaxValue - key.UtcTicks);
         /// <summary>
         /// increment by ticks, so far latest
         /// </summary>
