@@ -253,8 +253,8 @@ namespace Melmenex.DBService
         ORDER BY ROWS DESC;";
 
         /// <summary>
-        /// Nullable and IsPrimaryKey come back as 0/1. IsPrimaryKey is 1 for any column listed in
-        /// key_column_usage, which also covers unique and foreign key constraints.
+        /// Nullable and IsPrimaryKey come back as 0/1. IsPrimaryKey is 1 for a column of the
+        /// table's primary key constraint.
         /// </summary>
         private const string GetColumnsSql = @"SELECT cl.column_name AS ColumnName,
         CASE UPPER ( cl.is_nullable ) WHEN 'NO' THEN 0 ELSE 1 END AS Nullable,
@@ -265,6 +265,7 @@ namespace Melmenex.DBService
 	    LEFT JOIN information_schema.key_column_usage us
         ON cl.table_schema = us.constraint_schema
 	    AND cl.table_name = us.table_name AND cl.column_name = us.column_name
+	    AND us.constraint_name IN (SELECT tc.constraint_name FROM information_schema.table_constraints tc WHERE tc.constraint_type = 'PRIMARY KEY' AND tc.constraint_schema = us.constraint_schema AND tc.table_name = us.table_name)
     WHERE  {0} cl.table_name = '{1}'";
 
         /// <summary>
