@@ -47,16 +47,11 @@ public abstract class BaseSqlConnector : ISqlConnector
     public abstract DataType GetDataType(string dbType);
 
     /// <summary>
-    /// Needs at least one row. An empty result returns a response with no Data. A missing key flag
-    /// counts as not a primary key, and missing nullability counts as nullable.
+    /// The column schema is read even when the result has zero rows. A missing key flag counts as
+    /// not a primary key, and missing nullability counts as nullable.
     /// </summary>
     protected virtual async Task<DataExecutorResponse<IList<ColumnInfo>>> GetColumnInfoAsync(DbDataReader reader, CancellationToken token)
     {
-        if (!await reader.ReadAsync(token))
-        {
-            return new DataExecutorResponse<IList<ColumnInfo>>();
-        }
-
         var columnSchema = await reader.GetColumnSchemaAsync(token);
 
         return new DataExecutorResponse<IList<ColumnInfo>>()
