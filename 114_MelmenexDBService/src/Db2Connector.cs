@@ -90,7 +90,7 @@ public sealed class Db2Connector : BaseSqlConnector
 
     /// <summary>
     /// Unlike the other methods, this checks sql before adding parameters. It opens the connection
-    /// itself and closes it in finally. runParams are never attached to the command.
+    /// itself and closes it in finally. runParams are bound to the command.
     /// </summary>
     public override async Task<DataExecutorResponse<IList<ColumnInfo>>> GetSchema(string sql, SqlCommandType commandType, Dictionary<string, object> runParams, CancellationToken token)
     {
@@ -108,9 +108,17 @@ public sealed class Db2Connector : BaseSqlConnector
             {
                 command.CommandText = sql;
                 command.CommandType = CommandType.Text;
+                if (runParams != null)
+                {
+                    foreach (var runParam in runParams)
+                    {
+                        var parameter = command.CreateParameter();
+                        parameter.ParameterName = runParam.Key;
+                        parameter.Value = runParam.Value ?? DBNull.Value;
+                        command.Parameters.Add(parameter);
+                    }
+                }
 
-                // GetColumnInfoAsync reads the first row only, to confirm that the result is not
-                // empty.
                 var reader = await command.ExecuteReaderAsync(token);
 
                 return await GetColumnInfoAsync(reader, token);
