@@ -83,9 +83,10 @@ public sealed class Db2Connection : IConnection
         {
             if (string.IsNullOrWhiteSpace(itemPath)) throw new ArgumentException("itemPath can't be null", nameof(itemPath));
 
-            var getTableSchemaSql = GetColumnsSql;
+            // A schema in the path ("sales.Orders") is matched as the upper-cased owner.
+            var getTableSchemaSql = GetColumnsSql + (itemPath.Contains(".") ? " and owner=@Owner" : "");
             Serilog.Log.Logger.Debug("Db2Connection:" + dbName + ", execute sql:" + getTableSchemaSql);
-            var columns = await _dbConnection.QueryAsync<ColumnInfo>(getTableSchemaSql, new { TableName = GetTableName(itemPath) });
+            var columns = await _dbConnection.QueryAsync<ColumnInfo>(getTableSchemaSql, new { TableName = GetTableName(itemPath), Owner = GetSchema(itemPath).TrimEnd('.').ToUpperInvariant() });
             dic.Add("getTableSchema", columns?.ToList());
         } // get table schema
         if (fieldList.Contains("previewData"))
