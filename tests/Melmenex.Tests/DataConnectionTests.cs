@@ -63,4 +63,34 @@ public class DataConnectionTests
         var reply = host.Run(c => c.Test(new ConnectionTestReq { Type = type, Properties = $"{{\"ConnectionString\":\"{connectionString}\"}}" }));
         Assert.Contains(error, reply.ResultMessage + reply.ExecuteResult?.Result);
     }
+
+    private static void Execute(System.Data.Common.DbConnection db, string sql)
+    {
+        using (db)
+        {
+            db.Open();
+            using var command = db.CreateCommand();
+            command.CommandText = sql;
+            command.ExecuteNonQuery();
+        }
+    }
+
+    [Fact]
+    public void PostgreSqlConnectionListsItsTables()
+    {
+        const string pgConnection = "Host=127.0.0.1;Port=5432;Database=melmenex;Username=melmenex;Password=melmenex";
+        Execute(new Npgsql.NpgsqlConnection(pgConnection), "CREATE TABLE IF NOT EXISTS navigate_stock (id int PRIMARY KEY)");
+        try
+        {
+            using var host = new ServiceHost();
+            var pg = host.AddConnection("pg", DataConnectionType.PostgreSql, ServiceHost.Postgres);
+            var reply = host.Run(c => c.Navigate(new ConnectionNavigateReq { Id = pg }));
+            Assert.True(reply.ResultStatus == GetTaskResultStatus.Done, reply.ResultMessage);
+            Assert.Contains("\"navigate_stock\"", reply.ExecuteResult.Result);
+        }
+        finally
+        {
+            Execute(new Npgsql.NpgsqlConnection(pgConnection), "DROP TABLE IF EXISTS navigate_stock");
+        }
+    }
 }
