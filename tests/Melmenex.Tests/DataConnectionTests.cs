@@ -93,4 +93,23 @@ public class DataConnectionTests
             Execute(new Npgsql.NpgsqlConnection(pgConnection), "DROP TABLE IF EXISTS navigate_stock");
         }
     }
+
+    [Fact]
+    public void MySqlConnectionGivesColumnsOfATableInAnotherSchema()
+    {
+        const string mariaConnection = "Server=127.0.0.1;Port=3306;Database=melmenex;User=melmenex;Password=melmenex";
+        Execute(new MySql.Data.MySqlClient.MySqlConnection(mariaConnection), "CREATE DATABASE IF NOT EXISTS navigate_other; CREATE TABLE IF NOT EXISTS navigate_other.stock (id int PRIMARY KEY, qty int)");
+        try
+        {
+            using var host = new ServiceHost();
+            var maria = host.AddConnection("maria", DataConnectionType.MySql, ServiceHost.MariaDb());
+            var reply = host.Run(c => c.Navigate(new ConnectionNavigateReq { Id = maria, ItemPath = "navigate_other.stock" }));
+            Assert.True(reply.ResultStatus == GetTaskResultStatus.Done, reply.ResultMessage);
+            Assert.Contains("\"qty\"", reply.ExecuteResult.Result);
+        }
+        finally
+        {
+            Execute(new MySql.Data.MySqlClient.MySqlConnection(mariaConnection), "DROP DATABASE IF EXISTS navigate_other");
+        }
+    }
 }
