@@ -49,7 +49,7 @@ namespace Melmenex.DBService
         FROM SYS.COLUMNS,SYS.TABLES,SYS.TYPES
         WHERE SYS.TABLES.OBJECT_ID=SYS.COLUMNS.OBJECT_ID
             AND SYS.TYPES.USER_TYPE_ID=SYS.COLUMNS.USER_TYPE_ID AND
-            SYS.TABLES.NAME= @TableName ";
+            SYS.TABLES.NAME= @TableName AND (@Schema IS NULL OR SCHEMA_NAME(SYS.TABLES.SCHEMA_ID)=@Schema) ";
 
         /// <summary>
         /// {0} is the bracketed schema prefix with its trailing dot, {1} the table name with "]"
@@ -119,7 +119,7 @@ namespace Melmenex.DBService
                 }
                 string getColumnsSql = GetColumnsSql;
                 Serilog.Log.Logger.Debug($"SqlServerConnection:{dbName}, execute sql:{getColumnsSql}");
-                var columnResult = await _dbConnection.QueryAsync<ColumnInfo>(getColumnsSql, new { TableName = GetTableName(itemPath) });
+                var columnResult = await _dbConnection.QueryAsync<ColumnInfo>(getColumnsSql, new { TableName = GetTableName(itemPath), Schema = itemPath.Contains(".") ? itemPath.Substring(0, itemPath.IndexOf(".")) : null });
                 resultMap.Add("getTableSchema", columnResult?.ToList());
             }
             //预览数据
