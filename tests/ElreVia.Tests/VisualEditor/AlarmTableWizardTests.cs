@@ -56,5 +56,34 @@ namespace ElreVia.Tests.VisualEditor
             // Each button is an element of its own: the code generation keys the elements by it.
             Assert.Equal(4, elems.Select(e => e.Identification).Where(g => g != Guid.Empty).Distinct().Count());
         }
+
+        [Fact]
+        public void TheWizardDeclaresItsVariablesOnceWhenTheInterfaceHasTwoLocalSections()
+        {
+            Ide.Start();
+            string stApp = Ide.Unique("App");
+            Host.Batch("object add Application " + stApp);
+            Host.Batch("object addbelow " + stApp + " Visualization");
+            string stVisu = stApp + "/Visualization";
+            Host.Batch("visu interface " + stVisu + " \"VAR\\n a : INT;\\nEND_VAR\\nVAR\\n b : INT;\\nEND_VAR\"");
+            Host.Batch("visu element " + stVisu + " VisuFbElemAlarmTable Table 10 20 300 200");
+            Host.Batch("visu select " + stVisu + " Table");
+            Timer timer = new Timer { Interval = 50 };
+            timer.Tick += (s, e) =>
+            {
+                Form dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Name == "AlarmTableWizardView" && f.Visible);
+                if (dialog == null)
+                    return;
+                timer.Stop();
+                ((Button)dialog.Controls.Find("_btnOk", true)[0]).PerformClick();
+            };
+            timer.Start();
+            Host.Batch("visual alarmtablewizard");
+            timer.Dispose();
+
+            IVisualObject vo = (IVisualObject)Ide.Object(stVisu);
+            Assert.Equal("VAR\n\ta : INT;\n\tbAckSel : BOOL;\n\tbAckVisible : BOOL;\n\tbHistory : BOOL;\n\tbFreezeScrlPos : BOOL;\nEND_VAR\nVAR\n\tb : INT;\nEND_VAR\n",
+                vo.Interface.Text.Replace("\r\n", "\n"));
+        }
     }
 }
