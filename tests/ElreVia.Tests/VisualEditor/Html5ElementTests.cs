@@ -97,5 +97,28 @@ namespace ElreVia.Tests.VisualEditor
             Host.Batch("visu preview " + stApp + "/Main " + Path.Combine(Tool.TempFolder(), "main.png"));
             Assert.Contains(SystemInstances.MessageStorage.GetMessages(new VisualMessageCategory()), m => m.Text.Contains("G1 is of a type that is not installed"));
         }
+
+        [Fact]
+        public void UninstallingOneOfTwoVersionsKeepsTheOther()
+        {
+            Ide.Start();
+            string stType = Ide.Unique("VisuFbElemGauge"), stCompany = Ide.Unique("Acme");
+            foreach (string stVersion in new[] { "1.0.0.0", "2.0.0.0" })
+            {
+                string stFolder = ElementFolder("Gauge", stType), stJson = Path.Combine(stFolder, "ElementDecription.json");
+                File.WriteAllText(stJson, File.ReadAllText(stJson).Replace("Acme", stCompany).Replace("1.0.0.0", stVersion));
+                Host.Batch("visuelements install " + stFolder);
+            }
+            Host.Batch("visuelements uninstall " + stType);
+            try
+            {
+                IVisualElementRepository repository = (IVisualElementRepository)ComponentManager.Singleton.InstanceFactory.GetSystemInstance(typeof(IVisualElementRepository).FullName);
+                Assert.Single(repository.AllInstalledElements.OfType<IHtml5VisualElementIdentification>().Where(e => e.TypeName == stType));
+            }
+            finally
+            {
+                Host.Batch("visuelements uninstall " + stType);
+            }
+        }
     }
 }
