@@ -76,6 +76,18 @@ namespace ElreVia.Tests.TextEditing
         }
 
         [Fact]
+        public void RenamingAProgramVariableRenamesItsQualifiedUseInTheTrace()
+        {
+            string[] names = Build();
+            Host.Batch("editor open " + names[2]);
+            Host.Batch("editor caret 0 4 3");
+            _stAnswer = "y";
+            _automatic = DialogResult.Yes;
+            Ide.Click(RENAME);
+            Assert.Equal(names[2] + ".y", Trace(names[0]).Record.VariableList[1].stVariableName);
+        }
+
+        [Fact]
         public void AnsweringNoRenamesTheDeclarationOnlyAndCancelNothing()
         {
             string[] names = Build();
