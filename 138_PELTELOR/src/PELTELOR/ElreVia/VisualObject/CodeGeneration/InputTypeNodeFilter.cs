@@ -17,7 +17,7 @@ namespace PELTELOR.ElreVia.VisualObject.CodeGeneration
 					infoProv.CurrentVisualElement, infoProv.CodeGenContext.DescriptionTrees);
 				// A node is accepted when inputs are configured or standard input handling is on.
 				// The configuration is looked up again for the current element on every call.
-				if (STInputsGenerator.HasConfiguredInputByInputConfiguration(inputConfig) || inputConfig.StandardInputhandling)
+				if (STInputsGenerator.HasConfiguredInputByInputConfiguration(inputConfig) || (inputConfig != null && inputConfig.StandardInputhandling))
 					return true;
 			}
 			return false;
