@@ -91,6 +91,8 @@ namespace PELTELOR.ElreVia.VisualObject.CodeGeneration
 				{
 					confElem = Utilities.GetInputConfiguration(elem, cgContext.DescriptionTrees);
 				}
+				if (confElem == null)
+					continue;
 					
 				foreach (IInputEvent ievent in confElem.InputEvents)
 				{
