@@ -1800,7 +1800,7 @@ public class STCodeGenerator
     /// <param name="assignedValues">The array that contains all assignment expressions generated now.</param>
     private void AddComplexInputAssignments(IVisualElem elem, StatementList stmts, DynamicInstancesList dynInsts, VisualSourcePosition sourcePos, UniqueIdentifierGenerator uidgen, out string[] assignedValues)
         {
-        IComplexInput[] comInputs = Utilities.GetInputConfiguration(elem, _cgContext.DescriptionTrees).ComplexInputs;
+        IComplexInput[] comInputs = Utilities.GetInputConfiguration(elem, _cgContext.DescriptionTrees)?.ComplexInputs ?? new IComplexInput[0];
         List<string> liAssignmentVars = new List<string>();
 
         foreach (IComplexInput ci in comInputs)
