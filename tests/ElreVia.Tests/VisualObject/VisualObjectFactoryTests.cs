@@ -178,6 +178,32 @@ namespace ElreVia.Tests.VisualObject
             Assert.Equal(2, System.Text.RegularExpressions.Regex.Matches(stInit, "\\{error 'The input configuration Visu_ToggleInput is not installed.' show_compile\\}").Count);
         }
 
+        /// <summary>An action of a plug-in that needs an input of the inputs block, with an initial value.</summary>
+        private class ActionWithBlockInput : PELTELOR.ElreVia.VisualElem.IInputActionHasDeclaration4
+        {
+            public PELTELOR.ElreVia.VisualElem.IVariableToDeclare[] GetFbVariablesToDeclare(int nProjectHandle, System.Guid gdOwningObject, PELTELOR.ElreVia.VisualElem.IVisualElem elem)
+                => new PELTELOR.ElreVia.VisualElem.IVariableToDeclare[] { new PELTELOR.ElreVia.VisualElem.VariableToDeclare("INT", 1, new[] { "5" }) };
+
+            public string GenerateSTCode(PELTELOR.ElreVia.VisualElem.IInputActionCodeGenerationData data) => "PLC_PRG.i := 1;\r\n";
+        }
+
+        [Fact]
+        public void AnInputOfTheInputsBlockWithAnInitialValueEndsItsDeclaration()
+        {
+            Ide.Start();
+            string stVisu = Ide.Unique("App") + "/Visualization";
+            Host.Batch("object add Application " + stVisu.Split('/')[0]);
+            Host.Batch("object addbelow " + stVisu.Split('/')[0] + " Visualization");
+            Host.Batch("visu element " + stVisu + " Rectangle B1 0 0 10 10");
+            Host.Batch("visu element " + stVisu + " Rectangle B2 20 0 10 10");
+            foreach (PELTELOR.ElreVia.VisualElem.GenericVisualElem elem in ((IVisualObject)Ide.Object(stVisu)).VisualElemList.OfType<PELTELOR.ElreVia.VisualElem.GenericVisualElem>())
+                elem.AddInputAction("OnMouseClick", new ActionWithBlockInput());
+
+            string stCode = System.Text.RegularExpressions.Regex.Replace(string.Join("\n", ((PELTELOR.ElreVia.Core.LanguageModel.ILanguageModelProvider)Ide.Object(stVisu)).GetSourceDocuments().Select(d => d.Text)), @"\{p -?\d+\}|\r", string.Empty);
+            string stInputs = stCode.Substring(stCode.IndexOf("FUNCTION_BLOCK Visualization__inp"));
+            Assert.Contains("VAR_INPUT\ngenvInput : INT := 5;\ngenvInput1 : INT := 5;\nEND_VAR", stInputs);
+        }
+
         [Fact]
         public void AnElementKindThatIsNotInstalledLeavesTheBlockWithItsErrorOnly()
         {
