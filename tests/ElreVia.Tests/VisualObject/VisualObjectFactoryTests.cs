@@ -204,6 +204,39 @@ namespace ElreVia.Tests.VisualObject
             Assert.Contains("VAR_INPUT\ngenvInput : INT := 5;\ngenvInput1 : INT := 5;\nEND_VAR", stInputs);
         }
 
+        /// <summary>An action of a plug-in that needs two variables of its method with the initial values given.</summary>
+        private class ActionWithMethodVariables : PELTELOR.ElreVia.VisualElem.IInputActionHasDeclaration2
+        {
+            private readonly string[] _initialValues;
+
+            public ActionWithMethodVariables(params string[] initialValues) => _initialValues = initialValues;
+
+            public PELTELOR.ElreVia.VisualElem.IVariableToDeclare[] GetVariablesToDeclare(PELTELOR.ElreVia.VisualElem.IVisualElem elem)
+                => new PELTELOR.ElreVia.VisualElem.IVariableToDeclare[] { new PELTELOR.ElreVia.VisualElem.VariableToDeclare("INT", 2, _initialValues) };
+
+            public string GenerateSTCode(PELTELOR.ElreVia.VisualElem.IInputActionCodeGenerationData data)
+                => string.Format("PLC_PRG.i := {0} + {1};\r\n", data.MethodVariables[0].VariableNames[0], data.MethodVariables[0].VariableNames[1]);
+        }
+
+        [Fact]
+        public void ActionsWhoseInitialValuesSplitTheSameTextDifferentlyKeepTheirOwnVariables()
+        {
+            Ide.Start();
+            string stVisu = Ide.Unique("App") + "/Visualization";
+            Host.Batch("object add Application " + stVisu.Split('/')[0]);
+            Host.Batch("object addbelow " + stVisu.Split('/')[0] + " Visualization");
+            Host.Batch("visu element " + stVisu + " Rectangle B1 0 0 10 10");
+            Host.Batch("visu element " + stVisu + " Rectangle B2 20 0 10 10");
+            PELTELOR.ElreVia.VisualElem.GenericVisualElem[] elems = ((IVisualObject)Ide.Object(stVisu)).VisualElemList.OfType<PELTELOR.ElreVia.VisualElem.GenericVisualElem>().ToArray();
+            elems[0].AddInputAction("OnMouseClick", new ActionWithMethodVariables("12", "3"));
+            elems[1].AddInputAction("OnMouseClick", new ActionWithMethodVariables("1", "23"));
+
+            string stCode = System.Text.RegularExpressions.Regex.Replace(string.Join("\n", ((PELTELOR.ElreVia.Core.LanguageModel.ILanguageModelProvider)Ide.Object(stVisu)).GetSourceDocuments().Select(d => d.Text)), @"\{p -?\d+\}|\r", string.Empty);
+            string stClick = stCode.Substring(stCode.IndexOf("METHOD ExecuteMouseClick"));
+            Assert.Contains(" : INT := 12;", stClick);
+            Assert.Contains(" : INT := 23;", stClick);
+        }
+
         [Fact]
         public void AnElementKindThatIsNotInstalledLeavesTheBlockWithItsErrorOnly()
         {
