@@ -66,7 +66,7 @@ namespace PELTELOR.ElreVia.VisualObject.CodeGeneration
 					IInputConfiguration inpCfg = Utilities.GetInputConfiguration (infoProv.CurrentVisualElement, infoProv.CodeGenContext.DescriptionTrees);
 					// The node is accepted if either check passes: an input is configured, or
 					// standard input handling is on.
-					if (LanguageModelUtils.HasConfiguredInputByInputConfiguration (inpCfg) || inpCfg.StandardInputhandling)
+					if (LanguageModelUtils.HasConfiguredInputByInputConfiguration (inpCfg) || (inpCfg != null && inpCfg.StandardInputhandling))
 					{
 						return true;
 					}
