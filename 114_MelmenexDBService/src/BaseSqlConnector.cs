@@ -42,6 +42,25 @@ public abstract class BaseSqlConnector : ISqlConnector
         runParams.Add("System.UtcNow", DateTime.UtcNow.ToString());
     }
 
+    /// <summary>
+    /// Binds runParams to the command by name; a null value is bound as DBNull.
+    /// </summary>
+    protected static void AddParameters(DbCommand command, Dictionary<string, object> runParams)
+    {
+        if (runParams == null)
+        {
+            return;
+        }
+
+        foreach (var runParam in runParams)
+        {
+            var parameter = command.CreateParameter();
+            parameter.ParameterName = runParam.Key;
+            parameter.Value = runParam.Value ?? DBNull.Value;
+            command.Parameters.Add(parameter);
+        }
+    }
+
     public abstract void Dispose();
 
     public abstract DataType GetDataType(string dbType);

@@ -108,16 +108,7 @@ public sealed class Db2Connector : BaseSqlConnector
             {
                 command.CommandText = sql;
                 command.CommandType = CommandType.Text;
-                if (runParams != null)
-                {
-                    foreach (var runParam in runParams)
-                    {
-                        var parameter = command.CreateParameter();
-                        parameter.ParameterName = runParam.Key;
-                        parameter.Value = runParam.Value ?? DBNull.Value;
-                        command.Parameters.Add(parameter);
-                    }
-                }
+                AddParameters(command, runParams);
 
                 var reader = await command.ExecuteReaderAsync(token);
 

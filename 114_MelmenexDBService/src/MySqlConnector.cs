@@ -92,13 +92,7 @@ namespace Melmenex.DBService
 				{
 					command.CommandText = sql;
 					command.CommandType = CommandType.Text;
-					if (runParams != null)
-					{
-						foreach (var runParam in runParams)
-						{
-							command.Parameters.AddWithValue(runParam.Key, runParam.Value ?? DBNull.Value);
-						}
-					}
+					AddParameters(command, runParams);
 					// The reader is not disposed here; closing the connection in finally is what
 					// releases it.
 					var reader = await command.ExecuteReaderAsync(token);

@@ -117,16 +117,7 @@ namespace Melmenex.DBService
                     oracleCommand.BindByName = true;
                 }
 
-                if (runParams != null)
-                {
-                    foreach (var runParam in runParams)
-                    {
-                        var parameter = command.CreateParameter();
-                        parameter.ParameterName = runParam.Key;
-                        parameter.Value = runParam.Value ?? DBNull.Value;
-                        command.Parameters.Add(parameter);
-                    }
-                }
+                AddParameters(command, runParams);
 
                 // Only the reader's column metadata is used. The parameters are bound by name
                 // to this command.

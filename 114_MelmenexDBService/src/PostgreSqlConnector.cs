@@ -111,13 +111,7 @@ namespace Melmenex.DBService
                 {
                     command.CommandText = sql;
                     command.CommandType = CommandType.Text;
-                    if (runParams != null)
-                    {
-                        foreach (var p in runParams)
-                        {
-                            command.Parameters.AddWithValue(p.Key, p.Value ?? DBNull.Value);
-                        }
-                    }
+                    AddParameters(command, runParams);
                     NpgsqlDataReader reader = await command.ExecuteReaderAsync(token);
                     // The column schema is available even when the result has zero rows.
                     ReadOnlyCollection<NpgsqlDbColumn> columnSchema = await reader.GetColumnSchemaAsync(token);

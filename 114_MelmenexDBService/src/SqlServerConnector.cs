@@ -87,16 +87,7 @@ namespace Melmenex.DBService
                     command.CommandText = sql;
                     command.CommandType = CommandType.Text;
                     // The parameters in runParams are bound to the command before it runs.
-                    if (runParams != null)
-                    {
-                        foreach (var runParam in runParams)
-                        {
-                            var parameter = command.CreateParameter();
-                            parameter.ParameterName = runParam.Key;
-                            parameter.Value = runParam.Value ?? DBNull.Value;
-                            command.Parameters.Add(parameter);
-                        }
-                    }
+                    AddParameters(command, runParams);
                     using var reader = await command.ExecuteReaderAsync(token);
                     return await this.GetColumnInfoAsync(reader, token);
                 }
