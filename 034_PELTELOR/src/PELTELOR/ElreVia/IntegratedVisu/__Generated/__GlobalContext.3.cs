@@ -559,12 +559,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 						ctxt.Visuelembase.NotifyInputEvent(elementEvent, clientData, GlobalContext);
 					}
 					
-					BoolWrapper firstHandled = new BoolWrapper(resultModified);
-					bool firstDispatched = ctxt.Visuelembase.DispatchEventToElement(clientData, elementEvent, firstHandled, GlobalContext);
-					resultModified = firstHandled.value;
-					BoolWrapper secondHandled = new BoolWrapper(resultModified);
-					bool dispatched = firstDispatched || ctxt.Visuelembase.DispatchEventToElement(clientData, elementEvent, secondHandled, GlobalContext);
-					resultModified = secondHandled.value;
+					BoolWrapper handled = new BoolWrapper(resultModified);
+					bool dispatched = ctxt.Visuelembase.DispatchEventToElement(clientData, elementEvent, handled, GlobalContext);
+					resultModified = handled.value;
 					// Whether the event was dispatched to an element decides whether the
 					// fallback chain below runs.
 					notDispatched = !dispatched;
