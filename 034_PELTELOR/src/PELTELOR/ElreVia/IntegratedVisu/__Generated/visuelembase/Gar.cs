@@ -751,11 +751,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
             if (gck)
             {
                 // In 12-hour mode, 15 becomes 3, and both 0 and 12 become 12.
-                hour = (short)(hour % 12);
-                if (hour == 0)
-                {
-                    hour = 12;
-                }
+                hour = (short)__CurrentContext.Visuelembase.fwn(hour, GlobalContext);
             }
 
             text.__MOVE(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.INT_TO_STRING(hour));
