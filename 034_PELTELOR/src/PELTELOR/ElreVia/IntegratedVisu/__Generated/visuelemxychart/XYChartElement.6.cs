@@ -79,9 +79,6 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
       savedLeft = this.ChartState.LeftMargin;
       savedRight = this.ChartState.TopMargin;
       axisData = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart.XyChartAxisWorkingData)this.DataProvider.GetPntWorkingDataAxis(axisIndex, GlobalContext);
-      if (!(axisData == globals.Visuelembase.Constants2.NullObject)) {
-        plotElement = axisData.CurrentPlotSettings;
-      }
       axis = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart.XyChartAxisVisuSettings)this.DataProvider.GetPntAxis(axisIndex, GlobalContext);
       if (!(axisData == globals.Visuelembase.Constants2.NullObject || axis == globals.Visuelembase.Constants2.NullObject)) {
         plotElement = axisData.CurrentPlotSettings;
