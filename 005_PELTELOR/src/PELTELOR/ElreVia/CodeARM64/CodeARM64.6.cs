@@ -628,11 +628,6 @@ namespace PELTELOR.ElreVia.CodeARM64
 			return BitHelper.FitsInUnsigned(ui, 12);
 		}
 
-		private bool FitsInUnsigned19(uint ui)
-		{
-			return BitHelper.FitsInUnsigned(ui, 19);
-		}
-
 		private bool FitsInShiftedUnsigned12(uint ui)
 		{
 			// True only if every set bit lies in 23:12, i.e. the value is imm12 << 12: 0x5000
