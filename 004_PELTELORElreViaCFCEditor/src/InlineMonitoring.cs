@@ -74,9 +74,7 @@ namespace PELTELOR.ElreVia.CFCEditor
             {
                 foreach (WatchBox watchBox in _elementToWatchBox.Values)
                 {
-                    watchBox.OnlineVarRef.Changed -= _handler;
-                    watchBox.OnlineVarRef.Release();
-                    watchBox.Release();
+                    ReleaseWatchBox(watchBox);
                 }
 
                 this.ReleaseMonitoringConnections();
@@ -105,29 +103,10 @@ namespace PELTELOR.ElreVia.CFCEditor
                             {
                                 found = true;
 
-                                ICFCItem item = _elementToWatchBox.FirstOrDefault(p => p.Value == watchBox).Key;
                                 // Only non-element items, such as pin texts, lose their box. Boxes
                                 // of elements stay, and the loop stops after the first removal.
-                                if (item != null && !(item is ICFCElement))
-                                {
-                                    _elementToWatchBox.Remove(item);
-                                    _onlineVarRefToWatchBox.Remove(watchBox.OnlineVarRef);
-                                    watchBox.OnlineVarRef.Changed -= _handler;
-                                    watchBox.OnlineVarRef.Release();
-                                    watchBox.Release();
+                                if (RemoveNonElementWatchBox(watchBox) || RemoveNonElementWatchBox(wb))
                                     break;
-                                }
-
-                                item = _elementToWatchBox.FirstOrDefault(p => p.Value == wb).Key;
-                                if (item != null && !(item is ICFCElement))
-                                {
-                                    _elementToWatchBox.Remove(item);
-                                    _onlineVarRefToWatchBox.Remove(wb.OnlineVarRef);
-                                    wb.OnlineVarRef.Changed -= _handler;
-                                    wb.OnlineVarRef.Release();
-                                    wb.Release();
-                                    break;
-                                }
                             }
 
                         }
@@ -138,6 +117,30 @@ namespace PELTELOR.ElreVia.CFCEditor
 
             // This is true whenever an overlap was found, even if nothing was removed.
             return found;
+        }
+
+        /// <summary>
+        /// Removes the box if its item is not an element (a pin text, for example), with its
+        /// online reference. Returns whether it was removed.
+        /// </summary>
+        private bool RemoveNonElementWatchBox(WatchBox watchBox)
+        {
+            ICFCItem item = _elementToWatchBox.FirstOrDefault(p => p.Value == watchBox).Key;
+            if (item == null || item is ICFCElement)
+                return false;
+
+            _elementToWatchBox.Remove(item);
+            _onlineVarRefToWatchBox.Remove(watchBox.OnlineVarRef);
+            ReleaseWatchBox(watchBox);
+            return true;
+        }
+
+        /// <summary>Detaches the change handler and releases the box and its online reference.</summary>
+        private void ReleaseWatchBox(WatchBox watchBox)
+        {
+            watchBox.OnlineVarRef.Changed -= _handler;
+            watchBox.OnlineVarRef.Release();
+            watchBox.Release();
         }
 
 
@@ -189,9 +192,7 @@ namespace PELTELOR.ElreVia.CFCEditor
                 // this, old refs would keep raising Changed into this instance.
                 foreach (WatchBox watchBox in _elementToWatchBox.Values)
                 {
-                    watchBox.OnlineVarRef.Changed -= _handler;
-                    watchBox.OnlineVarRef.Release();
-                    watchBox.Release();
+                    ReleaseWatchBox(watchBox);
                 }
                 this.ReleaseMonitoringConnections();
 
