@@ -20,7 +20,7 @@ namespace PELTELOR.ElreVia.CFCEditor
 			ICFCImplementationObject implObj = GetModifiableImplementationObject();
 			Debug.Assert(implObj != null);
 
-			LList<long> elements = new LList<long>();
+			LList<ICFCElement> elements = new LList<ICFCElement>();
 			// As with negation, one element without EN/ENO turns the action into "enable for all".
 			// Only when all already have it does it become "disable for all".
 			_bEnEno = false;
@@ -29,17 +29,16 @@ namespace PELTELOR.ElreVia.CFCEditor
 				ICFCElement element = implObj.Find(l) as ICFCElement;
 				if (element != null && element.HasEnEno)
 				{
-					elements.Add(l);
+					elements.Add(element);
 					if (!element.EnEno)
 						_bEnEno = true;
 				}
 			}
 			LList<long> targets = new LList<long>();
-			foreach (long l in elements)
+			foreach (ICFCElement element in elements)
 			{
-				ICFCElement element = implObj.Find(l) as ICFCElement;
 				if (element.EnEno != _bEnEno)
-					targets.Add(l);
+					targets.Add(element.Id);
 			}
 			_itemIds = targets.ToArray();
 
