@@ -113,6 +113,7 @@ namespace PELTELOR.ElreVia.DeviceEditorASInterface.Scan
         {
             byte address;
             string stErrorMessage = string.Empty;
+            bool bValid = false;
 
             if (!string.IsNullOrEmpty(stAddress))
             {
@@ -124,19 +125,16 @@ namespace PELTELOR.ElreVia.DeviceEditorASInterface.Scan
                 {
                     if (_controller.AddressManager != null)
                     {
-                        bool bValid = _controller.AddressManager.CheckAddress(slaveConfig, address, out stErrorMessage);
-                        errorProvider.SetIconAlignment(control, ErrorIconAlignment.MiddleLeft);
-                        errorProvider.SetError(control, bValid ? string.Empty : stErrorMessage);
-                        return bValid;
+                        bValid = _controller.AddressManager.CheckAddress(slaveConfig, address, out stErrorMessage);
                     }
                 }
 
-                // Reached for a parse failure, or when there is no AddressManager, where the
-                // message stays empty and clears the icon.
+                // A parse failure or an address the manager rejects shows its message. An accepted
+                // address, or one with no AddressManager (the message stays empty), clears the icon.
                 errorProvider.SetIconAlignment(control, ErrorIconAlignment.MiddleLeft);
-                errorProvider.SetError(control, stErrorMessage);
+                errorProvider.SetError(control, bValid ? string.Empty : stErrorMessage);
             }
-            return false;
+            return bValid;
         }
 
         public object AcceptEdit(TreeTableViewNode node, Control control)
