@@ -417,11 +417,6 @@ namespace PELTELOR.ElreVia.CFCEditor
                             _diffItems.Any(t => (t.RightItem is ICFCElement) && t.RightItem == p) == false
                             && p is ICFCItem4 && !(p as ICFCItem4).HasExecutionOrder && p != null))
                                 collElemsRight.Add(element);
-                        // prevent NULL-ref-exc.
-                        if (collectionLeft == null)
-                            collectionLeft = new List<ICFCItem>().AsReadOnly();
-                        if (collectionRight == null)
-                            collectionRight = new List<ICFCItem>().AsReadOnly();
 
                         //perform the actual diff operation
                         IDiffItem[] diffItems = diffEngine.Compare(collElemsLeft,
@@ -437,8 +432,6 @@ namespace PELTELOR.ElreVia.CFCEditor
                         }
 
                         // Reset collections
-                        collectionRight = null;
-                        collectionLeft = null;
                         collElemsLeft = new LList<ICFCElement>();
                         collElemsRight = new LList<ICFCElement>();
                     }
