@@ -18,7 +18,6 @@ namespace PELTELOR.ElreVia.FdtIntegration
         private bool _bIsLocked;
         private int _nProjectHandle;
         private Guid _objectGuid;
-        private bool _bLastSaveSucceeded;
 
         private DBRecordEvents _dbRecordEvents = new DBRecordEvents();
         private String _stId = String.Empty;    //id of the blockobject
@@ -78,8 +77,7 @@ namespace PELTELOR.ElreVia.FdtIntegration
                     engineeringData = memoryStream.ToArray();
                     // The auxiliary entry is removed only after the data is saved in the new place.
                     // If that save fails, it is logged and the old entry is kept.
-                    SaveEngineeringData(nodeID, engineeringData, stProjectId);
-                    if (_bLastSaveSucceeded)
+                    if (SaveEngineeringData(nodeID, engineeringData, stProjectId))
                         FdtHelper.RemoveAuxiliaryTopologyRecord(nodeID, _nProjectHandle, stProjectId);
                     return engineeringData;
                 }
@@ -129,9 +127,11 @@ namespace PELTELOR.ElreVia.FdtIntegration
             SaveEngineeringData(nodeID, engineeringData, null);
         }
 
-        public void SaveEngineeringData(string nodeID, byte[] engineeringData, String stFrameProjectID)
+        /// <summary>
+        /// True when the data was stored in the frame project's topology property.
+        /// </summary>
+        public bool SaveEngineeringData(string nodeID, byte[] engineeringData, String stFrameProjectID)
         {
-            _bLastSaveSucceeded = false;
             try
             {
                 _nProjectHandle = FdtHelper.GetFdtProjectHandle();
@@ -144,11 +144,11 @@ namespace PELTELOR.ElreVia.FdtIntegration
                     if (frameProject == null)
                         frameProject = FdtHelper.GetFrameProjectByCommDtmID(nodeID);
                     if (frameProject == null)
-                        return;
+                        return false;
                     stFrameProjectID = frameProject.ProjectID;
                 }
                 if (stFrameProjectID == null)
-                    return;
+                    return false;
 
                 String stProjectTopologyRecordEntry = stFrameProjectID + "." + _objectGuid.ToString() + "." + nodeID;
 
@@ -185,12 +185,13 @@ namespace PELTELOR.ElreVia.FdtIntegration
                 // The open editor of the project object, if any, is passed as the originator of
                 // the change.
                 SystemInstances.ObjectMgr.SetObject(metaObj, true, editor);
-                _bLastSaveSucceeded = true;
+                return true;
             }
             catch (Exception ex)
             {
                 // Unlike the other records, a failure here is logged instead of silently ignored.
                 FdtHelper.LogFdtMessage(LogEventTypeEnum.Exception, ToString(), "Failed to save Project Topology Record: " + ex.Message);
+                return false;
             }
         }
 
