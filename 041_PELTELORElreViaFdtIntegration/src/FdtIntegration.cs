@@ -179,11 +179,6 @@ namespace PELTELOR.ElreVia.FdtIntegration
                 // The new project's handle drives the access control, and the dirty flag restarts
                 // as clean until the project reports otherwise.
                 InitializeAccessControl(newProject.Handle);
-                if (_accessControl != null)
-                {
-                    _accessControl.UserChanged -= ChangeUser;
-                    _accessControl.UserChanged += ChangeUser;
-                }
                 _bIsDirtyProject = false;
                 newProject.DirtyChanged += OnPrimaryProjectDirtyChanged;
             }
@@ -248,6 +243,15 @@ namespace PELTELOR.ElreVia.FdtIntegration
             {
                 _accessControl = new AccessControl(this);
                 _accessControl.Init(projectHandle);
+            }
+
+            // The access control kept for the project passes user changes on to the runtime.
+            // Removing before adding keeps exactly one ChangeUser subscription when this runs
+            // more than once.
+            if (_accessControl != null)
+            {
+                _accessControl.UserChanged -= ChangeUser;
+                _accessControl.UserChanged += ChangeUser;
             }
         }
 
@@ -314,10 +318,6 @@ namespace PELTELOR.ElreVia.FdtIntegration
                     if (SystemInstances.Engine.Projects.PrimaryProject != null)
                     {
                         InitializeAccessControl(SystemInstances.Engine.Projects.PrimaryProject.Handle);
-                        // Removing before adding keeps exactly one ChangeUser subscription when
-                        // Initialize runs more than once.
-                        _accessControl.UserChanged -= ChangeUser;
-                        _accessControl.UserChanged += ChangeUser;
                     }
                 }
                 catch (Exception com)
