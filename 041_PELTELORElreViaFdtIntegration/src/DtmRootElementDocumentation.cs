@@ -69,7 +69,6 @@ namespace PELTELOR.ElreVia.FdtIntegration
 
                             if (helpInfos != null)
                             {
-                                _dtmHelpInfos.Clear();
                                 foreach (OEMFDTContainer.Runtime.HelpInfo helpInfo in helpInfos)
                                 {
                                     if (bNeedsInit == false)
@@ -90,7 +89,6 @@ namespace PELTELOR.ElreVia.FdtIntegration
                             OEMFDTContainer.Runtime.Xml.DTMFunctionXml dtmFunctionXml = _fdt.GetDtmFunctionXml(_nProjectHandle, _objectGuid);
                             if (dtmFunctionXml != null)
                             {
-                                _dtmDocumentList.Clear();
                                 bNeedsInit = false;
                          
                                 foreach (OEMFDTContainer.Runtime.Xml.DTMFunctionBaseElement baseElement in dtmFunctionXml.RootElements)
@@ -121,7 +119,6 @@ namespace PELTELOR.ElreVia.FdtIntegration
                             bNeedsInit = false;
                             if (dtmFunctionXml != null)
                             {
-                                _dtmPrintableFuncInfos.Clear();
                                 foreach (OEMFDTContainer.Runtime.Xml.DTMStandardFunction function1 in dtmFunctionXml.StandardFunctions)
                                 {
                                     if (function1.IsPrintable == true)
