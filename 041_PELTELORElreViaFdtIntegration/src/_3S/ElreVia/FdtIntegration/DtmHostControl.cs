@@ -115,6 +115,21 @@ namespace PELTELOR.ElreVia.FdtIntegration
         }
         
         /// <summary>
+        /// Ends the subscription to the frame's ViewClosing that the constructor made.
+        /// </summary>
+        private void StopWatchingViewClosing()
+        {
+            if (SystemInstances.Engine.Frame != null)
+            {
+                IFrame4 frame = SystemInstances.Engine.Frame as IFrame4;
+                if (frame != null)
+                {
+                    frame.ViewClosing -= OnViewClosing;
+                }
+            }
+        }
+
+        /// <summary>
         /// This handler walks up the parent chain, so it only acts when the closing frame is an
         /// ancestor of this control. It then acts only if the view shows the same object as this
         /// editor.
@@ -148,14 +163,7 @@ namespace PELTELOR.ElreVia.FdtIntegration
                                         _callback.CloseRequest(false);
                                     }
                                     
-                                    if (SystemInstances.Engine.Frame != null)
-                                    {
-                                        IFrame4 frame = SystemInstances.Engine.Frame as IFrame4;
-                                        if (frame != null)
-                                        {
-                                            frame.ViewClosing -= OnViewClosing;
-                                        }
-                                    }
+                                    StopWatchingViewClosing();
                                 }
                                 catch
                                 {
@@ -170,14 +178,7 @@ namespace PELTELOR.ElreVia.FdtIntegration
                                     {
                                         _callback.CloseRequest(true);
                                         
-                                        if (SystemInstances.Engine.Frame != null)
-                                        {
-                                            IFrame4 frame = SystemInstances.Engine.Frame as IFrame4;
-                                            if (frame != null)
-                                            {
-                                                frame.ViewClosing -= OnViewClosing;
-                                            }
-                                        }
+                                        StopWatchingViewClosing();
                                     }
                                     else
                                     {
@@ -463,13 +464,9 @@ namespace PELTELOR.ElreVia.FdtIntegration
 				CloseDtmAndDispose();
 			}
 
-			if (disposing && SystemInstances.Engine.Frame != null)
+			if (disposing)
 			{
-				IFrame4 frame = SystemInstances.Engine.Frame as IFrame4;
-				if (frame != null)
-				{
-					frame.ViewClosing -= OnViewClosing;
-				}
+				StopWatchingViewClosing();
 			}
 			
 			base.Dispose(disposing);
