@@ -717,8 +717,8 @@ namespace PELTELOR.ElreVia.DeviceEditorCIP
 			_itemholder.Datatype = _comboDataType.SelectedItem.ToString().ParseCIPDataType();
 			if (_ckGenericParameter.Checked)
 			{
-				// #3055177: Changed according to the EDS-File specification ODVA (Volume 1, 3-10.6: DataSize = "Data size of the data parameter is bytes") 
-				_itemholder.DataSize = (Byte)((_itemholder.Datatype.GetBitSize() + 7) / 8);
+				// #3055177: DataSize is the data size in bytes (EDS-File specification ODVA, Volume 1,
+				// 3-10.6); the Datatype setter above has already set it, rounded up to whole bytes.
 				_numLength.Value = _itemholder.Datatype.GetBitSize();
 
 				if (_itemholder.Datatype.IsBitString())
