@@ -18,8 +18,6 @@ namespace PELTELOR.ElreVia.DeviceEditorCANbusDevice
     /// </summary>
     public class ConfigChecker
     {
-        private Guid _IoApplication;
-
         private IPreCompileContext12 _precom;
         private IPrecompileScope6 _precomscope;
 
@@ -61,9 +59,6 @@ namespace PELTELOR.ElreVia.DeviceEditorCANbusDevice
                 {
                     IDeviceObject devObj = DeviceHelper.GetPLCDevice(devGuid);
                     var ioAppGuid = DeviceHelper.GetIoApplicationGuid(devObj);
-                    // Stored before the filter; CheckOD takes the IO application from the slave it
-                    // checks.
-                    _IoApplication = ioAppGuid;
                     if (!ioAppGuid.Equals(applGuid)) { continue; }
 
                     lErrors.AddRange(GetSlaveErrors(nHandle, devGuid));
@@ -124,8 +119,8 @@ namespace PELTELOR.ElreVia.DeviceEditorCANbusDevice
         /// </summary>
         private LList<ICANError> CheckOD(int nProjectHandle, Guid slaveGuid, CANSlaveParameter slaveParams)
         {
-            _IoApplication = DeviceHelper.GetIoApplicationGuid(DeviceHelper.GetPLCDevice(slaveGuid));
-            _precom = APEnvironment.LanguageModelMgr.GetPrecompileContext(_IoApplication) as IPreCompileContext12;
+            Guid ioApplication = DeviceHelper.GetIoApplicationGuid(DeviceHelper.GetPLCDevice(slaveGuid));
+            _precom = APEnvironment.LanguageModelMgr.GetPrecompileContext(ioApplication) as IPreCompileContext12;
             _precomscope = null;
             if (_precom != null)
             {
