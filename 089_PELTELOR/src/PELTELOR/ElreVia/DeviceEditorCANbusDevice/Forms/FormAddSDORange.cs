@@ -39,7 +39,7 @@ namespace PELTELOR.ElreVia.DeviceEditorCANbusDevice.Forms
 
 		void _btOK_Click(object sender, EventArgs e)
 		{
-			if (!IECHelper.CheckIecIdentifier(_tbRangeName.Text) || !checkRangeName(_tbRangeName.Text))
+			if (RangeNameError(_tbRangeName.Text) != null)
 			{
 				DialogResult = DialogResult.None;
 				return;
@@ -50,17 +50,19 @@ namespace PELTELOR.ElreVia.DeviceEditorCANbusDevice.Forms
 
 		void _tbRangeName_TextChanged(object sender, EventArgs e)
 		{
-			if (!IECHelper.CheckIecIdentifier(_tbRangeName.Text))
-			{
-				errorProvider1.SetError(_tbRangeName, Strings.ErrorNotIdentfier);
-				return;
-			}
-			if (!checkRangeName(_tbRangeName.Text))
-			{
-				errorProvider1.SetError(_tbRangeName, Strings.ErrorNameAlreadyDefined);
-				return;
-			}
-			errorProvider1.SetError(_tbRangeName, null);
+			errorProvider1.SetError(_tbRangeName, RangeNameError(_tbRangeName.Text));
+		}
+
+		/// <summary>
+		/// The error shown for a range name, or null for a valid name that no range has yet.
+		/// </summary>
+		private string RangeNameError(string stRangeName)
+		{
+			if (!IECHelper.CheckIecIdentifier(stRangeName))
+				return Strings.ErrorNotIdentfier;
+			if (!checkRangeName(stRangeName))
+				return Strings.ErrorNameAlreadyDefined;
+			return null;
 		}
 
 		public List<SDOParameter> SdoRangeList
