@@ -89,10 +89,9 @@ namespace PELTELOR.ElreVia.DeviceEditorCANbusDevice.Controls.PropertyGridHelper
                     }
                     if (!string.IsNullOrEmpty(sValue))
                     {
-                        // This parses the decimal text of the value; for example, byte 31 gives
-                        // "31" and then 31u.
-                        bool bHexText = sValue.StartsWith("16#", StringComparison.OrdinalIgnoreCase);
-                        if (!UInt32.TryParse(bHexText ? sValue.Substring(3) : sValue, bHexText ? System.Globalization.NumberStyles.HexNumber : System.Globalization.NumberStyles.Integer, null, out sConverted))
+                        // This parses the text of the value; for example, byte 31 gives "31" and
+                        // then 31u, and "16#1F" gives 31u too.
+                        if (!TryParseUInt(sValue, null, out sConverted))
                             return sValue;
                         if(_bDisplayInHex)
                         {
@@ -134,26 +133,11 @@ namespace PELTELOR.ElreVia.DeviceEditorCANbusDevice.Controls.PropertyGridHelper
                 // Both casings of the C-style prefix are normalised to "16#" before parsing.
                 strValue = strValue.Replace("0X", "16#");
 
-                // We'll be removing the hex identifier and converting to a uint
-                string hexValue = strValue;
-                // Decimal is the default. NumberStyles.Integer allows surrounding whitespace and a
-                // sign, but "-1" still fails the uint parse.
-                System.Globalization.NumberStyles parseOption = System.Globalization.NumberStyles.Integer;
-
-                // If the value is stored as hex, then we need to tweak the conditions.
-                if (strValue.StartsWith("16#", StringComparison.OrdinalIgnoreCase))
-                {
-                    // The prefix is matched case-insensitively and removed, so "16#1F" parses as
-                    // hex "1F", which is 31.
-                    hexValue = hexValue.Substring(3);
-                    parseOption = System.Globalization.NumberStyles.HexNumber;
-                }
-
                 // Store the uint value.
                 uint uiValue = 0;
 
                 // Convert the value to a uint. If successful, convert to the source type and return the result
-                if (UInt32.TryParse(hexValue, parseOption, culture, out uiValue))
+                if (TryParseUInt(strValue, culture, out uiValue))
                 {
                     // String properties keep the normalised text ("0x1F" is stored as "16#1F").
                     // Other types get the parsed uint converted to the property type, which throws
@@ -174,6 +158,19 @@ namespace PELTELOR.ElreVia.DeviceEditorCANbusDevice.Controls.PropertyGridHelper
             }
 
             return base.ConvertFrom(context, culture, value);
+        }
+
+        /// <summary>
+        /// Parses a uint written in decimal or, after a "16#" prefix, in hex. The prefix is matched
+        /// case-insensitively and removed, so "16#1F" parses as hex "1F", which is 31. Decimal
+        /// allows surrounding whitespace and a sign (NumberStyles.Integer), but "-1" still fails.
+        /// </summary>
+        private static bool TryParseUInt(string stText, IFormatProvider provider, out uint uiValue)
+        {
+            bool bHexText = stText.StartsWith("16#", StringComparison.OrdinalIgnoreCase);
+            return UInt32.TryParse(bHexText ? stText.Substring(3) : stText,
+                bHexText ? System.Globalization.NumberStyles.HexNumber : System.Globalization.NumberStyles.Integer,
+                provider, out uiValue);
         }
     }
 }
