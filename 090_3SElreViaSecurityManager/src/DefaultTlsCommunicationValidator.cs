@@ -59,7 +59,7 @@ namespace PELTELOR.ElreVia.SecurityManager
             var foundLocation = string.Empty;
             // The lookup runs before any policy check. plcCert and foundLocation are reused in the
             // chain-error branch to trust a certificate already stored for this use case.
-            var plcCert = SecurityManager.Singleton.X509CertificateProvider is IX509CertificateProvider2 ? (SecurityManager.Singleton.X509CertificateProvider as IX509CertificateProvider2).GetCertForThumbprint(X509UseCase.IsdSecureCommunication, serverCert.Thumbprint, out foundLocation) : null;
+            var plcCert = (SecurityManager.Singleton.X509CertificateProvider as IX509CertificateProvider2)?.GetCertForThumbprint(X509UseCase.IsdSecureCommunication, serverCert.Thumbprint, out foundLocation);
 
             if (sslPolicyErrors == SslPolicyErrors.None)
             {
