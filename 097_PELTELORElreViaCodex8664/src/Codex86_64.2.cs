@@ -1629,9 +1629,9 @@ namespace PELTELOR.ElreVia.Codex86_64
             // Arguments are ordered by their offset in the callee's signature, so their position
             // matches the declared order and not the order written at the call site. A duplicate
             // offset would throw in SortedList.Add.
-            if (m_alSortedInputAssigns == null)
-                m_alSortedInputAssigns = new SortedList<int, IAssignmentExpression>();
-            m_alSortedInputAssigns.Clear();
+            // Each call has its own list, because an argument may itself contain a call that
+            // sorts its own arguments while this list is still being read.
+            SortedList<int, IAssignmentExpression> sortedInputAssigns = new SortedList<int, IAssignmentExpression>();
             foreach (IAssignmentExpression assign in assigns)
             {
                 IVariable varToAssign = null;
@@ -1645,14 +1645,13 @@ namespace PELTELOR.ElreVia.Codex86_64
                 }
                 m_cpu.Assert(varexp != null, "Internal error");
                 varToAssign = varexp.GetVariable(m_scope);
-                m_alSortedInputAssigns.Add(varToAssign.DataLocation.Offset, assign);
+                sortedInputAssigns.Add(varToAssign.DataLocation.Offset, assign);
             }
             // now iterate through the sorted assigns
             int nStackPos = 32;
-            List<IAssignmentExpression> sortedAssigns = new List<IAssignmentExpression>(m_alSortedInputAssigns.Values);
-            for (int i = 0; i <  sortedAssigns.Count; ++i)
+            for (int i = 0; i <  sortedInputAssigns.Count; ++i)
             {
-                IAssignmentExpression assign = sortedAssigns[i];
+                IAssignmentExpression assign = sortedInputAssigns.Values[i];
 
                 TypeClass type = assign.Type.Class;
                 bool isStruct = false;
@@ -4766,10 +4765,5 @@ namespace PELTELOR.ElreVia.Codex86_64
         {
             m_cpu.Assert(bAssert, stError);
         }
-
-        /// <summary>
-        /// This sorted list is reused between external calls and cleared at the start of each use.
-        /// </summary>
-        private SortedList<int, IAssignmentExpression> m_alSortedInputAssigns;
     }
 }
