@@ -73,7 +73,6 @@ namespace Melmenex.DBService
         /// </summary>
         public async Task<DataExecutorResponse> GetItemProfileAsync(string itemPath, IList<string> fieldList, IDictionary<string, object> properties, CancellationToken token)
         {
-            string schemaWhere = GetSchemaWhere(itemPath ?? "");
             var dictionary = new Dictionary<string, object>();
             if (fieldList.Contains("listTable"))
             {
@@ -88,7 +87,7 @@ namespace Melmenex.DBService
                 {
                     throw new ArgumentNullException("itemPath");
                 }
-                string tableSchemaSql = string.Format(GetColumnsSql, schemaWhere, EscapeLiteral(GetTableName(itemPath)));
+                string tableSchemaSql = string.Format(GetColumnsSql, GetSchemaWhere(itemPath), EscapeLiteral(GetTableName(itemPath)));
                 Log.Logger.Debug("PostgreSqlConnection:" + SafeConnectionString + ", execute sql:" + tableSchemaSql);
                 IEnumerable<ColumnInfo> colums = await _dbConnection.QueryAsync<ColumnInfo>(tableSchemaSql, null, null, null, null);
                 dictionary.Add("getTableSchema", colums?.ToList());
