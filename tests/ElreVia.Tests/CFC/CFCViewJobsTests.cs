@@ -60,21 +60,8 @@ namespace ElreVia.Tests.CFC
         public void APageOrientedChartPrintsEachPageOnASheet()
         {
             Ide.Start();
-            string stName = Ide.Unique("Paged");
-            Host.Batch("object add \"CFC (page-oriented)\" " + stName + " PROGRAM");
-            PELTELOR.ElreVia.Core.Objects.IMetaObject mo = SystemInstances.ObjectMgr.GetObjectToModify(Host.PrimaryProject().Handle, Ide.Find(stName));
-            ICFCImplementationObject impl = Chart(mo);
-            Assert.IsAssignableFrom<ICFCSupportsPages>(impl);
-            foreach (string stInput in new[] { "nA", "nB" })
-            {
-                ICFCPage page = Make<ICFCPage>(new Guid("{CCD3E0F5-8AE3-4237-8D37-0CF1C2D18184}"));
-                page.Bounds = new Rectangle(0, 0, 72, 96);
-                impl.Items.Add(page);
-                ICFCElement input = Simple(impl, INPUT, stInput);
-                ((ICFCElement2)input).OwningPage = page;
-                Place(input, 10, 10);
-            }
-            SystemInstances.ObjectMgr.SetObject(mo, true, null);
+            string stName = AddPagedChart("nA", "nB");
+            Assert.IsAssignableFrom<ICFCSupportsPages>(Chart(stName));
             Open(stName);
             string stFile = Path.Combine(Path.GetTempPath(), Ide.Unique("cfcpages") + ".png"), stSecond = stFile.Replace(".png", "_2.png");
             Host.Batch("file print " + stFile);
