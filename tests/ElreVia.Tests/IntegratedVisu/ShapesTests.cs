@@ -27,7 +27,9 @@ namespace ElreVia.Tests.IntegratedVisu
         private const long Caption = 390574330L;
         private const long HasFocusFrame = 394923068L;
 
-        private static IVisualElementIEC Run(VisualizationHost host, string stType, Hashtable values)
+        /// <summary>With bAnimated, the element's animation instances are made from the values first, as the generated page
+        /// makes them for an element with animations.</summary>
+        private static IVisualElementIEC Run(VisualizationHost host, string stType, Hashtable values, bool bAnimated = false)
         {
             G.__GlobalContext context = (G.__GlobalContext)host.GlobalContext;
             IVisualElementIEC element = new __VisuElementFactory().CreateElement(stType, context);
@@ -36,6 +38,8 @@ namespace ElreVia.Tests.IntegratedVisu
             if (!values.ContainsKey(Width))
                 values[Width] = 200;
             values[Height] = values.ContainsKey(Height) ? values[Height] : 100;
+            if (bAnimated)
+                element.GetType().GetMethod("CreateAnimationInstances").Invoke(element, new object[] { values, context });
             // As the generated page sets them, on the element's own class (no interface declares the call).
             element.GetType().GetMethod("SetValuesGeneric", new[] { typeof(Hashtable) }).Invoke(element, new object[] { values });
             ElementPage page = new ElementPage("Page", context);
@@ -118,17 +122,9 @@ namespace ElreVia.Tests.IntegratedVisu
             VisualizationHost host = new VisualizationHost();
             G.__GlobalContext context = (G.__GlobalContext)host.GlobalContext;
             host.Variables["PLC_PRG.nPage"] = (short)5;
-            IVisualElementIEC element = new __VisuElementFactory().CreateElement("visufbtabcontrol", context);
-            Hashtable values = new Hashtable { { X, 100 }, { Y, 50 }, { Width, 200 }, { Height, 100 }, { 2349357054L, (short)2 },
+            Run(host, "visufbtabcontrol", new Hashtable { { 2349357054L, (short)2 },
                 { 2837776246L, new[] { new G.visuelems.TextImageItem(context), new G.visuelems.TextImageItem(context) } },
-                { 1311860368L, "PLC_PRG.nPage" } };
-            element.GetType().GetMethod("CreateAnimationInstances").Invoke(element, new object[] { values, context });
-            element.GetType().GetMethod("SetValuesGeneric", new[] { typeof(Hashtable) }).Invoke(element, new object[] { values });
-            ElementPage page = new ElementPage("Page", context);
-            page.Add(element, context);
-            page.Register(context);
-            for (int i = 0; i < 3; i++)
-                host.RunCycle();
+                { 1311860368L, "PLC_PRG.nPage" } }, true);
             Assert.True(Holds(host.Picture, Color.FromArgb(unchecked((int)0xFFD4D0C8L)), 98, 60, 106, 140));
         }
 
