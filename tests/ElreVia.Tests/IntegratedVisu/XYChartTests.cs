@@ -15,8 +15,9 @@ namespace ElreVia.Tests.IntegratedVisu
     /// </summary>
     public class XYChartTests
     {
-        [Fact]
-        public void TheXYChartDrawsItsAxesAndItsCurveThroughTheGivenPoints()
+        /// <summary>The chart at 50, 40 (400 x 300) on a page, its data provider over the host's arrays aX (0, 50, 100) and
+        /// aY (0, 100, 0) filled by 'fill', after six cycles of the host.</summary>
+        private static VisualizationHost Draw(System.Action<XYChartDataProvider, G.__GlobalContext> fill)
         {
             VisualizationHost host = new VisualizationHost();
             G.__GlobalContext context = (G.__GlobalContext)host.GlobalContext;
@@ -24,11 +25,7 @@ namespace ElreVia.Tests.IntegratedVisu
             host.Variables["PLC_PRG.aX"] = new float[] { 0, 50, 100 };
             host.Variables["PLC_PRG.aY"] = new float[] { 0, 100, 0 };
             XYChartDataProvider provider = new XYChartDataProvider(host.Variables, context);
-            provider.AddAxis("Y", 0, 100, context);
-            provider.AddAxis("X", 0, 100, context);
-            G.visuelemxychart.CurveVisuData curve = provider.AddCurve("Curve", "Y", "PLC_PRG.aX", "PLC_PRG.aY", context);
-            curve.Color = unchecked((int)0xFFFF0000);
-            curve.PointStyle = 1;
+            fill(provider, context);
             chart.SetValuesGeneric(new Hashtable { { 1649127785L, (short)50 }, { 357335551L, (short)40 }, { 2422045748L, (short)400 },
                 { 2134141914L, (short)300 }, { 1147327394L, provider } });
             ElementPage page = new ElementPage("Page", context);
@@ -36,6 +33,20 @@ namespace ElreVia.Tests.IntegratedVisu
             page.Register(context);
             for (int i = 0; i < 6; i++)
                 host.RunCycle();
+            return host;
+        }
+
+        [Fact]
+        public void TheXYChartDrawsItsAxesAndItsCurveThroughTheGivenPoints()
+        {
+            VisualizationHost host = Draw((provider, context) =>
+            {
+                provider.AddAxis("Y", 0, 100, context);
+                provider.AddAxis("X", 0, 100, context);
+                G.visuelemxychart.CurveVisuData curve = provider.AddCurve("Curve", "Y", "PLC_PRG.aX", "PLC_PRG.aY", context);
+                curve.Color = unchecked((int)0xFFFF0000);
+                curve.PointStyle = 1;
+            });
             // The point (50, 100) is marked in the curve's red at the top of the plot, the X axis runs along its foot in black;
             // the curve's line (line type 0) joins (0, 0) at (70, 314) to it.
             Assert.Equal(Color.Red.ToArgb(), host.Picture.GetPixel(259, 52).ToArgb());
@@ -48,20 +59,7 @@ namespace ElreVia.Tests.IntegratedVisu
         public void AnXYChartWhoseProviderHasNoAxesIsLaidOutAndDrawn()
         {
             // A provider with a curve but no axis yet: the chart's layout finds no axis at its X axis index and goes on.
-            VisualizationHost host = new VisualizationHost();
-            G.__GlobalContext context = (G.__GlobalContext)host.GlobalContext;
-            G.visuelemxychart.XYChartElement chart = (G.visuelemxychart.XYChartElement)new __VisuElementFactory().CreateElement("visufbelemxychart", context);
-            host.Variables["PLC_PRG.aX"] = new float[] { 0, 50, 100 };
-            host.Variables["PLC_PRG.aY"] = new float[] { 0, 100, 0 };
-            XYChartDataProvider provider = new XYChartDataProvider(host.Variables, context);
-            provider.AddCurve("Curve", "Y", "PLC_PRG.aX", "PLC_PRG.aY", context);
-            chart.SetValuesGeneric(new Hashtable { { 1649127785L, (short)50 }, { 357335551L, (short)40 }, { 2422045748L, (short)400 },
-                { 2134141914L, (short)300 }, { 1147327394L, provider } });
-            ElementPage page = new ElementPage("Page", context);
-            page.Add(chart, context);
-            page.Register(context);
-            for (int i = 0; i < 6; i++)
-                host.RunCycle();
+            VisualizationHost host = Draw((provider, context) => provider.AddCurve("Curve", "Y", "PLC_PRG.aX", "PLC_PRG.aY", context));
             Assert.True(Enumerable.Range(50, 400).Any(x => host.Picture.GetPixel(x, 40).ToArgb() != Color.White.ToArgb()));
         }
 
