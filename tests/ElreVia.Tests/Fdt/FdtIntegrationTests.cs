@@ -333,6 +333,33 @@ namespace ElreVia.Tests.Fdt
             Assert.Contains("<Rate>250</Rate>", fdt.ExecuteStandardDtmCommand(nProject, guid, StandardDtmCommands.GetDtmInstanceData, string.Empty));
         }
 
+        /// <summary>Runs the DTM's settings function, then 'scan', while a timer answers the modal dialogs: the DTM's own with
+        /// the stations as its parameters, the scan options with the end address that 'endAddress' gives at that moment.</summary>
+        private static void AnsweringTheScanDialogs(string stStations, Func<string> endAddress, Action scan)
+        {
+            using (Timer timer = new Timer { Interval = 50 })
+            {
+                timer.Tick += (s, e) =>
+                {
+                    Form form = Application.OpenForms.OfType<Form>().FirstOrDefault(f => f.Modal && f.Visible);
+                    if (form is DtmModalHostControl)
+                    {
+                        Control control = form.Controls.OfType<StandInDtmControl>().Single();
+                        control.Controls.Find("Parameters", true).Single().Text = "<Parameters>" + stStations + "</Parameters>";
+                        ((Button)control.Controls.Find("OK", true).Single()).PerformClick();
+                    }
+                    else if (form != null && form.Text == "Scan options")
+                    {
+                        form.Controls.OfType<TextBox>().ElementAt(1).Text = endAddress();
+                        ((Button)form.AcceptButton).PerformClick();
+                    }
+                };
+                timer.Start();
+                Host.Batch("fdt dtmfunctions 0");
+                scan();
+            }
+        }
+
         [Fact]
         public void AScanThroughTheDtmsChannelAddsTheStationsItsParametersConfigureInTheAddressRangeBelowTheDevice()
         {
@@ -345,28 +372,9 @@ namespace ElreVia.Tests.Fdt
                     Host.Batch("device installdtms");
                 Guid guid = AddDtmDevice("DtmScan");
                 int nProject = SystemInstances.Engine.Projects.PrimaryProject.Handle;
-                using (Timer timer = new Timer { Interval = 50 })
-                {
-                    timer.Tick += (s, e) =>
-                    {
-                        Form form = Application.OpenForms.OfType<Form>().FirstOrDefault(f => f.Modal && f.Visible);
-                        if (form is DtmModalHostControl)
-                        {
-                            Control control = form.Controls.OfType<StandInDtmControl>().Single();
-                            control.Controls.Find("Parameters", true).Single().Text = "<Parameters><Station address=\"3\" type=\"Stand-in device_ElreVia.StandInDtm\"/>"
-                                + "<Station address=\"7\" type=\"Stand-in device_ElreVia.StandInDtm\"/><Station address=\"4\" type=\"Unknown\"/></Parameters>";
-                            ((Button)control.Controls.Find("OK", true).Single()).PerformClick();
-                        }
-                        else if (form != null && form.Text == "Scan options")
-                        {
-                            form.Controls.OfType<TextBox>().ElementAt(1).Text = "5";
-                            ((Button)form.AcceptButton).PerformClick();
-                        }
-                    };
-                    timer.Start();
-                    Host.Batch("fdt dtmfunctions 0");
-                    Host.Batch("device scan DtmScan");
-                }
+                AnsweringTheScanDialogs("<Station address=\"3\" type=\"Stand-in device_ElreVia.StandInDtm\"/>"
+                    + "<Station address=\"7\" type=\"Stand-in device_ElreVia.StandInDtm\"/><Station address=\"4\" type=\"Unknown\"/>",
+                    () => "5", () => Host.Batch("device scan DtmScan"));
                 // station 7 is beyond the end address, station 4 of no installed device type
                 IMetaObjectStub found = SystemInstances.ObjectMgr.GetAllObjects(nProject).Select(g => SystemInstances.ObjectMgr.GetMetaObjectStub(nProject, g)).Single(o => o.ParentObjectGuid == guid);
                 Assert.Contains(found.Properties, p => p is DTMObjectProperty);
@@ -392,31 +400,14 @@ namespace ElreVia.Tests.Fdt
                 IDeviceObject device = (IDeviceObject)SystemInstances.ObjectMgr.GetObjectToRead(nProject, guid).Object;
                 FdtDeviceScannerFactory scanner = new FdtDeviceScannerFactory();
                 string stEndAddress = "5";
-                int nFirst, nSecond;
-                using (Timer timer = new Timer { Interval = 50 })
+                int nFirst = 0, nSecond = 0;
+                AnsweringTheScanDialogs("<Station address=\"3\" type=\"Stand-in device_ElreVia.StandInDtm\"/>"
+                    + "<Station address=\"7\" type=\"Stand-in device_ElreVia.StandInDtm\"/>", () => stEndAddress, () =>
                 {
-                    timer.Tick += (s, e) =>
-                    {
-                        Form form = Application.OpenForms.OfType<Form>().FirstOrDefault(f => f.Modal && f.Visible);
-                        if (form is DtmModalHostControl)
-                        {
-                            Control control = form.Controls.OfType<StandInDtmControl>().Single();
-                            control.Controls.Find("Parameters", true).Single().Text = "<Parameters><Station address=\"3\" type=\"Stand-in device_ElreVia.StandInDtm\"/>"
-                                + "<Station address=\"7\" type=\"Stand-in device_ElreVia.StandInDtm\"/></Parameters>";
-                            ((Button)control.Controls.Find("OK", true).Single()).PerformClick();
-                        }
-                        else if (form != null && form.Text == "Scan options")
-                        {
-                            form.Controls.OfType<TextBox>().ElementAt(1).Text = stEndAddress;
-                            ((Button)form.AcceptButton).PerformClick();
-                        }
-                    };
-                    timer.Start();
-                    Host.Batch("fdt dtmfunctions 0");
                     nFirst = scanner.ScanForDevices(device).Count;
                     stEndAddress = "8";
                     nSecond = scanner.ScanForDevices(device).Count;
-                }
+                });
                 // the second range takes station 7 as well, and station 3 only once
                 Assert.Equal(1, nFirst);
                 Assert.Equal(2, nSecond);
