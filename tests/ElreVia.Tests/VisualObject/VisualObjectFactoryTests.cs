@@ -16,6 +16,21 @@ namespace ElreVia.Tests.VisualObject
                 .Select(g => SystemInstances.ObjectMgr.GetMetaObjectStub(Ide.Project, g)).ToArray();
         }
 
+        /// <summary>A new application with a visualization of two rectangles, B1 and B2; the visualization's path.</summary>
+        private static string VisuWithTwoRectangles()
+        {
+            string stVisu = Ide.Unique("App") + "/Visualization";
+            Host.Batch("object add Application " + stVisu.Split('/')[0]);
+            Host.Batch("object addbelow " + stVisu.Split('/')[0] + " Visualization");
+            Host.Batch("visu element " + stVisu + " Rectangle B1 0 0 10 10");
+            Host.Batch("visu element " + stVisu + " Rectangle B2 20 0 10 10");
+            return stVisu;
+        }
+
+        /// <summary>The visualization's generated code, without the position marks and carriage returns.</summary>
+        private static string GeneratedCode(string stVisu) =>
+            System.Text.RegularExpressions.Regex.Replace(string.Join("\n", ((PELTELOR.ElreVia.Core.LanguageModel.ILanguageModelProvider)Ide.Object(stVisu)).GetSourceDocuments().Select(d => d.Text)), @"\{p -?\d+\}|\r", string.Empty);
+
         [Fact]
         public void AVisualizationBringsTheOneManagerOfItsApplication()
         {
@@ -147,7 +162,7 @@ namespace ElreVia.Tests.VisualObject
             Host.Batch("visu input " + stVisu + " B2 OnMouseClick Always \"Change shown frame\" local F1 0");
             Host.Batch("visu input " + stVisu + " B2 OnMouseUp Always \"Change shown frame\" global expression PLC_PRG.iFrame \"PLC_PRG.iFrame + 1\"");
 
-            string stCode = System.Text.RegularExpressions.Regex.Replace(string.Join("\n", ((PELTELOR.ElreVia.Core.LanguageModel.ILanguageModelProvider)Ide.Object(stVisu)).GetSourceDocuments().Select(d => d.Text)), @"\{p -?\d+\}|\r", string.Empty);
+            string stCode = GeneratedCode(stVisu);
             Assert.Contains("GenInp  : Visualization__inp;", stCode);
             string stInputs = stCode.Substring(stCode.IndexOf("FUNCTION_BLOCK Visualization__inp EXTENDS VisuFbInputBase2"));
             Assert.Contains("SUPER^.Initialize(parentVisu);", stInputs);
@@ -163,15 +178,11 @@ namespace ElreVia.Tests.VisualObject
         public void ToggleInputsThatTheRepositoryDoesNotInstallGetInstancesAndTheirErrorInTheInputsBlock()
         {
             Ide.Start();
-            string stVisu = Ide.Unique("App") + "/Visualization";
-            Host.Batch("object add Application " + stVisu.Split('/')[0]);
-            Host.Batch("object addbelow " + stVisu.Split('/')[0] + " Visualization");
-            Host.Batch("visu element " + stVisu + " Rectangle B1 0 0 10 10");
-            Host.Batch("visu element " + stVisu + " Rectangle B2 20 0 10 10");
+            string stVisu = VisuWithTwoRectangles();
             foreach (PELTELOR.ElreVia.VisualElem.GenericVisualElem elem in ((IVisualObject)Ide.Object(stVisu)).VisualElemList.OfType<PELTELOR.ElreVia.VisualElem.GenericVisualElem>())
                 elem.ToggleInputs["Visu_ToggleInput"] = "PLC_PRG.b" + elem.InstanceName;
 
-            string stCode = System.Text.RegularExpressions.Regex.Replace(string.Join("\n", ((PELTELOR.ElreVia.Core.LanguageModel.ILanguageModelProvider)Ide.Object(stVisu)).GetSourceDocuments().Select(d => d.Text)), @"\{p -?\d+\}|\r", string.Empty);
+            string stCode = GeneratedCode(stVisu);
             string stInputs = stCode.Substring(stCode.IndexOf("FUNCTION_BLOCK Visualization__inp"));
             Assert.Contains("GEN_CIs : ARRAY[0..1] OF Visu_ToggleInput;", stInputs);
             string stInit = stInputs.Substring(stInputs.IndexOf("METHOD Initialize"));
@@ -191,15 +202,11 @@ namespace ElreVia.Tests.VisualObject
         public void AnInputOfTheInputsBlockWithAnInitialValueEndsItsDeclaration()
         {
             Ide.Start();
-            string stVisu = Ide.Unique("App") + "/Visualization";
-            Host.Batch("object add Application " + stVisu.Split('/')[0]);
-            Host.Batch("object addbelow " + stVisu.Split('/')[0] + " Visualization");
-            Host.Batch("visu element " + stVisu + " Rectangle B1 0 0 10 10");
-            Host.Batch("visu element " + stVisu + " Rectangle B2 20 0 10 10");
+            string stVisu = VisuWithTwoRectangles();
             foreach (PELTELOR.ElreVia.VisualElem.GenericVisualElem elem in ((IVisualObject)Ide.Object(stVisu)).VisualElemList.OfType<PELTELOR.ElreVia.VisualElem.GenericVisualElem>())
                 elem.AddInputAction("OnMouseClick", new ActionWithBlockInput());
 
-            string stCode = System.Text.RegularExpressions.Regex.Replace(string.Join("\n", ((PELTELOR.ElreVia.Core.LanguageModel.ILanguageModelProvider)Ide.Object(stVisu)).GetSourceDocuments().Select(d => d.Text)), @"\{p -?\d+\}|\r", string.Empty);
+            string stCode = GeneratedCode(stVisu);
             string stInputs = stCode.Substring(stCode.IndexOf("FUNCTION_BLOCK Visualization__inp"));
             Assert.Contains("VAR_INPUT\ngenvInput : INT := 5;\ngenvInput1 : INT := 5;\nEND_VAR", stInputs);
         }
@@ -222,16 +229,12 @@ namespace ElreVia.Tests.VisualObject
         public void ActionsWhoseInitialValuesSplitTheSameTextDifferentlyKeepTheirOwnVariables()
         {
             Ide.Start();
-            string stVisu = Ide.Unique("App") + "/Visualization";
-            Host.Batch("object add Application " + stVisu.Split('/')[0]);
-            Host.Batch("object addbelow " + stVisu.Split('/')[0] + " Visualization");
-            Host.Batch("visu element " + stVisu + " Rectangle B1 0 0 10 10");
-            Host.Batch("visu element " + stVisu + " Rectangle B2 20 0 10 10");
+            string stVisu = VisuWithTwoRectangles();
             PELTELOR.ElreVia.VisualElem.GenericVisualElem[] elems = ((IVisualObject)Ide.Object(stVisu)).VisualElemList.OfType<PELTELOR.ElreVia.VisualElem.GenericVisualElem>().ToArray();
             elems[0].AddInputAction("OnMouseClick", new ActionWithMethodVariables("12", "3"));
             elems[1].AddInputAction("OnMouseClick", new ActionWithMethodVariables("1", "23"));
 
-            string stCode = System.Text.RegularExpressions.Regex.Replace(string.Join("\n", ((PELTELOR.ElreVia.Core.LanguageModel.ILanguageModelProvider)Ide.Object(stVisu)).GetSourceDocuments().Select(d => d.Text)), @"\{p -?\d+\}|\r", string.Empty);
+            string stCode = GeneratedCode(stVisu);
             string stClick = stCode.Substring(stCode.IndexOf("METHOD ExecuteMouseClick"));
             Assert.Contains(" : INT := 12;", stClick);
             Assert.Contains(" : INT := 23;", stClick);
