@@ -14,15 +14,17 @@ namespace ElreVia.Tests.VisualEditor
     [Collection("TextEditing")]
     public class AlarmTableWizardTests
     {
-        [Fact]
-        public void TheWizardBindsTheTableAndAddsAToggleButtonForEachChosenAction()
+        /// <summary>A new application's visualization with the interface (given as "visu interface" takes it) and an alarm
+        /// table, Table, selected; the wizard run on it, 'choose' doing its work in the wizard before OK. The visualization's
+        /// path.</summary>
+        private static string RunWizard(string stInterface, Action<Form> choose)
         {
             Ide.Start();
             string stApp = Ide.Unique("App");
             Host.Batch("object add Application " + stApp);
             Host.Batch("object addbelow " + stApp + " Visualization");
             string stVisu = stApp + "/Visualization";
-            Host.Batch("visu interface " + stVisu + " \"VAR_INPUT\\n iLevel : INT;\\nEND_VAR\\nVAR\\n BHISTORY : BOOL;\\nEND_VAR\"");
+            Host.Batch("visu interface " + stVisu + " \"" + stInterface + "\"");
             Host.Batch("visu element " + stVisu + " VisuFbElemAlarmTable Table 10 20 300 200");
             Host.Batch("visu select " + stVisu + " Table");
             Timer timer = new Timer { Interval = 50 };
@@ -32,14 +34,24 @@ namespace ElreVia.Tests.VisualEditor
                 if (dialog == null)
                     return;
                 timer.Stop();
-                ITreeTableNode sentinel = ((AbstractTreeTableModel)((TreeTableView)dialog.Controls.Find("_tblAdditionalParameter", true)[0]).Model).Sentinel;
-                sentinel.GetChild(3).SetValue(0, false);
-                sentinel.GetChild(1).SetValue(2, "bAckAll");
+                choose(dialog);
                 ((Button)dialog.Controls.Find("_btnOk", true)[0]).PerformClick();
             };
             timer.Start();
             Host.Batch("visual alarmtablewizard");
             timer.Dispose();
+            return stVisu;
+        }
+
+        [Fact]
+        public void TheWizardBindsTheTableAndAddsAToggleButtonForEachChosenAction()
+        {
+            string stVisu = RunWizard("VAR_INPUT\\n iLevel : INT;\\nEND_VAR\\nVAR\\n BHISTORY : BOOL;\\nEND_VAR", dialog =>
+            {
+                ITreeTableNode sentinel = ((AbstractTreeTableModel)((TreeTableView)dialog.Controls.Find("_tblAdditionalParameter", true)[0]).Model).Sentinel;
+                sentinel.GetChild(3).SetValue(0, false);
+                sentinel.GetChild(1).SetValue(2, "bAckAll");
+            });
 
             IVisualObject vo = (IVisualObject)Ide.Object(stVisu);
             GenericVisualElem[] elems = vo.VisualElemList.OfType<GenericVisualElem>().ToArray();
@@ -60,26 +72,7 @@ namespace ElreVia.Tests.VisualEditor
         [Fact]
         public void TheWizardDeclaresItsVariablesOnceWhenTheInterfaceHasTwoLocalSections()
         {
-            Ide.Start();
-            string stApp = Ide.Unique("App");
-            Host.Batch("object add Application " + stApp);
-            Host.Batch("object addbelow " + stApp + " Visualization");
-            string stVisu = stApp + "/Visualization";
-            Host.Batch("visu interface " + stVisu + " \"VAR\\n a : INT;\\nEND_VAR\\nVAR\\n b : INT;\\nEND_VAR\"");
-            Host.Batch("visu element " + stVisu + " VisuFbElemAlarmTable Table 10 20 300 200");
-            Host.Batch("visu select " + stVisu + " Table");
-            Timer timer = new Timer { Interval = 50 };
-            timer.Tick += (s, e) =>
-            {
-                Form dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Name == "AlarmTableWizardView" && f.Visible);
-                if (dialog == null)
-                    return;
-                timer.Stop();
-                ((Button)dialog.Controls.Find("_btnOk", true)[0]).PerformClick();
-            };
-            timer.Start();
-            Host.Batch("visual alarmtablewizard");
-            timer.Dispose();
+            string stVisu = RunWizard("VAR\\n a : INT;\\nEND_VAR\\nVAR\\n b : INT;\\nEND_VAR", dialog => { });
 
             IVisualObject vo = (IVisualObject)Ide.Object(stVisu);
             Assert.Equal("VAR\n\ta : INT;\n\tbAckSel : BOOL;\n\tbAckVisible : BOOL;\n\tbHistory : BOOL;\n\tbFreezeScrlPos : BOOL;\nEND_VAR\nVAR\n\tb : INT;\nEND_VAR\n",
