@@ -25,7 +25,7 @@ namespace PELTELOR.ElreVia.VisuGenerated
         bool FreeMemoryForVisualElement(IVisualElementIEC visualElement, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
     }
     public interface IClientManager3 : IClientManager2 { }
-    /// <summary>The client manager's report of a client's changed size (__GlobalContext.3's edit box result).</summary>
+    /// <summary>The client manager's report of a client's changed size (__GlobalContext.Visuelembase.EventProcessing's edit box result).</summary>
     public interface IClientManager4 : IClientManager3
     {
         bool ClientSizeChanged(IVisuStructClientData clientData, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
@@ -36,7 +36,7 @@ namespace PELTELOR.ElreVia.VisuGenerated
         object AllocateMemory2(IVisualElementIEC visualElement, IVisuStructClientData clientData, long size, long typeCode, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
         bool FreeMemoryForVisualElementAndClient(IVisualElementIEC visualElement, IVisuStructClientData clientData, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
     }
-    /// <summary>What VisuClientManager implements, each version of the interface extending the one before (__GlobalContext.3 hands a 5 on as a 4).</summary>
+    /// <summary>What VisuClientManager implements, each version of the interface extending the one before (__GlobalContext.Visuelembase.EventProcessing hands a 5 on as a 4).</summary>
     public interface IClientManager6 : IClientManager5 { }
     public interface IClientManagerListener { }
     /// <summary>The behaviour of a complex element (trace, table, ...) that its element calls.</summary>

@@ -15,7 +15,7 @@ namespace ElreVia.Tests.IntegratedVisu
     {
         /// <summary>
         /// The context with the holders that these functions read, as the constructor
-        /// (__GlobalContext.2.2.cs, which waits on the core) sets them: the corner indexes and the
+        /// (__GlobalContext.Constructor.cs, which waits on the core) sets them: the corner indexes and the
         /// CRC-32 seed and table (the reflected table that its literals hold).
         /// </summary>
         private static __GlobalContext Context()

@@ -17,7 +17,7 @@ namespace ElreVia.Tests.IntegratedVisu
     {
         /// <summary>
         /// The global context with the libraries and the string utilities' holders, created and
-        /// initialised in the order of __GlobalContext's constructor (__GlobalContext.2.2.cs, which waits on the core).
+        /// initialised in the order of __GlobalContext's constructor (__GlobalContext.Constructor.cs, which waits on the core).
         /// </summary>
         private static __GlobalContext Context()
         {

@@ -3,7 +3,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
     public partial class __GlobalContext
     {
         /// <summary>
-        /// The other libraries' holders that the constructor (__GlobalContext.2.2.cs) creates with classes
+        /// The other libraries' holders that the constructor (__GlobalContext.Constructor.cs) creates with classes
         /// that stand in left-out files, typed by the class that it creates; they move to
         /// __GlobalContext.Holders.cs when their classes are built.
         /// </summary>

@@ -1,4 +1,4 @@
-// Two library holders that the constructor (__GlobalContext.2.2.cs) creates and initialises and that no line reads.
+// Two library holders that the constructor (__GlobalContext.Constructor.cs) creates and initialises and that no line reads.
 namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
 {
 	public class PlotSettings

@@ -3,7 +3,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
     public partial class __GlobalContext
     {
         // The library holders with the holder fields that the
-        // constructor (__GlobalContext.2.2.cs) creates in them, typed by the class it creates.
+        // constructor (__GlobalContext.Constructor.cs) creates in them, typed by the class it creates.
         public __Cmplog Cmplog;
         
         public __Visuinterfaces Visuinterfaces;

@@ -3,7 +3,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
     public partial class __GlobalContext
     {
         /// <summary>
-        /// The element base library's core holders that the constructor (__GlobalContext.2.2.cs) creates,
+        /// The element base library's core holders that the constructor (__GlobalContext.Constructor.cs) creates,
         /// typed by the class that it creates.
         /// </summary>
         public partial class __Visuelembase

@@ -106,7 +106,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 			/// <summary>
 			/// Makes a client the one that the host's drawing works for (GuardTypes.Draw and RenderTarget's
 			/// overflow command hand it their client before the background is drawn through the host, which takes no client).
-			/// The visualisation context's FontCache, which __GlobalContext.3.2.cs sets to the client
+			/// The visualisation context's FontCache, which __GlobalContext.Visuelembase.EventDispatch.cs sets to the client
 			/// for the nested element call in the same way, takes it.
 			/// </summary>
 			public void dsp(ClientData2 client, IGlobalContext GlobalContext)

@@ -60,7 +60,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 			/// the captured element outside it (where its ProcessMouseAction handles MouseMove and MouseUp), the
 			/// alarm table's scroll bars take them outside their bounds (the dragged thumb), and the client's input
 			/// slot table looks the capturing element up only for them (ClientInputSlotTable.TryFindElement, the
-			/// input loop of __GlobalContext.3.2.cs).
+			/// input loop of __GlobalContext.Visuelembase.EventDispatch.cs).
 			/// </summary>
 			public bool gbu(cmpvisuhandler.VisuEvent visuEvent, IGlobalContext GlobalContext)
 			{

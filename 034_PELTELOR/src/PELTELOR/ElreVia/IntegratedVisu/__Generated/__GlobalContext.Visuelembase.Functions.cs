@@ -6,7 +6,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 
 	/// <summary>
 	/// The string, time and checksum functions of the element base library, moved out of
-	/// __GlobalContext.4.2.cs, whose other members wait on the client data.
+	/// __GlobalContext.Visuelembase.TypeMapping.cs, whose other members wait on the client data.
 	/// </summary>
 	public partial class __GlobalContext
 	{

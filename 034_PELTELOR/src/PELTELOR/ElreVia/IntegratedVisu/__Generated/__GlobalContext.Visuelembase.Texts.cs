@@ -67,7 +67,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 
 			/// <summary>
 			/// Whether an event is a mouse event, one that carries its point in Flags (the
-			/// older copy of the input loop, vl.visuelembase.cs, runs __GlobalContext.3.2.cs' lines with eeo where
+			/// older copy of the input loop, vl.visuelembase.cs, runs __GlobalContext.Visuelembase.EventDispatch.cs' lines with eeo where
 			/// they have exs): MouseDown, MouseUp or MouseMove, the kinds that IsSimpleKind groups. The callers take
 			/// the point of such an event (GetEventPoint, ext) and track the pointer's entering and leaving with it.
 			/// </summary>

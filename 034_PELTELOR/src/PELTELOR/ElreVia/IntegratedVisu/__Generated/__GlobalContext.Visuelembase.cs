@@ -35,7 +35,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
             public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.VisuResultCodes VisuResultCodes;
 
             /// <summary>
-            /// Holders that the constructor (__GlobalContext.2.2.cs) creates, typed by the class it creates.
+            /// Holders that the constructor (__GlobalContext.Constructor.cs) creates, typed by the class it creates.
             /// </summary>
             public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.StatusValues Constants;
             public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TypeCodes2 InfoCodeSet;

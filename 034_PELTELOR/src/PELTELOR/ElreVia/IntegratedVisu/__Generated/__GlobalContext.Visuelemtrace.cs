@@ -7,10 +7,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
         public __Visuelemtrace Visuelemtrace;
 
         /// <summary>
-        /// The trace library's colour function, moved out of __GlobalContext.6.cs (whose other
+        /// The trace library's colour function, moved out of __GlobalContext.Visuelemtrace.PlotConfig.cs (whose other
         /// members wait on the core), with its TraceSlotLimits, ValueCodeTable, TimeoutSettings and SizeSettings fields; the library field is moved here from
-        /// __GlobalContext.7.cs. The axis, time range and gradient functions that compile are moved
-        /// here from __GlobalContext.6.cs, HasYAxis from __GlobalContext.5.cs.
+        /// __GlobalContext.Instances.cs. The axis, time range and gradient functions that compile are moved
+        /// here from __GlobalContext.Visuelemtrace.PlotConfig.cs, HasYAxis from __GlobalContext.Visufplot.Markers.cs.
         /// </summary>
         public partial class __Visuelemtrace
         {

@@ -7,8 +7,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
         public __Visufplot Visufplot;
 
         /// <summary>
-        /// The plot library's colour and time range functions, moved out of __GlobalContext.5.2.cs
-        /// (whose other members wait on the core); the field is moved here from __GlobalContext.7.cs.
+        /// The plot library's colour and time range functions, moved out of __GlobalContext.Visufplot.Drawing.cs
+        /// (whose other members wait on the core); the field is moved here from __GlobalContext.Instances.cs.
         /// </summary>
         public partial class __Visufplot
         {

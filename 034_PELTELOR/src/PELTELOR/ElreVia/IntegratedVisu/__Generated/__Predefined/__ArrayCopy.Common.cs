@@ -1,6 +1,6 @@
 namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined {
 	/// <summary>
-	/// The array helpers of __ArrayCopy.2.cs whose element types are built, moved here so that
+	/// The array helpers of __ArrayCopy.LibraryTypes.cs whose element types are built, moved here so that
 	/// their callers compile before the rest of that file does.
 	/// </summary>
 	public partial class __ArrayCopy {
@@ -150,7 +150,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined {
 
 		/// <summary>
 		/// Element types that no version of __ArrayCopy held; their callers named numbers that
-		/// __ArrayCopy.2.cs gives to other element types (__CREATE_49 and 50).
+		/// __ArrayCopy.LibraryTypes.cs gives to other element types (__CREATE_49 and 50).
 		/// </summary>
 		public static PELTELOR.ElreVia.IntegratedVisu.__Generated.alarmmanagerinternalinterfaces.Sim[] __CREATE_75(int[] dim, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.alarmmanagerinternalinterfaces.Sim[] target__sim;

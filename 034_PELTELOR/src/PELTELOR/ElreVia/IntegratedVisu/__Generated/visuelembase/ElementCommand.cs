@@ -21,7 +21,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
         void DetachDialogInterfaces(IGlobalContext GlobalContext);
         /// <summary>True when the event's point lies outside the topmost enabled dialog, or no dialog is open.</summary>
         bool CheckOverlapForInput(VisuEvent vk, IGlobalContext GlobalContext);
-        /// <summary>Hands an event that no element took to the open dialogs (`__GlobalContext.3.cs`).</summary>
+        /// <summary>Hands an event that no element took to the open dialogs (`__GlobalContext.Visuelembase.EventProcessing.cs`).</summary>
         bool HandleInput(VisuEvent vk, IGlobalContext GlobalContext);
         /// <summary>Opens a dialog for a client in the rectangle, with the output list and the initial position flags (OpenDialog2 passes 0).</summary>
         /// <summary>Paints the open dialogs with the paint flags.</summary>
