@@ -39,7 +39,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
         /// The library's default image names (__lit0..__lit2: Bvw's defaults for its three states;
         /// __lit25..__lit28: Cwa's for its caption and its handle's three states, drawn through the renderer's ry by
         /// name in the visualisation's namespace where the element names none of its own) and the face name of
-        /// Cii.4's background text (__lit14): empty names, as the library hides its strings and this build carries
+        /// Cii.ScaleAndLegend's background text (__lit14): empty names, as the library hides its strings and this build carries
         /// none of the library's images, so that no
         /// default image is drawn and the text takes the renderer's default face.
         /// </summary>

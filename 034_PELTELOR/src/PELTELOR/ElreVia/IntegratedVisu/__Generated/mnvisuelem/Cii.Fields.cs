@@ -8,7 +8,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
     // typed by what the pieces assign to them.
     public partial class Cii
     {
-        // Plot area (x, y, width, height), set from Position by Cii.3.cs.
+        // Plot area (x, y, width, height), set from Position by Cii.Bars.cs.
         public short cit, cis, cip, ciq;
         // Scale: value range, tick counts and spacing; sample range and spacing.
         public float ciu, civ, cil, cio, cjd, cje;

@@ -204,7 +204,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
         /// Whether the invalid area, within an element's surrounding rectangle, meets either of two rectangles of the
         /// element, its part where it is now and where it was at the last paint: the hands of
         /// AnalogClock are tested one pair after the other inside the clock's surrounding rectangle, the meters
-        /// (MeterElement2, MeterElement6, MeterElement11) and the mnvisuelem element (Cii.3's cgw, which cii.2
+        /// (MeterElement2, MeterElement6, MeterElement11) and the mnvisuelem element (Cii.Bars's cgw, which Cii.Paint
         /// joins to its DrawRegion test) hand one rectangle twice. A part to be drawn again is one that an
         /// invalid rectangle reaches inside the surrounding; the whole client invalid reaches every part.
         /// </summary>
