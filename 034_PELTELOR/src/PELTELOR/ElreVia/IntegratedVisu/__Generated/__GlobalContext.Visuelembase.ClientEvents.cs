@@ -15,7 +15,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 			/// Reads the rectangle that an event carries at the start of its payload into area:
 			/// four 16-bit words, the top left then the bottom right, read with the byte order mode (0 or 1) that the callers
 			/// also hand GetRealValue in the other copy, which skips these 8 bytes to read the scale. Callers: HandleClientSizeEvent
-			/// (the client's window bounds into PrimaryStore/SecondaryStore), VisualElementBase.ShowTooltip, visuelembase.5.cs and
+			/// (the client's window bounds into PrimaryStore/SecondaryStore), VisualElementBase.ShowTooltip, visuelembase.TooltipAndDialogInfo.cs and
 			/// TooltipController.UpdateSnapshot. A payload shorter than 8 bytes leaves area as it is.
 			/// </summary>
 			public void fdr(VisuEvent visuEvent, short mode, VisuRectangle area, IGlobalContext GlobalContext)

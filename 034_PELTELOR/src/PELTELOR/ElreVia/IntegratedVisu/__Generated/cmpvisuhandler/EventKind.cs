@@ -32,7 +32,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler
         public long ako;
         /// <summary>
         /// The event that brings an element its tooltip in Data (VisualElementBase.HandleEvent, TooltipController and
-        /// visuelembase.5.cs show it when Data is set; fty.cs' dialog filter drops it beside MeasureResult). Its value,
+        /// visuelembase.TooltipAndDialogInfo.cs show it when Data is set; fty.cs' dialog filter drops it beside MeasureResult). Its value,
         /// this build's own, is the power of two between ako and akq.
         /// </summary>
         public long akp;

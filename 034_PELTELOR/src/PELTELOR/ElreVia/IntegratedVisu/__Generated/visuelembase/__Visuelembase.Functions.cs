@@ -11,7 +11,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 	/// The element base library's own vector functions over its Vector2D (the same
 	/// identifiers that the elements library's copies bear in __GlobalContext.Visuelems.Vectors.cs, over that
 	/// library's Vector2D); their callers are the polyline's corner geometry (PolylineBase in
-	/// VisualElements.2.cs), which runs the thick line's lines; the polygon loader of the shape copiers; and a
+	/// VisualElements.TransformsAndPolylines.cs), which runs the thick line's lines; the polygon loader of the shape copiers; and a
 	/// rectangle's size.
 	/// </summary>
 	public partial class __GlobalContext
