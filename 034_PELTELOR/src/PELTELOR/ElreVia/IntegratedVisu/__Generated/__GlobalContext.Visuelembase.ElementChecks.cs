@@ -148,7 +148,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 			/// <summary>
 			/// Whether a paint pass paints the backgrounds: its flags hold VISUENUMPAINTFLAGS.Background (65536) (old
 			/// name Cxm, beside Cxl): GroupElement.PaintPrimaryLayer skips its focus frame and caption where Cxl or
-			/// Cxm holds, as VisuElement.2's Paint stops before its frame and caption where the flags hold 65536 or
+			/// Cxm holds, as VisuElement.WithPaint's Paint stops before its frame and caption where the flags hold 65536 or
 			/// Cxl holds.
 			/// </summary>
 			public bool Cxm(long paintFlags, IGlobalContext GlobalContext)

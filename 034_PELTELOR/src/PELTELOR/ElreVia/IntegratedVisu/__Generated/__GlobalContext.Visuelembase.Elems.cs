@@ -269,7 +269,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 			}
 
 			/// <summary>
-			/// Whether the client data is set up: VisuElems.2's
+			/// Whether the client data is set up: visuelems.ElementController's
 			/// element is visible where it and Cgl hold; the client data's IsReady.
 			/// </summary>
 			public bool Dil(ClientData2 data, IGlobalContext GlobalContext)
@@ -279,7 +279,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 
 			/// <summary>
 			/// Whether the client scrolls by touch: the combo box
-			/// allows its drop-down, the scroll list takes its off-screen path and VisuElems.2's element is visible where it
+			/// allows its drop-down, the scroll list takes its off-screen path and visuelems.ElementController's element is visible where it
 			/// holds and Daq does not; the alarm lists test it beside IsMultiTouchEnabled: a client that exists.
 			/// </summary>
 			public bool Cgl(ClientData2 data, IGlobalContext GlobalContext)

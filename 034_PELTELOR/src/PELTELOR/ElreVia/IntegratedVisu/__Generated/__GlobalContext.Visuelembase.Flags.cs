@@ -68,7 +68,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 			/// Whether a paint pass asks for the background to be painted always, VISUENUMPAINTFLAGS.BackgroundAllways
 			/// (131072): FrameVisualElement then paints its current screen with the background flags
 			/// (458760: Background, BackgroundAllways, BackgroundInBackbuffer and CalledFromParentFramePaintBackground)
-			/// as on a repaint, and VisuElems.2's element commits its state outside the normal pass. The background
+			/// as on a repaint, and visuelems.ElementController's element commits its state outside the normal pass. The background
 			/// pass itself (65536) is Cxm.
 			/// </summary>
 			public bool Crk(long paintFlags, IGlobalContext GlobalContext)
@@ -77,7 +77,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 			}
 
 			/// <summary>
-			/// Whether a paint pass's flags hold the given flag: VisuElems.2's blocked element unlocks
+			/// Whether a paint pass's flags hold the given flag: visuelems.ElementController's blocked element unlocks
 			/// and commits where the pass holds both Static (1) and Dynamic (2), as gwr tests one bit of a value.
 			/// </summary>
 			public bool Crl(long paintFlags, long flag, IGlobalContext GlobalContext)

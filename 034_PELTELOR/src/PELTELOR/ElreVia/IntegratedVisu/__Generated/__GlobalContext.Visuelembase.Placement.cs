@@ -16,7 +16,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 		{
 			/// <summary>
 			/// The rectangle that an element covers with all of its placement applied, called by the
-			/// elements' GetCompleteSurroundingRect (ImageElement, VisualElement, VisuElement.2, ButtonElement,
+			/// elements' GetCompleteSurroundingRect (ImageElement, VisualElement, VisuElement.WithPaint, ButtonElement,
 			/// LineElement, GroupElement, the native element, the XY chart) with their shape's region, its turn
 			/// (Extra3) about their origin, and their two animations, the transform (ElementTransform) and the
 			/// handles (RotationHandles). A copy of the region is placed as ImageElement's Update places its Region

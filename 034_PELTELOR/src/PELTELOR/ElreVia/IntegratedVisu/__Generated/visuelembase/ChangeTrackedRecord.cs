@@ -17,7 +17,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
         public int ChangeFlags;
         public ElementLook Previous;
         /// <summary>
-        /// The layer record that GroupElement, ImageElement and VisuElement.2 hand their dispatcher before Commit and take
+        /// The layer record that GroupElement, ImageElement and VisuElement.WithPaint hand their dispatcher before Commit and take
         /// back (a copy) after it (and Commit's lines reach only the looks):
         /// it is kept as handed in.
         /// </summary>
