@@ -4,7 +4,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
     {
         public partial class __Alarmmanager
         {
-            /// <summary>The manager's change stamp, as AlarmElement.7 reads it (see Wkd).</summary>
+            /// <summary>The manager's change stamp, as AlarmElement.Navigation reads it (see Wkd).</summary>
             public PELTELOR.ElreVia.IntegratedVisu.__Generated.alarmmanager.Wkd Wkd = new PELTELOR.ElreVia.IntegratedVisu.__Generated.alarmmanager.Wkd();
 
             /// <summary>
@@ -23,7 +23,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
             /// An alarm state's text from the manager's status text list (the alarm table's state column calls it):
             /// the list that Messages names (StatusTypeName,
             /// "AlarmManager.TL_AlarmStatus"), the state number as the text id, in the current language. The
-            /// state column (AlarmElement.3/.6, column 10) hands it the state as a BYTE and the element's text kind
+            /// state column (AlarmElement.DisplayState/.AlarmRows, column 10) hands it the state as a BYTE and the element's text kind
             /// (16, the wide kind of its buffers), and takes wuv's text where this one is empty.
             /// </summary>
             public char[] wuu(short state, long kind, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)

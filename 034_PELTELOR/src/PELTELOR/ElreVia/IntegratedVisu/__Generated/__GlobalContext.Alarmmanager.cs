@@ -13,7 +13,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
             /// <summary>
             /// A collection's title or key (a STRING) as the wide text of buffer, whose characters it returns (old
             /// name, as AlarmElement.GetDisplayText calls it for the columns 12 and 13): the other piece of the alarm
-            /// element (AlarmElement.6.cs) runs the same columns inline, initialising a text of kind 17 on the
+            /// element (AlarmElement.AlarmRows.cs) runs the same columns inline, initialising a text of kind 17 on the
             /// string's characters and copying it into the buffer.
             /// </summary>
             public char[] wvd(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString text, PELTELOR.ElreVia.IntegratedVisu.__Generated.stringutils.CharBufferString buffer, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)

@@ -56,7 +56,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
             /// <summary>
             /// The text of textId in the text list textList:
             /// the alarm table's column titles (the column names in VisuElemsAlarm.TL_AlarmTableColumnTitles,
-            /// AlarmElement.7) and the time selector's "none" item (TimeSelector_All) take it as the title they show,
+            /// AlarmElement.Navigation) and the time selector's "none" item (TimeSelector_All) take it as the title they show,
             /// with no fallback of their own; so the text in the current language, else the list's default language,
             /// as PlotGraph reads its axis texts.
             /// </summary>

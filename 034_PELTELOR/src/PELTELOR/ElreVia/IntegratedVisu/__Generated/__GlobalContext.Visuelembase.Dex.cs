@@ -1,5 +1,5 @@
 // The element base library's holder Dex with its one flag dey: the trend's time formatter (visufplot/TrendTimeFormatter.cs)
-// formats in UTC while it is set, the alarm element (visuelemsalarm/AlarmElement.7.cs) raises its alarms with the action 0
+// formats in UTC while it is set, the alarm element (visuelemsalarm/AlarmElement.Navigation.cs) raises its alarms with the action 0
 // then, and the element handler (visuelembase/VisualElementHandler.cs) flags each client once when it changes. It is
 // created with the holder and stays false.
 namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase

@@ -22,8 +22,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 		public partial class __Alarmmanager
 		{
 			/// <summary>
-			/// An alarm's time stamp as text into the buffer (AlarmElement.3's GetDisplayText hands it,
-			/// through AlarmElement.7's RaiseAlarm, the time stamp of a time column (last, active, inactive, acknowledged)
+			/// An alarm's time stamp as text into the buffer (AlarmElement.DisplayState's GetDisplayText hands it,
+			/// through AlarmElement.Navigation's RaiseAlarm, the time stamp of a time column (last, active, inactive, acknowledged)
 			/// and the buffer whose text it then draws, where the other generations call swy/gqe(time stamp, buffer)),
 			/// with the element's two translated texts, its date and time formats: the manager's DateFormatter and
 			/// TimeFormatter (Messages) on them, or on the manager's DateFormat/TimeFormat where they are empty, as the

@@ -23,7 +23,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 
             /// <summary>
             /// A new number for a read of the alarm storage:
-            /// AlarmElement.2's update takes one whenever it starts a new read (TimeoutMs, RetryCount) and
+            /// AlarmElement.Update.cs' Update takes one whenever it starts a new read (TimeoutMs, RetryCount) and
             /// hands it to the host as CallData.Index with the read call, while a read still pending (IsLatched)
             /// repeats the number it has; so each call gives the next number, from 1, back to 1 after the DINT's
             /// last value.

@@ -120,7 +120,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 
         /// <summary>
         /// Begins a paint of the whole element: the list
-        /// (ScrollListElement.8, ComboBoxIntegerElement, Len) and the alarm table (AlarmElement.4) bracket a paint with them
+        /// (ScrollListElement.8, ComboBoxIntegerElement, Len) and the alarm table (AlarmElement.Painting) bracket a paint with them
         /// while they add the paint flag All (16) and drop it after. Inside the bracket the whole client counts as invalid,
         /// so every piece tested against this area is drawn; bzw gives back the area that stood before. Brackets nest (Fyi
         /// opens two and closes both): the outermost bzv saves the area, the outermost bzw gives it back.
