@@ -6,7 +6,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
         {
             /// <summary>
             /// A configured text in the current language (the date/time picker's "translated FormatString",
-            /// DateTimeElement6.3; the same call in DateTimeElement6.8, visuelemsdatetime_,
+            /// DateTimeElement6.Navigation; the same call in DateTimeElement6.Entries, visuelemsdatetime_,
             /// DateRangeSelector's format texts and the alarm table's title and caption texts):
             /// the text translated through fsa against Commands.SystemName, as DateTimeFormatElement.GetLanguageText,
             /// TextFormatter2 and TextFormatter translate format texts inline; where that gives no text, the text

@@ -181,7 +181,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 
 			/// <summary>
 			/// Opens an element's handling of an event for a client: MeterElement9, SliderElement,
-			/// SpinControl, StyledVisualElement, RadioButtonGroup and DateTimeElement4.6 call it before they look at the
+			/// SpinControl, StyledVisualElement, RadioButtonGroup and DateTimeElement4.Input call it before they look at the
 			/// event and report their result with EndInputHandling; nothing is reported yet for the client.
 			/// </summary>
 			public void BeginInputHandling(ClientData2 clientData, IGlobalContext GlobalContext)
@@ -196,7 +196,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 			/// Reports the result of an element's handling of an event, with or without the bracket's
 			/// opening: a handled event is kept as the one reported for its client (another event for the client drops
 			/// an earlier report first). The callers report
-			/// at most once (CamDisplayerElement and PathElement3D hand "handled &amp; !notified", DateTimeElement4.6 ORs the
+			/// at most once (CamDisplayerElement and PathElement3D hand "handled &amp; !notified", DateTimeElement4.Input ORs the
 			/// returned flag into the one that it hands next), so the result is whether it reported.
 			/// </summary>
 			public bool EndInputHandling(bool handled, cmpvisuhandler.VisuEvent visuEvent, ClientData2 clientData, PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC element, IGlobalContext GlobalContext)

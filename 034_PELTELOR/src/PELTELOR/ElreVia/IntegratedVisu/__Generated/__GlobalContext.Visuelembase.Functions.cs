@@ -312,7 +312,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 
 			/// <summary>
 			/// The colour with its red, green and blue bytes each scaled by factor / 128 and held to 0..255, the
-			/// alpha byte kept (DateTimeElement4.4.cs calls AdjustBrightness(colors.SecondaryColor, 80)).
+			/// alpha byte kept (DateTimeElement4.CalendarDrawing.cs calls AdjustBrightness(colors.SecondaryColor, 80)).
 			/// 128 keeps the colour: the 3D
 			/// frames take their light edge with factors above it (180, 182, 158) and their dark edge with factors
 			/// below (80, 43, 98), the edges that other styles read as ElementControlColorBright and

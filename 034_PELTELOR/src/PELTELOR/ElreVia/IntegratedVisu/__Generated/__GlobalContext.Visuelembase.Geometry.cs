@@ -54,9 +54,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 			}
 
 			/// <summary>
-			/// The shape's rectangle into xy (no body stands; DateTimeElement6.5.cs calls it with these
+			/// The shape's rectangle into xy (no body stands; DateTimeElement6.Editor.cs calls it with these
 			/// parameter names): the top left at X/Y, the bottom right at X + Extra1, Y + Extra2, as the elements build
-			/// their update rectangles from Position. The date pickers (DateTimeElement6.5.cs, VisuElems.DateTime.2.cs)
+			/// their update rectangles from Position. The date pickers (DateTimeElement6.Editor.cs, Rkf.Popup.cs)
 			/// size their popup from the element's width so taken.
 			/// </summary>
 			public void Cbg(ShapePoint anl, VisuRectangle xy, IGlobalContext GlobalContext)
@@ -297,7 +297,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 			/// <summary>
 			/// The point turned by angle degrees around center, with the formula of
 			/// RealOffset.Rotate: X' = cos*X - sin*Y, Y' = sin*X + cos*Y on screen coordinates, so a downward V
-			/// turned by 90 points left and by 270 right, as DateTimeElement4.5.cs builds its arrows; rounded to
+			/// turned by 90 points left and by 270 right, as DateTimeElement4.CellNavigation.cs builds its arrows; rounded to
 			/// the nearest pixel as REAL_TO_INT rounds.
 			/// </summary>
 			public VisuPoint Co(VisuPoint point, VisuPoint center, int angle, IGlobalContext GlobalContext)

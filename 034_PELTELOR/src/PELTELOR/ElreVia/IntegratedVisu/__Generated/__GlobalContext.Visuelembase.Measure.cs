@@ -15,7 +15,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 			/// width and height (client units) into size: an event of kind MeasureResult with the handle in Flags and the
 			/// size in Sequence, width in the upper and height in the lower 16 bits, read as ext reads a point (the layout
 			/// that VisualElement.MeasureText's comment gives). Callers: GroupBoxElement, SliderElement, the date/time
-			/// picker (visuelemsdatetime_.cs, Visu_Elem_Datetime.cs), TimeSelectorElement and Uqs.5.cs, each with the
+			/// picker (visuelemsdatetime_.cs, Visu_Elem_Datetime.cs), TimeSelectorElement and Uqs.Layout.cs, each with the
 			/// handle that its MeasureText request returned; an answer for another handle leaves size as it is.
 			/// </summary>
 			public bool TryGetMeasureResult(cmpvisuhandler.VisuEvent visuEvent, short handle, Offsets size, IGlobalContext GlobalContext)

@@ -3,7 +3,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 	using PELTELOR.ElreVia.ConvertedIECCode;
 
 	/// <summary>
-	/// The element base library's shared holder: DateTimeElement6.3.cs,
+	/// The element base library's shared holder: DateTimeElement6.Navigation.cs,
 	/// the one caller, initialises its Calendar when the date picker first lays out its footer. It is made here.
 	/// </summary>
 	public partial class __GlobalContext

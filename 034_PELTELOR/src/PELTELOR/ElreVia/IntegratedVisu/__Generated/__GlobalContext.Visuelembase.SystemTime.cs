@@ -8,7 +8,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 		{
 			/// <summary>
 			/// Reads the local system time into the date and time parts (the weekday numbered Monday 1 to Sunday 7, as
-			/// AnalogClock.ReadSystemTime reads the same clock) and sets the status to 0. DateTimeElement6.3 opens the
+			/// AnalogClock.ReadSystemTime reads the same clock) and sets the status to 0. DateTimeElement6.Navigation opens the
 			/// calendar of a time or time-of-day value on today's date with it, visuelemsdatetime_.cs shows today in an
 			/// inactive date element, the date/time text's Initialize reads the clock with it; none checks
 			/// the status.

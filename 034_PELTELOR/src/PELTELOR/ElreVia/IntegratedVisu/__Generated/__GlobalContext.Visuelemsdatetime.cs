@@ -27,7 +27,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 
             /// <summary>
             /// True when the point lies in the rectangle X, Y, Extra1 (width), Extra2 (height), edges included
-            /// (DateTimeElement6.3.cs tests its Position with IsPointInRect where .4.cs uses zdv).
+            /// (DateTimeElement6.Navigation.cs tests its Position with IsPointInRect where .Styling.cs uses zdv).
             /// </summary>
             public bool IsPointInRect(VisuPoint point, ShapePoint rect, IGlobalContext GlobalContext)
             {
@@ -50,7 +50,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
             /// controller's value that GetScaledValue scales to it). The year is held in 1970..maxYear, the last year
             /// that the bound variable's type holds (2105, or 2553 for the long date: UpdateMaxYear, GetCurrentValue),
             /// and the day in its month. Callers:
-            /// DateTimeElement4.6.cs (the arrows and cells after AddDays), DateTimeElement6.8.cs
+            /// DateTimeElement4.Input.cs (the arrows and cells after AddDays), DateTimeElement6.Entries.cs
             /// (FillDateTimeStruct splits the result back into its fields) and visuelemsdatetime_.cs (the value
             /// written to the controller when it differs from GetScaledValue).
             /// </summary>
