@@ -399,7 +399,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 
 			/// <summary>
 			/// Whether an element stays out of the touch handling: where
-			/// it holds, ScrollListElement.9 and AlarmTableElement attach no touch handle (-1), SliderElement routes no touch
+			/// it holds, ScrollListElement.ColumnLayout and AlarmTableElement attach no touch handle (-1), SliderElement routes no touch
 			/// event, FrameVisualElement and TabControlElement offer no scroll templates, XYChartElement and
 			/// ComboBoxIntegerElement skip their touch part. It holds where the
 			/// visualisation handles no touch input (IsMultiTouchEnabled).
@@ -411,7 +411,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 
 			/// <summary>
 			/// A touch move in element units: the lists and the alarm
-			/// tables (ScrollListElement.8, ComboBoxIntegerElement, AlarmTableElement, Rrh, Phb, Mcg) hand the executed gesture
+			/// tables (ScrollListElement.Painting, ComboBoxIntegerElement, AlarmTableElement, Rrh, Phb, Mcg) hand the executed gesture
 			/// step and the client's current view (ChartMath.GetDrawContext), negate the result and scroll by it. The step
 			/// holds the move as an origin and an offset in client units (StepCommand.Run converts them the same way): the
 			/// offset is mapped through the view as ComputeDelta does.

@@ -24,7 +24,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 			/// data, region and toggle state. Nothing is drawn while the toggle is enabled or where the region, grown by
 			/// the line width, lies outside the area to paint; otherwise the region's edges are drawn in the mode, and
 			/// the caption (filled in by the tooltip variable where there is one) where the look's ValueA is not 1 and
-			/// texts are handed (the spin control and VisualElements.2 hand none).
+			/// texts are handed (the spin control and VisualElements.ElementSettings hand none).
 			/// The offset, the flags and the value (GetDisplayValue) are handed in by the callers and read by no line.
 			/// </summary>
 			public bool Cth(VisualElementState state, FilledColorScheme colors, ElementLook look, short offset, short mode, long flags, short value, short shapeMode, ElementTexts texts, TextStyle style, TextVariableElement tooltip, ClientData2 data, ChildSlots region, ElementFlags2 toggle, IGlobalContext GlobalContext)

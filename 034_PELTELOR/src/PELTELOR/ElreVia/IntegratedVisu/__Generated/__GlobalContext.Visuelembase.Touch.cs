@@ -12,7 +12,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 			/// <summary>
 			/// Whether an event is a gesture step: one of the
 			/// kinds that StepCommand decodes, scale, move, point and the two headers. ComboBoxIntegerElement leaves
-			/// such an event to its gesture path (hpz), ScrollListElement.3 takes no pointer hit from it,
+			/// such an event to its gesture path (hpz), ScrollListElement.PointerInput takes no pointer hit from it,
 			/// VisuFbInputBase2 counts it among the pointer events that an enabled element takes.
 			/// </summary>
 			public bool jhs(cmpvisuhandler.VisuEvent visuEvent, IGlobalContext GlobalContext)
@@ -26,7 +26,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 			/// <summary>
 			/// Whether an event is a gesture step of the gesture that an element registered:
 			/// the element keeps the id that RouteEventWithFocus gave it, -1 for
-			/// none (ComboBoxIntegerElement's status flags, ScrollListElement.3's Cursor.ValueC, AlarmTableElement's
+			/// none (ComboBoxIntegerElement's status flags, ScrollListElement.PointerInput's Cursor.ValueC, AlarmTableElement's
 			/// ListControl.Handle), and a gesture step carries its id in Flags, as StepCommand.Apply reads it.
 			/// The callers then run the step (HandleDragDrop, HandleInput2, TryHandleClick).
 			/// </summary>

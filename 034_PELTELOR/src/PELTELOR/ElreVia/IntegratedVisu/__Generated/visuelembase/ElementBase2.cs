@@ -318,7 +318,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
     /// <summary>
     /// Stores the content size and the visible part of it that the thumb shows: the thumb takes
     /// page/total of the track (AlarmScrollBox passes the alarm count and its page step, or the
-    /// total and the visible width of the columns in pixels; ScrollListElement.4 the item heights
+    /// total and the visible width of the columns in pixels; ScrollListElement.Pages the item heights
     /// and the height available). A total of 0 leaves the thumb size to the page variable.
     /// </summary>
     public virtual void SetScrollRange(long total, long page, IGlobalContext GlobalContext)
@@ -357,7 +357,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
     /// <summary>
     /// Marks the bar as modified, so that its parts are laid out again from the range and the
     /// value (ColumnsVisualElement calls it SetModified on the line where
-    /// ScrollListElement.10 calls kfm: after moving the bar, before Initialize). The list, the
+    /// ScrollListElement.ChangedCells calls kfm: after moving the bar, before Initialize). The list, the
     /// table, the combo box, the text editor, the alarm table and ScrollBarElement call it with
     /// true during their set-up, and whenever they changed the range, the page size or the offset.
     /// </summary>

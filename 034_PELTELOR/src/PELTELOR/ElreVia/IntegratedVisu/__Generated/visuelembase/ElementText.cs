@@ -72,7 +72,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 
         /// <summary>
         /// Invalidates a rectangle with its surface flags: VisualElement hands its update rectangle with
-        /// GetSurfaceFlags (the opaque flag of a plain element), the list's pieces (ScrollListElement.6, .8, .9, .11)
+        /// GetSurfaceFlags (the opaque flag of a plain element), the list's pieces (ScrollListElement.Visuals, .Painting, .ColumnLayout, .Update)
         /// a cell's rectangle and flags, where the other elements call Invalidate on the same lines. The invalid area
         /// keeps rectangles only, and an opaque rectangle must be drawn again as any other: the rectangle is invalidated.
         /// </summary>
@@ -120,7 +120,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 
         /// <summary>
         /// Begins a paint of the whole element: the list
-        /// (ScrollListElement.8, ComboBoxIntegerElement, Len) and the alarm table (AlarmElement.Painting) bracket a paint with them
+        /// (ScrollListElement.Painting, ComboBoxIntegerElement, Len) and the alarm table (AlarmElement.Painting) bracket a paint with them
         /// while they add the paint flag All (16) and drop it after. Inside the bracket the whole client counts as invalid,
         /// so every piece tested against this area is drawn; bzw gives back the area that stood before. Brackets nest (Fyi
         /// opens two and closes both): the outermost bzv saves the area, the outermost bzw gives it back.
