@@ -602,7 +602,7 @@ namespace PELTELOR.ElreVia.VisuInterfaceExtensions.XYChart
     {
         IXYChartDataProviderAxis GetDataProviderAxis(short index, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext globalContext);
     }
-    /// <summary>An axis's own provider: its range variables (0 the minimum, 1 the maximum; XYChartElement.7 writes and .9 reads them).</summary>
+    /// <summary>An axis's own provider: its range variables (0 the minimum, 1 the maximum; XYChartElement.Painting writes and .RedrawCheck reads them).</summary>
     public interface IXYChartDataProviderAxis
     {
         IXYChartGenericVariable2 GetVariableItf(short index, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext globalContext);

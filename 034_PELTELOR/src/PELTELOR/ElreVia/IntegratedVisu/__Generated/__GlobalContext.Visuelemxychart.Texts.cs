@@ -6,7 +6,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
         {
             /// <summary>
             /// The text of a label's text list entry in the current language, as the characters that MeasureText
-            /// measures and the label draws (XYChartElement.3 stores it in the label's
+            /// measures and the label draws (XYChartElement.RefreshData stores it in the label's
             /// Glyphs). The callers pass 17 as the lookup's flags, which the host's DynamicTextGetTextW does not take.
             /// </summary>
             public char[] CreateFont(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString textList, PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString textId, long flags, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)

@@ -3,8 +3,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
     public partial class __GlobalContext
     {
         /// <summary>
-        /// The separator between a namespace and a name (XYChartElement.6 puts it between the visualisation's
-        /// namespace and an axis's number format, as XYChartElement.3 puts its "." between the namespace and a label).
+        /// The separator between a namespace and a name (XYChartElement.AxisLayout puts it between the visualisation's
+        /// namespace and an axis's number format, as XYChartElement.RefreshData puts its "." between the namespace and a label).
         /// </summary>
         public static readonly PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString DotText = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(".");
 
@@ -51,7 +51,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 
             /// <summary>
             /// The image name of an image id: the id is copied into imageName, 0; -1 when it
-            /// holds a character that a STRING cannot carry (XYChartElement.3 then reports MessageId17, "UNICODE
+            /// holds a character that a STRING cannot carry (XYChartElement.RefreshData then reports MessageId17, "UNICODE
             /// characters into 'image name ID'", and clears the stored name).
             /// </summary>
             public short LoadImage(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString imageId, PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString imageName, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
@@ -67,7 +67,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 
             /// <summary>
             /// Splits a label's text reference "textlist.textid" at its last '.' into the text list and the text id
-            /// (XYChartElement.3 prefixes the namespace with a '.'): 0; -1 when it holds a
+            /// (XYChartElement.RefreshData prefixes the namespace with a '.'): 0; -1 when it holds a
             /// character that a STRING cannot carry (the caller reports MessageId18, "UNICODE characters into 'label
             /// text ID'"); -2 when it names no list or no id (the caller clears the label's text silently).
             /// </summary>
@@ -89,7 +89,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
             /// Copies a label's text into the chart's text buffer for measuring and counts its line breaks:
             /// a CR before an LF is dropped, the index after each LF is kept in lineStarts (as
             /// many as it holds), and the result is the number of LFs, which MeasureText stores in the label's Row and
-            /// XYChartElement.5/.6/.8 read as the lines beyond the first (height times 1 + Row).
+            /// XYChartElement.DataLabels/.AxisLayout/.Layout read as the lines beyond the first (height times 1 + Row).
             /// </summary>
             public short abie(char[] text, char[] buffer, short[] lineStarts, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
             {

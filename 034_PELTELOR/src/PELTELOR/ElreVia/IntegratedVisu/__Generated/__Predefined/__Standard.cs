@@ -2,7 +2,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__Standard
 {
     /// <summary>
     /// The typed forms of the library enumerations that the generated code compares: an enumeration's value is
-    /// cast to its type and read with Value() (XYChartElement.2).
+    /// cast to its type and read with Value() (XYChartElement.ClientData).
     /// </summary>
     public static class XYChart
     {

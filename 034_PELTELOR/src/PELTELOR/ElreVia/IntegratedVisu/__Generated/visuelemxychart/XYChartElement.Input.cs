@@ -6,7 +6,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 {
 	/// <summary>
 	/// The partial rest of the element's methods:
-	/// the callers in .4, .7, .9 and _ConvertedIECFB call them, ProcessText and
+	/// the callers in .CurveDrawing, .Painting, .RedrawCheck and _ConvertedIECFB call them, ProcessText and
 	/// ShouldRedraw are its IElementLayoutHandler's, and HandleInput (with NotifyChanged, IsWithinBounds and
 	/// SnapshotAxisRanges) is its input handling, which no other piece holds.
 	/// </summary>
