@@ -1125,7 +1125,7 @@ namespace PELTELOR.ENI.ENIClientL7Sync
 			// the server's own error-text then overrides it. If neither is present, Message is
 			// null.
 			if (bHasErrorCode) {
-				stMessage = Common.GetDBERRString((int)nErrorCode);
+				stMessage = Common.GetDBERRString(nErrorCode);
 			}
 			if (bHasErrorText) {
 				stMessage = stErrorText;
