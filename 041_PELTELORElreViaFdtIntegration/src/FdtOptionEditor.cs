@@ -54,7 +54,7 @@ namespace PELTELOR.ElreVia.FdtIntegration
 		/// </summary>
 		public bool Save(Control control, ref string stMessage, ref Control failedControl)
 		{
-			return ((FdtOptionControl) (object) control).Save(ref stMessage, ref failedControl);
+			return ((FdtOptionControl) control).Save(ref stMessage, ref failedControl);
 		}
 		#endregion end of statements about option editor
 	}
