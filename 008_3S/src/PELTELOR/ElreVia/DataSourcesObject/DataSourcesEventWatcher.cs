@@ -488,7 +488,7 @@ namespace PELTELOR.ElreVia.DataSourcesObject
                                                         fileStream.Close();
                                                     }
                                                 }
-                                                imagePool.AddNewItem(imageItems[i].ID, stTempFile, true, false, (Core.External.AutoUpdateMode)2);
+                                                imagePool.AddNewItem(imageItems[i].ID, stTempFile, true, false, Core.External.AutoUpdateMode.Always);
                                                 AuthFile.Delete(stTempFile);
                                             }
                                         }
