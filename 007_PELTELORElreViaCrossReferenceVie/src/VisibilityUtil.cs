@@ -26,7 +26,7 @@ namespace PELTELOR.ElreVia.CrossReferenceView
 				// double underscore.
 				if (signature.HasAttribute(CompileAttributes.ATTRIBUTE_HIDE) || signature.OrgName.IndexOf("__")>=0) return true;
 
-				SignatureFlag filter = (SignatureFlag) 0;
+				SignatureFlag filter = SignatureFlag.None;
 				if (0<(flags & GUIHidingFlags.CrossReferenceView)) filter |= SignatureFlag.ShowInCrossReference;
 
 				// Only flags selected by the hiding flags are tested. With no CrossReferenceView
