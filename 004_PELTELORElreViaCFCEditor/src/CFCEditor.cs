@@ -2541,7 +2541,7 @@ namespace PELTELOR.ElreVia.CFCEditor
                     return;
 
                 // Values that belong to flow control can be neither prepared nor forced.
-                if (onlvr is IOnlineVarRef6 && ((IOnlineVarRef6)(onlvr as IOnlineVarRef6)).FlowControl)
+                if (onlvr is IOnlineVarRef6 && (onlvr as IOnlineVarRef6).FlowControl)
                 {
                     SystemInstances.Engine.MessageService.Error(Strings.FlowValuesCannotBeForcedOrWritten);
                     return;

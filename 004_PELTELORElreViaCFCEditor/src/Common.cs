@@ -1394,7 +1394,7 @@ namespace PELTELOR.ElreVia.CFCEditor
 				if (connMark == null)
 					return false;
 
-				if (doNotConsiderThisOneId != null && connMark.Id == (long)doNotConsiderThisOneId.Value)
+				if (doNotConsiderThisOneId != null && connMark.Id == doNotConsiderThisOneId.Value)
 					return false;
 
 				if (TypeGuidAttribute.FromObject(connMark).Guid != Common.GUID_CFCSOURCECONNECTIONMARK)

@@ -297,7 +297,7 @@ namespace PELTELOR.ElreVia.CFCEditor
                 ((ICFCRoutingImplementationObject)implObj).RoutingPaths = (ICFCConnectionPathTable)_routingTable.Clone();
             }
 
-            return (long[])itemIds;
+            return itemIds;
         }
 
 

@@ -586,7 +586,7 @@ namespace PELTELOR.ElreVia.CFCEditor
 						}
 						// test, if name is allowed in pou
 						// change type for each input (except EN/ENO, found out here
-						for ( int i = element.Inputs.Count - 1;  i >= ( element.EnEno ? 1 : ( int )0 );  i-- )
+						for ( int i = element.Inputs.Count - 1;  i >= ( element.EnEno ? 1 : 0 );  i-- )
 						{
 							string sIn = ( ( ICFCText )element.Texts[i] ).Text;
 							if ( allIOs.ContainsKey ( sIn ) )
