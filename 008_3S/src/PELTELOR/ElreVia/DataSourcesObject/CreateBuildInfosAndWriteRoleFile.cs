@@ -451,7 +451,7 @@ namespace PELTELOR.ElreVia.DataSourcesObject
                 {
                     continue;
                 }
-                IDataSourceObject dsource = (IDataSourceObject)datasource;
+                IDataSourceObject dsource = datasource;
                 //sort update by default items
                 List<string> allUpdateByDefaultVars = new List<string>();
                 // Keys are copied and sorted so that the parent-skip check below can compare only

@@ -214,7 +214,7 @@ namespace PELTELOR.ElreVia.DataSourcesObject
 				IGVLBuilder gvl = APEnvironment.CreateGVLBuilder();
 				// Init slot 58000; the constants list below uses 56500, so its values are in place
 				// before this list is initialized.
-				gvl.AddAttribute(PELTELOR.ElreVia.Core.LanguageModel.CompileAttributes.ATTRIBUTE_GLOBAL_INIT_SLOT, ((int)(52000+6000)).ToString());
+				gvl.AddAttribute(PELTELOR.ElreVia.Core.LanguageModel.CompileAttributes.ATTRIBUTE_GLOBAL_INIT_SLOT, (52000+6000).ToString());
 				gvl.SetSignatureFlag(PELTELOR.ElreVia.Core.LanguageModel.SignatureFlag.RootSignature);
 				gvl.Name = "__GVL_Datasources";
 				gvl.Initialize(builder, GuidHelper.CreateNameBasedGuid(PELTELOR.ElreVia.DataSourcesObject.Utilities.PluginGuid, _metaObject.ObjectGuid, gvl.Name, GuidHelper.UUIDVersion.NameBasedSHA1), _metaObject.ObjectGuid);
@@ -239,7 +239,7 @@ namespace PELTELOR.ElreVia.DataSourcesObject
 					IGVLBuilder gvl2 = APEnvironment.CreateGVLBuilder();
 					// Init slot 56500, hidden from the user; it holds only constants so its slot
 					// is independent of the program data.
-					gvl2.AddAttribute(CompileAttributes.ATTRIBUTE_GLOBAL_INIT_SLOT, ((int)(56000 + 500)).ToString());
+					gvl2.AddAttribute(CompileAttributes.ATTRIBUTE_GLOBAL_INIT_SLOT, (56000 + 500).ToString());
 					gvl2.AddAttribute(CompileAttributes.ATTRIBUTE_HIDE);
 					gvl2.SetSignatureFlag(PELTELOR.ElreVia.Core.LanguageModel.SignatureFlag.RootSignature);
 					gvl2.Name = "__GVL_Datasources_Constants";
