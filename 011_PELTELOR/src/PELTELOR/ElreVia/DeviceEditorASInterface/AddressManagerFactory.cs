@@ -216,7 +216,7 @@ namespace PELTELOR.ElreVia.DeviceEditorASInterface
                 model.LoadData(con);
                 slaves = ConfigManager.LoadExistingSlaves(con);
                 // Master profile 0 only accepts slaves of type 0 or 1; higher types are reported.
-                if ((int)model.MasterProfile == 0)
+                if (model.MasterProfile == MasterProfile.M0)
                 {
                     foreach (SlaveConfig slave in slaves)
                     {
