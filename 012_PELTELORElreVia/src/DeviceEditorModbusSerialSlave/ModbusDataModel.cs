@@ -130,10 +130,10 @@ namespace PELTELOR.ElreVia.DeviceEditorModbusSerialSlave
 
             if (startAddress.Exists)
             {
-                StartAddressCoils = (UInt16)startAddress.ReadNumber<UInt16>("Coils");
-                StartAddressDiscreteInputs = (UInt16)startAddress.ReadNumber<UInt16>("DiscreteInputs");
-                StartAddressHoldingRegister = (UInt16)startAddress.ReadNumber<UInt16>("HoldingRegister");
-                StartAddressInputRegister = (UInt16)startAddress.ReadNumber<UInt16>("InputRegister");
+                StartAddressCoils = startAddress.ReadNumber<UInt16>("Coils");
+                StartAddressDiscreteInputs = startAddress.ReadNumber<UInt16>("DiscreteInputs");
+                StartAddressHoldingRegister = startAddress.ReadNumber<UInt16>("HoldingRegister");
+                StartAddressInputRegister = startAddress.ReadNumber<UInt16>("InputRegister");
             }
         }
 
