@@ -255,7 +255,7 @@ namespace PELTELOR.ElreVia.CNCFunctionBlocks
             queueTrg.pbybuffer = new PELTELOR.ElreVia.IECCodeConverter.__Generated.sm3cnc.Smc_geoinfo[queueTrg.ncapacity];
 
             for (int ii = 0; ii != queueSrc.Count; ++ii)
-                queueTrg.pbybuffer[ii] = ConvertGeoInfo(gc, (IGeoData)queueSrc[ii]);
+                queueTrg.pbybuffer[ii] = ConvertGeoInfo(gc, queueSrc[ii]);
             return queueTrg;
         }
     }

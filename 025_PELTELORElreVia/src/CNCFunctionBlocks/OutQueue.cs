@@ -30,7 +30,7 @@ namespace PELTELOR.ElreVia.CNCFunctionBlocks
 
 		public int GetCount()
 		{
-			return (int)m_gc.Sm3cnc.Smc_getcount(m_q, m_gc);
+			return m_gc.Sm3cnc.Smc_getcount(m_q, m_gc);
 		}
 
 		public bool IsFull()
