@@ -72,7 +72,7 @@ namespace PELTELOR.ElreVia.FdtIntegration
 					{
 						_progressCallback = SystemInstances.Engine.StartLengthyOperation ();
 						// -1 as task length marks the progress as having no fixed total.
-						_progressCallback.NextTask(Strings.UpdatingDtmCatalog, (int)-1, String.Empty);
+						_progressCallback.NextTask(Strings.UpdatingDtmCatalog, -1, String.Empty);
 					}
 
 					// Any exception here finishes the progress, disposes the catalog and any

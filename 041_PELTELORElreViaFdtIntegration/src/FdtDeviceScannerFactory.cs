@@ -292,7 +292,7 @@ namespace PELTELOR.ElreVia.FdtIntegration
                         param.nColumnIndex = 2;
                         param.stColumnName = Strings.BusAddressString_Generic;
                         param.wType = (ushort)IEC_Datatypes_Elrevia.STRING;
-                        param.factory = (IDeviceScannerFactory)this;
+                        param.factory = this;
                         param.stValue = info.BusAddress;
                         item.AdditionalParams.Add(param);
                     }
@@ -350,7 +350,7 @@ namespace PELTELOR.ElreVia.FdtIntegration
                         param.nColumnIndex = 2;
                         param.stColumnName = Strings.BusAddressString_Generic;
                         param.wType = (ushort)IEC_Datatypes_Elrevia.STRING;
-                        param.factory = (IDeviceScannerFactory)this;
+                        param.factory = this;
                         // Unlike the generic path, the address parameter is always added, even
                         // when BusAddress is null.
                         param.stValue = info.BusAddress;

@@ -34,7 +34,7 @@ namespace PELTELOR.ElreVia.FdtIntegration
                int ziplevel = 6;
          
                Crc32 crc32 = new Crc32();
-               zipOutputStream = new ZipOutputStream((Stream)File.Create(targetFile));
+               zipOutputStream = new ZipOutputStream(File.Create(targetFile));
                zipOutputStream.SetLevel(ziplevel);
 
                foreach (string fileName in Directory.GetFiles(SourcePath))

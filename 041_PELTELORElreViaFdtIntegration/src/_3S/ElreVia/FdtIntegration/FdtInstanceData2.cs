@@ -241,7 +241,7 @@ namespace PELTELOR.ElreVia.FdtIntegration
 	        // Throws ArgumentOutOfRangeException for an index outside 0 to Count() - 1.
 	        get
 	        {
-		        return ((IDTMInstanceDataRecord)_instanceRecords[nIndex]);
+		        return _instanceRecords[nIndex];
 	        }
         }
 
@@ -257,7 +257,7 @@ namespace PELTELOR.ElreVia.FdtIntegration
                 {
                     if (_instanceRecords[n].Key == stKey)
                     {
-                        return ((IDTMInstanceDataRecord)_instanceRecords[n]);
+                        return _instanceRecords[n];
 
                     }
                 }
