@@ -29,7 +29,7 @@ namespace PELTELOR.ElreVia.ObjectCommands
 		{
 			// The hash comes from the same ObjectGuid that Equals compares, so entries with equal
 			// identifiers always hash alike. A null entry throws here.
-			return ((Guid)obj.MetaObject.ObjectGuid).GetHashCode();
+			return obj.MetaObject.ObjectGuid.GetHashCode();
 		}
 
 		#endregion
