@@ -165,7 +165,7 @@ namespace PELTELOR.ElreVia.CodeARM64
         {
             // Rounds up to whole registers. Example: real32 with dimension 6 needs 4 elements per
             // register, so (6+3)/4 gives 2 registers.
-            int count = (int)((dimension + VectorRegisterElements(basetc) - 1) / VectorRegisterElements(basetc));
+            int count = (dimension + VectorRegisterElements(basetc) - 1) / VectorRegisterElements(basetc);
             if (count <= 0)
                 return null;
             return AllocateRegisterTuple(RegisterType.FPURegister, count);
