@@ -78,10 +78,10 @@ namespace PELTELOR.ElreVia.DeviceEditorASInterface
         {
             int profile = 256 * (ioCode & 0x0F) + 16 * (id & 0x0F) + (id2 & 0x0F);
             // Every IO code 6 with ID 0 gives 0x600, whatever id2 is.
-            bool isPansofProfile = ((profile & 0xFF0) == 0x600);
+            bool isPansofProfile = ((profile & 0xFF0) == S60);
             if (isPansofProfile)
             {
-                return 0x600;
+                return S60;
             }
             // For IO code 7 with ID 1 to 4, id2 is dropped, so 0x735 becomes 0x730. The raw id is
             // checked, so any high nibble prevents this.
