@@ -105,7 +105,7 @@ namespace PELTELOR.ElreVia.DataSourcesObject
 
         internal static IProvider GetProviderBySettings(IProviderSettings settings)
         {
-            IProviderFactory factory = Common.FindProviderFactoryBySettings(settings) as IProviderFactory;
+            IProviderFactory factory = Common.FindProviderFactoryBySettings(settings);
             if (factory == null)
                 return null;
             return factory.Create();
