@@ -607,7 +607,7 @@ namespace PELTELOR.ElreVia.NWLObject{
 
 			for (int j = 0; j < _networkList.Count; ++j)
 			{
-				INetwork nw = _networkList[j] as INetwork;
+				INetwork nw = _networkList[j];
 				// Out-commented networks contribute no declarations, the same as in the
 				// implementation snippet.
 				if (nw.OutCommented)
@@ -749,7 +749,7 @@ namespace PELTELOR.ElreVia.NWLObject{
 			bool bInconsistencyNWLErrorPlaced = true;
 			for (int j = 0; j < _networkList.Count; ++j)
 			{
-				INetwork nw = _networkList[j] as INetwork;
+				INetwork nw = _networkList[j];
 				if (nw.OutCommented) // gefilterte Netzwerke
 					continue;
 				
