@@ -320,7 +320,7 @@ namespace PELTELOR.ElreVia.DeviceCommunicationEditor.GatewayConfig.Editors
 			// Stops at the first failing driver. An empty list yields false and an empty message.
 			foreach (T checker in errorCheckers)
 			{
-				errorChecker = (ICheckError)checker;
+				errorChecker = checker;
 				if (errorChecker.CheckError(out errorMessage))
 				{
 					return true;
