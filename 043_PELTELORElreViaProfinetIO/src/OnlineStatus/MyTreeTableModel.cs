@@ -51,9 +51,9 @@ namespace PELTELOR.ElreVia.ProfinetIO.OnlineStatus
         {
             child._model = _model;
             child._parent = this;
-            _children.Insert(index, child as Controls.ITreeTableNode);
+            _children.Insert(index, child);
 
-            TreeTableModelEventArgs e = new TreeTableModelEventArgs(this, GetIndex(child), child as Controls.ITreeTableNode);
+            TreeTableModelEventArgs e = new TreeTableModelEventArgs(this, GetIndex(child), child);
             _model.RaiseInserted(e);
             }
         /// <summary>
