@@ -195,7 +195,7 @@ namespace PELTELOR.ElreVia.CFCEditor
                                         // Right-column X is the first grid column past the usable
                                         // page width. Example: a width of 1000, a margin of 200
                                         // and GridSize 10 give column 81.
-                                        element.Bounds = new Rectangle ((_pageSize.Width - _pageMarginWidth) / (int) GridSize + 1, element.Bounds.Y, element.Bounds.Width, element.Bounds.Height);
+                                        element.Bounds = new Rectangle ((_pageSize.Width - _pageMarginWidth) / GridSize + 1, element.Bounds.Y, element.Bounds.Width, element.Bounds.Height);
                                     }
 								}
 							}
@@ -447,7 +447,7 @@ namespace PELTELOR.ElreVia.CFCEditor
 														// column.
 														pointCanvas.Offset(4 * GridSize, 0);
 														if (pointCanvas.X > Control.DanglingCellsArea.Rectangle.Right)
-															element.Bounds = new Rectangle((_pageSize.Width - _pageMarginWidth) / (int) GridSize + 1, element.Bounds.Y, element.Bounds.Width, element.Bounds.Height);
+															element.Bounds = new Rectangle((_pageSize.Width - _pageMarginWidth) / GridSize + 1, element.Bounds.Y, element.Bounds.Width, element.Bounds.Height);
 												}
 												else
 													((ICFCElement2)element).PageArea = PageArea.Page;
@@ -468,7 +468,7 @@ namespace PELTELOR.ElreVia.CFCEditor
                                                     ((ICFCElement2)element).PageArea = PageArea.Output;
 												else
 													((ICFCElement2)element).PageArea = PageArea.Right;
-                                                element.Bounds = new Rectangle ((_pageSize.Width - _pageMarginWidth) / (int) GridSize + 1, element.Bounds.Y, element.Bounds.Width, element.Bounds.Height);
+                                                element.Bounds = new Rectangle ((_pageSize.Width - _pageMarginWidth) / GridSize + 1, element.Bounds.Y, element.Bounds.Width, element.Bounds.Height);
                                             }
 										}
 								}
