@@ -94,7 +94,7 @@ namespace PELTELOR.ElreVia.CompilerBackEnd
                     {
                         string stFunction = null;
                         TypeClass tcWith = TypeClass.NONE;
-                        if (_cg.NeedsExternalFunctionCall((IConversionExpression)node, ref stFunction, ref tcWith))
+                        if (_cg.NeedsExternalFunctionCall(node, ref stFunction, ref tcWith))
                             throw new CompileException(node.From.IecName() + "_TO_" + node.To.IecName() + " needs the runtime function " + stFunction + ", which this build does not link");
                         _cg.Generate((IConversionExpression)node);
                         break;

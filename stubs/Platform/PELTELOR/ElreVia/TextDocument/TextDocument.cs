@@ -174,7 +174,7 @@ namespace PELTELOR.ElreVia.TextDocument
             short nOffset;
             PositionHelper.SplitPosition(nPosition, out nLineId, out nOffset);
             int nLine = FindLineById(nLineId);
-            return nLine < 0 ? null : _lines[nLine].Substring(Math.Min((int)nOffset, _lines[nLine].Length));
+            return nLine < 0 ? null : _lines[nLine].Substring(Math.Min(nOffset, _lines[nLine].Length));
         }
 
         public string GetContentString(ref long nPosition, ref int nLength, bool bWord)

@@ -321,7 +321,7 @@ namespace PELTELOR.ElreVia.Core.LanguageModel
         }
 
         public void SetLibraryPreCompileContextFromArchive(IArchiveReader2 reader, string stLibraryId, ISharedDataStorage sharedDataStorage) =>
-            SetLibraryPreCompileContextFromArchive((IArchiveReader)reader, stLibraryId);
+            SetLibraryPreCompileContextFromArchive(reader, stLibraryId);
 
         public void EnqueueSetLibraryPreCompileContextFromArchive(System.IO.Stream stream, Guid readerTypeGuid, string stLibraryId, ISharedDataStorage sharedDataStorage,
             EventHandler<SetLibraryPreCompileContextCompletionEventArgs> completion, object callerData)

@@ -30,7 +30,7 @@ namespace PELTELOR.ElreVia.Core.Objects
 
         public void Save(object obj, ISharedDataStorage sharedDataStorage) => Save(obj);
 
-        public void Save(IArchivable2 obj, ISharedDataStorage sharedDataStorage, Components.Profile profile, IArchiveReporter reporter) => Save((object)obj);
+        public void Save(IArchivable2 obj, ISharedDataStorage sharedDataStorage, Components.Profile profile, IArchiveReporter reporter) => Save(obj);
 
         public void Save(object obj)
         {
