@@ -101,10 +101,7 @@ namespace PELTELOR.ElreVia.Controls.Controls
                 return;
             ContextMenuStrip list = new ContextMenuStrip();
             foreach (IntelliSenseItem item in items)
-            {
-                IntelliSenseItem chosen = item;
-                list.Items.Add(item.Text, item.Image, (s, a) => InsertText(CaretOffset, chosen.Text + " := "));
-            }
+                list.Items.Add(item.Text, item.Image, (s, a) => InsertText(CaretOffset, item.Text + " := "));
             list.Show(_textBox, _textBox.GetPositionFromCharIndex(_textBox.SelectionStart));
         }
 
@@ -129,10 +126,7 @@ namespace PELTELOR.ElreVia.Controls.Controls
             ContextMenuStrip menu = _textBox.ContextMenuStrip;
             menu.Items.Clear();
             foreach (ISmartTag tag in GetSmartTags())
-            {
-                ISmartTag t = tag;
-                menu.Items.Add(tag.Text, null, (s, a) => t.ExecuteAction());
-            }
+                menu.Items.Add(tag.Text, null, (s, a) => tag.ExecuteAction());
             e.Cancel = menu.Items.Count == 0;
         }
 

@@ -282,13 +282,12 @@ namespace PELTELOR.ElreVia.Core.Views
                     _categoryMenus[group.Key] = menu = new ToolStripMenuItem(manager.GetCategory(group.Key)?.Text ?? group.Key.ToString("B"));
                 foreach (ICommand command in group.OrderBy(c => c.Name))
                 {
-                    ICommand cmd = command;
-                    ToolStripMenuItem item = CommandItem(cmd);
-                    item.ToolTipText = cmd.ToolTipText;
-                    item.Image = cmd.SmallIcon?.ToBitmap();
+                    ToolStripMenuItem item = CommandItem(command);
+                    item.ToolTipText = command.ToolTipText;
+                    item.Image = command.SmallIcon?.ToBitmap();
                     menu.DropDownItems.Add(item);
-                    _commandsInMenus.Add(cmd);
-                    cmd.AddedToUI();
+                    _commandsInMenus.Add(command);
+                    command.AddedToUI();
                 }
                 if (!bNew)
                     continue;
@@ -328,10 +327,9 @@ namespace PELTELOR.ElreVia.Core.Views
             menu.Items.Clear();
             foreach (ICommand command in SystemInstances.Engine.CommandManager.Commands.Where(c => c.IsVisible(true)).OrderBy(c => c.Name))
             {
-                ICommand cmd = command;
-                ToolStripMenuItem item = CommandItem(cmd);
-                item.Enabled = cmd.Enabled;
-                if (cmd is IListCommand)
+                ToolStripMenuItem item = CommandItem(command);
+                item.Enabled = command.Enabled;
+                if (command is IListCommand)
                     AddListEntries(item, true);
                 menu.Items.Add(item);
             }
