@@ -17,8 +17,7 @@ namespace TD.SandBar
             {
                 if (item.BeginGroup && menu.Items.Count > 0)
                     menu.Items.Add(new ToolStripSeparator());
-                MenuButtonItem chosen = item;
-                ToolStripMenuItem menuItem = new ToolStripMenuItem(item.Text, item.Icon?.ToBitmap(), (s, e) => chosen.PerformActivate()) { Checked = item.Checked, Enabled = item.Enabled };
+                ToolStripMenuItem menuItem = new ToolStripMenuItem(item.Text, item.Icon?.ToBitmap(), (s, e) => item.PerformActivate()) { Checked = item.Checked, Enabled = item.Enabled };
                 menu.Items.Add(menuItem);
             }
             menu.Show(control, point);
