@@ -192,7 +192,7 @@ namespace ElreVia.Tests.DeviceEditorCIP
                 TreeTableView parameters = DeviceEditorPages.Find<TreeTableView>(dialog, "_parametersTree");
                 parameters.DeselectAll();
                 parameters.Nodes.Cast<TreeTableViewNode>().Single(n => n.CellValues[0].ToString() == "Input filter").Selected = true;
-            }, () => ((ToolStrip)DeviceEditorPages.Find<ToolStrip>(inputs, "_toolStrip")).Items["_btnAdd"].PerformClick());
+            }, () => DeviceEditorPages.Find<ToolStrip>(inputs, "_toolStrip").Items["_btnAdd"].PerformClick());
 
             IParameterSet set = adapter.Connectors[0].HostParameterSet;
             Assert.Equal(new[] { "Inputs", "Input filter" }, DeviceEditorPages.Find<TreeTableView>(inputs, "_ttVParamNEntries").Nodes.Cast<TreeTableViewNode>().Select(n => n.CellValues[0].ToString()));

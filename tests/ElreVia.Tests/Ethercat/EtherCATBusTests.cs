@@ -141,7 +141,7 @@ namespace ElreVia.Tests.Ethercat
         public void StartupParametersOfTheEsiAreEditedInTheirTableAndAValueTheirTypeDoesNotTakeIsRefused()
         {
             Control page = DeviceEditorPages.Page(DeviceEditorPages.Open(_drive), "Startup Parameters").Control;
-            var model = (PELTELOR.ElreVia.Controls.Controls.ITreeTableModel)DeviceEditorPages.Find<PELTELOR.ElreVia.Controls.Controls.TreeTableView>(page, "_view").Model;
+            var model = DeviceEditorPages.Find<PELTELOR.ElreVia.Controls.Controls.TreeTableView>(page, "_view").Model;
             var rows = Enumerable.Range(0, model.Sentinel.ChildCount).Select(i => model.Sentinel.GetChild(i)).ToArray();
             // a value of 64 bits above the signed range, data longer than 64 bits as it is, a ';' in a comment
             Assert.Equal(new[] { "1 Mode 10 16", "2 Limit 1000 32", "3 Mask; all 18446744073709551615 64", "4 Key 0102030405060708090A 80" }, rows.Select(r => string.Join(" ", new[] { 0, 2, 3, 4 }.Select(c => r.GetValue(c).ToString()))));

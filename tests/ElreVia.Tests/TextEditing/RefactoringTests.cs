@@ -41,7 +41,7 @@ namespace ElreVia.Tests.TextEditing
             return new[] { stApp, stFb, stPrg, stGvl };
         }
 
-        private static TaskObject Task(string stApp) => (TaskObject)PELTELOR.ElreVia.Core.SystemInstances.ObjectMgr.GetAllObjects(Ide.Project)
+        private static TaskObject Task(string stApp) => PELTELOR.ElreVia.Core.SystemInstances.ObjectMgr.GetAllObjects(Ide.Project)
             .Select(g => SystemInstances.ObjectMgr.GetObjectToRead(Ide.Project, g)).Where(m => m.ParentObjectGuid == Ide.Find(stApp)).Select(m => m.Object).OfType<TaskObject>().Single();
 
         private static TraceObject Trace(string stApp) => SystemInstances.ObjectMgr.GetAllObjects(Ide.Project)
