@@ -59,7 +59,7 @@ namespace ElreVia.Tests.DeviceEditors
         [Fact]
         public void MasterPageShowsAModuleNumberOutOfRange()
         {
-            Devices.Messages messages = Devices.Messages.Install();
+            Devices.Messages.Install();
             DeviceObject master = Devices.Add("\"Demo ASi Master\"");
             Control page = Page(master, "ASi Master");
             NumericUpDown number = DeviceEditorPages.Find<NumericUpDown>(page, "_nudModuleNumber");

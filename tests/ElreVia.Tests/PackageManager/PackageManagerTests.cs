@@ -84,8 +84,6 @@ namespace ElreVia.Tests.PackageManager
 
         private static T Find<T>(Control form, string stName) where T : Control => (T)form.Controls.Find(stName, true)[0];
 
-        private static object Field(object o, string stName) => o.GetType().GetField(stName, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(o);
-
         /// <summary>The package chosen on the install page as "CD or disk..." takes it (the file dialog aside).</summary>
         private static void Choose(InstallControl page, string stFile)
         {
