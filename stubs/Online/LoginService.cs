@@ -99,7 +99,7 @@ namespace ElreVia.OnlineStandIn
             if ((Has(LoginServiceFlags.CompileCodeBeforeLogin) || Has(LoginServiceFlags.GenerateCodeBeforeLogin)) && OnlineSession.ProjectCode(stApp).Length == 0)
                 throw new LoginServiceException("The application " + stApp + " has no code to compile.");
             bool bRunning;
-            string stDeviceCode = OnlineSession.DeviceCode(stApp, out bRunning);
+            OnlineSession.DeviceCode(stApp, out bRunning);
             if (bRunning && Has(LoginServiceFlags.AbortOnAnyAppIsRunning))
                 throw new LoginServiceException("The application " + stApp + " runs on the controller.");
             OnlineCodeState state = OnlineSession.CodeState(stApp);
