@@ -183,16 +183,14 @@ public class DataModelService : BaseService, IDataModelService, IEntityService<D
 
     private async Task<DataModel?> GetByIdAsync(Guid id, CancellationToken token)
     {
-        var entity = await _context.DataModel.FindAsync(new object[] { id }, token);
-        return entity;
+        return await _context.DataModel.FindAsync(new object[] { id }, token);
     }
 
     public async Task<DataExecutorResponse> NavigateAsync(Guid dataConnectId, DataConnectionNavigateRequest request, CancellationToken token)
     {
         var dataConnection = await GetConnectionAsync(dataConnectId, token);
         using var connection = dataConnection.GetConnection(_dataCenterContext);
-        var response = await connection.NavigateAsync(request.ItemPath, request.Properties, token);
-        return response;
+        return await connection.NavigateAsync(request.ItemPath, request.Properties, token);
     }
 
     private async Task<DataConnection> GetConnectionAsync(Guid? dataConnectionId, CancellationToken token)

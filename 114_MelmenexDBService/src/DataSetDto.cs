@@ -17,8 +17,7 @@ public class DataConnectionSummaryResponseDto<TDto> : PagedListResponseDto<TDto>
     {
         get
         {
-            var res = List?.ToList();
-            return res;
+            return List?.ToList();
         }
     }
 }
