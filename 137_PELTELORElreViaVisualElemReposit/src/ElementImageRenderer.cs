@@ -31,7 +31,7 @@ namespace PELTELOR.ElreVia.VisualElemRepository
         private ProjectWrapper _project = null;
         private int _iPreferedImageSize;			//=0->standard
 
-        //i3983 25.03.2011: Influence visual style for repository elements setup to which style. New: add field for visual style
+        // The visual style that the repository elements are drawn in.
         private IVisualizationStyle _style;
 
         /// <summary>
@@ -109,7 +109,6 @@ namespace PELTELOR.ElreVia.VisualElemRepository
                 _project.Dispose();
                 _project = null;
 
-                // Fix for Bug i6116: Generation of preview images is very slow in language Italian and Japanese
                 // The generation of preview images is very slow because the call of "AssureProject" recreates 
                 // the wrapper "ProjectWrapper". With the set of "disposed" to true object will not recreated.
                 // Avoid too many instances of ProjectWrapper 

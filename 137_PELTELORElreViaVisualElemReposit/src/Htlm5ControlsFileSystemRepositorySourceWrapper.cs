@@ -47,12 +47,12 @@ namespace PELTELOR.ElreVia.VisualElemRepository
         public const string ElementDecriptionHtml5 = "ElementDecription.json";
 
         /// <summary>
-        /// i0003: Language independed name of the LargeIcon file.
+        /// Language independed name of the LargeIcon file.
         /// </summary>
         public const string LargeIconBmp = "largeicon0.bmp";
 
         /// <summary>
-        /// i0003: Language independed name of the SmallIcon file.
+        /// Language independed name of the SmallIcon file.
         /// </summary>
         public const string SmallIconBmp = "smallicon0.bmp";
 
