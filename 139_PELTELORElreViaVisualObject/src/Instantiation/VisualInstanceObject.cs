@@ -461,7 +461,7 @@ namespace PELTELOR.ElreVia.VisualObject.Instantiation
             }
             else
             {
-                // check if the reference directly points to another visu: #10217
+                // check if the reference directly points to another visu
                 string[] parts = this._stQualifiedName.Split('.');
 
                 // referencing another visualization which is located within this project's application
