@@ -474,7 +474,7 @@ namespace Lorvolin.GMProgrammer.GMVersionUp
                     ITaggedServiceWriter serviceWriter = onlineDevice3.CreateService((VENDORID << 16) + MODESERVICEGROUP, COMMANDRUNORSTOP);
                     // The payload value 1 selects the run/stop query. GetUpdateStatusCommand sends
                     // the same command with the value 2.
-                    byte[] dataBytes = BitConverter.GetBytes((int)1);
+                    byte[] dataBytes = BitConverter.GetBytes(1);
                     ((IComplexNodeWriter)serviceWriter).AddDataTag(TAGCOMMANDRUNORSTOP, ContentAlignment.Align40).Write(dataBytes);
 
                     IServiceReader serviceReader = onlineDevice3.ExecuteService(serviceWriter);
@@ -557,7 +557,7 @@ namespace Lorvolin.GMProgrammer.GMVersionUp
                     ITaggedServiceWriter serviceWriter = onlineDevice3.CreateService((VENDORID << 16) + MODESERVICEGROUP, COMMANDUPDATEMODE);
                     // The payload value 1 requests the switch into update mode. RebootCommand
                     // sends the same command with the value 2.
-                    byte[] dataBytes = BitConverter.GetBytes((int)1);
+                    byte[] dataBytes = BitConverter.GetBytes(1);
                     ((IComplexNodeWriter)serviceWriter).AddDataTag(TAGCOMMANDUPDATEMODE, ContentAlignment.Align40).Write(dataBytes);
 
                     IServiceReader serviceReader = onlineDevice3.ExecuteService(serviceWriter);
@@ -754,7 +754,7 @@ namespace Lorvolin.GMProgrammer.GMVersionUp
                     ITaggedServiceWriter serviceWriter = onlineDevice3.CreateService((VENDORID << 16) + MODESERVICEGROUP, COMMANDUPDATEMODE);
                     // The payload value 2 on the mode-change command asks for a reboot, where
                     // UpdateModeChangeCommand sends 1.
-                    byte[] dataBytes = BitConverter.GetBytes((int)2);
+                    byte[] dataBytes = BitConverter.GetBytes(2);
                     ((IComplexNodeWriter)serviceWriter).AddDataTag(TAGCOMMANDUPDATEMODE, ContentAlignment.Align40).Write(dataBytes);
 
                     IServiceReader serviceReader = onlineDevice3.ExecuteService(serviceWriter);
@@ -822,7 +822,7 @@ namespace Lorvolin.GMProgrammer.GMVersionUp
                     ITaggedServiceWriter serviceWriter = onlineDevice3.CreateService((VENDORID << 16) + MODESERVICEGROUP, COMMANDRUNORSTOP);
                     // The payload value 2 turns the run/stop command into an update progress
                     // query.
-                    byte[] dataBytes = BitConverter.GetBytes((int)2);
+                    byte[] dataBytes = BitConverter.GetBytes(2);
                     ((IComplexNodeWriter)serviceWriter).AddDataTag(TAGCOMMANDRUNORSTOP, ContentAlignment.Align40).Write(dataBytes);
 
                     IServiceReader serviceReader = onlineDevice3.ExecuteService(serviceWriter);
