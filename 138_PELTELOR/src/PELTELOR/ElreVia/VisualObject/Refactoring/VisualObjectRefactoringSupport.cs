@@ -355,7 +355,7 @@ namespace PELTELOR.ElreVia.VisualObject.Refactoring
                             IVisualElemMember memberToReplace = elemToModify.GetVisualElemMember(typeNodeColumnVariable.CompletePath);
                             if (memberToReplace != null && memberToReplace.Value is string)
                             {
-                                string stReplaced = (string)(object)memberToReplace.Value;
+                                string stReplaced = (string)memberToReplace.Value;
                                 string stReplacement = Replace(stReplaced, renameOperation, node, CrossReferenceMatchType.Exact);
                                 memberToReplace.Value = stReplacement;
                                 // Only the last column processed decides the result, so an earlier
@@ -461,13 +461,13 @@ namespace PELTELOR.ElreVia.VisualObject.Refactoring
 
                                 if (memberToReplace.Value is string)
                                 {
-                                    replaced = Replace((string)(object)memberToReplace.Value, renameOperation, node, matchTypeForReplacement);
+                                    replaced = Replace((string)memberToReplace.Value, renameOperation, node, matchTypeForReplacement);
                                     memberToReplace.Value = replaced;
                                     bChanged = true;
                                 }
                                 else if (memberToReplace.Value is IVariableWithConversion)
                                 {
-                                    IVariableWithConversion tvar = (IVariableWithConversion)(object)memberToReplace.Value;
+                                    IVariableWithConversion tvar = (IVariableWithConversion)memberToReplace.Value;
 
                                     // A sub value conversion position means the name sits in the
                                     // conversion text, not in the variable.
@@ -487,7 +487,7 @@ namespace PELTELOR.ElreVia.VisualObject.Refactoring
                                 }
                                 else if (memberToReplace.Value is IConstantWithOptionalExpression)
                                 {
-                                    IConstantWithOptionalExpression exp = (IConstantWithOptionalExpression)(object)memberToReplace.Value;
+                                    IConstantWithOptionalExpression exp = (IConstantWithOptionalExpression)memberToReplace.Value;
 
                                     // Without a sub value position, nothing is replaced, yet the
                                     // reference still counts as changed.
@@ -500,7 +500,7 @@ namespace PELTELOR.ElreVia.VisualObject.Refactoring
                                 }
                                 else if (memberToReplace.Value is IVisualizationNode)
                                 {
-                                    IVisualizationNode visuNode = (IVisualizationNode)(object)memberToReplace.Value;
+                                    IVisualizationNode visuNode = (IVisualizationNode)memberToReplace.Value;
 
                                     // Both names must end with the suffix; otherwise the empty
                                     // result never matches a referenced visualization.
@@ -656,7 +656,7 @@ namespace PELTELOR.ElreVia.VisualObject.Refactoring
             member = elemToModify.GetVisualElemMember("XYChart");
             if (member != null && member.Value != null && member.Value is IXYChartPropertiesPacketContainer)
             {
-                IXYChartPropertiesPacketContainer container = (IXYChartPropertiesPacketContainer)(object)member.Value;
+                IXYChartPropertiesPacketContainer container = (IXYChartPropertiesPacketContainer)member.Value;
 
                 IXYChartPropertiesPacket packet = container.Packet;
                 if (packet != null)
