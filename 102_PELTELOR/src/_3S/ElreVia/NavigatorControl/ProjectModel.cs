@@ -383,8 +383,7 @@ namespace PELTELOR.ElreVia.NavigatorControl
 				IArchiveReader ar = (IArchiveReader) ComponentManager.Singleton.CreateInstance(GUID_BINARYARCHIVEREADER);
 				Debug.Assert(ar != null);
 				ar.Initialize(ostream);
-				DragData dd = (DragData) ar.Load();
-				return dd;
+				return (DragData) ar.Load();
 			}
 		}
 
