@@ -78,8 +78,7 @@ namespace PELTELOR.ElreVia.UnitConversionObject
         {
             // The explicit cast throws InvalidCastException if the component registered under this
             // GUID is not a UnitConversionObject.
-            UnitConversionObject obj = (UnitConversionObject)ComponentManager.Singleton.CreateInstance(Guids.UnitConversionObject);           
-            return obj;
+            return (UnitConversionObject)ComponentManager.Singleton.CreateInstance(Guids.UnitConversionObject);
         }
 
 
