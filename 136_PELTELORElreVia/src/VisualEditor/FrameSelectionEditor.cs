@@ -340,8 +340,7 @@ namespace PELTELOR.ElreVia.VisualEditor
 
             if (bFound)
             {
-                IMetaObjectStub mos = Core.SystemInstances.ObjectMgr.GetMetaObjectStub(iObjectProject, gdFound);
-                return mos;
+                return Core.SystemInstances.ObjectMgr.GetMetaObjectStub(iObjectProject, gdFound);
             }
             return null;
         }
