@@ -22,14 +22,12 @@ namespace PELTELOR.ElreVia.VisualObject.VisualUserManagement
 		/// </summary>
 		public IVisuGroup Create(string stName)
 		{
-			VisuGroup group = new VisuGroup(stName);
-			return group;
+			return new VisuGroup(stName);
 		}
 
 		public IVisuGroup Create(String stName, bool bAutoLogOff, int iLogOffTime, TimeUnit eTimeUnit, bool bRightChangeUser, string stDescription)
 		{
-			VisuGroup group = new VisuGroup(stName, bAutoLogOff, iLogOffTime, eTimeUnit, bRightChangeUser, stDescription);
-			return group;
+			return new VisuGroup(stName, bAutoLogOff, iLogOffTime, eTimeUnit, bRightChangeUser, stDescription);
 		}
 
 		#endregion

@@ -54,8 +54,7 @@ namespace PELTELOR.ElreVia.VisualObject.VisualUserManagement
                 stPassword = service.GetMD5Hash(stName);
             }
 
-            VisuUser user = new VisuUser(stName, stPassword);
-            return user;
+            return new VisuUser(stName, stPassword);
         }
 
         public IVisuUser Create(string stName, string stFullName, string stPassword,
@@ -68,8 +67,7 @@ namespace PELTELOR.ElreVia.VisualObject.VisualUserManagement
                 stPassword = service.GetMD5Hash(stPassword);
             }
 
-            VisuUser user = new VisuUser(stName, stFullName, stPassword, stGroup, stDescription, bDeactive);
-            return user;
+            return new VisuUser(stName, stFullName, stPassword, stGroup, stDescription, bDeactive);
         }
 
         public IVisuUser this[int id]

@@ -101,8 +101,7 @@ namespace PELTELOR.ElreVia.VisualObject.CodeGeneration
 			get
 			{
 				// Returns null when no instance was added for this element and name.
-				string stInstance = (string)_htList[new ComplexInputInstanceKey(gdElem, stImplName)];
-				return stInstance;
+				return (string)_htList[new ComplexInputInstanceKey(gdElem, stImplName)];
 			}
 		}
 
