@@ -638,7 +638,7 @@ namespace Lorvolin.GMProgrammer.GMVersionUp
                         }
                     }
 
-                    byte[] deviceCountBytes = BitConverter.GetBytes((int)deviceCount);
+                    byte[] deviceCountBytes = BitConverter.GetBytes(deviceCount);
                     ((IComplexNodeWriter)serviceWriter).AddDataTag(TAG1COMMANDUPDATESTART, ContentAlignment.Align40).Write(deviceCountBytes);
 
                     // The table holds 16 entries of 8 bytes each (a 4-byte unit code and a 4-byte
