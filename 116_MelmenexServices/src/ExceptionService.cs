@@ -61,7 +61,7 @@ namespace Melmenex.Services
             {
                 // With no incoming DTO, the trace id goes in the third argument rather than the
                 // second.
-                return new MelmenexErrorDto(null, null, (object)traceId);
+                return new MelmenexErrorDto(null, null, traceId);
             }
             return new MelmenexErrorDto(dto.Message, traceId, dto.Errors);
         }
