@@ -8,7 +8,7 @@ namespace PELTELOR.ElreVia.SymbolConfigObject
 		{
 			this.comparer = new CaseInsensitiveComparer();
 			// Hash codes must ignore case like the comparer, or lookups miss.
-			this.hcp = (IHashCodeProvider)new CaseInsensitiveHashCodeProvider();
+			this.hcp = new CaseInsensitiveHashCodeProvider();
 		} //HastableCI
 	} //class HashtableCI
 } //namespace

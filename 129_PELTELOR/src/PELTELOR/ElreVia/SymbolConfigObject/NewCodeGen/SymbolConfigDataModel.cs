@@ -206,7 +206,7 @@ namespace PELTELOR.ElreVia.SymbolConfigObject.NewCodeGen
 						continue;
 					}
 					ExportedVariable exported = new ExportedVariable(top, variable, top.ExportedVars.Count, type);
-					NameSpaceLeafNode leaf = variable.Address != null ? new NameSpaceDirectAddressVariableNode(exported) : (NameSpaceLeafNode)new NameSpaceVariableNode(exported);
+					NameSpaceLeafNode leaf = variable.Address != null ? new NameSpaceDirectAddressVariableNode(exported) : new NameSpaceVariableNode(exported);
 					if (!branch.Add(leaf))
 						AddMessage(string.Format("The name '{0}' stands twice in one namespace; the variable is not exported.", leaf.Name), signature, variable, Severity.Error);
 					else
@@ -242,7 +242,7 @@ namespace PELTELOR.ElreVia.SymbolConfigObject.NewCodeGen
 				case TypeClass.POINTER:
 				case TypeClass.REFERENCE:
 					ExportedTypesSignature target = EnsureType(type.BaseType);
-					exported = target == null ? null : type.Class == TypeClass.POINTER ? new ExportedPointerSignature(this, stKey, target, nSize) : (ExportedTypesSignature)new ExportedReferenceSignature(this, stKey, target, nSize);
+					exported = target == null ? null : type.Class == TypeClass.POINTER ? new ExportedPointerSignature(this, stKey, target, nSize) : new ExportedReferenceSignature(this, stKey, target, nSize);
 					break;
 				case TypeClass.Userdef:
 					return EnsureUserType(type, stKey, nSize);

@@ -547,7 +547,7 @@ namespace PELTELOR.ElreVia.SymbolConfigObject.NewCodeGen
 		/// </summary>
 		private void WriteStoredCommentsAndAttributes()
 			{
-			WriteCommentsAndAttributes((CommentAndAttributeInfo)null, true);
+			WriteCommentsAndAttributes(null, true);
 			_commentsAndAttributes = null;
 			}
 
