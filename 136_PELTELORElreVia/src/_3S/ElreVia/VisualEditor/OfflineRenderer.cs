@@ -199,7 +199,7 @@ namespace PELTELOR.ElreVia.VisualEditor
                 IImagePoolObject ipo = imagePoolSearcher.SearchForImagePool(stId);
                 if (ipo != null)
                 {
-                    Image img = ((IImagePoolObject)ipo).GetImageFromID(stId);
+                    Image img = ipo.GetImageFromID(stId);
                     if (img != null)
                     {
                         return img.Size;
