@@ -479,7 +479,7 @@ namespace PELTELOR.ElreVia.VisualObject
         {
             // Only bits 16 to 19 are replaced. The low 16-bit value survives, which
             // SetElementSpecificPosition relies on when it sets the flag after storing the value.
-            _lSourcePosition &= ~(long)Constants.PositionDetails.Flags;
+            _lSourcePosition &= ~Constants.PositionDetails.Flags;
             _lSourcePosition |= lValue & Constants.PositionDetails.Flags;
         }
 
@@ -491,7 +491,7 @@ namespace PELTELOR.ElreVia.VisualObject
         private void SetSubValueDetail(long lValue)
         {
             // Only bits 0 to 3 are replaced. Setting false clears all of them.
-            _lSourcePosition &= ~(long)Constants.PositionDetails.TypeNodeMask_SubValue;
+            _lSourcePosition &= ~Constants.PositionDetails.TypeNodeMask_SubValue;
             _lSourcePosition |= lValue & Constants.PositionDetails.TypeNodeMask_SubValue;
         }
 
@@ -687,7 +687,7 @@ namespace PELTELOR.ElreVia.VisualObject
                 // The input definition kind is set first, which replaces any other general
                 // position kind.
                 this.VisuInputdefinition = true;
-                _lSourcePosition &= ~(long) Constants.InputPosition.LineMask;
+                _lSourcePosition &= ~Constants.InputPosition.LineMask;
                 // The line is shifted into bits 16 and up and masked. For example, line 3 is
                 // stored as 0x30000.
                 _lSourcePosition |= (value<<16) & Constants.InputPosition.LineMask;
@@ -899,7 +899,7 @@ namespace PELTELOR.ElreVia.VisualObject
         {
             // The whole settings nibble is cleared first, so setting Compile clears Settings and
             // the other way round. Setting false clears both.
-            _lSourcePosition &= ~(long)Constants.GeneralSettings.Mask;
+            _lSourcePosition &= ~Constants.GeneralSettings.Mask;
             if (bSet)
                 _lSourcePosition |= (lVal & Constants.GeneralSettings.Mask);
         }
@@ -916,7 +916,7 @@ namespace PELTELOR.ElreVia.VisualObject
             // The field is cleared before writing, so setting any general position replaces the
             // previous kind. Setting false leaves the field at zero, which is no kind, even if
             // another kind was active.
-            _lSourcePosition &= ~(long)Constants.GeneralPosition.Mask;
+            _lSourcePosition &= ~Constants.GeneralPosition.Mask;
             if (bSet)
                 _lSourcePosition |= (lValPos & Constants.GeneralPosition.Mask);
         }

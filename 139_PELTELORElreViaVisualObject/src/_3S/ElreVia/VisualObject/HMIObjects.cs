@@ -700,7 +700,7 @@ namespace PELTELOR.ElreVia.VisualObject
 
 		public Core.Device.IDeviceIdentification DeviceIdentification
 		{
-			get { return Common.DeviceRepository.CreateDeviceIdentification((int)_type, _id, _version); }
+			get { return Common.DeviceRepository.CreateDeviceIdentification(_type, _id, _version); }
 		}
 	}
 
