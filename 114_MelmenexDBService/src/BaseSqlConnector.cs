@@ -22,7 +22,7 @@ public abstract class BaseSqlConnector : ISqlConnector
     {
         this.dataCenterContext = dataCenterContext;
         // When the options leave the timeout unset, it falls back to 120 seconds.
-        sqlCommandTimeoutSeconds = dataCenterContext.DatabaseOptions.SqlCommandTimeoutSeconds ?? 120;
+        sqlCommandTimeoutSeconds = dataCenterContext.DatabaseOptions.SqlCommandTimeoutSeconds ?? DataModelConstants.SqlCommandTimeoutSeconds;
     }
 
     public abstract Task<DataExecutorResponse> ExecuteSql(string sql, SqlCommandType commandType, Dictionary<string, object> runParams, CancellationToken token);

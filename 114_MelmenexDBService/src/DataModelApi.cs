@@ -601,7 +601,7 @@ public class DataModelApi : DataModelServiceApi.DataModelServiceApiBase
             await requestStream.MoveNext(token);
             var content = requestStream.Current.Content.ToStringUtf8();
 
-            if (content.Length > 1024 * 1024 * 16)
+            if (content.Length > DataModelConstants.TableImportFileSize)
             {
                 throw _exceptionService.Exception("文件大小超出限制");
             }
