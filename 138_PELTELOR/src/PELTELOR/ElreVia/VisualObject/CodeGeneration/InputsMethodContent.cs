@@ -89,7 +89,7 @@ namespace PELTELOR.ElreVia.VisualObject.CodeGeneration
 			{
 				ICollection<IVariableToDeclare> varsToDeclare = _varsToDeclare.AllVariablesToDeclare;
 
-				sb.EnsureCapacity(sb.Capacity + varsToDeclare.Count*100);
+				sb.EnsureCapacity(sb.Capacity + varsToDeclare.Count*Heuristics.AvgVarDeclarationLength);
 				sb.AppendLine("{implicit}");
 				sb.AppendLine("VAR");
 				foreach (IVariableToDeclare varToDecl in varsToDeclare)

@@ -2243,7 +2243,7 @@ public class STCodeGenerator
             {
             get
                 {
-                StringBuilder sb = new StringBuilder(500 * this._stGen._cgContext.AllElementsFlat.Count);
+                StringBuilder sb = new StringBuilder(Heuristics.AvgElementInfoCodePerElement * this._stGen._cgContext.AllElementsFlat.Count);
 
                 // Builds one CASE statement. Max sub element count and set frame path are its
                 // cases, and everything else goes in ELSE.
@@ -2410,7 +2410,7 @@ public class STCodeGenerator
                 // use var collector to collect used inputs (also collect pointers which works somehow for the VisuElemBase implementation so far)
                 VariableExpressionCollector vecol = new VariableExpressionCollector(this._stsUpdateExpressions);
                 vecol.Collect();
-                stb.EnsureCapacity(stb.Capacity + vecol.CollectedExpressions.Length * 200);
+                stb.EnsureCapacity(stb.Capacity + vecol.CollectedExpressions.Length * Heuristics.AvgStatementLength);
                 foreach (string st in vecol.CollectedExpressions)
                     {
                     // Spaces are removed, so both the interface test and the registered text use

@@ -171,7 +171,7 @@ namespace PELTELOR.ElreVia.VisualObject.Hotkeys
             string stMethodName = InputsFbUtil.GetMethodByHotkeyKeyDirection(bReactToKeyDown);
             
             // Each key can react to modifiers, so have an estimated increase
-            StringBuilder sbCode = new StringBuilder(lstKeyInputs.Count * 1000);
+            StringBuilder sbCode = new StringBuilder(lstKeyInputs.Count * Heuristics.AvgCodeCharsPerHotkeyInput);
 
             foreach (SameKeyGroup kgroup in lstKeyInputs)
             {

@@ -21,7 +21,7 @@ namespace PELTELOR.ElreVia.VisualObject.CodeGeneration.Utils
 		#region IStStatement Members
 		public string GenerateST()
 		{
-			StringBuilder sb = new StringBuilder(200 * m_Statements.Count );
+			StringBuilder sb = new StringBuilder(Heuristics.AvgStatementLength * m_Statements.Count );
 			foreach (IStStatement stmt in m_Statements)
 			{
 				sb.AppendFormat("{0}\r\n", stmt.GenerateST() );
