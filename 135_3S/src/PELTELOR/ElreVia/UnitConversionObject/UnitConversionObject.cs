@@ -221,7 +221,7 @@ namespace PELTELOR.ElreVia.UnitConversionObject
 
                 // InfoEntry 1 addresses the left side; any other value addresses the right side,
                 // when one exists.
-                if (conversionPos.InfoEntry == 1)
+                if (conversionPos.InfoEntry == Position._CondVar1)
                     return parts[0];
                 else if (parts.Length >= 2)
                     return parts[1];
@@ -450,9 +450,9 @@ namespace PELTELOR.ElreVia.UnitConversionObject
             sourceConditionsValue.ConversionId = conv.ConversionId;
             sourceConditionsValue.ConditionSetting = true;
             if (bLeftSide)
-                sourceConditionsValue.InfoEntry = 1;
+                sourceConditionsValue.InfoEntry = Position._CondVar1;
             else
-                sourceConditionsValue.InfoEntry = 2;
+                sourceConditionsValue.InfoEntry = Position._CondVar2;
 
             return sourceConditionsValue;
         }
