@@ -353,7 +353,7 @@ namespace PELTELOR.ElreVia.CFCEditor
 					{
 						// Taken only when the pin has exactly one connection. Fan-in or no
 						// connection returns null.
-						if (associatedConnections[0].SourcePin != null) // avoid bug caused by MBR defect 4699
+						if (associatedConnections[0].SourcePin != null)
 							connectedItem = associatedConnections[0].SourcePin.OwningList.Owner as ICFCItem4;
 						else // this is an error situation, but see MBR defect 4699
 							connectedItem = implObj.Find(associatedConnections[0].SourcePinId).OwningList.Owner as ICFCItem4;
@@ -1241,7 +1241,7 @@ namespace PELTELOR.ElreVia.CFCEditor
 
 				stComment = stComment.Trim();
 
-                // ToolTipSize has been made configurable in bug MBR 91R548
+                // ToolTipSize is configurable
                 int? maxTooltipLength = null;
                 if ((SystemInstances.Engine is IEngine3) && ((IEngine3)SystemInstances.Engine).OEMCustomization.HasValue("CFCEditor", "MaxTooltipCommentLength"))
                 {

@@ -868,7 +868,7 @@ namespace PELTELOR.ElreVia.FdtIntegration
                     return true;
                 }
                 else if (stMessage.Contains("channel with this ID already exists") ||   //Doesn't stop communication, don't ruin demo for end user
-                        (stMessage.Contains("Can't access channel")) ||                // Smc_extern known issue FENVAVEL-22061               
+                        (stMessage.Contains("Can't access channel")) ||                // Smc_extern known issue               
                         (stMessage.Contains("##OEMFDTContainer")) ||                    //This error is exactly the same as *DEBUG*  ##OEMFDTContainer.cs - DtmOnline: {pl-sdo device/channel, 00000000-0000-0000-0000-000000000000}
                         (stMessage.Contains("DTM shutdown was forced")) ||              // Concise DTM uses this message after unloading. PELTELOR thinks it is an error
                         (stMessage.Contains("COM Object that has been separated")) ||   //Doesn't stop communication, don't ruin demo for end user
@@ -1163,7 +1163,7 @@ namespace PELTELOR.ElreVia.FdtIntegration
         {
             try
             {
-                //Ticket #16297 give the customer the ability to move the Bulk Data directory with an option variable
+                // give the customer the ability to move the Bulk Data directory with an option variable
                 string stBulkDataDirectory = null;
                 stBulkDataDirectory = APEnvironment.Engine.OEMCustomization.GetStringValue("FDT", "BulkDataDirectory");
                 if (stBulkDataDirectory != null)

@@ -282,7 +282,7 @@ namespace PELTELOR.ElreVia.CFCEditor
             }
             finally
             {
-                // Bug 19169: Reset advanced routing wait again
+                // Reset advanced routing wait again
                 if (this.Host is CFCEditor)
                     ((CFCEditor)this.Host).RoutingWithTimeout = true;
 

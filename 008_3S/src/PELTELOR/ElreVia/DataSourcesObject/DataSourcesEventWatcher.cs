@@ -317,7 +317,7 @@ namespace PELTELOR.ElreVia.DataSourcesObject
                             // Array mappings are not generated as a DUT, and their name is never
                             // marked as used.
                             if (!stLocalType.Contains("ARRAY["))
-                            {//HMI-1057 : Array-Mappings werden nicht mehr als DUT generiert. Workaround gemäss Beschreibung: Zu generierendes Definitionsfile manuell anpassen (Array-of-String statt Array-of-Anonyme-Struct) :)
+                            {// Array-Mappings werden nicht mehr als DUT generiert. Workaround gemäss Beschreibung: Zu generierendes Definitionsfile manuell anpassen (Array-of-String statt Array-of-Anonyme-Struct) :)
                                 stLocalType = stLocalType.Replace("#", "_");
                                 try
                                 {
