@@ -3011,7 +3011,7 @@ namespace PELTELOR.ElreVia.Ethercat
             IStringTable stringTable = null;
             try
             {
-                set = (IParameterSet2)(object)con.HostParameterSet;
+                set = (IParameterSet2)con.HostParameterSet;
                 stringTable = set.StringTable;
             }
             catch
@@ -3199,7 +3199,7 @@ namespace PELTELOR.ElreVia.Ethercat
                 IStringTable stringTable = null;
                 try
                 {
-                    set = (IParameterSet2)(object)conHost.HostParameterSet;
+                    set = (IParameterSet2)conHost.HostParameterSet;
                     stringTable = set.StringTable;
                 }
                 catch
@@ -3815,7 +3815,7 @@ namespace PELTELOR.ElreVia.Ethercat
                         IStringTable stringTable = null;
                         try
                         {
-                            set = (IParameterSet2)(object)conHost.HostParameterSet;
+                            set = (IParameterSet2)conHost.HostParameterSet;
                             stringTable = set.StringTable;
                         }
                         catch
@@ -3854,7 +3854,7 @@ namespace PELTELOR.ElreVia.Ethercat
                         IStringTable stringTable = null;
                         try
                         {
-                            set = (IParameterSet2)(object)conHost.HostParameterSet;
+                            set = (IParameterSet2)conHost.HostParameterSet;
                             stringTable = set.StringTable;
                         }
                         catch
@@ -3893,7 +3893,7 @@ namespace PELTELOR.ElreVia.Ethercat
                         IStringTable stringTable = null;
                         try
                         {
-                            set = (IParameterSet2)(object)conHost.HostParameterSet;
+                            set = (IParameterSet2)conHost.HostParameterSet;
                             stringTable = set.StringTable;
                         }
                         catch
@@ -3930,7 +3930,7 @@ namespace PELTELOR.ElreVia.Ethercat
                     IStringTable stringTable = null;
                     try
                     {
-                        set = (IParameterSet2)(object)conHost.HostParameterSet;
+                        set = (IParameterSet2)conHost.HostParameterSet;
                         stringTable = set.StringTable;
                     }
                     catch
@@ -3967,7 +3967,7 @@ namespace PELTELOR.ElreVia.Ethercat
                     IStringTable stringTable = null;
                     try
                     {
-                        set = (IParameterSet2)(object)conHost.HostParameterSet;
+                        set = (IParameterSet2)conHost.HostParameterSet;
                         stringTable = set.StringTable;
                     }
                     catch
@@ -4003,7 +4003,7 @@ namespace PELTELOR.ElreVia.Ethercat
                     IStringTable stringTable = null;
                     try
                     {
-                        set = (IParameterSet2)(object)conHost.HostParameterSet;
+                        set = (IParameterSet2)conHost.HostParameterSet;
                         stringTable = set.StringTable;
                     }
                     catch
@@ -4039,7 +4039,7 @@ namespace PELTELOR.ElreVia.Ethercat
                     IStringTable stringTable = null;
                     try
                     {
-                        set = (IParameterSet2)(object)conHost.HostParameterSet;
+                        set = (IParameterSet2)conHost.HostParameterSet;
                         stringTable = set.StringTable;
                     }
                     catch
@@ -4075,7 +4075,7 @@ namespace PELTELOR.ElreVia.Ethercat
                     IStringTable stringTable = null;
                     try
                     {
-                        set = (IParameterSet2)(object)conHost.HostParameterSet;
+                        set = (IParameterSet2)conHost.HostParameterSet;
                         stringTable = set.StringTable;
                     }
                     catch
