@@ -68,10 +68,10 @@ namespace PELTELOR.ElreVia.DeviceEditorCANbus
 					return stName;
 				case COLUMN_INDEX:
 					// Index and subindex are formatted by the hexadecimal IEC converter.
-					stIndex = converter.GetInteger((object)_node.uiIndex, TypeClass.Int);
+					stIndex = converter.GetInteger(_node.uiIndex, TypeClass.Int);
 					return stIndex;
 				case COLUMN_SUBINDEX:
-					stSubIndex = converter.GetInteger((object)_node.usSubIndex, TypeClass.SInt);
+					stSubIndex = converter.GetInteger(_node.usSubIndex, TypeClass.SInt);
 					return stSubIndex;
 				case COLUMN_LENGTH:
 					// Zero length is shown as an empty cell; other lengths are returned as the
