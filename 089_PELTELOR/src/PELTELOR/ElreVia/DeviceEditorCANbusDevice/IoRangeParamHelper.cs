@@ -438,7 +438,7 @@ namespace PELTELOR.ElreVia.DeviceEditorCANbusDevice
             // Stored as a quoted string literal, so abc becomes 'abc'.
             string strGenericCobID = "'" + pdoEntry.stGenericCobID + "'";
 
-            string strValue = conversion.GetInteger((object)pdoEntry.uiPDOIndex, TypeClass.UINT);
+            string strValue = conversion.GetInteger(pdoEntry.uiPDOIndex, TypeClass.UINT);
             strValue = "PDO " + strValue;
 
             IParameterSection2 sectionSettings = GetOrCreateSection(pset, sectionAvailable, strValue);
@@ -478,10 +478,10 @@ namespace PELTELOR.ElreVia.DeviceEditorCANbusDevice
 
             if (param != null)
             {
-              strValue = conversion.GetInteger((object)pdoEntry.pdodata.uiCobID, TypeClass.DWORD);
+              strValue = conversion.GetInteger(pdoEntry.pdodata.uiCobID, TypeClass.DWORD);
               param.SubElements[CANConstants.CAN_PARAMETER_PDO_COBID].Value = strValue;
 
-              strValue = conversion.GetInteger((object)pdoEntry.pdodata.usTransmissionType, TypeClass.USINT);
+              strValue = conversion.GetInteger(pdoEntry.pdodata.usTransmissionType, TypeClass.USINT);
               param.SubElements[CANConstants.CAN_PARAMETER_PDO_TRANSMISSIONTYPE].Value = strValue;
 
               // Event and inhibit times are written in decimal, while COB-ID and transmission type
@@ -521,9 +521,9 @@ namespace PELTELOR.ElreVia.DeviceEditorCANbusDevice
 
                 if (mappingParam != null)
                 {
-                  strValue = conversion.GetInteger((object)pdoMapping.uiIndex, TypeClass.UINT);
+                  strValue = conversion.GetInteger(pdoMapping.uiIndex, TypeClass.UINT);
                   mappingParam.SubElements[CANConstants.CAN_PARAMETER_PDO_MAPPING_INDEX].Value = strValue;
-                  strValue = conversion.GetInteger((object)pdoMapping.usSubIndex, TypeClass.USINT);
+                  strValue = conversion.GetInteger(pdoMapping.usSubIndex, TypeClass.USINT);
                   mappingParam.SubElements[CANConstants.CAN_PARAMETER_PDO_MAPPING_SUBINDEX].Value = strValue;
                   mappingParam.SubElements[CANConstants.CAN_PARAMETER_PDO_MAPPING_OBJECTLENGTH].Value = pdoMapping.uiLength.ToString();
                 }
