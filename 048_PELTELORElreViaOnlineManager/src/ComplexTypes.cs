@@ -115,7 +115,7 @@ namespace PELTELOR.ElreVia.OnlineManager
 		[DefaultSerialization("BlockDriver")]
 		[StorageVersion("3.4.2.0")]
 		[StorageDefaultValue((byte)0)]
-		protected byte _byBlockDriverType = (byte)0;
+		protected byte _byBlockDriverType = 0;
 
 		[DefaultSerialization("BlockDriverAddress")]
 		[StorageVersion("3.4.2.0")]
