@@ -32,7 +32,7 @@ namespace PELTELOR.ElreVia.TaskConfigEditor
 	[TypeGuid("{00384AE8-6578-417f-8DA6-A948331DB309}")]
 	public class TaskConfigEditor : System.Windows.Forms.UserControl, IEditor, IEditorView, IView, IPrintable, IHasAssociatedOnlineHelpTopic, IEmbeddableTraceEditorOwner
 	{
-		public static readonly long ID_INVALID = (long)-1;
+		public static readonly long ID_INVALID = -1;
 		#region privates
 		private IMetaObject _metaObject;
 		private bool _bShowSysEventWindow, _bShowTaskGroupWindow;
