@@ -402,8 +402,8 @@ namespace PELTELOR.ElreVia.DeviceEditorCANbus
 					// plain node ID rows in FillAllList.
 					if (bySDOChannel == 1)
 					{
-						if (connector.HostParameterSet.Contains((long)CANConstants.CAN_DEVICE_NODEID))
-							connector.HostParameterSet.GetParameter((long)CANConstants.CAN_DEVICE_NODEID).Value = usNodeId.ToString();
+						if (connector.HostParameterSet.Contains(CANConstants.CAN_DEVICE_NODEID))
+							connector.HostParameterSet.GetParameter(CANConstants.CAN_DEVICE_NODEID).Value = usNodeId.ToString();
 					}
 					else
 					{
@@ -446,8 +446,8 @@ namespace PELTELOR.ElreVia.DeviceEditorCANbus
 					connector = CANHelper.GetCANManagerConnector(deviceToModify);
 					if (connector == null) return;
 
-					if (connector.HostParameterSet.Contains((long)CANConstants.CAN_CANMANAGERNODEID))
-						connector.HostParameterSet.GetParameter((long)CANConstants.CAN_CANMANAGERNODEID).Value = usNodeId.ToString();
+					if (connector.HostParameterSet.Contains(CANConstants.CAN_CANMANAGERNODEID))
+						connector.HostParameterSet.GetParameter(CANConstants.CAN_CANMANAGERNODEID).Value = usNodeId.ToString();
 				}
 			}
 		}

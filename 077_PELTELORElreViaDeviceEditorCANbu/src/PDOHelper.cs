@@ -255,11 +255,11 @@ namespace PELTELOR.ElreVia.DeviceEditorCANbus
                 {
                     if (!_bReceivePDO)
                     {
-                        arrCurrentChannelNumber[i] = (long)CANConstants.CAN_FIRST_CHANNEL_TRANSMIT_PROCESSDATA;
+                        arrCurrentChannelNumber[i] = CANConstants.CAN_FIRST_CHANNEL_TRANSMIT_PROCESSDATA;
                     }
                     else
                     {
-                        arrCurrentChannelNumber[i] = (long)CANConstants.CAN_FIRST_CHANNEL_RECEIVE_PROCESSDATA;
+                        arrCurrentChannelNumber[i] = CANConstants.CAN_FIRST_CHANNEL_RECEIVE_PROCESSDATA;
                     }
                 }
             }
@@ -275,13 +275,13 @@ namespace PELTELOR.ElreVia.DeviceEditorCANbus
             long startAdress, endAddress, startAdressMapping;
             if (_bReceivePDO == true)
             {
-                startAdress = (long)CANConstants.CAN_PDORECEIVE_START_ADDRESS;
-                startAdressMapping = (long)CANConstants.CAN_PDORECEIVE_MAPPING_START_ADDRESS;
+                startAdress = CANConstants.CAN_PDORECEIVE_START_ADDRESS;
+                startAdressMapping = CANConstants.CAN_PDORECEIVE_MAPPING_START_ADDRESS;
             }
             else // PDOtransmit
             {
-                startAdress = (long)CANConstants.CAN_PDOTRANSMIT_START_ADDRESS;
-                startAdressMapping = (long)CANConstants.CAN_PDOTRANSMIT_MAPPING_START_ADDRESS;
+                startAdress = CANConstants.CAN_PDOTRANSMIT_START_ADDRESS;
+                startAdressMapping = CANConstants.CAN_PDOTRANSMIT_MAPPING_START_ADDRESS;
             }
             // The scan covers 0x200 PDO slots, one per communication object of this direction.
             endAddress = startAdress + 0x1ff * CANConstants.CAN_PDORECEIVE_MAPPING_INCREMENT_PER_PDO;
@@ -1158,7 +1158,7 @@ namespace PELTELOR.ElreVia.DeviceEditorCANbus
 
             try
             {
-                long lCurrentHostID = _bReceivePDO ? (long)CANConstants.CAN_PDORECEIVE_MAPPING_START_ADDRESS : (long)CANConstants.CAN_PDOTRANSMIT_MAPPING_START_ADDRESS;
+                long lCurrentHostID = _bReceivePDO ? CANConstants.CAN_PDORECEIVE_MAPPING_START_ADDRESS : CANConstants.CAN_PDOTRANSMIT_MAPPING_START_ADDRESS;
                 uint uiPDOIndex = 0;
 
                 Dictionary<uint, PDO> dictPDO = new Dictionary<uint, PDO>();
@@ -1259,7 +1259,7 @@ namespace PELTELOR.ElreVia.DeviceEditorCANbus
 
             bool bDTM = CANHelper.IsDTMDevice(conToModify.GetDeviceObject());
 
-            long lCurrentHostID = _bReceivePDO ? (long)CANConstants.CAN_PDORECEIVE_MAPPING_START_ADDRESS : (long)CANConstants.CAN_PDOTRANSMIT_MAPPING_START_ADDRESS;
+            long lCurrentHostID = _bReceivePDO ? CANConstants.CAN_PDORECEIVE_MAPPING_START_ADDRESS : CANConstants.CAN_PDOTRANSMIT_MAPPING_START_ADDRESS;
             uint uiPDOIndex = 0;
             ChannelType channelType = _bReceivePDO ? ChannelType.Output : ChannelType.Input;
 
@@ -2133,15 +2133,15 @@ namespace PELTELOR.ElreVia.DeviceEditorCANbus
 
                     if (_bReceivePDO)
                     {
-                        lCurrentHostID = (long)CANConstants.CAN_PDORECEIVE_NUMBER_SUPPORTED;
-                        lCurrentHostIDStart = (long)CANConstants.CAN_PDORECEIVE_START_ADDRESS;
-                        lCurrentHostIDMappingStart = (long)CANConstants.CAN_PDORECEIVE_MAPPING_START_ADDRESS;
+                        lCurrentHostID = CANConstants.CAN_PDORECEIVE_NUMBER_SUPPORTED;
+                        lCurrentHostIDStart = CANConstants.CAN_PDORECEIVE_START_ADDRESS;
+                        lCurrentHostIDMappingStart = CANConstants.CAN_PDORECEIVE_MAPPING_START_ADDRESS;
                     }
                     else
                     {
-                        lCurrentHostID = (long)CANConstants.CAN_PDOTRANSMIT_NUMBER_SUPPORTED;
-                        lCurrentHostIDStart = (long)CANConstants.CAN_PDOTRANSMIT_START_ADDRESS;
-                        lCurrentHostIDMappingStart = (long)CANConstants.CAN_PDOTRANSMIT_MAPPING_START_ADDRESS;
+                        lCurrentHostID = CANConstants.CAN_PDOTRANSMIT_NUMBER_SUPPORTED;
+                        lCurrentHostIDStart = CANConstants.CAN_PDOTRANSMIT_START_ADDRESS;
+                        lCurrentHostIDMappingStart = CANConstants.CAN_PDOTRANSMIT_MAPPING_START_ADDRESS;
                     }
 
 
@@ -2540,7 +2540,7 @@ namespace PELTELOR.ElreVia.DeviceEditorCANbus
         public static List<IOChannelModuleDescription> ReadModuleIoChannelInfo(List<IDeviceObject> lModuleList)
         {
             List<IOChannelModuleDescription> lResult = new List<IOChannelModuleDescription>();
-            long lCurrentHostID = (long)CANConstants.CAN_FIRST_CHANNEL_RECEIVE_PROCESSDATA;
+            long lCurrentHostID = CANConstants.CAN_FIRST_CHANNEL_RECEIVE_PROCESSDATA;
             IConverterFromIEC converter = APEnvironment.LanguageModelMgr.GetConverterFromIEC();
 
             for (int iParam = 0; iParam < 2; iParam++)
@@ -2548,7 +2548,7 @@ namespace PELTELOR.ElreVia.DeviceEditorCANbus
                 IOChannelModuleDescription lModule;
                 if (iParam == 1)
                 {
-                    lCurrentHostID = (long)CANConstants.CAN_FIRST_CHANNEL_TRANSMIT_PROCESSDATA;
+                    lCurrentHostID = CANConstants.CAN_FIRST_CHANNEL_TRANSMIT_PROCESSDATA;
                 }
 
                 for (int uiModuleListIndex = 0; uiModuleListIndex < lModuleList.Count; uiModuleListIndex++)
@@ -3598,7 +3598,7 @@ namespace PELTELOR.ElreVia.DeviceEditorCANbus
 
                                     converter.GetInteger(strValue, out tempObj, out tempType);
                                     //pdos with bit31 set aren't managed by canopenmanager
-                                    bCanopenManaged = ((Convert.ToUInt32(tempObj) & (uint)0x80000000) == 0);
+                                    bCanopenManaged = ((Convert.ToUInt32(tempObj) & 0x80000000) == 0);
                                 }
                             }
                         }
