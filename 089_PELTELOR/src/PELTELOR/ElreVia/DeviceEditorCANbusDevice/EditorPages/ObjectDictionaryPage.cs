@@ -179,7 +179,7 @@ namespace PELTELOR.ElreVia.DeviceEditorCANbusDevice.EditorPages
         {
             // Must equal the 0x01 used in CalculatePagePosition, so that TrySelection accepts this
             // page's messages.
-            get { return (byte)0x1; }
+            get { return 0x1; }
         }
 
         public override uint EditorPagePosition

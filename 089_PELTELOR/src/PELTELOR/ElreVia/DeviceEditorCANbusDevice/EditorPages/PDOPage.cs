@@ -289,7 +289,7 @@ namespace PELTELOR.ElreVia.DeviceEditorCANbusDevice.EditorPages
 
 		public override byte EditorPageSelectionIdentifier
 		{
-			get { return (byte)0; }
+			get { return 0; }
 		}
 
 		public void UpdateEditorPosition()

@@ -57,7 +57,7 @@ namespace PELTELOR.ElreVia.DeviceEditorCANbusDevice.ObjectDictionary
             {
                 if (value == true)
                     // clear upper bit
-                    uiCOBID &= ~(uint)(0x80000000);
+                    uiCOBID &= ~0x80000000;
                 else
                     // set upper bit
                     uiCOBID |= 0x80000000;

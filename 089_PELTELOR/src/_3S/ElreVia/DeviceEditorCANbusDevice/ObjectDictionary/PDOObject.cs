@@ -148,13 +148,13 @@ namespace PELTELOR.ElreVia.DeviceEditorCANbusDevice.ObjectDictionary
             {
                 // The mapping value packs the mapped object index in bits 16–31; e.g. 0x60000208
                 // gives index 0x6000.
-                return (uint)uiValue >> 16;
+                return uiValue >> 16;
             }
             set
             {
                 // Keeps the sub-index and bit size in the low 16 bits and replaces only the index
                 // in the high 16 bits.
-                uiValue = (uint)uiValue & 0xFFFF | value << 16;
+                uiValue = uiValue & 0xFFFF | value << 16;
             }
         }
         public byte byMappedSubIdx
@@ -168,7 +168,7 @@ namespace PELTELOR.ElreVia.DeviceEditorCANbusDevice.ObjectDictionary
             {
                 // Mask 0xFFFF00FF clears just the sub-index byte, so index and bit size stay
                 // unchanged.
-                uiValue = (uint)uiValue & 0xFFFF00FF | ((uint)value << 8);
+                uiValue = uiValue & 0xFFFF00FF | ((uint)value << 8);
             }
         }
         public byte byBitSize
@@ -181,7 +181,7 @@ namespace PELTELOR.ElreVia.DeviceEditorCANbusDevice.ObjectDictionary
             set
             {
                 // Mask 0xFFFFFF00 clears just the bit-size byte before the new size is ORed in.
-                uiValue = (uint)uiValue & 0xFFFFFF00 | value;
+                uiValue = uiValue & 0xFFFFFF00 | value;
             }
         }
         #endregion

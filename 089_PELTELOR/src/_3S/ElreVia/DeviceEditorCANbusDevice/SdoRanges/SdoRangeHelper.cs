@@ -167,7 +167,7 @@ namespace PELTELOR.ElreVia.DeviceEditorCANbusDevice.SdoRanges
 
                 IStructuredObject sdoRangeObject = od.AddStructuredObject(sdoParam.stRangeName, sdoParam.uiIndex, ObjectTypes.ARRAY, ObjectOwner.SDORange);
 
-                ISimpleObject subObject = sdoRangeObject.SubObjectList.AddSubObject((uint)0, "Number of Entries", ObjectTypes.VAR, DataTypes.UNSIGNED8, AccessTypes.ACCESS_CONST);
+                ISimpleObject subObject = sdoRangeObject.SubObjectList.AddSubObject(0, "Number of Entries", ObjectTypes.VAR, DataTypes.UNSIGNED8, AccessTypes.ACCESS_CONST);
                 // The entry count is written as a two-digit hex default; for example, a count of
                 // 10 becomes "0A".
                 subObject.DefaultValue = EDSHelper.ConvertStringAsHex((uint)sdoParam.nCount, 2);

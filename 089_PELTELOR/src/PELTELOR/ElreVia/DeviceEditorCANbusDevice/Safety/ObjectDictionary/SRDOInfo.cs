@@ -46,7 +46,7 @@ namespace PELTELOR.ElreVia.DeviceEditorCANbusDevice.Safety.ObjectDictionary
             if (OD != null)
             {
                 // 4865 to 4928 is 0x1301 to 0x1340, the 64 possible communication objects.
-                for (uint i = (uint)4865; i <= (uint)4928; i++)
+                for (uint i = 4865; i <= 4928; i++)
                 {
                     if (OD.GetObject(i) != null)
                     {

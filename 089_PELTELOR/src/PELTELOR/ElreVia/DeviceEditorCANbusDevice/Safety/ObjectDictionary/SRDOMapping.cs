@@ -109,7 +109,7 @@ namespace PELTELOR.ElreVia.DeviceEditorCANbusDevice.Safety.ObjectDictionary
             ISimpleObject NumberOfEntries = null;
 
             // Only 0x1381 to 0x13C0 are accepted.
-            if (uiMappingIndex < (uint)0x1381 || uiMappingIndex > (uint)0x13C0)
+            if (uiMappingIndex < 0x1381 || uiMappingIndex > 0x13C0)
             {
                 throw new Exception("No valid uiMappingIndex!");
             }

@@ -112,7 +112,7 @@ namespace PELTELOR.ElreVia.DeviceEditorCANbusDevice.Controls.PDO
             }
 
             // Keeps only bits 0 to 26 for display and tooltip, so 0x80000185 shows as 16#185.
-            dwCOBID = dwCOBID & (uint)0x07FFFFFF;
+            dwCOBID = dwCOBID & 0x07FFFFFF;
 
             string sCOB = "16#" + dwCOBID.ToString("X");
             if (_pdo.COBID.bIsFormula)
