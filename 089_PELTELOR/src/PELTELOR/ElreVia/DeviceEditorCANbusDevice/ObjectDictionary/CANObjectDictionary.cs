@@ -1505,10 +1505,10 @@ namespace PELTELOR.ElreVia.DeviceEditorCANbusDevice.ObjectDictionary
             ini.AddSection(DEVICEINFO);
             ini.AddEntry(DEVICEINFO, "VendorName", stVendorName);
             IdentityObject oIdentityObj = new IdentityObject(this);
-            ini.AddEntry(DEVICEINFO, "VendorNumber", EDSHelper.ConvertStringAsHex((UInt32)oIdentityObj.uiVendorID, 4));
+            ini.AddEntry(DEVICEINFO, "VendorNumber", EDSHelper.ConvertStringAsHex(oIdentityObj.uiVendorID, 4));
             ini.AddEntry(DEVICEINFO, "ProductName", stProductName);
-            ini.AddEntry(DEVICEINFO, "ProductNumber", EDSHelper.ConvertStringAsHex((UInt32)oIdentityObj.uiProductCode, 4));
-            ini.AddEntry(DEVICEINFO, "RevisionNumber", EDSHelper.ConvertStringAsHex((UInt32)oIdentityObj.uiRevision, 4));
+            ini.AddEntry(DEVICEINFO, "ProductNumber", EDSHelper.ConvertStringAsHex(oIdentityObj.uiProductCode, 4));
+            ini.AddEntry(DEVICEINFO, "RevisionNumber", EDSHelper.ConvertStringAsHex(oIdentityObj.uiRevision, 4));
             ini.AddEntry(DEVICEINFO, "OrderCode", "0");
             ini.AddEntry(DEVICEINFO, "BaudRate_10", "1");
             ini.AddEntry(DEVICEINFO, "BaudRate_20", "1");
@@ -1597,7 +1597,7 @@ namespace PELTELOR.ElreVia.DeviceEditorCANbusDevice.ObjectDictionary
                 {
                     if (oObject.Index != 0x1018)
                     {
-                        ini.AddEntry(OPTIONALOBJECTS, uiSubIndex.ToString(), EDSHelper.ConvertStringAsHex((UInt32)oObject.Index, 4));
+                        ini.AddEntry(OPTIONALOBJECTS, uiSubIndex.ToString(), EDSHelper.ConvertStringAsHex(oObject.Index, 4));
                         uiSubIndex++;
                     }
                 }
@@ -1621,7 +1621,7 @@ namespace PELTELOR.ElreVia.DeviceEditorCANbusDevice.ObjectDictionary
             {
                 if ((oObject.Index >= 0x2000 && oObject.Index <= 0x5FFF))
                 {
-                    ini.AddEntry(MANUFACTUREROBJECTS, uiSubIndex.ToString(), EDSHelper.ConvertStringAsHex((UInt32)oObject.Index, 4));
+                    ini.AddEntry(MANUFACTUREROBJECTS, uiSubIndex.ToString(), EDSHelper.ConvertStringAsHex(oObject.Index, 4));
                     uiSubIndex++;
                 }
             }
