@@ -3503,7 +3503,7 @@ namespace PELTELOR.ElreVia.Ethercat
 							if (PDO.uiIndex >= smpdo.iPdo && (long)PDO.uiIndex < smpdo.iPdo + smpdo.iPdoOsFac ||
 								(smpdo.iPdoOsFac == -1 && (long)PDO.uiIndex == smpdo.iPdo))
 							{
-								PDO.iSm = (int)PDO.iExpectedSm;
+								PDO.iSm = PDO.iExpectedSm;
 							}
 						}
 					}
