@@ -498,7 +498,7 @@ namespace PELTELOR.ElreVia.DeviceEditorCIP
 							{
 								// For a nonzero format, the low five bits are the symbol's length
 								// in bytes.
-								byNumbOfBytes = (byte)(seg.byFormat);						//number of bytes is in byte 1
+								byNumbOfBytes = seg.byFormat;						//number of bytes is in byte 1
 							}
 
 							for (i = (k + 1); i < (k + 1 + byNumbOfBytes); i++)
@@ -917,7 +917,7 @@ namespace PELTELOR.ElreVia.DeviceEditorCIP
 						//segments, e.g. ANSI-char-string!
 				{
 					listBytes.RemoveAt(0);	//truncate extra byte of gpadded ePath
-					listBytes.Add((byte)0);	//pad end of segment to 0 so ToUint works on 2+ Byte-Logical Segments
+					listBytes.Add(0);	//pad end of segment to 0 so ToUint works on 2+ Byte-Logical Segments
 				}
 
 				try
