@@ -49,7 +49,6 @@ namespace PELTELOR.ElreVia.LibManEditor
 					WebSecurity = WBICefState.Enabled,
 					Javascript = WBICefState.Disabled,
 					Plugins = WBICefState.Disabled,
-					// #16211
 					FileAccessFromFileUrls = WBICefState.Disabled
 				};
 
@@ -118,7 +117,7 @@ namespace PELTELOR.ElreVia.LibManEditor
 			{
 				browser.LoadingStateChanged -= OnLoadingStateChanged;
 
-				// #21050 Workaround because of problems with destroying a browser instance
+				// Workaround because of problems with destroying a browser instance
 				// Problem is that after calling Dispose(), if the native CloseBrowser is called
 				// via C# Bridge it won't work ("no active browser"). Then the window can only be closed
 				// by the one minute timeout. It also seems that the Dispose should call CloseBrowser
@@ -645,7 +644,7 @@ namespace PELTELOR.ElreVia.LibManEditor
 			if (_webBrowser == null || _webBrowser.IsDisposed)
 				return;
 
-			// #21338 If url is not empty it is a html help file, have to use WBI navigation to
+			// If url is not empty it is a html help file, have to use WBI navigation to
 			// display it. But if it is a new library creation, some intermediate messages have to
 			// be shown.
 			if (!String.IsNullOrEmpty(UriString)
