@@ -717,7 +717,7 @@ namespace PELTELOR.ElreVia.DeviceEditorCIP
 			_itemholder.Datatype = _comboDataType.SelectedItem.ToString().ParseCIPDataType();
 			if (_ckGenericParameter.Checked)
 			{
-				// #3055177: DataSize is the data size in bytes (EDS-File specification ODVA, Volume 1,
+				// DataSize is the data size in bytes (EDS-File specification ODVA, Volume 1,
 				// 3-10.6); the Datatype setter above has already set it, rounded up to whole bytes.
 				_numLength.Value = _itemholder.Datatype.GetBitSize();
 
@@ -912,7 +912,7 @@ namespace PELTELOR.ElreVia.DeviceEditorCIP
 			string stMaximum = _itemholder.stMaximum;
 			string testValue = _tbValue.Text;
 
-			// #3073486: the value of REAL and LREAL has to be checked in AppNotation
+			// The value of REAL and LREAL has to be checked in AppNotation
 			if (_itemholder.Datatype == CIPDataType.REAL || _itemholder.Datatype == CIPDataType.LREAL)
 				testValue = testValue.Replace(",", ".");
 			// An empty limit falls back to the limit of the data type.
