@@ -1619,7 +1619,7 @@ _metaObject.Name);
                 // to the earlier segment.
                 if (segment.IsInside(x) && ((IGMCAMSegment)segment).IsCompeleted)
                 {
-                    cs = segment as ICAMSegment;
+                    cs = segment;
                     break;
                 }
             }
@@ -1636,7 +1636,7 @@ _metaObject.Name);
                 // object stored at _points[n].
                 if (segment.StartPoint == _points[n])
                 {
-                    cs = segment as ICAMSegment;
+                    cs = segment;
                     break;
                 }
             }
