@@ -382,7 +382,7 @@ namespace PELTELOR.ElreVia.UnitConversionEditor.ConversionTypeControls
             // kept.
             TypeOnlyOffsetObject newConversionType = (TypeOnlyOffsetObject)this.Clone();
 
-            string stContent = this.Offset as string;
+            string stContent = this.Offset;
             // nPositionOffset plus nLength must lie within the offset text, or Remove throws; e.g.
             // "10" with offset 1, length 1 and replacement "5" becomes "15".
             stContent = stContent.Remove(nPositionOffset, nLength);
@@ -409,7 +409,7 @@ namespace PELTELOR.ElreVia.UnitConversionEditor.ConversionTypeControls
             {
                 TypeOnlyOffsetObject newConversionType = (TypeOnlyOffsetObject)this.Clone();
 
-                newConversionType.Offset = Utilities.ReplaceConsideringBrackets(this.Offset as string, iPosition, nPositionOffset, nLength, stReplacement);
+                newConversionType.Offset = Utilities.ReplaceConsideringBrackets(this.Offset, iPosition, nPositionOffset, nLength, stReplacement);
 
                 return newConversionType;
             }
