@@ -111,7 +111,7 @@ namespace PELTELOR.ElreVia.PLCopenXML.Ladder.Import
             // The demux selection uses position, network id and the first selected id twice. The
             // "1" passed below is the index of the network id in this array.
             string[] arguments = new string[] { pos.ToString(), selectedNetworkId.ToString(), selectedLocalIds.First().ToString(), selectedLocalIds.First().ToString() };
-            INWLImplementationObject inwlImplObj = ImplObj as INWLImplementationObject;
+            INWLImplementationObject inwlImplObj = ImplObj;
             IBoxTreeDemux resultDemux = null;
             if (inwlImplObj != null)
             {
@@ -133,7 +133,7 @@ namespace PELTELOR.ElreVia.PLCopenXML.Ladder.Import
                 IBoxTree workTree = ces.WorkObject as IBoxTree;
                 IBoxTree parent = ces.Parent;
                 IBoxTree parentParent = ces.ParentParent;
-                INWLImplementationObject inwlObj = this.ImplObj as INWLImplementationObject;
+                INWLImplementationObject inwlObj = this.ImplObj;
                 if (inwlObj == null)
                 {
                     demuxToConnect = null;
@@ -874,7 +874,7 @@ namespace PELTELOR.ElreVia.PLCopenXML.Ladder.Import
             }
 
 
-            INWLImplementationObject inwlImplObj = ImplObj as INWLImplementationObject;
+            INWLImplementationObject inwlImplObj = ImplObj;
             if (inwlImplObj != null)
             {
                 // 3 is the index of the network id in the contact argument layout.
@@ -1156,7 +1156,7 @@ namespace PELTELOR.ElreVia.PLCopenXML.Ladder.Import
             bool reset = arguments[0] == "reset";
             string operand = String.IsNullOrEmpty(arguments[1]) ? string.Empty : arguments[1];
 
-            INWLImplementationObject inwlImplObj = this.ImplObj as INWLImplementationObject;
+            INWLImplementationObject inwlImplObj = this.ImplObj;
             if (inwlImplObj != null)
             {
                 // 3 is the index of the network id in this argument layout.
@@ -1395,7 +1395,7 @@ namespace PELTELOR.ElreVia.PLCopenXML.Ladder.Import
                         // Two "SF_" boxes are linked through generated split-point variables
                         // instead of by nesting.
                         int boxInputLength = SmartAppend(ibtbNew, oldParent);
-                        INWLImplementationObject inwlObj = this.ImplObj as INWLImplementationObject;
+                        INWLImplementationObject inwlObj = this.ImplObj;
                         if (boxInputLength > 1 && inwlObj != null)
                         {
                             int iBranchCounter = 0;
@@ -1765,7 +1765,7 @@ namespace PELTELOR.ElreVia.PLCopenXML.Ladder.Import
                     if (ibtbParent != null)
                     {
                         int boxInputLength = SmartAppend(ibtbParent, ibtbNew);
-                        INWLImplementationObject inwlObj = this.ImplObj as INWLImplementationObject;
+                        INWLImplementationObject inwlObj = this.ImplObj;
                         // "SF_" chains are connected through split-point variables, which are
                         // placed before the current network item.
                         if (boxInputLength > 1 && ces.IndexInParent == 0 && inwlObj != null)
