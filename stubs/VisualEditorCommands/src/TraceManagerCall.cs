@@ -134,7 +134,7 @@ namespace ElreVia.VisualEditorCommands
             PlotAxisConfig axisConfig = new PlotAxisConfig(globalContext);
             axisConfig.AxisKind = 1;
             axisConfig.Spacing = 1;
-            Daz axis = new Daz(globalContext);
+            PlotAxis axis = new PlotAxis(globalContext);
             axis.Initialize(axisConfig, new PlotVector(globalContext), 1, plot.DisplayDriver, globalContext);
             foreach (Variable variable in _variables)
             {

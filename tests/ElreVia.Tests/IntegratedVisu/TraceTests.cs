@@ -232,7 +232,7 @@ namespace ElreVia.Tests.IntegratedVisu
             G.visufplot.PlotAxisConfig config = new G.visufplot.PlotAxisConfig(context);
             config.Limits.Minimum.Color = 0xFF00FF00L;
             config.Limits.Maximum.Color = 0xFF0000FFL;
-            G.visufplot.Daz axis = new G.visufplot.Daz(context);
+            G.visufplot.PlotAxis axis = new G.visufplot.PlotAxis(context);
             axis.Initialize(config, new G.visufplot.PlotVector(context), 1, null, context);
             Assert.Equal(0xFF00FF00L, axis.qcr.GetColor(context));
             Assert.Equal(0xFF0000FFL, axis.qcs.GetColor(context));

@@ -107,7 +107,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 
             /// <summary>
             /// The plot's vector difference first - second (the arrow of
-            /// VisuPlotAxis calls it on the line where Daz calls pmv).
+            /// VisuPlotAxis calls it on the line where PlotAxis calls pmv).
             /// </summary>
             public PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotVector VectorSub(PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotVector first, PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotVector second, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
                 PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotVector result = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotVector(GlobalContext);
@@ -118,7 +118,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 
             /// <summary>
             /// The vector sum first + second (VisuPlotAxis calls it on the line
-            /// where Daz calls pmi, and the cross markers draw from p - d to p + d with the pair).
+            /// where PlotAxis calls pmi, and the cross markers draw from p - d to p + d with the pair).
             /// </summary>
             public PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotVector VectorAdd(PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotVector first, PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotVector second, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
                 PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotVector result = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotVector(GlobalContext);
@@ -186,7 +186,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 
             /// <summary>
             /// The vector divided by a scalar: PlotDiagram places its error text at the min corner
-            /// plus shd(size, 2), the middle of the diagram; Daz and the `_3S` PlotAxis take the screen vector of one value
+            /// plus shd(size, 2), the middle of the diagram; PlotAxis and the `_3S` PlotAxis take the screen vector of one value
             /// unit as shd(delta, range) and put each tick at Position plus (value - min) times it. On the arrow-head
             /// line the two copies call it too, where VisuPlotAxis calls VectorLimitLength.
             /// </summary>
@@ -203,7 +203,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
             }
 
             /// <summary>
-            /// The largest whole number not above value (qrd in Daz.cs is the same function): the axes
+            /// The largest whole number not above value (qrd in PlotAxis is the same function): the axes
             /// count their ticks as 1 + soe(range / spacing).
             /// </summary>
             public double soe(double value, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {

@@ -547,10 +547,10 @@ public object[] CreateArray(string stTypeName, int iLength, PELTELOR.ElreVia.Con
 	}
 	else if ((stTypeName.ToLowerInvariant().Equals("VisuFbPlotAxis".ToLowerInvariant())))
 	{
-		newArray = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.Daz[iLength];
+		newArray = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotAxis[iLength];
 		for (int iCreatePtrClass = 0; iCreatePtrClass < iLength; iCreatePtrClass++)
 		{
-			newArray[iCreatePtrClass] = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.Daz(GlobalContext);;
+			newArray[iCreatePtrClass] = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotAxis(GlobalContext);;
 		}
 	}
 	else if ((stTypeName.ToLowerInvariant().Equals("VisuFbPlotDiagram".ToLowerInvariant())))

@@ -7,39 +7,39 @@ using PELTELOR.ElreVia.VisuInterfaceExtensions.Trace;
 
 namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
 {
-   public class Daz : IPlotAxis2, IPlotAxis, IAdditionalYAxis, IPlotAxisHasPlotData, IPlotAxisHasBackground
+   public class PlotAxis : IPlotAxis2, IPlotAxis, IAdditionalYAxis, IPlotAxisHasPlotData, IPlotAxisHasBackground
    {
       public PlotAxisConfig qca;
-      public PlotVector qcb;
-      public float qcc;
+      public PlotVector Position;
+      public float Length;
       public IDisplayDriver plm;
-      public float qcd;
+      public float MinValue;
       public float qce;
       public PlotPen qcf;
-      public PlotPen qcg;
-      public PlotPen qch;
-      public PlotPen qci;
+      public PlotPen MajorTickMarkPenImpl;
+      public PlotPen MajorTickMarkGridPenImpl;
+      public PlotPen MinorTickMarkPenImpl;
       public PlotPen qcj;
-      public Plz qck;
+      public Plz LabelBrushImpl;
       public FontInfo qcl;
       public IPen qcq;
       public IPen qcr;
       public IPen qcs;
       public IPen qct;
       public IPen qcu;
-      public IBrush qcv;
+      public IBrush LabelBrush;
       public IFont qcw;
-      public bool qcx;
-      public UdintList qcy;
-      public UdintListEnumerator qcz;
+      public bool UseFixedTickDistance;
+      public UdintList AppliedFactors;
+      public UdintListEnumerator DivisorEnumerator;
       public TraceVariableList qdp;
       public PlotList qdq;
       public bool qdr;
-      public bool qds;
+      public bool DrawBackground;
       public long qdt;
-      public long qdu;
+      public long BackgroundAltColor;
       
-      public Daz(IGlobalContext GlobalContext) {
+      public PlotAxis(IGlobalContext GlobalContext) {
          __GlobalContext context = (__GlobalContext)GlobalContext;
          this.arm(false, false, GlobalContext);
       }
@@ -47,41 +47,41 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
       public virtual void __init(IGlobalContext GlobalContext) {
          __GlobalContext context = (__GlobalContext)GlobalContext;
          this.qca = new PlotAxisConfig(GlobalContext);
-         this.qcb = new PlotVector(GlobalContext);
-         this.qcc = 0f;
+         this.Position = new PlotVector(GlobalContext);
+         this.Length = 0f;
          this.plm = null;
-         this.qcd = 0f;
+         this.MinValue = 0f;
          this.qce = 0f;
          this.qcf = new PlotPen(GlobalContext);
-         this.qcg = new PlotPen(GlobalContext);
-         this.qch = new PlotPen(GlobalContext);
-         this.qci = new PlotPen(GlobalContext);
+         this.MajorTickMarkPenImpl = new PlotPen(GlobalContext);
+         this.MajorTickMarkGridPenImpl = new PlotPen(GlobalContext);
+         this.MinorTickMarkPenImpl = new PlotPen(GlobalContext);
          this.qcj = new PlotPen(GlobalContext);
-         this.qck = new Plz(GlobalContext);
+         this.LabelBrushImpl = new Plz(GlobalContext);
          this.qcl = new FontInfo(GlobalContext);
          // The interface fields alias the concrete objects created just above, so configuring
          // through the interface changes these objects.
          this.qcq = this.qcf;
-         this.qcr = this.qcg;
-         this.qcs = this.qch;
-         this.qct = this.qci;
+         this.qcr = this.MajorTickMarkPenImpl;
+         this.qcs = this.MajorTickMarkGridPenImpl;
+         this.qct = this.MinorTickMarkPenImpl;
          this.qcu = this.qcj;
-         this.qcv = this.qck;
+         this.LabelBrush = this.LabelBrushImpl;
          this.qcw = this.qcl;
-         this.qcx = false;
-         this.qcy = new UdintList(GlobalContext);
-         this.qcz = new UdintListEnumerator(GlobalContext);
+         this.UseFixedTickDistance = false;
+         this.AppliedFactors = new UdintList(GlobalContext);
+         this.DivisorEnumerator = new UdintListEnumerator(GlobalContext);
          this.qdp = new TraceVariableList(GlobalContext);
          this.qdq = new PlotList(GlobalContext);
          this.qdr = true;
-         this.qds = false;
+         this.DrawBackground = false;
          this.qdt = 0L;
-         this.qdu = 0L;
+         this.BackgroundAltColor = 0L;
       }
       
       public virtual object __getDeepCopy(IGlobalContext GlobalContext) {
          __GlobalContext context = (__GlobalContext)GlobalContext;
-         Daz copy = new Daz(GlobalContext);
+         PlotAxis copy = new PlotAxis(GlobalContext);
          copy.__MOVE(this, GlobalContext);
          return copy;
       }
@@ -91,36 +91,36 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
       /// are set to alias this copy's new objects.
       /// </summary>
       public virtual void __MOVE(object obj, IGlobalContext GlobalContext) {
-         Daz source = (Daz)obj;
+         PlotAxis source = (PlotAxis)obj;
          this.qca = (PlotAxisConfig)source.qca.__getDeepCopy(GlobalContext);
-         this.qcb = (PlotVector)source.qcb.__getDeepCopy(GlobalContext);
-         this.qcc = (float)source.qcc;
+         this.Position = (PlotVector)source.Position.__getDeepCopy(GlobalContext);
+         this.Length = (float)source.Length;
          this.plm = source.plm;
-         this.qcd = (float)source.qcd;
+         this.MinValue = (float)source.MinValue;
          this.qce = (float)source.qce;
          this.qcf = (PlotPen)source.qcf.__getDeepCopy(GlobalContext);
-         this.qcg = (PlotPen)source.qcg.__getDeepCopy(GlobalContext);
-         this.qch = (PlotPen)source.qch.__getDeepCopy(GlobalContext);
-         this.qci = (PlotPen)source.qci.__getDeepCopy(GlobalContext);
+         this.MajorTickMarkPenImpl = (PlotPen)source.MajorTickMarkPenImpl.__getDeepCopy(GlobalContext);
+         this.MajorTickMarkGridPenImpl = (PlotPen)source.MajorTickMarkGridPenImpl.__getDeepCopy(GlobalContext);
+         this.MinorTickMarkPenImpl = (PlotPen)source.MinorTickMarkPenImpl.__getDeepCopy(GlobalContext);
          this.qcj = (PlotPen)source.qcj.__getDeepCopy(GlobalContext);
-         this.qck = (Plz)source.qck.__getDeepCopy(GlobalContext);
+         this.LabelBrushImpl = (Plz)source.LabelBrushImpl.__getDeepCopy(GlobalContext);
          this.qcl = (FontInfo)source.qcl.__getDeepCopy(GlobalContext);
          this.qcq = this.qcf;
-         this.qcr = this.qcg;
-         this.qcs = this.qch;
-         this.qct = this.qci;
+         this.qcr = this.MajorTickMarkPenImpl;
+         this.qcs = this.MajorTickMarkGridPenImpl;
+         this.qct = this.MinorTickMarkPenImpl;
          this.qcu = this.qcj;
-         this.qcv = this.qck;
+         this.LabelBrush = this.LabelBrushImpl;
          this.qcw = this.qcl;
-         this.qcx = source.qcx;
-         this.qcy = (UdintList)source.qcy.__getDeepCopy(GlobalContext);
-         this.qcz = (UdintListEnumerator)source.qcz.__getDeepCopy(GlobalContext);
+         this.UseFixedTickDistance = source.UseFixedTickDistance;
+         this.AppliedFactors = (UdintList)source.AppliedFactors.__getDeepCopy(GlobalContext);
+         this.DivisorEnumerator = (UdintListEnumerator)source.DivisorEnumerator.__getDeepCopy(GlobalContext);
          this.qdp = (TraceVariableList)source.qdp.__getDeepCopy(GlobalContext);
          this.qdq = (PlotList)source.qdq.__getDeepCopy(GlobalContext);
          this.qdr = source.qdr;
-         this.qds = source.qds;
+         this.DrawBackground = source.DrawBackground;
          this.qdt = source.qdt;
-         this.qdu = source.qdu;
+         this.BackgroundAltColor = source.BackgroundAltColor;
       }
       
       public virtual bool arm(bool initRetains, bool inCopyCode, IGlobalContext GlobalContext) {
@@ -144,7 +144,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
          if (((bool)(context.Visufplot.IsInvalidInterval((PlotInterval)range, GlobalContext)))) {
             context.Visuelembase.LogMessage(new __IecString(38, "VisuFbPlotAxis.SetRange: invalid range"), context.Cmplog.EventFlags.FlagC, GlobalContext);
          } else {
-            this.qcd = (float)((PlotInterval)range).Start;
+            this.MinValue = (float)((PlotInterval)range).Start;
             this.qce = (float)((PlotInterval)range).End;
          }
       }
@@ -156,16 +156,16 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
          PlotVector direction = new PlotVector(GlobalContext);
          float distance = 0f;
          direction = (PlotVector)qff(GlobalContext);
-         distance = (float)context.Visufplot.VectorDot(direction, context.Visufplot.VectorSub((PlotVector)point, qcb, GlobalContext), GlobalContext);
+         distance = (float)context.Visufplot.VectorDot(direction, context.Visufplot.VectorSub((PlotVector)point, Position, GlobalContext), GlobalContext);
          // Linear map from distance along the axis to value: value = min + distance * range /
          // length. Example: min 0, max 100, length 400 and a point 100 px along the axis give 25.
-         result = (float)((float)((float)GetRange(GlobalContext) / GetLength(GlobalContext)) * distance) + qcd;
+         result = (float)((float)((float)GetRange(GlobalContext) / GetLength(GlobalContext)) * distance) + MinValue;
          return result;
       }
       
       public virtual float GetMinVal(IGlobalContext GlobalContext) {
          float result = 0f;
-         result = (float)qcd;
+         result = (float)MinValue;
          return result;
       }
       
@@ -273,7 +273,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
          drawContext.FillPolygon(pen.GetBrush(GlobalContext), (IVisuStructVector[])points, 3, GlobalContext);
       }
       
-      public virtual void qfe(IPlotGraphics visitor, IGlobalContext GlobalContext) {
+      public virtual void DrawTicks(IPlotGraphics visitor, IGlobalContext GlobalContext) {
          __GlobalContext context = (__GlobalContext)GlobalContext;
          float range = 0f;
          AxisLimits majorTicks = null;
@@ -305,17 +305,17 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
             scale = (PlotVector)context.Visufplot.shd((PlotVector)GetDelta(GlobalContext), (float)range, GlobalContext);
             subdivisions = (__ConversionFunctions.DINT_TO_UDINT(((PlotAxisConfig)qca).Precision) & 4294967295L);
             majorDistance = (float)((PlotAxisConfig)qca).Step;
-            if (!((bool)(qcx))) {
+            if (!((bool)(UseFixedTickDistance))) {
                LongWrapper subdivisionsOut = new LongWrapper(0L);
                // Automatic spacing replaces the configured major distance and subdivision count.
                // These are used only when fixed distance is switched on.
-               float distance = qga((float)range, (float)GetLength(GlobalContext), (PlotAxisConfig)qca, subdivisionsOut, GlobalContext);
+               float distance = ComputeTickSpacing((float)range, (float)GetLength(GlobalContext), (PlotAxisConfig)qca, subdivisionsOut, GlobalContext);
                subdivisions = (long)(subdivisionsOut.value);
                majorDistance = (float)distance;
             }
             // The first major tick is the smallest multiple of the major distance that is not
             // below min. Example: min 3 and major 2 give ceil(1.5) = 2, so the first tick is 4.
-            temp = (float)((float)qcd / (float)majorDistance);
+            temp = (float)((float)MinValue / (float)majorDistance);
             temp = (float)System.Math.Ceiling((double)temp);
             firstTick = (float)((float)temp * (float)majorDistance);
             // Count the major ticks that fit up to max. Example: max 11, first tick 4, major 2
@@ -344,7 +344,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
                tickValue = (float)firstTick;
                for (index = 0; (int)(index) <= (int)(tickCount - 1); index += 1) {
                   tickValue = (float)((float)firstTick + (float)((float)((int)(index)) * (float)majorDistance));
-                  tickPos = (PlotVector)context.Visufplot.VectorAdd(qcb, context.Visufplot.VectorMultiply((float)((float)((float)tickValue) - (float)qcd), scale, GlobalContext), GlobalContext);
+                  tickPos = (PlotVector)context.Visufplot.VectorAdd(Position, context.Visufplot.VectorMultiply((float)((float)((float)tickValue) - (float)MinValue), scale, GlobalContext), GlobalContext);
                   tickCollector.qfd(tickPos, GlobalContext);
                }
                visitor.EndDraw(GlobalContext);
@@ -354,7 +354,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
                // Minor ticks before the first major tick are stepped backwards from it, which is
                // why the step passed is negated. Example: min 3, first 4, minor 0.5 give floor(2)
                // = 2 ticks, at 3.5 and 3.
-               temp = (float)((((float)firstTick - (float)qcd) / (float)minorDistance));
+               temp = (float)((((float)firstTick - (float)MinValue) / (float)minorDistance));
                temp = (float)System.Math.Floor((double)temp);
                minorCount = (int)(__ConversionFunctions.REAL_TO_DINT((float)temp));
                visitor.DrawLine((float)firstTick, (float)(0.0f - (float)minorDistance), (int)minorCount, scale, tickDirection, GlobalContext);
@@ -364,7 +364,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
             tickValue = (float)firstTick;
             for (index = 0; (int)(index) <= (int)(tickCount - 1); index += 1) {
                tickValue = (float)((float)firstTick + (float)((float)((int)(index)) * (float)majorDistance));
-               tickPos = (PlotVector)context.Visufplot.VectorAdd(qcb, context.Visufplot.VectorMultiply((float)((float)((float)tickValue) - (float)qcd), scale, GlobalContext), GlobalContext);
+               tickPos = (PlotVector)context.Visufplot.VectorAdd(Position, context.Visufplot.VectorMultiply((float)((float)((float)tickValue) - (float)MinValue), scale, GlobalContext), GlobalContext);
                if (((bool)(majorTicks.IsLogarithmic))) {
                   visitor.DrawFrame(tickPos, GlobalContext);
                }
@@ -397,18 +397,18 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
       
       public virtual void SetPos(IVisuStructVector position, IGlobalContext GlobalContext) {
          position = (PlotVector)((PlotVector)position).__getDeepCopy(GlobalContext);
-         qcb = (PlotVector)((PlotVector)position).__getDeepCopy(GlobalContext);
+         Position = (PlotVector)((PlotVector)position).__getDeepCopy(GlobalContext);
       }
       
       public virtual IBrush GetLabelBrush(IGlobalContext GlobalContext) {
          IBrush brush = null;
-         brush = qcv;
+         brush = LabelBrush;
          return brush;
       }
       
       /// <summary>
       /// Runs the tick pass through the shared label-measuring visitor and returns the size it
-      /// collects in qmm. The visitor's inputs are set first because qfe reads them during the
+      /// collects in qmm. The visitor's inputs are set first because DrawTicks reads them during the
       /// pass.
       /// </summary>
       public virtual short MeasureAxisLabels(IStringApproxMeasurer measurer, short[] labelSizes, float spacing, IGlobalContext GlobalContext) {
@@ -420,7 +420,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
          context.Visufplot.ChartComponents.Ticks.Text = (((PlotAxisConfig)qca).Title.Text.GetString());
          context.Visufplot.ChartComponents.Ticks.FontId = (short)(__ConversionFunctions.REAL_TO_INT(((PlotAxisConfig)qca).Title.Rotation));
          context.Visufplot.ChartComponents.Ticks.Flags = (long)(((PlotAxisConfig)qca).Title.Color & 4294967295L);
-         qfe(context.Visufplot.ChartComponents.Ticks, GlobalContext);
+         DrawTicks(context.Visufplot.ChartComponents.Ticks, GlobalContext);
          result = (short)(context.Visufplot.ChartComponents.Ticks.TotalExtent);
          return result;
       }
@@ -453,18 +453,18 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
       public virtual void DrawTickMarksAndGrid(IDrawContext drawContext, IPlotDiagramEnumerable diagrams, IGlobalContext GlobalContext) {
          __GlobalContext context = (__GlobalContext)GlobalContext;
          context.Visufplot.ChartComponents.Scale.DrawContext = (IDrawContext)(drawContext);
-         context.Visufplot.ChartComponents.Scale.Axis = (Daz)(this);
+         context.Visufplot.ChartComponents.Scale.Axis = (PlotAxis)(this);
          context.Visufplot.ChartComponents.Scale.Diagrams = (IPlotDiagramEnumerable)(diagrams);
          context.Visufplot.ChartComponents.Scale.ShowGrid = (bool)(this.qdr);
          if (((int)(((PlotAxisConfig)qca).AxisKind) == (int)1)) {
-            context.Visufplot.ChartComponents.Scale.ShowStripes = (bool)(this.qds);
+            context.Visufplot.ChartComponents.Scale.ShowStripes = (bool)(this.DrawBackground);
             // Colours are kept to 32 bits.
             context.Visufplot.ChartComponents.Scale.OddStripeColor = (long)(this.qdt & 4294967295L);
-            context.Visufplot.ChartComponents.Scale.EvenStripeColor = (long)(this.qdu & 4294967295L);
+            context.Visufplot.ChartComponents.Scale.EvenStripeColor = (long)(this.BackgroundAltColor & 4294967295L);
          } else {
             context.Visufplot.ChartComponents.Scale.ShowStripes = false;
          }
-         qfe(context.Visufplot.ChartComponents.Scale, GlobalContext);
+         DrawTicks(context.Visufplot.ChartComponents.Scale, GlobalContext);
       }
       
       public virtual IPen GetMinorTickMarkGridPen(IGlobalContext GlobalContext) {
@@ -474,7 +474,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
       }
       
       public virtual void SetUseTickMarkFixedDistance(bool useFixedDistance, IGlobalContext GlobalContext) {
-         qcx = (bool)(useFixedDistance);
+         UseFixedTickDistance = (bool)(useFixedDistance);
       }
       
       public virtual IVisuStructVector AxisToGlobal(float value, IGlobalContext GlobalContext) {
@@ -483,7 +483,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
          PlotVector delta = new PlotVector(GlobalContext);
          delta = (PlotVector)GetDelta(GlobalContext);
          // Inverse of GlobalToAxis: start position plus delta scaled by (value - min) / range.
-         result = (PlotVector)context.Visufplot.VectorAdd(qcb, context.Visufplot.VectorMultiply((float)((float)((float)value - (float)qcd) / (float)GetRange(GlobalContext)), delta, GlobalContext), GlobalContext);
+         result = (PlotVector)context.Visufplot.VectorAdd(Position, context.Visufplot.VectorMultiply((float)((float)((float)value - (float)MinValue) / (float)GetRange(GlobalContext)), delta, GlobalContext), GlobalContext);
          return result;
       }
       
@@ -493,7 +493,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
       
       public virtual float GetRange(IGlobalContext GlobalContext) {
          float result = 0f;
-         result = (float)((float)qce - (float)qcd);
+         result = (float)((float)qce - (float)MinValue);
          return result;
       }
       
@@ -509,7 +509,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
             qca = (PlotAxisConfig)((PlotAxisConfig)config).__getDeepCopy(GlobalContext);
             // The axis line pen gets the config colour with Width 0. The other pens take the tick
             // and grid pen configs directly.
-            qcv.SetColor(((PlotAxisConfig)qca).Offset, GlobalContext);
+            LabelBrush.SetColor(((PlotAxisConfig)qca).Offset, GlobalContext);
             ((PenConfig)penConfig).Color = (((PlotAxisConfig)qca).Offset & 4294967295L);
             ((PenConfig)penConfig).Width = 0;
             qcq.ApplyConfig((IVisuStructPenConfig)(penConfig), GlobalContext);
@@ -532,7 +532,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
       }
       
       public virtual void SetLength(float length, IGlobalContext GlobalContext) {
-         qcc = (float)length;
+         Length = (float)length;
       }
       
       public virtual void AddPlot(IPlot plot, IGlobalContext GlobalContext) {
@@ -544,13 +544,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
          IVisuStructVector result = new PlotVector(GlobalContext);
          PlotVector direction = new PlotVector(GlobalContext);
          direction = (PlotVector)qff(GlobalContext);
-         result = (PlotVector)context.Visufplot.VectorMultiply((float)qcc, direction, GlobalContext);
+         result = (PlotVector)context.Visufplot.VectorMultiply((float)Length, direction, GlobalContext);
          return result;
       }
       
       public virtual IVisuStructVector GetPos(IGlobalContext GlobalContext) {
          IVisuStructVector position = new PlotVector(GlobalContext);
-         position = (PlotVector)qcb.__getDeepCopy(GlobalContext);
+         position = (PlotVector)Position.__getDeepCopy(GlobalContext);
          return position;
       }
       
@@ -566,10 +566,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
          // qca must be set before SetConfig, since SetConfig only accepts a config of the same
          // type as qca.
          this.qca = (PlotAxisConfig)config.__getDeepCopy(GlobalContext);
-         this.qcb = (PlotVector)position.__getDeepCopy(GlobalContext);
-         this.qcc = (float)length;
+         this.Position = (PlotVector)position.__getDeepCopy(GlobalContext);
+         this.Length = (float)length;
          this.plm = (IDisplayDriver)(displayDriver);
-         this.qcd = 0f;
+         this.MinValue = 0f;
          this.qce = 0f;
          ((PenConfig)penConfig).Color = (context.Visuelembase.Constants2.ColorArgbRed & 4294967295L);
          ((PenConfig)penConfig).Width = 0;
@@ -578,8 +578,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
          qcs.ApplyConfig((IVisuStructPenConfig)(penConfig), GlobalContext);
          qct.ApplyConfig((IVisuStructPenConfig)(penConfig), GlobalContext);
          qcu.ApplyConfig((IVisuStructPenConfig)(penConfig), GlobalContext);
-         qcv.SetColor(context.Visuelembase.Constants2.ColorArgbRed, GlobalContext);
-         qcx = false;
+         LabelBrush.SetColor(context.Visuelembase.Constants2.ColorArgbRed, GlobalContext);
+         UseFixedTickDistance = false;
          this.SetConfig((IVisuStructPlotAxisConfig)(config), GlobalContext);
       }
       
@@ -616,16 +616,16 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
          PlotVector delta = new PlotVector(GlobalContext);
          // Origin is the screen point where value 0 falls. Its fraction along the axis is min /
          // (min - max). Example: min -10, max 30 give 0.25.
-         span = (float)((float)qcd - (float)qce);
+         span = (float)((float)MinValue - (float)qce);
          // For an (almost) empty range the origin falls back to the axis start instead of dividing
          // by a value near zero.
          if (((float)((float)System.Math.Abs((float)span)) < (float)0.0000001f)) {
             ratio = 0f;
          } else {
-            ratio = (float)((float)qcd / (float)span);
+            ratio = (float)((float)MinValue / (float)span);
          }
          delta = (PlotVector)GetDelta(GlobalContext);
-         result = (PlotVector)context.Visufplot.VectorAdd(qcb, context.Visufplot.VectorScale(delta, (float)ratio, GlobalContext), GlobalContext);
+         result = (PlotVector)context.Visufplot.VectorAdd(Position, context.Visufplot.VectorScale(delta, (float)ratio, GlobalContext), GlobalContext);
          return result;
       }
       
@@ -633,9 +633,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
       /// Colours are kept to 32 bits.
       /// </summary>
       public virtual void SetDrawBackground(bool drawBackground, long backgroundColor, long alternateColor, IGlobalContext GlobalContext) {
-         qds = (bool)(drawBackground);
+         DrawBackground = (bool)(drawBackground);
          qdt = (long)(backgroundColor & 4294967295L);
-         qdu = (long)(alternateColor & 4294967295L);
+         BackgroundAltColor = (long)(alternateColor & 4294967295L);
       }
       
       public virtual void qfi(IGlobalContext GlobalContext) {
@@ -660,11 +660,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
             if (((int)GetAxisType(GlobalContext) == (int)1)) {
                offset.X = 5f;
                offset.Y = 0f;
-               textPos = (PlotVector)context.Visufplot.VectorAdd(context.Visufplot.VectorAdd(qcb, delta, GlobalContext), offset, GlobalContext);
+               textPos = (PlotVector)context.Visufplot.VectorAdd(context.Visufplot.VectorAdd(Position, delta, GlobalContext), offset, GlobalContext);
             } else {
                offset.X = 50f;
                offset.Y = 15f;
-               textPos = (PlotVector)context.Visufplot.VectorSub(context.Visufplot.VectorAdd(qcb, delta, GlobalContext), offset, GlobalContext);
+               textPos = (PlotVector)context.Visufplot.VectorSub(context.Visufplot.VectorAdd(Position, delta, GlobalContext), offset, GlobalContext);
             }
             drawContext2 = drawContext as IDrawContext2;
             hasDrawContext2 = (bool)(!((object)(drawContext2) == null));
@@ -672,14 +672,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
             // IDrawContext2. When both pzv and pzw are set on an IDrawContext2 context, nothing is
             // drawn.
             if ((!(((PlotAxisConfig)qca).Text.Equals("") == true) && (((PlotAxisConfig)qca).TextBuffer == context.Visuelembase.Constants2.NullObject)) || hasDrawContext2 == false) {
-               drawContext.DrawText((((PlotAxisConfig)qca).Text.GetString()), (IVisuStructVector)(textPos), (IFont)(qcw), (IBrush)(qcv), (short)0, (short)0, GlobalContext);
+               drawContext.DrawText((((PlotAxisConfig)qca).Text.GetString()), (IVisuStructVector)(textPos), (IFont)(qcw), (IBrush)(LabelBrush), (short)0, (short)0, GlobalContext);
             } else {
                if (((((PlotAxisConfig)qca).Text.Equals("") == true) && (((PlotAxisConfig)qca).TextBuffer != context.Visuelembase.Constants2.NullObject) && ((bool)(hasDrawContext2)))) {
                   vertical = true;
                   // With variables attached, qjo draws pzw, rotated or line by line. Without
                   // variables, pzw is drawn in one DrawText2 call.
                   if ((long)(0) == (long)qdp.GetCount(GlobalContext)) {
-                     drawContext2.DrawText2(((PlotAxisConfig)qca).TextBuffer, (bool)(vertical), (IVisuStructVector)(textPos), (IFont)(qcw), (IBrush)(qcv), (short)0, (short)0, GlobalContext);
+                     drawContext2.DrawText2(((PlotAxisConfig)qca).TextBuffer, (bool)(vertical), (IVisuStructVector)(textPos), (IFont)(qcw), (IBrush)(LabelBrush), (short)0, (short)0, GlobalContext);
                   } else {
                      drawContext4 = drawContext as IDrawContext4;
                      this.qjo(drawContext2, drawContext4, vertical, textPos, GlobalContext);
@@ -752,9 +752,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
       /// <summary>
       /// Chooses the major tick spacing and subdivision count so the number of major ticks suits
       /// the axis length. The spacing starts at the base distance pzi and is scaled up by the
-      /// factors in pzj, then down by the divisors from qcz.
+      /// factors in pzj, then down by the divisors from DivisorEnumerator.
       /// </summary>
-      public virtual float qga(float range, float length, PlotAxisConfig config, LongWrapper subdivisionsOut, IGlobalContext GlobalContext) {
+      public virtual float ComputeTickSpacing(float range, float length, PlotAxisConfig config, LongWrapper subdivisionsOut, IGlobalContext GlobalContext) {
          __GlobalContext context = (__GlobalContext)GlobalContext;
          config = (PlotAxisConfig)((PlotAxisConfig)config).__getDeepCopy(GlobalContext);
          float result = 0f;
@@ -772,7 +772,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
          steps = range / baseDistance;
          steps = context.Visufplot.soe(steps, GlobalContext);
          tickCount = 1.0 + steps;
-         this.qcy.Clear(GlobalContext);
+         this.AppliedFactors.Clear(GlobalContext);
          factorEnumerator = (IUDINTEnumerator)(((PlotAxisConfig)config).LabelIndices.GetEnumerator(GlobalContext));
          factorEnumerator.MoveNext(GlobalContext);
          factor = 1.0f;
@@ -790,9 +790,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
             factorValue = (long)(factorEnumerator.GetCurrent(GlobalContext) & 4294967295L);
             LongWrapper wrapper = new LongWrapper();
             wrapper.value = factorValue;
-            // Every factor applied is recorded in qcy, and qcz later derives divisors and the
+            // Every factor applied is recorded in AppliedFactors, and DivisorEnumerator later derives divisors and the
             // subdivision count from that record and pzk.
-            this.qcy.AddValue(wrapper, GlobalContext);
+            this.AppliedFactors.AddValue(wrapper, GlobalContext);
             factorValue = (long)wrapper.value;
             factor *= factorEnumerator.GetCurrent(GlobalContext);
             steps = range / (baseDistance * factor);
@@ -800,20 +800,20 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
             tickCount = 1.0 + steps;
             factorEnumerator.MoveNext(GlobalContext);
          }
-         this.qcz.Initialize(qcy, ((PlotAxisConfig)config).TickIndices, GlobalContext);
-         this.qcz.MoveNext(GlobalContext);
+         this.DivisorEnumerator.Initialize(AppliedFactors, ((PlotAxisConfig)config).TickIndices, GlobalContext);
+         this.DivisorEnumerator.MoveNext(GlobalContext);
          divisor = 1.0;
          // When fewer than 3 ticks remain, the spacing is refined by dividing the factor. The same
          // overflow bound applies to the divisor.
-         while (tickCount < 3.0f && divisor <= (maxValue / ((double)qcz.GetCurrent(GlobalContext)))) {
-            divisor *= qcz.GetCurrent(GlobalContext);
+         while (tickCount < 3.0f && divisor <= (maxValue / ((double)DivisorEnumerator.GetCurrent(GlobalContext)))) {
+            divisor *= DivisorEnumerator.GetCurrent(GlobalContext);
             steps = range / (baseDistance * (factor / divisor));
             steps = context.Visufplot.soe(steps, GlobalContext);
             tickCount = 1.0 + steps;
-            qcz.MoveNext(GlobalContext);
+            DivisorEnumerator.MoveNext(GlobalContext);
          }
-         // The subdivision count is taken from qcz's current entry but is never below 2.
-         subdivisionsOut.value = (System.Math.Max(2L, qcz.GetCurrent(GlobalContext)) & 4294967295L);
+         // The subdivision count is taken from DivisorEnumerator's current entry but is never below 2.
+         subdivisionsOut.value = (System.Math.Max(2L, DivisorEnumerator.GetCurrent(GlobalContext)) & 4294967295L);
          // Final spacing = baseDistance * factor / divisor. Example: base 1, factors 2 and 5
          // applied and divisor 1 give 10.
          result = (float)(factor / divisor * baseDistance);
@@ -825,7 +825,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
       
       public virtual float GetLength(IGlobalContext GlobalContext) {
          float result = 0f;
-         result = (float)qcc;
+         result = (float)Length;
          return result;
       }
       
@@ -865,7 +865,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
          int[] dimensions = {4};
          buffer = __Generated.__Predefined.__ArrayCopy.__CREATE_29(dimensions, GlobalContext);
          if ((object)(drawContext4) != context.Visuelembase.Constants2.NullObject && drawContext4.IsTextRotationSupported(GlobalContext)) {
-            drawContext4.DrawText4(((PlotAxisConfig)qca).TextBuffer, (bool)(vertical), (IVisuStructVector)(position), (IFont)(qcw), (IBrush)(qcv), (short)0, (short)0, (short)1, true, GlobalContext);
+            drawContext4.DrawText4(((PlotAxisConfig)qca).TextBuffer, (bool)(vertical), (IVisuStructVector)(position), (IFont)(qcw), (IBrush)(LabelBrush), (short)0, (short)0, (short)1, true, GlobalContext);
          } else {
             if (vertical) {
                stringType = 17L;
@@ -882,7 +882,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
                lineText.SetBuffer((char[])buffer, 4, (long)stringType, GlobalContext);
                for (line = 1; (int)(line) <= (int)(lineCount); line += 1) {
                   text.CopyRangeTo(1, (short)(line), (__Generated.stringutils.CharBufferString)(lineText), GlobalContext);
-                  drawContext2.DrawText2(lineText.chars, (bool)(vertical), (IVisuStructVector)(position), (IFont)(qcw), (IBrush)(qcv), (short)0, (short)0, GlobalContext);
+                  drawContext2.DrawText2(lineText.chars, (bool)(vertical), (IVisuStructVector)(position), (IFont)(qcw), (IBrush)(LabelBrush), (short)0, (short)0, GlobalContext);
                   position.Y = (float)((float)((float)position.Y) + (float)((float)((PlotAxisConfig)qca).Title.Rotation));
                }
             }

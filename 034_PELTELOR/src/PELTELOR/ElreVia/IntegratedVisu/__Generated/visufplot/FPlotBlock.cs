@@ -17,8 +17,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
         public long [] YValues;
         public PlotSheet DiagramList;
         public PlotDisplayDriver DriverState;
-        public Daz XAxisLinear;
-        public Daz YAxisLinear;
+        public PlotAxis XAxisLinear;
+        public PlotAxis YAxisLinear;
         public PlotDiagram MultiYAxisDiagram;
         public CircularUdintEnumerator XSeries;
         public CircularUdintEnumerator YSeries;
@@ -616,8 +616,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
             this.YValues[1] = 5L;
             this.DiagramList = new PlotSheet(GlobalContext);
             this.DriverState = new PlotDisplayDriver(GlobalContext);
-            this.XAxisLinear = new Daz(GlobalContext);
-            this.YAxisLinear = new Daz(GlobalContext);
+            this.XAxisLinear = new PlotAxis(GlobalContext);
+            this.YAxisLinear = new PlotAxis(GlobalContext);
             this.MultiYAxisDiagram = new PlotDiagram(GlobalContext);
             this.XSeries = new CircularUdintEnumerator(GlobalContext);
             this.YSeries = new CircularUdintEnumerator(GlobalContext);
@@ -669,8 +669,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
             __ArrayCopy.__MOVE(LOC_source.YValues, this.YValues, GlobalContext);
             this.DiagramList = (PlotSheet) LOC_source.DiagramList.__getDeepCopy(GlobalContext);
             this.DriverState = (PlotDisplayDriver) LOC_source.DriverState.__getDeepCopy(GlobalContext);
-            this.XAxisLinear = (Daz) LOC_source.XAxisLinear.__getDeepCopy(GlobalContext);
-            this.YAxisLinear = (Daz) LOC_source.YAxisLinear.__getDeepCopy(GlobalContext);
+            this.XAxisLinear = (PlotAxis) LOC_source.XAxisLinear.__getDeepCopy(GlobalContext);
+            this.YAxisLinear = (PlotAxis) LOC_source.YAxisLinear.__getDeepCopy(GlobalContext);
             this.MultiYAxisDiagram = (PlotDiagram) LOC_source.MultiYAxisDiagram.__getDeepCopy(GlobalContext);
             this.XSeries = (CircularUdintEnumerator) LOC_source.XSeries.__getDeepCopy(GlobalContext);
             this.YSeries = (CircularUdintEnumerator) LOC_source.YSeries.__getDeepCopy(GlobalContext);

@@ -71,7 +71,7 @@ axis = _vector[(int)index];
 }
 else
 {
-axis = new Daz(GlobalContext);
+axis = new PlotAxis(GlobalContext);
 }
 return axis;
 }
