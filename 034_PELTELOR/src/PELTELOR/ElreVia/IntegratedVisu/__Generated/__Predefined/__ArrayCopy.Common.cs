@@ -668,10 +668,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined {
 			return target__tv_a;
 		}
 
-		public static PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Path3dElementXqy[] __CREATE_57(int[] dim, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
-			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Path3dElementXqy[] target__tv_K;
+		public static PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Vector3D[] __CREATE_57(int[] dim, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Vector3D[] target__tv_K;
 			target__tv_K = null;
-			target__tv_K = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Path3dElementXqy[dim[0]];
+			target__tv_K = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Vector3D[dim[0]];
 			return target__tv_K;
 		}
 	}

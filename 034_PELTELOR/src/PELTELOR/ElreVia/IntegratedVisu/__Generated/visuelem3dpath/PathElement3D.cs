@@ -450,15 +450,15 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath
 			// sixth decimal still alter the checksum. Example: 0.25 becomes 250000 and 0.250001
 			// becomes 250001.
 			checksum = g.Visuelembase.VisuFctAddChecksum(__ConversionFunctions.LREAL_TO_UDINT((this.Model3D.xry * 1000000)), checksum, GlobalContext) & 0xFFFFFFFF;
-			checksum = g.Visuelembase.VisuFctAddChecksum(__ConversionFunctions.LREAL_TO_UDINT((this.Model3D.xqs.xrw(GlobalContext).epy * 1000000)), checksum, GlobalContext) & 0xFFFFFFFF;
-			checksum = g.Visuelembase.VisuFctAddChecksum(__ConversionFunctions.LREAL_TO_UDINT((this.Model3D.xqs.xrw(GlobalContext).epz * 1000000)), checksum, GlobalContext) & 0xFFFFFFFF;
-			checksum = g.Visuelembase.VisuFctAddChecksum(__ConversionFunctions.LREAL_TO_UDINT((this.Model3D.xqs.xrw(GlobalContext).xqz * 1000000)), checksum, GlobalContext) & 0xFFFFFFFF;
-			checksum = g.Visuelembase.VisuFctAddChecksum(__ConversionFunctions.LREAL_TO_UDINT((this.Model3D.xqs.xrv(GlobalContext).xqw[0] * 1000000)), checksum, GlobalContext) & 0xFFFFFFFF;
-			checksum = g.Visuelembase.VisuFctAddChecksum(__ConversionFunctions.LREAL_TO_UDINT((this.Model3D.xqs.xrv(GlobalContext).xqw[1] * 1000000)), checksum, GlobalContext) & 0xFFFFFFFF;
-			checksum = g.Visuelembase.VisuFctAddChecksum(__ConversionFunctions.LREAL_TO_UDINT((this.Model3D.xqs.xrv(GlobalContext).xqw[2] * 1000000)), checksum, GlobalContext) & 0xFFFFFFFF;
-			checksum = g.Visuelembase.VisuFctAddChecksum(__ConversionFunctions.LREAL_TO_UDINT((this.Model3D.xqs.xrv(GlobalContext).xqw[3] * 1000000)), checksum, GlobalContext) & 0xFFFFFFFF;
-			checksum = g.Visuelembase.VisuFctAddChecksum(__ConversionFunctions.LREAL_TO_UDINT((this.Model3D.xqs.xrv(GlobalContext).xqw[4] * 1000000)), checksum, GlobalContext) & 0xFFFFFFFF;
-			checksum = g.Visuelembase.VisuFctAddChecksum(__ConversionFunctions.LREAL_TO_UDINT((this.Model3D.xqs.xrv(GlobalContext).xqw[5] * 1000000)), checksum, GlobalContext) & 0xFFFFFFFF;
+			checksum = g.Visuelembase.VisuFctAddChecksum(__ConversionFunctions.LREAL_TO_UDINT((this.Model3D.xqs.GetTranslation(GlobalContext).X * 1000000)), checksum, GlobalContext) & 0xFFFFFFFF;
+			checksum = g.Visuelembase.VisuFctAddChecksum(__ConversionFunctions.LREAL_TO_UDINT((this.Model3D.xqs.GetTranslation(GlobalContext).Y * 1000000)), checksum, GlobalContext) & 0xFFFFFFFF;
+			checksum = g.Visuelembase.VisuFctAddChecksum(__ConversionFunctions.LREAL_TO_UDINT((this.Model3D.xqs.GetTranslation(GlobalContext).Z * 1000000)), checksum, GlobalContext) & 0xFFFFFFFF;
+			checksum = g.Visuelembase.VisuFctAddChecksum(__ConversionFunctions.LREAL_TO_UDINT((this.Model3D.xqs.GetMatrix(GlobalContext).Elements[0] * 1000000)), checksum, GlobalContext) & 0xFFFFFFFF;
+			checksum = g.Visuelembase.VisuFctAddChecksum(__ConversionFunctions.LREAL_TO_UDINT((this.Model3D.xqs.GetMatrix(GlobalContext).Elements[1] * 1000000)), checksum, GlobalContext) & 0xFFFFFFFF;
+			checksum = g.Visuelembase.VisuFctAddChecksum(__ConversionFunctions.LREAL_TO_UDINT((this.Model3D.xqs.GetMatrix(GlobalContext).Elements[2] * 1000000)), checksum, GlobalContext) & 0xFFFFFFFF;
+			checksum = g.Visuelembase.VisuFctAddChecksum(__ConversionFunctions.LREAL_TO_UDINT((this.Model3D.xqs.GetMatrix(GlobalContext).Elements[3] * 1000000)), checksum, GlobalContext) & 0xFFFFFFFF;
+			checksum = g.Visuelembase.VisuFctAddChecksum(__ConversionFunctions.LREAL_TO_UDINT((this.Model3D.xqs.GetMatrix(GlobalContext).Elements[4] * 1000000)), checksum, GlobalContext) & 0xFFFFFFFF;
+			checksum = g.Visuelembase.VisuFctAddChecksum(__ConversionFunctions.LREAL_TO_UDINT((this.Model3D.xqs.GetMatrix(GlobalContext).Elements[5] * 1000000)), checksum, GlobalContext) & 0xFFFFFFFF;
 			// E.yd is the framework's empty reference. Comparing as object uses reference
 			// identity, so only that exact instance counts as not assigned.
 			if((object) this.PathData.xtk != g.Visuelembase.Constants2.NullObject)
@@ -543,7 +543,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.PointList polygon;
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint[] linePoints;
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.PointList line;
-			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Xsn projected;
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Vector2D projected;
 			Int32 nodeIndex;
 			Int32 step;
 			Boolean isActive;
@@ -562,7 +562,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath
 			linePoints[1] = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
 			line = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.PointList(GlobalContext);
 			line.Points = linePoints;
-			projected = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Xsn(GlobalContext);
+			projected = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Vector2D(GlobalContext);
 			nodeIndex = (Int32) 0;
 			step = (Int32) 0;
 			isActive = (Boolean) false;
@@ -579,8 +579,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath
 			for (step = 1; step <= __ConversionFunctions.UDINT_TO_DINT(this.PathData.xtk.xtr); step++)
 			{
 				projected = this.Model3D.xsq(this.PathData.xtk.nd[(int) nodeIndex].xpc, GlobalContext);
-				polygon.Points[(int) polygon.Count].X = __ConversionFunctions.LREAL_TO_INT(projected.epy);
-				polygon.Points[(int) polygon.Count].Y = __ConversionFunctions.LREAL_TO_INT(projected.epz);
+				polygon.Points[(int) polygon.Count].X = __ConversionFunctions.LREAL_TO_INT(projected.X);
+				polygon.Points[(int) polygon.Count].Y = __ConversionFunctions.LREAL_TO_INT(projected.Y);
 				polygon.Count = (Int16) (polygon.Count + 1);
 				
 				if((object) this.Display.xvf != g.Visuelembase.Constants2.NullObject)
@@ -639,30 +639,30 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath
 				{
 					if(this.PathData.xty == (Int16) 1)
 					{
-						marker.Items[(int) 0].X = (Int16) (__ConversionFunctions.LREAL_TO_INT(projected.epy) - 2);
-						marker.Items[(int) 0].Y = (Int16) (__ConversionFunctions.LREAL_TO_INT(projected.epz) - 2);
-						marker.Items[(int) 1].X = (Int16) (__ConversionFunctions.LREAL_TO_INT(projected.epy) + 2);
-						marker.Items[(int) 1].Y = (Int16) (__ConversionFunctions.LREAL_TO_INT(projected.epz) - 2);
-						marker.Items[(int) 2].X = (Int16) (__ConversionFunctions.LREAL_TO_INT(projected.epy) + 2);
-						marker.Items[(int) 2].Y = (Int16) (__ConversionFunctions.LREAL_TO_INT(projected.epz) + 2);
-						marker.Items[(int) 3].X = (Int16) (__ConversionFunctions.LREAL_TO_INT(projected.epy) - 2);
-						marker.Items[(int) 3].Y = (Int16) (__ConversionFunctions.LREAL_TO_INT(projected.epz) + 2);
+						marker.Items[(int) 0].X = (Int16) (__ConversionFunctions.LREAL_TO_INT(projected.X) - 2);
+						marker.Items[(int) 0].Y = (Int16) (__ConversionFunctions.LREAL_TO_INT(projected.Y) - 2);
+						marker.Items[(int) 1].X = (Int16) (__ConversionFunctions.LREAL_TO_INT(projected.X) + 2);
+						marker.Items[(int) 1].Y = (Int16) (__ConversionFunctions.LREAL_TO_INT(projected.Y) - 2);
+						marker.Items[(int) 2].X = (Int16) (__ConversionFunctions.LREAL_TO_INT(projected.X) + 2);
+						marker.Items[(int) 2].Y = (Int16) (__ConversionFunctions.LREAL_TO_INT(projected.Y) + 2);
+						marker.Items[(int) 3].X = (Int16) (__ConversionFunctions.LREAL_TO_INT(projected.X) - 2);
+						marker.Items[(int) 3].Y = (Int16) (__ConversionFunctions.LREAL_TO_INT(projected.Y) + 2);
 						// Uses colors, so the marker takes the colour of the last flushed piece.
 						// Before the first flush, colors holds its defaults.
 						painter.DrawElementFrame(marker, 2, look, colors, this.Data, target, GlobalContext);
 					}
 					else if(this.PathData.xty == (Int16) 3)
 					{
-						line.Points[(int) 0].X = (Int16) (__ConversionFunctions.LREAL_TO_INT(projected.epy) - 2);
-						line.Points[(int) 0].Y = __ConversionFunctions.LREAL_TO_INT(projected.epz);
+						line.Points[(int) 0].X = (Int16) (__ConversionFunctions.LREAL_TO_INT(projected.X) - 2);
+						line.Points[(int) 0].Y = __ConversionFunctions.LREAL_TO_INT(projected.Y);
 						// The horizontal bar runs from x-2 to x+2. Example: a point at (50,40)
 						// gives (48,40) to (52,40), then a vertical bar from (50,38) to (50,42).
 						line.Points[(int) 1].X = (Int16) (line.Points[(int) 0].X + 4);
 						line.Points[(int) 1].Y = line.Points[(int) 0].Y;
 						line.Count = (Int16) 2;
 						painter.DrawPolygon(line, 1, look, colors, this.Data, target, GlobalContext);
-						line.Points[(int) 0].X = __ConversionFunctions.LREAL_TO_INT(projected.epy);
-						line.Points[(int) 0].Y = (Int16) (__ConversionFunctions.LREAL_TO_INT(projected.epz) - 2);
+						line.Points[(int) 0].X = __ConversionFunctions.LREAL_TO_INT(projected.X);
+						line.Points[(int) 0].Y = (Int16) (__ConversionFunctions.LREAL_TO_INT(projected.Y) - 2);
 						line.Points[(int) 1].X = line.Points[(int) 0].X;
 						line.Points[(int) 1].Y = (Int16) (line.Points[(int) 0].Y + 4);
 						line.Count = (Int16) 2;
@@ -670,14 +670,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath
 					}
 					else if(this.PathData.xty == (Int16) 2)
 					{
-						line.Points[(int) 0].X = (Int16) (__ConversionFunctions.LREAL_TO_INT(projected.epy) - 2);
-						line.Points[(int) 0].Y = (Int16) (__ConversionFunctions.LREAL_TO_INT(projected.epz) - 2);
+						line.Points[(int) 0].X = (Int16) (__ConversionFunctions.LREAL_TO_INT(projected.X) - 2);
+						line.Points[(int) 0].Y = (Int16) (__ConversionFunctions.LREAL_TO_INT(projected.Y) - 2);
 						line.Points[(int) 1].X = (Int16) (line.Points[(int) 0].X + 4);
 						line.Points[(int) 1].Y = (Int16) (line.Points[(int) 0].Y + 4);
 						line.Count = (Int16) 2;
 						painter.DrawPolygon(line, 1, look, colors, this.Data, target, GlobalContext);
-						line.Points[(int) 0].X = (Int16) (__ConversionFunctions.LREAL_TO_INT(projected.epy) + 2);
-						line.Points[(int) 0].Y = (Int16) (__ConversionFunctions.LREAL_TO_INT(projected.epz) - 2);
+						line.Points[(int) 0].X = (Int16) (__ConversionFunctions.LREAL_TO_INT(projected.X) + 2);
+						line.Points[(int) 0].Y = (Int16) (__ConversionFunctions.LREAL_TO_INT(projected.Y) - 2);
 						line.Points[(int) 1].X = (Int16) (line.Points[(int) 0].X - 4);
 						line.Points[(int) 1].Y = (Int16) (line.Points[(int) 0].Y + 4);
 						line.Count = (Int16) 2;
@@ -688,14 +688,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath
 				// independent of xty.
 				if(__BitAccess.isBitSet(this.PathData.xtk.nd[(int) nodeIndex].xto, (Int32) 2))
 				{
-					marker.Items[(int) 0].X = (Int16) (__ConversionFunctions.LREAL_TO_INT(projected.epy) - 3);
-					marker.Items[(int) 0].Y = (Int16) (__ConversionFunctions.LREAL_TO_INT(projected.epz) - 3);
-					marker.Items[(int) 1].X = (Int16) (__ConversionFunctions.LREAL_TO_INT(projected.epy) + 3);
-					marker.Items[(int) 1].Y = (Int16) (__ConversionFunctions.LREAL_TO_INT(projected.epz) - 3);
-					marker.Items[(int) 2].X = (Int16) (__ConversionFunctions.LREAL_TO_INT(projected.epy) + 3);
-					marker.Items[(int) 2].Y = (Int16) (__ConversionFunctions.LREAL_TO_INT(projected.epz) + 3);
-					marker.Items[(int) 3].X = (Int16) (__ConversionFunctions.LREAL_TO_INT(projected.epy) - 3);
-					marker.Items[(int) 3].Y = (Int16) (__ConversionFunctions.LREAL_TO_INT(projected.epz) + 3);
+					marker.Items[(int) 0].X = (Int16) (__ConversionFunctions.LREAL_TO_INT(projected.X) - 3);
+					marker.Items[(int) 0].Y = (Int16) (__ConversionFunctions.LREAL_TO_INT(projected.Y) - 3);
+					marker.Items[(int) 1].X = (Int16) (__ConversionFunctions.LREAL_TO_INT(projected.X) + 3);
+					marker.Items[(int) 1].Y = (Int16) (__ConversionFunctions.LREAL_TO_INT(projected.Y) - 3);
+					marker.Items[(int) 2].X = (Int16) (__ConversionFunctions.LREAL_TO_INT(projected.X) + 3);
+					marker.Items[(int) 2].Y = (Int16) (__ConversionFunctions.LREAL_TO_INT(projected.Y) + 3);
+					marker.Items[(int) 3].X = (Int16) (__ConversionFunctions.LREAL_TO_INT(projected.X) - 3);
+					marker.Items[(int) 3].Y = (Int16) (__ConversionFunctions.LREAL_TO_INT(projected.Y) + 3);
 					painter.DrawElementFrame(marker, 2, look, markerColors, this.Data, target, GlobalContext);
 				}
 				
@@ -815,7 +815,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath
 		/// then the same is done with the roles swapped. Bounds are inclusive, so -2..2 draws 5
 		/// lines.
 		/// </summary>
-		public virtual void DrawGridLine(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Path3dElementXqy firstAxis, Int16 firstFrom, Int16 firstTo, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Path3dElementXqy secondAxis, Int16 secondFrom, Int16 secondTo, Double spacing, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+		public virtual void DrawGridLine(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Vector3D firstAxis, Int16 firstFrom, Int16 firstTo, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Vector3D secondAxis, Int16 secondFrom, Int16 secondTo, Double spacing, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 		{
 			// local variables
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.RenderTarget target;
@@ -826,24 +826,24 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath
 			look.ValueB = (UInt32) 0;
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint[] linePoints;
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.PointList line;
-			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Path3dElementXqy firstStep;
-			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Path3dElementXqy secondStep;
-			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Path3dElementXqy point;
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Vector3D firstStep;
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Vector3D secondStep;
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Vector3D point;
 			Int16 index;
-			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Xsn start;
-			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Xsn end;
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Vector2D start;
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Vector2D end;
 			linePoints = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ArrayCopy.__CREATE_0(new int[1] { 2 }, GlobalContext);
 			linePoints[0] = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
 			linePoints[1] = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
 			line = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.PointList(GlobalContext);
 			line.Points = linePoints;
 			line.Count = (Int16) 2;
-			firstStep = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Path3dElementXqy(GlobalContext);
-			secondStep = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Path3dElementXqy(GlobalContext);
-			point = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Path3dElementXqy(GlobalContext);
+			firstStep = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Vector3D(GlobalContext);
+			secondStep = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Vector3D(GlobalContext);
+			point = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Vector3D(GlobalContext);
 			index = (Int16) 0;
-			start = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Xsn(GlobalContext);
-			end = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Xsn(GlobalContext);
+			start = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Vector2D(GlobalContext);
+			end = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Vector2D(GlobalContext);
 			
 			// main
 			target = this.Data.PaintBuffer;
@@ -851,46 +851,46 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath
 			colors.PrimaryColor = this.Options.xuy & 0xFFFFFFFF;
 			// Deep copies keep the shared axis constants in g.Visuelem3dpath.Visu3DPathRoute from being scaled
 			// in place by xrc.
-			firstStep = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Path3dElementXqy) firstAxis.__getDeepCopy(GlobalContext);
+			firstStep = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Vector3D) firstAxis.__getDeepCopy(GlobalContext);
 			firstStep.xrc(spacing, GlobalContext);
-			secondStep = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Path3dElementXqy) secondAxis.__getDeepCopy(GlobalContext);
+			secondStep = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Vector3D) secondAxis.__getDeepCopy(GlobalContext);
 			secondStep.xrc(spacing, GlobalContext);
 			for (index = firstFrom; index <= firstTo; index++)
 			{
-				// A new copy is taken for every end point because xrc and xrb change point in
+				// A new copy is taken for every end point because xrc and AddScaled change point in
 				// place.
-				point = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Path3dElementXqy) firstStep.__getDeepCopy(GlobalContext);
+				point = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Vector3D) firstStep.__getDeepCopy(GlobalContext);
 				point.xrc(index, GlobalContext);
-				point.xrb(secondStep, secondFrom, GlobalContext);
+				point.AddScaled(secondStep, secondFrom, GlobalContext);
 				start = Model3D.xsq(point, GlobalContext);
 				
-				point = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Path3dElementXqy) firstStep.__getDeepCopy(GlobalContext);
+				point = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Vector3D) firstStep.__getDeepCopy(GlobalContext);
 				point.xrc(index, GlobalContext);
-				point.xrb(secondStep, secondTo, GlobalContext);
+				point.AddScaled(secondStep, secondTo, GlobalContext);
 				end = Model3D.xsq(point, GlobalContext);
 				
-				line.Points[(int) 0].X = __ConversionFunctions.LREAL_TO_INT(start.epy);
-				line.Points[(int) 0].Y = __ConversionFunctions.LREAL_TO_INT(start.epz);
-				line.Points[(int) 1].X = __ConversionFunctions.LREAL_TO_INT(end.epy);
-				line.Points[(int) 1].Y = __ConversionFunctions.LREAL_TO_INT(end.epz);
+				line.Points[(int) 0].X = __ConversionFunctions.LREAL_TO_INT(start.X);
+				line.Points[(int) 0].Y = __ConversionFunctions.LREAL_TO_INT(start.Y);
+				line.Points[(int) 1].X = __ConversionFunctions.LREAL_TO_INT(end.X);
+				line.Points[(int) 1].Y = __ConversionFunctions.LREAL_TO_INT(end.Y);
 				painter.DrawPolygon(line, 1, look, colors, this.Data, target, GlobalContext);
 			}
 			for (index = secondFrom; index <= secondTo; index++)
 			{
-				point = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Path3dElementXqy) secondStep.__getDeepCopy(GlobalContext);
+				point = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Vector3D) secondStep.__getDeepCopy(GlobalContext);
 				point.xrc(index, GlobalContext);
-				point.xrb(firstStep, firstFrom, GlobalContext);
+				point.AddScaled(firstStep, firstFrom, GlobalContext);
 				start = Model3D.xsq(point, GlobalContext);
 				
-				point = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Path3dElementXqy) secondStep.__getDeepCopy(GlobalContext);
+				point = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Vector3D) secondStep.__getDeepCopy(GlobalContext);
 				point.xrc(index, GlobalContext);
-				point.xrb(firstStep, firstTo, GlobalContext);
+				point.AddScaled(firstStep, firstTo, GlobalContext);
 				end = Model3D.xsq(point, GlobalContext);
 				
-				line.Points[(int) 0].X = __ConversionFunctions.LREAL_TO_INT(start.epy);
-				line.Points[(int) 0].Y = __ConversionFunctions.LREAL_TO_INT(start.epz);
-				line.Points[(int) 1].X = __ConversionFunctions.LREAL_TO_INT(end.epy);
-				line.Points[(int) 1].Y = __ConversionFunctions.LREAL_TO_INT(end.epz);
+				line.Points[(int) 0].X = __ConversionFunctions.LREAL_TO_INT(start.X);
+				line.Points[(int) 0].Y = __ConversionFunctions.LREAL_TO_INT(start.Y);
+				line.Points[(int) 1].X = __ConversionFunctions.LREAL_TO_INT(end.X);
+				line.Points[(int) 1].Y = __ConversionFunctions.LREAL_TO_INT(end.Y);
 				painter.DrawPolygon(line, 1, look, colors, this.Data, target, GlobalContext);
 			}
 		}
@@ -906,8 +906,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath
 			Boolean result;
 			
 			// local variables
-			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Xtb limits = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Xtb(GlobalContext);
-			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Path3dElementXqy extent = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Path3dElementXqy(GlobalContext);
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.BoundingBox3D limits = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.BoundingBox3D(GlobalContext);
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Vector3D extent = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Vector3D(GlobalContext);
 			
 			result = false;
 			
@@ -968,18 +968,18 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath
 					{
 						this.Model3D.xsb(g.Visuelem3dpath.Visu3DPathRoute.xxs, g.Visuelem3dpath.Visu3DPathRoute.xxu, GlobalContext);
 					}
-					extent = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Path3dElementXqy) limits.xtd.__getDeepCopy(GlobalContext);
-					extent.xrb(limits.xtc, -1, GlobalContext);
+					extent = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Vector3D) limits.Max.__getDeepCopy(GlobalContext);
+					extent.AddScaled(limits.Min, -1, GlobalContext);
 					// A zero-size box, for example no path or a single point, is replaced with
 					// ±100 on every axis so that xsi gets a finite extent.
 					if(extent.Length(GlobalContext) < 0.00001)
 					{
-						limits.xtc.epy = (-100);
-						limits.xtc.epz = (-100);
-						limits.xtc.xqz = (-100);
-						limits.xtd.epy = 100;
-						limits.xtd.epz = 100;
-						limits.xtd.xqz = 100;
+						limits.Min.X = (-100);
+						limits.Min.Y = (-100);
+						limits.Min.Z = (-100);
+						limits.Max.X = 100;
+						limits.Max.Y = 100;
+						limits.Max.Z = 100;
 					}
 					this.Model3D.xsi(limits, GlobalContext);
 				}
@@ -1011,7 +1011,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath
 		/// Draws a line from the projected origin to the projected unit axis, clipped to the
 		/// Model3D area, with a filled arrow head at the end.
 		/// </summary>
-		public virtual void DrawAxis(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Path3dElementXqy axis, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme colors, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+		public virtual void DrawAxis(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Vector3D axis, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme colors, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 		{
 			// local variables
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.RenderTarget target;
@@ -1021,10 +1021,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath
 			look.ValueB = (UInt32) 0;
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint[] arrowPoints;
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.PointList arrow;
-			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Xsn start;
-			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Xsn end;
-			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Xsn clippedEnd;
-			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Xsn normal;
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Vector2D start;
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Vector2D end;
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Vector2D clippedEnd;
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Vector2D normal;
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Xvx clipper;
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots clipArea;
 			arrowPoints = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ArrayCopy.__CREATE_0(new int[1] { 4 }, GlobalContext);
@@ -1034,10 +1034,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath
 			arrowPoints[3] = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
 			arrow = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.PointList(GlobalContext);
 			arrow.Points = arrowPoints;
-			start = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Xsn(GlobalContext);
-			end = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Xsn(GlobalContext);
-			clippedEnd = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Xsn(GlobalContext);
-			normal = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Xsn(GlobalContext);
+			start = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Vector2D(GlobalContext);
+			end = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Vector2D(GlobalContext);
+			clippedEnd = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Vector2D(GlobalContext);
+			normal = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Vector2D(GlobalContext);
 			clipper = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Xvx(GlobalContext);
 			clipArea = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
 			
@@ -1048,37 +1048,37 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath
 			end = this.Model3D.xsq(axis, GlobalContext);
 			// Skips an axis that projects to almost a single point, for example one pointing
 			// straight at the viewer, so no zero-length line or head is drawn.
-			if(!((System.Math.Abs(start.epy - end.epy) + System.Math.Abs(start.epz - end.epz)) < 0.00001))
+			if(!((System.Math.Abs(start.X - end.X) + System.Math.Abs(start.Y - end.Y)) < 0.00001))
 			{
 				clipper.xwb(start, end, true, false, GlobalContext);
 				clipArea = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots) this.Model3D.xsk(GlobalContext).__getDeepCopy(GlobalContext);
 				// When xsp reports no clipped point, the unclipped end is used instead.
 				if(!(clipper.xsp(clipArea, clippedEnd, GlobalContext)))
 				{
-					clippedEnd = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Xsn) end.__getDeepCopy(GlobalContext);
+					clippedEnd = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Vector2D) end.__getDeepCopy(GlobalContext);
 				}
-				arrow.Points[(int) 0].X = __ConversionFunctions.LREAL_TO_INT(start.epy);
-				arrow.Points[(int) 0].Y = __ConversionFunctions.LREAL_TO_INT(start.epz);
-				arrow.Points[(int) 1].X = __ConversionFunctions.LREAL_TO_INT(clippedEnd.epy);
-				arrow.Points[(int) 1].Y = __ConversionFunctions.LREAL_TO_INT(clippedEnd.epz);
+				arrow.Points[(int) 0].X = __ConversionFunctions.LREAL_TO_INT(start.X);
+				arrow.Points[(int) 0].Y = __ConversionFunctions.LREAL_TO_INT(start.Y);
+				arrow.Points[(int) 1].X = __ConversionFunctions.LREAL_TO_INT(clippedEnd.X);
+				arrow.Points[(int) 1].Y = __ConversionFunctions.LREAL_TO_INT(clippedEnd.Y);
 				arrow.Count = (Int16) 2;
 				painter.DrawPolygon(arrow, 1, look, colors, this.Data, target, GlobalContext);
-				end = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Xsn) clippedEnd.__getDeepCopy(GlobalContext);
+				end = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Vector2D) clippedEnd.__getDeepCopy(GlobalContext);
 				// The head base lies 5 px back along clipper.xvy. normal is xvy turned a quarter
 				// turn, and the base corners lie 3 px to either side. Example: xvy = (1,0) gives
 				// normal (0,-1), and the corners are 3 px from the line on each side.
-				end.xrb(clipper.xvy, -5, GlobalContext);
-				normal.epy = clipper.xvy.epz;
-				normal.epz = 0 - clipper.xvy.epy;
-				end.xrb(normal, 3, GlobalContext);
-				start = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Xsn) end.__getDeepCopy(GlobalContext);
-				end.xrb(normal, -6, GlobalContext);
-				arrow.Points[(int) 0].X = __ConversionFunctions.LREAL_TO_INT(start.epy);
-				arrow.Points[(int) 0].Y = __ConversionFunctions.LREAL_TO_INT(start.epz);
-				arrow.Points[(int) 1].X = __ConversionFunctions.LREAL_TO_INT(clippedEnd.epy);
-				arrow.Points[(int) 1].Y = __ConversionFunctions.LREAL_TO_INT(clippedEnd.epz);
-				arrow.Points[(int) 2].X = __ConversionFunctions.LREAL_TO_INT(end.epy);
-				arrow.Points[(int) 2].Y = __ConversionFunctions.LREAL_TO_INT(end.epz);
+				end.AddScaled(clipper.xvy, -5, GlobalContext);
+				normal.X = clipper.xvy.Y;
+				normal.Y = 0 - clipper.xvy.X;
+				end.AddScaled(normal, 3, GlobalContext);
+				start = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Vector2D) end.__getDeepCopy(GlobalContext);
+				end.AddScaled(normal, -6, GlobalContext);
+				arrow.Points[(int) 0].X = __ConversionFunctions.LREAL_TO_INT(start.X);
+				arrow.Points[(int) 0].Y = __ConversionFunctions.LREAL_TO_INT(start.Y);
+				arrow.Points[(int) 1].X = __ConversionFunctions.LREAL_TO_INT(clippedEnd.X);
+				arrow.Points[(int) 1].Y = __ConversionFunctions.LREAL_TO_INT(clippedEnd.Y);
+				arrow.Points[(int) 2].X = __ConversionFunctions.LREAL_TO_INT(end.X);
+				arrow.Points[(int) 2].Y = __ConversionFunctions.LREAL_TO_INT(end.Y);
 				arrow.Count = (Int16) 3;
 				look.ValueA = (UInt32) 0;
 				// Mode 0 draws the three-point head as a filled shape. Mode 1 above draws only the
@@ -1101,7 +1101,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath
 			// local variables
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots area = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint position = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
-			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Path3dElementXqy shift = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Path3dElementXqy(GlobalContext);
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Vector3D shift = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Vector3D(GlobalContext);
 			Boolean reported = (Boolean) false;
 			
 			handled = false;
@@ -1142,8 +1142,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath
 						position = this.Data.GlobalData.ChartMath.ResolveVisuHandle(position, GlobalContext);
 						// Screen Y grows downward, so Y is subtracted the other way round to get
 						// an upward model shift.
-						shift.epy = position.X - this.DragAnchor.X;
-						shift.epz = this.DragAnchor.Y - position.Y;
+						shift.X = position.X - this.DragAnchor.X;
+						shift.Y = this.DragAnchor.Y - position.Y;
 						// The pixel shift is divided by xrz, so pans of the same on-screen
 						// distance move the model by less as xrz grows.
 						this.Model3D.xsx(shift, 1.0 / this.Model3D.xrz(GlobalContext), GlobalContext);
@@ -1336,9 +1336,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath
 			
 			// local variables
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Xtl path = null;
-			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Path3dElementXqy extent = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Path3dElementXqy(GlobalContext);
-			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Xsn origin = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Xsn(GlobalContext);
-			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Xsn unitPoint = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Xsn(GlobalContext);
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Vector3D extent = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Vector3D(GlobalContext);
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Vector2D origin = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Vector2D(GlobalContext);
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Vector2D unitPoint = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Vector2D(GlobalContext);
 			Double maxUnit = (Double) 0.0;
 			Double unitX = (Double) 0.0;
 			Double unitY = (Double) 0.0;
@@ -1350,7 +1350,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath
 			Int16 maxY = (Int16) 0;
 			Int16 minZ = (Int16) 0;
 			Int16 maxZ = (Int16) 0;
-			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Xtb limits = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Xtb(GlobalContext);
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.BoundingBox3D limits = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.BoundingBox3D(GlobalContext);
 			// eqh resets the limits before both paths widen them. When neither path is assigned,
 			// the limits keep the reset values.
 			limits.eqh(GlobalContext);
@@ -1365,26 +1365,26 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath
 				path.xtu(limits, GlobalContext);
 			}
 			// A limit vector of length 1e10 or more counts as unset, and no grid is drawn.
-			if(limits.xtc.Length(GlobalContext) < 10000000000)
+			if(limits.Min.Length(GlobalContext) < 10000000000)
 			{
 				origin = this.Model3D.xsv(0, 0, 0, GlobalContext);
 				// An axis on which the paths have no extent is left out when picking the spacing.
-				if(!(limits.xtc.epy == limits.xtd.epy))
+				if(!(limits.Min.X == limits.Max.X))
 				{
 					unitPoint = this.Model3D.xsv(1, 0, 0, GlobalContext);
-					unitPoint.xrb(origin, -1, GlobalContext);
+					unitPoint.AddScaled(origin, -1, GlobalContext);
 					unitX = unitPoint.Length(GlobalContext);
 				}
-				if(!(limits.xtc.epz == limits.xtd.epz))
+				if(!(limits.Min.Y == limits.Max.Y))
 				{
 					unitPoint = this.Model3D.xsv(0, 1, 0, GlobalContext);
-					unitPoint.xrb(origin, -1, GlobalContext);
+					unitPoint.AddScaled(origin, -1, GlobalContext);
 					unitY = unitPoint.Length(GlobalContext);
 				}
-				if(!(limits.xtc.xqz == limits.xtd.xqz))
+				if(!(limits.Min.Z == limits.Max.Z))
 				{
 					unitPoint = this.Model3D.xsv(0, 0, 1, GlobalContext);
-					unitPoint.xrb(origin, -1, GlobalContext);
+					unitPoint.AddScaled(origin, -1, GlobalContext);
 					unitZ = unitPoint.Length(GlobalContext);
 				}
 				maxUnit = (Double) System.Math.Max((double) System.Math.Max((double) unitX, (double) unitY), (double) unitZ);
@@ -1406,18 +1406,18 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath
 				maxY = __ConversionFunctions.LREAL_TO_INT(100.0 / spacing);
 				minZ = (Int16) 0;
 				maxZ = __ConversionFunctions.LREAL_TO_INT(100.0 / spacing);
-				extent = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Path3dElementXqy) limits.xtd.__getDeepCopy(GlobalContext);
-				extent.xrb(limits.xtc, -1, GlobalContext);
+				extent = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Vector3D) limits.Max.__getDeepCopy(GlobalContext);
+				extent.AddScaled(limits.Min, -1, GlobalContext);
 				// With an extent, each axis range is widened outward to whole cells, using floor
 				// for the minimum and ceiling for the maximum.
 				if(extent.Length(GlobalContext) > 0)
 				{
-					minX = __ConversionFunctions.DINT_TO_INT(g.Visuelem3dpath.Floor(limits.xtc.epy / spacing, GlobalContext));
-					maxX = __ConversionFunctions.DINT_TO_INT(g.Visuelem3dpath.Ceiling(limits.xtd.epy / spacing, GlobalContext));
-					minY = __ConversionFunctions.DINT_TO_INT(g.Visuelem3dpath.Floor(limits.xtc.epz / spacing, GlobalContext));
-					maxY = __ConversionFunctions.DINT_TO_INT(g.Visuelem3dpath.Ceiling(limits.xtd.epz / spacing, GlobalContext));
-					minZ = __ConversionFunctions.DINT_TO_INT(g.Visuelem3dpath.Floor(limits.xtc.xqz / spacing, GlobalContext));
-					maxZ = __ConversionFunctions.DINT_TO_INT(g.Visuelem3dpath.Ceiling(limits.xtd.xqz / spacing, GlobalContext));
+					minX = __ConversionFunctions.DINT_TO_INT(g.Visuelem3dpath.Floor(limits.Min.X / spacing, GlobalContext));
+					maxX = __ConversionFunctions.DINT_TO_INT(g.Visuelem3dpath.Ceiling(limits.Max.X / spacing, GlobalContext));
+					minY = __ConversionFunctions.DINT_TO_INT(g.Visuelem3dpath.Floor(limits.Min.Y / spacing, GlobalContext));
+					maxY = __ConversionFunctions.DINT_TO_INT(g.Visuelem3dpath.Ceiling(limits.Max.Y / spacing, GlobalContext));
+					minZ = __ConversionFunctions.DINT_TO_INT(g.Visuelem3dpath.Floor(limits.Min.Z / spacing, GlobalContext));
+					maxZ = __ConversionFunctions.DINT_TO_INT(g.Visuelem3dpath.Ceiling(limits.Max.Z / spacing, GlobalContext));
 				}
 				// Each pass doubles the spacing and halves the cell indices. C# division truncates
 				// toward zero, so minX-1 is halved to keep the lower bound from rising. Example:
@@ -1457,7 +1457,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint[] polygonPoints;
 			int pointIndex;
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.PointList polygon;
-			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Xsn projected;
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Vector2D projected;
 			Int32 nodeIndex;
 			Int32 step;
 			Int32 stepCount;
@@ -1467,7 +1467,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath
 			}
 			polygon = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.PointList(GlobalContext);
 			polygon.Points = polygonPoints;
-			projected = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Xsn(GlobalContext);
+			projected = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Vector2D(GlobalContext);
 			nodeIndex = (Int32) 0;
 			step = (Int32) 0;
 			stepCount = (Int32) 0;
@@ -1500,8 +1500,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath
 			for (step = 1; step <= stepCount; step++)
 			{
 				projected = this.Model3D.xsq(this.SecondaryPath.xug.nd[(int) nodeIndex].xpc, GlobalContext);
-				polygon.Points[(int) polygon.Count].X = __ConversionFunctions.LREAL_TO_INT(projected.epy);
-				polygon.Points[(int) polygon.Count].Y = __ConversionFunctions.LREAL_TO_INT(projected.epz);
+				polygon.Points[(int) polygon.Count].X = __ConversionFunctions.LREAL_TO_INT(projected.X);
+				polygon.Points[(int) polygon.Count].Y = __ConversionFunctions.LREAL_TO_INT(projected.Y);
 				polygon.Count = (Int16) (polygon.Count + 1);
 				if((polygon.Count == __ConversionFunctions.UINT_TO_INT(g.Visuelem3dpath.Visu3DPathPoint.xxj)) | (step == stepCount) | __BitAccess.isBitSet(this.SecondaryPath.xug.nd[(int) nodeIndex].xto, (Int32) 1))
 				{

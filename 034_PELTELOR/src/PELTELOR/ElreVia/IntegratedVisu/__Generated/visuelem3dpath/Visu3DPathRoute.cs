@@ -9,26 +9,26 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath
     /// </summary>
     public class Visu3DPathRoute
     {
-        public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Path3dElementXqy xxs;
+        public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Vector3D xxs;
         
-        public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Path3dElementXqy xxt;
+        public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Vector3D xxt;
         
-        public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Path3dElementXqy xxu;
+        public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Vector3D xxu;
         
         public Visu3DPathRoute(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
         {
-            this.xxs = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Path3dElementXqy(GlobalContext);
-            this.xxs.epy = ((double)(1));
-            this.xxs.epz = ((double)(0));
-            this.xxs.xqz = ((double)(0));
-            this.xxt = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Path3dElementXqy(GlobalContext);
-            this.xxt.epy = ((double)(0));
-            this.xxt.epz = ((double)(1));
-            this.xxt.xqz = ((double)(0));
-            this.xxu = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Path3dElementXqy(GlobalContext);
-            this.xxu.epy = ((double)(0));
-            this.xxu.epz = ((double)(0));
-            this.xxu.xqz = ((double)(1));
+            this.xxs = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Vector3D(GlobalContext);
+            this.xxs.X = ((double)(1));
+            this.xxs.Y = ((double)(0));
+            this.xxs.Z = ((double)(0));
+            this.xxt = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Vector3D(GlobalContext);
+            this.xxt.X = ((double)(0));
+            this.xxt.Y = ((double)(1));
+            this.xxt.Z = ((double)(0));
+            this.xxu = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Vector3D(GlobalContext);
+            this.xxu.X = ((double)(0));
+            this.xxu.Y = ((double)(0));
+            this.xxu.Z = ((double)(1));
         }
         
         #region ================================  __Init  =================================

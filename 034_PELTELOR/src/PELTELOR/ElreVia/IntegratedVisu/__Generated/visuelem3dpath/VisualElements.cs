@@ -9,7 +9,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath
 {
     public class Anh
     {
-        public Path3dElementXqy jix;
+        public Vector3D jix;
         public long jiy;
         public long jiz;
         public Anh(IGlobalContext GlobalContext)
@@ -20,7 +20,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath
         public virtual void __init(IGlobalContext GlobalContext)
         {
             __GlobalContext __context = ((__GlobalContext)GlobalContext);
-            this.jix = new Path3dElementXqy(GlobalContext);
+            this.jix = new Vector3D(GlobalContext);
             this.jiy = (long)0;
             this.jiz = (long)0;
         }
@@ -34,8 +34,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath
         public virtual void __MOVE(Object obj, IGlobalContext GlobalContext)
         {
             Anh src = (Anh)obj;
-            // jix is deep-copied, so the copy owns its own Path3dElementXqy.
-            this.jix = (Path3dElementXqy)src.jix.__getDeepCopy(GlobalContext);
+            // jix is deep-copied, so the copy owns its own Vector3D.
+            this.jix = (Vector3D)src.jix.__getDeepCopy(GlobalContext);
             this.jiy = src.jiy;
             this.jiz = src.jiz;
         }
@@ -311,8 +311,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath
 {
     public class Anw
     {
-        public Xsn jfx;
-        public Xsn jla;
+        public Vector2D jfx;
+        public Vector2D jla;
         public double jlb;
         public double jlc;
         public Anw(IGlobalContext GlobalContext)
@@ -323,8 +323,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath
         public virtual void __init(IGlobalContext GlobalContext)
         {
             __GlobalContext __context = ((__GlobalContext)GlobalContext);
-            this.jfx = new Xsn(GlobalContext);
-            this.jla = new Xsn(GlobalContext);
+            this.jfx = new Vector2D(GlobalContext);
+            this.jla = new Vector2D(GlobalContext);
             this.jlb = (double)0.0;
             this.jlc = (double)0.0;
         }
@@ -338,9 +338,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath
         public virtual void __MOVE(Object obj, IGlobalContext GlobalContext)
         {
             Anw src = (Anw)obj;
-            // Both points are deep-copied so the copy shares no Xsn instance with the source.
-            this.jfx = (Xsn)src.jfx.__getDeepCopy(GlobalContext);
-            this.jla = (Xsn)src.jla.__getDeepCopy(GlobalContext);
+            // Both points are deep-copied so the copy shares no Vector2D instance with the source.
+            this.jfx = (Vector2D)src.jfx.__getDeepCopy(GlobalContext);
+            this.jla = (Vector2D)src.jla.__getDeepCopy(GlobalContext);
             this.jlb = src.jlb;
             this.jlc = src.jlc;
         }
@@ -355,13 +355,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath
         /// length is read as the upper parameter bound. Example: jlr=(1,1), jlo=(4,5) gives
         /// direction (3,4), upper bound 5, then unit direction (0.6,0.8).
         /// </summary>
-        public virtual bool jld(Xsn jlr, Xsn jlo, bool jls, bool jlt, IGlobalContext GlobalContext)
+        public virtual bool jld(Vector2D jlr, Vector2D jlo, bool jls, bool jlt, IGlobalContext GlobalContext)
         {
             bool __result = false;
             // The start is deep-copied, so later changes to jlr do not move this line.
-            this.jfx = (Xsn)jlr.__getDeepCopy(GlobalContext);
-            this.jla.epy = (double)((double)((double)jlo.epy - (double)jlr.epy));
-            this.jla.epz = (double)((double)((double)jlo.epz - (double)jlr.epz));
+            this.jfx = (Vector2D)jlr.__getDeepCopy(GlobalContext);
+            this.jla.X = (double)((double)((double)jlo.X - (double)jlr.X));
+            this.jla.Y = (double)((double)((double)jlo.Y - (double)jlr.Y));
             // When a bound flag is false, the range is opened to ±1e20 so the line acts as
             // unbounded on that side.
             this.jlb = (double)(((bool)jls) ? ((double)0.0) : ((double)-1.0E20));
@@ -374,7 +374,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath
         /// <summary>
         /// True when jgi lies strictly closer than jlu to this bounded line.
         /// </summary>
-        public virtual bool jle(Xsn jgi, double jlu, IGlobalContext GlobalContext)
+        public virtual bool jle(Vector2D jgi, double jlu, IGlobalContext GlobalContext)
         {
             bool __result = false;
             __result = ((double)this.jlq(jgi, GlobalContext) < (double)((double)jlu));
@@ -383,18 +383,18 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath
         public virtual void alb(IGlobalContext GlobalContext)
         {
         }
-        public virtual bool jlh(Anw jlv, Xsn jgi, IGlobalContext GlobalContext)
+        public virtual bool jlh(Anw jlv, Vector2D jgi, IGlobalContext GlobalContext)
         {
             bool __result = false;
             double xTau = (double)0.0;
             double xDenom = (double)0.0;
-            Xsn pN = new Xsn(GlobalContext);
+            Vector2D pN = new Vector2D(GlobalContext);
             xTau = (double)0.0;
-            if ((double)System.Math.Abs((double)this.jla.epy) > (double)System.Math.Abs((double)this.jla.epz))
+            if ((double)System.Math.Abs((double)this.jla.X) > (double)System.Math.Abs((double)this.jla.Y))
             {
                 // Dividing by the X component is the stable choice here because this branch runs
                 // only when |X| exceeds |Y|, so the ratio Y/X stays at or below 1 in magnitude.
-                xDenom = (double)((double)((double)((double)this.jla.epz/this.jla.epy)*jlv.jla.epy) - (double)jlv.jla.epz);
+                xDenom = (double)((double)((double)((double)this.jla.Y/this.jla.X)*jlv.jla.X) - (double)jlv.jla.Y);
                 // A denominator below 1e-9 means the two directions are parallel or nearly so; the
                 // method then reports no intersection rather than dividing by a value near zero.
                 if ((double)System.Math.Abs(xDenom) < (double)1.0E-09)
@@ -404,21 +404,21 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath
                 // Tau is the parameter along the other line's direction: start offset along Y
                 // minus the slope times the start offset along X. It is then divided by the
                 // denominator to place the crossing point.
-                xTau = (double)((double)((double)jlv.jfx.epz - (double)this.jfx.epz) - (double)((double)((double)this.jla.epz/this.jla.epy)*((double)jlv.jfx.epy - (double)this.jfx.epy)));
+                xTau = (double)((double)((double)jlv.jfx.Y - (double)this.jfx.Y) - (double)((double)((double)this.jla.Y/this.jla.X)*((double)jlv.jfx.X - (double)this.jfx.X)));
                 xTau = (double)xTau/xDenom;
             }
             else
             {
                 // In this branch |Y| is at least |X|. If Y is zero, both components are zero, so
                 // the direction has no length and no crossing can be computed.
-                if ((double)((double)this.jla.epz) != (double)((double)0.0))
+                if ((double)((double)this.jla.Y) != (double)((double)0.0))
                 {
-                    xDenom = (double)((double)((double)((double)this.jla.epy/this.jla.epz)*jlv.jla.epz) - (double)jlv.jla.epy);
+                    xDenom = (double)((double)((double)((double)this.jla.X/this.jla.Y)*jlv.jla.Y) - (double)jlv.jla.X);
                     if ((double)System.Math.Abs(xDenom) < (double)1.0E-09)
                     {
                         return __result;
                     }
-                    xTau = (double)((double)((double)jlv.jfx.epy - (double)this.jfx.epy) - (double)((double)((double)this.jla.epy/this.jla.epz)*((double)jlv.jfx.epz - (double)this.jfx.epz)));
+                    xTau = (double)((double)((double)jlv.jfx.X - (double)this.jfx.X) - (double)((double)((double)this.jla.X/this.jla.Y)*((double)jlv.jfx.Y - (double)this.jfx.Y)));
                     xTau = (double)xTau/xDenom;
                 }
                 else
@@ -426,17 +426,17 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath
                     return __result;
                 }
             }
-            pN = (Xsn)jlv.jfx.__getDeepCopy(GlobalContext);
+            pN = (Vector2D)jlv.jfx.__getDeepCopy(GlobalContext);
             // The candidate point is the other line's start plus tau times its direction. It still
             // has to be checked against both segment ranges below.
-            pN.xrb(jlv.jla, xTau, GlobalContext);
+            pN.AddScaled(jlv.jla, xTau, GlobalContext);
             // The point counts only if it lies within 1e-10 of both segments. The
             // non-short-circuit & always evaluates both distance checks. jgi is written only on
             // success and is left unchanged otherwise.
             if ((bool)((bool)this.jle(pN, (double)1.0E-10, GlobalContext)) & (bool)((bool)jlv.jle(pN, (double)1.0E-10, GlobalContext)))
             {
-                jgi.epy = (double)pN.epy;
-                jgi.epz = (double)pN.epz;
+                jgi.X = (double)pN.X;
+                jgi.Y = (double)pN.Y;
                 __result = true;
             }
             return __result;
@@ -446,23 +446,23 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath
         /// the first crossing found, written into jgi. The edge order decides which crossing is
         /// reported when several exist.
         /// </summary>
-        public virtual bool jhv(global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots og, Xsn jgi, IGlobalContext GlobalContext)
+        public virtual bool jhv(global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots og, Vector2D jgi, IGlobalContext GlobalContext)
         {
             bool __result = false;
             double xTau = (double)0.0;
-            Xsn vA = new Xsn(GlobalContext);
-            Xsn vB = new Xsn(GlobalContext);
-            Xsn vC = new Xsn(GlobalContext);
-            Xsn vD = new Xsn(GlobalContext);
+            Vector2D vA = new Vector2D(GlobalContext);
+            Vector2D vB = new Vector2D(GlobalContext);
+            Vector2D vC = new Vector2D(GlobalContext);
+            Vector2D vD = new Vector2D(GlobalContext);
             Anw pLineAB = new Anw(GlobalContext);
-            vB.epy = (double)og.Items[0].X;
-            vB.epz = (double)og.Items[0].Y;
-            vA.epy = (double)og.Items[1].X;
-            vA.epz = (double)og.Items[1].Y;
-            vD.epy = (double)og.Items[2].X;
-            vD.epz = (double)og.Items[2].Y;
-            vC.epy = (double)og.Items[3].X;
-            vC.epz = (double)og.Items[3].Y;
+            vB.X = (double)og.Items[0].X;
+            vB.Y = (double)og.Items[0].Y;
+            vA.X = (double)og.Items[1].X;
+            vA.Y = (double)og.Items[1].Y;
+            vD.X = (double)og.Items[2].X;
+            vD.Y = (double)og.Items[2].Y;
+            vC.X = (double)og.Items[3].X;
+            vC.Y = (double)og.Items[3].Y;
             // Each edge reuses the same Anw instance. jld rebuilds it completely, so no state
             // carries over from the previous edge.
             pLineAB.jld(vA, vB, true, true, GlobalContext);
@@ -491,12 +491,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath
             }
             return __result;
         }
-        public virtual double jlq(Xsn jgi, IGlobalContext GlobalContext)
+        public virtual double jlq(Vector2D jgi, IGlobalContext GlobalContext)
         {
             double __result = (double)0.0;
-            Xsn NormalVector = new Xsn(GlobalContext);
-            Xsn PointOnLine = new Xsn(GlobalContext);
-            Xsn NearestPointOnLine = new Xsn(GlobalContext);
+            Vector2D NormalVector = new Vector2D(GlobalContext);
+            Vector2D PointOnLine = new Vector2D(GlobalContext);
+            Vector2D NearestPointOnLine = new Vector2D(GlobalContext);
             double rDistance = (double)0.0;
             double rFootPoi = (double)0.0;
             double rNearestLineDim = (double)0.0;
@@ -508,26 +508,26 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath
                 return __result;
             }
             // Rotating the unit direction by 90 degrees gives the line's normal: (-y, x).
-            NormalVector.epy = (double)((double)0.0 - (double)this.jla.epz);
-            NormalVector.epz = (double)this.jla.epy;
+            NormalVector.X = (double)((double)0.0 - (double)this.jla.Y);
+            NormalVector.Y = (double)this.jla.X;
             rDistance = (double)NormalVector.rtu(this.jfx, GlobalContext);
             // The signed difference of the two normal projections is the perpendicular offset of
             // jgi from the line. Its absolute value is the distance when the foot point falls
             // inside the range.
             rFootPoi = (double)((double)rDistance - (double)NormalVector.rtu(jgi, GlobalContext));
-            PointOnLine = (Xsn)NormalVector.__getDeepCopy(GlobalContext);
+            PointOnLine = (Vector2D)NormalVector.__getDeepCopy(GlobalContext);
             PointOnLine.rsh(rFootPoi, GlobalContext);
             PointOnLine.rsf(jgi, GlobalContext);
             rNearestLineDim = (double)0.0;
             // The foot point's parameter is taken from the larger direction component to avoid
             // dividing by a small value.
-            if ((double)System.Math.Abs((double)this.jla.epy) >= (double)System.Math.Abs((double)this.jla.epz))
+            if ((double)System.Math.Abs((double)this.jla.X) >= (double)System.Math.Abs((double)this.jla.Y))
             {
-                rNearestLineDim = (double)((double)((double)PointOnLine.epy - (double)this.jfx.epy)/this.jla.epy);
+                rNearestLineDim = (double)((double)((double)PointOnLine.X - (double)this.jfx.X)/this.jla.X);
             }
             else
             {
-                rNearestLineDim = (double)((double)((double)PointOnLine.epz - (double)this.jfx.epz)/this.jla.epz);
+                rNearestLineDim = (double)((double)((double)PointOnLine.Y - (double)this.jfx.Y)/this.jla.Y);
             }
             // Outside the lower bound, the nearest point is the start; beyond the upper bound it
             // is start + jlc·direction. Example: unit direction (1,0), start (0,0), jlc 5, point
@@ -540,7 +540,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath
             {
                 if ((double)rNearestLineDim > (double)this.jlc)
                 {
-                    NearestPointOnLine = (Xsn)this.jla.__getDeepCopy(GlobalContext);
+                    NearestPointOnLine = (Vector2D)this.jla.__getDeepCopy(GlobalContext);
                     NearestPointOnLine.rsh(this.jlc, GlobalContext);
                     NearestPointOnLine.rsf(this.jfx, GlobalContext);
                     __result = (double)NearestPointOnLine.rtv(jgi, GlobalContext);
@@ -558,26 +558,26 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath
 {
     public class Anx
     {
-        public Path3dElementXqy jmu;
-        public Path3dElementXqy jmv;
-        public Path3dElementXqy jmw;
+        public Vector3D jmu;
+        public Vector3D jmv;
+        public Vector3D jmw;
         /// <summary>
         /// Sets up the three unit axis vectors (1,0,0), (0,1,0) and (0,0,1).
         /// </summary>
         public Anx(IGlobalContext GlobalContext)
         {
-            this.jmu = new Path3dElementXqy(GlobalContext);
-            this.jmu.epy = (double)1.0;
-            this.jmu.epz = (double)0.0;
-            this.jmu.xqz = (double)0.0;
-            this.jmv = new Path3dElementXqy(GlobalContext);
-            this.jmv.epy = (double)0.0;
-            this.jmv.epz = (double)1.0;
-            this.jmv.xqz = (double)0.0;
-            this.jmw = new Path3dElementXqy(GlobalContext);
-            this.jmw.epy = (double)0.0;
-            this.jmw.epz = (double)0.0;
-            this.jmw.xqz = (double)1.0;
+            this.jmu = new Vector3D(GlobalContext);
+            this.jmu.X = (double)1.0;
+            this.jmu.Y = (double)0.0;
+            this.jmu.Z = (double)0.0;
+            this.jmv = new Vector3D(GlobalContext);
+            this.jmv.X = (double)0.0;
+            this.jmv.Y = (double)1.0;
+            this.jmv.Z = (double)0.0;
+            this.jmw = new Vector3D(GlobalContext);
+            this.jmw.X = (double)0.0;
+            this.jmw.Y = (double)0.0;
+            this.jmw.Z = (double)1.0;
         }
         public void __Init(IGlobalContext GlobalContext)
         {

@@ -67,11 +67,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath
         #region ================================  xtu  =================================
         /// <summary>
         /// Grows the box held in ruo so that it also covers the points of nd taken as a ring
-        /// buffer: xtr points starting at index xtq, wrapping modulo xtp. ruo.xtd only ever rises
-        /// and ruo.xtc only ever falls, so the caller must seed them (for example xtd very low and
-        /// xtc very high) or with a previous box to merge into.
+        /// buffer: xtr points starting at index xtq, wrapping modulo xtp. ruo.Max only ever rises
+        /// and ruo.Min only ever falls, so the caller must seed them (for example Max very low and
+        /// Min very high) or with a previous box to merge into.
         /// </summary>
-        public virtual void xtu(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Xtb ruo, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+        public virtual void xtu(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.BoundingBox3D ruo, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
         {
             int i;
             int step;
@@ -86,13 +86,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath
             {
                 // Upper corner, one axis at a time. Each axis is handled on its own, so the box
                 // corner need not be a point of the path.
-                ruo.xtd.epy = ((double)(System.Math.Max(((double)(ruo.xtd.epy)), ((double)(this.nd[i].xpc.epy)))));
-                ruo.xtd.epz = ((double)(System.Math.Max(((double)(ruo.xtd.epz)), ((double)(this.nd[i].xpc.epz)))));
-                ruo.xtd.xqz = ((double)(System.Math.Max(((double)(ruo.xtd.xqz)), ((double)(this.nd[i].xpc.xqz)))));
+                ruo.Max.X = ((double)(System.Math.Max(((double)(ruo.Max.X)), ((double)(this.nd[i].xpc.X)))));
+                ruo.Max.Y = ((double)(System.Math.Max(((double)(ruo.Max.Y)), ((double)(this.nd[i].xpc.Y)))));
+                ruo.Max.Z = ((double)(System.Math.Max(((double)(ruo.Max.Z)), ((double)(this.nd[i].xpc.Z)))));
                 // Lower corner, same per-axis rule as the upper one.
-                ruo.xtc.epy = ((double)(System.Math.Min(((double)(ruo.xtc.epy)), ((double)(this.nd[i].xpc.epy)))));
-                ruo.xtc.epz = ((double)(System.Math.Min(((double)(ruo.xtc.epz)), ((double)(this.nd[i].xpc.epz)))));
-                ruo.xtc.xqz = ((double)(System.Math.Min(((double)(ruo.xtc.xqz)), ((double)(this.nd[i].xpc.xqz)))));
+                ruo.Min.X = ((double)(System.Math.Min(((double)(ruo.Min.X)), ((double)(this.nd[i].xpc.X)))));
+                ruo.Min.Y = ((double)(System.Math.Min(((double)(ruo.Min.Y)), ((double)(this.nd[i].xpc.Y)))));
+                ruo.Min.Z = ((double)(System.Math.Min(((double)(ruo.Min.Z)), ((double)(this.nd[i].xpc.Z)))));
                 // Wraps the index. Example: xtp = 8, xtq = 6, xtr = 4 visits 6, 7, 0, 1. xtp = 0
                 // makes the modulo throw DivideByZeroException as soon as a point has been
                 // processed, so it must be positive whenever xtr is.
@@ -115,7 +115,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath
     /// </summary>
     public class Ruj
     {
-        public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Path3dElementXqy xpc;
+        public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Vector3D xpc;
         
         public long xtn;
         
@@ -131,7 +131,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath
         public virtual void __init(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
         {
             PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext ActContext = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext)(GlobalContext));
-            this.xpc = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Path3dElementXqy(GlobalContext);
+            this.xpc = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Vector3D(GlobalContext);
             this.xtn = 0;
             this.xto = 0;
         }
@@ -153,7 +153,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Ruj obj_cast = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Ruj)(obj));
             // xpc is deep-copied, unlike the references copied in Xtl.__MOVE; changing the copy's
             // point leaves the source's point unchanged.
-            this.xpc = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Path3dElementXqy)(obj_cast.xpc.__getDeepCopy(GlobalContext)));
+            this.xpc = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Vector3D)(obj_cast.xpc.__getDeepCopy(GlobalContext)));
             this.xtn = obj_cast.xtn;
             this.xto = obj_cast.xto;
         }
@@ -487,9 +487,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath
     /// </summary>
     public class Xvx
     {
-        public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Xsn rrk;
+        public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Vector2D rrk;
         
-        public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Xsn xvy;
+        public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Vector2D xvy;
         
         public double rwx;
         
@@ -505,8 +505,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath
         public virtual void __init(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
         {
             PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext ActContext = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext)(GlobalContext));
-            this.rrk = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Xsn(GlobalContext);
-            this.xvy = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Xsn(GlobalContext);
+            this.rrk = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Vector2D(GlobalContext);
+            this.xvy = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Vector2D(GlobalContext);
             this.rwx = ((double)(0));
             this.rwy = ((double)(0));
         }
@@ -526,8 +526,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath
         public virtual void __MOVE(object obj, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
         {
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Xvx obj_cast = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Xvx)(obj));
-            this.rrk = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Xsn)(obj_cast.rrk.__getDeepCopy(GlobalContext)));
-            this.xvy = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Xsn)(obj_cast.xvy.__getDeepCopy(GlobalContext)));
+            this.rrk = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Vector2D)(obj_cast.rrk.__getDeepCopy(GlobalContext)));
+            this.xvy = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Vector2D)(obj_cast.xvy.__getDeepCopy(GlobalContext)));
             this.rwx = obj_cast.rwx;
             this.rwy = obj_cast.rwy;
         }
@@ -547,16 +547,16 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath
         /// <summary>
         /// Builds the segment from rpl to rpm. rxm and rxn choose whether the start and end are
         /// bounded; a false flag turns that end into a ray extending to plus or minus 1E+20. Only
-        /// the epy and epz components are used, so the segment lies in the plane.
+        /// the X and Y components are used, so the segment lies in the plane.
         /// </summary>
-        public virtual bool xwb(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Xsn rpl, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Xsn rpm, bool rxm, bool rxn, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+        public virtual bool xwb(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Vector2D rpl, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Vector2D rpm, bool rxm, bool rxn, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
         {
             bool xwb = false;
             // rpl is cloned, so the caller may reuse or change rpl afterwards without moving the
             // segment.
-            this.rrk = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Xsn)(rpl.__getDeepCopy(GlobalContext)));
-            this.xvy.epy = (rpm.epy - rpl.epy);
-            this.xvy.epz = (rpm.epz - rpl.epz);
+            this.rrk = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Vector2D)(rpl.__getDeepCopy(GlobalContext)));
+            this.xvy.X = (rpm.X - rpl.X);
+            this.xvy.Y = (rpm.Y - rpl.Y);
             this.rwx = (rxm ? 0D : -1E+20D);
             // The end parameter is the length measured before rse is called; that order matters,
             // because after normalising the length would be 1. Example: rpl (0,0), rpm (3,4) gives
@@ -574,7 +574,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath
         /// <summary>
         /// True when rrv is closer to this segment than rxo, using the clamped distance from rxl.
         /// </summary>
-        public virtual bool rxa(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Xsn rrv, double rxo, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+        public virtual bool rxa(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Vector2D rrv, double rxo, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
         {
             bool rxa;
             rxa = (this.rxl(rrv, GlobalContext) < rxo);
@@ -595,43 +595,43 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath
         /// returns true; otherwise rrv is left as it was. Parallel or nearly parallel lines
         /// (denominator below 1e-9) report no intersection.
         /// </summary>
-        public virtual bool rxd(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Xvx rxp, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Xsn rrv, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+        public virtual bool rxd(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Xvx rxp, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Vector2D rrv, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
         {
             bool rxd = false;
             double factor;
             double denominator;
-            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Xsn point = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Xsn(GlobalContext);
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Vector2D point = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Vector2D(GlobalContext);
             factor = 0;
             // Divides by whichever direction component is larger in magnitude, so the slope ratio
             // stays at most 1 in magnitude and a vertical or horizontal line never divides by
             // zero.
-            if ((System.Math.Abs(this.xvy.epy) > System.Math.Abs(this.xvy.epz)))
+            if ((System.Math.Abs(this.xvy.X) > System.Math.Abs(this.xvy.Y)))
             {
-                denominator = (((this.xvy.epz / this.xvy.epy) 
-                            * rxp.xvy.epy) - rxp.xvy.epz);
+                denominator = (((this.xvy.Y / this.xvy.X) 
+                            * rxp.xvy.X) - rxp.xvy.Y);
                 if ((System.Math.Abs(denominator) < 0.000000001))
                 {
                     return rxd;
                 }
                 // factor is the parameter along rxp, and since rxp.xvy is unit length it is a
                 // distance from rxp.rrk. It solves for rxp's point that lies on this line.
-                factor = ((rxp.rrk.epz - this.rrk.epz) - ((this.xvy.epz / this.xvy.epy) 
-                            * (rxp.rrk.epy - this.rrk.epy))) / denominator;
+                factor = ((rxp.rrk.Y - this.rrk.Y) - ((this.xvy.Y / this.xvy.X) 
+                            * (rxp.rrk.X - this.rrk.X))) / denominator;
             }
             else
             {
-                // This branch is only reached when |epy| <= |epz|, so epz = 0 here means a zero
+                // This branch is only reached when |X| <= |Y|, so Y = 0 here means a zero
                 // direction, that is, a degenerate segment.
-                if ((this.xvy.epz != 0))
+                if ((this.xvy.Y != 0))
                 {
-                    denominator = (((this.xvy.epy / this.xvy.epz) 
-                                * rxp.xvy.epz) - rxp.xvy.epy);
+                    denominator = (((this.xvy.X / this.xvy.Y) 
+                                * rxp.xvy.Y) - rxp.xvy.X);
                     if ((System.Math.Abs(denominator) < 0.000000001))
                     {
                         return rxd;
                     }
-                    factor = ((rxp.rrk.epy - this.rrk.epy) - ((this.xvy.epy / this.xvy.epz) 
-                                * (rxp.rrk.epz - this.rrk.epz))) / denominator;
+                    factor = ((rxp.rrk.X - this.rrk.X) - ((this.xvy.X / this.xvy.Y) 
+                                * (rxp.rrk.Y - this.rrk.Y))) / denominator;
                 }
                 else
                 {
@@ -640,15 +640,15 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath
             }
             // The candidate point lies on both infinite lines. The checks that follow keep it only
             // if it also falls within both parameter ranges.
-            point = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Xsn)(rxp.rrk.__getDeepCopy(GlobalContext)));
-            point.xrb(rxp.xvy, factor, GlobalContext);
+            point = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Vector2D)(rxp.rrk.__getDeepCopy(GlobalContext)));
+            point.AddScaled(rxp.xvy, factor, GlobalContext);
             // Closeness of 1e-10 to each segment acts as the in-range test, because rxl clamps to
             // the ends. The operator is a non-short-circuit &, so both distances are always
             // computed.
             if ((this.rxa(point, 0.0000000001, GlobalContext) & rxp.rxa(point, 0.0000000001, GlobalContext)))
             {
-                rrv.epy = point.epy;
-                rrv.epz = point.epz;
+                rrv.X = point.X;
+                rrv.Y = point.Y;
                 rxd = true;
             }
             return rxd;
@@ -663,22 +663,22 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath
         /// are 1-0, 1-2, 2-3 and 0-3, so the corners are expected in order around the quad. When
         /// two edges are hit, the earliest in that order wins.
         /// </summary>
-        public virtual bool xsp(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots og, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Xsn rrv, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+        public virtual bool xsp(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots og, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Vector2D rrv, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
         {
             bool xsp = false;
-            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Xsn corner1 = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Xsn(GlobalContext);
-            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Xsn corner0 = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Xsn(GlobalContext);
-            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Xsn corner3 = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Xsn(GlobalContext);
-            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Xsn corner2 = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Xsn(GlobalContext);
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Vector2D corner1 = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Vector2D(GlobalContext);
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Vector2D corner0 = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Vector2D(GlobalContext);
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Vector2D corner3 = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Vector2D(GlobalContext);
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Vector2D corner2 = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Vector2D(GlobalContext);
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Xvx edge = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Xvx(GlobalContext);
-            corner0.epy = ((double)(og.Items[0].X));
-            corner0.epz = ((double)(og.Items[0].Y));
-            corner1.epy = ((double)(og.Items[1].X));
-            corner1.epz = ((double)(og.Items[1].Y));
-            corner2.epy = ((double)(og.Items[2].X));
-            corner2.epz = ((double)(og.Items[2].Y));
-            corner3.epy = ((double)(og.Items[3].X));
-            corner3.epz = ((double)(og.Items[3].Y));
+            corner0.X = ((double)(og.Items[0].X));
+            corner0.Y = ((double)(og.Items[0].Y));
+            corner1.X = ((double)(og.Items[1].X));
+            corner1.Y = ((double)(og.Items[1].Y));
+            corner2.X = ((double)(og.Items[2].X));
+            corner2.Y = ((double)(og.Items[2].Y));
+            corner3.X = ((double)(og.Items[3].X));
+            corner3.Y = ((double)(og.Items[3].Y));
             // One edge object is rebuilt for each side. xwb fully resets rrk, xvy and the range,
             // so nothing carries over from the previous side.
             edge.xwb(corner1, corner0, true, true, GlobalContext);
@@ -716,12 +716,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath
         /// unit length, which cannot be told apart from a point lying on the segment, so xwb must
         /// have been called first.
         /// </summary>
-        public virtual double rxl(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Xsn rrv, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+        public virtual double rxl(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Vector2D rrv, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
         {
             double rxl;
-            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Xsn normal = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Xsn(GlobalContext);
-            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Xsn projected = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Xsn(GlobalContext);
-            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Xsn endPoint = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Xsn(GlobalContext);
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Vector2D normal = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Vector2D(GlobalContext);
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Vector2D projected = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Vector2D(GlobalContext);
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Vector2D endPoint = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Vector2D(GlobalContext);
             double baseDistance;
             double offset;
             double position;
@@ -732,15 +732,15 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath
             }
             // The left-hand normal (-y, x) of a unit direction, itself unit length, so dot
             // products with it give signed perpendicular distances.
-            normal.epy = (0 - this.xvy.epz);
-            normal.epz = this.xvy.epy;
+            normal.X = (0 - this.xvy.Y);
+            normal.Y = this.xvy.X;
             baseDistance = normal.rtu(this.rrk, GlobalContext);
             // offset is the signed perpendicular distance between rrv and the segment's line.
             // Example: line through (0,0) along (1,0), rrv (2,3): the normal is (0,1) and offset =
             // 0 - 3 = -3.
             offset = baseDistance 
                         - normal.rtu(rrv, GlobalContext);
-            projected = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Xsn)(normal.__getDeepCopy(GlobalContext)));
+            projected = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Vector2D)(normal.__getDeepCopy(GlobalContext)));
             // Scales the normal by offset and adds rrv, which gives the foot of the perpendicular
             // on the line (2,0 in the example). How far along the line that foot lies is recovered
             // next.
@@ -749,13 +749,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath
             position = 0;
             // Uses the larger direction component, which is non-zero for a unit vector, so the
             // division cannot be by zero.
-            if ((System.Math.Abs(this.xvy.epy) >= System.Math.Abs(this.xvy.epz)))
+            if ((System.Math.Abs(this.xvy.X) >= System.Math.Abs(this.xvy.Y)))
             {
-                position = ((projected.epy - this.rrk.epy) / this.xvy.epy);
+                position = ((projected.X - this.rrk.X) / this.xvy.X);
             }
             else
             {
-                position = ((projected.epz - this.rrk.epz) / this.xvy.epz);
+                position = ((projected.Y - this.rrk.Y) / this.xvy.Y);
             }
             // Before the start of the segment, the distance is to the start point. With rwx =
             // -1E+20 this only happens for positions beyond that bound.
@@ -768,7 +768,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath
                 if ((position > this.rwy))
                 {
                     // Past the end, the distance is to the end point rrk + xvy*rwy.
-                    endPoint = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Xsn)(this.xvy.__getDeepCopy(GlobalContext)));
+                    endPoint = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Vector2D)(this.xvy.__getDeepCopy(GlobalContext)));
                     endPoint.rsh(this.rwy, GlobalContext);
                     endPoint.rsf(this.rrk, GlobalContext);
                     rxl = endPoint.rtv(rrv, GlobalContext);

@@ -9,7 +9,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath {
 		public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots rd;
 		public short rrr;
 		public short rrs;
-		public Rrv xqs;
+		public Transform3D xqs;
 		public double xry;
 		public Xqo(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
 			__GlobalContext visuelem3dpath__GlobalContext = (__GlobalContext)GlobalContext;
@@ -21,7 +21,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath {
 				GlobalContext);
 			this.rrr = 0;
 			this.rrs = 0;
-			this.xqs = new Rrv(
+			this.xqs = new Transform3D(
 				GlobalContext);
 			// A zoom of 1.0 leaves projected coordinates unscaled until xsi fits the view.
 			this.xry = 1.0;
@@ -37,7 +37,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath {
 			rd = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)obj1.rd.__getDeepCopy(GlobalContext);
 			rrr = obj1.rrr;
 			rrs = obj1.rrs;
-			xqs = (Rrv)obj1.xqs.__getDeepCopy(GlobalContext);
+			xqs = (Transform3D)obj1.xqs.__getDeepCopy(GlobalContext);
 			xry = obj1.xry;
 		}
 		public virtual bool arm(bool crs, bool baj, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
@@ -57,83 +57,83 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath {
 		/// true rotation only when ruf and rug are unit length and perpendicular; the rows are not
 		/// normalised here.
 		/// </summary>
-		public virtual void xsb(Path3dElementXqy ruf, Path3dElementXqy rug, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
-			Path3dElementXqy normal = new Path3dElementXqy(
+		public virtual void xsb(Vector3D ruf, Vector3D rug, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+			Vector3D normal = new Vector3D(
 				GlobalContext);
 			normal =  ruf.rsi(rug, GlobalContext);
-			xqs.xrv(GlobalContext).rsr( ruf.epy, ruf.epz, ruf.xqz,  rug.epy,  rug.epz,  rug.xqz,  normal.epy,  normal.epz,  normal.xqz, GlobalContext);
+			xqs.GetMatrix(GlobalContext).rsr( ruf.X, ruf.Y, ruf.Z,  rug.X,  rug.Y,  rug.Z,  normal.X,  normal.Y,  normal.Z, GlobalContext);
 		}
 		/// <summary>
 		/// Fits the box ruh into the screen area. It rotates all eight corners, takes the bounding
 		/// box of the rotated corners, centres it, pushes it back in depth and chooses a zoom. ruh
-		/// should be a filled box: with the ±1E+20 start values from Xtb, the extents become huge
+		/// should be a filled box: with the ±1E+20 start values from BoundingBox3D, the extents become huge
 		/// and the zoom falls to its lower clamp.
 		/// </summary>
-		public virtual void xsi(Xtb ruh, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+		public virtual void xsi(BoundingBox3D ruh, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
 			Rrx rotation = default(Rrx);
-			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Path3dElementXqy[] corners;
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Vector3D[] corners;
 			short index = 0;
-			Path3dElementXqy minimum = new Path3dElementXqy(
+			Vector3D minimum = new Vector3D(
 				GlobalContext);
-			Path3dElementXqy maximum = new Path3dElementXqy(
+			Vector3D maximum = new Vector3D(
 				GlobalContext);
-			Path3dElementXqy extent = new Path3dElementXqy(
+			Vector3D extent = new Vector3D(
 				GlobalContext);
-			Path3dElementXqy translation = new Path3dElementXqy(
+			Vector3D translation = new Vector3D(
 				GlobalContext);
 			double maxExtent = (double)0;
 			double maxDepth = (double)0;
 			double extentX = (double)0;
 			double extentY = (double)0;
 			// This holds the same matrix object as xqs, not a copy.
-			rotation =  xqs.xrv(GlobalContext);
+			rotation =  xqs.GetMatrix(GlobalContext);
 			corners =  PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ArrayCopy.__CREATE_57(new int[]{8},GlobalContext);
 			for (short i = 0; i < (short)8; i++) {
-				corners[i] = new Path3dElementXqy(
+				corners[i] = new Vector3D(
 					GlobalContext);
 			}
 			// The corner index bits pick min or max, ordered x, y, z: bit 2 selects x, bit 1
 			// selects y and bit 0 selects z.
-			corners[0] =  rotation.nll( ruh.xtc.epy,  ruh.xtc.epz,  ruh.xtc.xqz, GlobalContext);
-			corners[1] =  rotation.nll( ruh.xtc.epy,  ruh.xtc.epz,  ruh.xtd.xqz, GlobalContext);
-			corners[2] =  rotation.nll( ruh.xtc.epy,  ruh.xtd.epz,  ruh.xtc.xqz, GlobalContext);
-			corners[3] =  rotation.nll( ruh.xtc.epy,  ruh.xtd.epz,  ruh.xtd.xqz, GlobalContext);
-			corners[4] =  rotation.nll( ruh.xtd.epy,  ruh.xtc.epz,  ruh.xtc.xqz, GlobalContext);
-			corners[5] =  rotation.nll( ruh.xtd.epy,  ruh.xtc.epz,  ruh.xtd.xqz, GlobalContext);
-			corners[6] =  rotation.nll( ruh.xtd.epy,  ruh.xtd.epz,  ruh.xtc.xqz, GlobalContext);
-			corners[7] =  rotation.nll( ruh.xtd.epy,  ruh.xtd.epz,  ruh.xtd.xqz, GlobalContext);
+			corners[0] =  rotation.nll( ruh.Min.X,  ruh.Min.Y,  ruh.Min.Z, GlobalContext);
+			corners[1] =  rotation.nll( ruh.Min.X,  ruh.Min.Y,  ruh.Max.Z, GlobalContext);
+			corners[2] =  rotation.nll( ruh.Min.X,  ruh.Max.Y,  ruh.Min.Z, GlobalContext);
+			corners[3] =  rotation.nll( ruh.Min.X,  ruh.Max.Y,  ruh.Max.Z, GlobalContext);
+			corners[4] =  rotation.nll( ruh.Max.X,  ruh.Min.Y,  ruh.Min.Z, GlobalContext);
+			corners[5] =  rotation.nll( ruh.Max.X,  ruh.Min.Y,  ruh.Max.Z, GlobalContext);
+			corners[6] =  rotation.nll( ruh.Max.X,  ruh.Max.Y,  ruh.Min.Z, GlobalContext);
+			corners[7] =  rotation.nll( ruh.Max.X,  ruh.Max.Y,  ruh.Max.Z, GlobalContext);
 			// These start values are inverted so that the first corner replaces them.
-			minimum.epy = (double)1E+20;
-			minimum.epz = (double)1E+20;
-			minimum.xqz = (double)1E+20;
-			maximum.epy = (double)-1E+20;
-			maximum.epz = (double)-1E+20;
-			maximum.xqz = (double)-1E+20;
+			minimum.X = (double)1E+20;
+			minimum.Y = (double)1E+20;
+			minimum.Z = (double)1E+20;
+			maximum.X = (double)-1E+20;
+			maximum.Y = (double)-1E+20;
+			maximum.Z = (double)-1E+20;
 			index = (short)0;
 			while (   (index <= (short)7)) {
-				minimum.epy =  System.Math.Min( minimum.epy,  corners[index].epy);
-				minimum.epz =  System.Math.Min( minimum.epz,  corners[index].epz);
-				minimum.xqz =  System.Math.Min( minimum.xqz,  corners[index].xqz);
-				maximum.epy =  System.Math.Max( maximum.epy,  corners[index].epy);
-				maximum.epz =  System.Math.Max( maximum.epz,  corners[index].epz);
-				maximum.xqz =  System.Math.Max( maximum.xqz,  corners[index].xqz);
+				minimum.X =  System.Math.Min( minimum.X,  corners[index].X);
+				minimum.Y =  System.Math.Min( minimum.Y,  corners[index].Y);
+				minimum.Z =  System.Math.Min( minimum.Z,  corners[index].Z);
+				maximum.X =  System.Math.Max( maximum.X,  corners[index].X);
+				maximum.Y =  System.Math.Max( maximum.Y,  corners[index].Y);
+				maximum.Z =  System.Math.Max( maximum.Z,  corners[index].Z);
 				index ++;
 			}
-			extent =  (Path3dElementXqy)maximum.__getDeepCopy(GlobalContext);
-			extent.xrb( minimum, (double)-1, GlobalContext);
+			extent =  (Vector3D)maximum.__getDeepCopy(GlobalContext);
+			extent.AddScaled( minimum, (double)-1, GlobalContext);
 			// The 0.0001 floor keeps a flat or single-point box from giving a zero depth offset.
-			maxExtent =  System.Math.Max((double)0.0001, System.Math.Max( extent.epy, System.Math.Max( extent.epz,  extent.xqz)));
-			maxDepth =  System.Math.Max( System.Math.Abs( minimum.xqz),  System.Math.Abs( maximum.xqz));
-			// xrw returns the rta object itself, so the writes below change xqs's translation
+			maxExtent =  System.Math.Max((double)0.0001, System.Math.Max( extent.X, System.Math.Max( extent.Y,  extent.Z)));
+			maxDepth =  System.Math.Max( System.Math.Abs( minimum.Z),  System.Math.Abs( maximum.Z));
+			// GetTranslation returns the rta object itself, so the writes below change xqs's translation
 			// directly.
-			translation =  xqs.xrw(GlobalContext);
-			translation.epy =  ((double)0) - (maximum.epy+minimum.epy)/2;
-			translation.epz =  ((double)0) - (maximum.epz+minimum.epz)/2;
+			translation =  xqs.GetTranslation(GlobalContext);
+			translation.X =  ((double)0) - (maximum.X+minimum.X)/2;
+			translation.Y =  ((double)0) - (maximum.Y+minimum.Y)/2;
 			// This moves the box in front of the eye by its farthest depth plus 1.5 times its
 			// largest side. For example, depth 4 and largest side 10 give a z shift of -19.
-			translation.xqz =  ((double)0) - (maxDepth + (double)1.5 * maxExtent);
-			extentX =  System.Math.Max( extent.epy, (double)0.0001);
-			extentY =  System.Math.Max( extent.epz, (double)0.0001);
+			translation.Z =  ((double)0) - (maxDepth + (double)1.5 * maxExtent);
+			extentX =  System.Math.Max( extent.X, (double)0.0001);
+			extentY =  System.Math.Max( extent.Y, (double)0.0001);
 			// The zoom fits both axes and keeps a 10% margin, and the 0.01 clamp is applied before
 			// the 0.9 multiplier. The area is 200 by 100 pixels, taken from points 0 and 1 for x
 			// and points 1 and 2 for y. With extents of 10 by 20, the zoom is min(20, 5) × 0.9 =
@@ -165,17 +165,17 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath {
 		/// then places it about the screen centre. Screen y grows downward, so the projected y is
 		/// subtracted.
 		/// </summary>
-		public virtual Xsn xsq(Path3dElementXqy rsj, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
-			Xsn retValue = new Xsn(
+		public virtual Vector2D xsq(Vector3D rsj, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+			Vector2D retValue = new Vector2D(
 				GlobalContext);
-			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Path3dElementXqy transformed = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Path3dElementXqy(
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Vector3D transformed = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Vector3D(
 				GlobalContext);
-			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Xsn projected = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Xsn(
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Vector2D projected = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Vector2D(
 				GlobalContext);
-			transformed =  xqs.rtd( rsj.epy,  rsj.epz,  rsj.xqz, GlobalContext);
+			transformed =  xqs.rtd( rsj.X,  rsj.Y,  rsj.Z, GlobalContext);
 			projected = rub( transformed, GlobalContext);
-			retValue.epy = (short)rrr + projected.epy;
-			retValue.epz = (short)rrs - projected.epz;
+			retValue.X = (short)rrr + projected.X;
+			retValue.Y = (short)rrs - projected.Y;
 			return retValue;
 		}
 		/// <summary>
@@ -183,12 +183,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath {
 		/// rotation, so the new turn is applied after the existing one. The stored matrix is
 		/// replaced by a copy.
 		/// </summary>
-		public virtual double xss(Path3dElementXqy rsj, double rum, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+		public virtual double xss(Vector3D rsj, double rum, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
 			double retValue = (double)0;
 			Rrx rotation = new Rrx(
 				GlobalContext);
 			rotation.rsq( rsj,  rum, GlobalContext);
-			rotation.rsh( xqs.xrv(GlobalContext), GlobalContext);
+			rotation.rsh( xqs.GetMatrix(GlobalContext), GlobalContext);
 			xqs.rrw = (Rrx)rotation.__getDeepCopy( GlobalContext);
 			return retValue;
 		}
@@ -207,50 +207,50 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath {
 		}
 		public virtual void alb(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {}
 		/// <summary>
-		/// An orthographic projection: depth (xqz) is dropped and x and y are only scaled by the
+		/// An orthographic projection: depth (Z) is dropped and x and y are only scaled by the
 		/// zoom.
 		/// </summary>
-		public virtual Xsn rub(Path3dElementXqy rul, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
-			Xsn retValue = new Xsn(
+		public virtual Vector2D rub(Vector3D rul, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+			Vector2D retValue = new Vector2D(
 				GlobalContext);
-			retValue.epy =  xry * rul.epy;
-			retValue.epz =  xry * rul.epz;
+			retValue.X =  xry * rul.X;
+			retValue.Y =  xry * rul.Y;
 			return retValue;
 		}
 		/// <summary>
 		/// This does the same as xsq but takes the three coordinates separately.
 		/// </summary>
-		public virtual Xsn xsv(double esw, double cge, double rst, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
-			Xsn retValue = new Xsn(
+		public virtual Vector2D xsv(double esw, double cge, double rst, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+			Vector2D retValue = new Vector2D(
 				GlobalContext);
-			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Path3dElementXqy transformed = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Path3dElementXqy(
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Vector3D transformed = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Vector3D(
 				GlobalContext);
-			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Xsn projected = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Xsn(
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Vector2D projected = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Vector2D(
 				GlobalContext);
 			transformed =  xqs.rtd( esw,  cge,  rst, GlobalContext);
 			projected =  rub( transformed, GlobalContext);
-			retValue.epy = (short)rrr + projected.epy;
-			retValue.epz = (short)rrs - projected.epz;
+			retValue.X = (short)rrr + projected.X;
+			retValue.Y = (short)rrs - projected.Y;
 			return retValue;
 		}
 		/// <summary>
 		/// Moves the view translation by rsj × rma in place, through the shared rta object.
 		/// </summary>
-		public virtual bool xsx(Path3dElementXqy rsj, double rma, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+		public virtual bool xsx(Vector3D rsj, double rma, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
 			bool retValue = false;
-			Path3dElementXqy translation = default(Path3dElementXqy);
-			translation =  xqs.xrw(GlobalContext);
-			translation.xrb( rsj,  rma, GlobalContext);
+			Vector3D translation = default(Vector3D);
+			translation =  xqs.GetTranslation(GlobalContext);
+			translation.AddScaled( rsj,  rma, GlobalContext);
 			return retValue;
 		}
 	}
 	/// <summary>
 	/// A transform that applies rotation rrw first and then adds translation rta.
 	/// </summary>
-	public class Rrv {
+	public class Transform3D {
 		public Rrx rrw;
-		public Path3dElementXqy rta;
-		public Rrv(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+		public Vector3D rta;
+		public Transform3D(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
 			__GlobalContext visuelem3dpath__GlobalContext = (__GlobalContext)GlobalContext;
 			arm(false,false,GlobalContext);
 		}
@@ -258,19 +258,19 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath {
 			__GlobalContext visuelem3dpath__GlobalContext = (__GlobalContext)GlobalContext;
 			this.rrw = new Rrx(
 				GlobalContext);
-			this.rta = new Path3dElementXqy(
+			this.rta = new Vector3D(
 				GlobalContext);
 		}
 		public virtual object __getDeepCopy(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
 			__GlobalContext visuelem3dpath__GlobalContext = (__GlobalContext)GlobalContext;
-			Rrv retValue = new Rrv(GlobalContext);
+			Transform3D retValue = new Transform3D(GlobalContext);
 			retValue.__MOVE(this,GlobalContext);
 			return retValue;
 		}
 		public virtual void __MOVE(object obj, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
-			Rrv obj1 = (Rrv)obj;
+			Transform3D obj1 = (Transform3D)obj;
 			rrw = (Rrx)obj1.rrw.__getDeepCopy(GlobalContext);
-			rta = (Path3dElementXqy)obj1.rta.__getDeepCopy(GlobalContext);
+			rta = (Vector3D)obj1.rta.__getDeepCopy(GlobalContext);
 		}
 		public virtual bool arm(bool crs, bool baj, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
 			this.__init(GlobalContext);
@@ -282,7 +282,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath {
 		/// Returns the stored matrix object, not a copy. Changes made by the caller change this
 		/// transform.
 		/// </summary>
-		public virtual Rrx xrv(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+		public virtual Rrx GetMatrix(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
 			Rrx retValue = default(Rrx);
 			Rrx matrix = default(Rrx);
 			matrix =  rrw;
@@ -293,15 +293,15 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath {
 		/// Returns the stored translation object, not a copy. xsi and xsx rely on this to change it
 		/// in place.
 		/// </summary>
-		public virtual Path3dElementXqy xrw(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
-			Path3dElementXqy retValue = default(Path3dElementXqy);
-			Path3dElementXqy translation = default(Path3dElementXqy);
+		public virtual Vector3D GetTranslation(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+			Vector3D retValue = default(Vector3D);
+			Vector3D translation = default(Vector3D);
 			translation =  rta;
 			retValue =  translation;
 			return retValue;
 		}
-		public virtual Path3dElementXqy rtd(double esw, double cge, double rst, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
-			Path3dElementXqy retValue = new Path3dElementXqy(
+		public virtual Vector3D rtd(double esw, double cge, double rst, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+			Vector3D retValue = new Vector3D(
 				GlobalContext);
 			retValue =  rrw.nll( esw,  cge,  rst, GlobalContext);
 			retValue.rsf( rta, GlobalContext);
@@ -312,23 +312,23 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath {
 	/// A 3×3 matrix kept row-major in nine doubles. Initialisation sets it to identity.
 	/// </summary>
 	public class Rrx {
-		public double[] xqw;
+		public double[] Elements;
 		public Rrx(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
 			__GlobalContext visuelem3dpath__GlobalContext = (__GlobalContext)GlobalContext;
 			arm(false,false,GlobalContext);
 		}
 		public virtual void __init(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
 			__GlobalContext visuelem3dpath__GlobalContext = (__GlobalContext)GlobalContext;
-			this.xqw =  PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ArrayCopy.__CREATE_45(new int[]{9},GlobalContext);
-			(this.xqw[ (short)0]) = 1.0;
-			(this.xqw[ (short)1]) = 0.0;
-			(this.xqw[ (short)2]) = 0.0;
-			(this.xqw[ (short)3]) = 0.0;
-			(this.xqw[ (short)4]) = 1.0;
-			(this.xqw[ (short)5]) = 0.0;
-			(this.xqw[ (short)6]) = 0.0;
-			(this.xqw[ (short)7]) = 0.0;
-			(this.xqw[ (short)8]) = 1.0;
+			this.Elements =  PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ArrayCopy.__CREATE_45(new int[]{9},GlobalContext);
+			(this.Elements[ (short)0]) = 1.0;
+			(this.Elements[ (short)1]) = 0.0;
+			(this.Elements[ (short)2]) = 0.0;
+			(this.Elements[ (short)3]) = 0.0;
+			(this.Elements[ (short)4]) = 1.0;
+			(this.Elements[ (short)5]) = 0.0;
+			(this.Elements[ (short)6]) = 0.0;
+			(this.Elements[ (short)7]) = 0.0;
+			(this.Elements[ (short)8]) = 1.0;
 		}
 		public virtual object __getDeepCopy(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
 			__GlobalContext visuelem3dpath__GlobalContext = (__GlobalContext)GlobalContext;
@@ -338,7 +338,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath {
 		}
 		public virtual void __MOVE(object obj, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
 			Rrx obj1 = (Rrx)obj;
-			PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ArrayCopy.__MOVE(obj1.xqw,xqw,GlobalContext);
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ArrayCopy.__MOVE(obj1.Elements,Elements,GlobalContext);
 		}
 		public virtual bool arm(bool crs, bool baj, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
 			this.__init(GlobalContext);
@@ -348,12 +348,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath {
 		/// <summary>
 		/// Returns matrix × column vector (esw, cge, rst) as a new vector.
 		/// </summary>
-		public virtual Path3dElementXqy nll(double esw, double cge, double rst, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
-			Path3dElementXqy retValue = new Path3dElementXqy(
+		public virtual Vector3D nll(double esw, double cge, double rst, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+			Vector3D retValue = new Vector3D(
 				GlobalContext);
-			retValue.epy = (xqw[ (short)0]) *  esw + (xqw[ (short)1]) *  cge + (xqw[ (short)2]) *  rst;
-			retValue.epz = (xqw[ (short)3]) *  esw + (xqw[ (short)4]) *  cge + (xqw[ (short)5]) *  rst;
-			retValue.xqz = (xqw[ (short)6]) *  esw + (xqw[ (short)7]) *  cge + (xqw[ (short)8]) *  rst;
+			retValue.X = (Elements[ (short)0]) *  esw + (Elements[ (short)1]) *  cge + (Elements[ (short)2]) *  rst;
+			retValue.Y = (Elements[ (short)3]) *  esw + (Elements[ (short)4]) *  cge + (Elements[ (short)5]) *  rst;
+			retValue.Z = (Elements[ (short)6]) *  esw + (Elements[ (short)7]) *  cge + (Elements[ (short)8]) *  rst;
 			return retValue;
 		}
 		/// <summary>
@@ -362,9 +362,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath {
 		/// cos(rsu) times the identity. For example, rsu = π/2 about (0, 0, 1) gives the rows (0,
 		/// -1, 0), (1, 0, 0), (0, 0, 1).
 		/// </summary>
-		public virtual bool rsq(Path3dElementXqy rsj, double rsu, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+		public virtual bool rsq(Vector3D rsj, double rsu, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
 			bool retValue = false;
-			Path3dElementXqy axis = new Path3dElementXqy(
+			Vector3D axis = new Vector3D(
 				GlobalContext);
 			double cosine = (double)0;
 			double sine = (double)0;
@@ -372,40 +372,40 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath {
 			double x = (double)0;
 			double y = (double)0;
 			double z = (double)0;
-			axis =  (Path3dElementXqy)rsj.__getDeepCopy( GlobalContext);
+			axis =  (Vector3D)rsj.__getDeepCopy( GlobalContext);
 			axis.rse( GlobalContext);
 			cosine =  System.Math.Cos( rsu);
 			sine =  System.Math.Sin( rsu);
 			// 2·sin²(θ/2) equals 1 − cos θ, but it keeps precision for small angles where cos θ is
 			// close to 1.
 			versine = (double)2 *  System.Math.Pow( System.Math.Sin( rsu/2), (double)2);
-			x =  axis.epy;
-			y =  axis.epz;
-			z =  axis.xqz;
-			xqw[ (short)0] =  cosine +  x * x * versine;
-			xqw[ (short)1] =  x * y * versine -  z *  sine;
-			xqw[ (short)2] =  x * z * versine +  y *  sine;
-			xqw[ (short)3] =  x * y * versine +  z *  sine;
-			xqw[ (short)4] =  cosine +  y * y * versine;
-			xqw[ (short)5] =  y * z * versine -  x *  sine;
-			xqw[ (short)6] =  x * z * versine -  y *  sine;
-			xqw[ (short)7] =  y * z * versine +  x *  sine;
-			xqw[ (short)8] =  cosine +  z * z * versine;
+			x =  axis.X;
+			y =  axis.Y;
+			z =  axis.Z;
+			Elements[ (short)0] =  cosine +  x * x * versine;
+			Elements[ (short)1] =  x * y * versine -  z *  sine;
+			Elements[ (short)2] =  x * z * versine +  y *  sine;
+			Elements[ (short)3] =  x * y * versine +  z *  sine;
+			Elements[ (short)4] =  cosine +  y * y * versine;
+			Elements[ (short)5] =  y * z * versine -  x *  sine;
+			Elements[ (short)6] =  x * z * versine -  y *  sine;
+			Elements[ (short)7] =  y * z * versine +  x *  sine;
+			Elements[ (short)8] =  cosine +  z * z * versine;
 			return retValue;
 		}
 		/// <summary>
 		/// The arguments fill the matrix row by row.
 		/// </summary>
 		public virtual void rsr(double nln, double nlo, double rsv, double nlp, double nlq, double rsw, double rsx, double rsy, double rsz, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
-			this.xqw[ (short)0] =  nln;
-			this.xqw[ (short)1] =  nlo;
-			this.xqw[ (short)2] =  rsv;
-			this.xqw[ (short)3] =  nlp;
-			this.xqw[ (short)4] =  nlq;
-			this.xqw[ (short)5] =  rsw;
-			this.xqw[ (short)6] =  rsx;
-			this.xqw[ (short)7] =  rsy;
-			this.xqw[ (short)8] =  rsz;
+			this.Elements[ (short)0] =  nln;
+			this.Elements[ (short)1] =  nlo;
+			this.Elements[ (short)2] =  rsv;
+			this.Elements[ (short)3] =  nlp;
+			this.Elements[ (short)4] =  nlq;
+			this.Elements[ (short)5] =  rsw;
+			this.Elements[ (short)6] =  rsx;
+			this.Elements[ (short)7] =  rsy;
+			this.Elements[ (short)8] =  rsz;
 		}
 		public virtual void rsf(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {}
 		/// <summary>
@@ -421,12 +421,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath {
 			previous =  PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ArrayCopy.__CREATE_45(new int[]{9},GlobalContext);
 			row = (short)0;
 			column = (short)0;
-			PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ArrayCopy.__MOVE(xqw,previous,GlobalContext);
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ArrayCopy.__MOVE(Elements,previous,GlobalContext);
 			row = (short)0;
 			while (   (row <= (short)2)) {
 				column = (short)0;
 				while (   (column <= (short)2)) {
-					(xqw[ (short)3 * row + column]) =  (previous[ (short)3 * row]) * (gek.xqw[ column]) +  (previous[ (short)3 * row + (short)1]) * (gek.xqw[ (short)3 + column]) +  (previous[ (short)3 * row + (short)2]) * (gek.xqw[ (short)6 + column]);
+					(Elements[ (short)3 * row + column]) =  (previous[ (short)3 * row]) * (gek.Elements[ column]) +  (previous[ (short)3 * row + (short)1]) * (gek.Elements[ (short)3 + column]) +  (previous[ (short)3 * row + (short)2]) * (gek.Elements[ (short)6 + column]);
 					column ++;
 				}
 				row ++;
@@ -436,33 +436,33 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath {
 		public virtual void alb(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {}
 	}
 	/// <summary>
-	/// A 3D vector with x, y and z in epy, epz and xqz.
+	/// A 3D vector with x, y and z in X, Y and Z.
 	/// </summary>
-	public class Path3dElementXqy {
-		public double epy;
-		public double epz;
-		public double xqz;
-		public Path3dElementXqy(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+	public class Vector3D {
+		public double X;
+		public double Y;
+		public double Z;
+		public Vector3D(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
 			__GlobalContext visuelem3dpath__GlobalContext = (__GlobalContext)GlobalContext;
 			arm(false,false,GlobalContext);
 		}
 		public virtual void __init(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
 			__GlobalContext visuelem3dpath__GlobalContext = (__GlobalContext)GlobalContext;
-			this.epy = (double)0;
-			this.epz = (double)0;
-			this.xqz = (double)0;
+			this.X = (double)0;
+			this.Y = (double)0;
+			this.Z = (double)0;
 		}
 		public virtual object __getDeepCopy(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
 			__GlobalContext visuelem3dpath__GlobalContext = (__GlobalContext)GlobalContext;
-			Path3dElementXqy retValue = new Path3dElementXqy(GlobalContext);
+			Vector3D retValue = new Vector3D(GlobalContext);
 			retValue.__MOVE(this,GlobalContext);
 			return retValue;
 		}
 		public virtual void __MOVE(object obj, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
-			Path3dElementXqy obj1 = (Path3dElementXqy)obj;
-			epy = obj1.epy;
-			epz = obj1.epz;
-			xqz = obj1.xqz;
+			Vector3D obj1 = (Vector3D)obj;
+			X = obj1.X;
+			Y = obj1.Y;
+			Z = obj1.Z;
 		}
 		public virtual bool arm(bool crs, bool baj, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
 			this.__init(GlobalContext);
@@ -478,75 +478,75 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath {
 			double length = (double)0;
 			length =  this.Length(GlobalContext);
 			if (   (length > (double)0)) {
-				epy = epy/ length;
-				epz = epz/ length;
-				xqz = xqz/ length;
+				X = X/ length;
+				Y = Y/ length;
+				Z = Z/ length;
 			}
 			return retValue;
 		}
-		public virtual void rsf(Path3dElementXqy rsj, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
-			epy +=  rsj.epy;
-			epz +=  rsj.epz;
-			xqz +=  rsj.xqz;
+		public virtual void rsf(Vector3D rsj, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+			X +=  rsj.X;
+			Y +=  rsj.Y;
+			Z +=  rsj.Z;
 		}
 		/// <summary>
 		/// Adds rsj scaled by rma in place. With rma = -1 this subtracts, as xsi does to get the
 		/// extent.
 		/// </summary>
-		public virtual void xrb(Path3dElementXqy rsj, double rma, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
-			epy +=  rsj.epy *  rma;
-			epz +=  rsj.epz *  rma;
-			xqz +=  rsj.xqz *  rma;
+		public virtual void AddScaled(Vector3D rsj, double rma, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+			X +=  rsj.X *  rma;
+			Y +=  rsj.Y *  rma;
+			Z +=  rsj.Z *  rma;
 		}
 		public virtual bool xrc(double rma, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
 			bool retValue = false;
-			epy = epy* rma;
-			epz = epz* rma;
-			xqz = xqz* rma;
+			X = X* rma;
+			Y = Y* rma;
+			Z = Z* rma;
 			return retValue;
 		}
 		/// <summary>
 		/// Cross product this × rsj. For example, (1, 0, 0) × (0, 1, 0) gives (0, 0, 1).
 		/// </summary>
-		public virtual Path3dElementXqy rsi(Path3dElementXqy rsj, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
-			Path3dElementXqy retValue = new Path3dElementXqy(
+		public virtual Vector3D rsi(Vector3D rsj, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+			Vector3D retValue = new Vector3D(
 				GlobalContext);
-			retValue.epy =  epz *  rsj.xqz -  xqz *  rsj.epz;
-			retValue.epz =  rsj.epy *  xqz -  epy *  rsj.xqz;
-			retValue.xqz =  epy *  rsj.epz -  epz *  rsj.epy;
+			retValue.X =  Y *  rsj.Z -  Z *  rsj.Y;
+			retValue.Y =  rsj.X *  Z -  X *  rsj.Z;
+			retValue.Z =  X *  rsj.Y -  Y *  rsj.X;
 			return retValue;
 		}
 		public virtual double Length(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
 			double retValue = (double)0;
-			retValue =  System.Math.Sqrt( epy *  epy +  epz *  epz +  xqz *  xqz);
+			retValue =  System.Math.Sqrt( X *  X +  Y *  Y +  Z *  Z);
 			return retValue;
 		}
 	}
 	/// <summary>
-	/// A 2D vector or screen point with x in epy and y in epz.
+	/// A 2D vector or screen point with x in X and y in Y.
 	/// </summary>
-	public class Xsn {
-		public double epy;
-		public double epz;
-		public Xsn(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+	public class Vector2D {
+		public double X;
+		public double Y;
+		public Vector2D(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
 			__GlobalContext visuelem3dpath__GlobalContext = (__GlobalContext)GlobalContext;
 			arm(false,false,GlobalContext);
 		}
 		public virtual void __init(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
 			__GlobalContext visuelem3dpath__GlobalContext = (__GlobalContext)GlobalContext;
-			this.epy = (double)0;
-			this.epz = (double)0;
+			this.X = (double)0;
+			this.Y = (double)0;
 		}
 		public virtual object __getDeepCopy(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
 			__GlobalContext visuelem3dpath__GlobalContext = (__GlobalContext)GlobalContext;
-			Xsn retValue = new Xsn(GlobalContext);
+			Vector2D retValue = new Vector2D(GlobalContext);
 			retValue.__MOVE(this,GlobalContext);
 			return retValue;
 		}
 		public virtual void __MOVE(object obj, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
-			Xsn obj1 = (Xsn)obj;
-			epy = obj1.epy;
-			epz = obj1.epz;
+			Vector2D obj1 = (Vector2D)obj;
+			X = obj1.X;
+			Y = obj1.Y;
 		}
 		public virtual bool arm(bool crs, bool baj, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
 			this.__init(GlobalContext);
@@ -555,8 +555,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath {
 		}
 		public virtual bool rsh(double rma, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
 			bool retValue = false;
-			epy = epy* rma;
-			epz = epz* rma;
+			X = X* rma;
+			Y = Y* rma;
 			return retValue;
 		}
 		public virtual bool rse(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
@@ -564,54 +564,54 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath {
 			double length = (double)0;
 			length =  this.Length(GlobalContext);
 			if (   (length > (double)0)) {
-				epy = epy/ length;
-				epz = epz/ length;
+				X = X/ length;
+				Y = Y/ length;
 			}
 			return retValue;
 		}
 		/// <summary>
 		/// Dot product with rsj.
 		/// </summary>
-		public virtual double rtu(Xsn rsj, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+		public virtual double rtu(Vector2D rsj, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
 			double retValue = (double)0;
-			retValue =  epy *  rsj.epy +  epz *  rsj.epz;
+			retValue =  X *  rsj.X +  Y *  rsj.Y;
 			return retValue;
 		}
 		public virtual double Length(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
 			double retValue = (double)0;
-			retValue =  System.Math.Sqrt( epy *  epy +  epz *  epz);
+			retValue =  System.Math.Sqrt( X *  X +  Y *  Y);
 			return retValue;
 		}
-		public virtual void rsf(Xsn rsj, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
-			epy +=  rsj.epy;
-			epz +=  rsj.epz;
+		public virtual void rsf(Vector2D rsj, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+			X +=  rsj.X;
+			Y +=  rsj.Y;
 		}
 		/// <summary>
 		/// Distance to rsj, written as the expanded form of (a−b)². For example, the distance from
 		/// (3, 4) to (0, 0) is 5.
 		/// </summary>
-		public virtual double rtv(Xsn rsj, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+		public virtual double rtv(Vector2D rsj, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
 			double retValue = (double)0;
-			retValue =  System.Math.Sqrt( epy *  epy - (double)2 *  epy *  rsj.epy +  rsj.epy *  rsj.epy +  epz *  epz - (double)2 *  epz *  rsj.epz +  rsj.epz *  rsj.epz);
+			retValue =  System.Math.Sqrt( X *  X - (double)2 *  X *  rsj.X +  rsj.X *  rsj.X +  Y *  Y - (double)2 *  Y *  rsj.Y +  rsj.Y *  rsj.Y);
 			return retValue;
 		}
 		public virtual bool rtw(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
 			bool retValue = false;
 			return retValue;
 		}
-		public virtual void xrb(Xsn rsj, double rma, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
-			epy +=  rsj.epy *  rma;
-			epz +=  rsj.epz *  rma;
+		public virtual void AddScaled(Vector2D rsj, double rma, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+			X +=  rsj.X *  rma;
+			Y +=  rsj.Y *  rma;
 		}
 		public virtual void alb(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {}
 	}
 	/// <summary>
-	/// A bounding box with its minimum in xtc and its maximum in xtd.
+	/// A bounding box with its minimum in Min and its maximum in Max.
 	/// </summary>
-	public class Xtb {
-		public Path3dElementXqy xtc;
-		public Path3dElementXqy xtd;
-		public Xtb(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+	public class BoundingBox3D {
+		public Vector3D Min;
+		public Vector3D Max;
+		public BoundingBox3D(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
 			__GlobalContext visuelem3dpath__GlobalContext = (__GlobalContext)GlobalContext;
 			arm(false,false,GlobalContext);
 		}
@@ -621,27 +621,27 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath {
 		/// </summary>
 		public virtual void __init(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
 			__GlobalContext visuelem3dpath__GlobalContext = (__GlobalContext)GlobalContext;
-			this.xtc = new Path3dElementXqy(
+			this.Min = new Vector3D(
 				GlobalContext);
-			this.xtc.epy = (double)1E+20;
-			this.xtc.epz = (double)1E+20;
-			this.xtc.xqz = (double)1E+20;
-			this.xtd = new Path3dElementXqy(
+			this.Min.X = (double)1E+20;
+			this.Min.Y = (double)1E+20;
+			this.Min.Z = (double)1E+20;
+			this.Max = new Vector3D(
 				GlobalContext);
-			this.xtd.epy = (double)-1E+20;
-			this.xtd.epz = (double)-1E+20;
-			this.xtd.xqz = (double)-1E+20;
+			this.Max.X = (double)-1E+20;
+			this.Max.Y = (double)-1E+20;
+			this.Max.Z = (double)-1E+20;
 		}
 		public virtual object __getDeepCopy(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
 			__GlobalContext visuelem3dpath__GlobalContext = (__GlobalContext)GlobalContext;
-			Xtb retValue = new Xtb(GlobalContext);
+			BoundingBox3D retValue = new BoundingBox3D(GlobalContext);
 			retValue.__MOVE(this,GlobalContext);
 			return retValue;
 		}
 		public virtual void __MOVE(object obj, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
-			Xtb obj1 = (Xtb)obj;
-			xtc = (Path3dElementXqy)obj1.xtc.__getDeepCopy(GlobalContext);
-			xtd = (Path3dElementXqy)obj1.xtd.__getDeepCopy(GlobalContext);
+			BoundingBox3D obj1 = (BoundingBox3D)obj;
+			Min = (Vector3D)obj1.Min.__getDeepCopy(GlobalContext);
+			Max = (Vector3D)obj1.Max.__getDeepCopy(GlobalContext);
 		}
 		public virtual bool arm(bool crs, bool baj, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
 			this.__init(GlobalContext);
@@ -653,12 +653,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath {
 		/// Resets the box to the same inverted empty state as initialisation.
 		/// </summary>
 		public virtual void eqh(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
-			xtd.epy = (double)-1E+20;
-			xtd.epz = (double)-1E+20;
-			xtd.xqz = (double)-1E+20;
-			xtc.epy = (double)1E+20;
-			xtc.epz = (double)1E+20;
-			xtc.xqz = (double)1E+20;
+			Max.X = (double)-1E+20;
+			Max.Y = (double)-1E+20;
+			Max.Z = (double)-1E+20;
+			Min.X = (double)1E+20;
+			Min.Y = (double)1E+20;
+			Min.Z = (double)1E+20;
 		}
 	}
 }
