@@ -5,7 +5,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 
     /// <summary>
     /// The MnVisuElements library's drawing functions: the ring
-    /// element (Cvr) and the slider (Cru) hand them a shape, its sizes, the colours and line style, the
+    /// element (RingElement) and the slider (SliderElement) hand them a shape, its sizes, the colours and line style, the
     /// element's custom outline flag and style (ceo, cep) and a pivot point. Each builds the outline as a
     /// polygon and draws it as Cii-.generated.cs draws a range: with the custom outline style through its
     /// gradient (aur, the style's pivot, colours and sizes), else filled and framed with the colours.
@@ -17,7 +17,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
             /// <summary>
             /// A ring segment: the band between the inner and the outer radius about the shape's
             /// centre, from the start angle over the sweep, in degrees counted counterclockwise from the right
-            /// (screen y grows downwards), one point per degree on each edge. Cvr draws the value's segment with it
+            /// (screen y grows downwards), one point per degree on each edge. RingElement draws the value's segment with it
             /// (sweeps of 1 to 359; 45 over 180 while the visualisation is not running).
             /// </summary>
             public bool chz(ShapePoint shape, short innerRadius, short outerRadius, short startAngle, short sweep, FilledColorScheme colors, ElementLook look, bool customOutline, Hm outlineStyle, cmpvisuhandler.VisuPoint pivot, ClientData2 clientData, IGlobalContext GlobalContext)
@@ -38,7 +38,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
             /// <summary>
             /// A rectangle with rounded corners: the shape's rectangle, its corners (top left, top
             /// right, bottom right, bottom left, the order of the rectangle's corner points) rounded with the four
-            /// radii, each corner a quarter circle in steps of ten degrees. Cru draws its thumb and the filled part
+            /// radii, each corner a quarter circle in steps of ten degrees. SliderElement draws its thumb and the filled part
             /// of its track with it.
             /// </summary>
             public bool ctf(ShapePoint shape, short topLeftRadius, short topRightRadius, short bottomRightRadius, short bottomLeftRadius, FilledColorScheme colors, ElementLook look, bool customOutline, Hm outlineStyle, cmpvisuhandler.VisuPoint pivot, ClientData2 clientData, IGlobalContext GlobalContext)

@@ -20,7 +20,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
         }
 
         /// <summary>
-        /// The wheel's default texts for the values 0..9 (__lit15..__lit24, Ctv), shown in its slots while the
+        /// The wheel's default texts for the values 0..9 (__lit15..__lit24, SelectionWheelElement), shown in its slots while the
         /// visualisation is not running: the digits of the values that
         /// the wheel counts 0..9 as its rows.
         /// </summary>

@@ -7,7 +7,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
     /// their place. Mouse drags become a 0..100 value written to the linked value object, and
     /// changed state is reported as areas to redraw.
     /// </summary>
-    public class Cru : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.PositionedVisualElement, IVisualElementIECGenericAccess, IVisualElementIEC, IGenericAccess {
+    public class SliderElement : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.PositionedVisualElement, IVisualElementIECGenericAccess, IVisualElementIEC, IGenericAccess {
         // The fields: each is typed by what __init, __MOVE,
         // the generic setters and CreateAnimationInstances assign to it.
         public long bxp;
@@ -36,7 +36,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
         /// arm runs __init, so a new instance is fully set up before the copy or property loading
         /// that follows.
         /// </summary>
-        public Cru(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) : 
+        public SliderElement(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) : 
                 base(((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext))) {
             this.bxp = 0;
             this.bxq = "???";
@@ -72,17 +72,17 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
         }
         public override object __getDeepCopy(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
             PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext __dummyGlobalContext = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext)(GlobalContext));
-            PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem.Cru tmp = new PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem.Cru(GlobalContext);
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem.SliderElement tmp = new PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem.SliderElement(GlobalContext);
             tmp.__MOVE(this, ((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
             return tmp;
         }
         /// <summary>
-        /// Copies state from another Cru. Geometry, brushes and sub-objects are deep-copied, so
+        /// Copies state from another SliderElement. Geometry, brushes and sub-objects are deep-copied, so
         /// later changes do not leak between the two. csc, bxl and amn..amo are plain references,
         /// so both instances share them.
         /// </summary>
         public override void __MOVE(object obj, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
-            PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem.Cru left = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem.Cru)(obj));
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem.SliderElement left = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem.SliderElement)(obj));
             this.Data = left.Data;
             this.StaticStateSet = left.StaticStateSet;
             this.IsEnabled = left.IsEnabled;

@@ -13,7 +13,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
     /// default texts when Ct.zl is false. cuc holds the vertical scroll offset in pixels and cty
     /// the selected index. bwc is true while a drag is in progress.
     /// </summary>
-    public class Ctv : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.PositionedVisualElement, PELTELOR.ElreVia.VisuGenerated.IVisualElementIECGenericAccess, PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC, PELTELOR.ElreVia.VisuGenerated.IGenericAccess
+    public class SelectionWheelElement : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.PositionedVisualElement, PELTELOR.ElreVia.VisuGenerated.IVisualElementIECGenericAccess, PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC, PELTELOR.ElreVia.VisuGenerated.IGenericAccess
     {
         public long bxp;
         public string bxq;
@@ -41,7 +41,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
         /// The constructor sets the error fields, then calls arm, which runs __init. Every element
         /// field therefore starts from the defaults set there.
         /// </summary>
-        public Ctv(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) : base(GlobalContext)
+        public SelectionWheelElement(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) : base(GlobalContext)
         {
         
             //Element variables
@@ -97,7 +97,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
         public override object __getDeepCopy(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
         {
             PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext __GlobalContext = (PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext)GlobalContext;
-            PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem.Ctv __result = new PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem.Ctv(GlobalContext);
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem.SelectionWheelElement __result = new PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem.SelectionWheelElement(GlobalContext);
             __result.__MOVE(this, GlobalContext);
             return __result;
         }
@@ -109,7 +109,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
         /// </summary>
         public override void __MOVE(object obj, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
         {
-            PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem.Ctv source = (PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem.Ctv)obj;
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem.SelectionWheelElement source = (PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem.SelectionWheelElement)obj;
             
             Data = source.Data;
             StaticStateSet = source.StaticStateSet;

@@ -5,7 +5,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
 /// <summary>
 /// Maschinen-Instrument mit Zusatzdraufblendungen
 /// </summary>
-public partial class Cvr : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.PositionedVisualElement, PELTELOR.ElreVia.VisuGenerated.IVisualElementIECGenericAccess, PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC, PELTELOR.ElreVia.VisuGenerated.IGenericAccess
+public partial class RingElement : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.PositionedVisualElement, PELTELOR.ElreVia.VisuGenerated.IVisualElementIECGenericAccess, PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC, PELTELOR.ElreVia.VisuGenerated.IGenericAccess
 {
         // The fields: each is typed by what __init, __MOVE,
         // the generic setters and CreateAnimationInstances assign to it.
@@ -36,7 +36,7 @@ public partial class Cvr : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemb
     /// The error code and error text are set before arm, and arm runs __init. __init does not touch
     /// bxp or bxq, so they keep these starting values.
     /// </summary>
-    public Cvr(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) : base(GlobalContext)
+    public RingElement(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) : base(GlobalContext)
     {
         bxp = 0;
         bxq = "???";
@@ -80,7 +80,7 @@ public partial class Cvr : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemb
     public override object __getDeepCopy(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
     {
         PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext ____global__context = (PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext)GlobalContext;
-        PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem.Cvr new__instance = new PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem.Cvr(GlobalContext);
+        PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem.RingElement new__instance = new PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem.RingElement(GlobalContext);
         new__instance.__MOVE(this, GlobalContext);
         return new__instance;
     }
@@ -91,7 +91,7 @@ public partial class Cvr : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemb
     /// </summary>
     public override void __MOVE(object obj, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
     {
-        PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem.Cvr other__instance = (PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem.Cvr)obj;
+        PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem.RingElement other__instance = (PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem.RingElement)obj;
         this.Data = other__instance.Data;
         this.StaticStateSet = other__instance.StaticStateSet;
         this.IsEnabled = other__instance.IsEnabled;
