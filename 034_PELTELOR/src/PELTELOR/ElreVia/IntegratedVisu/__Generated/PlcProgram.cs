@@ -594,7 +594,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 		public visuelembase.FontSettings fontSettings;
 		public ElementLayer elementLayer;
 		public Ek helperBlock8;
-		public Hm barSettings;
+		public GradientData barSettings;
 		public El helperBlock9;
 		public SizedElementState sizedElementState;
 		public ChildSlots childSlots;
@@ -1172,7 +1172,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 			fontSettings=new visuelembase.FontSettings(GlobalContext);
 			elementLayer=new ElementLayer(GlobalContext);
 			helperBlock8=new Ek(GlobalContext);
-			barSettings=new Hm(GlobalContext);
+			barSettings=new GradientData(GlobalContext);
 			helperBlock9=new El(GlobalContext);
 			sizedElementState=new SizedElementState(GlobalContext);
 			childSlots=new ChildSlots(GlobalContext);

@@ -599,7 +599,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
         public FontSettings baseElement71;
         public ElementLayer displayRequest;
         public Ek baseElement72;
-        public Hm baseElement73;
+        public GradientData baseElement73;
         public El baseElement74;
         public PositionedElement positionedElement;
         public ChildSlots slotTable;
@@ -1119,7 +1119,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
             baseElement71 = new FontSettings(GlobalContext);
             displayRequest = new ElementLayer(GlobalContext);
             baseElement72 = new Ek(GlobalContext);
-            baseElement73 = new Hm(GlobalContext);
+            baseElement73 = new GradientData(GlobalContext);
             baseElement74 = new El(GlobalContext);
             positionedElement = new PositionedElement(GlobalContext);
             slotTable = new ChildSlots(GlobalContext);

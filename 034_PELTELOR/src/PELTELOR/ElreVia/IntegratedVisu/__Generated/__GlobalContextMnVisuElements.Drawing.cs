@@ -20,7 +20,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
             /// (screen y grows downwards), one point per degree on each edge. RingElement draws the value's segment with it
             /// (sweeps of 1 to 359; 45 over 180 while the visualisation is not running).
             /// </summary>
-            public bool chz(ShapePoint shape, short innerRadius, short outerRadius, short startAngle, short sweep, FilledColorScheme colors, ElementLook look, bool customOutline, Hm outlineStyle, cmpvisuhandler.VisuPoint pivot, ClientData2 clientData, IGlobalContext GlobalContext)
+            public bool chz(ShapePoint shape, short innerRadius, short outerRadius, short startAngle, short sweep, FilledColorScheme colors, ElementLook look, bool customOutline, GradientData outlineStyle, cmpvisuhandler.VisuPoint pivot, ClientData2 clientData, IGlobalContext GlobalContext)
             {
                 int steps = System.Math.Max(1, System.Math.Abs((int) sweep));
                 int direction = sweep < 0 ? -1 : 1;
@@ -41,7 +41,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
             /// radii, each corner a quarter circle in steps of ten degrees. SliderElement draws its thumb and the filled part
             /// of its track with it.
             /// </summary>
-            public bool ctf(ShapePoint shape, short topLeftRadius, short topRightRadius, short bottomRightRadius, short bottomLeftRadius, FilledColorScheme colors, ElementLook look, bool customOutline, Hm outlineStyle, cmpvisuhandler.VisuPoint pivot, ClientData2 clientData, IGlobalContext GlobalContext)
+            public bool ctf(ShapePoint shape, short topLeftRadius, short topRightRadius, short bottomRightRadius, short bottomLeftRadius, FilledColorScheme colors, ElementLook look, bool customOutline, GradientData outlineStyle, cmpvisuhandler.VisuPoint pivot, ClientData2 clientData, IGlobalContext GlobalContext)
             {
                 double left = shape.X, top = shape.Y, right = shape.X + shape.Extra1, bottom = shape.Y + shape.Extra2;
                 short[] radii = new short[] { topLeftRadius, topRightRadius, bottomRightRadius, bottomLeftRadius };
@@ -78,16 +78,16 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
                 point.Y = (short) System.Math.Round(centerY - radius * System.Math.Sin(radians));
             }
 
-            private static bool DrawOutline(PointList polygon, FilledColorScheme colors, ElementLook look, bool customOutline, Hm outlineStyle, cmpvisuhandler.VisuPoint pivot, ClientData2 clientData, IGlobalContext GlobalContext)
+            private static bool DrawOutline(PointList polygon, FilledColorScheme colors, ElementLook look, bool customOutline, GradientData outlineStyle, cmpvisuhandler.VisuPoint pivot, ClientData2 clientData, IGlobalContext GlobalContext)
             {
                 if (customOutline)
                 {
                     // As Cii-.generated.cs hands a range's AutoOutlineStyle to aur: pivot and second colour from the style.
                     FilledColorScheme styled = (FilledColorScheme) colors.__getDeepCopy(GlobalContext);
-                    pivot.X = outlineStyle.bek;
-                    pivot.Y = outlineStyle.bel;
-                    styled.SecondaryColor = outlineStyle.bei & 4294967295L;
-                    return clientData.GlobalData.ChartMath.aur(polygon, 0, look, styled, outlineStyle.bej, outlineStyle.ahw, pivot, outlineStyle.bem, true, outlineStyle.ben, outlineStyle.beo, outlineStyle.bep, true, false, clientData, clientData.PaintBuffer, GlobalContext);
+                    pivot.X = outlineStyle.CenterX;
+                    pivot.Y = outlineStyle.CenterY;
+                    styled.SecondaryColor = outlineStyle.Color1 & 4294967295L;
+                    return clientData.GlobalData.ChartMath.aur(polygon, 0, look, styled, outlineStyle.Color2, outlineStyle.ahw, pivot, outlineStyle.GradientType, true, outlineStyle.UseTwoColors, outlineStyle.Brightness, outlineStyle.BrightColor, true, false, clientData, clientData.PaintBuffer, GlobalContext);
                 }
                 return clientData.GlobalData.ChartMath.DrawPolygon(polygon, 0, look, colors, clientData, clientData.PaintBuffer, GlobalContext);
             }

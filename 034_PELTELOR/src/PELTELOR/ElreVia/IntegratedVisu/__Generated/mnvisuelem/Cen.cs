@@ -6,7 +6,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
     using PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase;
     
     public partial class Cen : IGenericSetterProvider {
-        public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Hm cep;
+        public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.GradientData cep;
         
         public long ane;
         
@@ -22,11 +22,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
             this.ane = @__GlobalContext.Visuelembase.Constants2.ColorArgbBlue;
             // The gradient flag defaults to true here, whereas Cji defaults its flag to false.
             this.ceo = true;
-            this.cep = new Hm(GlobalContext);
+            this.cep = new GradientData(GlobalContext);
             // The mask keeps only the low 32 bits. For example, a source value of -1 becomes
             // 4294967295.
-            this.cep.bei = (@__GlobalContext.Visuelembase.Constants2.ColorArgbBlue & 4294967295L);
-            this.cep.bej = (@__GlobalContext.Visuelembase.Constants2.ColorWhite & 4294967295L);
+            this.cep.Color1 = (@__GlobalContext.Visuelembase.Constants2.ColorArgbBlue & 4294967295L);
+            this.cep.Color2 = (@__GlobalContext.Visuelembase.Constants2.ColorWhite & 4294967295L);
         }
         
         public virtual object __getDeepCopy(IGlobalContext GlobalContext) {
@@ -40,7 +40,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
             Cen @__source = ((Cen)(obj));
             this.ane = @__source.ane;
             this.ceo = @__source.ceo;
-            this.cep = ((Hm)(@__source.cep.__getDeepCopy(GlobalContext)));
+            this.cep = ((GradientData)(@__source.cep.__getDeepCopy(GlobalContext)));
         }
         
         /// <summary>
@@ -62,10 +62,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                         this.ceo = ((bool)(value));
                         break;
                     case "m_gradientdata.m_color_1":
-                        this.cep.bei = Convert.ToInt64(value);
+                        this.cep.Color1 = Convert.ToInt64(value);
                         break;
                     case "m_gradientdata.m_color_2":
-                        this.cep.bej = Convert.ToInt64(value);
+                        this.cep.Color2 = Convert.ToInt64(value);
                         break;
                     case "m_gradientdata.m_iangle":
                         // The short fields throw OverflowException outside -32768 to 32767, so
@@ -73,22 +73,22 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                         this.cep.ahw = Convert.ToInt16(value);
                         break;
                     case "m_gradientdata.m_pcenterx":
-                        this.cep.bek = Convert.ToInt16(value);
+                        this.cep.CenterX = Convert.ToInt16(value);
                         break;
                     case "m_gradientdata.m_pcentery":
-                        this.cep.bel = Convert.ToInt16(value);
+                        this.cep.CenterY = Convert.ToInt16(value);
                         break;
                     case "m_gradientdata.m_gradienttype":
-                        this.cep.bem = Convert.ToInt16(value);
+                        this.cep.GradientType = Convert.ToInt16(value);
                         break;
                     case "m_gradientdata.m_iusetwocolors":
-                        this.cep.ben = Convert.ToInt16(value);
+                        this.cep.UseTwoColors = Convert.ToInt16(value);
                         break;
                     case "m_gradientdata.m_ibrightness":
-                        this.cep.beo = Convert.ToInt16(value);
+                        this.cep.Brightness = Convert.ToInt16(value);
                         break;
                     case "m_gradientdata.m_color_bright":
-                        this.cep.bep = Convert.ToInt64(value);
+                        this.cep.BrightColor = Convert.ToInt64(value);
                         break;
                     default:
                         break;

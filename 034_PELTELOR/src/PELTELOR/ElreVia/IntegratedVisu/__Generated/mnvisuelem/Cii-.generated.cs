@@ -300,7 +300,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
             System.Int16 i = default(System.Int16);
             global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.PointList RenderArray = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.PointList((global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext);
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook RenderOptions = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook((global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext);
-            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Hm PivotProperties = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Hm((global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext);
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.GradientData PivotProperties = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.GradientData((global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext);
             global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint PivotOffset = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint((global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext);
             long ArcWidth = default(long);
             System.Int16 iArcSegments = default(System.Int16);
@@ -557,23 +557,23 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                         if((ckw.cky.cel[byr].ceo)) {
                             
                             // PivotProperties := cii.RangeRenderData.AutoOutlineStyle;
-                            PivotProperties = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Hm)ckw.cky.cel[byr].cep.__getDeepCopy(GlobalContext);
+                            PivotProperties = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.GradientData)ckw.cky.cel[byr].cep.__getDeepCopy(GlobalContext);
                             
                             // PivotOffset.x := PivotProperties.Pivot.x;
-                            PivotOffset.X = PivotProperties.bek;
+                            PivotOffset.X = PivotProperties.CenterX;
                             
                             // PivotOffset.y := PivotProperties.Pivot.y;
-                            PivotOffset.Y = PivotProperties.bel;
+                            PivotOffset.Y = PivotProperties.CenterY;
                             
                             // The custom outline style replaces the pivot origin that was taken
                             // from the range.
-                            Borders.SecondaryColor = ((PivotProperties.bei) & (4294967295L));
+                            Borders.SecondaryColor = ((PivotProperties.Color1) & (4294967295L));
                             
                             // IF cii.RangeRenderData.RangeArc[byRangeIndex].ArcType = TO_BYTE(vecat.VECAT_Normal) THEN
                             if((ckw.cky.cel[byr].cld == 0x00)) {
                                 
                                 // VisuHandler.WedgeToVerticies(eRot, RenderOptions, Borders, PivotProperties.RenderingRect, PivotOffset, PivotProperties.RenderingOffset, 0, TRUE, TRUE, PivotProperties.StartingAngle, PivotProperties.EndingAngle, PivotProperties.GroundingOffset);
-                                Data.GlobalData.ChartMath.atz(Bounds1, 0, RenderOptions, Borders, PivotProperties.bej, PivotProperties.ahw, PivotOffset, PivotProperties.bem, true, true, PivotProperties.ben, PivotProperties.beo, PivotProperties.bep, Data, qp, GlobalContext);
+                                Data.GlobalData.ChartMath.atz(Bounds1, 0, RenderOptions, Borders, PivotProperties.Color2, PivotProperties.ahw, PivotOffset, PivotProperties.GradientType, true, true, PivotProperties.UseTwoColors, PivotProperties.Brightness, PivotProperties.BrightColor, Data, qp, GlobalContext);
                                 
                             }
                             else
@@ -590,14 +590,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                                     // pass, and because the i > 0 and i < iArcSegments checks skip
                                     // the first and last segments, nothing draws beyond the ends
                                     // of the arc.
-                                    Data.GlobalData.ChartMath.atz(Bounds1, 1, RenderOptions, Borders, PivotProperties.bej, PivotProperties.ahw, PivotOffset, PivotProperties.bem, true, true, PivotProperties.ben, PivotProperties.beo, PivotProperties.bep, Data, qp, GlobalContext);
+                                    Data.GlobalData.ChartMath.atz(Bounds1, 1, RenderOptions, Borders, PivotProperties.Color2, PivotProperties.ahw, PivotOffset, PivotProperties.GradientType, true, true, PivotProperties.UseTwoColors, PivotProperties.Brightness, PivotProperties.BrightColor, Data, qp, GlobalContext);
                                     
                                 }
                                 
                                 // VisuHandler.SortOfBoundaries( TempBounds1, ArcOffset );
                                 __global.Visuelembase.SetRectangleCorners(ArcOffset.TopLeft, ArcOffset.BottomRight, Bounds1, GlobalContext);
                                 
-                                Data.GlobalData.ChartMath.atz(Bounds1, 1, RenderOptions, Borders, PivotProperties.bej, PivotProperties.ahw, PivotOffset, PivotProperties.bem, true, true, PivotProperties.ben, PivotProperties.beo, PivotProperties.bep, Data, qp, GlobalContext);
+                                Data.GlobalData.ChartMath.atz(Bounds1, 1, RenderOptions, Borders, PivotProperties.Color2, PivotProperties.ahw, PivotOffset, PivotProperties.GradientType, true, true, PivotProperties.UseTwoColors, PivotProperties.Brightness, PivotProperties.BrightColor, Data, qp, GlobalContext);
                                 
                                 // IF cii.RangeRenderData.RangeArc[byRangeIndex].ArcType = TO_BYTE(vecat.VECAT_Segmented) THEN
                                 if((ckw.cky.cel[byr].cld == 0x03)) {
@@ -605,7 +605,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                                     // VisuHandler.SortOfBoundaries( TempBounds1, Bounds3 );
                                     __global.Visuelembase.SetRectangleCorners(Bounds3.TopLeft, Bounds3.BottomRight, Bounds1, GlobalContext);
                                     
-                                    Data.GlobalData.ChartMath.atz(Bounds1, 1, RenderOptions, Borders, PivotProperties.bej, PivotProperties.ahw, PivotOffset, PivotProperties.bem, true, true, PivotProperties.ben, PivotProperties.beo, PivotProperties.bep, Data, qp, GlobalContext);
+                                    Data.GlobalData.ChartMath.atz(Bounds1, 1, RenderOptions, Borders, PivotProperties.Color2, PivotProperties.ahw, PivotOffset, PivotProperties.GradientType, true, true, PivotProperties.UseTwoColors, PivotProperties.Brightness, PivotProperties.BrightColor, Data, qp, GlobalContext);
                                     
                                 }
                                 
@@ -724,20 +724,20 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                             if((ckw.cky.cel[byr].ceo)) {
                                 
                                 // PivotProperties := cii.RangeRenderData.AutoOutlineStyle;
-                                PivotProperties = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Hm)ckw.cky.cel[byr].cep.__getDeepCopy(GlobalContext);
+                                PivotProperties = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.GradientData)ckw.cky.cel[byr].cep.__getDeepCopy(GlobalContext);
                                 
                                 // PivotOffset.x := PivotProperties.Pivot.x;
-                                PivotOffset.X = PivotProperties.bek;
+                                PivotOffset.X = PivotProperties.CenterX;
                                 
                                 // PivotOffset.y := PivotProperties.Pivot.y;
-                                PivotOffset.Y = PivotProperties.bel;
+                                PivotOffset.Y = PivotProperties.CenterY;
                                 
-                                Borders.SecondaryColor = ((PivotProperties.bei) & (4294967295L));
+                                Borders.SecondaryColor = ((PivotProperties.Color1) & (4294967295L));
                                 
                                 // With a custom outline, the appended array is drawn through the
                                 // pivot properties copied from cep. Without one, it is drawn by
                                 // the plain array call.
-                                Data.GlobalData.ChartMath.aur(RenderArray, 0, RenderOptions, Borders, PivotProperties.bej, PivotProperties.ahw, PivotOffset, PivotProperties.bem, true, PivotProperties.ben, PivotProperties.beo, PivotProperties.bep, true, false, Data, qp, GlobalContext);
+                                Data.GlobalData.ChartMath.aur(RenderArray, 0, RenderOptions, Borders, PivotProperties.Color2, PivotProperties.ahw, PivotOffset, PivotProperties.GradientType, true, PivotProperties.UseTwoColors, PivotProperties.Brightness, PivotProperties.BrightColor, true, false, Data, qp, GlobalContext);
                                 
                             }
                             else
@@ -799,19 +799,19 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                             if((ckw.cky.cel[byr].ceo)) {
                                 
                                 // PivotProperties := cii.RangeRenderData.AutoOutlineStyle;
-                                PivotProperties = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Hm)ckw.cky.cel[byr].cep.__getDeepCopy(GlobalContext);
+                                PivotProperties = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.GradientData)ckw.cky.cel[byr].cep.__getDeepCopy(GlobalContext);
                                 
                                 // PivotOffset.x := PivotProperties.Pivot.x;
-                                PivotOffset.X = PivotProperties.bek;
+                                PivotOffset.X = PivotProperties.CenterX;
                                 
                                 // PivotOffset.y := PivotProperties.Pivot.y;
-                                PivotOffset.Y = PivotProperties.bel;
+                                PivotOffset.Y = PivotProperties.CenterY;
                                 
-                                Borders.SecondaryColor = ((PivotProperties.bei) & (4294967295L));
+                                Borders.SecondaryColor = ((PivotProperties.Color1) & (4294967295L));
                                 
                                 // A bar with a custom outline is drawn through the pivot
                                 // properties; otherwise the plain rectangle call below is used.
-                                Data.GlobalData.ChartMath.atz(Bounds1, 2, RenderOptions, Borders, PivotProperties.bej, PivotProperties.ahw, PivotOffset, PivotProperties.bem, true, true, PivotProperties.ben, PivotProperties.beo, PivotProperties.bep, Data, qp, GlobalContext);
+                                Data.GlobalData.ChartMath.atz(Bounds1, 2, RenderOptions, Borders, PivotProperties.Color2, PivotProperties.ahw, PivotOffset, PivotProperties.GradientType, true, true, PivotProperties.UseTwoColors, PivotProperties.Brightness, PivotProperties.BrightColor, Data, qp, GlobalContext);
                                 
                             }
                             else

@@ -160,7 +160,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
 			float __vvar6 = 0F;
 			float __vvar7 = 0F;
 			visuelembase.ElementLook cls_local = new visuelembase.ElementLook(GlobalContext);
-			visuelembase.Hm clt_local = new visuelembase.Hm(GlobalContext);
+			visuelembase.GradientData clt_local = new visuelembase.GradientData(GlobalContext);
 			cmpvisuhandler.VisuPoint __vvar8 = new cmpvisuhandler.VisuPoint(GlobalContext);
 			Int64 __vvar9 = 0L;
 			Int16 __vvar10 = 0;
@@ -382,7 +382,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
 			cmpvisuhandler.VisuPoint[] ahu_local;
 			visuelembase.FilledColorScheme agg_local;
 			visuelembase.ElementLook cls_local;
-			visuelembase.Hm clt_local;
+			visuelembase.GradientData clt_local;
 			cmpvisuhandler.VisuPoint __vvar0;
 			cmpvisuhandler.VisuRectangle __vvar1;
 			visuelembase.ChildSlots __vvar2;
@@ -397,7 +397,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
 			ahu_local[3] = new cmpvisuhandler.VisuPoint(GlobalContext);
 			agg_local = new visuelembase.FilledColorScheme(GlobalContext);
 			cls_local = new visuelembase.ElementLook(GlobalContext);
-			clt_local = new visuelembase.Hm(GlobalContext);
+			clt_local = new visuelembase.GradientData(GlobalContext);
 			__vvar0 = new cmpvisuhandler.VisuPoint(GlobalContext);
 			__vvar1 = new cmpvisuhandler.VisuRectangle(GlobalContext);
 			__vvar2 = new visuelembase.ChildSlots(GlobalContext);
@@ -436,13 +436,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
 					{
 						// A deep copy is taken so the configured gradient cep is not changed by
 						// the drawing call.
-						clt_local = (visuelembase.Hm)cjh.cep.__getDeepCopy(GlobalContext);
-						__vvar0.X = clt_local.bek;
-						__vvar0.Y = clt_local.bel;
-						agg_local.SecondaryColor = clt_local.bei & 4294967295L;
+						clt_local = (visuelembase.GradientData)cjh.cep.__getDeepCopy(GlobalContext);
+						__vvar0.X = clt_local.CenterX;
+						__vvar0.Y = clt_local.CenterY;
+						agg_local.SecondaryColor = clt_local.Color1 & 4294967295L;
 						cls_local.ValueA = 0L;
 						cls_local.ValueB = 5L;
-						Data.GlobalData.ChartMath.atz(__vvar2, (Int16)(0), cls_local, agg_local, clt_local.bej, clt_local.ahw, __vvar0, clt_local.bem, true, true, clt_local.ben, clt_local.beo, clt_local.bep, Data, qp, GlobalContext);
+						Data.GlobalData.ChartMath.atz(__vvar2, (Int16)(0), cls_local, agg_local, clt_local.Color2, clt_local.ahw, __vvar0, clt_local.GradientType, true, true, clt_local.UseTwoColors, clt_local.Brightness, clt_local.BrightColor, Data, qp, GlobalContext);
 					}
 					else
 					{

@@ -20,7 +20,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
             short index;
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.PointList polyline = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.PointList(GlobalContext);
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook lineStyle = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook(GlobalContext);
-            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Hm fillStyle = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Hm(GlobalContext);
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.GradientData fillStyle = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.GradientData(GlobalContext);
             PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint offset = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
             long widthPercent;
             short lastIndex;
@@ -146,14 +146,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
                                 // it. The same rect object is reused, so each Cq call must come
                                 // before its draw call.
                                 __GlobalContext.Visuelembase.SetRectangleCorners(leftLink.TopLeft, leftLink.BottomRight, rect, GlobalContext);
-                                Data.GlobalData.ChartMath.atz(rect, 1, lineStyle, colors, fillStyle.bej, fillStyle.ahw, offset, fillStyle.bem, true, true, fillStyle.ben, fillStyle.beo, fillStyle.bep, Data, qp, GlobalContext);
+                                Data.GlobalData.ChartMath.atz(rect, 1, lineStyle, colors, fillStyle.Color2, fillStyle.ahw, offset, fillStyle.GradientType, true, true, fillStyle.UseTwoColors, fillStyle.Brightness, fillStyle.BrightColor, Data, qp, GlobalContext);
                             }
                             __GlobalContext.Visuelembase.SetRectangleCorners(bar.TopLeft, bar.BottomRight, rect, GlobalContext);
                             Data.GlobalData.ChartMath.DrawRegionEdges(rect, 0, lineStyle, colors, true, Data, qp, GlobalContext);
                             if (ckw.cky.cel[((int)(byr))].cld == 3)
                             {
                                 __GlobalContext.Visuelembase.SetRectangleCorners(rightLink.TopLeft, rightLink.BottomRight, rect, GlobalContext);
-                                Data.GlobalData.ChartMath.atz(rect, 1, lineStyle, colors, fillStyle.bej, fillStyle.ahw, offset, fillStyle.bem, true, true, fillStyle.ben, fillStyle.beo, fillStyle.bep, Data, qp, GlobalContext);
+                                Data.GlobalData.ChartMath.atz(rect, 1, lineStyle, colors, fillStyle.Color2, fillStyle.ahw, offset, fillStyle.GradientType, true, true, fillStyle.UseTwoColors, fillStyle.Brightness, fillStyle.BrightColor, Data, qp, GlobalContext);
                             }
                         }
                     }

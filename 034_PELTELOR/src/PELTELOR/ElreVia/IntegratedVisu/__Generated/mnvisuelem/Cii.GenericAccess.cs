@@ -81,12 +81,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                 id = 4044994782L;
                 if (values.ContainsKey(id)) {
                     value = values[id];
-                    this.cjh.cep.bei = Convert.ToInt64(value);
+                    this.cjh.cep.Color1 = Convert.ToInt64(value);
                 }
                 id = 1745938788L;
                 if (values.ContainsKey(id)) {
                     value = values[id];
-                    this.cjh.cep.bej = Convert.ToInt64(value);
+                    this.cjh.cep.Color2 = Convert.ToInt64(value);
                 }
                 id = 2896241837L;
                 if (values.ContainsKey(id)) {
@@ -96,32 +96,32 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                 id = 417041522L;
                 if (values.ContainsKey(id)) {
                     value = values[id];
-                    this.cjh.cep.bek = Convert.ToInt16(value);
+                    this.cjh.cep.CenterX = Convert.ToInt16(value);
                 }
                 id = 1876737252L;
                 if (values.ContainsKey(id)) {
                     value = values[id];
-                    this.cjh.cep.bel = Convert.ToInt16(value);
+                    this.cjh.cep.CenterY = Convert.ToInt16(value);
                 }
                 id = 4133401546L;
                 if (values.ContainsKey(id)) {
                     value = values[id];
-                    this.cjh.cep.bem = Convert.ToInt16(value);
+                    this.cjh.cep.GradientType = Convert.ToInt16(value);
                 }
                 id = 2701638275L;
                 if (values.ContainsKey(id)) {
                     value = values[id];
-                    this.cjh.cep.ben = Convert.ToInt16(value);
+                    this.cjh.cep.UseTwoColors = Convert.ToInt16(value);
                 }
                 id = 3853830870L;
                 if (values.ContainsKey(id)) {
                     value = values[id];
-                    this.cjh.cep.beo = Convert.ToInt16(value);
+                    this.cjh.cep.Brightness = Convert.ToInt16(value);
                 }
                 id = 3375359285L;
                 if (values.ContainsKey(id)) {
                     value = values[id];
-                    this.cjh.cep.bep = Convert.ToInt64(value);
+                    this.cjh.cep.BrightColor = Convert.ToInt64(value);
                 }
                 id = 3596551325L;
                 if (values.ContainsKey(id)) {

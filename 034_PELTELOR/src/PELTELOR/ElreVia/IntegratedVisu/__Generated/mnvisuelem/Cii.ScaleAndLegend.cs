@@ -171,7 +171,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
             global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle rect = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
             global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots area = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
             global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook fillStyle = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook(GlobalContext);
-            global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Hm pattern = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Hm(GlobalContext);
+            global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.GradientData pattern = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.GradientData(GlobalContext);
             global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint patternOffset = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
             global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme fillColors = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme(GlobalContext);
             short entryIdx = 0;
@@ -224,12 +224,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                             fillColors.PrimaryColor = this.ckw.cky.cel[entryIdx].qv & 4294967295L;
                             if (this.ckw.cky.cel[entryIdx].ceo) {
                                 // A deep copy is taken so pattern fields read below cannot change
-                                // the stored entry; its bei colour replaces the plain fill colour.
-                                pattern = ((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Hm)(this.ckw.cky.cel[entryIdx].cep.__getDeepCopy(GlobalContext)));
-                                patternOffset.X = pattern.bek;
-                                patternOffset.Y = pattern.bel;
-                                fillColors.SecondaryColor = pattern.bei & 4294967295L;
-                                this.Data.GlobalData.ChartMath.atz(area, ((short)(0)), fillStyle, fillColors, pattern.bej, pattern.ahw, patternOffset, pattern.bem, true, true, pattern.ben, pattern.beo, pattern.bep, this.Data, qp, GlobalContext);
+                                // the stored entry; its Color1 colour replaces the plain fill colour.
+                                pattern = ((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.GradientData)(this.ckw.cky.cel[entryIdx].cep.__getDeepCopy(GlobalContext)));
+                                patternOffset.X = pattern.CenterX;
+                                patternOffset.Y = pattern.CenterY;
+                                fillColors.SecondaryColor = pattern.Color1 & 4294967295L;
+                                this.Data.GlobalData.ChartMath.atz(area, ((short)(0)), fillStyle, fillColors, pattern.Color2, pattern.ahw, patternOffset, pattern.GradientType, true, true, pattern.UseTwoColors, pattern.Brightness, pattern.BrightColor, this.Data, qp, GlobalContext);
                             }
                             else {
                                 this.Data.GlobalData.ChartMath.DrawRegionEdges(area, ((short)(0)), fillStyle, fillColors, true, this.Data, qp, GlobalContext);

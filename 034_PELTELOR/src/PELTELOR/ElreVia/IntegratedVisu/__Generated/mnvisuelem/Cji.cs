@@ -7,7 +7,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
     
     public partial class Cji {
         public PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString cdm;
-        public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Hm cep;
+        public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.GradientData cep;
         
         public bool cjj;
         
@@ -37,7 +37,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
             this.cdm = new __IecString("");
             this.cjl = @__GlobalContext.Visuelembase.Constants2.ColorWhite;
             this.ceo = false;
-            this.cep = new Hm(GlobalContext);
+            this.cep = new GradientData(GlobalContext);
         }
         
         public virtual object __getDeepCopy(IGlobalContext GlobalContext) {
@@ -57,7 +57,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
             this.cdm.__MOVE(@__source.cdm);
             this.cjl = @__source.cjl;
             this.ceo = @__source.ceo;
-            this.cep = ((Hm)(@__source.cep.__getDeepCopy(GlobalContext)));
+            this.cep = ((GradientData)(@__source.cep.__getDeepCopy(GlobalContext)));
         }
         
         public virtual bool arm(bool bwz, bool baj, IGlobalContext GlobalContext) {

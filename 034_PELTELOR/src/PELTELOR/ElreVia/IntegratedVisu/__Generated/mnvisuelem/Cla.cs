@@ -64,7 +64,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
 		///<summary> 
 		///             The gradient settings, if TRUE.
 		///         </summary>
-		public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Hm cep; // Declaration in Global Context
+		public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.GradientData cep; // Declaration in Global Context
 		public void SetValueGeneric(string key, object value)
 		{
 			try
@@ -148,11 +148,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
 				}
 				else if (lowerkey.Equals("m_gradientdata.m_color_1"))
 				{
-					cep.bei = System.Convert.ToInt64(value);
+					cep.Color1 = System.Convert.ToInt64(value);
 				}
 				else if (lowerkey.Equals("m_gradientdata.m_color_2"))
 				{
-					cep.bej = System.Convert.ToInt64(value);
+					cep.Color2 = System.Convert.ToInt64(value);
 				}
 				else if (lowerkey.Equals("m_gradientdata.m_iangle"))
 				{
@@ -160,27 +160,27 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
 				}
 				else if (lowerkey.Equals("m_gradientdata.m_pcenterx"))
 				{
-					cep.bek = System.Convert.ToInt16(value);
+					cep.CenterX = System.Convert.ToInt16(value);
 				}
 				else if (lowerkey.Equals("m_gradientdata.m_pcentery"))
 				{
-					cep.bel = System.Convert.ToInt16(value);
+					cep.CenterY = System.Convert.ToInt16(value);
 				}
 				else if (lowerkey.Equals("m_gradientdata.m_gradienttype"))
 				{
-					cep.bem = System.Convert.ToInt16(value);
+					cep.GradientType = System.Convert.ToInt16(value);
 				}
 				else if (lowerkey.Equals("m_gradientdata.m_iusetwocolors"))
 				{
-					cep.ben = System.Convert.ToInt16(value);
+					cep.UseTwoColors = System.Convert.ToInt16(value);
 				}
 				else if (lowerkey.Equals("m_gradientdata.m_ibrightness"))
 				{
-					cep.beo = System.Convert.ToInt16(value);
+					cep.Brightness = System.Convert.ToInt16(value);
 				}
 				else if (lowerkey.Equals("m_gradientdata.m_color_bright"))
 				{
-					cep.bep = System.Convert.ToInt64(value);
+					cep.BrightColor = System.Convert.ToInt64(value);
 				}
 			}
 			catch (System.Exception __exception_)
@@ -218,7 +218,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
 			qv = typeddestinationObj.qv;
 			ane = typeddestinationObj.ane;
 			ceo = typeddestinationObj.ceo;
-			cep = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Hm)typeddestinationObj.cep.__getDeepCopy(GlobalContext);
+			cep = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.GradientData)typeddestinationObj.cep.__getDeepCopy(GlobalContext);
 		}
 		public virtual void __init(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 		{
@@ -237,7 +237,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
 			qv = context.Visuelembase.Constants2.ColorArgbSilver;
 			ane = context.Visuelembase.Constants2.ColorArgbBlue;
 			ceo = false;
-			cep = new __Generated.visuelembase.Hm(GlobalContext);
+			cep = new __Generated.visuelembase.GradientData(GlobalContext);
 		}
 		public virtual bool arm(bool bwz, bool baj, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 		{

@@ -247,12 +247,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                 selector = ((long)(3111556966));
                 if (values.ContainsKey(selector)) {
                     temp = values[selector];
-                    this.cse.cep.bei = ((long)(System.Convert.ToInt64(temp)));
+                    this.cse.cep.Color1 = ((long)(System.Convert.ToInt64(temp)));
                 }
                 selector = ((long)(545244892));
                 if (values.ContainsKey(selector)) {
                     temp = values[selector];
-                    this.cse.cep.bej = ((long)(System.Convert.ToInt64(temp)));
+                    this.cse.cep.Color2 = ((long)(System.Convert.ToInt64(temp)));
                 }
                 selector = ((long)(1907939082));
                 if (values.ContainsKey(selector)) {
@@ -262,32 +262,32 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                 selector = ((long)(3710507235));
                 if (values.ContainsKey(selector)) {
                     temp = values[selector];
-                    this.cse.cep.bek = ((short)(System.Convert.ToInt16(temp)));
+                    this.cse.cep.CenterX = ((short)(System.Convert.ToInt16(temp)));
                 }
                 selector = ((long)(2855200885));
                 if (values.ContainsKey(selector)) {
                     temp = values[selector];
-                    this.cse.cep.bel = ((short)(System.Convert.ToInt16(temp)));
+                    this.cse.cep.CenterY = ((short)(System.Convert.ToInt16(temp)));
                 }
                 selector = ((long)(1435698791));
                 if (values.ContainsKey(selector)) {
                     temp = values[selector];
-                    this.cse.cep.bem = ((short)(System.Convert.ToInt16(temp)));
+                    this.cse.cep.GradientType = ((short)(System.Convert.ToInt16(temp)));
                 }
                 selector = ((long)(163817571));
                 if (values.ContainsKey(selector)) {
                     temp = values[selector];
-                    this.cse.cep.ben = ((short)(System.Convert.ToInt16(temp)));
+                    this.cse.cep.UseTwoColors = ((short)(System.Convert.ToInt16(temp)));
                 }
                 selector = ((long)(2483098548));
                 if (values.ContainsKey(selector)) {
                     temp = values[selector];
-                    this.cse.cep.beo = ((short)(System.Convert.ToInt16(temp)));
+                    this.cse.cep.Brightness = ((short)(System.Convert.ToInt16(temp)));
                 }
                 selector = ((long)(1793216664));
                 if (values.ContainsKey(selector)) {
                     temp = values[selector];
-                    this.cse.cep.bep = ((long)(System.Convert.ToInt64(temp)));
+                    this.cse.cep.BrightColor = ((long)(System.Convert.ToInt64(temp)));
                 }
                 selector = ((long)(905751002));
                 if (values.ContainsKey(selector)) {
@@ -317,12 +317,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                 selector = ((long)(2828494869));
                 if (values.ContainsKey(selector)) {
                     temp = values[selector];
-                    this.csg.cep.bei = ((long)(System.Convert.ToInt64(temp)));
+                    this.csg.cep.Color1 = ((long)(System.Convert.ToInt64(temp)));
                 }
                 selector = ((long)(832453039));
                 if (values.ContainsKey(selector)) {
                     temp = values[selector];
-                    this.csg.cep.bej = ((long)(System.Convert.ToInt64(temp)));
+                    this.csg.cep.Color2 = ((long)(System.Convert.ToInt64(temp)));
                 }
                 selector = ((long)(2437740753));
                 if (values.ContainsKey(selector)) {
@@ -332,32 +332,32 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                 selector = ((long)(338958746));
                 if (values.ContainsKey(selector)) {
                     temp = values[selector];
-                    this.csg.cep.bek = ((short)(System.Convert.ToInt16(temp)));
+                    this.csg.cep.CenterX = ((short)(System.Convert.ToInt16(temp)));
                 }
                 selector = ((long)(1664297228));
                 if (values.ContainsKey(selector)) {
                     temp = values[selector];
-                    this.csg.cep.bel = ((short)(System.Convert.ToInt16(temp)));
+                    this.csg.cep.CenterY = ((short)(System.Convert.ToInt16(temp)));
                 }
                 selector = ((long)(3458007822));
                 if (values.ContainsKey(selector)) {
                     temp = values[selector];
-                    this.csg.cep.bem = ((short)(System.Convert.ToInt16(temp)));
+                    this.csg.cep.GradientType = ((short)(System.Convert.ToInt16(temp)));
                 }
                 selector = ((long)(1027014554));
                 if (values.ContainsKey(selector)) {
                     temp = values[selector];
-                    this.csg.cep.ben = ((short)(System.Convert.ToInt16(temp)));
+                    this.csg.cep.UseTwoColors = ((short)(System.Convert.ToInt16(temp)));
                 }
                 selector = ((long)(2126957172));
                 if (values.ContainsKey(selector)) {
                     temp = values[selector];
-                    this.csg.cep.beo = ((short)(System.Convert.ToInt16(temp)));
+                    this.csg.cep.Brightness = ((short)(System.Convert.ToInt16(temp)));
                 }
                 selector = ((long)(4050408945));
                 if (values.ContainsKey(selector)) {
                     temp = values[selector];
-                    this.csg.cep.bep = ((long)(System.Convert.ToInt64(temp)));
+                    this.csg.cep.BrightColor = ((long)(System.Convert.ToInt64(temp)));
                 }
                 selector = ((long)(4162122163));
                 if (values.ContainsKey(selector)) {
@@ -387,12 +387,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                 selector = ((long)(187782050));
                 if (values.ContainsKey(selector)) {
                     temp = values[selector];
-                    this.csi.cep.bei = ((long)(System.Convert.ToInt64(temp)));
+                    this.csi.cep.Color1 = ((long)(System.Convert.ToInt64(temp)));
                 }
                 selector = ((long)(2453144088));
                 if (values.ContainsKey(selector)) {
                     temp = values[selector];
-                    this.csi.cep.bej = ((long)(System.Convert.ToInt64(temp)));
+                    this.csi.cep.Color2 = ((long)(System.Convert.ToInt64(temp)));
                 }
                 selector = ((long)(2339847091));
                 if (values.ContainsKey(selector)) {
@@ -402,32 +402,32 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                 selector = ((long)(1100126606));
                 if (values.ContainsKey(selector)) {
                     temp = values[selector];
-                    this.csi.cep.bek = ((short)(System.Convert.ToInt16(temp)));
+                    this.csi.cep.CenterX = ((short)(System.Convert.ToInt16(temp)));
                 }
                 selector = ((long)(915777816));
                 if (values.ContainsKey(selector)) {
                     temp = values[selector];
-                    this.csi.cep.bel = ((short)(System.Convert.ToInt16(temp)));
+                    this.csi.cep.CenterY = ((short)(System.Convert.ToInt16(temp)));
                 }
                 selector = ((long)(319776338));
                 if (values.ContainsKey(selector)) {
                     temp = values[selector];
-                    this.csi.cep.bem = ((short)(System.Convert.ToInt16(temp)));
+                    this.csi.cep.GradientType = ((short)(System.Convert.ToInt16(temp)));
                 }
                 selector = ((long)(1597435936));
                 if (values.ContainsKey(selector)) {
                     temp = values[selector];
-                    this.csi.cep.ben = ((short)(System.Convert.ToInt16(temp)));
+                    this.csi.cep.UseTwoColors = ((short)(System.Convert.ToInt16(temp)));
                 }
                 selector = ((long)(1642028827));
                 if (values.ContainsKey(selector)) {
                     temp = values[selector];
-                    this.csi.cep.beo = ((short)(System.Convert.ToInt16(temp)));
+                    this.csi.cep.Brightness = ((short)(System.Convert.ToInt16(temp)));
                 }
                 selector = ((long)(746467501));
                 if (values.ContainsKey(selector)) {
                     temp = values[selector];
-                    this.csi.cep.bep = ((long)(System.Convert.ToInt64(temp)));
+                    this.csi.cep.BrightColor = ((long)(System.Convert.ToInt64(temp)));
                 }
                 // These three keys write into bxl, which CreateAnimationInstances creates for the
                 // same keys.
@@ -596,7 +596,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
             PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString tmpString = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString();
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FontSettings paint = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FontSettings(((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ShapePoint recThumb = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ShapePoint(((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
-            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Hm thumbProps = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Hm(((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.GradientData thumbProps = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.GradientData(((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
             PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint tPoint = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
             short thumbPos = 0;
             short thumbSize = 0;
@@ -713,9 +713,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                 tmpBrush.Version = ((short)(this.cse.rq));
                 recTest.SecondaryColor = ((long)(this.cse.ane));
                 recTest.PrimaryColor = ((long)(this.cse.qv));
-                thumbProps = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Hm)(this.cse.cep.__getDeepCopy(((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)))));
-                tPoint.X = thumbProps.bek;
-                tPoint.Y = thumbProps.bel;
+                thumbProps = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.GradientData)(this.cse.cep.__getDeepCopy(((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)))));
+                tPoint.X = thumbProps.CenterX;
+                tPoint.Y = thumbProps.CenterY;
                 this.byk(recThumb, tmpRect, GlobalContext);
                 ((PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContextMnVisuElements)(__dummyGlobalContext.GetGlobalInstances("MnVisuElements"))).Mnvisuelem.ctf(recThumb, thumbSize, thumbSize, thumbSize, thumbSize, recTest, tmpBrush, this.cse.ceo, thumbProps, tPoint, this.Data, GlobalContext);
                 // The filled part runs from the track start to a quarter thumb past the thumb
@@ -741,9 +741,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                     tmpBrush.Version = ((short)(this.csg.rq));
                     recTest.SecondaryColor = ((long)(this.csg.ane));
                     recTest.PrimaryColor = ((long)(this.csg.qv));
-                    thumbProps = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Hm)(this.csg.cep.__getDeepCopy(((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)))));
-                    tPoint.X = thumbProps.bek;
-                    tPoint.Y = thumbProps.bel;
+                    thumbProps = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.GradientData)(this.csg.cep.__getDeepCopy(((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)))));
+                    tPoint.X = thumbProps.CenterX;
+                    tPoint.Y = thumbProps.CenterY;
                     ((PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContextMnVisuElements)(__dummyGlobalContext.GetGlobalInstances("MnVisuElements"))).Mnvisuelem.ctf(recThumb, thumbSize, thumbSize, thumbSize, thumbSize, recTest, tmpBrush, this.csg.ceo, thumbProps, tPoint, this.Data, GlobalContext);
                 }
             }
@@ -820,20 +820,20 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                 tmpBrush.Version = ((short)(this.csi.rq));
                 recTest.SecondaryColor = ((long)(this.csi.ane));
                 recTest.PrimaryColor = ((long)(this.csi.qv));
-                thumbProps = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Hm)(this.csi.cep.__getDeepCopy(((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)))));
-                tPoint.X = thumbProps.bek;
-                tPoint.Y = thumbProps.bel;
-                // While a drag runs, the two colours bei and bej are swapped, so the grabbed thumb
+                thumbProps = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.GradientData)(this.csi.cep.__getDeepCopy(((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)))));
+                tPoint.X = thumbProps.CenterX;
+                tPoint.Y = thumbProps.CenterY;
+                // While a drag runs, the two colours Color1 and Color2 are swapped, so the grabbed thumb
                 // looks different. The swap only touches the copy in thumbProps, not csi.
                 if (this.csi.ceo) {
-                    recTest.SecondaryColor = ((long)(thumbProps.bei));
+                    recTest.SecondaryColor = ((long)(thumbProps.Color1));
                     if (this.bwc) {
-                        brushColor = ((long)(thumbProps.bej));
-                        thumbProps.bej = ((long)(thumbProps.bei));
-                        thumbProps.bei = ((long)(brushColor));
+                        brushColor = ((long)(thumbProps.Color2));
+                        thumbProps.Color2 = ((long)(thumbProps.Color1));
+                        thumbProps.Color1 = ((long)(brushColor));
                         recTest.SecondaryColor = ((long)(brushColor));
                     }
-                    this.Data.GlobalData.ChartMath.atz(tmpRect, 2, tmpBrush, recTest, thumbProps.bej, thumbProps.ahw, tPoint, thumbProps.bem, true, true, thumbProps.ben, thumbProps.beo, thumbProps.bep, this.Data, this.Data.PaintBuffer, GlobalContext);
+                    this.Data.GlobalData.ChartMath.atz(tmpRect, 2, tmpBrush, recTest, thumbProps.Color2, thumbProps.ahw, tPoint, thumbProps.GradientType, true, true, thumbProps.UseTwoColors, thumbProps.Brightness, thumbProps.BrightColor, this.Data, this.Data.PaintBuffer, GlobalContext);
                 }
                 else {
                     this.Data.GlobalData.ChartMath.DrawRegionEdges(tmpRect, 2, tmpBrush, recTest, true, this.Data, this.Data.PaintBuffer, GlobalContext);

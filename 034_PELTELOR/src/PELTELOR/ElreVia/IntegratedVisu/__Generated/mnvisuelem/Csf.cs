@@ -9,7 +9,7 @@ public partial class Csf
 	public long qv;
 	public long ane;
 	public bool ceo;
-	public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Hm cep;
+	public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.GradientData cep;
 	public Csf(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 	{
 		PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext _GlobalContext = (PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext)GlobalContext;
@@ -25,12 +25,12 @@ public partial class Csf
 		qv = _GlobalContext.Visuelembase.Constants2.ColorArgbSilver;
 		ane = _GlobalContext.Visuelembase.Constants2.ColorWhite;
 		ceo = true;
-		cep = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Hm((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext));
+		cep = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.GradientData((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext));
 		// The mask keeps only the low 32 bits of the value, so a negative long such as -1 becomes
 		// 4294967295.
-		cep.bei = _GlobalContext.Visuelembase.Constants2.ColorArgbGray&0xFFFFFFFFL;
-		cep.bej = _GlobalContext.Visuelembase.Constants2.ColorArgbSilver&0xFFFFFFFFL;
-		cep.bem = 0;
+		cep.Color1 = _GlobalContext.Visuelembase.Constants2.ColorArgbGray&0xFFFFFFFFL;
+		cep.Color2 = _GlobalContext.Visuelembase.Constants2.ColorArgbSilver&0xFFFFFFFFL;
+		cep.GradientType = 0;
 		// Angle default of 90 here, differing from Csj which uses 0.
 		cep.ahw = 90;
 	}
@@ -50,7 +50,7 @@ public partial class Csf
 		ane = _obj.ane;
 		ceo = _obj.ceo;
 		// cep is deep-copied, while the scalar fields are copied by value.
-		cep = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Hm)_obj.cep.__getDeepCopy(GlobalContext);
+		cep = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.GradientData)_obj.cep.__getDeepCopy(GlobalContext);
 	}
 	public virtual bool arm(bool bwz, bool baj, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 	{

@@ -9,7 +9,7 @@ public partial class Csh
 	public long qv;
 	public long ane;
 	public bool ceo;
-	public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Hm cep;
+	public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.GradientData cep;
 	public Csh(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 	{
 		PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext _GlobalContext = (PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext)GlobalContext;
@@ -24,13 +24,13 @@ public partial class Csh
 		// Uses apv where Csf uses apw.
 		ane = _GlobalContext.Visuelembase.Constants2.ColorArgbRed;
 		ceo = true;
-		cep = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Hm((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext));
+		cep = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.GradientData((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext));
 		// Reads from the MnVisuElements global instances; the cast throws if that entry is another
 		// type.
-		cep.bei = ((__GlobalContextMnVisuElements)_GlobalContext.GetGlobalInstances("MnVisuElements")).Mnvisuelem.Cby.cbz&0xFFFFFFFFL;
+		cep.Color1 = ((__GlobalContextMnVisuElements)_GlobalContext.GetGlobalInstances("MnVisuElements")).Mnvisuelem.Cby.cbz&0xFFFFFFFFL;
 		// Masking to the low 32 bits, as in Csf.
-		cep.bej = _GlobalContext.Visuelembase.Constants2.ColorWhite&0xFFFFFFFFL;
-		cep.bem = 0;
+		cep.Color2 = _GlobalContext.Visuelembase.Constants2.ColorWhite&0xFFFFFFFFL;
+		cep.GradientType = 0;
 		// Angle default of 90, as in Csf.
 		cep.ahw = 90;
 	}
@@ -50,7 +50,7 @@ public partial class Csh
 		ane = _obj.ane;
 		ceo = _obj.ceo;
 		// cep is deep-copied, so the copy never shares it with the source.
-		cep = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Hm)_obj.cep.__getDeepCopy(GlobalContext);
+		cep = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.GradientData)_obj.cep.__getDeepCopy(GlobalContext);
 	}
 	public virtual bool arm(bool bwz, bool baj, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 	{

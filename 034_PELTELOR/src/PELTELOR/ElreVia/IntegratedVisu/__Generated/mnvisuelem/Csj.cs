@@ -9,7 +9,7 @@ public partial class Csj
 	public long qv;
 	public long ane;
 	public bool ceo;
-	public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Hm cep;
+	public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.GradientData cep;
 	public Csj(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 	{
 		PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext _GlobalContext = (PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext)GlobalContext;
@@ -24,11 +24,11 @@ public partial class Csj
 		// Uses apv for ane, as in Csh.
 		ane = _GlobalContext.Visuelembase.Constants2.ColorArgbRed;
 		ceo = true;
-		cep = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Hm((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext));
+		cep = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.GradientData((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext));
 		// Both cep values come from the global context and are masked to their low 32 bits.
-		cep.bei = _GlobalContext.Visuelembase.Constants2.ColorArgbRed&0xFFFFFFFFL;
-		cep.bej = _GlobalContext.Visuelembase.Constants2.ColorWhite&0xFFFFFFFFL;
-		cep.bem = 0;
+		cep.Color1 = _GlobalContext.Visuelembase.Constants2.ColorArgbRed&0xFFFFFFFFL;
+		cep.Color2 = _GlobalContext.Visuelembase.Constants2.ColorWhite&0xFFFFFFFFL;
+		cep.GradientType = 0;
 		// Angle default of 0, unlike Csf and Csh which use 90.
 		cep.ahw = 0;
 	}
@@ -48,7 +48,7 @@ public partial class Csj
 		ane = _obj.ane;
 		ceo = _obj.ceo;
 		// Deep copy of cep; the other fields are value types.
-		cep = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Hm)_obj.cep.__getDeepCopy(GlobalContext);
+		cep = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.GradientData)_obj.cep.__getDeepCopy(GlobalContext);
 	}
 	public virtual bool arm(bool bwz, bool baj, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 	{

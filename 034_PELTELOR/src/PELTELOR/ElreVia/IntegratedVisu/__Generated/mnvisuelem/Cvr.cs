@@ -23,7 +23,7 @@ public partial class RingElement : PELTELOR.ElreVia.IntegratedVisu.__Generated.v
         public short cvx;
         public long cvy;
         public bool ceo;
-        public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Hm cep;
+        public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.GradientData cep;
         public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementTexts bxd;
         public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TextVariableElement bxg;
         public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FontSettings cuj;
@@ -45,7 +45,7 @@ public partial class RingElement : PELTELOR.ElreVia.IntegratedVisu.__Generated.v
     }
 
     /// <summary>
-    /// cep's bei and bej start from the E defaults, cut to 32 bits. The animation sources start
+    /// cep's Color1 and Color2 start from the E defaults, cut to 32 bits. The animation sources start
     /// null and are created only in CreateAnimationInstances.
     /// </summary>
     public override void __init(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
@@ -64,9 +64,9 @@ public partial class RingElement : PELTELOR.ElreVia.IntegratedVisu.__Generated.v
         cvx = 0;
         cvy = ____global__context.Visuelembase.Constants2.ColorArgbBlue;
         ceo = true;
-        cep =  new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Hm(GlobalContext);
-        cep.bei = ____global__context.Visuelembase.Constants2.ColorArgbBlue & (4294967295);
-        cep.bej = ____global__context.Visuelembase.Constants2.ColorWhite & (4294967295);
+        cep =  new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.GradientData(GlobalContext);
+        cep.Color1 = ____global__context.Visuelembase.Constants2.ColorArgbBlue & (4294967295);
+        cep.Color2 = ____global__context.Visuelembase.Constants2.ColorWhite & (4294967295);
         bxd =  new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementTexts(GlobalContext);
         bxg = null;
         cuj =  new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FontSettings(GlobalContext);
@@ -113,7 +113,7 @@ public partial class RingElement : PELTELOR.ElreVia.IntegratedVisu.__Generated.v
         this.cvx = other__instance.cvx;
         this.cvy = other__instance.cvy;
         this.ceo = other__instance.ceo;
-        this.cep = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Hm)other__instance.cep.__getDeepCopy(GlobalContext);
+        this.cep = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.GradientData)other__instance.cep.__getDeepCopy(GlobalContext);
         this.bxb = other__instance.bxb;
         this.bxc = other__instance.bxc;
         this.bxd = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementTexts)other__instance.bxd.__getDeepCopy(GlobalContext);
@@ -193,13 +193,13 @@ public partial class RingElement : PELTELOR.ElreVia.IntegratedVisu.__Generated.v
             if (values.ContainsKey(id))
             {
                 val = values[id];
-                this.cep.bei = System.Convert.ToInt64(val);
+                this.cep.Color1 = System.Convert.ToInt64(val);
             }
             id = 3384534868L;
             if (values.ContainsKey(id))
             {
                 val = values[id];
-                this.cep.bej = System.Convert.ToInt64(val);
+                this.cep.Color2 = System.Convert.ToInt64(val);
             }
             id = 3594283532L;
             if (values.ContainsKey(id))
@@ -211,37 +211,37 @@ public partial class RingElement : PELTELOR.ElreVia.IntegratedVisu.__Generated.v
             if (values.ContainsKey(id))
             {
                 val = values[id];
-                this.cep.bek = System.Convert.ToInt16(val);
+                this.cep.CenterX = System.Convert.ToInt16(val);
             }
             id = 1235494726L;
             if (values.ContainsKey(id))
             {
                 val = values[id];
-                this.cep.bel = System.Convert.ToInt16(val);
+                this.cep.CenterY = System.Convert.ToInt16(val);
             }
             id = 3583066966L;
             if (values.ContainsKey(id))
             {
                 val = values[id];
-                this.cep.bem = System.Convert.ToInt16(val);
+                this.cep.GradientType = System.Convert.ToInt16(val);
             }
             id = 1486727708L;
             if (values.ContainsKey(id))
             {
                 val = values[id];
-                this.cep.ben = System.Convert.ToInt16(val);
+                this.cep.UseTwoColors = System.Convert.ToInt16(val);
             }
             id = 4079216929L;
             if (values.ContainsKey(id))
             {
                 val = values[id];
-                this.cep.beo = System.Convert.ToInt16(val);
+                this.cep.Brightness = System.Convert.ToInt16(val);
             }
             id = 3940554153L;
             if (values.ContainsKey(id))
             {
                 val = values[id];
-                this.cep.bep = System.Convert.ToInt64(val);
+                this.cep.BrightColor = System.Convert.ToInt64(val);
             }
             id = 823443203L;
             if (values.ContainsKey(id))

@@ -2,32 +2,32 @@
 // m_GradientData.m_Color_1 .. m_Color_Bright in that order.
 namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 {
-  public class Hm
+  public class GradientData
   {
-    public long bei;
-    public long bej;
+    public long Color1;
+    public long Color2;
     public short ahw;
-    public short bek;
-    public short bel;
-    public short bem;
-    public short ben;
-    public short beo;
-    public long bep;
-    public Hm(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+    public short CenterX;
+    public short CenterY;
+    public short GradientType;
+    public short UseTwoColors;
+    public short Brightness;
+    public long BrightColor;
+    public GradientData(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
     {
     }
     public virtual object __getDeepCopy(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
     {
-      Hm __deepCopy = new Hm(GlobalContext);
-      __deepCopy.bei = bei;
-      __deepCopy.bej = bej;
+      GradientData __deepCopy = new GradientData(GlobalContext);
+      __deepCopy.Color1 = Color1;
+      __deepCopy.Color2 = Color2;
       __deepCopy.ahw = ahw;
-      __deepCopy.bek = bek;
-      __deepCopy.bel = bel;
-      __deepCopy.bem = bem;
-      __deepCopy.ben = ben;
-      __deepCopy.beo = beo;
-      __deepCopy.bep = bep;
+      __deepCopy.CenterX = CenterX;
+      __deepCopy.CenterY = CenterY;
+      __deepCopy.GradientType = GradientType;
+      __deepCopy.UseTwoColors = UseTwoColors;
+      __deepCopy.Brightness = Brightness;
+      __deepCopy.BrightColor = BrightColor;
       return __deepCopy;
     }
   }

@@ -35,7 +35,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
         public  PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint AnchorPoint;
         public  PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ColorMasks Colors;
         public  bool UseDynamicValues;
-        public  PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Hm DynamicValues;
+        public  PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.GradientData DynamicValues;
         public  short RenderMode;
     
         public  PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.EditboxState TextFormat;
@@ -170,7 +170,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                 Colors.ColorMaskLow= (long) (4292137160);
             UseDynamicValues=false;
     
-            DynamicValues= new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Hm(GlobalContext);
+            DynamicValues= new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.GradientData(GlobalContext);
     
             RenderMode=(short)(1);
     
@@ -297,7 +297,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             AnchorPoint = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)src.AnchorPoint.__getDeepCopy(GlobalContext);
             Colors = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ColorMasks)src.Colors.__getDeepCopy(GlobalContext);
             UseDynamicValues = src.UseDynamicValues;
-            DynamicValues = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Hm)src.DynamicValues.__getDeepCopy(GlobalContext);
+            DynamicValues = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.GradientData)src.DynamicValues.__getDeepCopy(GlobalContext);
             RenderMode = src.RenderMode;
             TextFormat = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.EditboxState)src.TextFormat.__getDeepCopy(GlobalContext);
             CaptionText = src.CaptionText;
@@ -471,9 +471,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
 					{
 						value = values[key];
 						if( value is string && long.TryParse((string)value, out long convres) )
-							DynamicValues.bei = convres;
+							DynamicValues.Color1 = convres;
 						else if( !(value is string) )
-							DynamicValues.bei = System.Convert.ToInt64(value);
+							DynamicValues.Color1 = System.Convert.ToInt64(value);
 					}
 					catch {}
 				}
@@ -484,9 +484,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
 					{
 						value = values[key];
 						if( value is string && long.TryParse((string)value, out long convres) )
-							DynamicValues.bej = convres;
+							DynamicValues.Color2 = convres;
 						else if( !(value is string) )
-							DynamicValues.bej = System.Convert.ToInt64(value);
+							DynamicValues.Color2 = System.Convert.ToInt64(value);
 					}
 					catch {}
 				}
@@ -510,9 +510,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
 					{
 						value = values[key];
 						if( value is string && short.TryParse((string)value, out short convres) )
-							DynamicValues.bek = convres;
+							DynamicValues.CenterX = convres;
 						else if( !(value is string) )
-							DynamicValues.bek = System.Convert.ToInt16(value);
+							DynamicValues.CenterX = System.Convert.ToInt16(value);
 					}
 					catch {}
 				}
@@ -523,9 +523,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
 					{
 						value = values[key];
 						if( value is string && short.TryParse((string)value, out short convres) )
-							DynamicValues.bel = convres;
+							DynamicValues.CenterY = convres;
 						else if( !(value is string) )
-							DynamicValues.bel = System.Convert.ToInt16(value);
+							DynamicValues.CenterY = System.Convert.ToInt16(value);
 					}
 					catch {}
 				}
@@ -536,9 +536,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
 					{
 						value = values[key];
 						if( value is string && short.TryParse((string)value, out short convres) )
-							DynamicValues.bem = convres;
+							DynamicValues.GradientType = convres;
 						else if( !(value is string) )
-							DynamicValues.bem = System.Convert.ToInt16(value);
+							DynamicValues.GradientType = System.Convert.ToInt16(value);
 					}
 					catch {}
 				}
@@ -549,9 +549,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
 					{
 						value = values[key];
 						if( value is string && short.TryParse((string)value, out short convres) )
-							DynamicValues.ben = convres;
+							DynamicValues.UseTwoColors = convres;
 						else if( !(value is string) )
-							DynamicValues.ben = System.Convert.ToInt16(value);
+							DynamicValues.UseTwoColors = System.Convert.ToInt16(value);
 					}
 					catch {}
 				}
@@ -562,9 +562,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
 					{
 						value = values[key];
 						if( value is string && short.TryParse((string)value, out short convres) )
-							DynamicValues.beo = convres;
+							DynamicValues.Brightness = convres;
 						else if( !(value is string) )
-							DynamicValues.beo = System.Convert.ToInt16(value);
+							DynamicValues.Brightness = System.Convert.ToInt16(value);
 					}
 					catch {}
 				}
@@ -575,9 +575,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
 					{
 						value = values[key];
 						if( value is string && long.TryParse((string)value, out long convres) )
-							DynamicValues.bep = convres;
+							DynamicValues.BrightColor = convres;
 						else if( !(value is string) )
-							DynamicValues.bep = System.Convert.ToInt64(value);
+							DynamicValues.BrightColor = System.Convert.ToInt64(value);
 					}
 					catch {}
 				}
@@ -2404,8 +2404,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             }
             if (UseDynamicValues)
             {
-                gradientCenter.X= DynamicValues.bek;
-                gradientCenter.Y= DynamicValues.bel;
+                gradientCenter.X= DynamicValues.CenterX;
+                gradientCenter.Y= DynamicValues.CenterY;
                 // While the button is toggled, or its value differs from ColorMaskHigh, the
                 // gradient is built from the current value. The end colour is derived from it
                 // through Fq with the value 220, and the configured colours are not used.
@@ -2417,22 +2417,22 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                 }
                 else
                 {
-                    startColor= DynamicValues.bei & (long)(4294967295);
-                    endColor= DynamicValues.bej & (long)(4294967295);
-                    gradientColor = DynamicValues.bep & (long)(4294967295);
+                    startColor= DynamicValues.Color1 & (long)(4294967295);
+                    endColor= DynamicValues.Color2 & (long)(4294967295);
+                    gradientColor = DynamicValues.BrightColor & (long)(4294967295);
                 }
                 if (DisplayType==10)
                 {
                     vtarPara.StartTicks = startColor & (long)(4294967295);
-                    // When ben is 0 the end colour is the current tick colour, otherwise bep is
+                    // When UseTwoColors is 0 the end colour is the current tick colour, otherwise BrightColor is
                     // used.
-                    if (DynamicValues.ben==0)
+                    if (DynamicValues.UseTwoColors==0)
                     {
                         vtarPara.CurrentTicks = endColor & (long)(4294967295);
                     }
                     else
                     {
-                        vtarPara.CurrentTicks = DynamicValues.bep & (long)(4294967295);
+                        vtarPara.CurrentTicks = DynamicValues.BrightColor & (long)(4294967295);
                     }
                     vtarPara.DurationTicks = RangeValues.DurationTicks & (long)(4294967295);
                     Global.Visuelembase.Commands.Drawer.DrawColoredElementCore(Bounds,
@@ -2451,7 +2451,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                 }
                 else
                 {
-                    Global.Visuelembase.Commands.Drawer.DrawStatusSymbol(Bounds,IsPressed,horizontal,IsEnabled,RenderMode,startColor,endColor,DynamicValues.ahw,gradientCenter,DynamicValues.bem,DynamicValues.ben,DynamicValues.beo,
+                    Global.Visuelembase.Commands.Drawer.DrawStatusSymbol(Bounds,IsPressed,horizontal,IsEnabled,RenderMode,startColor,endColor,DynamicValues.ahw,gradientCenter,DynamicValues.GradientType,DynamicValues.UseTwoColors,DynamicValues.Brightness,
                     gradientColor ,
                     true,Data,Data.PaintBuffer,GlobalContext);
                 }
@@ -2479,8 +2479,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             frame=(short)(RenderMode);
             if (UseDynamicValues)
             {
-                gradientCenter.X= DynamicValues.bek;
-                gradientCenter.Y= DynamicValues.bel;
+                gradientCenter.X= DynamicValues.CenterX;
+                gradientCenter.Y= DynamicValues.CenterY;
                 if (IsToggled | ValueChanged)
                 {
                     startColor= CurrentValue & (long)(4294967295);
@@ -2489,11 +2489,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                 }
                 else
                 {
-                    startColor= DynamicValues.bei & (long)(4294967295);
-                    endColor= DynamicValues.bej & (long)(4294967295);
-                    gradientColor = DynamicValues.bep & (long)(4294967295);
+                    startColor= DynamicValues.Color1 & (long)(4294967295);
+                    endColor= DynamicValues.Color2 & (long)(4294967295);
+                    gradientColor = DynamicValues.BrightColor & (long)(4294967295);
                 }
-                Global.Visuelembase.Commands.Drawer.DrawStatusSymbol(Bounds,IsPressed,horizontal,IsEnabled,RenderMode,startColor,endColor,DynamicValues.ahw,gradientCenter,DynamicValues.bem,DynamicValues.ben,DynamicValues.beo,
+                Global.Visuelembase.Commands.Drawer.DrawStatusSymbol(Bounds,IsPressed,horizontal,IsEnabled,RenderMode,startColor,endColor,DynamicValues.ahw,gradientCenter,DynamicValues.GradientType,DynamicValues.UseTwoColors,DynamicValues.Brightness,
                 gradientColor ,
                 true,Data,Data.PaintBuffer,GlobalContext);
             }

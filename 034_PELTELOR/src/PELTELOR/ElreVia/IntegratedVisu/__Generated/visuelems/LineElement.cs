@@ -37,7 +37,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems {
 		public VisuPoint pointValue;
 		public StyleSet valueSource;
 		public bool isMultiValue;
-		public Hm style;
+		public GradientData style;
 		public ScaleState layout;
 		public char[] textBuffer;
 		public char[] altTextBuffer;
@@ -92,7 +92,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems {
 			pointValue = new VisuPoint(GlobalContext);
 			valueSource = new StyleSet(GlobalContext);
 			isMultiValue = false;
-			style = new Hm(GlobalContext);
+			style = new GradientData(GlobalContext);
 			layout = new ScaleState(GlobalContext);
 			textSource = new ElementTexts(GlobalContext);
 			fontLayout = g.Visuelembase.Commands.Texts;
@@ -155,7 +155,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems {
 			pointValue = (VisuPoint)source.pointValue.__getDeepCopy(GlobalContext);
 			valueSource = (StyleSet)source.valueSource.__getDeepCopy(GlobalContext);
 			isMultiValue = source.isMultiValue;
-			style = (Hm)source.style.__getDeepCopy(GlobalContext);
+			style = (GradientData)source.style.__getDeepCopy(GlobalContext);
 			layout = (ScaleState)source.layout.__getDeepCopy(GlobalContext);
 			textBuffer = source.textBuffer;
 			altTextBuffer = source.altTextBuffer;
@@ -400,29 +400,29 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems {
 					} catch	{
 					}
 				}
-				key = (long)1353889518;//style.bei
+				key = (long)1353889518;//style.Color1
 				if (values.ContainsKey(key)) {
 					try {
 						value = values[key];
 						
 						long parsed;
 						if (value is string && long.TryParse((string)value, out parsed))
-							style.bei = parsed;
+							style.Color1 = parsed;
 						else if (!(value is string))
-							style.bei = System.Convert.ToInt64(value);
+							style.Color1 = System.Convert.ToInt64(value);
 					} catch	{
 					}
 				}
-				key = (long)3384534868;//style.bej
+				key = (long)3384534868;//style.Color2
 				if (values.ContainsKey(key)) {
 					try {
 						value = values[key];
 						
 						long parsed;
 						if (value is string && long.TryParse((string)value, out parsed))
-							style.bej = parsed;
+							style.Color2 = parsed;
 						else if (!(value is string))
-							style.bej = System.Convert.ToInt64(value);
+							style.Color2 = System.Convert.ToInt64(value);
 					} catch	{
 					}
 				}
@@ -439,81 +439,81 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems {
 					} catch	{
 					}
 				}
-				key = (long)1050875856;//style.bek
+				key = (long)1050875856;//style.CenterX
 				if (values.ContainsKey(key)) {
 					try {
 						value = values[key];
 						
 						short parsed;
 						if (value is string && short.TryParse((string)value, out parsed))
-							style.bek = parsed;
+							style.CenterX = parsed;
 						else if (!(value is string))
-							style.bek = System.Convert.ToInt16(value);
+							style.CenterX = System.Convert.ToInt16(value);
 					} catch	{
 					}
 				}
-				key = (long)1235494726;//style.bel
+				key = (long)1235494726;//style.CenterY
 				if (values.ContainsKey(key)) {
 					try {
 						value = values[key];
 						
 						short parsed;
 						if (value is string && short.TryParse((string)value, out parsed))
-							style.bel = parsed;
+							style.CenterY = parsed;
 						else if (!(value is string))
-							style.bel = System.Convert.ToInt16(value);
+							style.CenterY = System.Convert.ToInt16(value);
 					} catch	{
 					}
 				}
-				key = (long)3583066966;//style.bem
+				key = (long)3583066966;//style.GradientType
 				if (values.ContainsKey(key)) {
 					try {
 						value = values[key];
 						
 						short parsed;
 						if (value is string && short.TryParse((string)value, out parsed))
-							style.bem = parsed;
+							style.GradientType = parsed;
 						else if (!(value is string))
-							style.bem = System.Convert.ToInt16(value);
+							style.GradientType = System.Convert.ToInt16(value);
 					} catch	{
 					}
 				}
-				key = (long)1486727708;//style.ben
+				key = (long)1486727708;//style.UseTwoColors
 				if (values.ContainsKey(key)) {
 					try {
 						value = values[key];
 						
 						short parsed;
 						if (value is string && short.TryParse((string)value, out parsed))
-							style.ben = parsed;
+							style.UseTwoColors = parsed;
 						else if (!(value is string))
-							style.ben = System.Convert.ToInt16(value);
+							style.UseTwoColors = System.Convert.ToInt16(value);
 					} catch	{
 					}
 				}
-				key = (long)4079216929;//style.beo
+				key = (long)4079216929;//style.Brightness
 				if (values.ContainsKey(key)) {
 					try {
 						value = values[key];
 						
 						short parsed;
 						if (value is string && short.TryParse((string)value, out parsed))
-							style.beo = parsed;
+							style.Brightness = parsed;
 						else if (!(value is string))
-							style.beo = System.Convert.ToInt16(value);
+							style.Brightness = System.Convert.ToInt16(value);
 					} catch	{
 					}
 				}
-				key = (long)3940554153;//style.bep
+				key = (long)3940554153;//style.BrightColor
 				if (values.ContainsKey(key)) {
 					try {
 						value = values[key];
 						
 						long parsed;
 						if (value is string && long.TryParse((string)value, out parsed))
-							style.bep = parsed;
+							style.BrightColor = parsed;
 						else if (!(value is string))
-							style.bep = System.Convert.ToInt64(value);
+							style.BrightColor = System.Convert.ToInt64(value);
 					} catch	{
 					}
 				}
@@ -1913,14 +1913,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems {
 						fillColor=(g.Visuelembase.AdjustBrightness(colors.SecondaryColor, (short)220, GlobalContext))&0xffffffff;
 						frameColor=fillColor&0xffffffff;
 					} else {
-						colors.SecondaryColor=(style.bei)&0xffffffff;
+						colors.SecondaryColor=(style.Color1)&0xffffffff;
 						colors.PrimaryColor=(valueState.PrimaryColor)&0xffffffff;
-						fillColor=(style.bej)&0xffffffff;
-						frameColor=(style.bep)&0xffffffff;
+						fillColor=(style.Color2)&0xffffffff;
+						frameColor=(style.BrightColor)&0xffffffff;
 					}
-					offset.X=style.bek;
-					offset.Y=style.bel;
-					Data.GlobalData.ChartMath.aun(bounds, startAngle, endAngle, (short)1, size, colors, fillColor, style.ahw, offset, style.bem, style.ben, style.beo, frameColor, true, true, false, Data, Data.PaintBuffer, GlobalContext);
+					offset.X=style.CenterX;
+					offset.Y=style.CenterY;
+					Data.GlobalData.ChartMath.aun(bounds, startAngle, endAngle, (short)1, size, colors, fillColor, style.ahw, offset, style.GradientType, style.UseTwoColors, style.Brightness, frameColor, true, true, false, Data, Data.PaintBuffer, GlobalContext);
 				}
 			}
 			// Caption text is drawn only when it is non-empty.

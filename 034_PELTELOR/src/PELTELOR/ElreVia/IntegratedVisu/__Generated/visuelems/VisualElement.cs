@@ -36,7 +36,7 @@ public class VisualElement : StatefulVisualElement, IElementLayoutHandler, IVisu
         public cmpvisuhandler.VisuPoint AnchorPoint;
         public StyleSet ValueSnapshot;
         public bool UsesDynamicValues;
-        public Hm DynamicData;
+        public GradientData DynamicData;
         public ScaleState LayoutMetrics;
         public char [] Label;
         public char [] HintText;
@@ -100,7 +100,7 @@ public class VisualElement : StatefulVisualElement, IElementLayoutHandler, IVisu
             AnchorPoint = new cmpvisuhandler.VisuPoint(GlobalContext);
             ValueSnapshot = new StyleSet(GlobalContext);
             UsesDynamicValues = false;
-            DynamicData = new Hm(GlobalContext);
+            DynamicData = new GradientData(GlobalContext);
             LayoutMetrics = new ScaleState(GlobalContext);
             TextData = new visuelembase.ElementTexts(GlobalContext);
             BoundsInfo = __globalcontext.Visuelembase.Commands.Texts;
@@ -171,7 +171,7 @@ public class VisualElement : StatefulVisualElement, IElementLayoutHandler, IVisu
 			AnchorPoint = (cmpvisuhandler.VisuPoint) source.AnchorPoint.__getDeepCopy(GlobalContext);
 			ValueSnapshot = (StyleSet) source.ValueSnapshot.__getDeepCopy(GlobalContext);
 			UsesDynamicValues = source.UsesDynamicValues;
-			DynamicData = (Hm) source.DynamicData.__getDeepCopy(GlobalContext);
+			DynamicData = (GradientData) source.DynamicData.__getDeepCopy(GlobalContext);
 			LayoutMetrics = (ScaleState) source.LayoutMetrics.__getDeepCopy(GlobalContext);
 			Label = source.Label;
 			HintText = source.HintText;
@@ -379,9 +379,9 @@ public class VisualElement : StatefulVisualElement, IElementLayoutHandler, IVisu
 				        val = values[id];
 				        long value;
 				        if (val is string && long.TryParse((string)val, out value))
-				            DynamicData.bei = value;
+				            DynamicData.Color1 = value;
 				        else if (!(val is string))
-				            DynamicData.bei = System.Convert.ToInt64(val);
+				            DynamicData.Color1 = System.Convert.ToInt64(val);
 				    } catch {}
 				}
                 id = 3384534868L;
@@ -390,9 +390,9 @@ public class VisualElement : StatefulVisualElement, IElementLayoutHandler, IVisu
 				        val = values[id];
 				        long value;
 				        if (val is string && long.TryParse((string)val, out value))
-				            DynamicData.bej = value;
+				            DynamicData.Color2 = value;
 				        else if (!(val is string))
-				            DynamicData.bej = System.Convert.ToInt64(val);
+				            DynamicData.Color2 = System.Convert.ToInt64(val);
 				    } catch {}
 				}
                 id = 3594283532L;
@@ -412,9 +412,9 @@ public class VisualElement : StatefulVisualElement, IElementLayoutHandler, IVisu
 				        val = values[id];
 				        short value;
 				        if (val is string && short.TryParse((string)val, out value))
-				            DynamicData.bek = value;
+				            DynamicData.CenterX = value;
 				        else if (!(val is string))
-				            DynamicData.bek = System.Convert.ToInt16(val);
+				            DynamicData.CenterX = System.Convert.ToInt16(val);
 				    } catch {}
 				}
                 id = 1235494726L;
@@ -423,9 +423,9 @@ public class VisualElement : StatefulVisualElement, IElementLayoutHandler, IVisu
 				        val = values[id];
 				        short value;
 				        if (val is string && short.TryParse((string)val, out value))
-				            DynamicData.bel = value;
+				            DynamicData.CenterY = value;
 				        else if (!(val is string))
-				            DynamicData.bel = System.Convert.ToInt16(val);
+				            DynamicData.CenterY = System.Convert.ToInt16(val);
 				    } catch {}
 				}
                 id = 3583066966L;
@@ -434,9 +434,9 @@ public class VisualElement : StatefulVisualElement, IElementLayoutHandler, IVisu
 				        val = values[id];
 				        short value;
 				        if (val is string && short.TryParse((string)val, out value))
-				            DynamicData.bem = value;
+				            DynamicData.GradientType = value;
 				        else if (!(val is string))
-				            DynamicData.bem = System.Convert.ToInt16(val);
+				            DynamicData.GradientType = System.Convert.ToInt16(val);
 				    } catch {}
 				}
                 id = 1486727708L;
@@ -445,9 +445,9 @@ public class VisualElement : StatefulVisualElement, IElementLayoutHandler, IVisu
 				        val = values[id];
 				        short value;
 				        if (val is string && short.TryParse((string)val, out value))
-				            DynamicData.ben = value;
+				            DynamicData.UseTwoColors = value;
 				        else if (!(val is string))
-				            DynamicData.ben = System.Convert.ToInt16(val);
+				            DynamicData.UseTwoColors = System.Convert.ToInt16(val);
 				    } catch {}
 				}
                 id = 4079216929L;
@@ -456,9 +456,9 @@ public class VisualElement : StatefulVisualElement, IElementLayoutHandler, IVisu
 				        val = values[id];
 				        short value;
 				        if (val is string && short.TryParse((string)val, out value))
-				            DynamicData.beo = value;
+				            DynamicData.Brightness = value;
 				        else if (!(val is string))
-				            DynamicData.beo = System.Convert.ToInt16(val);
+				            DynamicData.Brightness = System.Convert.ToInt16(val);
 				    } catch {}
 				}
                 id = 3940554153L;
@@ -467,9 +467,9 @@ public class VisualElement : StatefulVisualElement, IElementLayoutHandler, IVisu
 				        val = values[id];
 				        long value;
 				        if (val is string && long.TryParse((string)val, out value))
-				            DynamicData.bep = value;
+				            DynamicData.BrightColor = value;
 				        else if (!(val is string))
-				            DynamicData.bep = System.Convert.ToInt64(val);
+				            DynamicData.BrightColor = System.Convert.ToInt64(val);
 				    } catch {}
 				}
                 id = 2678395525L;
@@ -1968,8 +1968,8 @@ public class VisualElement : StatefulVisualElement, IElementLayoutHandler, IVisu
             cpRect = ((ChildSlots)(CurrentRect.__getDeepCopy(GlobalContext)));
 
             if (UsesDynamicValues) {
-                dwColor.X = (short)(DynamicData.bek);
-                dwColor.Y = (short)(DynamicData.bel);
+                dwColor.X = (short)(DynamicData.CenterX);
+                dwColor.Y = (short)(DynamicData.CenterY);
 
                 if (ClientDataChanged | ValueChanged) {
                     dwSafeStyle__ = ((FilledColorScheme)(LastValue.__getDeepCopy(GlobalContext)));
@@ -1978,10 +1978,10 @@ public class VisualElement : StatefulVisualElement, IElementLayoutHandler, IVisu
                     temp__ = __globalcontext.Visuelembase.AdjustBrightness(dwSafeStyle__.SecondaryColor, 220& 0xFF, GlobalContext) & 0xFFFFFFFF;
                     temp__8 = temp__ & 0xFFFFFFFF;
                 } else {
-                    dwSafeStyle__.SecondaryColor = ((long)(DynamicData.bei) & 0xFFFFFFFF);
+                    dwSafeStyle__.SecondaryColor = ((long)(DynamicData.Color1) & 0xFFFFFFFF);
                     dwSafeStyle__.PrimaryColor = ((long)(LastValue.PrimaryColor) & 0xFFFFFFFF);
-                    temp__ = DynamicData.bej & 0xFFFFFFFF;
-                    temp__8 = DynamicData.bep & 0xFFFFFFFF;
+                    temp__ = DynamicData.Color2 & 0xFFFFFFFF;
+                    temp__8 = DynamicData.BrightColor & 0xFFFFFFFF;
                 }
             }
             bAllowSubpixel = true;
@@ -2002,7 +2002,7 @@ public class VisualElement : StatefulVisualElement, IElementLayoutHandler, IVisu
                 if (!UsesDynamicValues) {
                     Data.GlobalData.ChartMath.coj(CurrentRect, (short)(DisplayMode), PlacementInfo, LastValue, true, Data, cb, true, (short)(gap), (short)(gap), GlobalContext);
                 } else {
-            		Data.GlobalData.ChartMath.coo(CurrentRect, (short)(DisplayMode), PlacementInfo, dwSafeStyle__, temp__, (short)(DynamicData.ahw), dwColor, (short)(DynamicData.bem), true, true, (short)(DynamicData.ben), (short)(DynamicData.beo), temp__8, Data, Data.PaintBuffer, (short)(gap), (short)(gap), GlobalContext);
+            		Data.GlobalData.ChartMath.coo(CurrentRect, (short)(DisplayMode), PlacementInfo, dwSafeStyle__, temp__, (short)(DynamicData.ahw), dwColor, (short)(DynamicData.GradientType), true, true, (short)(DynamicData.UseTwoColors), (short)(DynamicData.Brightness), temp__8, Data, Data.PaintBuffer, (short)(gap), (short)(gap), GlobalContext);
                 }
                 wR = ((ChildSlots)(CurrentRect.__getDeepCopy(GlobalContext)));
             }
@@ -2108,8 +2108,8 @@ public class VisualElement : StatefulVisualElement, IElementLayoutHandler, IVisu
                             dwSafeStyle__.PrimaryColor = ((long)(LastValue.PrimaryColor) & 0xFFFFFFFF);
                             dwSafeStyle__.SecondaryColor = __globalcontext.Visuelembase.AdjustBrightness(LastValue.SecondaryColor, 220& 0xFF, GlobalContext) & 0xFFFFFFFF;
                         } else {
-                            dwSafeStyle__.SecondaryColor = ((long)(DynamicData.bei) & 0xFFFFFFFF);
-                            dwSafeStyle__.PrimaryColor = ((long)(DynamicData.bej) & 0xFFFFFFFF);
+                            dwSafeStyle__.SecondaryColor = ((long)(DynamicData.Color1) & 0xFFFFFFFF);
+                            dwSafeStyle__.PrimaryColor = ((long)(DynamicData.Color2) & 0xFFFFFFFF);
                         }
                     } else {
                         dwSafeStyle__ = ((FilledColorScheme)(LastValue.__getDeepCopy(GlobalContext)));

@@ -40,7 +40,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
         public PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint RotationCenter;
         public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.StyleSet CounterValue;
         public bool HasRange;
-        public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Hm BarSettings;
+        public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.GradientData BarSettings;
         public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ScaleState SliderSettings;
         public char[] TextValue;
         public char[] TextValueAlt;
@@ -108,7 +108,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             RotationCenter = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
             CounterValue = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.StyleSet(GlobalContext);
             HasRange = false;
-            BarSettings = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Hm(GlobalContext);
+            BarSettings = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.GradientData(GlobalContext);
             SliderSettings = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ScaleState(GlobalContext);
             LabelText = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementTexts(GlobalContext);
             LayoutInfo = Context.Visuelembase.Commands.Texts;
@@ -176,7 +176,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             this.RotationCenter = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)__Instance.RotationCenter.__getDeepCopy(GlobalContext);
             this.CounterValue = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.StyleSet)__Instance.CounterValue.__getDeepCopy(GlobalContext);
             this.HasRange = __Instance.HasRange;
-            this.BarSettings = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Hm)__Instance.BarSettings.__getDeepCopy(GlobalContext);
+            this.BarSettings = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.GradientData)__Instance.BarSettings.__getDeepCopy(GlobalContext);
             this.SliderSettings = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ScaleState)__Instance.SliderSettings.__getDeepCopy(GlobalContext);
             this.TextValue = __Instance.TextValue;
             this.TextValueAlt = __Instance.TextValueAlt;
@@ -393,9 +393,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                         value = values[key];
                         long v;
                         if (value is string && long.TryParse((string)value, out v))
-                            this.BarSettings.bei = v;
+                            this.BarSettings.Color1 = v;
                         else if (!(value is string))
-                            this.BarSettings.bei = System.Convert.ToInt64(value);
+                            this.BarSettings.Color1 = System.Convert.ToInt64(value);
                     }
                     catch
                     {
@@ -409,9 +409,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                         value = values[key];
                         long v;
                         if (value is string && long.TryParse((string)value, out v))
-                            this.BarSettings.bej = v;
+                            this.BarSettings.Color2 = v;
                         else if (!(value is string))
-                            this.BarSettings.bej = System.Convert.ToInt64(value);
+                            this.BarSettings.Color2 = System.Convert.ToInt64(value);
                     }
                     catch
                     {
@@ -441,9 +441,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                         value = values[key];
                         short v;
                         if (value is string && short.TryParse((string)value, out v))
-                            this.BarSettings.bek = v;
+                            this.BarSettings.CenterX = v;
                         else if (!(value is string))
-                            this.BarSettings.bek = System.Convert.ToInt16(value);
+                            this.BarSettings.CenterX = System.Convert.ToInt16(value);
                     }
                     catch
                     {
@@ -457,9 +457,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                         value = values[key];
                         short v;
                         if (value is string && short.TryParse((string)value, out v))
-                            this.BarSettings.bel = v;
+                            this.BarSettings.CenterY = v;
                         else if (!(value is string))
-                            this.BarSettings.bel = System.Convert.ToInt16(value);
+                            this.BarSettings.CenterY = System.Convert.ToInt16(value);
                     }
                     catch
                     {
@@ -473,9 +473,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                         value = values[key];
                         short v;
                         if (value is string && short.TryParse((string)value, out v))
-                            this.BarSettings.bem = v;
+                            this.BarSettings.GradientType = v;
                         else if (!(value is string))
-                            this.BarSettings.bem = System.Convert.ToInt16(value);
+                            this.BarSettings.GradientType = System.Convert.ToInt16(value);
                     }
                     catch
                     {
@@ -489,9 +489,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                         value = values[key];
                         short v;
                         if (value is string && short.TryParse((string)value, out v))
-                            this.BarSettings.ben = v;
+                            this.BarSettings.UseTwoColors = v;
                         else if (!(value is string))
-                            this.BarSettings.ben = System.Convert.ToInt16(value);
+                            this.BarSettings.UseTwoColors = System.Convert.ToInt16(value);
                     }
                     catch
                     {
@@ -505,9 +505,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                         value = values[key];
                         short v;
                         if (value is string && short.TryParse((string)value, out v))
-                            this.BarSettings.beo = v;
+                            this.BarSettings.Brightness = v;
                         else if (!(value is string))
-                            this.BarSettings.beo = System.Convert.ToInt16(value);
+                            this.BarSettings.Brightness = System.Convert.ToInt16(value);
                     }
                     catch
                     {
@@ -521,9 +521,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                         value = values[key];
                         long v;
                         if (value is string && long.TryParse((string)value, out v))
-                            this.BarSettings.bep = v;
+                            this.BarSettings.BrightColor = v;
                         else if (!(value is string))
-                            this.BarSettings.bep = System.Convert.ToInt64(value);
+                            this.BarSettings.BrightColor = System.Convert.ToInt64(value);
                     }
                     catch
                     {
@@ -1997,8 +1997,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                 CursorPosition.SecondaryColor = (CounterValue.NormalColors.SecondaryColor & 4294967295L);
                 CursorPosition.PrimaryColor = (CounterValue.NormalColors.PrimaryColor & 4294967295L);
                 Angle = this.BarSettings.ahw;
-                BarOrigin.X = this.BarSettings.bek;
-                BarOrigin.Y = this.BarSettings.bel;
+                BarOrigin.X = this.BarSettings.CenterX;
+                BarOrigin.Y = this.BarSettings.CenterY;
             }
             this.UpdateLayout(false, GlobalContext);
             // BarEnd is taken once, as the first point that has a screen polygon. It is the base
@@ -2070,13 +2070,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                                 // With mode 1 the bar moves: the transformed end point is
                                 // converted to a percent position. With modes 0 and 2 the bar
                                 // angle changes instead. Any other mode only sets NeedsRefresh.
-                                if (BarSettings.bem == (short)1)
+                                if (BarSettings.GradientType == (short)1)
                                 {
                                     var motionValueRet = RotateAnimation.ComposeTransform(RotationCenter, BarEnd, GlobalContext);
                                     BarOrigin.X = ValueToPercentX(motionValueRet.X, GlobalContext);
                                     BarOrigin.Y = ValueToPercentY(motionValueRet.Y, GlobalContext);
                                 }
-                                else if (BarSettings.bem == (short)0 | BarSettings.bem == (short)2)
+                                else if (BarSettings.GradientType == (short)0 | BarSettings.GradientType == (short)2)
                                 {
                                     Angle = (short)(this.BarSettings.ahw + this.RotateAnimation.Effect.InteriorRotation);
                                     // The angle is normalised to 0..359. Example: a base of 350
@@ -2342,8 +2342,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
 
 
         /// <summary>
-        /// X where the bar starts: point 0 plus bek percent of the width. Example: point 0 at x 100
-        /// and a width of 200 with bek 25 gives 150.
+        /// X where the bar starts: point 0 plus CenterX percent of the width. Example: point 0 at x 100
+        /// and a width of 200 with CenterX 25 gives 150.
         /// </summary>
         public virtual short StartXOfBar(IGlobalContext GlobalContext)
         {
@@ -2353,7 +2353,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             short valueposwidth = (short)0;
             CurrentPoints = Context.Visuelembase.Bx(ScreenPolygon, GlobalContext);
             orectwidth = (short)(CurrentPoints.Items[1].X - CurrentPoints.Items[0].X);
-            valueposwidth = (short)(orectwidth * BarSettings.bek / 100);
+            valueposwidth = (short)(orectwidth * BarSettings.CenterX / 100);
             ret = (short)(this.CurrentPoints.Items[0].X + valueposwidth);
             return ret;
         }
@@ -2585,10 +2585,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                 }
                 else
                 {
-                    mobjProperties.SecondaryColor = BarSettings.bei & 4294967295L;
+                    mobjProperties.SecondaryColor = BarSettings.Color1 & 4294967295L;
                     mobjProperties.PrimaryColor = CursorPosition.PrimaryColor & 4294967295L;
-                    dwKey = BarSettings.bej & 4294967295L;
-                    dwp = BarSettings.bep & 4294967295L;
+                    dwKey = BarSettings.Color2 & 4294967295L;
+                    dwp = BarSettings.BrightColor & 4294967295L;
                 }
             }
             writetextvalue = true;
@@ -2600,7 +2600,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                 }
                 else
                 {
-                    Data.GlobalData.ChartMath.aur(ScratchPoints, this.ElementState, this.ElementRect, mobjProperties, dwKey, Angle, BarOrigin, BarSettings.bem, true, BarSettings.ben, BarSettings.beo, dwp, true, true, Data, Data.PaintBuffer, GlobalContext);
+                    Data.GlobalData.ChartMath.aur(ScratchPoints, this.ElementState, this.ElementRect, mobjProperties, dwKey, Angle, BarOrigin, BarSettings.GradientType, true, BarSettings.UseTwoColors, BarSettings.Brightness, dwp, true, true, Data, Data.PaintBuffer, GlobalContext);
                 }
                 // dwFlags is set to this same value above, so mobjArea is not filled here.
                 if (dwFlags != PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.SINT_TO_WORD(-1))
@@ -2901,7 +2901,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             short valueposheight = (short)0;
             CurrentPoints = Context.Visuelembase.Bx(ScreenPolygon, GlobalContext);
             orectheight = (short)(CurrentPoints.Items[3].Y - CurrentPoints.Items[0].Y);
-            valueposheight = (short)(orectheight * BarSettings.bel / 100);
+            valueposheight = (short)(orectheight * BarSettings.CenterY / 100);
             ret = (short)(CurrentPoints.Items[0].Y + valueposheight);
             return ret;
         }

@@ -520,7 +520,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 
             element.UsesDynamicValues = this.TemplateElement.UsesDynamicValues;
 
-            element.DynamicData = (Hm)this.TemplateElement.DynamicData.__getDeepCopy(GlobalContext);
+            element.DynamicData = (GradientData)this.TemplateElement.DynamicData.__getDeepCopy(GlobalContext);
 
             element.TextData = (visuelembase.ElementTexts)this.TemplateElement.TextData.__getDeepCopy(GlobalContext);
 

@@ -550,7 +550,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
             cell.ValueSnapshot = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.StyleSet)(this.TemplateElement.ValueSnapshot.__getDeepCopy(GlobalContext)));
             cell.LayoutMetrics = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ScaleState)(this.TemplateElement.LayoutMetrics.__getDeepCopy(GlobalContext)));
             cell.UsesDynamicValues = this.TemplateElement.UsesDynamicValues;
-            cell.DynamicData = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Hm)(this.TemplateElement.DynamicData.__getDeepCopy(GlobalContext)));
+            cell.DynamicData = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.GradientData)(this.TemplateElement.DynamicData.__getDeepCopy(GlobalContext)));
             // Only selected cells get the selection fill. Unselected cells keep the template's
             // secondary colour from the copy above, with no alternating rows on this path.
             if ((Selected == true)) {

@@ -316,7 +316,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
         } // End If
       } // End If
       mwh.ipi = this.nlx.ipi;
-      mwh.ipj = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Hm)(this.nlx.ipj.__getDeepCopy(GlobalContext));
+      mwh.ipj = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.GradientData)(this.nlx.ipj.__getDeepCopy(GlobalContext));
       mwh.ipn = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementTexts)(this.nlx.ipn.__getDeepCopy(GlobalContext));
       mwh.ipl = this.njt.value;
       mwh.ipo = this.nlx.ipo;
