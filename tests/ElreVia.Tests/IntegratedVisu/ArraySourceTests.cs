@@ -7,7 +7,7 @@ using Xunit;
 namespace ElreVia.Tests.IntegratedVisu
 {
     /// <summary>
-    /// The mnvisuelem elements' array source (visuelembase.Ho): each query goes to the host's complex
+    /// The mnvisuelem elements' array source (visuelembase.ArrayDataSource): each query goes to the host's complex
     /// element call with the call type of VISUENUMARRAYCOMPLEXELEMENTCALLTYPE, and the host answers
     /// into the call parameter.
     /// </summary>
@@ -46,8 +46,8 @@ namespace ElreVia.Tests.IntegratedVisu
         public void QueriesAskTheHostWithTheArrayCallTypesAndReadItsAnswers()
         {
             __GlobalContext context = new __GlobalContext();
-            Ho source = new Ho(context);
-            source.bex = new ArrayCall();
+            ArrayDataSource source = new ArrayDataSource(context);
+            source.ComplexElementCall = new ArrayCall();
             ShortWrapper type = new ShortWrapper();
             BoolWrapper outOfBounds = new BoolWrapper();
 

@@ -272,10 +272,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 		public OnlineValue onlineValue1;
 		public DateTimeElement6 dateTimeElement6;
 		/// <summary>
-		/// helperBlock1 and helperBlock5 share the type Ho but are two separate instances, each
+		/// helperBlock1 and helperBlock5 share the type ArrayDataSource but are two separate instances, each
 		/// built by its own constructor call.
 		/// </summary>
-		public Ho helperBlock1;
+		public ArrayDataSource helperBlock1;
 		public XYChartElement xyChartElement;
 		/// <summary>
 		/// These numeric fields mix short, int and long. Their ranges differ: short is -32768 to
@@ -401,8 +401,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 		public AnalyzeTimeVar analyzeTimeVar;
 		public ScalarValue scalarValue;
 		public OnlineVariableValue2 secondaryOnlineValue2;
-		public Hn helperBlock4;
-		public Ho helperBlock5;
+		public ArrayAnalyzer helperBlock4;
+		public ArrayDataSource helperBlock5;
 		public ElementTransform elementTransform;
 		public GeometryTransform geometryTransform;
 		public RotationHandles rotationHandles;
@@ -869,7 +869,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 			dateTimeElement3=new DateTimeElement3(GlobalContext);
 			onlineValue1=new OnlineValue(GlobalContext);
 			dateTimeElement6=new DateTimeElement6(GlobalContext);
-			helperBlock1=new Ho(GlobalContext);
+			helperBlock1=new ArrayDataSource(GlobalContext);
 			xyChartElement=new XYChartElement(GlobalContext);
 			// Field initializers run before the constructor body, so these assignments leave the
 			// zero values in place rather than changing them. They only matter if the initializers
@@ -923,8 +923,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 			analyzeTimeVar=new AnalyzeTimeVar(GlobalContext);
 			scalarValue=new ScalarValue(GlobalContext);
 			secondaryOnlineValue2=new OnlineVariableValue2(GlobalContext);
-			helperBlock4=new Hn(GlobalContext);
-			helperBlock5=new Ho(GlobalContext);
+			helperBlock4=new ArrayAnalyzer(GlobalContext);
+			helperBlock5=new ArrayDataSource(GlobalContext);
 			elementTransform=new ElementTransform(GlobalContext);
 			geometryTransform=new GeometryTransform(GlobalContext);
 			rotationHandles=new RotationHandles(GlobalContext);

@@ -158,7 +158,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                 if(((object)cda != (object)__global.Visuelembase.Constants2.NullObject)) {
                     
                     // _cs := VisuFctAddChecksum( _cs, cii.PointerStyle.BackColor.CheckSumEx());
-                    _cs = ((__global.Visuelembase.VisuFctAddChecksum(_cs, ((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Hn)(cda)).cs(GlobalContext), GlobalContext)) & (4294967295L));
+                    _cs = ((__global.Visuelembase.VisuFctAddChecksum(_cs, ((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ArrayAnalyzer)(cda)).cs(GlobalContext), GlobalContext)) & (4294967295L));
                     
                 }
                 
@@ -170,7 +170,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                 if(((object)ckj.ckl != (object)__global.Visuelembase.Constants2.NullObject)) {
                     
                     // _cs := VisuFctAddChecksum( _cs, cii.RangeRenderData.StyleGradient.CheckSumEx());
-                    _cs = ((__global.Visuelembase.VisuFctAddChecksum(_cs, ((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Hn)(ckj.ckl)).cs(GlobalContext), GlobalContext)) & (4294967295L));
+                    _cs = ((__global.Visuelembase.VisuFctAddChecksum(_cs, ((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ArrayAnalyzer)(ckj.ckl)).cs(GlobalContext), GlobalContext)) & (4294967295L));
                     
                 }
                 
@@ -178,7 +178,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                 if(((object)ckj.ckm != (object)__global.Visuelembase.Constants2.NullObject)) {
                     
                     // _cs := VisuFctAddChecksum( _cs, cii.RangeRenderData.StyleIndicator.CheckSumEx());
-                    _cs = ((__global.Visuelembase.VisuFctAddChecksum(_cs, ((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Hn)(ckj.ckm)).cs(GlobalContext), GlobalContext)) & (4294967295L));
+                    _cs = ((__global.Visuelembase.VisuFctAddChecksum(_cs, ((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ArrayAnalyzer)(ckj.ckm)).cs(GlobalContext), GlobalContext)) & (4294967295L));
                     
                 }
                 
@@ -186,7 +186,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                 if(((object)ckj.ckn != (object)__global.Visuelembase.Constants2.NullObject)) {
                     
                     // _cs := VisuFctAddChecksum( _cs, cii.RangeRenderData.ArcStyleFill.CheckSumEx() );
-                    _cs = ((__global.Visuelembase.VisuFctAddChecksum(_cs, ((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Hn)(ckj.ckn)).cs(GlobalContext), GlobalContext)) & (4294967295L));
+                    _cs = ((__global.Visuelembase.VisuFctAddChecksum(_cs, ((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ArrayAnalyzer)(ckj.ckn)).cs(GlobalContext), GlobalContext)) & (4294967295L));
                     
                 }
                 
@@ -194,7 +194,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                 if(((object)ckj.cko != (object)__global.Visuelembase.Constants2.NullObject)) {
                     
                     // _cs := VisuFctAddChecksum( _cs, cii.RangeRenderData.ArcStyleIndicator.CheckSumEx() );
-                    _cs = ((__global.Visuelembase.VisuFctAddChecksum(_cs, ((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Hn)(ckj.cko)).cs(GlobalContext), GlobalContext)) & (4294967295L));
+                    _cs = ((__global.Visuelembase.VisuFctAddChecksum(_cs, ((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ArrayAnalyzer)(ckj.cko)).cs(GlobalContext), GlobalContext)) & (4294967295L));
                     
                 }
                 
@@ -202,7 +202,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                 if(((object)ckj.ckp != (object)__global.Visuelembase.Constants2.NullObject)) {
                     
                     // _cs := VisuFctAddChecksum( _cs, cii.RangeRenderData.ArcStyleTick.CheckSumEx() );
-                    _cs = ((__global.Visuelembase.VisuFctAddChecksum(_cs, ((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Hn)(ckj.ckp)).cs(GlobalContext), GlobalContext)) & (4294967295L));
+                    _cs = ((__global.Visuelembase.VisuFctAddChecksum(_cs, ((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ArrayAnalyzer)(ckj.ckp)).cs(GlobalContext), GlobalContext)) & (4294967295L));
                     
                 }
                 
@@ -210,7 +210,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                 if(((object)ckj.ckq != (object)__global.Visuelembase.Constants2.NullObject)) {
                     
                     // _cs := VisuFctAddChecksum( _cs, cii.RangeRenderData.AlarmStyleFill.CheckSumEx() );
-                    _cs = ((__global.Visuelembase.VisuFctAddChecksum(_cs, ((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Hn)(ckj.ckq)).cs(GlobalContext), GlobalContext)) & (4294967295L));
+                    _cs = ((__global.Visuelembase.VisuFctAddChecksum(_cs, ((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ArrayAnalyzer)(ckj.ckq)).cs(GlobalContext), GlobalContext)) & (4294967295L));
                     
                 }
                 
@@ -218,7 +218,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                 if(((object)ckj.ckr != (object)__global.Visuelembase.Constants2.NullObject)) {
                     
                     // _cs := VisuFctAddChecksum( _cs, cii.RangeRenderData.AlarmStyleIndicator.CheckSumEx() );
-                    _cs = ((__global.Visuelembase.VisuFctAddChecksum(_cs, ((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Hn)(ckj.ckr)).cs(GlobalContext), GlobalContext)) & (4294967295L));
+                    _cs = ((__global.Visuelembase.VisuFctAddChecksum(_cs, ((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ArrayAnalyzer)(ckj.ckr)).cs(GlobalContext), GlobalContext)) & (4294967295L));
                     
                 }
                 
@@ -226,7 +226,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                 if(((object)ckj.cks != (object)__global.Visuelembase.Constants2.NullObject)) {
                     
                     // _cs := VisuFctAddChecksum( _cs, cii.RangeRenderData.WarningStyleFill.CheckSumEx() );
-                    _cs = ((__global.Visuelembase.VisuFctAddChecksum(_cs, ((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Hn)(ckj.cks)).cs(GlobalContext), GlobalContext)) & (4294967295L));
+                    _cs = ((__global.Visuelembase.VisuFctAddChecksum(_cs, ((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ArrayAnalyzer)(ckj.cks)).cs(GlobalContext), GlobalContext)) & (4294967295L));
                     
                 }
                 
@@ -234,7 +234,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                 if(((object)ckj.ckt != (object)__global.Visuelembase.Constants2.NullObject)) {
                     
                     // _cs := VisuFctAddChecksum( _cs, cii.RangeRenderData.WarningStyleIndicator.CheckSumEx() );
-                    _cs = ((__global.Visuelembase.VisuFctAddChecksum(_cs, ((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Hn)(ckj.ckt)).cs(GlobalContext), GlobalContext)) & (4294967295L));
+                    _cs = ((__global.Visuelembase.VisuFctAddChecksum(_cs, ((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ArrayAnalyzer)(ckj.ckt)).cs(GlobalContext), GlobalContext)) & (4294967295L));
                     
                 }
                 
@@ -242,7 +242,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                 if(((object)ckj.cku != (object)__global.Visuelembase.Constants2.NullObject)) {
                     
                     // _cs := VisuFctAddChecksum( _cs, cii.RangeRenderData.InUseStyleFill.CheckSumEx() );
-                    _cs = ((__global.Visuelembase.VisuFctAddChecksum(_cs, ((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Hn)(ckj.cku)).cs(GlobalContext), GlobalContext)) & (4294967295L));
+                    _cs = ((__global.Visuelembase.VisuFctAddChecksum(_cs, ((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ArrayAnalyzer)(ckj.cku)).cs(GlobalContext), GlobalContext)) & (4294967295L));
                     
                 }
                 
@@ -250,7 +250,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                 if(((object)ckj.ckv != (object)__global.Visuelembase.Constants2.NullObject)) {
                     
                     // _cs := VisuFctAddChecksum( _cs, cii.RangeRenderData.InUseStyleIndicator.CheckSumEx() );
-                    _cs = ((__global.Visuelembase.VisuFctAddChecksum(_cs, ((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Hn)(ckj.ckv)).cs(GlobalContext), GlobalContext)) & (4294967295L));
+                    _cs = ((__global.Visuelembase.VisuFctAddChecksum(_cs, ((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ArrayAnalyzer)(ckj.ckv)).cs(GlobalContext), GlobalContext)) & (4294967295L));
                     
                 }
                 

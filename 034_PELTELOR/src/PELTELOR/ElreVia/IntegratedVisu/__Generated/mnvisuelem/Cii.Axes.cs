@@ -99,7 +99,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
 			Int16 __retVal = 0;
 			Int16 bhc_local = 0;
 			Int16 bhb_local = 0;
-			visuelembase.Hn cok_local = default(visuelembase.Hn);
+			visuelembase.ArrayAnalyzer cok_local = default(visuelembase.ArrayAnalyzer);
 			Int16 cjd_local = 0;
 			cok_local = cod(byr, false, GlobalContext);
 			cjd_local = byr;
@@ -118,8 +118,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
 			{
 				if (((cok_local) != (__context.Visuelembase.Constants2.NullObject)))
 				{
-					bhb_local = __ConversionFunctions.DINT_TO_INT(cok_local.bfd);
-					bhc_local = __ConversionFunctions.DINT_TO_INT(cok_local.bfe);
+					bhb_local = __ConversionFunctions.DINT_TO_INT(cok_local.IndexFrom);
+					bhc_local = __ConversionFunctions.DINT_TO_INT(cok_local.IndexTo);
 				}
 			}
 			// Equal limits, including both left at 0 when cod returns yd, yield 0 instead of 1, so
@@ -168,7 +168,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
 			__Predefined.__IecString __vvar12 = new __Predefined.__IecString();
 			Int16 __vvar13 = 0;
 			Boolean __vvar14 = false;
-			visuelembase.Hn __vvar15 = default(visuelembase.Hn);
+			visuelembase.ArrayAnalyzer __vvar15 = default(visuelembase.ArrayAnalyzer);
 			Int16 __vvar16 = 0;
 			__vvar15 = cod(byr, false, GlobalContext);
 			__vvar16 = byr;
@@ -306,7 +306,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
 			// A start of 0 and end of 100 stay in force when neither cjp/cjq nor the range from
 			// cod supplies a limit, giving 100 divisions.
 			Int16 bhb_local = 100;
-			visuelembase.Hn cok_local = default(visuelembase.Hn);
+			visuelembase.ArrayAnalyzer cok_local = default(visuelembase.ArrayAnalyzer);
 			Int16 cjd_local = 0;
 			cok_local = cod(byr, false, GlobalContext);
 			cjd_local = byr;
@@ -331,7 +331,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
 				{
 					if (((cok_local) != (__context.Visuelembase.Constants2.NullObject)))
 					{
-						bhc_local = __ConversionFunctions.DINT_TO_INT(cok_local.bfd);
+						bhc_local = __ConversionFunctions.DINT_TO_INT(cok_local.IndexFrom);
 					}
 				}
 				if (((cjn.cjq) != (__context.Visuelembase.Constants2.NullObject)))
@@ -342,7 +342,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
 				{
 					if (((cok_local) != (__context.Visuelembase.Constants2.NullObject)))
 					{
-						bhb_local = __ConversionFunctions.DINT_TO_INT(cok_local.bfe);
+						bhb_local = __ConversionFunctions.DINT_TO_INT(cok_local.IndexTo);
 					}
 				}
 			}

@@ -440,9 +440,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
         /// Picks a series colour. cki overrides everything with cda, and cok takes ckj.ckl next.
         /// Indices 0 to 9 map to their own colour, and any other index returns the default.
         /// </summary>
-        public virtual PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Hn cod(short mm, bool cok, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+        public virtual PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ArrayAnalyzer cod(short mm, bool cok, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
         {
-            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Hn color = default(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Hn);
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ArrayAnalyzer color = default(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ArrayAnalyzer);
             if (cki)
             {
                 color = cda;

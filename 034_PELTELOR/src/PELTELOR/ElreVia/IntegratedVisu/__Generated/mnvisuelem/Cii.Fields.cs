@@ -29,7 +29,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
         public Cjo cjn;
         public Ckc ckb;
         public Cdg cdf;
-        public Ho cda;
+        public ArrayDataSource cda;
         public Ckk ckj;
         public Ckx ckw;
         public DualElement bxl;

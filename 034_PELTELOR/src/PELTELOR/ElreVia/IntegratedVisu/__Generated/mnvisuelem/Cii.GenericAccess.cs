@@ -359,12 +359,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                 }
                 id = 1084731937L;
                 if (values.ContainsKey(id)) {
-                    // The cast of cda to Hn throws InvalidCastException if that member holds
+                    // The cast of cda to ArrayAnalyzer throws InvalidCastException if that member holds
                     // another type. This happens only when the key is present, and it aborts the
                     // remaining keys. A null value is allowed through the interface cast and is
                     // stored as null.
                     value = values[id];
-                    ((Hn)(this.cda)).bex = ((IComplexElementCall)(value));
+                    ((ArrayAnalyzer)(this.cda)).ComplexElementCall = ((IComplexElementCall)(value));
                 }
                 id = 2857322171L;
                 if (values.ContainsKey(id)) {
@@ -379,29 +379,29 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                     // For example, 3000000000L fails, while 2.5 rounds to 2. A null value becomes
                     // 0.
                     value = values[id];
-                    ((Hn)(this.cda)).bfb = Convert.ToInt32(value);
+                    ((ArrayAnalyzer)(this.cda)).LabelColumn = Convert.ToInt32(value);
                 }
                 id = 3628928316L;
                 if (values.ContainsKey(id)) {
                     value = values[id];
-                    ((Hn)(this.cda)).bfc = Convert.ToInt32(value);
+                    ((ArrayAnalyzer)(this.cda)).bfc = Convert.ToInt32(value);
                 }
                 id = 3358945352L;
                 if (values.ContainsKey(id)) {
                     value = values[id];
-                    ((Hn)(this.cda)).bfd = Convert.ToInt32(value);
+                    ((ArrayAnalyzer)(this.cda)).IndexFrom = Convert.ToInt32(value);
                 }
                 id = 2940878250L;
                 if (values.ContainsKey(id)) {
                     value = values[id];
-                    ((Hn)(this.cda)).bfe = Convert.ToInt32(value);
+                    ((ArrayAnalyzer)(this.cda)).IndexTo = Convert.ToInt32(value);
                 }
                 id = 2168032573L;
                 if (values.ContainsKey(id)) {
-                    // Each ckj member goes through the same Hn cast as cda. A member of any other
+                    // Each ckj member goes through the same ArrayAnalyzer cast as cda. A member of any other
                     // type fails only when one of its keys is present.
                     value = values[id];
-                    ((Hn)(this.ckj.ckl)).bex = ((IComplexElementCall)(value));
+                    ((ArrayAnalyzer)(this.ckj.ckl)).ComplexElementCall = ((IComplexElementCall)(value));
                 }
                 id = 1596868777L;
                 if (values.ContainsKey(id)) {
@@ -410,27 +410,27 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                 id = 78007157L;
                 if (values.ContainsKey(id)) {
                     value = values[id];
-                    ((Hn)(this.ckj.ckl)).bfb = Convert.ToInt32(value);
+                    ((ArrayAnalyzer)(this.ckj.ckl)).LabelColumn = Convert.ToInt32(value);
                 }
                 id = 1675167383L;
                 if (values.ContainsKey(id)) {
                     value = values[id];
-                    ((Hn)(this.ckj.ckl)).bfc = Convert.ToInt32(value);
+                    ((ArrayAnalyzer)(this.ckj.ckl)).bfc = Convert.ToInt32(value);
                 }
                 id = 1939962851L;
                 if (values.ContainsKey(id)) {
                     value = values[id];
-                    ((Hn)(this.ckj.ckl)).bfd = Convert.ToInt32(value);
+                    ((ArrayAnalyzer)(this.ckj.ckl)).IndexFrom = Convert.ToInt32(value);
                 }
                 id = 350107137L;
                 if (values.ContainsKey(id)) {
                     value = values[id];
-                    ((Hn)(this.ckj.ckl)).bfe = Convert.ToInt32(value);
+                    ((ArrayAnalyzer)(this.ckj.ckl)).IndexTo = Convert.ToInt32(value);
                 }
                 id = 4251742030L;
                 if (values.ContainsKey(id)) {
                     value = values[id];
-                    ((Hn)(this.ckj.ckm)).bex = ((IComplexElementCall)(value));
+                    ((ArrayAnalyzer)(this.ckj.ckm)).ComplexElementCall = ((IComplexElementCall)(value));
                 }
                 id = 444452244L;
                 if (values.ContainsKey(id)) {
@@ -439,27 +439,27 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                 id = 2625851827L;
                 if (values.ContainsKey(id)) {
                     value = values[id];
-                    ((Hn)(this.ckj.ckm)).bfb = Convert.ToInt32(value);
+                    ((ArrayAnalyzer)(this.ckj.ckm)).LabelColumn = Convert.ToInt32(value);
                 }
                 id = 4227603537L;
                 if (values.ContainsKey(id)) {
                     value = values[id];
-                    ((Hn)(this.ckj.ckm)).bfc = Convert.ToInt32(value);
+                    ((ArrayAnalyzer)(this.ckj.ckm)).bfc = Convert.ToInt32(value);
                 }
                 id = 3951321381L;
                 if (values.ContainsKey(id)) {
                     value = values[id];
-                    ((Hn)(this.ckj.ckm)).bfd = Convert.ToInt32(value);
+                    ((ArrayAnalyzer)(this.ckj.ckm)).IndexFrom = Convert.ToInt32(value);
                 }
                 id = 2365271239L;
                 if (values.ContainsKey(id)) {
                     value = values[id];
-                    ((Hn)(this.ckj.ckm)).bfe = Convert.ToInt32(value);
+                    ((ArrayAnalyzer)(this.ckj.ckm)).IndexTo = Convert.ToInt32(value);
                 }
                 id = 1713341850L;
                 if (values.ContainsKey(id)) {
                     value = values[id];
-                    ((Hn)(this.ckj.ckn)).bex = ((IComplexElementCall)(value));
+                    ((ArrayAnalyzer)(this.ckj.ckn)).ComplexElementCall = ((IComplexElementCall)(value));
                 }
                 id = 3354072081L;
                 if (values.ContainsKey(id)) {
@@ -468,27 +468,27 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                 id = 854310946L;
                 if (values.ContainsKey(id)) {
                     value = values[id];
-                    ((Hn)(this.ckj.ckn)).bfb = Convert.ToInt32(value);
+                    ((ArrayAnalyzer)(this.ckj.ckn)).LabelColumn = Convert.ToInt32(value);
                 }
                 id = 1435798976L;
                 if (values.ContainsKey(id)) {
                     value = values[id];
-                    ((Hn)(this.ckj.ckn)).bfc = Convert.ToInt32(value);
+                    ((ArrayAnalyzer)(this.ckj.ckn)).bfc = Convert.ToInt32(value);
                 }
                 id = 1173156020L;
                 if (values.ContainsKey(id)) {
                     value = values[id];
-                    ((Hn)(this.ckj.ckn)).bfd = Convert.ToInt32(value);
+                    ((ArrayAnalyzer)(this.ckj.ckn)).IndexFrom = Convert.ToInt32(value);
                 }
                 id = 580107606L;
                 if (values.ContainsKey(id)) {
                     value = values[id];
-                    ((Hn)(this.ckj.ckn)).bfe = Convert.ToInt32(value);
+                    ((ArrayAnalyzer)(this.ckj.ckn)).IndexTo = Convert.ToInt32(value);
                 }
                 id = 284867751L;
                 if (values.ContainsKey(id)) {
                     value = values[id];
-                    ((Hn)(this.ckj.cko)).bex = ((IComplexElementCall)(value));
+                    ((ArrayAnalyzer)(this.ckj.cko)).ComplexElementCall = ((IComplexElementCall)(value));
                 }
                 id = 2049013983L;
                 if (values.ContainsKey(id)) {
@@ -497,27 +497,27 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                 id = 455308496L;
                 if (values.ContainsKey(id)) {
                     value = values[id];
-                    ((Hn)(this.ckj.cko)).bfb = Convert.ToInt32(value);
+                    ((ArrayAnalyzer)(this.ckj.cko)).LabelColumn = Convert.ToInt32(value);
                 }
                 id = 2086418738L;
                 if (values.ContainsKey(id)) {
                     value = values[id];
-                    ((Hn)(this.ckj.cko)).bfc = Convert.ToInt32(value);
+                    ((ArrayAnalyzer)(this.ckj.cko)).bfc = Convert.ToInt32(value);
                 }
                 id = 1814316102L;
                 if (values.ContainsKey(id)) {
                     value = values[id];
-                    ((Hn)(this.ckj.cko)).bfd = Convert.ToInt32(value);
+                    ((ArrayAnalyzer)(this.ckj.cko)).IndexFrom = Convert.ToInt32(value);
                 }
                 id = 190515620L;
                 if (values.ContainsKey(id)) {
                     value = values[id];
-                    ((Hn)(this.ckj.cko)).bfe = Convert.ToInt32(value);
+                    ((ArrayAnalyzer)(this.ckj.cko)).IndexTo = Convert.ToInt32(value);
                 }
                 id = 2341033587L;
                 if (values.ContainsKey(id)) {
                     value = values[id];
-                    ((Hn)(this.ckj.ckp)).bex = ((IComplexElementCall)(value));
+                    ((ArrayAnalyzer)(this.ckj.ckp)).ComplexElementCall = ((IComplexElementCall)(value));
                 }
                 id = 2813829466L;
                 if (values.ContainsKey(id)) {
@@ -526,27 +526,27 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                 id = 3041649985L;
                 if (values.ContainsKey(id)) {
                     value = values[id];
-                    ((Hn)(this.ckj.ckp)).bfb = Convert.ToInt32(value);
+                    ((ArrayAnalyzer)(this.ckj.ckp)).LabelColumn = Convert.ToInt32(value);
                 }
                 id = 3526666403L;
                 if (values.ContainsKey(id)) {
                     value = values[id];
-                    ((Hn)(this.ckj.ckp)).bfc = Convert.ToInt32(value);
+                    ((ArrayAnalyzer)(this.ckj.ckp)).bfc = Convert.ToInt32(value);
                 }
                 id = 3259815383L;
                 if (values.ContainsKey(id)) {
                     value = values[id];
-                    ((Hn)(this.ckj.ckp)).bfd = Convert.ToInt32(value);
+                    ((ArrayAnalyzer)(this.ckj.ckp)).IndexFrom = Convert.ToInt32(value);
                 }
                 id = 2771621941L;
                 if (values.ContainsKey(id)) {
                     value = values[id];
-                    ((Hn)(this.ckj.ckp)).bfe = Convert.ToInt32(value);
+                    ((ArrayAnalyzer)(this.ckj.ckp)).IndexTo = Convert.ToInt32(value);
                 }
                 id = 4247834333L;
                 if (values.ContainsKey(id)) {
                     value = values[id];
-                    ((Hn)(this.ckj.ckq)).bex = ((IComplexElementCall)(value));
+                    ((ArrayAnalyzer)(this.ckj.ckq)).ComplexElementCall = ((IComplexElementCall)(value));
                 }
                 id = 3670320898L;
                 if (values.ContainsKey(id)) {
@@ -555,27 +555,27 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                 id = 1219632436L;
                 if (values.ContainsKey(id)) {
                     value = values[id];
-                    ((Hn)(this.ckj.ckq)).bfb = Convert.ToInt32(value);
+                    ((ArrayAnalyzer)(this.ckj.ckq)).LabelColumn = Convert.ToInt32(value);
                 }
                 id = 801984726L;
                 if (values.ContainsKey(id)) {
                     value = values[id];
-                    ((Hn)(this.ckj.ckq)).bfc = Convert.ToInt32(value);
+                    ((ArrayAnalyzer)(this.ckj.ckq)).bfc = Convert.ToInt32(value);
                 }
                 id = 1068838306L;
                 if (values.ContainsKey(id)) {
                     value = values[id];
-                    ((Hn)(this.ckj.ckq)).bfd = Convert.ToInt32(value);
+                    ((ArrayAnalyzer)(this.ckj.ckq)).IndexFrom = Convert.ToInt32(value);
                 }
                 id = 1489657920L;
                 if (values.ContainsKey(id)) {
                     value = values[id];
-                    ((Hn)(this.ckj.ckq)).bfe = Convert.ToInt32(value);
+                    ((ArrayAnalyzer)(this.ckj.ckq)).IndexTo = Convert.ToInt32(value);
                 }
                 id = 1715676169L;
                 if (values.ContainsKey(id)) {
                     value = values[id];
-                    ((Hn)(this.ckj.ckr)).bex = ((IComplexElementCall)(value));
+                    ((ArrayAnalyzer)(this.ckj.ckr)).ComplexElementCall = ((IComplexElementCall)(value));
                 }
                 id = 122846855L;
                 if (values.ContainsKey(id)) {
@@ -584,27 +584,27 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                 id = 3873082533L;
                 if (values.ContainsKey(id)) {
                     value = values[id];
-                    ((Hn)(this.ckj.ckr)).bfb = Convert.ToInt32(value);
+                    ((ArrayAnalyzer)(this.ckj.ckr)).LabelColumn = Convert.ToInt32(value);
                 }
                 id = 2175123783L;
                 if (values.ContainsKey(id)) {
                     value = values[id];
-                    ((Hn)(this.ckj.ckr)).bfc = Convert.ToInt32(value);
+                    ((ArrayAnalyzer)(this.ckj.ckr)).bfc = Convert.ToInt32(value);
                 }
                 id = 2447227955L;
                 if (values.ContainsKey(id)) {
                     value = values[id];
-                    ((Hn)(this.ckj.ckr)).bfd = Convert.ToInt32(value);
+                    ((ArrayAnalyzer)(this.ckj.ckr)).IndexFrom = Convert.ToInt32(value);
                 }
                 id = 4137873873L;
                 if (values.ContainsKey(id)) {
                     value = values[id];
-                    ((Hn)(this.ckj.ckr)).bfe = Convert.ToInt32(value);
+                    ((ArrayAnalyzer)(this.ckj.ckr)).IndexTo = Convert.ToInt32(value);
                 }
                 id = 279321908L;
                 if (values.ContainsKey(id)) {
                     value = values[id];
-                    ((Hn)(this.ckj.cks)).bex = ((IComplexElementCall)(value));
+                    ((ArrayAnalyzer)(this.ckj.cks)).ComplexElementCall = ((IComplexElementCall)(value));
                 }
                 id = 3130528329L;
                 if (values.ContainsKey(id)) {
@@ -613,27 +613,27 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                 id = 3474077783L;
                 if (values.ContainsKey(id)) {
                     value = values[id];
-                    ((Hn)(this.ckj.cks)).bfb = Convert.ToInt32(value);
+                    ((ArrayAnalyzer)(this.ckj.cks)).LabelColumn = Convert.ToInt32(value);
                 }
                 id = 2825745845L;
                 if (values.ContainsKey(id)) {
                     value = values[id];
-                    ((Hn)(this.ckj.cks)).bfc = Convert.ToInt32(value);
+                    ((ArrayAnalyzer)(this.ckj.cks)).bfc = Convert.ToInt32(value);
                 }
                 id = 3088386241L;
                 if (values.ContainsKey(id)) {
                     value = values[id];
-                    ((Hn)(this.ckj.cks)).bfd = Convert.ToInt32(value);
+                    ((ArrayAnalyzer)(this.ckj.cks)).IndexFrom = Convert.ToInt32(value);
                 }
                 id = 3748283683L;
                 if (values.ContainsKey(id)) {
                     value = values[id];
-                    ((Hn)(this.ckj.cks)).bfe = Convert.ToInt32(value);
+                    ((ArrayAnalyzer)(this.ckj.cks)).IndexTo = Convert.ToInt32(value);
                 }
                 id = 2346055648L;
                 if (values.ContainsKey(id)) {
                     value = values[id];
-                    ((Hn)(this.ckj.ckt)).bex = ((IComplexElementCall)(value));
+                    ((ArrayAnalyzer)(this.ckj.ckt)).ComplexElementCall = ((IComplexElementCall)(value));
                 }
                 id = 1729022924L;
                 if (values.ContainsKey(id)) {
@@ -642,27 +642,27 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                 id = 1635428806L;
                 if (values.ContainsKey(id)) {
                     value = values[id];
-                    ((Hn)(this.ckj.ckt)).bfb = Convert.ToInt32(value);
+                    ((ArrayAnalyzer)(this.ckj.ckt)).LabelColumn = Convert.ToInt32(value);
                 }
                 id = 101049380L;
                 if (values.ContainsKey(id)) {
                     value = values[id];
-                    ((Hn)(this.ckj.ckt)).bfc = Convert.ToInt32(value);
+                    ((ArrayAnalyzer)(this.ckj.ckt)).bfc = Convert.ToInt32(value);
                 }
                 id = 377330000L;
                 if (values.ContainsKey(id)) {
                     value = values[id];
-                    ((Hn)(this.ckj.ckt)).bfd = Convert.ToInt32(value);
+                    ((ArrayAnalyzer)(this.ckj.ckt)).IndexFrom = Convert.ToInt32(value);
                 }
                 id = 1896010930L;
                 if (values.ContainsKey(id)) {
                     value = values[id];
-                    ((Hn)(this.ckj.ckt)).bfe = Convert.ToInt32(value);
+                    ((ArrayAnalyzer)(this.ckj.ckt)).IndexTo = Convert.ToInt32(value);
                 }
                 id = 4258606184L;
                 if (values.ContainsKey(id)) {
                     value = values[id];
-                    ((Hn)(this.ckj.cku)).bex = ((IComplexElementCall)(value));
+                    ((ArrayAnalyzer)(this.ckj.cku)).ComplexElementCall = ((IComplexElementCall)(value));
                 }
                 id = 1082007289L;
                 if (values.ContainsKey(id)) {
@@ -671,27 +671,27 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                 id = 4019244796L;
                 if (values.ContainsKey(id)) {
                     value = values[id];
-                    ((Hn)(this.ckj.cku)).bfb = Convert.ToInt32(value);
+                    ((ArrayAnalyzer)(this.ckj.cku)).LabelColumn = Convert.ToInt32(value);
                 }
                 id = 2297398046L;
                 if (values.ContainsKey(id)) {
                     value = values[id];
-                    ((Hn)(this.ckj.cku)).bfc = Convert.ToInt32(value);
+                    ((ArrayAnalyzer)(this.ckj.cku)).bfc = Convert.ToInt32(value);
                 }
                 id = 2560097898L;
                 if (values.ContainsKey(id)) {
                     value = values[id];
-                    ((Hn)(this.ckj.cku)).bfd = Convert.ToInt32(value);
+                    ((ArrayAnalyzer)(this.ckj.cku)).IndexFrom = Convert.ToInt32(value);
                 }
                 id = 4293440392L;
                 if (values.ContainsKey(id)) {
                     value = values[id];
-                    ((Hn)(this.ckj.cku)).bfe = Convert.ToInt32(value);
+                    ((ArrayAnalyzer)(this.ckj.cku)).IndexTo = Convert.ToInt32(value);
                 }
                 id = 1722205884L;
                 if (values.ContainsKey(id)) {
                     value = values[id];
-                    ((Hn)(this.ckj.ckv)).bex = ((IComplexElementCall)(value));
+                    ((ArrayAnalyzer)(this.ckj.ckv)).ComplexElementCall = ((IComplexElementCall)(value));
                 }
                 id = 2649278332L;
                 if (values.ContainsKey(id)) {
@@ -700,22 +700,22 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                 id = 1106796397L;
                 if (values.ContainsKey(id)) {
                     value = values[id];
-                    ((Hn)(this.ckj.ckv)).bfb = Convert.ToInt32(value);
+                    ((ArrayAnalyzer)(this.ckj.ckv)).LabelColumn = Convert.ToInt32(value);
                 }
                 id = 646386319L;
                 if (values.ContainsKey(id)) {
                     value = values[id];
-                    ((Hn)(this.ckj.ckv)).bfc = Convert.ToInt32(value);
+                    ((ArrayAnalyzer)(this.ckj.ckv)).bfc = Convert.ToInt32(value);
                 }
                 id = 922710011L;
                 if (values.ContainsKey(id)) {
                     value = values[id];
-                    ((Hn)(this.ckj.ckv)).bfd = Convert.ToInt32(value);
+                    ((ArrayAnalyzer)(this.ckj.ckv)).IndexFrom = Convert.ToInt32(value);
                 }
                 id = 1367351833L;
                 if (values.ContainsKey(id)) {
                     value = values[id];
-                    ((Hn)(this.ckj.ckv)).bfe = Convert.ToInt32(value);
+                    ((ArrayAnalyzer)(this.ckj.ckv)).IndexTo = Convert.ToInt32(value);
                 }
                 id = 2958272439L;
                 if (values.ContainsKey(id)) {

@@ -15,7 +15,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
             short option = 0;
             global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ShapePoint bounds = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ShapePoint(GlobalContext);
             short redrawMode = 2;
-            global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Hn dataSource = null;
+            global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ArrayAnalyzer dataSource = null;
             if (bxm.IsEnabled) {
                 return result;
             }
@@ -80,7 +80,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                         // cjc is reset to 0 so a value from the previous channel does not carry
                         // over.
                         if ((object)dataSource != (object)context.Visuelembase.Constants2.NullObject) {
-                            cjc = global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(dataSource.bfe);
+                            cjc = global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(dataSource.IndexTo);
                         } else {
                             cjc = 0;
                         }
@@ -92,7 +92,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                     for (index = 0; index <= ckw.cky.cem - 1; index++) {
                         dataSource = cod(index, false, GlobalContext);
                         if ((object)dataSource != (object)context.Visuelembase.Constants2.NullObject) {
-                            cjc = global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(dataSource.bfe);
+                            cjc = global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(dataSource.IndexTo);
                         } else {
                             cjc = 0;
                         }
@@ -171,7 +171,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
             short usableWidth = 0;
             short valueType = 0;
             global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString wideValue = null;
-            global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Hn dataSource = null;
+            global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ArrayAnalyzer dataSource = null;
             colors.SecondaryColor = cjn.ane & 4294967295L;
             colors.PrimaryColor = cjn.ane & 4294967295L;
             lineStyle.ValueA = 1L;
@@ -236,7 +236,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                                 if ((object)dataSource != (object)context.Visuelembase.Constants2.NullObject) {
                                     global::PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper typeWrapper = new global::PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper((short)0);
                                     global::PELTELOR.ElreVia.ConvertedIECCode.BoolWrapper statusWrapper = new global::PELTELOR.ElreVia.ConvertedIECCode.BoolWrapper(false);
-                                    global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString text = dataSource.GetValueAsString(dataSource.bfb, global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_DINT(value), typeWrapper, statusWrapper, GlobalContext);
+                                    global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString text = dataSource.GetValueAsString(dataSource.LabelColumn, global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_DINT(value), typeWrapper, statusWrapper, GlobalContext);
                                     valueType = typeWrapper.value;
                                     label.__MOVE(text);
                                     // Type 17 marks a wide-string value. It is fetched again as a
@@ -245,7 +245,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                                     if (valueType == 17) {
                                         global::PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper wideTypeWrapper = new global::PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper((short)0);
                                         global::PELTELOR.ElreVia.ConvertedIECCode.BoolWrapper wideStatusWrapper = new global::PELTELOR.ElreVia.ConvertedIECCode.BoolWrapper(false);
-                                        object rawValue = dataSource.GetValue(dataSource.bfb, global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_DINT(value), wideTypeWrapper, wideStatusWrapper, GlobalContext);
+                                        object rawValue = dataSource.GetValue(dataSource.LabelColumn, global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_DINT(value), wideTypeWrapper, wideStatusWrapper, GlobalContext);
                                         valueType = wideTypeWrapper.value;
                                         wideValue = (global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString)rawValue;
                                         wideLabel.__MOVE(wideValue);
@@ -301,7 +301,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
             float sampleValue = 0f;
             short lastPoint = 0;
             short yOffset = 0;
-            global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Hn dataSource = null;
+            global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ArrayAnalyzer dataSource = null;
             short channel = 0;
             if ((object)ckw.cky.cel[channelIndex].bxl != (object)context.Visuelembase.Constants2.NullObject) {
                 if (ckw.cky.cel[channelIndex].bxl.Source.IsEnabled) {

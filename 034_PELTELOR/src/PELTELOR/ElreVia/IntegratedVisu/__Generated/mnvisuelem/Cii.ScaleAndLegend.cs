@@ -274,42 +274,42 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
             bool res = false;
             if (this.cki) {
                 if (((object)(this.cda) != (object)(globalContext.Visuelembase.Constants2.NullObject))) {
-                    ((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Hn)(this.cda)).Initialize(this, adv, GlobalContext);
+                    ((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ArrayAnalyzer)(this.cda)).Initialize(this, adv, GlobalContext);
                 }
             }
             else {
                 if (((object)(this.ckj.ckl) != (object)(globalContext.Visuelembase.Constants2.NullObject))) {
-                    ((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Hn)(this.ckj.ckl)).Initialize(this, adv, GlobalContext);
+                    ((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ArrayAnalyzer)(this.ckj.ckl)).Initialize(this, adv, GlobalContext);
                 }
                 if (((object)(this.ckj.ckm) != (object)(globalContext.Visuelembase.Constants2.NullObject))) {
-                    ((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Hn)(this.ckj.ckm)).Initialize(this, adv, GlobalContext);
+                    ((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ArrayAnalyzer)(this.ckj.ckm)).Initialize(this, adv, GlobalContext);
                 }
                 if (((object)(this.ckj.ckn) != (object)(globalContext.Visuelembase.Constants2.NullObject))) {
-                    ((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Hn)(this.ckj.ckn)).Initialize(this, adv, GlobalContext);
+                    ((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ArrayAnalyzer)(this.ckj.ckn)).Initialize(this, adv, GlobalContext);
                 }
                 if (((object)(this.ckj.cko) != (object)(globalContext.Visuelembase.Constants2.NullObject))) {
-                    ((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Hn)(this.ckj.cko)).Initialize(this, adv, GlobalContext);
+                    ((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ArrayAnalyzer)(this.ckj.cko)).Initialize(this, adv, GlobalContext);
                 }
                 if (((object)(this.ckj.ckp) != (object)(globalContext.Visuelembase.Constants2.NullObject))) {
-                    ((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Hn)(this.ckj.ckp)).Initialize(this, adv, GlobalContext);
+                    ((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ArrayAnalyzer)(this.ckj.ckp)).Initialize(this, adv, GlobalContext);
                 }
                 if (((object)(this.ckj.ckq) != (object)(globalContext.Visuelembase.Constants2.NullObject))) {
-                    ((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Hn)(this.ckj.ckq)).Initialize(this, adv, GlobalContext);
+                    ((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ArrayAnalyzer)(this.ckj.ckq)).Initialize(this, adv, GlobalContext);
                 }
                 if (((object)(this.ckj.ckr) != (object)(globalContext.Visuelembase.Constants2.NullObject))) {
-                    ((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Hn)(this.ckj.ckr)).Initialize(this, adv, GlobalContext);
+                    ((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ArrayAnalyzer)(this.ckj.ckr)).Initialize(this, adv, GlobalContext);
                 }
                 if (((object)(this.ckj.cks) != (object)(globalContext.Visuelembase.Constants2.NullObject))) {
-                    ((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Hn)(this.ckj.cks)).Initialize(this, adv, GlobalContext);
+                    ((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ArrayAnalyzer)(this.ckj.cks)).Initialize(this, adv, GlobalContext);
                 }
                 if (((object)(this.ckj.ckt) != (object)(globalContext.Visuelembase.Constants2.NullObject))) {
-                    ((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Hn)(this.ckj.ckt)).Initialize(this, adv, GlobalContext);
+                    ((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ArrayAnalyzer)(this.ckj.ckt)).Initialize(this, adv, GlobalContext);
                 }
                 if (((object)(this.ckj.cku) != (object)(globalContext.Visuelembase.Constants2.NullObject))) {
-                    ((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Hn)(this.ckj.cku)).Initialize(this, adv, GlobalContext);
+                    ((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ArrayAnalyzer)(this.ckj.cku)).Initialize(this, adv, GlobalContext);
                 }
                 if (((object)(this.ckj.ckv) != (object)(globalContext.Visuelembase.Constants2.NullObject))) {
-                    ((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Hn)(this.ckj.ckv)).Initialize(this, adv, GlobalContext);
+                    ((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ArrayAnalyzer)(this.ckj.ckv)).Initialize(this, adv, GlobalContext);
                 }
             }
             return res;

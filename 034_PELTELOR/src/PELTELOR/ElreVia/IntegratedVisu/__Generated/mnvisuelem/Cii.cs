@@ -8,7 +8,7 @@ using System.Diagnostics;
 namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
 {
     /// <summary>
-    /// Generated element that builds its Ac, Ho and Ai helpers on demand from the property keys in
+    /// Generated element that builds its Ac, ArrayDataSource and Ai helpers on demand from the property keys in
     /// its configuration. It also records an error code and text, and reinitialises on each arm
     /// call.
     /// </summary>
@@ -83,7 +83,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
                     // and is handled by the catch below.
                     if (null == cda)
                     {
-                        cda = new Ho(GlobalContext);
+                        cda = new ArrayDataSource(GlobalContext);
                     }
                 }
                 num = 2857322171L;
@@ -91,7 +91,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
                 {
                     if (null == cda)
                     {
-                        cda = new Ho(GlobalContext);
+                        cda = new ArrayDataSource(GlobalContext);
                     }
                 }
                 num = 3207741662L;
@@ -99,7 +99,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
                 {
                     if (null == cda)
                     {
-                        cda = new Ho(GlobalContext);
+                        cda = new ArrayDataSource(GlobalContext);
                     }
                 }
                 num = 3628928316L;
@@ -107,7 +107,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
                 {
                     if (null == cda)
                     {
-                        cda = new Ho(GlobalContext);
+                        cda = new ArrayDataSource(GlobalContext);
                     }
                 }
                 num = 3358945352L;
@@ -115,7 +115,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
                 {
                     if (null == cda)
                     {
-                        cda = new Ho(GlobalContext);
+                        cda = new ArrayDataSource(GlobalContext);
                     }
                 }
                 num = 2940878250L;
@@ -123,7 +123,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
                 {
                     if (null == cda)
                     {
-                        cda = new Ho(GlobalContext);
+                        cda = new ArrayDataSource(GlobalContext);
                     }
                 }
                 // This group of six keys shares ckj.ckl. Each following block of six keys shares
@@ -135,7 +135,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
                 {
                     if (null == ckj.ckl)
                     {
-                        ckj.ckl = new Ho(GlobalContext);
+                        ckj.ckl = new ArrayDataSource(GlobalContext);
                     }
                 }
                 num = 1596868777L;
@@ -143,7 +143,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
                 {
                     if (null == ckj.ckl)
                     {
-                        ckj.ckl = new Ho(GlobalContext);
+                        ckj.ckl = new ArrayDataSource(GlobalContext);
                     }
                 }
                 num = 78007157L;
@@ -151,7 +151,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
                 {
                     if (null == ckj.ckl)
                     {
-                        ckj.ckl = new Ho(GlobalContext);
+                        ckj.ckl = new ArrayDataSource(GlobalContext);
                     }
                 }
                 num = 1675167383L;
@@ -159,7 +159,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
                 {
                     if (null == ckj.ckl)
                     {
-                        ckj.ckl = new Ho(GlobalContext);
+                        ckj.ckl = new ArrayDataSource(GlobalContext);
                     }
                 }
                 num = 1939962851L;
@@ -167,7 +167,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
                 {
                     if (null == ckj.ckl)
                     {
-                        ckj.ckl = new Ho(GlobalContext);
+                        ckj.ckl = new ArrayDataSource(GlobalContext);
                     }
                 }
                 num = 350107137L;
@@ -175,7 +175,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
                 {
                     if (null == ckj.ckl)
                     {
-                        ckj.ckl = new Ho(GlobalContext);
+                        ckj.ckl = new ArrayDataSource(GlobalContext);
                     }
                 }
                 num = 4251742030L;
@@ -183,7 +183,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
                 {
                     if (null == ckj.ckm)
                     {
-                        ckj.ckm = new Ho(GlobalContext);
+                        ckj.ckm = new ArrayDataSource(GlobalContext);
                     }
                 }
                 num = 444452244L;
@@ -191,7 +191,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
                 {
                     if (null == ckj.ckm)
                     {
-                        ckj.ckm = new Ho(GlobalContext);
+                        ckj.ckm = new ArrayDataSource(GlobalContext);
                     }
                 }
                 num = 2625851827L;
@@ -199,7 +199,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
                 {
                     if (null == ckj.ckm)
                     {
-                        ckj.ckm = new Ho(GlobalContext);
+                        ckj.ckm = new ArrayDataSource(GlobalContext);
                     }
                 }
                 num = 4227603537L;
@@ -207,7 +207,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
                 {
                     if (null == ckj.ckm)
                     {
-                        ckj.ckm = new Ho(GlobalContext);
+                        ckj.ckm = new ArrayDataSource(GlobalContext);
                     }
                 }
                 num = 3951321381L;
@@ -215,7 +215,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
                 {
                     if (null == ckj.ckm)
                     {
-                        ckj.ckm = new Ho(GlobalContext);
+                        ckj.ckm = new ArrayDataSource(GlobalContext);
                     }
                 }
                 num = 2365271239L;
@@ -223,7 +223,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
                 {
                     if (null == ckj.ckm)
                     {
-                        ckj.ckm = new Ho(GlobalContext);
+                        ckj.ckm = new ArrayDataSource(GlobalContext);
                     }
                 }
                 num = 1713341850L;
@@ -231,7 +231,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
                 {
                     if (null == ckj.ckn)
                     {
-                        ckj.ckn = new Ho(GlobalContext);
+                        ckj.ckn = new ArrayDataSource(GlobalContext);
                     }
                 }
                 num = 3354072081L;
@@ -239,7 +239,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
                 {
                     if (null == ckj.ckn)
                     {
-                        ckj.ckn = new Ho(GlobalContext);
+                        ckj.ckn = new ArrayDataSource(GlobalContext);
                     }
                 }
                 num = 854310946L;
@@ -247,7 +247,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
                 {
                     if (null == ckj.ckn)
                     {
-                        ckj.ckn = new Ho(GlobalContext);
+                        ckj.ckn = new ArrayDataSource(GlobalContext);
                     }
                 }
                 num = 1435798976L;
@@ -255,7 +255,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
                 {
                     if (null == ckj.ckn)
                     {
-                        ckj.ckn = new Ho(GlobalContext);
+                        ckj.ckn = new ArrayDataSource(GlobalContext);
                     }
                 }
                 num = 1173156020L;
@@ -263,7 +263,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
                 {
                     if (null == ckj.ckn)
                     {
-                        ckj.ckn = new Ho(GlobalContext);
+                        ckj.ckn = new ArrayDataSource(GlobalContext);
                     }
                 }
                 num = 580107606L;
@@ -271,7 +271,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
                 {
                     if (null == ckj.ckn)
                     {
-                        ckj.ckn = new Ho(GlobalContext);
+                        ckj.ckn = new ArrayDataSource(GlobalContext);
                     }
                 }
                 num = 284867751L;
@@ -279,7 +279,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
                 {
                     if (null == ckj.cko)
                     {
-                        ckj.cko = new Ho(GlobalContext);
+                        ckj.cko = new ArrayDataSource(GlobalContext);
                     }
                 }
                 num = 2049013983L;
@@ -287,7 +287,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
                 {
                     if (null == ckj.cko)
                     {
-                        ckj.cko = new Ho(GlobalContext);
+                        ckj.cko = new ArrayDataSource(GlobalContext);
                     }
                 }
                 num = 455308496L;
@@ -295,7 +295,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
                 {
                     if (null == ckj.cko)
                     {
-                        ckj.cko = new Ho(GlobalContext);
+                        ckj.cko = new ArrayDataSource(GlobalContext);
                     }
                 }
                 num = 2086418738L;
@@ -303,7 +303,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
                 {
                     if (null == ckj.cko)
                     {
-                        ckj.cko = new Ho(GlobalContext);
+                        ckj.cko = new ArrayDataSource(GlobalContext);
                     }
                 }
                 num = 1814316102L;
@@ -311,7 +311,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
                 {
                     if (null == ckj.cko)
                     {
-                        ckj.cko = new Ho(GlobalContext);
+                        ckj.cko = new ArrayDataSource(GlobalContext);
                     }
                 }
                 num = 190515620L;
@@ -319,7 +319,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
                 {
                     if (null == ckj.cko)
                     {
-                        ckj.cko = new Ho(GlobalContext);
+                        ckj.cko = new ArrayDataSource(GlobalContext);
                     }
                 }
                 num = 2341033587L;
@@ -327,7 +327,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
                 {
                     if (null == ckj.ckp)
                     {
-                        ckj.ckp = new Ho(GlobalContext);
+                        ckj.ckp = new ArrayDataSource(GlobalContext);
                     }
                 }
                 num = 2813829466L;
@@ -335,7 +335,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
                 {
                     if (null == ckj.ckp)
                     {
-                        ckj.ckp = new Ho(GlobalContext);
+                        ckj.ckp = new ArrayDataSource(GlobalContext);
                     }
                 }
                 num = 3041649985L;
@@ -343,7 +343,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
                 {
                     if (null == ckj.ckp)
                     {
-                        ckj.ckp = new Ho(GlobalContext);
+                        ckj.ckp = new ArrayDataSource(GlobalContext);
                     }
                 }
                 num = 3526666403L;
@@ -351,7 +351,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
                 {
                     if (null == ckj.ckp)
                     {
-                        ckj.ckp = new Ho(GlobalContext);
+                        ckj.ckp = new ArrayDataSource(GlobalContext);
                     }
                 }
                 num = 3259815383L;
@@ -359,7 +359,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
                 {
                     if (null == ckj.ckp)
                     {
-                        ckj.ckp = new Ho(GlobalContext);
+                        ckj.ckp = new ArrayDataSource(GlobalContext);
                     }
                 }
                 num = 2771621941L;
@@ -367,7 +367,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
                 {
                     if (null == ckj.ckp)
                     {
-                        ckj.ckp = new Ho(GlobalContext);
+                        ckj.ckp = new ArrayDataSource(GlobalContext);
                     }
                 }
                 num = 4247834333L;
@@ -375,7 +375,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
                 {
                     if (null == ckj.ckq)
                     {
-                        ckj.ckq = new Ho(GlobalContext);
+                        ckj.ckq = new ArrayDataSource(GlobalContext);
                     }
                 }
                 num = 3670320898L;
@@ -383,7 +383,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
                 {
                     if (null == ckj.ckq)
                     {
-                        ckj.ckq = new Ho(GlobalContext);
+                        ckj.ckq = new ArrayDataSource(GlobalContext);
                     }
                 }
                 num = 1219632436L;
@@ -391,7 +391,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
                 {
                     if (null == ckj.ckq)
                     {
-                        ckj.ckq = new Ho(GlobalContext);
+                        ckj.ckq = new ArrayDataSource(GlobalContext);
                     }
                 }
                 num = 801984726L;
@@ -399,7 +399,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
                 {
                     if (null == ckj.ckq)
                     {
-                        ckj.ckq = new Ho(GlobalContext);
+                        ckj.ckq = new ArrayDataSource(GlobalContext);
                     }
                 }
                 num = 1068838306L;
@@ -407,7 +407,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
                 {
                     if (null == ckj.ckq)
                     {
-                        ckj.ckq = new Ho(GlobalContext);
+                        ckj.ckq = new ArrayDataSource(GlobalContext);
                     }
                 }
                 num = 1489657920L;
@@ -415,7 +415,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
                 {
                     if (null == ckj.ckq)
                     {
-                        ckj.ckq = new Ho(GlobalContext);
+                        ckj.ckq = new ArrayDataSource(GlobalContext);
                     }
                 }
                 num = 1715676169L;
@@ -423,7 +423,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
                 {
                     if (null == ckj.ckr)
                     {
-                        ckj.ckr = new Ho(GlobalContext);
+                        ckj.ckr = new ArrayDataSource(GlobalContext);
                     }
                 }
                 num = 122846855L;
@@ -431,7 +431,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
                 {
                     if (null == ckj.ckr)
                     {
-                        ckj.ckr = new Ho(GlobalContext);
+                        ckj.ckr = new ArrayDataSource(GlobalContext);
                     }
                 }
                 num = 3873082533L;
@@ -439,7 +439,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
                 {
                     if (null == ckj.ckr)
                     {
-                        ckj.ckr = new Ho(GlobalContext);
+                        ckj.ckr = new ArrayDataSource(GlobalContext);
                     }
                 }
                 num = 2175123783L;
@@ -447,7 +447,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
                 {
                     if (null == ckj.ckr)
                     {
-                        ckj.ckr = new Ho(GlobalContext);
+                        ckj.ckr = new ArrayDataSource(GlobalContext);
                     }
                 }
                 num = 2447227955L;
@@ -455,7 +455,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
                 {
                     if (null == ckj.ckr)
                     {
-                        ckj.ckr = new Ho(GlobalContext);
+                        ckj.ckr = new ArrayDataSource(GlobalContext);
                     }
                 }
                 num = 4137873873L;
@@ -463,7 +463,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
                 {
                     if (null == ckj.ckr)
                     {
-                        ckj.ckr = new Ho(GlobalContext);
+                        ckj.ckr = new ArrayDataSource(GlobalContext);
                     }
                 }
                 num = 279321908L;
@@ -471,7 +471,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
                 {
                     if (null == ckj.cks)
                     {
-                        ckj.cks = new Ho(GlobalContext);
+                        ckj.cks = new ArrayDataSource(GlobalContext);
                     }
                 }
                 num = 3130528329L;
@@ -479,7 +479,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
                 {
                     if (null == ckj.cks)
                     {
-                        ckj.cks = new Ho(GlobalContext);
+                        ckj.cks = new ArrayDataSource(GlobalContext);
                     }
                 }
                 num = 3474077783L;
@@ -487,7 +487,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
                 {
                     if (null == ckj.cks)
                     {
-                        ckj.cks = new Ho(GlobalContext);
+                        ckj.cks = new ArrayDataSource(GlobalContext);
                     }
                 }
                 num = 2825745845L;
@@ -495,7 +495,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
                 {
                     if (null == ckj.cks)
                     {
-                        ckj.cks = new Ho(GlobalContext);
+                        ckj.cks = new ArrayDataSource(GlobalContext);
                     }
                 }
                 num = 3088386241L;
@@ -503,7 +503,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
                 {
                     if (null == ckj.cks)
                     {
-                        ckj.cks = new Ho(GlobalContext);
+                        ckj.cks = new ArrayDataSource(GlobalContext);
                     }
                 }
                 num = 3748283683L;
@@ -511,7 +511,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
                 {
                     if (null == ckj.cks)
                     {
-                        ckj.cks = new Ho(GlobalContext);
+                        ckj.cks = new ArrayDataSource(GlobalContext);
                     }
                 }
                 num = 2346055648L;
@@ -519,7 +519,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
                 {
                     if (null == ckj.ckt)
                     {
-                        ckj.ckt = new Ho(GlobalContext);
+                        ckj.ckt = new ArrayDataSource(GlobalContext);
                     }
                 }
                 num = 1729022924L;
@@ -527,7 +527,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
                 {
                     if (null == ckj.ckt)
                     {
-                        ckj.ckt = new Ho(GlobalContext);
+                        ckj.ckt = new ArrayDataSource(GlobalContext);
                     }
                 }
                 num = 1635428806L;
@@ -535,7 +535,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
                 {
                     if (null == ckj.ckt)
                     {
-                        ckj.ckt = new Ho(GlobalContext);
+                        ckj.ckt = new ArrayDataSource(GlobalContext);
                     }
                 }
                 num = 101049380L;
@@ -543,7 +543,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
                 {
                     if (null == ckj.ckt)
                     {
-                        ckj.ckt = new Ho(GlobalContext);
+                        ckj.ckt = new ArrayDataSource(GlobalContext);
                     }
                 }
                 num = 377330000L;
@@ -551,7 +551,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
                 {
                     if (null == ckj.ckt)
                     {
-                        ckj.ckt = new Ho(GlobalContext);
+                        ckj.ckt = new ArrayDataSource(GlobalContext);
                     }
                 }
                 num = 1896010930L;
@@ -559,7 +559,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
                 {
                     if (null == ckj.ckt)
                     {
-                        ckj.ckt = new Ho(GlobalContext);
+                        ckj.ckt = new ArrayDataSource(GlobalContext);
                     }
                 }
                 num = 4258606184L;
@@ -567,7 +567,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
                 {
                     if (null == ckj.cku)
                     {
-                        ckj.cku = new Ho(GlobalContext);
+                        ckj.cku = new ArrayDataSource(GlobalContext);
                     }
                 }
                 num = 1082007289L;
@@ -575,7 +575,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
                 {
                     if (null == ckj.cku)
                     {
-                        ckj.cku = new Ho(GlobalContext);
+                        ckj.cku = new ArrayDataSource(GlobalContext);
                     }
                 }
                 num = 4019244796L;
@@ -583,7 +583,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
                 {
                     if (null == ckj.cku)
                     {
-                        ckj.cku = new Ho(GlobalContext);
+                        ckj.cku = new ArrayDataSource(GlobalContext);
                     }
                 }
                 num = 2297398046L;
@@ -591,7 +591,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
                 {
                     if (null == ckj.cku)
                     {
-                        ckj.cku = new Ho(GlobalContext);
+                        ckj.cku = new ArrayDataSource(GlobalContext);
                     }
                 }
                 num = 2560097898L;
@@ -599,7 +599,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
                 {
                     if (null == ckj.cku)
                     {
-                        ckj.cku = new Ho(GlobalContext);
+                        ckj.cku = new ArrayDataSource(GlobalContext);
                     }
                 }
                 num = 4293440392L;
@@ -607,7 +607,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
                 {
                     if (null == ckj.cku)
                     {
-                        ckj.cku = new Ho(GlobalContext);
+                        ckj.cku = new ArrayDataSource(GlobalContext);
                     }
                 }
                 num = 1722205884L;
@@ -615,7 +615,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
                 {
                     if (null == ckj.ckv)
                     {
-                        ckj.ckv = new Ho(GlobalContext);
+                        ckj.ckv = new ArrayDataSource(GlobalContext);
                     }
                 }
                 num = 2649278332L;
@@ -623,7 +623,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
                 {
                     if (null == ckj.ckv)
                     {
-                        ckj.ckv = new Ho(GlobalContext);
+                        ckj.ckv = new ArrayDataSource(GlobalContext);
                     }
                 }
                 num = 1106796397L;
@@ -631,7 +631,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
                 {
                     if (null == ckj.ckv)
                     {
-                        ckj.ckv = new Ho(GlobalContext);
+                        ckj.ckv = new ArrayDataSource(GlobalContext);
                     }
                 }
                 num = 646386319L;
@@ -639,7 +639,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
                 {
                     if (null == ckj.ckv)
                     {
-                        ckj.ckv = new Ho(GlobalContext);
+                        ckj.ckv = new ArrayDataSource(GlobalContext);
                     }
                 }
                 num = 922710011L;
@@ -647,7 +647,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
                 {
                     if (null == ckj.ckv)
                     {
-                        ckj.ckv = new Ho(GlobalContext);
+                        ckj.ckv = new ArrayDataSource(GlobalContext);
                     }
                 }
                 num = 1367351833L;
@@ -655,10 +655,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
                 {
                     if (null == ckj.ckv)
                     {
-                        ckj.ckv = new Ho(GlobalContext);
+                        ckj.ckv = new ArrayDataSource(GlobalContext);
                     }
                 }
-                // Three keys share bxl, which is an Ai rather than an Ho. The same at-most-once
+                // Three keys share bxl, which is an Ai rather than an ArrayDataSource. The same at-most-once
                 // rule applies.
                 num = 2880254039L;
                 if (values.ContainsKey(num))

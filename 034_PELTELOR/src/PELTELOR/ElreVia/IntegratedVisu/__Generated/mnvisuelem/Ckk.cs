@@ -5,8 +5,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
 	///         </summary>
 	public partial class Ckk // Declaration in Global Context
 	{
-		// Created by Cii.CreateAnimationInstances (new Ho) for their keys, null until then.
-		public visuelembase.Ho ckl, ckm, ckn, cko, ckp, ckq, ckr, cks, ckt, cku, ckv;
+		// Created by Cii.CreateAnimationInstances (new ArrayDataSource) for their keys, null until then.
+		public visuelembase.ArrayDataSource ckl, ckm, ckn, cko, ckp, ckq, ckr, cks, ckt, cku, ckv;
 		public Ckk(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 		{
 			__GlobalContext context = (__GlobalContext)GlobalContext;

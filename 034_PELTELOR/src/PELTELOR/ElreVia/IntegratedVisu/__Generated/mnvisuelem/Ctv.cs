@@ -20,7 +20,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
         public bool bwc;
         public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.DualElement bxl;
         public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementFlags2 bxm;
-        public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ho cda;
+        public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ArrayDataSource cda;
         public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.OnlineVariableValue cdz;
         public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ShortPairState cjq;
         public short ctw;
@@ -156,12 +156,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
             try
             {
             
-                // The cast to Hn requires cda to be an object of that type. The Ho created in
+                // The cast to ArrayAnalyzer requires cda to be an object of that type. The ArrayDataSource created in
                 // CreateAnimationInstances is cast the same way here and in the drawing code.
                 currentId = (long)1084731937L;
                 if (values.ContainsKey(currentId)) {
                     currentObject = values[currentId];
-                    ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Hn)cda).bex = (PELTELOR.ElreVia.VisuGenerated.IComplexElementCall)currentObject;
+                    ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ArrayAnalyzer)cda).ComplexElementCall = (PELTELOR.ElreVia.VisuGenerated.IComplexElementCall)currentObject;
                 }
             
                 // This id is read but its value is not assigned anywhere.
@@ -173,25 +173,25 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
                 currentId = (long)3207741662L;
                 if (values.ContainsKey(currentId)) {
                     currentObject = values[currentId];
-                    ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Hn)cda).bfb = Convert.ToInt32 (currentObject);
+                    ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ArrayAnalyzer)cda).LabelColumn = Convert.ToInt32 (currentObject);
                 }
             
                 currentId = (long)3628928316L;
                 if (values.ContainsKey(currentId)) {
                     currentObject = values[currentId];
-                    ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Hn)cda).bfc = Convert.ToInt32 (currentObject);
+                    ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ArrayAnalyzer)cda).bfc = Convert.ToInt32 (currentObject);
                 }
             
                 currentId = (long)3358945352L;
                 if (values.ContainsKey(currentId)) {
                     currentObject = values[currentId];
-                    ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Hn)cda).bfd = Convert.ToInt32 (currentObject);
+                    ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ArrayAnalyzer)cda).IndexFrom = Convert.ToInt32 (currentObject);
                 }
             
                 currentId = (long)2940878250L;
                 if (values.ContainsKey(currentId)) {
                     currentObject = values[currentId];
-                    ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Hn)cda).bfe = Convert.ToInt32 (currentObject);
+                    ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ArrayAnalyzer)cda).IndexTo = Convert.ToInt32 (currentObject);
                 }
             
                 // cui selects drawing each row as an image named by the row text instead of as
@@ -320,7 +320,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
             currentId = (long)1084731937L;
             if (values.ContainsKey (currentId)) {
                     if (null == cda) {
-                        cda = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ho (GlobalContext);
+                        cda = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ArrayDataSource (GlobalContext);
                     }
                 }
                 
@@ -329,7 +329,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
             currentId = (long)2857322171L;
             if (values.ContainsKey (currentId)) {
                     if (null == cda) {
-                        cda = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ho (GlobalContext);
+                        cda = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ArrayDataSource (GlobalContext);
                     }
                 }
                 
@@ -338,7 +338,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
             currentId = (long)3207741662L;
             if (values.ContainsKey (currentId)) {
                     if (null == cda) {
-                        cda = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ho (GlobalContext);
+                        cda = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ArrayDataSource (GlobalContext);
                     }
                 }
                 
@@ -347,7 +347,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
             currentId = (long)3628928316L;
             if (values.ContainsKey (currentId)) {
                     if (null == cda) {
-                        cda = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ho (GlobalContext);
+                        cda = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ArrayDataSource (GlobalContext);
                     }
                 }
                 
@@ -356,7 +356,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
             currentId = (long)3358945352L;
             if (values.ContainsKey (currentId)) {
                     if (null == cda) {
-                        cda = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ho (GlobalContext);
+                        cda = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ArrayDataSource (GlobalContext);
                     }
                 }
                 
@@ -365,7 +365,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
             currentId = (long)2940878250L;
             if (values.ContainsKey (currentId)) {
                     if (null == cda) {
-                        cda = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ho (GlobalContext);
+                        cda = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ArrayDataSource (GlobalContext);
                     }
                 }
                 
@@ -483,7 +483,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
                 ReturnValue = __GlobalContext.Visuelembase.VisuFctAddChecksum(ReturnValue,cjq.GetChecksum(GlobalContext),GlobalContext)&4294967295L;
             }
             if (cda != __GlobalContext.Visuelembase.Constants2.NullObject) {
-                ReturnValue = __GlobalContext.Visuelembase.VisuFctAddChecksum(ReturnValue,((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Hn)cda).cs(GlobalContext),GlobalContext)&4294967295L;
+                ReturnValue = __GlobalContext.Visuelembase.VisuFctAddChecksum(ReturnValue,((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ArrayAnalyzer)cda).cs(GlobalContext),GlobalContext)&4294967295L;
             }
             if (cdz != __GlobalContext.Visuelembase.Constants2.NullObject) {
                 ReturnValue = __GlobalContext.Visuelembase.VisuFctAddChecksum(ReturnValue,((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ValueBase)cdz).GetChecksum(GlobalContext),GlobalContext)&4294967295L;
@@ -600,7 +600,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
             
             if (cda != __GlobalContext.Visuelembase.Constants2.NullObject) {
                 // Without a list object there are no values to count, so the count is zero.
-                valueCount =  __Predefined.__ConversionFunctions.DINT_TO_INT(((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Hn)cda).bfw(GlobalContext));
+                valueCount =  __Predefined.__ConversionFunctions.DINT_TO_INT(((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ArrayAnalyzer)cda).bfw(GlobalContext));
             } else {
                 valueCount =  0;
             }
@@ -680,7 +680,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
                     } else if (cda != __GlobalContext.Visuelembase.Constants2.NullObject) {
                         PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper errorWrapper = new PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper((short)0);
                         PELTELOR.ElreVia.ConvertedIECCode.BoolWrapper flagWrapper = new PELTELOR.ElreVia.ConvertedIECCode.BoolWrapper(false);
-                        __Predefined.__IecString valueText = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Hn)cda).GetValueAsString(0, 0, errorWrapper, flagWrapper, GlobalContext);
+                        __Predefined.__IecString valueText = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ArrayAnalyzer)cda).GetValueAsString(0, 0, errorWrapper, flagWrapper, GlobalContext);
                         errorCode = errorWrapper.value;
                         valueFlag = flagWrapper.value;
                         text.__MOVE(valueText);
@@ -690,7 +690,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
                         if (errorCode == 17) {
                             PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper enumErrorWrapper = new PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper((short)0);
                             PELTELOR.ElreVia.ConvertedIECCode.BoolWrapper enumFlagWrapper = new PELTELOR.ElreVia.ConvertedIECCode.BoolWrapper(false);
-                            object enumValue = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Hn)cda).GetValue(0, 0, enumErrorWrapper, enumFlagWrapper, GlobalContext);
+                            object enumValue = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ArrayAnalyzer)cda).GetValue(0, 0, enumErrorWrapper, enumFlagWrapper, GlobalContext);
                             errorCode = enumErrorWrapper.value;
                             valueFlag = enumFlagWrapper.value;
                             enumText = (__Predefined.__IecString)enumValue;
@@ -714,14 +714,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
                     } else if (cda != __GlobalContext.Visuelembase.Constants2.NullObject) {
                         PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper errorWrapper = new PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper((short)0);
                         PELTELOR.ElreVia.ConvertedIECCode.BoolWrapper flagWrapper = new PELTELOR.ElreVia.ConvertedIECCode.BoolWrapper(false);
-                        __Predefined.__IecString valueText = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Hn)cda).GetValueAsString(0, rowIndex-3, errorWrapper, flagWrapper, GlobalContext);
+                        __Predefined.__IecString valueText = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ArrayAnalyzer)cda).GetValueAsString(0, rowIndex-3, errorWrapper, flagWrapper, GlobalContext);
                         errorCode = errorWrapper.value;
                         valueFlag = flagWrapper.value;
                         text.__MOVE(valueText);
                         if (errorCode == 17) {
                             PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper enumErrorWrapper = new PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper((short)0);
                             PELTELOR.ElreVia.ConvertedIECCode.BoolWrapper enumFlagWrapper = new PELTELOR.ElreVia.ConvertedIECCode.BoolWrapper(false);
-                            object enumValue = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Hn)cda).GetValue(0, rowIndex-3, enumErrorWrapper, enumFlagWrapper, GlobalContext);
+                            object enumValue = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ArrayAnalyzer)cda).GetValue(0, rowIndex-3, enumErrorWrapper, enumFlagWrapper, GlobalContext);
                             errorCode = enumErrorWrapper.value;
                             valueFlag = enumFlagWrapper.value;
                             enumText = (__Predefined.__IecString)enumValue;
@@ -745,14 +745,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
                     } else if (cda != __GlobalContext.Visuelembase.Constants2.NullObject) {
                         PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper errorWrapper = new PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper((short)0);
                         PELTELOR.ElreVia.ConvertedIECCode.BoolWrapper flagWrapper = new PELTELOR.ElreVia.ConvertedIECCode.BoolWrapper(false);
-                        __Predefined.__IecString valueText = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Hn)cda).GetValueAsString(0, rowIndex-2, errorWrapper, flagWrapper, GlobalContext);
+                        __Predefined.__IecString valueText = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ArrayAnalyzer)cda).GetValueAsString(0, rowIndex-2, errorWrapper, flagWrapper, GlobalContext);
                         errorCode = errorWrapper.value;
                         valueFlag = flagWrapper.value;
                         text.__MOVE(valueText);
                         if (errorCode == 17) {
                             PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper enumErrorWrapper = new PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper((short)0);
                             PELTELOR.ElreVia.ConvertedIECCode.BoolWrapper enumFlagWrapper = new PELTELOR.ElreVia.ConvertedIECCode.BoolWrapper(false);
-                            object enumValue = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Hn)cda).GetValue(0, rowIndex-2, enumErrorWrapper, enumFlagWrapper, GlobalContext);
+                            object enumValue = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ArrayAnalyzer)cda).GetValue(0, rowIndex-2, enumErrorWrapper, enumFlagWrapper, GlobalContext);
                             errorCode = enumErrorWrapper.value;
                             valueFlag = enumFlagWrapper.value;
                             enumText = (__Predefined.__IecString)enumValue;
@@ -775,14 +775,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
                     } else if (cda != __GlobalContext.Visuelembase.Constants2.NullObject) {
                         PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper errorWrapper = new PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper((short)0);
                         PELTELOR.ElreVia.ConvertedIECCode.BoolWrapper flagWrapper = new PELTELOR.ElreVia.ConvertedIECCode.BoolWrapper(false);
-                        __Predefined.__IecString valueText = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Hn)cda).GetValueAsString(0, rowIndex-1, errorWrapper, flagWrapper, GlobalContext);
+                        __Predefined.__IecString valueText = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ArrayAnalyzer)cda).GetValueAsString(0, rowIndex-1, errorWrapper, flagWrapper, GlobalContext);
                         errorCode = errorWrapper.value;
                         valueFlag = flagWrapper.value;
                         text.__MOVE(valueText);
                         if (errorCode == 17) {
                             PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper enumErrorWrapper = new PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper((short)0);
                             PELTELOR.ElreVia.ConvertedIECCode.BoolWrapper enumFlagWrapper = new PELTELOR.ElreVia.ConvertedIECCode.BoolWrapper(false);
-                            object enumValue = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Hn)cda).GetValue(0, rowIndex-1, enumErrorWrapper, enumFlagWrapper, GlobalContext);
+                            object enumValue = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ArrayAnalyzer)cda).GetValue(0, rowIndex-1, enumErrorWrapper, enumFlagWrapper, GlobalContext);
                             errorCode = enumErrorWrapper.value;
                             valueFlag = enumFlagWrapper.value;
                             enumText = (__Predefined.__IecString)enumValue;
@@ -803,14 +803,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
                     } else if (cda != __GlobalContext.Visuelembase.Constants2.NullObject) {
                         PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper errorWrapper = new PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper((short)0);
                         PELTELOR.ElreVia.ConvertedIECCode.BoolWrapper flagWrapper = new PELTELOR.ElreVia.ConvertedIECCode.BoolWrapper(false);
-                        __Predefined.__IecString valueText = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Hn)cda).GetValueAsString(0, rowIndex+rowOffset-2, errorWrapper, flagWrapper, GlobalContext);
+                        __Predefined.__IecString valueText = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ArrayAnalyzer)cda).GetValueAsString(0, rowIndex+rowOffset-2, errorWrapper, flagWrapper, GlobalContext);
                         errorCode = errorWrapper.value;
                         valueFlag = flagWrapper.value;
                         text.__MOVE(valueText);
                         if (errorCode == 17) {
                             PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper enumErrorWrapper = new PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper((short)0);
                             PELTELOR.ElreVia.ConvertedIECCode.BoolWrapper enumFlagWrapper = new PELTELOR.ElreVia.ConvertedIECCode.BoolWrapper(false);
-                            object enumValue = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Hn)cda).GetValue(0, rowIndex+rowOffset-2, enumErrorWrapper, enumFlagWrapper, GlobalContext);
+                            object enumValue = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ArrayAnalyzer)cda).GetValue(0, rowIndex+rowOffset-2, enumErrorWrapper, enumFlagWrapper, GlobalContext);
                             errorCode = enumErrorWrapper.value;
                             valueFlag = enumFlagWrapper.value;
                             enumText = (__Predefined.__IecString)enumValue;
@@ -984,7 +984,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
             bool ReturnValue = false;
             
             if (cda != __GlobalContext.Visuelembase.Constants2.NullObject) {
-                ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Hn)cda).Initialize((PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC)this, (PELTELOR.ElreVia.VisuGenerated.IVisualisationIEC)adv, GlobalContext);
+                ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ArrayAnalyzer)cda).Initialize((PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC)this, (PELTELOR.ElreVia.VisuGenerated.IVisualisationIEC)adv, GlobalContext);
             }
             return ReturnValue;
         }

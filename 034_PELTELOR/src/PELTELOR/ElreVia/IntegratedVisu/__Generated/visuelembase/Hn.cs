@@ -7,14 +7,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 {
     /// <summary>
     /// The data source of the mnvisuelem chart and wheel elements: a two-dimensional array of the
-    /// application, read cell by cell through the host's complex element call bex. Each query goes
+    /// application, read cell by cell through the host's complex element call ComplexElementCall. Each query goes
     /// out as an ArrayElementCallParam that names this block as its analyzer, with the cell (x, y)
-    /// and the rows bfd..bfe to monitor; the call answers the cell's type, whether the index lies
+    /// and the rows IndexFrom..IndexTo to monitor; the call answers the cell's type, whether the index lies
     /// outside the array, and the value as a string, a REAL or the value itself, or the checksum
-    /// of the monitored rows. The elements set bex and bfb..bfe by their generic setters; bfb is
+    /// of the monitored rows. The elements set ComplexElementCall and LabelColumn..IndexTo by their generic setters; LabelColumn is
     /// the column of the labels. Nothing is asked while no call is set.
     /// </summary>
-    public class Hn : IVisuFbAnalyzeTwoDimensionalArray
+    public class ArrayAnalyzer : IVisuFbAnalyzeTwoDimensionalArray
     {
         // The call types of the queries, as VISUENUMARRAYCOMPLEXELEMENTCALLTYPE numbers them
         // (GET_VALUE_AS_STRING 4, GET_VALUE_AS_REAL 5, GET_VALUE 6, GET_CHECKSUM 10).
@@ -23,27 +23,27 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
         public const short CallGetValue = ArrayElementCallType.Operation6;
         public const short CallGetChecksum = ArrayElementCallType.Operation10;
 
-        public IComplexElementCall bex;
-        public int bfb;
+        public IComplexElementCall ComplexElementCall;
+        public int LabelColumn;
         public int bfc;
-        public int bfd;
-        public int bfe;
+        public int IndexFrom;
+        public int IndexTo;
         public IVisualElementIEC Element;
         public IVisualisationIEC Visualisation;
         public ArrayElementCallParam CallParam;
 
-        public Hn(IGlobalContext GlobalContext)
+        public ArrayAnalyzer(IGlobalContext GlobalContext)
         {
             __init(GlobalContext);
         }
 
         public virtual void __init(IGlobalContext GlobalContext)
         {
-            bex = null;
-            bfb = 0;
+            ComplexElementCall = null;
+            LabelColumn = 0;
             bfc = 0;
-            bfd = 0;
-            bfe = 0;
+            IndexFrom = 0;
+            IndexTo = 0;
             Element = null;
             Visualisation = null;
             CallParam = new ArrayElementCallParam(GlobalContext);
@@ -63,7 +63,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
         /// <summary>The highest row that the elements read, counted from row 0.</summary>
         public virtual int bfw(IGlobalContext GlobalContext)
         {
-            return bfe;
+            return IndexTo;
         }
 
         /// <summary>The checksum of the monitored rows, as the call answers it.</summary>
@@ -109,13 +109,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
             CallParam.CallType = callType;
             CallParam.AnalyzeArray = this;
             CallParam.MonitoringEnabled = true;
-            CallParam.IndexFrom = bfd;
-            CallParam.IndexTo = bfe;
+            CallParam.IndexFrom = IndexFrom;
+            CallParam.IndexTo = IndexTo;
             CallParam.IndexX = x;
             CallParam.IndexY = y;
-            if (bex != null)
+            if (ComplexElementCall != null)
             {
-                bex.ElementCall(Element, Visualisation, CallParam, GlobalContext);
+                ComplexElementCall.ElementCall(Element, Visualisation, CallParam, GlobalContext);
             }
         }
     }

@@ -4,11 +4,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 {
     /// <summary>
     /// The data source that the mnvisuelem elements create for their data keys
-    /// (CreateAnimationInstances) and then use as the Hn it is.
+    /// (CreateAnimationInstances) and then use as the ArrayAnalyzer it is.
     /// </summary>
-    public class Ho : Hn
+    public class ArrayDataSource : ArrayAnalyzer
     {
-        public Ho(IGlobalContext GlobalContext) : base(GlobalContext)
+        public ArrayDataSource(IGlobalContext GlobalContext) : base(GlobalContext)
         {
         }
     }

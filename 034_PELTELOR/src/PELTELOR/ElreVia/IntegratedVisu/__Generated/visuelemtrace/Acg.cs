@@ -322,7 +322,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
 		PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint __VISU_outRect = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext); 
 		PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint __VISU_updateRect1 = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext); 
 		He __VISU_pLib = null; 
-		Ho __VISU_structLogRect = new Ho(GlobalContext); 
+		ArrayDataSource __VISU_structLogRect = new ArrayDataSource(GlobalContext); 
 			// cwg is a copy taken each cycle, so Paint, HandleInput and ElementInfo all see the
 			// same state for the whole cycle.
 			this.cwg = ((ElementFlags2)(this.cuj.__getDeepCopy(GlobalContext))); 

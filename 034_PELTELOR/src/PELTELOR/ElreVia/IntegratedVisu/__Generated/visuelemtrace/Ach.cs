@@ -230,8 +230,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace {
             hla = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ShapePoint)(hla.__getDeepCopy(GlobalContext)));
             bool h;
             h = false;
-            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace.Ho i;
-            i = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace.Ho(GlobalContext);
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace.ArrayDataSource i;
+            i = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace.ArrayDataSource(GlobalContext);
             int j;
             j = 0;
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace.He k;

@@ -142,7 +142,7 @@ public class Acj : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace.Ack
 		return hes;
 	}
 	
-	public virtual bool hfn( PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace.Ho hdd, IGlobalContext GlobalContext) {
+	public virtual bool hfn( PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace.ArrayDataSource hdd, IGlobalContext GlobalContext) {
 		bool hfn = false;
 		return hfn;
 	}

@@ -101,7 +101,7 @@ public class Aef {
 	//<param name="hje">the upper right base point On = x and Ox = y coordinate.</param>
 	//<param name="gwx">the configured element.</param>
 	//<param name="GlobalContext">.</param>
-	public virtual void apd( PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace.Ho hjd,  PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace.Ho hje,  PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace.Aae gwx, IGlobalContext GlobalContext) {
+	public virtual void apd( PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace.ArrayDataSource hjd,  PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace.ArrayDataSource hje,  PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace.Aae gwx, IGlobalContext GlobalContext) {
 		PELTELOR.ElreVia.ConvertedIECCode.FloatWrapper lHelpX1 = new PELTELOR.ElreVia.ConvertedIECCode.FloatWrapper(hjd.gxm);
 		PELTELOR.ElreVia.ConvertedIECCode.FloatWrapper lHelpOx1 = new PELTELOR.ElreVia.ConvertedIECCode.FloatWrapper(hjd.gxn);
 		PELTELOR.ElreVia.ConvertedIECCode.FloatWrapper lHelpX2 = new PELTELOR.ElreVia.ConvertedIECCode.FloatWrapper(hje.gxm);
