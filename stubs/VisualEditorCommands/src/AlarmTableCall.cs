@@ -43,11 +43,11 @@ namespace ElreVia.VisualEditorCommands
         }
 
         /// <summary>Every call finds the alarms in the data block; the text call of the message column gets the message, the
-        /// display options call (data type Sxq.uzz) the options of the alarm's state.</summary>
+        /// display options call (data type AlarmTableCallCodes.uzz) the options of the alarm's state.</summary>
         public bool ElementCall(IVisualElementIEC pVisElement, IVisualisationIEC parentVis, object callParams, IGlobalContext globalContext)
         {
             AlarmTableElementCallParam param = (AlarmTableElementCallParam)callParams;
-            Sxq codes = ((__GlobalContext)globalContext).Visuelemsalarm.Sxq;
+            AlarmTableCallCodes codes = ((__GlobalContext)globalContext).Visuelemsalarm.AlarmTableCallCodes;
             IAlarmMetaObjectStub3[] alarms = _alarms.ToArray();
             _dataBlock.SetAlarms(alarms, alarms.Length, globalContext);
             _dataBlock.SetRowCount(alarms.Length, globalContext);

@@ -114,7 +114,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 			this.Visuelemsalarm.AlarmSortConstants = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm.AlarmSortConstants(this);
 			this.Visuelemsalarm.AlarmColumnTitles = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm.AlarmColumnTitles(this);
 			this.Visuelemsalarm.AlarmTableConstants = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm.AlarmTableConstants(this);
-			this.Visuelemsalarm.Sxq = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm.Sxq(this);
+			this.Visuelemsalarm.AlarmTableCallCodes = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm.AlarmTableCallCodes(this);
 			this.Alarmmanager.Ama = new PELTELOR.ElreVia.IntegratedVisu.__Generated.alarmmanager.Ama(this);
 			this.Visufplot.Poe = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.Poe(this);
 			this.Visuelemsdatetime.Xcy = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime.Xcy(this);
@@ -645,7 +645,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 			this.Visuelemsalarm.AlarmSortConstants.__Init(this);
 			this.Visuelemsalarm.AlarmColumnTitles.__Init(this);
 			this.Visuelemsalarm.AlarmTableConstants.__Init(this);
-			this.Visuelemsalarm.Sxq.__Init(this);
+			this.Visuelemsalarm.AlarmTableCallCodes.__Init(this);
 			this.Alarmmanager.Ama.__Init(this);
 			this.Visufplot.Poe.__Init(this);
 			this.Visuelemsdatetime.Xcy.__Init(this);

@@ -16,7 +16,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
         public partial class __Visuelemsalarm
         {
             public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm.AlarmTableConstants AlarmTableConstants;
-            public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm.Sxq Sxq;
+            public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm.AlarmTableCallCodes AlarmTableCallCodes;
 
             /// <summary>The last number that wjj gave out.</summary>
             private int requestNumber;

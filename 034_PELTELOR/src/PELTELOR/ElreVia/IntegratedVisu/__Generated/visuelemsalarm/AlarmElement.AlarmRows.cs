@@ -694,18 +694,18 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 				else if ( column != 0 )
 				{
 					// other texts
-					CallData.DataType = globals.Visuelemsalarm.Sxq.uzy;
+					CallData.DataType = globals.Visuelemsalarm.AlarmTableCallCodes.uzy;
 					if ( column == 8 )
 					{
-						CallData.DataType = globals.Visuelemsalarm.Sxq.vab;
+						CallData.DataType = globals.Visuelemsalarm.AlarmTableCallCodes.vab;
 					}
 					else if ( column == 9 )
 					{
-						CallData.DataType = globals.Visuelemsalarm.Sxq.vac;
+						CallData.DataType = globals.Visuelemsalarm.AlarmTableCallCodes.vac;
 					}
 					else if ( column == 11 )
 					{
-						CallData.DataType = globals.Visuelemsalarm.Sxq.vad;
+						CallData.DataType = globals.Visuelemsalarm.AlarmTableCallCodes.vad;
 					}
 					else
 					{
@@ -717,10 +717,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 							CallData.DataType = dataType;
 						}
 					}
-					if ( !( CallData.DataType == globals.Visuelemsalarm.Sxq.uzy ) )
+					if ( !( CallData.DataType == globals.Visuelemsalarm.AlarmTableCallCodes.uzy ) )
 					{
 						CallData.AlarmMetaObjectStub = stub;
-						CallData.CallType = globals.Visuelemsalarm.Sxq.uzj;
+						CallData.CallType = globals.Visuelemsalarm.AlarmTableCallCodes.uzj;
 						// PstData is cleared before the call so that a stale pointer is never
 						// returned if the call does not set one.
 						CallData.PstData = null;

@@ -480,7 +480,7 @@ this.LastIndex = lastIndex.value;
 				{
 					// Param1 values 1 and 3 clear IsMarked. Any other value sets it.
 					paramMatches = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo)info).Param1 == 1L | ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo)info).Param1 == 3L;
-					this.CallData.CallType = Global.Visuelemsalarm.Sxq.nju;
+					this.CallData.CallType = Global.Visuelemsalarm.AlarmTableCallCodes.nju;
 					this.CallData.IsMarked = !paramMatches;
 					((this.GetComplexCall(GlobalContext))).ElementCall((PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC)this,this.Visualisation,(object)this.CallData,(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext);
 				}
@@ -637,19 +637,19 @@ this.LastIndex = lastIndex.value;
 				{
 					// DataType is reset to uzy first, so an unrecognised column leaves it
 					// unchanged and no element call is made.
-					this.CallData.DataType = Global.Visuelemsalarm.Sxq.uzy;
+					this.CallData.DataType = Global.Visuelemsalarm.AlarmTableCallCodes.uzy;
 					columnType = this.GetRowState(column,GlobalContext);
 					if (columnType == 8)
 					{
-						this.CallData.DataType = Global.Visuelemsalarm.Sxq.vab;
+						this.CallData.DataType = Global.Visuelemsalarm.AlarmTableCallCodes.vab;
 					}
 					else if (columnType == 9)
 					{
-						this.CallData.DataType = Global.Visuelemsalarm.Sxq.vac;
+						this.CallData.DataType = Global.Visuelemsalarm.AlarmTableCallCodes.vac;
 					}
 					else if (columnType == 11)
 					{
-						this.CallData.DataType = Global.Visuelemsalarm.Sxq.vad;
+						this.CallData.DataType = Global.Visuelemsalarm.AlarmTableCallCodes.vad;
 					}
 					else
 					{
@@ -661,10 +661,10 @@ this.LastIndex = lastIndex.value;
 							this.CallData.DataType = dataType;
 						}
 					}
-					if (this.CallData.DataType != Global.Visuelemsalarm.Sxq.uzy)
+					if (this.CallData.DataType != Global.Visuelemsalarm.AlarmTableCallCodes.uzy)
 					{
 						this.CallData.AlarmMetaObjectStub = alarm;
-						this.CallData.CallType = Global.Visuelemsalarm.Sxq.uzj;
+						this.CallData.CallType = Global.Visuelemsalarm.AlarmTableCallCodes.uzj;
 						this.CallData.PstData = null;
 						((this.GetComplexCall(GlobalContext))).ElementCall((PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC)this,this.Visualisation,(object)this.CallData,(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext);
 						text = this.CallData.PstData;

@@ -648,7 +648,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
                 
                 LastAlarmStamp = context.Alarmmanager.Wkd.wus;
                 
-                CallData.CallType = context.Visuelemsalarm.Sxq.njs;
+                CallData.CallType = context.Visuelemsalarm.AlarmTableCallCodes.njs;
                 
                 GetComplexCall(GlobalContext).ElementCall(((IVisualElementIEC)(this)), Visualisation, ((object)(CallData)), ((IGlobalContext)(GlobalContext)));
             }

@@ -230,7 +230,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 		}
 
 		/// <summary>
-		/// Indices from Sxq.vae to Sxq.vaf always count as assigned. Indices 201 to 210 always
+		/// Indices from AlarmTableCallCodes.vae to AlarmTableCallCodes.vaf always count as assigned. Indices 201 to 210 always
 		/// count as unassigned. Any other index is looked up in ColumnCells and must be inside its
 		/// bounds.
 		/// </summary>
@@ -238,7 +238,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 		{
 			__GlobalContext instanceGlobalContext = (__GlobalContext)GlobalContext;
 			bool assigned = false;
-			if (instanceGlobalContext.Visuelemsalarm.Sxq.vae <= index & index <= instanceGlobalContext.Visuelemsalarm.Sxq.vaf) {
+			if (instanceGlobalContext.Visuelemsalarm.AlarmTableCallCodes.vae <= index & index <= instanceGlobalContext.Visuelemsalarm.AlarmTableCallCodes.vaf) {
 				assigned = true;
 			}
 			else
@@ -636,19 +636,19 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 		}
 
 		/// <summary>
-		/// Code 7 maps to Sxq.vaa. Codes from vae to vaf map to themselves. Any other code leaves
-		/// Sxq.uzy and returns false.
+		/// Code 7 maps to AlarmTableCallCodes.vaa. Codes from vae to vaf map to themselves. Any other code leaves
+		/// AlarmTableCallCodes.uzy and returns false.
 		/// </summary>
 		public virtual bool TryGetSeverity(short code, ShortWrapper severity, IGlobalContext GlobalContext)
 		{
 			__GlobalContext instanceGlobalContext = (__GlobalContext)GlobalContext;
 			bool found = false;
-			severity.value = instanceGlobalContext.Visuelemsalarm.Sxq.uzy;
+			severity.value = instanceGlobalContext.Visuelemsalarm.AlarmTableCallCodes.uzy;
 			if (7 == code) {
-				severity.value = instanceGlobalContext.Visuelemsalarm.Sxq.vaa;
+				severity.value = instanceGlobalContext.Visuelemsalarm.AlarmTableCallCodes.vaa;
 				found = true;
 			}
-			else if (instanceGlobalContext.Visuelemsalarm.Sxq.vae <= code & code <= instanceGlobalContext.Visuelemsalarm.Sxq.vaf) {
+			else if (instanceGlobalContext.Visuelemsalarm.AlarmTableCallCodes.vae <= code & code <= instanceGlobalContext.Visuelemsalarm.AlarmTableCallCodes.vaf) {
 				severity.value = code;
 				found = true;
 			}

@@ -47,8 +47,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm {
             // The content rectangle gets its own copy of the untouched Bounds, not the inset
             // BaseBounds.
             Rows.ContentRectangle = ((ChildSlots)(Bounds.__getDeepCopy(GlobalContext)));
-            HeaderCell.ColumnIndex = ___GlobalContext.Visuelemsalarm.Sxq.vaa;
-            for (columnIndex = ___GlobalContext.Visuelemsalarm.Sxq.vae; (columnIndex <= ___GlobalContext.Visuelemsalarm.Sxq.vaf); columnIndex = ((short)((columnIndex + 1)))) {
+            HeaderCell.ColumnIndex = ___GlobalContext.Visuelemsalarm.AlarmTableCallCodes.vaa;
+            for (columnIndex = ___GlobalContext.Visuelemsalarm.AlarmTableCallCodes.vae; (columnIndex <= ___GlobalContext.Visuelemsalarm.AlarmTableCallCodes.vaf); columnIndex = ((short)((columnIndex + 1)))) {
                 // Cell elements are indexed by column index minus 102, so column 102 is element 0.
                 // The loop bounds must stay within the array after that shift.
                 CellElements[(columnIndex - 102)].ColumnIndex = columnIndex;
@@ -124,7 +124,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm {
             }
             if ((___GlobalContext.Visuelembase.Commands.IsRunning & (GetComplexCall(GlobalContext) != ___GlobalContext.Visuelembase.Constants2.NullObject))) {
                 NotifyStateChanged(GlobalContext);
-                CallData.CallType = ((___GlobalContext.Visuelemsalarm.Sxq.uzk));
+                CallData.CallType = ((___GlobalContext.Visuelemsalarm.AlarmTableCallCodes.uzk));
                 GetComplexCall(GlobalContext).ElementCall(((IVisualElementIEC)(this)), Visualisation, CallData, GlobalContext);
             }
             OnLayoutChanged(GlobalContext);
@@ -232,7 +232,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm {
             }
             if ((___GlobalContext.Visuelembase.Commands.IsRunning & (GetComplexCall(GlobalContext) != ___GlobalContext.Visuelembase.Constants2.NullObject))) {
                 if ((inputState == 1)) {
-                    CallData.CallType = ((___GlobalContext.Visuelemsalarm.Sxq.uzl));
+                    CallData.CallType = ((___GlobalContext.Visuelemsalarm.AlarmTableCallCodes.uzl));
                     GetComplexCall(GlobalContext).ElementCall(((IVisualElementIEC)(this)), Visualisation, CallData, GlobalContext);
                     // The difference is narrowed to a 16-bit value before comparing it with zero.
                     // The stored counter is updated on every pass, so the next pass compares
@@ -268,7 +268,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm {
                             | SelectionState.IsLatched)) {
                     CallData.IsPendingRead = SelectionState.IsLatched;
                     CallData.Index = SelectionState.TimeoutMs;
-                    CallData.CallType = ((___GlobalContext.Visuelemsalarm.Sxq.uzm));
+                    CallData.CallType = ((___GlobalContext.Visuelemsalarm.AlarmTableCallCodes.uzm));
                     // The count from before the call is kept, both for restoring on failure and
                     // for computing the row delta.
                     previousRowCount = CallData.CountRowsInAlarmStorage;
@@ -378,7 +378,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm {
                     if (((!(SelectionState.ListControl.IsHovered 
                             & CallData.HistoryMode)) 
                             | (inputState == 2))) {
-                        CallData.CallType = ((___GlobalContext.Visuelemsalarm.Sxq.njp));
+                        CallData.CallType = ((___GlobalContext.Visuelemsalarm.AlarmTableCallCodes.njp));
                         GetComplexCall(GlobalContext).ElementCall(((IVisualElementIEC)(this)), Visualisation, CallData, GlobalContext);
                         Group = CallData.FlagShortB;
                         HasSelection = CallData.IsFlagC;
@@ -395,7 +395,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm {
                     }
                 }
                 if (IsEditable(GlobalContext)) {
-                    CallData.CallType = ((___GlobalContext.Visuelemsalarm.Sxq.uzo));
+                    CallData.CallType = ((___GlobalContext.Visuelemsalarm.AlarmTableCallCodes.uzo));
                     GetComplexCall(GlobalContext).ElementCall(((IVisualElementIEC)(this)), Visualisation, CallData, GlobalContext);
                 }
                 tableData = GetTableData(GlobalContext);
@@ -405,8 +405,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm {
                     if ((!IsEditable(GlobalContext))) {
                         rowCount = scroller.GetRowCount(GlobalContext);
                         if ((rowCount > 0)) {
-                            if (((___GlobalContext.Visuelemsalarm.Sxq.vae <= SelectionState.SortOrder) 
-                                        & (SelectionState.SortOrder <= ___GlobalContext.Visuelemsalarm.Sxq.vaf))) {
+                            if (((___GlobalContext.Visuelemsalarm.AlarmTableCallCodes.vae <= SelectionState.SortOrder) 
+                                        & (SelectionState.SortOrder <= ___GlobalContext.Visuelemsalarm.AlarmTableCallCodes.vaf))) {
                                 // A sort order inside the cell column range picks the matching
                                 // cell element, using the same minus-102 mapping as
                                 // initialisation.
@@ -716,7 +716,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm {
                     ShortWrapper rowIndexResult = new ShortWrapper(((short)(0)));
                     TryGetRowIndex(rowIndexResult, GlobalContext);
                     rowIndex = rowIndexResult.value;
-                    CallData.CallType = ((___GlobalContext.Visuelemsalarm.Sxq.uzj));
+                    CallData.CallType = ((___GlobalContext.Visuelemsalarm.AlarmTableCallCodes.uzj));
                     CallData.AlarmMetaObjectStub = alarm;
                     // The text is cleared before the call, so a call that returns no text leaves
                     // it null and does not reuse the previous column's text.

@@ -543,8 +543,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 		{
 			__GlobalContext globals = (__GlobalContext)GlobalContext;
 			CallData.AlarmMetaObjectStub = alarmStub;
-			CallData.CallType = globals.Visuelemsalarm.Sxq.uzj;
-			CallData.DataType = globals.Visuelemsalarm.Sxq.uzz;
+			CallData.CallType = globals.Visuelemsalarm.AlarmTableCallCodes.uzj;
+			CallData.DataType = globals.Visuelemsalarm.AlarmTableCallCodes.uzz;
 			// GetComplexCall returns null in this class, so this call throws
 			// NullReferenceException unless an override supplies an element call.
 			GetComplexCall(GlobalContext).ElementCall(this,Visualisation,CallData,GlobalContext);

@@ -2214,10 +2214,10 @@ public void SetErrorText(string stError)
 			// ElementCaller, which must be assigned by then.
 			if ( IsEditable(GlobalContext) | IsActive2 ) {
 				CallData.FlagShortA = 1;
-				CallData.CallType = globals.Visuelemsalarm.Sxq.uzx;
+				CallData.CallType = globals.Visuelemsalarm.AlarmTableCallCodes.uzx;
 				this.GetComplexCall(GlobalContext).ElementCall(this, Visualisation, (object) (CallData), (ConvertedIECCode.IGlobalContext) GlobalContext);
 				CallData.FlagShortA = 2;
-				CallData.CallType = globals.Visuelemsalarm.Sxq.uzx;
+				CallData.CallType = globals.Visuelemsalarm.AlarmTableCallCodes.uzx;
 				this.GetComplexCall(GlobalContext).ElementCall(this, Visualisation, (object) (CallData), (ConvertedIECCode.IGlobalContext) GlobalContext);
 				// A new timestamp is stored as its low 32 bits, and it sets InputPhase to -1 and
 				// IsLocked to true.
@@ -2782,14 +2782,14 @@ public void SetErrorText(string stError)
 			__GlobalContext globals = (__GlobalContext) GlobalContext;
 		bool result = false;
 		if ( ! this.AlarmQueried ) {
-			CallData.CallType = globals.Visuelemsalarm.Sxq.uzp;
+			CallData.CallType = globals.Visuelemsalarm.AlarmTableCallCodes.uzp;
 			this.ElementCaller.ElementCall(this, Visualisation, (object) (CallData), (ConvertedIECCode.IGlobalContext) GlobalContext);
 			if ( this.CallData.StorageOnPlcDetermination == 0 ) { 
 				this.AlarmActive = true;
 				this.AlarmQueried = true;
 			}
 			else if ( this.CallData.StorageOnPlcDetermination == 1 ) {
-				CallData.CallType = globals.Visuelemsalarm.Sxq.uzq;
+				CallData.CallType = globals.Visuelemsalarm.AlarmTableCallCodes.uzq;
 				this.ElementCaller.ElementCall(this, Visualisation, (object) (CallData), (ConvertedIECCode.IGlobalContext) GlobalContext);
 				this.AlarmActive = this.CallData.ExistsAlarmStorageOnPlc;
 				this.AlarmQueried = true;

@@ -46,9 +46,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm {
             __GlobalContext GCont = (__GlobalContext)GlobalContext;
             // CallType and DataType start from values in the global context, not from zero, so a
             // context of the wrong type fails here with an invalid cast.
-            this.CallType = GCont.Visuelemsalarm.Sxq.njp;
+            this.CallType = GCont.Visuelemsalarm.AlarmTableCallCodes.njp;
             this.AlarmDataBlock = null;
-            this.DataType = GCont.Visuelemsalarm.Sxq.uzy;
+            this.DataType = GCont.Visuelemsalarm.AlarmTableCallCodes.uzy;
             this.AlarmMetaObjectStub = null;
             this.DisplayOptions = null;
             this.AlarmStateTransitionCounter = 0;

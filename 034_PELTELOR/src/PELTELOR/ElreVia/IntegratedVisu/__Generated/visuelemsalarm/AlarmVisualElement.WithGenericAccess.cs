@@ -1077,7 +1077,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
       // These call parameters are set before each ElementCall so the runtime receives them
       // together with this element.
       this.CallData.FlagShortA = 2;
-      this.CallData.CallType = gc.Visuelemsalarm.Sxq.uzx;
+      this.CallData.CallType = gc.Visuelemsalarm.AlarmTableCallCodes.uzx;
       this.GetComplexCall(GlobalContext).ElementCall((PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC) this, this.Visualisation, (object) this.CallData, (IGlobalContext) GlobalContext);
       // The runtime is notified only when the timestamp returned by the call differs from the
       // stored Offset. Offset keeps the low 32 bits, so a 32-bit timestamp can be compared with it

@@ -548,10 +548,10 @@ Int16 firstPriority=0;
 Int16 secondPriority=0;
 firstValue.__MOVE(new __IecString(3,"0") );
 secondValue.__MOVE(new __IecString(3,"0") );
-firstText = new __IecString(RequestAlarmText(_G.Visuelemsalarm.Sxq.vab, firstAlarm, GlobalContext));
+firstText = new __IecString(RequestAlarmText(_G.Visuelemsalarm.AlarmTableCallCodes.vab, firstAlarm, GlobalContext));
 if ( ((Object)(firstText) != _G.Visuelembase.Constants2.NullObject))
 firstValue.__MOVE(firstText);
-secondText = new __IecString(RequestAlarmText(_G.Visuelemsalarm.Sxq.vab, secondAlarm, GlobalContext));
+secondText = new __IecString(RequestAlarmText(_G.Visuelemsalarm.AlarmTableCallCodes.vab, secondAlarm, GlobalContext));
 if ( ((Object)(secondText) != _G.Visuelembase.Constants2.NullObject))
 secondValue.__MOVE(secondText);
 // The text is converted to a byte and masked to 0..255 before widening. Priorities are therefore
@@ -628,10 +628,10 @@ __IecString firstValue = new __IecString();
 __IecString secondValue = new __IecString();
 firstValue.__MOVE(__GlobalContext.EmptyText);
 secondValue.__MOVE(__GlobalContext.EmptyText);
-firstText = new __IecString(RequestAlarmText(_G.Visuelemsalarm.Sxq.vac, firstAlarm, GlobalContext));
+firstText = new __IecString(RequestAlarmText(_G.Visuelemsalarm.AlarmTableCallCodes.vac, firstAlarm, GlobalContext));
 if ( ((Object)(firstText) != _G.Visuelembase.Constants2.NullObject))
 firstValue.__MOVE(firstText);
-secondText = new __IecString(RequestAlarmText(_G.Visuelemsalarm.Sxq.vac, secondAlarm, GlobalContext));
+secondText = new __IecString(RequestAlarmText(_G.Visuelemsalarm.AlarmTableCallCodes.vac, secondAlarm, GlobalContext));
 if ( ((Object)(secondText) != _G.Visuelembase.Constants2.NullObject))
 secondValue.__MOVE(secondText);
 // The string comparison decides first, and only an Equal result goes on to base.Compare.

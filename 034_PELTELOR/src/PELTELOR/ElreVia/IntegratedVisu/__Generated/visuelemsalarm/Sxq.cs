@@ -1,7 +1,7 @@
 namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 {
 	/// <summary>
-	/// The alarm table's call and data type codes (the callers' holder Visuelemsalarm.Sxq):
+	/// The alarm table's call and data type codes (the callers' holder Visuelemsalarm.AlarmTableCallCodes):
 	/// the start call type njp is CallType_1 and the empty data type uzy DataType_0 of AlarmTableConstants; the header's
 	/// data type is 7 and the cells' run 102..110 (TryMapPriority's literals on TryGetRowIndex's lines, the
 	/// cells indexed by code - 102); the priority, group and name comparers request their texts with the
@@ -13,7 +13,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 	/// above (0..5 and AlarmTableConstants' CallType_10); the host's element call (this build's
 	/// stand-in) only tells them apart.
 	/// </summary>
-	public class Sxq
+	public class AlarmTableCallCodes
 	{
 		public short njp;
 		public short njs;
@@ -37,7 +37,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 		public short vad;
 		public short vae;
 		public short vaf;
-		public Sxq(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+		public AlarmTableCallCodes(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 		{
 			njp = 1;
 			njs = 0;

@@ -77,12 +77,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 			// compares, as empty text.
 			tempLeft.__MOVE(__GlobalContext.EmptyText);
 			tempRight.__MOVE(__GlobalContext.EmptyText);
-			left = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(this.RequestAlarmText(__globCtx.Visuelemsalarm.Sxq.vad, leftAlarm, GlobalContext));
+			left = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(this.RequestAlarmText(__globCtx.Visuelemsalarm.AlarmTableCallCodes.vad, leftAlarm, GlobalContext));
 			if (!((object)left == __globCtx.Visuelembase.Constants2.NullObject))
 			{
 				tempLeft.__MOVE(left);
 			}
-			right = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(this.RequestAlarmText(__globCtx.Visuelemsalarm.Sxq.vad, rightAlarm, GlobalContext));
+			right = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(this.RequestAlarmText(__globCtx.Visuelemsalarm.AlarmTableCallCodes.vad, rightAlarm, GlobalContext));
 			if (!((object)right == __globCtx.Visuelembase.Constants2.NullObject))
 			{
 				tempRight.__MOVE(right);

@@ -498,14 +498,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
             __GlobalContext stGlobalContext = (__GlobalContext)GlobalContext;
             bool TC_AlarmTable = false;
             nIndex.value = -1;
-            if(stGlobalContext.Visuelemsalarm.Sxq.vaa == CallData.DataType)
+            if(stGlobalContext.Visuelemsalarm.AlarmTableCallCodes.vaa == CallData.DataType)
             {
                 nIndex.value = 0;
                 TC_AlarmTable = true;
             }
-            else if((stGlobalContext.Visuelemsalarm.Sxq.vae <= CallData.DataType && CallData.DataType <= stGlobalContext.Visuelemsalarm.Sxq.vaf))
+            else if((stGlobalContext.Visuelemsalarm.AlarmTableCallCodes.vae <= CallData.DataType && CallData.DataType <= stGlobalContext.Visuelemsalarm.AlarmTableCallCodes.vaf))
             {
-                nIndex.value = ((short)((1 + (CallData.DataType - stGlobalContext.Visuelemsalarm.Sxq.vae))));
+                nIndex.value = ((short)((1 + (CallData.DataType - stGlobalContext.Visuelemsalarm.AlarmTableCallCodes.vae))));
                 TC_AlarmTable = true;
             }
             return TC_AlarmTable;

@@ -364,7 +364,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 						{
 							// One element call is enough, however many rows changed in the
 							// branches above.
-							callParam.CallType = OwnGlobalContext.Visuelemsalarm.Sxq.uzr;
+							callParam.CallType = OwnGlobalContext.Visuelemsalarm.AlarmTableCallCodes.uzr;
 							GetComplexCall(GlobalContext).ElementCall(this, Visualisation, callParam, GlobalContext);
 						}
 					}
@@ -474,8 +474,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 			// The element call fills CallData.DisplayOptions for this alarm, so it must come
 			// before the display options are hashed.
 			CallData.AlarmMetaObjectStub = metaObject;
-			CallData.CallType = OwnGlobalContext.Visuelemsalarm.Sxq.uzj;
-			CallData.DataType = OwnGlobalContext.Visuelemsalarm.Sxq.uzz;
+			CallData.CallType = OwnGlobalContext.Visuelemsalarm.AlarmTableCallCodes.uzj;
+			CallData.DataType = OwnGlobalContext.Visuelemsalarm.AlarmTableCallCodes.uzz;
 			GetComplexCall(GlobalContext).ElementCall(this, Visualisation, CallData, GlobalContext);
 			
 			Offset = (long)(ComputeChecksum(CallData.DisplayOptions,GlobalContext)) & (long)(0xFFFFFFFF);
@@ -670,12 +670,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 			AlarmClassId = (long)(17);
 			if (OwnGlobalContext.Visuelembase.Commands.IsRunning & (GetComplexCall(GlobalContext) != OwnGlobalContext.Visuelembase.Constants2.NullObject))
 			{
-				CallData.CallType = OwnGlobalContext.Visuelemsalarm.Sxq.njs;
+				CallData.CallType = OwnGlobalContext.Visuelemsalarm.AlarmTableCallCodes.njs;
 				GetComplexCall(GlobalContext).ElementCall(this, Visualisation, CallData, GlobalContext);
-				CallData.CallType = OwnGlobalContext.Visuelemsalarm.Sxq.sxz;
+				CallData.CallType = OwnGlobalContext.Visuelemsalarm.AlarmTableCallCodes.sxz;
 				GetComplexCall(GlobalContext).ElementCall(this, Visualisation, CallData, GlobalContext);
 				CallData.IsFlagB = false;
-				CallData.CallType = OwnGlobalContext.Visuelemsalarm.Sxq.uzu;
+				CallData.CallType = OwnGlobalContext.Visuelemsalarm.AlarmTableCallCodes.uzu;
 				GetComplexCall(GlobalContext).ElementCall(this, Visualisation, CallData, GlobalContext);
 			}
 			if (OwnGlobalContext.Visuelembase.Commands.IsRunning )

@@ -516,7 +516,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm {
         }
         
         /// <summary>
-        /// Returns null in two cases: when dataType equals Sxq.uzy, or when the called element
+        /// Returns null in two cases: when dataType equals AlarmTableCallCodes.uzy, or when the called element
         /// leaves PstData empty. Callers must handle null.
         /// </summary>
         public virtual char[] RequestAlarmText(short dataType, IAlarmMetaObjectStub3 metaObjectStub, IGlobalContext GlobalContext) {
@@ -526,9 +526,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm {
             // DataType is stored even when the call is skipped, so AlarmData reflects the latest
             // request either way.
             AlarmData.DataType = dataType;
-            if ((dataType != __f.Visuelemsalarm.Sxq.uzy)) {
+            if ((dataType != __f.Visuelemsalarm.AlarmTableCallCodes.uzy)) {
                 AlarmData.AlarmMetaObjectStub = metaObjectStub;
-                AlarmData.CallType = __f.Visuelemsalarm.Sxq.uzj;
+                AlarmData.CallType = __f.Visuelemsalarm.AlarmTableCallCodes.uzj;
                 // PstData is cleared before the call, so a buffer left from an earlier request is
                 // never returned as this one's result.
                 AlarmData.PstData = null;
