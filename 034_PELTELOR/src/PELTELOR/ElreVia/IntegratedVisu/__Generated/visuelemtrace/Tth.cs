@@ -21,11 +21,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace {
 // Orginal line VAR
 		public short ttp;
 // Orginal line VAR
-		public Ttr ttq;
+		public CornerRectangle ttq;
 // Orginal line VAR
-		public Ttr ttu;
+		public CornerRectangle ttu;
 // Orginal line VAR
-		public Ttr ttv;
+		public CornerRectangle ttv;
 // Orginal line VAR
 		public bool ttw;
 // Orginal line VAR
@@ -68,9 +68,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace {
 			ttn=0;
 			tto=0;
 			ttp=0;
-			ttq = new Ttr(GlobalContext);
-			ttu = new Ttr(GlobalContext);
-			ttv = new Ttr(GlobalContext);
+			ttq = new CornerRectangle(GlobalContext);
+			ttu = new CornerRectangle(GlobalContext);
+			ttv = new CornerRectangle(GlobalContext);
 			ttw=false;
 			ttx=false;
 			tty=false;
@@ -106,9 +106,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace {
 			ttp=__MOVE_TYPE.ttp;
 			// The boxes are deep-copied so the copy does not share mutable rectangles; tue is
 			// copied by reference only.
-			ttq=(Ttr)__MOVE_TYPE.ttq.__getDeepCopy(GlobalContext);
-			ttu=(Ttr)__MOVE_TYPE.ttu.__getDeepCopy(GlobalContext);
-			ttv=(Ttr)__MOVE_TYPE.ttv.__getDeepCopy(GlobalContext);
+			ttq=(CornerRectangle)__MOVE_TYPE.ttq.__getDeepCopy(GlobalContext);
+			ttu=(CornerRectangle)__MOVE_TYPE.ttu.__getDeepCopy(GlobalContext);
+			ttv=(CornerRectangle)__MOVE_TYPE.ttv.__getDeepCopy(GlobalContext);
 			ttw=__MOVE_TYPE.ttw;
 			ttx=__MOVE_TYPE.ttx;
 			tty=__MOVE_TYPE.tty;
@@ -248,7 +248,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace {
 				// The previous-cycle snapshot has to be taken after the four comparisons above;
 				// taking it earlier would make every difference 0, and every edge would then read
 				// as falling.
-				ttv=(Ttr)ttu.__getDeepCopy(GlobalContext);
+				ttv=(CornerRectangle)ttu.__getDeepCopy(GlobalContext);
 				// Right after tvg all four outputs hold the sentinel tuh, so the direction flags
 				// are primed from this cycle and the hold counters are cleared. Without this step
 				// the first cycle would register a false direction change.
@@ -381,10 +381,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace {
 			}
 			return __CurrentMethod_tve;
 		}
-		public virtual bool tvf(ClientData2 qo, Ttr tvm, IGlobalContext GlobalContext) {
+		public virtual bool tvf(ClientData2 qo, CornerRectangle tvm, IGlobalContext GlobalContext) {
 			__GlobalContext __IECGlobalContext = (__GlobalContext)GlobalContext;
 			// The copy keeps later changes by the caller from reaching ttu.
-			tvm = (Ttr)tvm.__getDeepCopy(GlobalContext);
+			tvm = (CornerRectangle)tvm.__getDeepCopy(GlobalContext);
 			bool __CurrentMethod_tvf = false;
 			// Move updates are taken only after tvg has started a drag. State 1 moves to 2 on the
 			// first move, and state 2 stays at 2.
@@ -392,7 +392,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace {
 				if( tuf== 1 ) {
 					tuf= 2;
 				}
-				ttu=(Ttr)tvm.__getDeepCopy(GlobalContext);;
+				ttu=(CornerRectangle)tvm.__getDeepCopy(GlobalContext);;
 				// tug counts the accepted moves; tun can preset it and tuo reads it back.
 				tug++;
 				__CurrentMethod_tvf= true;
@@ -408,9 +408,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace {
 		/// against the start position. The four outputs are set to the sentinel tuh to re-arm
 		/// priming.
 		/// </summary>
-		public virtual bool tvg(ClientData2 qo, Ttr tvm, IGlobalContext GlobalContext) {
+		public virtual bool tvg(ClientData2 qo, CornerRectangle tvm, IGlobalContext GlobalContext) {
 			__GlobalContext __IECGlobalContext = (__GlobalContext)GlobalContext;
-			tvm = (Ttr)tvm.__getDeepCopy(GlobalContext);
+			tvm = (CornerRectangle)tvm.__getDeepCopy(GlobalContext);
 			bool __CurrentMethod_tvg = false;
 			if( (object)tue==__IECGlobalContext.Visuelembase.Constants2.NullObject || tue==qo ) {
 				// State 1 means the drag has started but no move has been applied yet.
@@ -419,8 +419,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace {
 				ttn=tuh;
 				tto=tuh;
 				ttp=tuh;
-				ttq=(Ttr)tvm.__getDeepCopy(GlobalContext);;
-				ttv=(Ttr)tvm.__getDeepCopy(GlobalContext);;
+				ttq=(CornerRectangle)tvm.__getDeepCopy(GlobalContext);;
+				ttv=(CornerRectangle)tvm.__getDeepCopy(GlobalContext);;
 				__CurrentMethod_tvg= true;
 			} else {
 				__CurrentMethod_tvg= false;

@@ -7,12 +7,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace {
 	/// A rectangle given as two corner points, tts (start) and ttt (end), using the coordinates vf
 	/// (X) and vg (Y).
 	/// </summary>
-	public class Ttr {
+	public class CornerRectangle {
 // Orginal line VAR
 		public ElementState4 tts;
 // Orginal line VAR
 		public ElementState4 ttt;
-		public Ttr(IGlobalContext GlobalContext) {
+		public CornerRectangle(IGlobalContext GlobalContext) {
 			__GlobalContext __IECGlobalContext = (__GlobalContext)GlobalContext;
 			arm(false, false, GlobalContext);
 		}
@@ -23,13 +23,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace {
 		}
 		public virtual object __getDeepCopy(IGlobalContext GlobalContext) {
 			__GlobalContext __IECGlobalContext = (__GlobalContext)GlobalContext;
-			Ttr __deepCopyObject=new Ttr(GlobalContext);
+			CornerRectangle __deepCopyObject=new CornerRectangle(GlobalContext);
 			__deepCopyObject.__MOVE(this, GlobalContext);
 			return __deepCopyObject;
 		}
 		public virtual void __MOVE(object obj, IGlobalContext GlobalContext) {
-			Ttr __MOVE_TYPE = (Ttr)obj;
-			// The corners are deep-copied, so a Ttr copy never shares its corner objects with the
+			CornerRectangle __MOVE_TYPE = (CornerRectangle)obj;
+			// The corners are deep-copied, so a CornerRectangle copy never shares its corner objects with the
 			// source.
 			tts=(ElementState4)__MOVE_TYPE.tts.__getDeepCopy(GlobalContext);
 			ttt=(ElementState4)__MOVE_TYPE.ttt.__getDeepCopy(GlobalContext);
@@ -39,7 +39,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace {
 			bool __CurrentMethod_arm = false;
 			return __CurrentMethod_arm;
 		}
-	} // class Ttr
+	} // class CornerRectangle
 
 	public class Twd {
 // Orginal line VAR
