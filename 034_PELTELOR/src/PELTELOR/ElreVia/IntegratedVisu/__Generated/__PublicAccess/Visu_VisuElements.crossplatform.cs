@@ -257,7 +257,7 @@ public PELTELOR.ElreVia.VisuInterfaceExtensions.StringUtils.ICharBufferString Cr
 /// <summary>CreateILintVector.</summary>
 public PELTELOR.ElreVia.VisuInterfaceExtensions.Trace.ILintVector CreateILintVector(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext globalcontext)
 {
-		PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace.Cfq newClass = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace.Cfq(globalcontext);
+		PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace.LintList newClass = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace.LintList(globalcontext);
 
 		return newClass;
 }

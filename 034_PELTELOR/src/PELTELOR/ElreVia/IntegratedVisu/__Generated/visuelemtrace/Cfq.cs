@@ -6,23 +6,23 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
     /// <summary>
     /// Growable list of 64-bit values that stores trace data, kept in a List&lt;long&gt;.
     /// </summary>
-    public class Cfq : PELTELOR.ElreVia.VisuInterfaceExtensions.Trace.ILintVector
+    public class LintList : PELTELOR.ElreVia.VisuInterfaceExtensions.Trace.ILintVector
         {
         private List<long> _vector;
 
-        public Cfq(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) 
+        public LintList(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) 
             {
             _vector = new List<long>();
             }
         public virtual object __getDeepCopy(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
             {
-            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace.Cfq l = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace.Cfq(GlobalContext);
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace.LintList l = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace.LintList(GlobalContext);
             l.__MOVE(this, GlobalContext);
             return l;
             }
         public virtual void __MOVE(object fvu, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
             {
-            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace.Cfq fv = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace.Cfq)fvu;
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace.LintList fv = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace.LintList)fvu;
             // Clear and then AddRange copies the values, so the two lists never share storage;
             // moving from itself would empty the list first.
             this._vector.Clear();

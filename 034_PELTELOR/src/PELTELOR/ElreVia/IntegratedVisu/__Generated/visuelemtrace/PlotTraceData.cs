@@ -13,7 +13,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
 /// </summary>
 public class PlotTraceData : IPlotData2, IPlotData, IVisuTracePlotData2, IVisuTracePlotData
 {
-	public Cfq Timestamps;
+	public LintList Timestamps;
 	public RealList Values;
 	public int LastIndex;
 	public long LastTimestamp;
@@ -34,7 +34,7 @@ public class PlotTraceData : IPlotData2, IPlotData, IVisuTracePlotData2, IVisuTr
 	virtual public void __init(IGlobalContext GlobalContext)
 	{
 		__GlobalContext pou = (__GlobalContext) GlobalContext;
-		Timestamps = new Cfq(GlobalContext);
+		Timestamps = new LintList(GlobalContext);
 		Values = new RealList(GlobalContext);
 		LastIndex = 0;
 		LastTimestamp = 0;
@@ -59,7 +59,7 @@ public class PlotTraceData : IPlotData2, IPlotData, IVisuTracePlotData2, IVisuTr
 	virtual public void __MOVE(Object obj, IGlobalContext GlobalContext)
 	{
 		PlotTraceData o = (PlotTraceData)obj;
-		Timestamps = (Cfq) o.Timestamps.__getDeepCopy(GlobalContext);
+		Timestamps = (LintList) o.Timestamps.__getDeepCopy(GlobalContext);
 		Values = (RealList) o.Values.__getDeepCopy(GlobalContext);
 		LastIndex = o.LastIndex;
 		LastTimestamp = o.LastTimestamp;
