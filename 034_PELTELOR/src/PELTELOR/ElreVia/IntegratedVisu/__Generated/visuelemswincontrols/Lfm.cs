@@ -9,7 +9,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
     /// and MinorStep), the scale's unit caption (lwe, set as text and characters like MeterCaption)
     /// and the label space in percent of the slider (ptg).
     /// </summary>
-    public class Lfm
+    public class SliderRangeSettings
     {
         public bool pte;
 
@@ -25,7 +25,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 
         public short ptg;
 
-        public Lfm(IGlobalContext GlobalContext)
+        public SliderRangeSettings(IGlobalContext GlobalContext)
         {
             this.__init(GlobalContext);
         }
@@ -37,14 +37,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 
         public virtual object __getDeepCopy(IGlobalContext GlobalContext)
         {
-            Lfm copy = new Lfm(GlobalContext);
+            SliderRangeSettings copy = new SliderRangeSettings(GlobalContext);
             copy.__MOVE(this, GlobalContext);
             return copy;
         }
 
         public virtual void __MOVE(object obj, IGlobalContext GlobalContext)
         {
-            Lfm source = (Lfm)obj;
+            SliderRangeSettings source = (SliderRangeSettings)obj;
             this.pte = source.pte;
             this.MinValue = source.MinValue;
             this.MaxValue = source.MaxValue;

@@ -36,7 +36,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 		public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.OnlineVariableValue PrimaryVariable;
 		public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.OnlineVariableValue SecondaryVariable;
 		public bool IsReadOnly;
-		public Lfm RangeSettingsValue;
+		public SliderRangeSettings RangeSettingsValue;
 		public SliderConfig SliderConfigValue;
 		public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.DualElement ConnectorBinding;
 		public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuinputs.VisuFbInputBase InputHandler;
@@ -92,7 +92,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 			this.PrimaryVariable = null;
 			this.SecondaryVariable = null;
 			this.IsReadOnly = false;
-			this.RangeSettingsValue = new Lfm(GlobalContext);
+			this.RangeSettingsValue = new SliderRangeSettings(GlobalContext);
 			this.SliderConfigValue = new SliderConfig(GlobalContext);
 			this.ConnectorBinding = null;
 			this.InputHandler = context.Visuinputs.ToggleInputDefinition.ToggleElement;
@@ -157,7 +157,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 			this.PrimaryVariable = source.PrimaryVariable;
 			this.SecondaryVariable = source.SecondaryVariable;
 			this.IsReadOnly = source.IsReadOnly;
-			this.RangeSettingsValue = (Lfm)source.RangeSettingsValue.__getDeepCopy(GlobalContext);
+			this.RangeSettingsValue = (SliderRangeSettings)source.RangeSettingsValue.__getDeepCopy(GlobalContext);
 			this.SliderConfigValue = (SliderConfig)source.SliderConfigValue.__getDeepCopy(GlobalContext);
 			this.ConnectorBinding = source.ConnectorBinding;
 			this.InputHandler = source.InputHandler;
