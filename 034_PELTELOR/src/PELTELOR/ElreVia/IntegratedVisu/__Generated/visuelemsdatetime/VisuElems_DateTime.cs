@@ -246,16 +246,16 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 
 
 	/// <summary>
-	/// One format part: its text (wwl), its kind (wwm, one of the Wwn values) and its width in
+	/// One format part: its text (Text), its kind (Kind, one of the FormatPartKind values) and its width in
 	/// units (rzv).
 	/// </summary>
-	public class Wwk
+	public class FormatPart
 	{
-		public PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString wwl;
-		public short wwm;
+		public PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString Text;
+		public short Kind;
 		public short rzv;
 
-		public Wwk(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+		public FormatPart(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 		{
 			__GlobalContext f_IecContext = (__GlobalContext)GlobalContext;
 
@@ -265,24 +265,24 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 		{
 			__GlobalContext f_IecContext = (__GlobalContext)GlobalContext;
 
-			wwl = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString();
-			wwm = (short) 0;
+			Text = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString();
+			Kind = (short) 0;
 			rzv = (short) 0;
 		}
 		public  virtual  object __getDeepCopy(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 		{
 			__GlobalContext f_IecContext = (__GlobalContext)GlobalContext;
 
-			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime.Wwk copy = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime.Wwk(GlobalContext);
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime.FormatPart copy = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime.FormatPart(GlobalContext);
 			copy.__MOVE(this, GlobalContext);
 			return copy;
 		}
 		public  virtual  void __MOVE(object obj, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 		{
-			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime.Wwk source = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime.Wwk) obj;
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime.FormatPart source = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime.FormatPart) obj;
 			// The text is copied into the existing string object and not shared with the source.
-			wwl.__MOVE(source.wwl);
-			wwm = (short)source.wwm;
+			Text.__MOVE(source.Text);
+			Kind = (short)source.Kind;
 			rzv = (short)source.rzv;
 		}
 		public  virtual  bool arm(bool dkb, bool baj, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
@@ -295,9 +295,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 
 
 	/// <summary>
-	/// Part kinds stored in Wwk.wwm: Wwp marks a field and Wwq a literal.
+	/// Part kinds stored in FormatPart.Kind: Wwp marks a field and Wwq a literal.
 	/// </summary>
-	public class Wwn
+	public class FormatPartKind
 	{
 		public const short Wwo = 0;
 		public const short Wwp = 1;

@@ -226,8 +226,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 								charIndex++;
 							}
 							part.setCharacter(length, 0);
-							wwj[partIndex].wwl.__MOVE(__ConversionFunctions.STRING_TO_WSTRING(part));
-							wwj[partIndex].wwm = Wwn.Wwq;
+							wwj[partIndex].Text.__MOVE(__ConversionFunctions.STRING_TO_WSTRING(part));
+							wwj[partIndex].Kind = FormatPartKind.Wwq;
 							wwj[partIndex].rzv = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString.__LEN(part);
 							wxx = (short)(partIndex+((short) 1));
 							partIndex++;
@@ -254,8 +254,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 							charIndex++;
 						}
 						part.setCharacter(length, 0);
-						wwj[partIndex].wwl.__MOVE(__ConversionFunctions.STRING_TO_WSTRING(part));
-						wwj[partIndex].wwm = Wwn.Wwq;
+						wwj[partIndex].Text.__MOVE(__ConversionFunctions.STRING_TO_WSTRING(part));
+						wwj[partIndex].Kind = FormatPartKind.Wwq;
 						wwj[partIndex].rzv = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString.__LEN(part);
 						wxx = (short)(partIndex+((short) 1));
 						partIndex++;
@@ -269,12 +269,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 						charIndex++;
 					}
 					part.setCharacter(length, 0);
-					wwj[partIndex].wwl.__MOVE(__ConversionFunctions.STRING_TO_WSTRING(part));
+					wwj[partIndex].Text.__MOVE(__ConversionFunctions.STRING_TO_WSTRING(part));
 					// Field parts take their unit width from xcd. In zl mode, fields of kinds 41,
 					// 42, 46 and 47 are overridden below with a measured width, as long as the
 					// measurement did not return -1.
 					wwj[partIndex].rzv = xcd(part, GlobalContext);
-					wwj[partIndex].wwm = Wwn.Wwp;
+					wwj[partIndex].Kind = FormatPartKind.Wwp;
 					// wyy marks that the format holds at least one of these field kinds. wza, wyz,
 					// wzc and wzb remember the token index of each kind for the sample formatting
 					// in amw.
