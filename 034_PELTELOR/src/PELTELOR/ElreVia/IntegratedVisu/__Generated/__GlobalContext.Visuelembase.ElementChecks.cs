@@ -108,7 +108,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 			/// closed from its last point back to its first; a point is inside when a ray from it crosses the
 			/// edges an odd number of times, and a point on an edge counts as inside, as IsPointInRegion counts it.
 			/// </summary>
-			public bool Cm(cmpvisuhandler.VisuPoint point, PointList polygon, IGlobalContext GlobalContext)
+			public bool IsPointInPolygon(cmpvisuhandler.VisuPoint point, PointList polygon, IGlobalContext GlobalContext)
 			{
 				bool inside = false;
 				int count = System.Math.Min((int) polygon.Count, polygon.Points == null ? 0 : polygon.Points.Length);

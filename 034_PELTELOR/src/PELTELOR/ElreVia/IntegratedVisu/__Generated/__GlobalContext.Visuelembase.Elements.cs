@@ -69,7 +69,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 			/// (TextVariableElement.GetTooltipVariable, which no other line calls), as Commit formats the caption
 			/// with the value variable; without such a variable the hint itself.
 			/// </summary>
-			public char[] Bm(DateTimeVariable variable, char[] hint, IGlobalContext GlobalContext)
+			public char[] FormatTooltip(DateTimeVariable variable, char[] hint, IGlobalContext GlobalContext)
 			{
 				TextVariableElement textVariable = variable as TextVariableElement;
 				if (textVariable == null)

@@ -182,7 +182,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 			/// LineElement and VisualElement2 grow their update rectangle by the look's width times gnk before they
 			/// invalidate it; rounded up.
 			/// </summary>
-			public void Cgk(VisuRectangle rect, short width, float factor, IGlobalContext GlobalContext)
+			public void GrowRectByLineWidth(VisuRectangle rect, short width, float factor, IGlobalContext GlobalContext)
 			{
 				InflateRect(rect, (int) System.Math.Ceiling(width * factor), GlobalContext);
 			}
@@ -293,7 +293,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 			/// colours changed; the client's whole area is to be painted again, the ForceRedraw that the dialog manager
 			/// sets inline.
 			/// </summary>
-			public void hic(ClientData2 data, bool value, IGlobalContext GlobalContext)
+			public void SetClientRedraw(ClientData2 data, bool value, IGlobalContext GlobalContext)
 			{
 				data.GlobalData.RedrawState.ForceRedraw = value;
 			}

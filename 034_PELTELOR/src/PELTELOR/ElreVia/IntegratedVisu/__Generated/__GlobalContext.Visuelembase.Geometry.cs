@@ -88,7 +88,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 			/// The region of a rectangle, its four corners (the counterpart of RegionToRect: the callers
 			/// hit-test a rectangle as a region through IsPointInRegion, or shrink it by DeflateRegion to draw it).
 			/// </summary>
-			public ChildSlots Cgp(VisuRectangle rect, IGlobalContext GlobalContext)
+			public ChildSlots RectToRegion(VisuRectangle rect, IGlobalContext GlobalContext)
 			{
 				ChildSlots region = new ChildSlots(GlobalContext);
 				SetRectangleCorners(rect.TopLeft, rect.BottomRight, region, GlobalContext);
@@ -269,7 +269,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 			/// True when the point lies in the rectangle, edges included (the callers test a stored or
 			/// event point against a frame's rectangle, as IsPointInRegion does against a region).
 			/// </summary>
-			public bool Cj(VisuPoint point, VisuRectangle rect, IGlobalContext GlobalContext)
+			public bool IsPointInRect(VisuPoint point, VisuRectangle rect, IGlobalContext GlobalContext)
 			{
 				return point.X >= rect.TopLeft.X && point.X <= rect.BottomRight.X
 					&& point.Y >= rect.TopLeft.Y && point.Y <= rect.BottomRight.Y;

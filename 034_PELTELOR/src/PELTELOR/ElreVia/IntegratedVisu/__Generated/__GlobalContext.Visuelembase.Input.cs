@@ -27,7 +27,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 			/// rectangle are unchanged, beside the InitClientObject flag (32) that Idz tests itself; ItemListElement hands it
 			/// on as its cells' clip flag. The list's bracket of its paint with flag 16 (bzv/bzw) is the same request.
 			/// </summary>
-			public bool Cdb(long paintFlags, IGlobalContext GlobalContext)
+			public bool IsPaintAll(long paintFlags, IGlobalContext GlobalContext)
 			{
 				return (paintFlags & 16L) != 0;
 			}

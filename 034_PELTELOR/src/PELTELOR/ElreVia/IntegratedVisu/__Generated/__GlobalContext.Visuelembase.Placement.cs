@@ -66,7 +66,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 			/// GetUpdateRects only compares the result with the counter stored at the last paint to decide a repaint.
 			/// The element's own counter is handed back as it stands.
 			/// </summary>
-			public long Dam(long checksum, StatefulVisualElement element, IGlobalContext GlobalContext)
+			public long FinishUpdateCounter(long checksum, StatefulVisualElement element, IGlobalContext GlobalContext)
 			{
 				return checksum & 4294967295L;
 			}

@@ -42,7 +42,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 			/// text list, entry and hint entry and their index, where the element has them, each folded as
 			/// VisuFctAddChecksum folds a value.
 			/// </summary>
-			public long Bn(DynamicTexts dynamicTexts, ElementTexts texts, IGlobalContext GlobalContext)
+			public long GetTextsChecksum(DynamicTexts dynamicTexts, ElementTexts texts, IGlobalContext GlobalContext)
 			{
 				long checksum = 0L;
 				if ((object) texts != Constants2.NullObject)

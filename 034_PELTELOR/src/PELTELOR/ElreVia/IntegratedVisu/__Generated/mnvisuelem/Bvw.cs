@@ -894,7 +894,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
             }
             // The text property group and its formatting are reduced to one value before being
             // folded in, so a changed text or language causes a redraw.
-            Checksum1 = (__Cntxt0_1.Visuelembase.Bn(this.bxh, this.bwj, GlobalContext) & 4294967295);
+            Checksum1 = (__Cntxt0_1.Visuelembase.GetTextsChecksum(this.bxh, this.bwj, GlobalContext) & 4294967295);
             result = (__Cntxt0_1.Visuelembase.VisuFctAddChecksum(result, Checksum1, GlobalContext) & 4294967295);
             if ((this.bxa != __Cntxt0_1.Visuelembase.Constants2.NullObject)) {
                 result = (__Cntxt0_1.Visuelembase.VisuFctAddChecksum(result, this.bxa.cs(GlobalContext), GlobalContext) & 4294967295);
@@ -1377,7 +1377,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
         public override char[] GetTooltip(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
             PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext __Cntxt0_1 = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext)(GlobalContext));
             char[] result = null;
-            result = __Cntxt0_1.Visuelembase.Bm(((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.DateTimeVariable)(this.bxg)), this.bwj.Hint, GlobalContext);
+            result = __Cntxt0_1.Visuelembase.FormatTooltip(((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.DateTimeVariable)(this.bxg)), this.bwj.Hint, GlobalContext);
             // an error text overrides the tooltip 
             if ((this.bxp != 0)) {
                 result = __Cntxt0_1.Visuelembase.Visu_FctGetErrorTextConverted(this.bxp, GlobalContext);

@@ -797,7 +797,7 @@ public partial class RingElement : PELTELOR.ElreVia.IntegratedVisu.__Generated.v
         System.Char[] GetTooltip = null;
         // The substituted tooltip is computed first. A nonzero error code then replaces it with
         // the converted error text.
-        GetTooltip = ____global__context.Visuelembase.Bm((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.DateTimeVariable)this.bxg, bwj.Hint, GlobalContext);
+        GetTooltip = ____global__context.Visuelembase.FormatTooltip((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.DateTimeVariable)this.bxg, bwj.Hint, GlobalContext);
         if (bxp!=0)
         {
             GetTooltip = ____global__context.Visuelembase.Visu_FctGetErrorTextConverted(bxp, GlobalContext);

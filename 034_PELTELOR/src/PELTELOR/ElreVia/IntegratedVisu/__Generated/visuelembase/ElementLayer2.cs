@@ -174,7 +174,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 			ChildSlots corners=new ChildSlots(GlobalContext);
 			/* END_VAR */
 			
-			corners=(ChildSlots) __globalContext.Visuelembase.Cgp(Region, GlobalContext);
+			corners=(ChildSlots) __globalContext.Visuelembase.RectToRegion(Region, GlobalContext);
 			corners=(ChildSlots) ClientData.GlobalData.ChartMath.GetRegionOffset(corners, GlobalContext);
 			rectAbs.BottomRight=(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint) corners.Items[__globalContext.Visuelembase.Constants2.CornerBottomRight].__getDeepCopy(GlobalContext);
 			rectAbs.TopLeft=(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint) corners.Items[__globalContext.Visuelembase.Constants2.CornerTopLeft].__getDeepCopy(GlobalContext);

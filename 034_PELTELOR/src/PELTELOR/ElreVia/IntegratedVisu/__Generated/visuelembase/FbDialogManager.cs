@@ -1891,7 +1891,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
             vDialogRect = BuildElementRect(vActiveDialog.Payload.Dialog, vActiveDialog.Payload.StateHandler, vActiveDialog.Payload.Timestamp, Client.IsPending && Client.HasFocus, GlobalContext);
             if (vElementOwner == vInstanceGlobalContext.Visuelembase.Constants2.NullObject)
             {
-              if ((vk.Sequence & vInstanceGlobalContext.Visuelembase.Constants2.MouseInputMask) == 0L && !vInstanceGlobalContext.Visuelembase.Cj(vEventPosition, vDialogRect, GlobalContext))
+              if ((vk.Sequence & vInstanceGlobalContext.Visuelembase.Constants2.MouseInputMask) == 0L && !vInstanceGlobalContext.Visuelembase.IsPointInRect(vEventPosition, vDialogRect, GlobalContext))
               {
                 ret = true;
                 return ret;

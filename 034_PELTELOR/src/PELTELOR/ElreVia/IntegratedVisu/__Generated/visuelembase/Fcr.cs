@@ -1009,7 +1009,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 				else {
 					this.ffp(dialogRect, storedRect, dialogSize, GlobalContext);
 				}
-				if ((__GC.Visuelembase.Cj(eventPoint, dialogRect, GlobalContext) == false)) {
+				if ((__GC.Visuelembase.IsPointInRect(eventPoint, dialogRect, GlobalContext) == false)) {
 					result = true;
 					return result;
 				}

@@ -677,7 +677,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 					// Both colours of the corner come from the horizontal bar, masked to 32 bits.
 					colorParams.SecondaryColor = this.horizontalScrollBar.iyg(GlobalContext) & 0xffffffffL;
 					colorParams.PrimaryColor = this.horizontalScrollBar.iyg(GlobalContext) & 0xffffffffL;
-					this.clientData.GlobalData.ChartMath.DrawRegionEdges(__global.Visuelembase.Cgp(this.cornerRect, GlobalContext), 0, drawStyle, colorParams, fillFlag, this.clientData, this.clientData.PaintBuffer, GlobalContext);
+					this.clientData.GlobalData.ChartMath.DrawRegionEdges(__global.Visuelembase.RectToRegion(this.cornerRect, GlobalContext), 0, drawStyle, colorParams, fillFlag, this.clientData, this.clientData.PaintBuffer, GlobalContext);
 				}
 				this.horizontalScrollBar.Paint(paintFlags, GlobalContext);
 				this.verticalScrollBar.Paint(paintFlags, GlobalContext);
@@ -891,7 +891,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 					if (__global.Visuelembase.exs(elementEvent, GlobalContext) && this.scrollState.iog.ior(GlobalContext) && this.scrollState.ipa.ior(GlobalContext))
 					{
 						cornerArea = this.clientData.GlobalData.ChartMath.CloneBounds(this.cornerRect, GlobalContext);
-						result = __global.Visuelembase.Cj(__global.Visuelembase.ext(elementEvent.Flags, GlobalContext), cornerArea, GlobalContext);
+						result = __global.Visuelembase.IsPointInRect(__global.Visuelembase.ext(elementEvent.Flags, GlobalContext), cornerArea, GlobalContext);
 					}
 					if (!result)
 					{

@@ -631,7 +631,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
                         GlobalContext
                       );
                     VAR_OUTPUT = 
-                      LocalContext.Visuelembase.Cj(
+                      LocalContext.Visuelembase.IsPointInRect(
                         LocalContext.Visuelembase.ext(
                           evt.Flags,
                           GlobalContext
@@ -1065,7 +1065,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
                     colors.SecondaryColor = (uint)HorizontalBar.GetTotalWidth(GlobalContext);
                     colors.PrimaryColor = (uint)HorizontalBar.GetTotalWidth(GlobalContext);
                     Client.GlobalData.ChartMath.DrawRegionEdges(
-                      LocalContext.Visuelembase.Cgp(
+                      LocalContext.Visuelembase.RectToRegion(
                         ScratchRect,
                         GlobalContext
                       ),

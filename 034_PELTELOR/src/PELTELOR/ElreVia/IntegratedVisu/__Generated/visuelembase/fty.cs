@@ -1361,7 +1361,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 					else {
 						this.fzc(fws, vcs, nem, GlobalContext);
 					}
-					if (__global.Visuelembase.Cj(ps, fws, GlobalContext)) {
+					if (__global.Visuelembase.IsPointInRect(ps, fws, GlobalContext)) {
 						ux = false;
 					}
 					else {

@@ -995,7 +995,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
 					// its result back through its argument.
 					globals.Visuelembase.Visu_FctSetByteFlag(flags, 2, GlobalContext);
 					this.Data.Flags = flags.value;
-					globals.Visuelembase.hic(this.Data, true, GlobalContext);
+					globals.Visuelembase.SetClientRedraw(this.Data, true, GlobalContext);
 					this.Data.GlobalData.ChartMath.ClearBuffers(GlobalContext);
 				}
 			}

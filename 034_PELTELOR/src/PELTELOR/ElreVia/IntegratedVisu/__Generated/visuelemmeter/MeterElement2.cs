@@ -1782,7 +1782,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
                     ShortWrapper flagsRef = new ShortWrapper(){value = this.Data.Flags};
                     f.Visuelembase.Visu_FctSetByteFlag(flagsRef, 2, GlobalContext);
                     this.Data.Flags=flagsRef.value;
-                    f.Visuelembase.hic(this.Data, (bool)(true), GlobalContext);
+                    f.Visuelembase.SetClientRedraw(this.Data, (bool)(true), GlobalContext);
                     this.Data.GlobalData.ChartMath.ClearBuffers(GlobalContext);
                 }
             }

@@ -772,7 +772,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter {
                     flagsWrapper.value = Data.Flags;
                     globalContext.Visuelembase.Visu_FctSetByteFlag(flagsWrapper, 2, GlobalContext);
                     Data.Flags = flagsWrapper.value;
-                    globalContext.Visuelembase.hic(Data, true, GlobalContext);
+                    globalContext.Visuelembase.SetClientRedraw(Data, true, GlobalContext);
                     Data.GlobalData.ChartMath.ClearBuffers(GlobalContext);
                 }
             }

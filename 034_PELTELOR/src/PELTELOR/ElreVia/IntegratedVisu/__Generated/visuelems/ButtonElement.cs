@@ -1685,12 +1685,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                 cs1= Global.Visuelembase.VisuFctAddChecksum(cs1,
                 ButtonInfo.GetChecksum(GlobalContext),GlobalContext) & (long)(4294967295);
             }
-            cs1= Global.Visuelembase.Dam(cs1,
+            cs1= Global.Visuelembase.FinishUpdateCounter(cs1,
             (this),
             GlobalContext) & (long)(4294967295);
             // cs is overwritten here, and its earlier value only seeded the first add. From this
             // point cs1 carries the running sum.
-            cs= Global.Visuelembase.Bn(BindingInfo,TextData,GlobalContext) & (long)(4294967295);
+            cs= Global.Visuelembase.GetTextsChecksum(BindingInfo,TextData,GlobalContext) & (long)(4294967295);
             cs1= Global.Visuelembase.VisuFctAddChecksum(cs1,
             cs,GlobalContext) & (long)(4294967295);
             cs= Global.Visuelembase.VisuFctAddChecksum(cs1,
@@ -1924,7 +1924,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             __GlobalContext Global = (__GlobalContext)GlobalContext;
             char[] GetTooltip = null;
             
-            GetTooltip= Global.Visuelembase.Bm(Tooltip,TextData.Hint,GlobalContext);
+            GetTooltip= Global.Visuelembase.FormatTooltip(Tooltip,TextData.Hint,GlobalContext);
             // A nonzero error code replaces the normal tooltip with the error text.
             if (!(ErrorCode==0))
             {

@@ -1263,7 +1263,7 @@ public class FrameVisualElement : PELTELOR.ElreVia.IntegratedVisu.__Generated.vi
 					Data.GlobalData.Canvas.Invalidate(recVirt, GlobalContext);
 					// The repaint counter is raised only when there are several screens and the
 					// stored point lies inside the frame.
-					if ((ChildElements.Level > 1) && (__globalContext.Visuelembase.Cj(Data.InputData.Timers.Handler, recVirt, GlobalContext))) {
+					if ((ChildElements.Level > 1) && (__globalContext.Visuelembase.IsPointInRect(Data.InputData.Timers.Handler, recVirt, GlobalContext))) {
 						Data.GlobalData.fig++;
 					} // if
 					RefreshRootRegionFlags(false, GlobalContext);
@@ -1699,7 +1699,7 @@ public class FrameVisualElement : PELTELOR.ElreVia.IntegratedVisu.__Generated.vi
 	
 	// All parts are folded into one 32-bit checksum. GetUpdateRects compares this value per depth
 	// to decide whether to repaint.
-	__result = __globalContext.Visuelembase.Dam(__result, this, GlobalContext)&4294967295L;
+	__result = __globalContext.Visuelembase.FinishUpdateCounter(__result, this, GlobalContext)&4294967295L;
   
   		return __result;
 		}
@@ -2620,7 +2620,7 @@ public class FrameVisualElement : PELTELOR.ElreVia.IntegratedVisu.__Generated.vi
 				ipp = __globalContext.Visuelembase.ext(((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)evt).Flags, GlobalContext);
 				
 				ipp = Data.GlobalData.ChartMath.ResolveVisuHandle(ipp, GlobalContext);
-				if (! (__globalContext.Visuelembase.Cj(ipp, tset, GlobalContext))) {
+				if (! (__globalContext.Visuelembase.IsPointInRect(ipp, tset, GlobalContext))) {
 					return __result;
 				} // if
 			} // if

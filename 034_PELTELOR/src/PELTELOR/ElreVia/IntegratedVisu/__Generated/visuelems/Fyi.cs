@@ -2507,7 +2507,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                     rect = this.gjs(GlobalContext);
                     p1 = __globalContext.Visuelembase.ddm(((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)vk).Flags, GlobalContext);
                     p2 = this.Data.GlobalData.ChartMath.ResolveVisuHandle(p1, GlobalContext);
-                    if (!__globalContext.Visuelembase.Cj(p2, rect, GlobalContext))
+                    if (!__globalContext.Visuelembase.IsPointInRect(p2, rect, GlobalContext))
                     {
                         return retVal;
                     }
@@ -2583,7 +2583,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                     p2 = this.Data.GlobalData.ChartMath.ResolveVisuHandle(p1, GlobalContext);
                     // A drag starts only on pointer-down inside the frame rectangle. A pointer-up
                     // ends an active drag.
-                    if ((((this.fyq != __globalContext.Visuelembase.Constants2.NullObject) && __globalContext.Visuelembase.Cj(p2, rect, GlobalContext)) && (((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)vk).Source == __globalContext.Cmpvisuhandler.EventKind.bvf)))
+                    if ((((this.fyq != __globalContext.Visuelembase.Constants2.NullObject) && __globalContext.Visuelembase.IsPointInRect(p2, rect, GlobalContext)) && (((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)vk).Source == __globalContext.Cmpvisuhandler.EventKind.bvf)))
                     {
                         retVal = this.gje(p1, GlobalContext);
                     }

@@ -1612,7 +1612,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
 			{
 				checksum = globals.Visuelembase.VisuFctAddChecksum(checksum, this.Tooltip.GetChecksum(GlobalContext), GlobalContext) & 0xFFFFFFFFL;
 			}
-			textChecksum = (globals.Visuelembase.Bn(this.LabelData, TextState, GlobalContext) & 0xFFFFFFFFL);
+			textChecksum = (globals.Visuelembase.GetTextsChecksum(this.LabelData, TextState, GlobalContext) & 0xFFFFFFFFL);
 			checksum = globals.Visuelembase.VisuFctAddChecksum(checksum, textChecksum, GlobalContext) & 0xFFFFFFFFL;
 			// Including ErrorCode means that setting or clearing an error also triggers a repaint.
 			checksum = globals.Visuelembase.VisuFctAddChecksum(checksum, ErrorCode, GlobalContext);
@@ -1804,7 +1804,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
 			__GlobalContext globals = (__GlobalContext) GlobalContext;
 			System.Char[] tooltip = null;
 			// An error code, when set, replaces the normal tooltip text entirely.
-			tooltip = globals.Visuelembase.Bm(Tooltip, TextState.Hint, GlobalContext);
+			tooltip = globals.Visuelembase.FormatTooltip(Tooltip, TextState.Hint, GlobalContext);
 			if (ErrorCode != 0)
 			{
 				tooltip = globals.Visuelembase.Visu_FctGetErrorTextConverted(ErrorCode, GlobalContext);

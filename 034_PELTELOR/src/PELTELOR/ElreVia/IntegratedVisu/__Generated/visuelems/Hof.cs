@@ -747,7 +747,7 @@ if (!((bool) ((object) this.hon == context.Visuelembase.Constants2.NullObject)))
 {
 checksum = context.Visuelembase.VisuFctAddChecksum(checksum, this.hon.GetChecksum(GlobalContext), GlobalContext) & 0xFFFFFFFF;
 }
-partial = context.Visuelembase.Bn(this.gij, this.bwu, GlobalContext) & 0xFFFFFFFF;
+partial = context.Visuelembase.GetTextsChecksum(this.gij, this.bwu, GlobalContext) & 0xFFFFFFFF;
 checksum = context.Visuelembase.VisuFctAddChecksum(checksum, partial, GlobalContext) & 0xFFFFFFFF;
 checksum = context.Visuelembase.VisuFctAddChecksum(checksum, this.gjs, GlobalContext);
 return checksum;
@@ -832,7 +832,7 @@ polygon.Points[(int)(short)3].Y = (short) ((int) (short) (((int) endPoint.Y)-((i
 // The polygon goes through su before the point test, so that the test runs in the same coordinate
 // space that is used for drawing.
 this.ami.GlobalData.ChartMath.DrawPolyline(polygon, GlobalContext);
-result = (bool) context.Visuelembase.Cm((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint) point, polygon, GlobalContext);
+result = (bool) context.Visuelembase.IsPointInPolygon((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint) point, polygon, GlobalContext);
 return result;
 }
 public  virtual bool SetStaticState (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
@@ -995,7 +995,7 @@ __GlobalContext context = (__GlobalContext) GlobalContext;
 char[] tooltip = null;
 // The tooltip normally comes from gii and the element text. Any non-zero error code replaces it
 // with the error text.
-tooltip = context.Visuelembase.Bm(this.gii, this.bwu.Hint, GlobalContext);
+tooltip = context.Visuelembase.FormatTooltip(this.gii, this.bwu.Hint, GlobalContext);
 if (this.gjs != (long) 0)
 {
 tooltip = context.Visuelembase.Visu_FctGetErrorTextConverted(this.gjs, GlobalContext);

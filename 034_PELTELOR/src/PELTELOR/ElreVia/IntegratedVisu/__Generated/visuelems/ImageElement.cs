@@ -1296,7 +1296,7 @@ using PELTELOR.ElreVia.VisuGenerated;
                 f__tmp1 = (context.Visuelembase.VisuFctAddChecksum(f__tmp1, this.Tooltip.GetChecksum(GlobalContext), GlobalContext) & 4294967295);
             }
             // Descriptions is passed whether or not it was created.
-            tmp = (context.Visuelembase.Bn(this.Descriptions, this.ElementText, GlobalContext) & 4294967295);
+            tmp = (context.Visuelembase.GetTextsChecksum(this.Descriptions, this.ElementText, GlobalContext) & 4294967295);
             f__tmp1 = (context.Visuelembase.VisuFctAddChecksum(f__tmp1, tmp, GlobalContext) & 4294967295);
             if ((this.TextAnimation != context.Visuelembase.Constants2.NullObject)) {
                 f__tmp1 = (context.Visuelembase.VisuFctAddChecksum(f__tmp1, this.TextAnimation.Checksum(GlobalContext), GlobalContext) & 4294967295);
@@ -1306,7 +1306,7 @@ using PELTELOR.ElreVia.VisuGenerated;
             }
             f__tmp1 = (context.Visuelembase.VisuFctAddChecksum(f__tmp1, this.HorizontalAlignment, GlobalContext) & 4294967295);
             f__tmp1 = (context.Visuelembase.VisuFctAddChecksum(f__tmp1, this.VerticalAlignment, GlobalContext) & 4294967295);
-            f__tmp1 = (context.Visuelembase.Dam(f__tmp1, this, GlobalContext) & 4294967295);
+            f__tmp1 = (context.Visuelembase.FinishUpdateCounter(f__tmp1, this, GlobalContext) & 4294967295);
             // The ErrorCode contribution is not masked, so the result can exceed 32 bits when
             // ErrorCode is large or negative. Including it makes a change of error state force a
             // redraw.
@@ -1471,7 +1471,7 @@ using PELTELOR.ElreVia.VisuGenerated;
         public override char[] GetTooltip(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
             __GlobalContext context = ((__GlobalContext)(GlobalContext));
             char[] f__tmp1 = null;
-            f__tmp1 = context.Visuelembase.Bm(this.Tooltip, this.ElementText.Hint, GlobalContext);
+            f__tmp1 = context.Visuelembase.FormatTooltip(this.Tooltip, this.ElementText.Hint, GlobalContext);
             if ((this.ErrorCode != 0)) {
                 f__tmp1 = context.Visuelembase.Visu_FctGetErrorTextConverted(this.ErrorCode, GlobalContext);
             }

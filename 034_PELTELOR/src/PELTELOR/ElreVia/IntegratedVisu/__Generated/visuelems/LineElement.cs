@@ -1536,7 +1536,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems {
 					corners=(ChildSlots)(Data.GlobalData.ChartMath.GetRegionOffset(corners, GlobalContext));
 					updateRect=g.Visuelembase.RegionToRect(corners, GlobalContext);
 					if (size.Version>1) {
-						g.Visuelembase.Cgk(updateRect, (short)1, (float)g.Visuelembase.gnk(Data, GlobalContext), GlobalContext);
+						g.Visuelembase.GrowRectByLineWidth(updateRect, (short)1, (float)g.Visuelembase.gnk(Data, GlobalContext), GlobalContext);
 					}
 					ShortWrapper flagsWrapper=new ShortWrapper((short)0);
 					g.Visuelembase.Deq(updateRect, Data.InputData.Animation, (short)0, (IElementLayoutHandler)this, flagsWrapper, GlobalContext);
@@ -1601,9 +1601,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems {
 			if (!(startAnimation==g.Visuelembase.Constants2.NullObject)) {
 				GetUpdateCounter=(g.Visuelembase.VisuFctAddChecksum(GetUpdateCounter, startAnimation.GetChecksum(GlobalContext), GlobalContext))&0xffffffff;
 			}
-			dwWork=(g.Visuelembase.Bn(tooltip, text, GlobalContext))&0xffffffff;
+			dwWork=(g.Visuelembase.GetTextsChecksum(tooltip, text, GlobalContext))&0xffffffff;
 			GetUpdateCounter=(g.Visuelembase.VisuFctAddChecksum(GetUpdateCounter, dwWork, GlobalContext))&0xffffffff;
-			GetUpdateCounter=(g.Visuelembase.Dam(GetUpdateCounter, this, GlobalContext))&0xffffffff;
+			GetUpdateCounter=(g.Visuelembase.FinishUpdateCounter(GetUpdateCounter, this, GlobalContext))&0xffffffff;
 			// The error code is folded in last, so setting or clearing an error changes the
 			// checksum and forces a redraw.
 			GetUpdateCounter=(g.Visuelembase.VisuFctAddChecksum(GetUpdateCounter, errorCode, GlobalContext));
@@ -1745,7 +1745,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems {
 		public override char[] GetTooltip(IGlobalContext GlobalContext) {
 			__GlobalContext g = (__GlobalContext)GlobalContext;
 			char[] GetTooltip = null;
-			GetTooltip=g.Visuelembase.Bm(caption, text.Hint, GlobalContext);
+			GetTooltip=g.Visuelembase.FormatTooltip(caption, text.Hint, GlobalContext);
 			if (errorCode != 0L) {
 				GetTooltip=g.Visuelembase.Visu_FctGetErrorTextConverted(errorCode, GlobalContext);
 			}

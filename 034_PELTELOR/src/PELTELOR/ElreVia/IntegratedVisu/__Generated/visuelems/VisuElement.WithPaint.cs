@@ -1466,7 +1466,7 @@ public class VisuElement : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
     if ((System.Object)TextVariable != f_Context.Visuelembase.Constants2.NullObject) {
       f_cs = (f_Context.Visuelembase.VisuFctAddChecksum(f_cs, TextVariable.GetChecksum(GlobalContext), GlobalContext)) & 0x00000000FFFFFFFF;
     }
-    f_csm = (f_Context.Visuelembase.Bn(DynamicText, Texts, GlobalContext)) & 0x00000000FFFFFFFF;
+    f_csm = (f_Context.Visuelembase.GetTextsChecksum(DynamicText, Texts, GlobalContext)) & 0x00000000FFFFFFFF;
     f_cs = (f_Context.Visuelembase.VisuFctAddChecksum(f_cs, f_csm, GlobalContext)) & 0x00000000FFFFFFFF;
     f_csm = (base.GetUpdateCounter(GlobalContext)) & 0x00000000FFFFFFFF;
     f_cs = (f_Context.Visuelembase.VisuFctAddChecksum(f_cs, f_csm, GlobalContext)) & 0x00000000FFFFFFFF;
@@ -1511,7 +1511,7 @@ public class VisuElement : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
     __GlobalContext f_Context = (__GlobalContext)GlobalContext;
     System.Char[] f_GetTooltip = null;
     // The error text replaces the normal tooltip whenever ErrorCode is non-zero.
-    f_GetTooltip = f_Context.Visuelembase.Bm(TextVariable, Texts.Hint, GlobalContext);
+    f_GetTooltip = f_Context.Visuelembase.FormatTooltip(TextVariable, Texts.Hint, GlobalContext);
     if (ErrorCode != 0) {
       f_GetTooltip = f_Context.Visuelembase.Visu_FctGetErrorTextConverted(ErrorCode, GlobalContext);
     }

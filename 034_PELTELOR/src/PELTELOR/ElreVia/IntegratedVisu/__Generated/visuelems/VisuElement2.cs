@@ -1882,9 +1882,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             {
                 __result = ((__globalcontext.Visuelembase.VisuFctAddChecksum(__result, this.LineColorVariable.GetChecksum(GlobalContext), GlobalContext)) & (4294967295L));
             }
-            uiSelfChecksum = ((__globalcontext.Visuelembase.Bn(this.DynamicText, this.TextState, GlobalContext)) & (4294967295L));
+            uiSelfChecksum = ((__globalcontext.Visuelembase.GetTextsChecksum(this.DynamicText, this.TextState, GlobalContext)) & (4294967295L));
             __result = ((__globalcontext.Visuelembase.VisuFctAddChecksum(__result, uiSelfChecksum, GlobalContext)) & (4294967295L));
-            __result = ((__globalcontext.Visuelembase.Dam(__result, this, GlobalContext)) & (4294967295L));
+            __result = ((__globalcontext.Visuelembase.FinishUpdateCounter(__result, this, GlobalContext)) & (4294967295L));
             // The error code is folded in last, so setting or clearing an error forces a redraw.
             // It is the only step whose result is not masked to 32 bits here.
             __result = __globalcontext.Visuelembase.VisuFctAddChecksum(__result, this.errorCode, GlobalContext);
@@ -1937,7 +1937,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             // The polygon is passed through ChartMath.su before the containment test, so any
             // adjustment it makes applies to the hit area and not to the drawn line.
             this.Data.GlobalData.ChartMath.DrawPolyline(Area, GlobalContext);
-            ContainsPoint = __globalcontext.Visuelembase.Cm(((cmpvisuhandler.VisuPoint)(point)), Area, GlobalContext);
+            ContainsPoint = __globalcontext.Visuelembase.IsPointInPolygon(((cmpvisuhandler.VisuPoint)(point)), Area, GlobalContext);
             return ContainsPoint;
         }
         
@@ -2058,7 +2058,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
         {
             __GlobalContext __globalcontext = ((__GlobalContext)(GlobalContext));
             char[] Tooltip =  default(char[]);
-            Tooltip = __globalcontext.Visuelembase.Bm(this.TextVariable, this.TextState.Hint, GlobalContext);
+            Tooltip = __globalcontext.Visuelembase.FormatTooltip(this.TextVariable, this.TextState.Hint, GlobalContext);
             if ((!(this.errorCode == 0)))
             {
                 Tooltip = __globalcontext.Visuelembase.Visu_FctGetErrorTextConverted(this.errorCode, GlobalContext);

@@ -1545,12 +1545,12 @@ public class VisualElement : StatefulVisualElement, IElementLayoutHandler, IVisu
             // The resolved text checksum is computed when the text check is not required or no
             // text handler exists.
             if (!RequiresTextCheck | (EventHandler == __globalcontext.Visuelembase.Constants2.NullObject)) {
-                tmpChecksum = __globalcontext.Visuelembase.Bn(ResourceText, ElementState, GlobalContext) & 0xFFFFFFFF;
+                tmpChecksum = __globalcontext.Visuelembase.GetTextsChecksum(ResourceText, ElementState, GlobalContext) & 0xFFFFFFFF;
             }
             retVal__ = __globalcontext.Visuelembase.VisuFctAddChecksum(retVal__, tmpChecksum, GlobalContext) & 0xFFFFFFFF;
             retVal__ = __globalcontext.Visuelembase.VisuFctAddChecksum(retVal__, __globalcontext.Visuelembase.lae(CurrentRect.Items, 4, GlobalContext), GlobalContext) & 0xFFFFFFFF;
             
-            retVal__ = __globalcontext.Visuelembase.Dam(retVal__, this, GlobalContext) & 0xFFFFFFFF;
+            retVal__ = __globalcontext.Visuelembase.FinishUpdateCounter(retVal__, this, GlobalContext) & 0xFFFFFFFF;
             
             //error code can also have changed
             retVal__ = __globalcontext.Visuelembase.VisuFctAddChecksum(retVal__, ErrorCode, GlobalContext);
@@ -1730,7 +1730,7 @@ public class VisualElement : StatefulVisualElement, IElementLayoutHandler, IVisu
 
             
             char [] retVal__ = null;
-            retVal__ = __globalcontext.Visuelembase.Bm(EventHandler, ElementState.Hint, GlobalContext);
+            retVal__ = __globalcontext.Visuelembase.FormatTooltip(EventHandler, ElementState.Hint, GlobalContext);
             if (ErrorCode != 0) {
                 retVal__ = __globalcontext.Visuelembase.Visu_FctGetErrorTextConverted(ErrorCode, GlobalContext);
             }

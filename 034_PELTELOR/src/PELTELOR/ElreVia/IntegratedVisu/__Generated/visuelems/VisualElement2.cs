@@ -1844,7 +1844,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                         {
                             _EMS_ = Context.Visuelembase.gna(ScratchPoints, GlobalContext);
                         }
-                        Context.Visuelembase.Cgk(_EMS_, this.ElementRect.Version, (float)Context.Visuelembase.gnk(this.Data, GlobalContext), GlobalContext);
+                        Context.Visuelembase.GrowRectByLineWidth(_EMS_, this.ElementRect.Version, (float)Context.Visuelembase.gnk(this.Data, GlobalContext), GlobalContext);
                         // For Version above 1, the rectangle is adjusted by 4 on each side after
                         // the line-width inflation above.
                         if (this.ElementRect.Version > (short)1) Context.Visuelembase.DeflateRect(_EMS_, -4, -4, -4, -4, GlobalContext);
@@ -1925,7 +1925,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             {
                 Context.Visuelembase.CopyPointList(ScreenPolygon, this.ScratchPoints, GlobalContext);
                 Data.GlobalData.ChartMath.DrawPolyline(this.ScratchPoints, GlobalContext);
-                ret = Context.Visuelembase.Cm((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)point, this.ScratchPoints, GlobalContext);
+                ret = Context.Visuelembase.IsPointInPolygon((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)point, this.ScratchPoints, GlobalContext);
             }
             return ret;
         }
@@ -2104,7 +2104,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
         {
             PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext Context = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext)(GlobalContext));
             char[] ret = null;
-            ret = Context.Visuelembase.Bm(TooltipElement, TextState.Hint, GlobalContext);
+            ret = Context.Visuelembase.FormatTooltip(TooltipElement, TextState.Hint, GlobalContext);
             if (this.ErrorCode != 0L)
             {
                 ret = Context.Visuelembase.Visu_FctGetErrorTextConverted(this.ErrorCode, GlobalContext);
@@ -3115,9 +3115,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             {
                 ret = Context.Visuelembase.VisuFctAddChecksum(ret, TooltipElement.GetChecksum(GlobalContext), GlobalContext) & 4294967295L;
             }
-            tempChecksum = (long)((Context.Visuelembase.Bn(ActionInfo, TextState, GlobalContext) & 4294967295L));
+            tempChecksum = (long)((Context.Visuelembase.GetTextsChecksum(ActionInfo, TextState, GlobalContext) & 4294967295L));
             ret = Context.Visuelembase.VisuFctAddChecksum(ret, tempChecksum, GlobalContext) & 4294967295L;
-            ret = (long)((Context.Visuelembase.Dam(ret, this, GlobalContext) & 4294967295L));
+            ret = (long)((Context.Visuelembase.FinishUpdateCounter(ret, this, GlobalContext) & 4294967295L));
             ret = (long)((Context.Visuelembase.VisuFctAddChecksum(ret, this.ErrorCode, GlobalContext)));
             return ret;
         }

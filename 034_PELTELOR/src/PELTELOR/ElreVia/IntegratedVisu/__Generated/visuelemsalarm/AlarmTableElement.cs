@@ -3032,7 +3032,7 @@ public void SetErrorText(string stError)
 				
 				// bvf inside the frame starts a copy, and bvg while vfm is set ends it through
 				// ResetSelection.
-				if ( globals.Visuelembase.Cj(movement, oldVirtualFrame, GlobalContext) & visuEvent.Source == globals.Cmpvisuhandler.EventKind.bvf ) {
+				if ( globals.Visuelembase.IsPointInRect(movement, oldVirtualFrame, GlobalContext) & visuEvent.Source == globals.Cmpvisuhandler.EventKind.bvf ) {
 					this.SelectionState.ListControl.IsHovered = true;
 					
 					result = this.TryCopyElement(movement, GlobalContext);

@@ -2538,7 +2538,7 @@ public class Phb : __Generated.visuelemsalarm.Phc, __Generated.visuelembase.Ie, 
           position = ami.GlobalData.ChartMath.sy(position, GlobalContext);
           // A press (bvf) inside the element builds the fixed-area layout. A bvg event outside it
           // releases the layout when pml is set.
-          if (context.Visuelembase.Cj(position, bounds, GlobalContext) & vk.Source == context.Cmpvisuhandler.EventKind.bvf)
+          if (context.Visuelembase.IsPointInRect(position, bounds, GlobalContext) & vk.Source == context.Cmpvisuhandler.EventKind.bvf)
           {
             handled = qwh(position, GlobalContext);
           }

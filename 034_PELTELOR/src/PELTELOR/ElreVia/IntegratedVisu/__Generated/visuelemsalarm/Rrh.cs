@@ -2126,7 +2126,7 @@ frame = f.Visuelembase.RegionToRect(Bounds, GlobalContext);
 point = f.Visuelembase.ext(vk.Flags, GlobalContext);
 // The point is converted into element coordinates before the hit test against the unscaled frame.
 point = Data.GlobalData.ChartMath.ResolveVisuHandle(point, GlobalContext);
-if((f.Visuelembase.Cj(point, frame, GlobalContext)) & (vk.Source == f.Cmpvisuhandler.EventKind.bvf))
+if((f.Visuelembase.IsPointInRect(point, frame, GlobalContext)) & (vk.Source == f.Cmpvisuhandler.EventKind.bvf))
 {
 retValue = (bool)(this.tmm(point, GlobalContext));
 } else {

@@ -1741,7 +1741,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 				flh=!(((Result)==h.Visuelembase.Constants2.NullObject));
 			}
 			if(!(flh)){
-				Result=h.Visuelembase.Bm(dur,dtw.Hint,GlobalContext);
+				Result=h.Visuelembase.FormatTooltip(dur,dtw.Hint,GlobalContext);
 			}
 			return Result;
 		}

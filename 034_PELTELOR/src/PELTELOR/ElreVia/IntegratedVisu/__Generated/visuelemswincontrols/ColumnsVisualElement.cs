@@ -945,7 +945,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 		{
 			__GlobalContext k = (__GlobalContext)GlobalContext;
 			char[] retVal = null;
-			retVal = k.Visuelembase.Bm(ClickBinding, Binding.Hint, GlobalContext);
+			retVal = k.Visuelembase.FormatTooltip(ClickBinding, Binding.Hint, GlobalContext);
 			if (errorCode != 0)
 			{
 				retVal = k.Visuelembase.Visu_FctGetErrorTextConverted(errorCode, GlobalContext);

@@ -1625,7 +1625,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			long result = 0;
 			long textChecksum = 0;
 			result = (long)(base.GetUpdateCounter(GlobalContext) & 0xFFFFFFFF);
-			textChecksum = (long)(globals.Visuelembase.Bn(TextBinding, LabelText, GlobalContext) & 0xFFFFFFFF);
+			textChecksum = (long)(globals.Visuelembase.GetTextsChecksum(TextBinding, LabelText, GlobalContext) & 0xFFFFFFFF);
 			result = (long)(globals.Visuelembase.VisuFctAddChecksum((System.Int64)result, (System.Int64)textChecksum, GlobalContext) & 0xFFFFFFFF);
 			if (ItemData.isInitialized)
 			{
@@ -2416,7 +2416,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 					return result;
 			}
 
-			area = globals.Visuelembase.Cgp(GetVisibleElement(GlobalContext), GlobalContext);
+			area = globals.Visuelembase.RectToRegion(GetVisibleElement(GlobalContext), GlobalContext);
 			globals.Visuelembase.DeflateRegion(area, 0, 0, 1, 1, GlobalContext);
 			if ((flags & ((long) (2))) != ((long) (0)))
 			{
@@ -2572,7 +2572,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			long checksum = 0;
 			long textChecksum = 0;
 			
-			textChecksum = (long)(globals.Visuelembase.Bn(TextBinding, LabelText, GlobalContext) & 0xFFFFFFFF);
+			textChecksum = (long)(globals.Visuelembase.GetTextsChecksum(TextBinding, LabelText, GlobalContext) & 0xFFFFFFFF);
 			
 			checksum = (long)(globals.Visuelembase.VisuFctAddChecksum((System.Int64)checksum, (System.Int64)textChecksum, GlobalContext) & 0xFFFFFFFF);
 			if (ItemData.isInitialized)

@@ -481,7 +481,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
           colors.PrimaryColor = ((uint)(this.ExtentZ) & 4294967295);
           // The same flag goes to both the fill and the text call, so the two stay consistent for
           // this handle.
-          drawFlag = __g.Visuelembase.Cdb(handle,GlobalContext);
+          drawFlag = __g.Visuelembase.IsPaintAll(handle,GlobalContext);
           ClientData.GlobalData.ChartMath.DrawRegionEdges(rect,0,look,colors,drawFlag,ClientData,ClientData.PaintBuffer,GlobalContext);
           ClientData.GlobalData.ChartMath.DrawCharText(rect,font,elements[j].TextValues.Caption,__g.Visuelembase.Commands.IsPaused,elements[j].Layout.Style | elements[j].Layout.Size,drawFlag,ClientData,ClientData.PaintBuffer,GlobalContext);
         }

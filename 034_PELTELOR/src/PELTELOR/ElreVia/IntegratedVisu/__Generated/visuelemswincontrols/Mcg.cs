@@ -767,7 +767,7 @@ public class Mcg : ComboBoxInteger, IVisualElementIECGenericAccess
 		// All checksum parts are masked to 32 bits. The open state and the scroll bar state are
 		// included, so each of them triggers a repaint.
 		res = (IECDWORD)((IECLONGINT)base.GetUpdateCounter(GlobalContext) & 4294967295L);
-		chk = (IECDWORD)((IECLONGINT)g.Visuelembase.Bn(gwa, bwu, GlobalContext) & 4294967295L);
+		chk = (IECDWORD)((IECLONGINT)g.Visuelembase.GetTextsChecksum(gwa, bwu, GlobalContext) & 4294967295L);
 		res = (IECDWORD)((IECLONGINT)g.Visuelembase.VisuFctAddChecksum(res, chk, GlobalContext) & 4294967295L);
 		if (hll.mcn)
 		{
@@ -2523,7 +2523,7 @@ public class Mcg : ComboBoxInteger, IVisualElementIECGenericAccess
 		__GlobalContext g = (__GlobalContext)GlobalContext;
 		IECLONGINT res = 0;
 		IECLONGINT chk = 0;
-		chk = (IECDWORD)((IECLONGINT)g.Visuelembase.Bn(gwa, bwu, GlobalContext) & 4294967295L);
+		chk = (IECDWORD)((IECLONGINT)g.Visuelembase.GetTextsChecksum(gwa, bwu, GlobalContext) & 4294967295L);
 		res = (IECDWORD)((IECLONGINT)g.Visuelembase.VisuFctAddChecksum(res, chk, GlobalContext) & 4294967295L);
 		if (hll.mcn)
 		{
@@ -2981,7 +2981,7 @@ public class Mcg : ComboBoxInteger, IVisualElementIECGenericAccess
 		argt_bFill = (IECBOOL)false;
 		argt_w_HiIndex = 0;
 		argt_andid = new FilledColorScheme(GlobalContext);
-		i_rClipRegion = g.Visuelembase.Cgp(cqq(GlobalContext), GlobalContext);
+		i_rClipRegion = g.Visuelembase.RectToRegion(cqq(GlobalContext), GlobalContext);
 		i_rDisabledClipRegion = (ChildSlots)(i_rClipRegion.__getDeepCopy(GlobalContext));
 		g.Visuelembase.DeflateRegion(i_rClipRegion, 0, 0, 1, 1, GlobalContext);
 		if ((nb & 2L) != 0)

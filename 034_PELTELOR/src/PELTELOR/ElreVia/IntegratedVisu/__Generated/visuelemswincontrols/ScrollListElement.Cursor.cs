@@ -252,7 +252,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
       // The element needs a redraw unless the time check on ticks is false, the checksum equals
       // the one stored on the data element and the stored rectangle matches the current bounds;
       // any one difference forces it.
-      cmc = !(!temp.Visuelembase.Cdb(ticks, GlobalContext) && chksum==nib.Flags) || !crossed_2;
+      cmc = !(!temp.Visuelembase.IsPaintAll(ticks, GlobalContext) && chksum==nib.Flags) || !crossed_2;
       // Store the new checksum and a deep copy of the bounds only after the comparison above, so
       // the next call compares against this pass; storing first would always report no change.
       nib.Flags = chksum & 0xFFFFFFFF;

@@ -527,7 +527,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			// if we don't obtain a value, then use our default tooltip
 			if (!o)
 			{
-				i=f.Visuelembase.Bm(ClickBinding, Binding.Hint, GlobalContext);
+				i=f.Visuelembase.FormatTooltip(ClickBinding, Binding.Hint, GlobalContext);
 			}
 			return i;
 		}

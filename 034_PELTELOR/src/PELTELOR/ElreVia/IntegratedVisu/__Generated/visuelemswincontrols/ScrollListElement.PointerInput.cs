@@ -59,7 +59,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 						// The page layout applies only when a cursor exists, the pointer lies
 						// inside the front rectangle and the event is of the first of the two
 						// sources.
-						if ((this.Cursor != ctx.Visuelembase.Constants2.NullObject && ctx.Visuelembase.Cj(relativePoint, frontRect, GlobalContext)) && (evt.Source == ctx.Cmpvisuhandler.EventKind.bvf)) {
+						if ((this.Cursor != ctx.Visuelembase.Constants2.NullObject && ctx.Visuelembase.IsPointInRect(relativePoint, frontRect, GlobalContext)) && (evt.Source == ctx.Cmpvisuhandler.EventKind.bvf)) {
 							handled = this.LayoutPages(point, GlobalContext);
 							return handled;
 						}
@@ -437,7 +437,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 					} else {
 						element = this.GetElementInstance((short) (this.GetFirstVisibleColumn(GlobalContext) + row), column, GlobalContext);
 						if (!(element == ctx.Visuelembase.Constants2.NullObject)) {
-							highlight = ctx.Visuelembase.Cgp((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle) element.GetSurroundingRect((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext) GlobalContext), GlobalContext);
+							highlight = ctx.Visuelembase.RectToRegion((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle) element.GetSurroundingRect((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext) GlobalContext), GlobalContext);
 						}
 					}
 					// The frame is grown by inflate on all four sides before drawing.

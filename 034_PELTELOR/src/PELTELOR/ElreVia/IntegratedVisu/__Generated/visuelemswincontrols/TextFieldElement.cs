@@ -1580,7 +1580,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
         {
             __GlobalContext _globalcontext = (__GlobalContext)GlobalContext;
             char[] ElemGetTooltip = null;
-            ElemGetTooltip = _globalcontext.Visuelembase.Bm(AnimationBinding, Text.Hint, GlobalContext);
+            ElemGetTooltip = _globalcontext.Visuelembase.FormatTooltip(AnimationBinding, Text.Hint, GlobalContext);
             if (this.ErrorCode != 0)
             {
                 ElemGetTooltip = _globalcontext.Visuelembase.Visu_FctGetErrorTextConverted(this.ErrorCode, GlobalContext);
@@ -3064,7 +3064,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
             {
                 cs = _globalcontext.Visuelembase.VisuFctAddChecksum(cs, this.ValueBinding.Checksum(GlobalContext), GlobalContext) & 4294967295L;
             }
-            loAdapt = _globalcontext.Visuelembase.Bn(TextSourceBinding, Text, GlobalContext) & 4294967295L;
+            loAdapt = _globalcontext.Visuelembase.GetTextsChecksum(TextSourceBinding, Text, GlobalContext) & 4294967295L;
             cs = _globalcontext.Visuelembase.VisuFctAddChecksum(cs, loAdapt, GlobalContext) & 4294967295L;
             cs = _globalcontext.Visuelembase.VisuFctAddChecksum(cs, EmphasisMode, GlobalContext) & 4294967295L;
             cs = _globalcontext.Visuelembase.VisuFctAddChecksum(cs, __ConversionFunctions.INT_TO_UDINT(this.CursorState.Position.Left), GlobalContext) & 4294967295L;

@@ -249,7 +249,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuinputs
             bool hit = false;
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots slots = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots transformedSlots = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
-            slots = globals.Visuelembase.Cgp(rectangle, GlobalContext);
+            slots = globals.Visuelembase.RectToRegion(rectangle, GlobalContext);
             transformedSlots = clientData.GlobalData.ChartMath.GetRegionOffset(slots, GlobalContext);
             hit = globals.Visuelembase.IsPointInRegion(point, transformedSlots, GlobalContext);
             return hit;
