@@ -34,8 +34,8 @@ namespace ElreVia.Tests.IntegratedVisu
         {
             __GlobalContext context = new __GlobalContext();
             context.Visuelemcamdisplayer = new __GlobalContext.__Visuelemcamdisplayer();
-            Assert.Equal(0xFF1973CDL, context.Visuelemcamdisplayer.xqe(0xFF0064C8L, 10, context));
-            Assert.Equal(0x80004696L, context.Visuelemcamdisplayer.xqj(0x800064D6L, 30, context));
+            Assert.Equal(0xFF1973CDL, context.Visuelemcamdisplayer.LightenColor(0xFF0064C8L, 10, context));
+            Assert.Equal(0x80004696L, context.Visuelemcamdisplayer.DarkenColor(0x800064D6L, 30, context));
         }
     }
 }

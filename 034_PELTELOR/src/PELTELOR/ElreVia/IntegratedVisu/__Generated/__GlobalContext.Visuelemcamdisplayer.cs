@@ -12,7 +12,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
             /// Sets the four corners of region from the rectangle (its
             /// callers fill a label's region from its rectangle before drawing the label text into it).
             /// </summary>
-            public void xqa(ChildSlots region, VisuRectangle rect, IGlobalContext GlobalContext)
+            public void SetRegionFromRect(ChildSlots region, VisuRectangle rect, IGlobalContext GlobalContext)
             {
                 ((__GlobalContext)GlobalContext).Visuelembase.SetRectangleCorners(rect.TopLeft, rect.BottomRight, region, GlobalContext);
             }
@@ -22,7 +22,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
             /// blue bytes moves that share of its way to 255, the alpha byte stays. CamDisplayerElement draws its grid
             /// lines in the label colour lightened by 10, so that they stand back behind the curves and the axes.
             /// </summary>
-            public long xqe(long color, short percent, IGlobalContext GlobalContext)
+            public long LightenColor(long color, short percent, IGlobalContext GlobalContext)
             {
                 return ShiftChannels(color, percent, true);
             }
@@ -32,7 +32,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
             /// that share of its value, the alpha byte stays. CamDisplayerElement draws the axes of its curves in the
             /// scale's grid and background colours darkened by 30 and 20, so that they stand out of the grid.
             /// </summary>
-            public long xqj(long color, short percent, IGlobalContext GlobalContext)
+            public long DarkenColor(long color, short percent, IGlobalContext GlobalContext)
             {
                 return ShiftChannels(color, percent, false);
             }

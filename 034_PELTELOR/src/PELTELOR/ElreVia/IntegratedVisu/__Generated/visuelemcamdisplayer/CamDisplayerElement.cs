@@ -1323,14 +1323,14 @@ else
         //! top label
         labelRect = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)rect.__getDeepCopy(GlobalContext);
         labelRect.BottomRight.Y = (short)(labelRect.TopLeft.Y + tickHeight);
-        __GlobalContext.Visuelemcamdisplayer.xqa(slots, labelRect, GlobalContext);
+        __GlobalContext.Visuelemcamdisplayer.SetRegionFromRect(slots, labelRect, GlobalContext);
         // text is still empty here, so the top and bottom label slots are drawn with no content;
         // only the zero label receives a value.
         Data.GlobalData.ChartMath.DrawCharText(slots, labelFont, text.value, false, 4L, true, Data, renderTarget, GlobalContext);
         //! bottom label
         labelRect = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)rect.__getDeepCopy(GlobalContext);
         labelRect.TopLeft.Y = (short)(labelRect.BottomRight.Y - tickHeight);
-        __GlobalContext.Visuelemcamdisplayer.xqa(slots, labelRect, GlobalContext);
+        __GlobalContext.Visuelemcamdisplayer.SetRegionFromRect(slots, labelRect, GlobalContext);
         Data.GlobalData.ChartMath.DrawCharText(slots, labelFont, text.value, false, 4L, true, Data, renderTarget, GlobalContext);
         //! zero label when the range crosses zero
         if (startValue * endValue < 0d)
@@ -1348,7 +1348,7 @@ else
             if (rect.TopLeft.Y + tickHeight / 2 < labelRect.TopLeft.Y & rect.BottomRight.Y - tickHeight / 2 > labelRect.BottomRight.Y)
             {
                 text.__MOVE(__GlobalContext.ZeroDecimalText);
-                __GlobalContext.Visuelemcamdisplayer.xqa(slots, labelRect, GlobalContext);
+                __GlobalContext.Visuelemcamdisplayer.SetRegionFromRect(slots, labelRect, GlobalContext);
                 Data.GlobalData.ChartMath.DrawCharText(slots, labelFont, text.value, false, 4L, true, Data, renderTarget, GlobalContext);
             }
         }
@@ -1630,7 +1630,7 @@ else
         renderer = Data.GlobalData.ChartMath;
         // Grid and axis colours are derived from the label and palette colours through shared
         // helpers with fixed amounts, rather than set on their own.
-        gridColors.PrimaryColor = __GlobalContext.Visuelemcamdisplayer.xqe(labelColor, 10, GlobalContext) & 4294967295L;
+        gridColors.PrimaryColor = __GlobalContext.Visuelemcamdisplayer.LightenColor(labelColor, 10, GlobalContext) & 4294967295L;
         look.Version = 1;
         line.Count = 2;
         if (IsMainCurveEnabled(GlobalContext))
@@ -1676,7 +1676,7 @@ else
             }
         }
         //! axes of the third curve
-        axisColors.PrimaryColor = __GlobalContext.Visuelemcamdisplayer.xqj(scale.GridColor, 30, GlobalContext) & 4294967295L;
+        axisColors.PrimaryColor = __GlobalContext.Visuelemcamdisplayer.DarkenColor(scale.GridColor, 30, GlobalContext) & 4294967295L;
         if (IsThirdCurveEnabled(GlobalContext))
         {
             line.Points[0].X = thirdCurve.GetRightPixel(GlobalContext);
@@ -1713,7 +1713,7 @@ else
             }
         }
         //! axes of the second curve
-        axisColors.PrimaryColor = __GlobalContext.Visuelemcamdisplayer.xqj(scale.FrameColor, 30, GlobalContext) & 4294967295L;
+        axisColors.PrimaryColor = __GlobalContext.Visuelemcamdisplayer.DarkenColor(scale.FrameColor, 30, GlobalContext) & 4294967295L;
         if (IsSecondCurveEnabled(GlobalContext))
         {
             line.Points[0].X = (short)(secondCurve.GetRightPixel(GlobalContext) - 1);
@@ -1744,7 +1744,7 @@ else
             renderer.DrawPolygon(line, 1, look, axisColors, Data, renderTarget, GlobalContext);
         }
         //! axes of the main curve
-        axisColors.PrimaryColor = __GlobalContext.Visuelemcamdisplayer.xqj(scale.BackColor, 20, GlobalContext) & 4294967295L;
+        axisColors.PrimaryColor = __GlobalContext.Visuelemcamdisplayer.DarkenColor(scale.BackColor, 20, GlobalContext) & 4294967295L;
         if (IsMainCurveEnabled(GlobalContext))
         {
             line.Points[0].X = mainCurve.GetLeftPixel(GlobalContext);
@@ -1865,7 +1865,7 @@ else
             labelRect.TopLeft.X = (short)(labelRect.TopLeft.X - tickWidth / 2);
             labelRect.BottomRight.X = (short)(labelRect.TopLeft.X + tickWidth);
             text.__MOVE(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.LREAL_TO_STRING(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.LREAL_TO_INT(value) * mainCurve.GetStepX(GlobalContext)));
-            __GlobalContext.Visuelemcamdisplayer.xqa(slots, labelRect, GlobalContext);
+            __GlobalContext.Visuelemcamdisplayer.SetRegionFromRect(slots, labelRect, GlobalContext);
             Data.GlobalData.ChartMath.DrawCharText(slots, labelFont, text.value, false, 5L, true, Data, renderTarget, GlobalContext);
             firstRight = labelRect.BottomRight.X;
         }
@@ -1881,7 +1881,7 @@ else
             labelRect.TopLeft.X = (short)(labelRect.BottomRight.X - tickWidth / 2);
             labelRect.BottomRight.X = (short)(labelRect.TopLeft.X + tickWidth);
             text.__MOVE(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.LREAL_TO_STRING(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.LREAL_TO_INT(value) * mainCurve.GetStepX(GlobalContext)));
-            __GlobalContext.Visuelemcamdisplayer.xqa(slots, labelRect, GlobalContext);
+            __GlobalContext.Visuelemcamdisplayer.SetRegionFromRect(slots, labelRect, GlobalContext);
             Data.GlobalData.ChartMath.DrawCharText(slots, labelFont, text.value, false, 5L, true, Data, renderTarget, GlobalContext);
             lastLeft = labelRect.TopLeft.X;
         }
@@ -1918,7 +1918,7 @@ else
                 {
                     labelRect.BottomRight.X = (short)(mainCurve.PixelX + tickWidth / 2);
                     text.__MOVE(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.LREAL_TO_STRING(value));
-                    __GlobalContext.Visuelemcamdisplayer.xqa(slots, labelRect, GlobalContext);
+                    __GlobalContext.Visuelemcamdisplayer.SetRegionFromRect(slots, labelRect, GlobalContext);
                     Data.GlobalData.ChartMath.DrawCharText(slots, labelFont, text.value, false, 5L, true, Data, renderTarget, GlobalContext);
                 }
             }
@@ -1946,7 +1946,7 @@ else
             labelRect = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)rect.__getDeepCopy(GlobalContext);
             labelRect.TopLeft.Y = (short)(labelRect.BottomRight.Y - tickHeight);
             text.__MOVE(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.LREAL_TO_STRING(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.LREAL_TO_INT(value) * mainCurve.GetStepY(GlobalContext)));
-            __GlobalContext.Visuelemcamdisplayer.xqa(slots, labelRect, GlobalContext);
+            __GlobalContext.Visuelemcamdisplayer.SetRegionFromRect(slots, labelRect, GlobalContext);
             Data.GlobalData.ChartMath.DrawCharText(slots, labelFont, text.value, false, 6L, true, Data, renderTarget, GlobalContext);
             bottomLimit = labelRect.TopLeft.Y;
         }
@@ -1961,7 +1961,7 @@ else
             labelRect = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)rect.__getDeepCopy(GlobalContext);
             labelRect.BottomRight.Y = (short)(labelRect.TopLeft.Y + tickHeight);
             text.__MOVE(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.LREAL_TO_STRING(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.LREAL_TO_INT(value) * mainCurve.GetStepY(GlobalContext)));
-            __GlobalContext.Visuelemcamdisplayer.xqa(slots, labelRect, GlobalContext);
+            __GlobalContext.Visuelemcamdisplayer.SetRegionFromRect(slots, labelRect, GlobalContext);
             Data.GlobalData.ChartMath.DrawCharText(slots, labelFont, text.value, false, 6L, true, Data, renderTarget, GlobalContext);
             topLimit = labelRect.BottomRight.Y;
         }
@@ -1989,7 +1989,7 @@ else
                     return;
                 }
                 labelRect.TopLeft.Y = (short)(mainCurve.PixelY - tickHeight / 2);
-                __GlobalContext.Visuelemcamdisplayer.xqa(slots, labelRect, GlobalContext);
+                __GlobalContext.Visuelemcamdisplayer.SetRegionFromRect(slots, labelRect, GlobalContext);
                 text.__MOVE(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.LREAL_TO_STRING(value));
                 Data.GlobalData.ChartMath.DrawCharText(slots, labelFont, text.value, false, 6L, true, Data, renderTarget, GlobalContext);
             }
