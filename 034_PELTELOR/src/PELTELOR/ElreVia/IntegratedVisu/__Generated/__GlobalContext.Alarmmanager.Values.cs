@@ -24,21 +24,21 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
             /// the list that Messages names (StatusTypeName,
             /// "AlarmManager.TL_AlarmStatus"), the state number as the text id, in the current language. The
             /// state column (AlarmElement.DisplayState/.AlarmRows, column 10) hands it the state as a BYTE and the element's text kind
-            /// (16, the wide kind of its buffers), and takes wuv's text where this one is empty.
+            /// (16, the wide kind of its buffers), and takes GetGenericAlarmStateText's text where this one is empty.
             /// </summary>
-            public char[] wuu(short state, long kind, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+            public char[] GetAlarmStateText(short state, long kind, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
             {
                 __GlobalContext global = (__GlobalContext) GlobalContext;
                 return global.Cmpdynamictext.DynamicTextGetTextW(Messages.StatusTypeName, new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(state.ToString()), GlobalContext).value;
             }
 
             /// <summary>
-            /// The generic text of an alarm state (the state column calls it where wuu finds no text):
+            /// The generic text of an alarm state (the state column calls it where GetAlarmStateText finds no text):
             /// the name of the state's value in the ALARMSTATE enumeration that
             /// __EnumValueLookup maps (0 Normal, 1 Pending, 2 Active, 3 WaitingForConfirmation, 4 ActiveAcknowledged,
             /// 5 InactiveUnacknowledged); any other value is NotDefined.
             /// </summary>
-            public PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString wuv(short state, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+            public PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString GetGenericAlarmStateText(short state, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
             {
                 string[] names = { "Normal", "Pending", "Active", "WaitingForConfirmation", "ActiveAcknowledged", "InactiveUnacknowledged" };
                 return new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(state >= 0 && state < names.Length ? names[state] : "NotDefined");

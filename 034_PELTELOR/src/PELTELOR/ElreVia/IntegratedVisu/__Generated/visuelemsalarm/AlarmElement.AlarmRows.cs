@@ -634,13 +634,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 					state = stub.GetState(GlobalContext);
 					stateByte = __Predefined.__ConversionFunctions.INT_TO_BYTE(state);
 
-					result = globals.Alarmmanager.wuu(stateByte, AlarmClassId, GlobalContext);
+					result = globals.Alarmmanager.GetAlarmStateText(stateByte, AlarmClassId, GlobalContext);
 					// When no state text is configured for the class, a generated default for the
 					// state byte is used.
 					isEmpty = globals.Stringutils.eba(result, GlobalContext) <= 0;
 					if ( isEmpty )
 					{
-						stateText.__MOVE(globals.Alarmmanager.wuv(stateByte, GlobalContext));
+						stateText.__MOVE(globals.Alarmmanager.GetGenericAlarmStateText(stateByte, GlobalContext));
 						text.FromString(stateText.GetString(), GlobalContext);
 						result = text.chars;
 					}

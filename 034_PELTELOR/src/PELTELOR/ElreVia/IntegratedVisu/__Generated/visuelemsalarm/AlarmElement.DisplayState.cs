@@ -585,13 +585,13 @@ this.LastIndex = lastIndex.value;
 				{
 					state = alarm.GetState( (GlobalContext) );
 					stateByte = __Predefined.__ConversionFunctions.INT_TO_BYTE(state);
-					text = Global.Alarmmanager.wuu(stateByte,this.AlarmClassId,GlobalContext);
+					text = Global.Alarmmanager.GetAlarmStateText(stateByte,this.AlarmClassId,GlobalContext);
 					// When the class-specific state text is empty, the generic text for the state
 					// byte is used instead.
 					isEmpty = Global.Stringutils.eba(text,GlobalContext) <= 0;
 					if (isEmpty)
 					{
-						stateText.__MOVE(Global.Alarmmanager.wuv(stateByte,GlobalContext));
+						stateText.__MOVE(Global.Alarmmanager.GetGenericAlarmStateText(stateByte,GlobalContext));
 						buffer.FromString(stateText.GetString(),GlobalContext);
 						text = buffer.chars;
 					}
