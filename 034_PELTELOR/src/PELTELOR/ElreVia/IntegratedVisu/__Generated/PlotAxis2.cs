@@ -179,7 +179,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
                 {
                     return ;
                 }
-                delta = context.Visufplot.shd((PlotVector)provider.GetDelta(GlobalContext), (float)range, GlobalContext) /* FUNCTION CALL */;
+                delta = context.Visufplot.VectorDivide((PlotVector)provider.GetDelta(GlobalContext), (float)range, GlobalContext) /* FUNCTION CALL */;
                 // A fixed-distance axis takes its count and step directly from config, bypassing
                 // the automatic step search.
                 if (provider.IsTickMarkFixedDistance(GlobalContext))

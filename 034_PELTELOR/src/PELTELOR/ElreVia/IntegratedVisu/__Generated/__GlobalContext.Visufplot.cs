@@ -186,11 +186,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 
             /// <summary>
             /// The vector divided by a scalar: PlotDiagram places its error text at the min corner
-            /// plus shd(size, 2), the middle of the diagram; PlotAxis and the `_3S` PlotAxis take the screen vector of one value
-            /// unit as shd(delta, range) and put each tick at Position plus (value - min) times it. On the arrow-head
+            /// plus VectorDivide(size, 2), the middle of the diagram; PlotAxis and the `_3S` PlotAxis take the screen vector of one value
+            /// unit as VectorDivide(delta, range) and put each tick at Position plus (value - min) times it. On the arrow-head
             /// line the two copies call it too, where VisuPlotAxis calls VectorLimitLength.
             /// </summary>
-            public PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotVector shd(PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotVector vector, float divisor, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+            public PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotVector VectorDivide(PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotVector vector, float divisor, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
                 PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotVector result = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotVector(GlobalContext);
                 result.X = vector.X / divisor;
                 result.Y = vector.Y / divisor;

@@ -264,7 +264,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
          points[2] = new PlotVector(GlobalContext);
          direction = (PlotVector)context.Visufplot.VectorSub(end, start, GlobalContext);
          // The arrow vector is derived from the axis direction and arrowLength.
-         arrowVector = (PlotVector)context.Visufplot.shd(context.Visufplot.VectorScale(context.Visufplot.VectorNormalize(direction, GlobalContext), (float)arrowLength, GlobalContext), (float)context.Visufplot.VectorLength(direction, GlobalContext), GlobalContext);
+         arrowVector = (PlotVector)context.Visufplot.VectorDivide(context.Visufplot.VectorScale(context.Visufplot.VectorNormalize(direction, GlobalContext), (float)arrowLength, GlobalContext), (float)context.Visufplot.VectorLength(direction, GlobalContext), GlobalContext);
          rotation = (Matrix2x2)context.Visufplot.RotationMatrix((float)arrowAngle, GlobalContext);
          counterRotation = (Matrix2x2)context.Visufplot.RotationMatrix((float)(0.0f - arrowAngle), GlobalContext);
          points[0] = (PlotVector)((PlotVector)end).__getDeepCopy(GlobalContext);
@@ -302,7 +302,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
          if (((float)0.0f == (float)GetLength(GlobalContext) || ((float)range <= (float)0.0f || (((PlotAxisConfig)qca).Spacing <= 0f || !((bool)((object)majorTicks != context.Visuelembase.Constants2.NullObject)))))) {
          } else {
             // Scale is the screen vector for one value unit: axis delta divided by range.
-            scale = (PlotVector)context.Visufplot.shd((PlotVector)GetDelta(GlobalContext), (float)range, GlobalContext);
+            scale = (PlotVector)context.Visufplot.VectorDivide((PlotVector)GetDelta(GlobalContext), (float)range, GlobalContext);
             subdivisions = (__ConversionFunctions.DINT_TO_UDINT(((PlotAxisConfig)qca).Precision) & 4294967295L);
             majorDistance = (float)((PlotAxisConfig)qca).Step;
             if (!((bool)(UseFixedTickDistance))) {

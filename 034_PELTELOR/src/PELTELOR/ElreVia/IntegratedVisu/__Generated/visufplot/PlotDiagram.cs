@@ -254,8 +254,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
                 errorText.__MOVE(plot.GetErrorText(GlobalContext));
                 if ((errorText.Equals("") == false)) {
                     // The text position comes from the min corner and the size, combined by rjs
-                    // and shd with factor 2.
-                    textPosition = _GlobalContext.Visufplot.VectorAdd(((PlotVector)(this.GetMinCorner(GlobalContext))), _GlobalContext.Visufplot.shd(((PlotVector)(this.GetSize(GlobalContext))), ((float)(2)), GlobalContext), GlobalContext);
+                    // and VectorDivide with factor 2.
+                    textPosition = _GlobalContext.Visufplot.VectorAdd(((PlotVector)(this.GetMinCorner(GlobalContext))), _GlobalContext.Visufplot.VectorDivide(((PlotVector)(this.GetSize(GlobalContext))), ((float)(2)), GlobalContext), GlobalContext);
                     // This changes the shared ActiveBrush color, which stays set after this call.
                     ActiveBrush.SetColor(_GlobalContext.Visuelembase.Constants2.ColorArgbRed, GlobalContext);
                     drawContext.DrawText(errorText.GetString(), textPosition, this.XAxis.GetFont(GlobalContext), ActiveBrush, ((System.Int16)(1)), ((System.Int16)(4)), GlobalContext);
