@@ -94,12 +94,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 			/// The smallest rectangle that holds the polygon's points (the one function of that
 			/// form: the polygon element takes from it its screen rectangle and its surrounding rectangle, both of
 			/// ScreenPolygon, and the update rectangle of its scratch points; VisuElement2 that of its points, and
-			/// ShiftPolygonToOrigin the corner that it moves the polygon by). The rectangle of the region that Bx
+			/// ShiftPolygonToOrigin the corner that it moves the polygon by). The rectangle of the region that GetPointsBoundingRegion
 			/// builds from the same points.
 			/// </summary>
 			public cmpvisuhandler.VisuRectangle gna(PointList points, IGlobalContext GlobalContext)
 			{
-				return RegionToRect(Bx(points, GlobalContext), GlobalContext);
+				return RegionToRect(GetPointsBoundingRegion(points, GlobalContext), GlobalContext);
 			}
 
 			/// <summary>

@@ -59,7 +59,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 			/// their update rectangles from Position. The date pickers (DateTimeElement6.Editor.cs, Rkf.Popup.cs)
 			/// size their popup from the element's width so taken.
 			/// </summary>
-			public void Cbg(ShapePoint anl, VisuRectangle xy, IGlobalContext GlobalContext)
+			public void ShapeToRect(ShapePoint anl, VisuRectangle xy, IGlobalContext GlobalContext)
 			{
 				xy.TopLeft.X = anl.X;
 				xy.TopLeft.Y = anl.Y;
@@ -100,7 +100,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 			/// takes its current region from its screen polygon, and turns the one of its base polygon by its
 			/// rotation, as the other elements take theirs from their shape). An empty list gives the point 0, 0.
 			/// </summary>
-			public ChildSlots Bx(PointList points, IGlobalContext GlobalContext)
+			public ChildSlots GetPointsBoundingRegion(PointList points, IGlobalContext GlobalContext)
 			{
 				ChildSlots region = new ChildSlots(GlobalContext);
 				VisuPoint topLeft = new VisuPoint(GlobalContext);
@@ -139,10 +139,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 			/// <summary>
 			/// True when the point lies inside the ellipse that the region's four corners bound, edges included:
 			/// the simple element tests its shapes 0 and 1 (rectangle, rounded rectangle) with IsPointInRegion and its
-			/// shape 2 with Gw; the meter's round face and the round knob of Cwa are tested the same way. The corners may
+			/// shape 2 with IsPointInEllipse; the meter's round face and the round knob of Cwa are tested the same way. The corners may
 			/// be turned: the point is taken in the axes of the region's edges, from its centre.
 			/// </summary>
-			public bool Gw(VisuPoint point, ChildSlots region, IGlobalContext GlobalContext)
+			public bool IsPointInEllipse(VisuPoint point, ChildSlots region, IGlobalContext GlobalContext)
 			{
 				VisuConstants constants = ((__GlobalContext) GlobalContext).Visuelembase.Constants2;
 				VisuPoint topLeft = region.Items[constants.CornerTopLeft];
@@ -316,7 +316,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 			/// analog clock turns its Point2D ticks by it where it turns its VisuPoint ticks by Co; GeometryTransform
 			/// in VisuElmtTransparency.cs turns by its REAL scaleX/scaleZ where ElementTransform turns by Co).
 			/// </summary>
-			public Point2D Cay(Point2D point, VisuPoint center, float angle, IGlobalContext GlobalContext)
+			public Point2D RotatePoint2D(Point2D point, VisuPoint center, float angle, IGlobalContext GlobalContext)
 			{
 				double radians = DegreesToRadians(angle, GlobalContext);
 				double cosine = System.Math.Cos(radians), sine = System.Math.Sin(radians);
@@ -351,7 +351,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 			}
 
 			/// <summary>
-			/// The REAL center of a rectangle (GeometryTransform takes it of Dar's rectangle where
+			/// The REAL center of a rectangle (GeometryTransform takes it of GetPointsBoundingRect's rectangle where
 			/// ElementTransform takes GetRectangleCenter).
 			/// </summary>
 			public Point2D jes(VisuRectangle rectangle, IGlobalContext GlobalContext)
@@ -364,7 +364,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 
 			/// <summary>
 			/// The difference of two REAL points, first less second (GeometryTransform's counterpart
-			/// of jgg on the same line of the turn).
+			/// of SubtractPoints on the same line of the turn).
 			/// </summary>
 			public Point2D jet(Point2D first, Point2D second, IGlobalContext GlobalContext)
 			{
@@ -378,7 +378,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 			/// The sum of two REAL points (GeometryTransform's counterpart of AddPoints, moving each
 			/// vertex by the turn's shift and by its offset).
 			/// </summary>
-			public Point2D Cab(Point2D first, Point2D second, IGlobalContext GlobalContext)
+			public Point2D AddPoints2D(Point2D first, Point2D second, IGlobalContext GlobalContext)
 			{
 				Point2D result = new Point2D(GlobalContext);
 				result.X = first.X + second.X;
@@ -404,7 +404,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 			/// The difference of two points, first less second (ElementTransform moves a shape by the
 			/// difference between its turned and its own center, the counterpart of AddPoints).
 			/// </summary>
-			public VisuPoint jgg(VisuPoint first, VisuPoint second, IGlobalContext GlobalContext)
+			public VisuPoint SubtractPoints(VisuPoint first, VisuPoint second, IGlobalContext GlobalContext)
 			{
 				VisuPoint result = new VisuPoint(GlobalContext);
 				result.X = (short) (first.X - second.X);
@@ -416,7 +416,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 			/// The smallest rectangle that holds the first count points (ElementTransform takes the
 			/// center of its points' rectangle through GetRectangleCenter).
 			/// </summary>
-			public VisuRectangle Dar(VisuPoint[] points, short count, IGlobalContext GlobalContext)
+			public VisuRectangle GetPointsBoundingRect(VisuPoint[] points, short count, IGlobalContext GlobalContext)
 			{
 				VisuRectangle result = new VisuRectangle(GlobalContext);
 				for (int index = 0; index < count; index++)

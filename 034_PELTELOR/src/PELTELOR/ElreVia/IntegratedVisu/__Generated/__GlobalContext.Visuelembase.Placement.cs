@@ -24,7 +24,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 			/// smallest rectangle that holds it comes back; the region itself is not changed. A missing origin is
 			/// the zero point, a missing animation is skipped.
 			/// </summary>
-			public cmpvisuhandler.VisuRectangle Clm(ChildSlots region, int angle, cmpvisuhandler.VisuPoint origin, ElementTransform transform, RotationHandles handles, IGlobalContext GlobalContext)
+			public cmpvisuhandler.VisuRectangle GetPlacementRect(ChildSlots region, int angle, cmpvisuhandler.VisuPoint origin, ElementTransform transform, RotationHandles handles, IGlobalContext GlobalContext)
 			{
 				ChildSlots placed = (ChildSlots) region.__getDeepCopy(GlobalContext);
 				if ((object) origin == null)

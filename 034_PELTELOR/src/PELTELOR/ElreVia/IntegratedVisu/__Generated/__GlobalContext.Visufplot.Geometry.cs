@@ -271,7 +271,7 @@ public partial class __GlobalContext
 									/// 10. Abs makes the corner order irrelevant, and the
 									/// subtraction is done in Int32.
 									/// </summary>
-									public   short xfo(global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle rd, global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+									public   short GetRectWidth(global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle rd, global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 									{
 										rd = (global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)rd.__getDeepCopy(GlobalContext);
 					short __Result = 0;
@@ -280,9 +280,9 @@ public partial class __GlobalContext
 					return __Result;
 									}
 									/// <summary>
-									/// Same as xfo but on vg.
+									/// Same as GetRectWidth but on vg.
 									/// </summary>
-									public   short xfp(global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle rd, global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+									public   short GetRectHeight(global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle rd, global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 									{
 										rd = (global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)rd.__getDeepCopy(GlobalContext);
 					short __Result = 0;
@@ -493,9 +493,9 @@ public partial class __GlobalContext
 					global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.VisualElement paletteEntry = null;
 					global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint topLeft = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint bottomRight = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
 					bool ret = false;
-					cxTriangle = ( (short) (__globalContext.Visufplot.xfp(rd, GlobalContext)) );
-					cyTriangle = ( (short) (__globalContext.Visufplot.xfo(rd, GlobalContext)) );
-					// cxTriangle comes from xfp, the vg span, and cyTriangle from xfo, the vf
+					cxTriangle = ( (short) (__globalContext.Visufplot.GetRectHeight(rd, GlobalContext)) );
+					cyTriangle = ( (short) (__globalContext.Visufplot.GetRectWidth(rd, GlobalContext)) );
+					// cxTriangle comes from GetRectHeight, the vg span, and cyTriangle from GetRectWidth, the vf
 					// span. A vg span of 1 means vn and vo share one vg row. In that case only a
 					// width-1 line from vn to vo along vf is drawn in colour xsl. The result of
 					// xif is not kept, so this branch always returns false.

@@ -894,7 +894,7 @@ public void SetErrorText(string stError)
                         this.byk(handleRect, enmGeometry, GlobalContext);
                         this.cwb.X = ((short)((position.X - (this.cwc.X - (this.Position.Extra1 / 2)))));
                         this.cwb.Y = ((short)((position.Y - (this.cwc.Y - (this.Position.Extra2 / 2)))));
-                        check = (cGlobalContext.Visuelembase.Gw(this.cwb, enmGeometry, GlobalContext));
+                        check = (cGlobalContext.Visuelembase.IsPointInEllipse(this.cwb, enmGeometry, GlobalContext));
                         if(check) {
                             this.cws++;
                             // Inside the limit, the offset simply follows the pointer. The angle

@@ -84,9 +84,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
   if( (((int)Effect.Rotation) != 0)) { 
   // The center is rotated about origin and each point is shifted by the difference, so the shape
   // moves as a whole without turning.
-  center = context.Visuelembase.GetRectangleCenter(context.Visuelembase.Dar(points, count, GlobalContext), GlobalContext);
+  center = context.Visuelembase.GetRectangleCenter(context.Visuelembase.GetPointsBoundingRect(points, count, GlobalContext), GlobalContext);
   offset = context.Visuelembase.Co(center, origin, Effect.Rotation, GlobalContext);
-  offset = context.Visuelembase.jgg(offset, center, GlobalContext);
+  offset = context.Visuelembase.SubtractPoints(offset, center, GlobalContext);
   index = (short)0; 
   for(; ! (index > (short)((short)(count - ((short)1)))); index = (short) (index + ((short)1))) { 
   points[(int)index] = context.Visuelembase.AddPoints(offset, points[(int)index], GlobalContext);

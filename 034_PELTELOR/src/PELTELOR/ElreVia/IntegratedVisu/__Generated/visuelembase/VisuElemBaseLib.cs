@@ -491,7 +491,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 
         __Global.Visuelembase.ShapeToRectangle(Bounds, rectOffs, GlobalContext);
 
-        retVal = __Global.Visuelembase.Clm(rectOffs, Bounds.Extra3, ReferencePoint, PrimaryLink, SecondaryLink, GlobalContext);
+        retVal = __Global.Visuelembase.GetPlacementRect(rectOffs, Bounds.Extra3, ReferencePoint, PrimaryLink, SecondaryLink, GlobalContext);
 
         return retVal;
     }

@@ -110,14 +110,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 			{
 				// The pivot comes from the input points, not from the vertices already transformed
 				// above.
-				pivot = context.Visuelembase.jes(context.Visuelembase.Dar(points, count, GlobalContext), GlobalContext);
-				// The shift is the pivot moved by Cay relative to center, combined with the pivot
-				// through jet, and then added to every vertex by Cab.
-				shift = context.Visuelembase.Cay(pivot, center, (float) Parameters.scaleX, GlobalContext);
+				pivot = context.Visuelembase.jes(context.Visuelembase.GetPointsBoundingRect(points, count, GlobalContext), GlobalContext);
+				// The shift is the pivot moved by RotatePoint2D relative to center, combined with the pivot
+				// through jet, and then added to every vertex by AddPoints2D.
+				shift = context.Visuelembase.RotatePoint2D(pivot, center, (float) Parameters.scaleX, GlobalContext);
 				shift = context.Visuelembase.jet(shift, pivot, GlobalContext);
 				for( index = 0 ; index <= count - 1 ; index++)
 				{
-					Transform.vertices[index] = context.Visuelembase.Cab(shift, Transform.vertices[index], GlobalContext);
+					Transform.vertices[index] = context.Visuelembase.AddPoints2D(shift, Transform.vertices[index], GlobalContext);
 				}
 			}
 			// Non-short-circuit OR on bools: the loop runs if any of the three values is nonzero.
@@ -131,9 +131,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 						// For each vertex, scaleZ is applied around center before the offset is
 						// added. Swapping the two changes the result, because the offset would
 						// then be scaled as well.
-						Transform.vertices[index] = context.Visuelembase.Cay(Transform.vertices[index], center, (float) Parameters.scaleZ, GlobalContext);
+						Transform.vertices[index] = context.Visuelembase.RotatePoint2D(Transform.vertices[index], center, (float) Parameters.scaleZ, GlobalContext);
 					}
-					Transform.vertices[index] = context.Visuelembase.Cab(Parameters.offset, Transform.vertices[index], GlobalContext);
+					Transform.vertices[index] = context.Visuelembase.AddPoints2D(Parameters.offset, Transform.vertices[index], GlobalContext);
 				}
 			}
 			return result;

@@ -362,7 +362,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter {
                         }
                     }
                     ComputeBounds(area, bounds, GlobalContext);
-                    inside = context.Visuelembase.Gw(position, bounds, GlobalContext);
+                    inside = context.Visuelembase.IsPointInEllipse(position, bounds, GlobalContext);
                     PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent inputEvent = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)(object)visuEvent;
                     // PointerInput always sees the event, even when the pointer is outside, so its
                     // own press and release state stays current. Only the returned result is

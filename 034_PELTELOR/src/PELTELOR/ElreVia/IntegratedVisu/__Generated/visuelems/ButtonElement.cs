@@ -2313,7 +2313,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                 Global.Visuelembase.DeflateRegion(rect,
                 0,0,-1,-1,GlobalContext);
             }
-            GetCompleteSurroundingRect=Global.Visuelembase.Clm(rect,
+            GetCompleteSurroundingRect=Global.Visuelembase.GetPlacementRect(rect,
             Geometry.Extra3,
             AnchorPoint,FillAnimation,StrokeAnimation,GlobalContext);
             

@@ -2590,7 +2590,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots area = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
 			globals.Visuelembase.ShapeToRectangle(Placement, area, GlobalContext);
 			globals.Visuelems.jlo(Geometry.Mode,area,Geometry.Position,GlobalContext);
-			rect = globals.Visuelembase.Clm(area, Placement.Extra3, OffsetVector, PositionAnimation, ColorAnimation, GlobalContext);
+			rect = globals.Visuelembase.GetPlacementRect(area, Placement.Extra3, OffsetVector, PositionAnimation, ColorAnimation, GlobalContext);
 			return rect;
 		}
 		public virtual System.Int16[] GetElementIdArray(ShortWrapper Count, IGlobalContext GlobalContext)

@@ -1919,7 +1919,7 @@ using PELTELOR.ElreVia.VisuGenerated;
         /// <summary>
         /// Builds the outer rectangle from Geometry. When ValueSource exists, the layer is taken
         /// from the animated Location. Inactive elements pass a fixed 5 to jlo in place of
-        /// ItemData.agx. Rotation, fill and move animation are then applied by Clm.
+        /// ItemData.agx. Rotation, fill and move animation are then applied by GetPlacementRect.
         /// </summary>
         public override PELTELOR.ElreVia.VisuGenerated.IVisuStructSimpleRectangle GetCompleteSurroundingRect(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
             __GlobalContext context = ((__GlobalContext)(GlobalContext));
@@ -1937,7 +1937,7 @@ using PELTELOR.ElreVia.VisuGenerated;
             else {
                 context.Visuelems.jlo(layer.Layer, tmp, this.ItemData.Position, GlobalContext);
             }
-            f__tmp1 = context.Visuelembase.Clm(tmp, this.Geometry.Extra3, this.Origin, this.FillAnimation, this.MoveAnimation, GlobalContext);
+            f__tmp1 = context.Visuelembase.GetPlacementRect(tmp, this.Geometry.Extra3, this.Origin, this.FillAnimation, this.MoveAnimation, GlobalContext);
             return f__tmp1;
         }
         

@@ -2137,7 +2137,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems {
 			}
 			margin=Math.Max((short)1, look.Version);
 			g.Visuelembase.DeflateRegion(points, (short)(-margin), (short)(-margin), (short)(-margin), (short)(-margin), GlobalContext);
-			GetCompleteSurroundingRect=g.Visuelembase.Clm(points, geometry.Extra3, pointValue, shape, null, GlobalContext);
+			GetCompleteSurroundingRect=g.Visuelembase.GetPlacementRect(points, geometry.Extra3, pointValue, shape, null, GlobalContext);
 			return GetCompleteSurroundingRect;
 		}
 		

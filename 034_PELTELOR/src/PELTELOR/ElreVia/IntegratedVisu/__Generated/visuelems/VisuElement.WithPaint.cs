@@ -1946,7 +1946,7 @@ public class VisuElement : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
     else {
       f_Context.Visuelems.jlo(f_visAttr.Layer, f_PaintData, LayerSettings.Position, GlobalContext);
     }
-    f_GetCompleteSurroundingRect = f_Context.Visuelembase.Clm(f_PaintData, Position.Extra3, CenterPoint, Transform, Rotation, GlobalContext);
+    f_GetCompleteSurroundingRect = f_Context.Visuelembase.GetPlacementRect(f_PaintData, Position.Extra3, CenterPoint, Transform, Rotation, GlobalContext);
     return f_GetCompleteSurroundingRect;
   }
   public virtual System.Int64 GetStateBits(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {

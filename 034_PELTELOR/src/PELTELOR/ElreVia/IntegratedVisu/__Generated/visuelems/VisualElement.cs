@@ -1576,7 +1576,7 @@ public class VisualElement : StatefulVisualElement, IElementLayoutHandler, IVisu
                 retVal__ = __globalcontext.Visuelembase.IsPointInRegion(((cmpvisuhandler.VisuPoint)point), cpVisuElem, GlobalContext);
             } else if (DisplayMode == 2) {
                 cpVisuElem = Data.GlobalData.ChartMath.GetRegionOffset(CurrentRect, GlobalContext);
-                retVal__ = __globalcontext.Visuelembase.Gw(((cmpvisuhandler.VisuPoint)point), cpVisuElem, GlobalContext);
+                retVal__ = __globalcontext.Visuelembase.IsPointInEllipse(((cmpvisuhandler.VisuPoint)point), cpVisuElem, GlobalContext);
             }
             
             return retVal__;
@@ -2253,7 +2253,7 @@ public class VisualElement : StatefulVisualElement, IElementLayoutHandler, IVisu
                 TextStyle = ((ElementLook)(PlacementInfo.__getDeepCopy(GlobalContext)));
             }
             __globalcontext.Visuelems.jlo(TextStyle.Version, InputRect, LayoutMetrics.Position, GlobalContext);
-            retVal__ = __globalcontext.Visuelembase.Clm(InputRect, (short)(GeometryData.Extra3), AnchorPoint, SlideAnimation, FadeAnimation, GlobalContext);
+            retVal__ = __globalcontext.Visuelembase.GetPlacementRect(InputRect, (short)(GeometryData.Extra3), AnchorPoint, SlideAnimation, FadeAnimation, GlobalContext);
             return retVal__;
         }
         public virtual void ComputeBounds(ChildSlots rect, IGlobalContext GlobalContext)

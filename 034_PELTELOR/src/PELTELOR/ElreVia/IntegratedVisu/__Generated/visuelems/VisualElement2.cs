@@ -1893,7 +1893,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             short orectwidth = (short)0;
             short valuepos = (short)0;
             short calcvaluepos = (short)0;
-            CurrentPoints = Context.Visuelembase.Bx(ScreenPolygon, GlobalContext);
+            CurrentPoints = Context.Visuelembase.GetPointsBoundingRegion(ScreenPolygon, GlobalContext);
             orectwidth = (short)(CurrentPoints.Items[1].X - CurrentPoints.Items[0].X);
             valuepos = (short)(x - CurrentPoints.Items[0].X);
             // This is short arithmetic. valuepos * 100 is computed as int, but the result is
@@ -2145,7 +2145,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                 ret = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)CurrentPoints.__getDeepCopy(GlobalContext);
                 return ret;
             }
-            ret = Context.Visuelembase.Bx(BaseRect, GlobalContext);
+            ret = Context.Visuelembase.GetPointsBoundingRegion(BaseRect, GlobalContext);
             Context.Visuelembase.Cn(ret, Rotation, RotationCenter, GlobalContext);
             if (!object.ReferenceEquals(RotateAnimation, Context.Visuelembase.Constants2.NullObject) && RotateAnimation.Effect.InteriorRotation != (short)0)
             {
@@ -2275,7 +2275,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                                 ways = this.TooltipElement.Characters;
                                 dwFlags = this.TooltipElement.Length;
                             }
-                            Data.GlobalData.ChartMath.DrawCharText(Context.Visuelembase.Bx(ScreenPolygon, GlobalContext), currI18n.Font, TextState.Caption, Context.Visuelembase.Commands.IsPaused, currI18n.Style | currI18n.Size | currI18n.Alignment, true, Data, Data.PaintBuffer, GlobalContext);
+                            Data.GlobalData.ChartMath.DrawCharText(Context.Visuelembase.GetPointsBoundingRegion(ScreenPolygon, GlobalContext), currI18n.Font, TextState.Caption, Context.Visuelembase.Commands.IsPaused, currI18n.Style | currI18n.Size | currI18n.Alignment, true, Data, Data.PaintBuffer, GlobalContext);
                         }
                     }
                 }
@@ -2351,7 +2351,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             short ret = 0;
             short orectwidth = (short)0;
             short valueposwidth = (short)0;
-            CurrentPoints = Context.Visuelembase.Bx(ScreenPolygon, GlobalContext);
+            CurrentPoints = Context.Visuelembase.GetPointsBoundingRegion(ScreenPolygon, GlobalContext);
             orectwidth = (short)(CurrentPoints.Items[1].X - CurrentPoints.Items[0].X);
             valueposwidth = (short)(orectwidth * BarSettings.CenterX / 100);
             ret = (short)(this.CurrentPoints.Items[0].X + valueposwidth);
@@ -2398,7 +2398,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             }
             if (ScreenPolygon.Points != Context.Visuelembase.Constants2.NullObject)
             {
-                CurrentPoints = Context.Visuelembase.Bx(ScreenPolygon, GlobalContext);
+                CurrentPoints = Context.Visuelembase.GetPointsBoundingRegion(ScreenPolygon, GlobalContext);
                 if (!Toggle.IsEnabled)
                 {
                     if (Context.Visuelembase.Cf(flags, IsStatic, GlobalContext))
@@ -2489,7 +2489,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                 // shape. Otherwise, the transform copy or the current points are used.
                 if (!(ActiveData.Parameters.scaleZ == 0f))
                 {
-                    tempPoly = Context.Visuelembase.Bx(BaseRect, GlobalContext);
+                    tempPoly = Context.Visuelembase.GetPointsBoundingRegion(BaseRect, GlobalContext);
                     PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint Reference1 = RotationCenter;
                     RotateAnimation.TransformPoints(4, tempPoly.Items, Reference1, GlobalContext);
                     tPath = ActiveData.GetSubTransforms(GlobalContext);
@@ -2605,7 +2605,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                 // dwFlags is set to this same value above, so mobjArea is not filled here.
                 if (dwFlags != PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.SINT_TO_WORD(-1))
                 {
-                    mobjArea = Context.Visuelembase.Bx(ScratchPoints, GlobalContext);
+                    mobjArea = Context.Visuelembase.GetPointsBoundingRegion(ScratchPoints, GlobalContext);
                 }
             }
             if (Context.Visuelembase.GetStringLength(TextState.Caption, GlobalContext) > 0)
@@ -2758,7 +2758,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             short orectheight = (short)0;
             short valueposheight = (short)0;
             short calcvaluepos = (short)0;
-            CurrentPoints = Context.Visuelembase.Bx(ScreenPolygon, GlobalContext);
+            CurrentPoints = Context.Visuelembase.GetPointsBoundingRegion(ScreenPolygon, GlobalContext);
             orectheight = (short)(CurrentPoints.Items[3].Y - CurrentPoints.Items[0].Y);
             valueposheight = (short)(y - CurrentPoints.Items[0].Y);
             calcvaluepos = (short)(valueposheight * 100 / orectheight);
@@ -2899,7 +2899,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             short ret = 0;
             short orectheight = (short)0;
             short valueposheight = (short)0;
-            CurrentPoints = Context.Visuelembase.Bx(ScreenPolygon, GlobalContext);
+            CurrentPoints = Context.Visuelembase.GetPointsBoundingRegion(ScreenPolygon, GlobalContext);
             orectheight = (short)(CurrentPoints.Items[3].Y - CurrentPoints.Items[0].Y);
             valueposheight = (short)(orectheight * BarSettings.CenterY / 100);
             ret = (short)(CurrentPoints.Items[0].Y + valueposheight);

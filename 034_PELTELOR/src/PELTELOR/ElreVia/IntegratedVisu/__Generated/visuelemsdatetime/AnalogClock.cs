@@ -2892,7 +2892,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
         }
         
         /// <summary>
-        /// Same as RotateTick for Point2D vertices, using Cay. The loop is bounded by kind.
+        /// Same as RotateTick for Point2D vertices, using RotatePoint2D. The loop is bounded by kind.
         /// </summary>
         public virtual bool RotateTickFloat(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.PolygonShape tick, PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint pivot, short angle, IGlobalContext GlobalContext)
         {
@@ -2903,7 +2903,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
             pointIndex = 0;
             for (pointIndex = 0; (pointIndex <= tick.kind); pointIndex = ((short)((pointIndex + 1))))
             {
-                tick.vertices[((int)(pointIndex))] = __globalcontext.Visuelembase.Cay(tick.vertices[((int)(pointIndex))], pivot, ((short)((angle + 180))), GlobalContext);
+                tick.vertices[((int)(pointIndex))] = __globalcontext.Visuelembase.RotatePoint2D(tick.vertices[((int)(pointIndex))], pivot, ((short)((angle + 180))), GlobalContext);
             }
             return msg;
         }

@@ -659,7 +659,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
             if ((((global::System.Int32) this.InitPhase == 0)))
             {
                 this.Frame.Scale = 2;
-                __CONTEXT.Visuelembase.Cbg(
+                __CONTEXT.Visuelembase.ShapeToRect(
                     anl:this.Position,
                     xy:rect,
                     GlobalContext:GlobalContext);

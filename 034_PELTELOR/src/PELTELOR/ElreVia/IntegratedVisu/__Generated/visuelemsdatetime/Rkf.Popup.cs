@@ -494,7 +494,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 			if (rno == (short)(0))
 			{
 				screenEnd = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)Data.PrimaryStore.BottomRight.__getDeepCopy(GlobalContext);
-				__globalcontext.Visuelembase.Cbg(Position,bounds,GlobalContext);
+				__globalcontext.Visuelembase.ShapeToRect(Position,bounds,GlobalContext);
 				Data.GlobalData.ChartMath.sx(bounds,GlobalContext);
 				boundsWidth = (short)(bounds.BottomRight.X - bounds.TopLeft.X);
 				boundsHeight = (short)(bounds.BottomRight.Y - bounds.TopLeft.Y);

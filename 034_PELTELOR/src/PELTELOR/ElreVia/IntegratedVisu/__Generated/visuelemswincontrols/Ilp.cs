@@ -1326,7 +1326,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
         public override bool jav(ElementLook jdo, IGlobalContext GlobalContext)
         {
             jdo = (ElementLook)jdo.__getDeepCopy(GlobalContext);
-            jkc.jgg(jdo, GlobalContext);
+            jkc.SubtractPoints(jdo, GlobalContext);
             return true;
         }
 
@@ -1339,7 +1339,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
         public override bool izx(short iuo, ElementLook jdo, IGlobalContext GlobalContext)
         {
             jdo = (ElementLook)jdo.__getDeepCopy(GlobalContext);
-            jey.jfa[iuo].jgg(jdo, GlobalContext);
+            jey.jfa[iuo].SubtractPoints(jdo, GlobalContext);
             return true;
         }
 

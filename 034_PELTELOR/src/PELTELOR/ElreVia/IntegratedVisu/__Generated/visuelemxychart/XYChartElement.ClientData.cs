@@ -106,7 +106,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 				// outer half of the frame line.
 				__GC.Visuelembase.DeflateRegion(area, (short)(-inner), (short)(-inner), (short)(-outer), (short)(-outer), GlobalContext);
 			}
-			surroundingRect = __GC.Visuelembase.Clm(area, Bounds.Extra3, null, PrimaryLink, SecondaryLink, GlobalContext);
+			surroundingRect = __GC.Visuelembase.GetPlacementRect(area, Bounds.Extra3, null, PrimaryLink, SecondaryLink, GlobalContext);
 			return surroundingRect;
 		}
 		public virtual __Generated.visufplot.IVisuElement GetPlotByIndex(short axisIndex, ConvertedIECCode.IGlobalContext GlobalContext)

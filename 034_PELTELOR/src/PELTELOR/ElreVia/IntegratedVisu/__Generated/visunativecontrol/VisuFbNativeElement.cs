@@ -840,7 +840,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol
 
             // Implementation of method 'GetCompleteSurroundingRect':
             LocalContext.Visuelembase.ShapeToRectangle(Position, slots, (LocalContext));
-            returnValue_02 = LocalContext.Visuelembase.Clm(slots, Position.Extra3, Viewport, ParentLink, null, (LocalContext));
+            returnValue_02 = LocalContext.Visuelembase.GetPlacementRect(slots, Position.Extra3, Viewport, ParentLink, null, (LocalContext));
 
             return returnValue_02;
         }
