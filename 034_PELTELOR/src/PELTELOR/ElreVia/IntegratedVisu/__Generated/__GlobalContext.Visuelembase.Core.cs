@@ -30,7 +30,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
             /// default ("two keys and a literal default colour", each read as the callers read one
             /// key through Style.GetColor, whose default may itself be a colour computed before).
             /// </summary>
-            public long Ctf(string key, string fallbackKey, long defaultColor, PELTELOR.ElreVia.ConvertedIECCode.LongWrapper result, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+            public long GetStyleColor(string key, string fallbackKey, long defaultColor, PELTELOR.ElreVia.ConvertedIECCode.LongWrapper result, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
             {
                 return Commands.Style.GetColor(key, Commands.Style.GetColor(fallbackKey, defaultColor, result, GlobalContext), result, GlobalContext);
             }

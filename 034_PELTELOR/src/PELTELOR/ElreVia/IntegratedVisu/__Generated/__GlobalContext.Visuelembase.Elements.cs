@@ -31,7 +31,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 			/// SourceBuffer and the default length, Commit). It works on a copy, as the callers keep their texts
 			/// and paint the returned caption, cycle after cycle.
 			/// </summary>
-			public char[] Caa(TextVariableElement textVariable, PELTELOR.ElreVia.VisuGenerated.IVisualisationIEC visualisation, ElementTexts texts, IGlobalContext GlobalContext)
+			public char[] GetPaintedCaption(TextVariableElement textVariable, PELTELOR.ElreVia.VisuGenerated.IVisualisationIEC visualisation, ElementTexts texts, IGlobalContext GlobalContext)
 			{
 				if ((object) textVariable == Constants2.NullObject)
 				{
@@ -46,11 +46,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 			}
 
 			/// <summary>
-			/// An element's caption as it is painted from its own texts: Caa's lines without the text
+			/// An element's caption as it is painted from its own texts: GetPaintedCaption's lines without the text
 			/// list step, which needs the visualisation: without a variable the caption itself (wincontrols'
 			/// VisualElements hands null), else formatted with the variable's value on Commit, on a copy.
 			/// </summary>
-			public char[] Bo(DateTimeVariable variable, ElementTexts texts, IGlobalContext GlobalContext)
+			public char[] GetCaptionFromTexts(DateTimeVariable variable, ElementTexts texts, IGlobalContext GlobalContext)
 			{
 				if ((object) variable == Constants2.NullObject)
 				{

@@ -62,7 +62,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 			/// lines beside. The face is that symbol in the one colour, pressed as the button is, at the render mode; a
 			/// flat button is not rounded.
 			/// </summary>
-			public void Cpg(ClientData2 data, RenderTarget target, long color, short mode, bool pressed, bool flat, ChildSlots bounds, IGlobalContext GlobalContext)
+			public void DrawButtonFace(ClientData2 data, RenderTarget target, long color, short mode, bool pressed, bool flat, ChildSlots bounds, IGlobalContext GlobalContext)
 			{
 				VisuPoint center = new VisuPoint(GlobalContext);
 				Commands.Drawer.DrawStatusSymbol(bounds, pressed, false, !flat, mode, color & 4294967295L, color & 4294967295L, 0, center, 0, 0, 0, color & 4294967295L, true, data, target, GlobalContext);
@@ -84,7 +84,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 			/// VisualElement (kind 1) and ImageElement (kind 2) call it after Deq has grown the rectangle of the region,
 			/// before they invalidate it, so that no corner of the region is left out. The kind is read by no line.
 			/// </summary>
-			public void Hy(short kind, VisuRectangle rect, ChildSlots region, IGlobalContext GlobalContext)
+			public void IncludeRegionInRect(short kind, VisuRectangle rect, ChildSlots region, IGlobalContext GlobalContext)
 			{
 				VisuRectangle merged = UnionRect(rect, RegionToRect(region, GlobalContext), GlobalContext);
 				rect.TopLeft = merged.TopLeft;

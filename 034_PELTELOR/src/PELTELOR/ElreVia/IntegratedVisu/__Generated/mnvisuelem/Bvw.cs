@@ -1322,7 +1322,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                         }
                         if ((__Cntxt0_1.Visuelembase.GetStringLength(this.bwj.Caption, GlobalContext) > 0)) {
                             TxtPG = this.bwj;
-                            ElementText = __Cntxt0_1.Visuelembase.Bo(((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.DateTimeVariable)(this.bxg)), TxtPG, GlobalContext);
+                            ElementText = __Cntxt0_1.Visuelembase.GetCaptionFromTexts(((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.DateTimeVariable)(this.bxg)), TxtPG, GlobalContext);
                             // With agy set, the font colour comes from bxj.
                             if ((this.bxm.IsFocused == true)) {
                                 this.bwk.Font.Color = (this.bxj & 4294967295);

@@ -2501,7 +2501,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             {
                 if (DisplayType==0)
                 {
-                    Global.Visuelembase.Cpg(
+                    Global.Visuelembase.DrawButtonFace(
                     (Data),renderInfo,CurrentValue,
                     RenderMode,
                     IsPressed,
@@ -2548,7 +2548,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                                 else
                                     {
 
-                                        Global.Visuelembase.Cpg(
+                                        Global.Visuelembase.DrawButtonFace(
                                         (Data),renderInfo,CurrentValue,
                                         RenderMode,
                                         IsPressed,
@@ -2736,7 +2736,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                     marginLeft,marginTop,marginRight,marginBottom,GlobalContext);
                 }
                 PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementTexts texts = TextData;
-                char[] resolvedText = Global.Visuelembase.Caa(
+                char[] resolvedText = Global.Visuelembase.GetPaintedCaption(
                 Tooltip,
                 Visualisation,texts,GlobalContext);
                 text=resolvedText;

@@ -1943,7 +1943,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
 					if (globals.Visuelembase.GetStringLength(TextState.Caption, GlobalContext) > 0)
 					{
 						PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementTexts texts = TextState;
-						System.Char[] converted = globals.Visuelembase.Caa(Tooltip, Visualisation, texts, GlobalContext);
+						System.Char[] converted = globals.Visuelembase.GetPaintedCaption(Tooltip, Visualisation, texts, GlobalContext);
 						text=converted;
 						DrawText(text,target,GlobalContext);
 					}
@@ -2333,7 +2333,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
 						if (globals.Visuelembase.GetStringLength(TextState.Caption, GlobalContext) > 0)
 						{
 							PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementTexts texts = TextState;
-							System.Char[] converted = globals.Visuelembase.Caa(Tooltip, Visualisation, texts, GlobalContext);
+							System.Char[] converted = globals.Visuelembase.GetPaintedCaption(Tooltip, Visualisation, texts, GlobalContext);
 							text=converted;
 							DrawText(text,target,GlobalContext);
 						}

@@ -1181,7 +1181,7 @@ this.ami.GlobalData.ChartMath.DrawRegionEdges(rect, drawMode, lineStyle, colors,
 }
 }
 // Text is drawn only when its length is greater than zero. bbh chooses whether the text goes
-// through the namespace-aware call or is first converted with Caa.
+// through the namespace-aware call or is first converted with GetPaintedCaption.
 if ((long) context.Visuelembase.GetStringLength(this.bwu.Caption, GlobalContext) > (long) 0)
 {
 textRect = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots) this.amh.__getDeepCopy(GlobalContext);
@@ -1192,7 +1192,7 @@ this.ami.GlobalData.ChartMath.bcm(textRect, this.gjq.Font, new PELTELOR.ElreVia.
 else
 {
 PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementTexts texts = this.bwu;
-char[] convertedText = context.Visuelembase.Caa(this.gii, this.amm, texts, GlobalContext);
+char[] convertedText = context.Visuelembase.GetPaintedCaption(this.gii, this.amm, texts, GlobalContext);
 text = convertedText;
 this.ami.GlobalData.ChartMath.DrawCharText(textRect, this.gjq.Font, text, context.Visuelembase.Commands.IsPaused, this.gjq.Style | this.gjq.Size | context.Visuelembase.Constants2.biy | this.gjq.Alignment, (bool) true, this.ami, renderer, GlobalContext);
 }

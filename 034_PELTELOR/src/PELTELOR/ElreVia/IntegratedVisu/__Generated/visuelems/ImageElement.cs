@@ -1525,7 +1525,7 @@ using PELTELOR.ElreVia.VisuGenerated;
                 Error_4Byte = Error_X_value.value;
                 PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle tmp1 = updateRect;
                 PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots tmp2 = tmp;
-                context.Visuelembase.Hy(2, tmp1, tmp2, GlobalContext);
+                context.Visuelembase.IncludeRegionInRect(2, tmp1, tmp2, GlobalContext);
                 if ((hasClip == true)) {
                     updateRect = context.Visuelembase.IntersectRects(updateRect, clipRect, GlobalContext);
                 }
@@ -1765,7 +1765,7 @@ using PELTELOR.ElreVia.VisuGenerated;
                             }
                             else {
                                 PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementTexts tmp1 = this.ElementText;
-                                char[] tmp2 = context.Visuelembase.Caa(this.Tooltip, this.Visualisation, tmp1, GlobalContext);
+                                char[] tmp2 = context.Visuelembase.GetPaintedCaption(this.Tooltip, this.Visualisation, tmp1, GlobalContext);
                                 captionText = tmp2;
                                 this.Data.GlobalData.ChartMath.DrawCharText(textRegion, textStyle.Font, captionText, context.Visuelembase.Commands.IsPaused, (((textStyle.Style | textStyle.Size) 
                                                 | context.Visuelembase.Constants2.biy) 

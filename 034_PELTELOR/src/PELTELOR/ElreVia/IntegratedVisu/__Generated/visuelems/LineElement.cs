@@ -1945,7 +1945,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems {
 					Data.GlobalData.ChartMath.bcm(bounds, textStyle.Font, new __IecString(Visualisation.GetNamespace(GlobalContext)), textBuffer, text.Caption, g.Visuelembase.Commands.IsPaused, unchecked(unchecked(unchecked((textStyle.Style)|(textStyle.Size))|(g.Visuelembase.Constants2.biy))|(textStyle.Alignment)), Data, target, GlobalContext);
 				} else {
 					ElementTexts texts=text;
-					char[] converted=g.Visuelembase.Caa(caption, Visualisation, texts, GlobalContext);
+					char[] converted=g.Visuelembase.GetPaintedCaption(caption, Visualisation, texts, GlobalContext);
 					displayText=converted;
 					Data.GlobalData.ChartMath.DrawCharText(bounds, textStyle.Font, displayText, g.Visuelembase.Commands.IsPaused, unchecked(unchecked(unchecked((textStyle.Style)|(textStyle.Size))|(g.Visuelembase.Constants2.biy))|(textStyle.Alignment)), true, Data, target, GlobalContext);
 				}

@@ -1746,7 +1746,7 @@ public class VisuElement : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
           f_Attrib = f_TempVisAttr;
           f_Context.Visuelembase.ResolveTextStyle(TextAttributes, DynamicFont, f_Attrib, GlobalContext);
           PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementTexts f_texts = Texts;
-          System.Char[] tmp_GetText = f_Context.Visuelembase.Caa(TextVariable, Visualisation, f_texts, GlobalContext);
+          System.Char[] tmp_GetText = f_Context.Visuelembase.GetPaintedCaption(TextVariable, Visualisation, f_texts, GlobalContext);
           f_text = tmp_GetText;
           Data.GlobalData.ChartMath.DrawTextAligned(Bounds, f_TempVisAttr.Font, f_text, f_Context.Visuelembase.Commands.IsPaused, f_TempVisAttr.Style | f_TempVisAttr.Size | f_TempVisAttr.Alignment, true, Data, f_env, true, GlobalContext);
         }
@@ -1917,7 +1917,7 @@ public class VisuElement : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
       f_Attrib2 = f_Attrib;
       f_Context.Visuelembase.ResolveTextStyle(TextAttributes, DynamicFont, f_Attrib2, GlobalContext);
       PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementTexts f_texts = Texts;
-      System.Char[] tmp_GetText = f_Context.Visuelembase.Caa(TextVariable, Visualisation, f_texts, GlobalContext);
+      System.Char[] tmp_GetText = f_Context.Visuelembase.GetPaintedCaption(TextVariable, Visualisation, f_texts, GlobalContext);
       f_demoText = tmp_GetText;
       Data.GlobalData.ChartMath.DrawTextAligned(Bounds, f_Attrib.Font, f_demoText, f_Context.Visuelembase.Commands.IsPaused, f_Attrib.Style | f_Attrib.Size | f_Attrib.Alignment, true, Data, paintBuffer, true, GlobalContext);
     }

@@ -2403,7 +2403,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                 else
                 {
                     visuelembase.ElementTexts __funcparam0 = this.TextState;
-                    char[] __result0 = __globalcontext.Visuelembase.Caa(this.TextVariable, this.Visualisation, __funcparam0, GlobalContext);
+                    char[] __result0 = __globalcontext.Visuelembase.GetPaintedCaption(this.TextVariable, this.Visualisation, __funcparam0, GlobalContext);
                     text=__result0;
                     this.Data.GlobalData.ChartMath.DrawCharText(tmpBaseRect, tmpFont.Font, text, __globalcontext.Visuelembase.Commands.IsPaused, tmpFont.Style | tmpFont.Size | __globalcontext.Visuelembase.Constants2.biy | tmpFont.Alignment, true, this.Data, refF, GlobalContext);
                 }

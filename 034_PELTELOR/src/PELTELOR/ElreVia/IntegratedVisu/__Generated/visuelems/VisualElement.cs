@@ -1476,7 +1476,7 @@ public class VisualElement : StatefulVisualElement, IElementLayoutHandler, IVisu
 
                     VisuRectangle ON = RectElement;
                     ChildSlots ON0 = cpVisuElem;
-                    __globalcontext.Visuelembase.Hy(1, ON, ON0, GlobalContext);
+                    __globalcontext.Visuelembase.IncludeRegionInRect(1, ON, ON0, GlobalContext);
                     
                     // In display mode 2 with a line width above 1, the rectangle is grown further
                     // by the call below.
@@ -2025,7 +2025,7 @@ public class VisualElement : StatefulVisualElement, IElementLayoutHandler, IVisu
                     Data.GlobalData.ChartMath.bcm(wR, DispValue.Font, new __IecString(Visualisation.GetNamespace(GlobalContext)), Label, ElementState.Caption, __globalcontext.Visuelembase.Commands.IsPaused, DispValue.Style | DispValue.Size | __globalcontext.Visuelembase.Constants2.biy | DispValue.Alignment, Data, cb, GlobalContext);
                 } else {
                     ElementTexts ON2 = ElementState;
-                    char [] TmpArg_ = __globalcontext.Visuelembase.Caa(EventHandler, Visualisation, ON2, GlobalContext);
+                    char [] TmpArg_ = __globalcontext.Visuelembase.GetPaintedCaption(EventHandler, Visualisation, ON2, GlobalContext);
                     s = TmpArg_;
                     Data.GlobalData.ChartMath.DrawCharText(wR, DispValue.Font, s, __globalcontext.Visuelembase.Commands.IsPaused, DispValue.Style | DispValue.Size | __globalcontext.Visuelembase.Constants2.biy | DispValue.Alignment, true, Data, cb, GlobalContext);
                 }

@@ -2632,7 +2632,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                 else
                 {
                     PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementTexts Reference5 = TextState;
-                    var Ref6 = Context.Visuelembase.Caa(TooltipElement, Visualisation, Reference5, GlobalContext);
+                    var Ref6 = Context.Visuelembase.GetPaintedCaption(TooltipElement, Visualisation, Reference5, GlobalContext);
                     locstr = Ref6;
                     Data.GlobalData.ChartMath.DrawCharText(tmp, currI18n2.Font, locstr, Context.Visuelembase.Commands.IsPaused, currI18n2.Style | currI18n2.Size | Context.Visuelembase.Constants2.biy | currI18n2.Alignment, true, Data, mobjSWLink, GlobalContext);
                 }

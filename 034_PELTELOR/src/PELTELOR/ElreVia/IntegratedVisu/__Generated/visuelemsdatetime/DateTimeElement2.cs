@@ -362,24 +362,24 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
             {
                 PELTELOR.ElreVia.ConvertedIECCode.LongWrapper tmpVar3 = new PELTELOR.ElreVia.ConvertedIECCode.LongWrapper();
                 tmpVar3.value = status;
-                // Ctf takes two keys and a literal default colour. Only Variant 8 fills
+                // GetStyleColor takes two keys and a literal default colour. Only Variant 8 fills
                 // DigitColorValue, BackColorValue, BorderColorValue and ShadowColorValue; under
                 // any other Variant they keep their earlier values, which are 0 after __init.
-                long tmpVar2 = __GlobalContext.Visuelembase.Ctf(__GlobalContext.Visuelembase.StyleKeys.ElementDateRangeSelectorButtonColor.GetString(), __GlobalContext.Visuelembase.StyleKeys.ElementBackgroundColor.GetString(), 4290690750, ((PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)(tmpVar3)), ((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
+                long tmpVar2 = __GlobalContext.Visuelembase.GetStyleColor(__GlobalContext.Visuelembase.StyleKeys.ElementDateRangeSelectorButtonColor.GetString(), __GlobalContext.Visuelembase.StyleKeys.ElementBackgroundColor.GetString(), 4290690750, ((PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)(tmpVar3)), ((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
                 status = tmpVar3.value;
                 this.DigitColorValue = ((long)((((tmpVar2) | ((long)(0x00000000))
                     ) & ((long)(0xFFFFFFFF))
                     )));
                 PELTELOR.ElreVia.ConvertedIECCode.LongWrapper tmpVar5 = new PELTELOR.ElreVia.ConvertedIECCode.LongWrapper();
                 tmpVar5.value = status;
-                long tmpVar4 = __GlobalContext.Visuelembase.Ctf(__GlobalContext.Visuelembase.StyleKeys.ElementDateRangeSelectorKnobColor.GetString(), __GlobalContext.Visuelembase.StyleKeys.ElementFillColor.GetString(), 4288059030, ((PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)(tmpVar5)), ((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
+                long tmpVar4 = __GlobalContext.Visuelembase.GetStyleColor(__GlobalContext.Visuelembase.StyleKeys.ElementDateRangeSelectorKnobColor.GetString(), __GlobalContext.Visuelembase.StyleKeys.ElementFillColor.GetString(), 4288059030, ((PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)(tmpVar5)), ((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
                 status = tmpVar5.value;
                 this.BackColorValue = ((long)((((tmpVar4) | ((long)(0x00000000))
                     ) & ((long)(0xFFFFFFFF))
                     )));
                 PELTELOR.ElreVia.ConvertedIECCode.LongWrapper tmpVar7 = new PELTELOR.ElreVia.ConvertedIECCode.LongWrapper();
                 tmpVar7.value = status;
-                long tmpVar6 = __GlobalContext.Visuelembase.Ctf(__GlobalContext.Visuelembase.StyleKeys.ElementDateRangeSelectorKnobMarkerColor.GetString(), __GlobalContext.Visuelembase.StyleKeys.ElementFrameColor.GetString(), 4293322470, ((PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)(tmpVar7)), ((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
+                long tmpVar6 = __GlobalContext.Visuelembase.GetStyleColor(__GlobalContext.Visuelembase.StyleKeys.ElementDateRangeSelectorKnobMarkerColor.GetString(), __GlobalContext.Visuelembase.StyleKeys.ElementFrameColor.GetString(), 4293322470, ((PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)(tmpVar7)), ((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
                 status = tmpVar7.value;
                 this.BorderColorValue = ((long)((((tmpVar6) | ((long)(0x00000000))
                     ) & ((long)(0xFFFFFFFF))
@@ -390,7 +390,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                 // CaptionColors lookups further down, because both pass it as their base colour.
                 // Moving this block below them would give those lookups the previous highlight
                 // value.
-                long tmpVar8 = __GlobalContext.Visuelembase.Ctf(__GlobalContext.Visuelembase.StyleKeys.ElementDateRangeSelectorArrowPressedColor.GetString(), __GlobalContext.Visuelembase.StyleKeys.ElementControlHighlightColor.GetString(), 4278252543, ((PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)(tmpVar9)), ((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
+                long tmpVar8 = __GlobalContext.Visuelembase.GetStyleColor(__GlobalContext.Visuelembase.StyleKeys.ElementDateRangeSelectorArrowPressedColor.GetString(), __GlobalContext.Visuelembase.StyleKeys.ElementControlHighlightColor.GetString(), 4278252543, ((PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)(tmpVar9)), ((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
                 status = tmpVar9.value;
                 this.HighlightColors.SecondaryColor = ((long)((((tmpVar8) | ((long)(0x00000000))
                     ) & ((long)(0xFFFFFFFF))
@@ -409,7 +409,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                     )));
                 PELTELOR.ElreVia.ConvertedIECCode.LongWrapper tmpVar13 = new PELTELOR.ElreVia.ConvertedIECCode.LongWrapper();
                 tmpVar13.value = status;
-                long tmpVar12 = __GlobalContext.Visuelembase.Ctf(__GlobalContext.Visuelembase.StyleKeys.ElementDateRangeSelectorScrollbarBackgroundColor.GetString(), __GlobalContext.Visuelembase.StyleKeys.ElementControlColor.GetString(), 4283453520, ((PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)(tmpVar13)), ((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
+                long tmpVar12 = __GlobalContext.Visuelembase.GetStyleColor(__GlobalContext.Visuelembase.StyleKeys.ElementDateRangeSelectorScrollbarBackgroundColor.GetString(), __GlobalContext.Visuelembase.StyleKeys.ElementControlColor.GetString(), 4283453520, ((PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)(tmpVar13)), ((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
                 status = tmpVar13.value;
                 this.TopColors.PrimaryColor = ((long)((((tmpVar12) | ((long)(0x00000000))
                     ) & ((long)(0xFFFFFFFF))
@@ -422,7 +422,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                 // This call uses the same Izd key and default colour as the BorderColorValue
                 // lookup above, but a different first key, so BottomColors can differ from the
                 // border colour.
-                long tmpVar14 = __GlobalContext.Visuelembase.Ctf(__GlobalContext.Visuelembase.StyleKeys.ElementDateRangeSelectorScrollbarBackgroundColorHighlighted.GetString(), __GlobalContext.Visuelembase.StyleKeys.ElementFrameColor.GetString(), 4293322470, ((PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)(tmpVar15)), ((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
+                long tmpVar14 = __GlobalContext.Visuelembase.GetStyleColor(__GlobalContext.Visuelembase.StyleKeys.ElementDateRangeSelectorScrollbarBackgroundColorHighlighted.GetString(), __GlobalContext.Visuelembase.StyleKeys.ElementFrameColor.GetString(), 4293322470, ((PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)(tmpVar15)), ((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
                 status = tmpVar15.value;
                 this.BottomColors.PrimaryColor = ((long)((((tmpVar14) | ((long)(0x00000000))
                     ) & ((long)(0xFFFFFFFF))
@@ -474,7 +474,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                 {
                     PELTELOR.ElreVia.ConvertedIECCode.LongWrapper tmpVar21 = new PELTELOR.ElreVia.ConvertedIECCode.LongWrapper();
                     tmpVar21.value = status;
-                    long tmpVar20 = __GlobalContext.Visuelembase.Ctf(__GlobalContext.Visuelembase.StyleKeys.ElementDateRangeSelectorScrollbarBackgroundFrameColor.GetString(), __GlobalContext.Visuelembase.StyleKeys.ElementFrameColor.GetString(), 4291611852, ((PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)(tmpVar21)), ((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
+                    long tmpVar20 = __GlobalContext.Visuelembase.GetStyleColor(__GlobalContext.Visuelembase.StyleKeys.ElementDateRangeSelectorScrollbarBackgroundFrameColor.GetString(), __GlobalContext.Visuelembase.StyleKeys.ElementFrameColor.GetString(), 4291611852, ((PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)(tmpVar21)), ((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
                     status = tmpVar21.value;
                     this.TopColors.PrimaryColor = ((long)((((tmpVar20) | ((long)(0x00000000))
                         ) & ((long)(0xFFFFFFFF))
@@ -483,14 +483,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                     tmpVar23.value = status;
                     // The default here is 4294967295, which is all 32 bits set, so the mask below
                     // leaves it unchanged.
-                    long tmpVar22 = __GlobalContext.Visuelembase.Ctf(__GlobalContext.Visuelembase.StyleKeys.ElementDateRangeSelectorScrollbarBackgroundColor.GetString(), __GlobalContext.Visuelembase.StyleKeys.ElementBackgroundColor.GetString(), 4294967295, ((PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)(tmpVar23)), ((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
+                    long tmpVar22 = __GlobalContext.Visuelembase.GetStyleColor(__GlobalContext.Visuelembase.StyleKeys.ElementDateRangeSelectorScrollbarBackgroundColor.GetString(), __GlobalContext.Visuelembase.StyleKeys.ElementBackgroundColor.GetString(), 4294967295, ((PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)(tmpVar23)), ((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
                     status = tmpVar23.value;
                     this.TopColors.SecondaryColor = ((long)((((tmpVar22) | ((long)(0x00000000))
                         ) & ((long)(0xFFFFFFFF))
                         )));
                     PELTELOR.ElreVia.ConvertedIECCode.LongWrapper tmpVar25 = new PELTELOR.ElreVia.ConvertedIECCode.LongWrapper();
                     tmpVar25.value = status;
-                    long tmpVar24 = __GlobalContext.Visuelembase.Ctf(__GlobalContext.Visuelembase.StyleKeys.ElementDateRangeSelectorScrollbarBackgroundColorHighlighted.GetString(), __GlobalContext.Visuelembase.StyleKeys.ElementFrameColor.GetString(), 4291611852, ((PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)(tmpVar25)), ((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
+                    long tmpVar24 = __GlobalContext.Visuelembase.GetStyleColor(__GlobalContext.Visuelembase.StyleKeys.ElementDateRangeSelectorScrollbarBackgroundColorHighlighted.GetString(), __GlobalContext.Visuelembase.StyleKeys.ElementFrameColor.GetString(), 4291611852, ((PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)(tmpVar25)), ((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
                     status = tmpVar25.value;
                     this.BottomColors.PrimaryColor = ((long)((((tmpVar24) | ((long)(0x00000000))
                         ) & ((long)(0xFFFFFFFF))
@@ -502,7 +502,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                     tmpVar27.value = status;
                     // In Variant 9 both accent colours share one looked-up value. Variant 10 makes
                     // separate lookups for the primary and the secondary.
-                    long tmpVar26 = __GlobalContext.Visuelembase.Ctf(__GlobalContext.Visuelembase.StyleKeys.ElementDateRangeSelectorArrowColor.GetString(), __GlobalContext.Visuelembase.StyleKeys.ElementControlArrowColor.GetString(), 4282795590, ((PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)(tmpVar27)), ((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
+                    long tmpVar26 = __GlobalContext.Visuelembase.GetStyleColor(__GlobalContext.Visuelembase.StyleKeys.ElementDateRangeSelectorArrowColor.GetString(), __GlobalContext.Visuelembase.StyleKeys.ElementControlArrowColor.GetString(), 4282795590, ((PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)(tmpVar27)), ((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
                     status = tmpVar27.value;
                     this.AccentColors.SecondaryColor = ((long)((((tmpVar26) | ((long)(0x00000000))
                         ) & ((long)(0xFFFFFFFF))
@@ -512,7 +512,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                         )));
                     PELTELOR.ElreVia.ConvertedIECCode.LongWrapper tmpVar29 = new PELTELOR.ElreVia.ConvertedIECCode.LongWrapper();
                     tmpVar29.value = status;
-                    long tmpVar28 = __GlobalContext.Visuelembase.Ctf(__GlobalContext.Visuelembase.StyleKeys.ElementDateRangeSelectorArrowPressedColor.GetString(), __GlobalContext.Visuelembase.StyleKeys.ElementControlHighlightColor.GetString(), 4278252543, ((PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)(tmpVar29)), ((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
+                    long tmpVar28 = __GlobalContext.Visuelembase.GetStyleColor(__GlobalContext.Visuelembase.StyleKeys.ElementDateRangeSelectorArrowPressedColor.GetString(), __GlobalContext.Visuelembase.StyleKeys.ElementControlHighlightColor.GetString(), 4278252543, ((PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)(tmpVar29)), ((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
                     status = tmpVar29.value;
                     this.HighlightColors.SecondaryColor = ((long)((((tmpVar28) | ((long)(0x00000000))
                         ) & ((long)(0xFFFFFFFF))
@@ -529,21 +529,21 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                     {
                         PELTELOR.ElreVia.ConvertedIECCode.LongWrapper tmpVar31 = new PELTELOR.ElreVia.ConvertedIECCode.LongWrapper();
                         tmpVar31.value = status;
-                        long tmpVar30 = __GlobalContext.Visuelembase.Ctf(__GlobalContext.Visuelembase.StyleKeys.ElementDateRangeSelectorScrollbarBackgroundFrameColor.GetString(), __GlobalContext.Visuelembase.StyleKeys.ElementFrameColor.GetString(), 4291611852, ((PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)(tmpVar31)), ((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
+                        long tmpVar30 = __GlobalContext.Visuelembase.GetStyleColor(__GlobalContext.Visuelembase.StyleKeys.ElementDateRangeSelectorScrollbarBackgroundFrameColor.GetString(), __GlobalContext.Visuelembase.StyleKeys.ElementFrameColor.GetString(), 4291611852, ((PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)(tmpVar31)), ((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
                         status = tmpVar31.value;
                         this.TopColors.PrimaryColor = ((long)((((tmpVar30) | ((long)(0x00000000))
                             ) & ((long)(0xFFFFFFFF))
                             )));
                         PELTELOR.ElreVia.ConvertedIECCode.LongWrapper tmpVar33 = new PELTELOR.ElreVia.ConvertedIECCode.LongWrapper();
                         tmpVar33.value = status;
-                        long tmpVar32 = __GlobalContext.Visuelembase.Ctf(__GlobalContext.Visuelembase.StyleKeys.ElementDateRangeSelectorScrollbarBackgroundColor.GetString(), __GlobalContext.Visuelembase.StyleKeys.ElementBackgroundColor.GetString(), 4294967295, ((PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)(tmpVar33)), ((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
+                        long tmpVar32 = __GlobalContext.Visuelembase.GetStyleColor(__GlobalContext.Visuelembase.StyleKeys.ElementDateRangeSelectorScrollbarBackgroundColor.GetString(), __GlobalContext.Visuelembase.StyleKeys.ElementBackgroundColor.GetString(), 4294967295, ((PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)(tmpVar33)), ((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
                         status = tmpVar33.value;
                         this.TopColors.SecondaryColor = ((long)((((tmpVar32) | ((long)(0x00000000))
                             ) & ((long)(0xFFFFFFFF))
                             )));
                         PELTELOR.ElreVia.ConvertedIECCode.LongWrapper tmpVar35 = new PELTELOR.ElreVia.ConvertedIECCode.LongWrapper();
                         tmpVar35.value = status;
-                        long tmpVar34 = __GlobalContext.Visuelembase.Ctf(__GlobalContext.Visuelembase.StyleKeys.ElementDateRangeSelectorScrollbarBackgroundColorHighlighted.GetString(), __GlobalContext.Visuelembase.StyleKeys.ElementFrameColor.GetString(), 4291611852, ((PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)(tmpVar35)), ((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
+                        long tmpVar34 = __GlobalContext.Visuelembase.GetStyleColor(__GlobalContext.Visuelembase.StyleKeys.ElementDateRangeSelectorScrollbarBackgroundColorHighlighted.GetString(), __GlobalContext.Visuelembase.StyleKeys.ElementFrameColor.GetString(), 4291611852, ((PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)(tmpVar35)), ((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
                         status = tmpVar35.value;
                         this.BottomColors.PrimaryColor = ((long)((((tmpVar34) | ((long)(0x00000000))
                             ) & ((long)(0xFFFFFFFF))
@@ -553,28 +553,28 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                             )));
                         PELTELOR.ElreVia.ConvertedIECCode.LongWrapper tmpVar37 = new PELTELOR.ElreVia.ConvertedIECCode.LongWrapper();
                         tmpVar37.value = status;
-                        long tmpVar36 = __GlobalContext.Visuelembase.Ctf(__GlobalContext.Visuelembase.StyleKeys.ElementDateRangeSelectorArrowColor.GetString(), __GlobalContext.Visuelembase.StyleKeys.ElementControlArrowColor.GetString(), 4289967027, ((PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)(tmpVar37)), ((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
+                        long tmpVar36 = __GlobalContext.Visuelembase.GetStyleColor(__GlobalContext.Visuelembase.StyleKeys.ElementDateRangeSelectorArrowColor.GetString(), __GlobalContext.Visuelembase.StyleKeys.ElementControlArrowColor.GetString(), 4289967027, ((PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)(tmpVar37)), ((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
                         status = tmpVar37.value;
                         this.AccentColors.SecondaryColor = ((long)((((tmpVar36) | ((long)(0x00000000))
                             ) & ((long)(0xFFFFFFFF))
                             )));
                         PELTELOR.ElreVia.ConvertedIECCode.LongWrapper tmpVar39 = new PELTELOR.ElreVia.ConvertedIECCode.LongWrapper();
                         tmpVar39.value = status;
-                        long tmpVar38 = __GlobalContext.Visuelembase.Ctf(__GlobalContext.Visuelembase.StyleKeys.ElementDateRangeSelectorArrowFrameColor.GetString(), __GlobalContext.Visuelembase.StyleKeys.ElementControlArrowColorDark.GetString(), 4286085240, ((PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)(tmpVar39)), ((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
+                        long tmpVar38 = __GlobalContext.Visuelembase.GetStyleColor(__GlobalContext.Visuelembase.StyleKeys.ElementDateRangeSelectorArrowFrameColor.GetString(), __GlobalContext.Visuelembase.StyleKeys.ElementControlArrowColorDark.GetString(), 4286085240, ((PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)(tmpVar39)), ((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
                         status = tmpVar39.value;
                         this.AccentColors.PrimaryColor = ((long)((((tmpVar38) | ((long)(0x00000000))
                             ) & ((long)(0xFFFFFFFF))
                             )));
                         PELTELOR.ElreVia.ConvertedIECCode.LongWrapper tmpVar41 = new PELTELOR.ElreVia.ConvertedIECCode.LongWrapper();
                         tmpVar41.value = status;
-                        long tmpVar40 = __GlobalContext.Visuelembase.Ctf(__GlobalContext.Visuelembase.StyleKeys.ElementDateRangeSelectorArrowPressedColor.GetString(), __GlobalContext.Visuelembase.StyleKeys.ElementControlArrowColorPressed.GetString(), 4278252543, ((PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)(tmpVar41)), ((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
+                        long tmpVar40 = __GlobalContext.Visuelembase.GetStyleColor(__GlobalContext.Visuelembase.StyleKeys.ElementDateRangeSelectorArrowPressedColor.GetString(), __GlobalContext.Visuelembase.StyleKeys.ElementControlArrowColorPressed.GetString(), 4278252543, ((PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)(tmpVar41)), ((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
                         status = tmpVar41.value;
                         this.HighlightColors.SecondaryColor = ((long)((((tmpVar40) | ((long)(0x00000000))
                             ) & ((long)(0xFFFFFFFF))
                             )));
                         PELTELOR.ElreVia.ConvertedIECCode.LongWrapper tmpVar43 = new PELTELOR.ElreVia.ConvertedIECCode.LongWrapper();
                         tmpVar43.value = status;
-                        long tmpVar42 = __GlobalContext.Visuelembase.Ctf(__GlobalContext.Visuelembase.StyleKeys.ElementDateRangeSelectorArrowPressedFrameColor.GetString(), __GlobalContext.Visuelembase.StyleKeys.ElementControlArrowColorPressedDark.GetString(), 4278221311, ((PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)(tmpVar43)), ((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
+                        long tmpVar42 = __GlobalContext.Visuelembase.GetStyleColor(__GlobalContext.Visuelembase.StyleKeys.ElementDateRangeSelectorArrowPressedFrameColor.GetString(), __GlobalContext.Visuelembase.StyleKeys.ElementControlArrowColorPressedDark.GetString(), 4278221311, ((PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)(tmpVar43)), ((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
                         status = tmpVar43.value;
                         this.HighlightColors.PrimaryColor = ((long)((((tmpVar42) | ((long)(0x00000000))
                             ) & ((long)(0xFFFFFFFF))
@@ -604,7 +604,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                         // this branch are derived from it.
                         PELTELOR.ElreVia.ConvertedIECCode.LongWrapper tmpVar49 = new PELTELOR.ElreVia.ConvertedIECCode.LongWrapper();
                         tmpVar49.value = status;
-                        long tmpVar48 = __GlobalContext.Visuelembase.Ctf(__GlobalContext.Visuelembase.StyleKeys.ElementDateRangeSelectorScrollbarBackgroundFrameColor.GetString(), __GlobalContext.Visuelembase.StyleKeys.ElementBackgroundColor.GetString(), 4292137160, ((PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)(tmpVar49)), ((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
+                        long tmpVar48 = __GlobalContext.Visuelembase.GetStyleColor(__GlobalContext.Visuelembase.StyleKeys.ElementDateRangeSelectorScrollbarBackgroundFrameColor.GetString(), __GlobalContext.Visuelembase.StyleKeys.ElementBackgroundColor.GetString(), 4292137160, ((PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)(tmpVar49)), ((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
                         status = tmpVar49.value;
                         this.TopColors.PrimaryColor = ((long)((((tmpVar48) | ((long)(0x00000000))
                             ) & ((long)(0xFFFFFFFF))

@@ -1386,14 +1386,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 			// {Set up the colors depending on the rendering mode}
 			if (ElementKind == 8)
 			{
-				BoundsData.StartTicks = gctx_0.Visuelembase.Ctf(gctx_0.Visuelembase.StyleKeys.ElementTimeSelectorButtonColor.GetString(), gctx_0.Visuelembase.StyleKeys.ElementControlColor.GetString(), 4288059030L, reg, GlobalContext) & 4294967295L;
-				BoundsData.DurationTicks = gctx_0.Visuelembase.Ctf(gctx_0.Visuelembase.StyleKeys.ElementTimeSelectorButtonPressedColor.GetString(), gctx_0.Visuelembase.StyleKeys.ElementButtonPressedColorAlt.GetString(), 4288059030L, reg, GlobalContext) & 4294967295L;
-				ColorValue = gctx_0.Visuelembase.Ctf(gctx_0.Visuelembase.StyleKeys.ElementTimeSelectorButtonPressedFontColor.GetString(), gctx_0.Visuelembase.StyleKeys.ElementButtonPressedFontColor.GetString(), 4278252543L, reg, GlobalContext) & 4294967295L;
+				BoundsData.StartTicks = gctx_0.Visuelembase.GetStyleColor(gctx_0.Visuelembase.StyleKeys.ElementTimeSelectorButtonColor.GetString(), gctx_0.Visuelembase.StyleKeys.ElementControlColor.GetString(), 4288059030L, reg, GlobalContext) & 4294967295L;
+				BoundsData.DurationTicks = gctx_0.Visuelembase.GetStyleColor(gctx_0.Visuelembase.StyleKeys.ElementTimeSelectorButtonPressedColor.GetString(), gctx_0.Visuelembase.StyleKeys.ElementButtonPressedColorAlt.GetString(), 4288059030L, reg, GlobalContext) & 4294967295L;
+				ColorValue = gctx_0.Visuelembase.GetStyleColor(gctx_0.Visuelembase.StyleKeys.ElementTimeSelectorButtonPressedFontColor.GetString(), gctx_0.Visuelembase.StyleKeys.ElementButtonPressedFontColor.GetString(), 4278252543L, reg, GlobalContext) & 4294967295L;
 				ColorCode = gctx_0.Visuelembase.Commands.Style.GetColor(gctx_0.Visuelembase.StyleKeys.ElementTimeSelectorButtonFrameColor.GetString(), gctx_0.Visuelembase.AdjustBrightness(BoundsData.StartTicks, 60, GlobalContext), reg, GlobalContext) & 4294967295L;
 			}
 			if (ElementKind == 9 || ElementKind == 10)
 			{
-				ColorValue = gctx_0.Visuelembase.Ctf(gctx_0.Visuelembase.StyleKeys.ElementTimeSelectorButtonPressedFontColor.GetString(), gctx_0.Visuelembase.StyleKeys.ElementButtonPressedFontColor.GetString(), 261543681L, reg, GlobalContext) & 4294967295L;
+				ColorValue = gctx_0.Visuelembase.GetStyleColor(gctx_0.Visuelembase.StyleKeys.ElementTimeSelectorButtonPressedFontColor.GetString(), gctx_0.Visuelembase.StyleKeys.ElementButtonPressedFontColor.GetString(), 261543681L, reg, GlobalContext) & 4294967295L;
 			}
 		}
 		

@@ -1622,7 +1622,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 										{
 											if(global.Visuelembase.GetStringLength(cellText.Caption,GlobalContext) > 0)
 											{
-												text=(char[])(global.Visuelembase.Caa(this.Core.elements.Columns[(int)column].Children[(int)0].EventHandler,this.Visualisation,cellText,GlobalContext));
+												text=(char[])(global.Visuelembase.GetPaintedCaption(this.Core.elements.Columns[(int)column].Children[(int)0].EventHandler,this.Visualisation,cellText,GlobalContext));
 												// ReadRowText takes the absolute controller value,
 												// not the offset-adjusted row, to look up the text.
 												text=(char[])(this.Core.ReadRowText(value,column,text,GlobalContext));

@@ -1095,7 +1095,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
             ngl.lwe.lwg[column].lyw[0].het.ckz(mde,GlobalContext);
             ElementTexts VAR_tmp_52;
             VAR_tmp_52 = elementTexts;
-            char[] formatted = __GlobVarAccess.Visuelembase.Caa(ngl.lwe.lwg[column].lyw[0].het,Visualisation,VAR_tmp_52,GlobalContext);
+            char[] formatted = __GlobVarAccess.Visuelembase.GetPaintedCaption(ngl.lwe.lwg[column].lyw[0].het,Visualisation,VAR_tmp_52,GlobalContext);
             text = formatted;
             text = ngl.lpo(selectedIndex,column,text,GlobalContext);
             elementTexts.Caption = text;

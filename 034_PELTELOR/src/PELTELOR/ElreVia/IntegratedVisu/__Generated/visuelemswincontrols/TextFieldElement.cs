@@ -1195,7 +1195,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
             painter.DrawRegionEdges(frameRect, TextAlignment, look, Animation, true, this.Data, paintBuffer, GlobalContext);
             if (_globalcontext.Visuelembase.GetStringLength(Text.Caption, GlobalContext) > 0)
             {
-                charBuff = _globalcontext.Visuelembase.Caa(AnimationBinding, Visualisation, Text, GlobalContext);
+                charBuff = _globalcontext.Visuelembase.GetPaintedCaption(AnimationBinding, Visualisation, Text, GlobalContext);
                 _globalcontext.Visuelembase.jkt(LayoutBinding, BoundsBinding, Animation.IsFilled, textStyle, GlobalContext);
                 if (this.Data.GlobalData.cdd == 0 && this.CursorState.IsPressed) this.CursorState.IsPressed = false;
                 okd = this.Data.GlobalData.ChartMath.GetDrawContext(GlobalContext);
@@ -2197,7 +2197,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
                 }
                 if (_globalcontext.Visuelembase.Commands.dhn & !_globalcontext.Visuelembase.Commands.IsPaused & !IsUnicodeText(GlobalContext))
                 {
-                    textString = new __IecString(_globalcontext.Visuelembase.Caa(AnimationBinding, Visualisation, Text, GlobalContext));
+                    textString = new __IecString(_globalcontext.Visuelembase.GetPaintedCaption(AnimationBinding, Visualisation, Text, GlobalContext));
                     bytePos = 0;
                     charCount = 0;
                     // This walks bytes until index characters are counted. Sequences of four bytes
@@ -2266,7 +2266,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
                     // starts at the caret.
                     if (_globalcontext.Visuelembase.Commands.dhn & !_globalcontext.Visuelembase.Commands.IsPaused & !IsUnicodeText(GlobalContext) & CursorState.Position.Left > 0)
                     {
-                        textString = new __IecString(_globalcontext.Visuelembase.Caa(AnimationBinding, Visualisation, Text, GlobalContext));
+                        textString = new __IecString(_globalcontext.Visuelembase.GetPaintedCaption(AnimationBinding, Visualisation, Text, GlobalContext));
                         currentChar = (short)textString.getCharacter(CursorState.Position.Left - 1);
                         step = _globalcontext.Visuelembase.GetUtf8SequenceLength(currentChar, GlobalContext);
                     }
@@ -2308,7 +2308,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
                     // previous character.
                     if (_globalcontext.Visuelembase.Commands.dhn & !_globalcontext.Visuelembase.Commands.IsPaused & !IsUnicodeText(GlobalContext) & CursorState.Position.Left > 2)
                     {
-                        textString = new __IecString(_globalcontext.Visuelembase.Caa(AnimationBinding, Visualisation, Text, GlobalContext));
+                        textString = new __IecString(_globalcontext.Visuelembase.GetPaintedCaption(AnimationBinding, Visualisation, Text, GlobalContext));
                         step = CountPreviousCharacters((short)(CursorState.Position.Left - 2), textString, GlobalContext);
                     }
                     CursorState.Position.Left = (short)(CursorState.Position.Left - step);
@@ -2455,7 +2455,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
             short limit = 0;
             if (_globalcontext.Visuelembase.Commands.dhn & !_globalcontext.Visuelembase.Commands.IsPaused & !IsUnicodeText(GlobalContext) & position > 0)
             {
-                textString = new __IecString(_globalcontext.Visuelembase.Caa(AnimationBinding, Visualisation, Text, GlobalContext));
+                textString = new __IecString(_globalcontext.Visuelembase.GetPaintedCaption(AnimationBinding, Visualisation, Text, GlobalContext));
                 // The caret advances past at most four continuation bytes and never beyond the
                 // text length, so it never rests inside a multi-byte character.
                 limit = (short)(position + 4);
@@ -2922,7 +2922,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
             lastCenter = ComputeSegmentCenter(lastSegment, GlobalContext);
             if (_globalcontext.Visuelembase.Commands.dhn & !IsUnicodeText(GlobalContext))
             {
-                textString = new __IecString(_globalcontext.Visuelembase.Caa(AnimationBinding, Visualisation, Text, GlobalContext));
+                textString = new __IecString(_globalcontext.Visuelembase.GetPaintedCaption(AnimationBinding, Visualisation, Text, GlobalContext));
             }
             if (!(offset > lastCenter))
             {

@@ -764,7 +764,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 							else
 							{
 								PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementTexts texts = Text;
-								Char[] convertedCaption = globalContext.Visuelembase.Bo(null, texts, GlobalContext);
+								Char[] convertedCaption = globalContext.Visuelembase.GetCaptionFromTexts(null, texts, GlobalContext);
 								caption = convertedCaption;
 								Data.GlobalData.ChartMath.dfz(Extent, paramStruct.Font, caption, globalContext.Visuelembase.Commands.IsPaused, paramStruct.Style | paramStruct.Size | paramStruct.Alignment, (bool)(true), Data, paintBuffer, (bool)(true), GlobalContext);
 							}
