@@ -627,7 +627,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 				else if ( column == 6 )
 				{
 					value = stub.GetCurrentValue(GlobalContext);
-					result = globals.Alarmmanager.wjs(value, text, GlobalContext);
+					result = globals.Alarmmanager.GetAlarmValueText(value, text, GlobalContext);
 				}
 				else if ( column == 10 )
 				{
@@ -678,17 +678,17 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 						latchIndex = (short) (column - 200) ;
 						value = latchStub.GetLatchVarValue(latchIndex, GlobalContext);
 						text.FromString("", GlobalContext);
-						result = globals.Alarmmanager.wjs(value, text, GlobalContext);
+						result = globals.Alarmmanager.GetAlarmValueText(value, text, GlobalContext);
 					}
 					else if ( column == 201 )
 					{
 						value = stub.GetLatchVar1Value(GlobalContext);
-						result = globals.Alarmmanager.wjs(value, text, GlobalContext);
+						result = globals.Alarmmanager.GetAlarmValueText(value, text, GlobalContext);
 					}
 					else if ( column == 202 )
 					{
 						value = stub.GetLatchVar2Value(GlobalContext);
-						result = globals.Alarmmanager.wjs(value, text, GlobalContext);
+						result = globals.Alarmmanager.GetAlarmValueText(value, text, GlobalContext);
 					}
 				}
 				else if ( column != 0 )

@@ -579,7 +579,7 @@ this.LastIndex = lastIndex.value;
 				else if (columnType == 6)
 				{
 					value = alarm.GetCurrentValue( (GlobalContext) );
-					text = Global.Alarmmanager.wjs(value,buffer,GlobalContext);
+					text = Global.Alarmmanager.GetAlarmValueText(value,buffer,GlobalContext);
 				}
 				else if (columnType == 10)
 				{
@@ -617,19 +617,19 @@ this.LastIndex = lastIndex.value;
 						latchIndex = (System.Int16)(columnType - 200);
 						value = latchAlarm.GetLatchVarValue(latchIndex,(GlobalContext));
 						buffer.FromString("",GlobalContext);
-						text = Global.Alarmmanager.wjs(value,buffer,GlobalContext);
+						text = Global.Alarmmanager.GetAlarmValueText(value,buffer,GlobalContext);
 					}
 					else
 					{
 						if (columnType == 201)
 						{
 							value = alarm.GetLatchVar1Value( (GlobalContext) );
-							text = Global.Alarmmanager.wjs(value,buffer,GlobalContext);
+							text = Global.Alarmmanager.GetAlarmValueText(value,buffer,GlobalContext);
 						}
 						else if (columnType == 202)
 						{
 							value = alarm.GetLatchVar2Value( (GlobalContext) );
-							text = Global.Alarmmanager.wjs(value,buffer,GlobalContext);
+							text = Global.Alarmmanager.GetAlarmValueText(value,buffer,GlobalContext);
 						}
 					}
 				}
