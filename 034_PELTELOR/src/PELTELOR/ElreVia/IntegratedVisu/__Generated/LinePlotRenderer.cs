@@ -130,7 +130,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated {
 						firstIndex = (firstIndex + 1);
 						previousScreenPoint = (PlotVector)transform2.ApplyToPoint2(previousPoint, GlobalContext);
 						previousRange = f.Visufplot.rlw((float)previousPoint.YValue, config, GlobalContext);
-						this.Pen.SetColor(f.Visufplot.rls(previousRange, config, GlobalContext), GlobalContext);
+						this.Pen.SetColor(f.Visufplot.GetZonePenColor(previousRange, config, GlobalContext), GlobalContext);
 						this.Owner.DrawSeries(drawContext, previousScreenPoint, this.Pen.GetColor(GlobalContext), GlobalContext);
 						index = firstIndex;
 						while ((index <= (count - 1))) {
@@ -183,7 +183,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated {
 											// The pen still carries the range 0 colour from the
 											// piece below; it is switched to the middle colour
 											// before the piece between the bounds.
-											this.Pen.SetColor(f.Visufplot.rls(1, config, GlobalContext), GlobalContext);
+											this.Pen.SetColor(f.Visufplot.GetZonePenColor(1, config, GlobalContext), GlobalContext);
 											this.DrawSegment(drawContext, lowerScreenPoint, upperScreenPoint, lowerPoint, upperPoint, scale, GlobalContext);
 											segmentStartScreenPoint = (PlotVector)upperScreenPoint.__getDeepCopy(GlobalContext);
 											segmentStartPoint = (DataPoint)upperPoint.__getDeepCopy(GlobalContext);
@@ -218,7 +218,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated {
 											// Mirrors the 0 to 2 case: crossing from above the
 											// upper bound to below the lower bound draws the
 											// middle piece in the range 1 colour.
-											this.Pen.SetColor(f.Visufplot.rls(1, config, GlobalContext), GlobalContext);
+											this.Pen.SetColor(f.Visufplot.GetZonePenColor(1, config, GlobalContext), GlobalContext);
 											this.DrawSegment(drawContext, upperScreenPoint, lowerScreenPoint, upperPoint, lowerPoint, scale, GlobalContext);
 											segmentStartScreenPoint = (PlotVector)lowerScreenPoint.__getDeepCopy(GlobalContext);
 											segmentStartPoint = (DataPoint)lowerPoint.__getDeepCopy(GlobalContext);
@@ -227,7 +227,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated {
 									// The last piece, from the final crossed bound to the point,
 									// takes the new range's colour, and that colour stays on the
 									// pen for the next step and the marker.
-									this.Pen.SetColor(f.Visufplot.rls(range, config, GlobalContext), GlobalContext);
+									this.Pen.SetColor(f.Visufplot.GetZonePenColor(range, config, GlobalContext), GlobalContext);
 									this.DrawSegment(drawContext, segmentStartScreenPoint, screenPoint, segmentStartPoint, point, scale, GlobalContext);
 								}
 								this.Owner.DrawSeries(drawContext, screenPoint, this.Pen.GetColor(GlobalContext), GlobalContext);

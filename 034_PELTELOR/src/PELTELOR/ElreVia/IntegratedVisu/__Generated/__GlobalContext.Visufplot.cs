@@ -230,7 +230,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
             /// The pen colour of a zone (poi in Pqr): the bound's colour beyond it, the plot's
             /// own pen colour between the bounds.
             /// </summary>
-            public long rls(short zone, PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotConfig config, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+            public long GetZonePenColor(short zone, PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotConfig config, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
                 if (zone == 0) {
                     return config.LowerBound.Stamp & 4294967295L;
                 }
@@ -268,7 +268,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 
             /// <summary>The colour of the zone that a value lies in (the curve's marker colour).</summary>
             public long poh(float value, PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotConfig config, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
-                return rls(rlw(value, config, GlobalContext), config, GlobalContext);
+                return GetZonePenColor(rlw(value, config, GlobalContext), config, GlobalContext);
             }
 
             /// <summary>

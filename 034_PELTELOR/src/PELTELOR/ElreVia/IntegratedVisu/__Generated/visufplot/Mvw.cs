@@ -161,7 +161,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
           // bands 0 and 1 and the mst limit between bands 1 and 2.
           prevRange = __globCtx.Visufplot.rlw( (float)(prevValue.YValue), msy, (IGlobalContext)GlobalContext);
           
-          mun.SetColor(__globCtx.Visufplot.rls( prevRange, msy, (IGlobalContext)GlobalContext), (IGlobalContext)GlobalContext);
+          mun.SetColor(__globCtx.Visufplot.GetZonePenColor( prevRange, msy, (IGlobalContext)GlobalContext), (IGlobalContext)GlobalContext);
           mte.mtb(mrc, prevPoint, mun.GetColor( (IGlobalContext)GlobalContext), (IGlobalContext)GlobalContext);
           
           // Resetting mvz before the first mwe starts a fresh run of points for this draw pass.
@@ -223,7 +223,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
                     upperCrossValue = this.mwo(lowerCrossValue, curValue, (float)(msy.UpperBound.Value), (IGlobalContext)GlobalContext);
                     upperCrossPoint = (PlotVector)transform.ApplyToPoint2(upperCrossValue, (IGlobalContext)GlobalContext);
                     
-                    mun.SetColor(__globCtx.Visufplot.rls( 1, msy, (IGlobalContext)GlobalContext), (IGlobalContext)GlobalContext);
+                    mun.SetColor(__globCtx.Visufplot.GetZonePenColor( 1, msy, (IGlobalContext)GlobalContext), (IGlobalContext)GlobalContext);
                     mrc.DrawLine(mun, lowerCrossPoint, upperCrossPoint, (IGlobalContext)GlobalContext);
                     segmentStart = (PlotVector)upperCrossPoint.__getDeepCopy((IGlobalContext)GlobalContext);
                   } //if ( ((2) == (curRange)) )
@@ -271,7 +271,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
                         lowerCrossValue = this.mwo(upperCrossValue, curValue, (float)(msy.LowerBound.Value), (IGlobalContext)GlobalContext);
                         lowerCrossPoint = (PlotVector)transform.ApplyToPoint2(lowerCrossValue, (IGlobalContext)GlobalContext);
                         
-                        mun.SetColor(__globCtx.Visufplot.rls( 1, msy, (IGlobalContext)GlobalContext), (IGlobalContext)GlobalContext);
+                        mun.SetColor(__globCtx.Visufplot.GetZonePenColor( 1, msy, (IGlobalContext)GlobalContext), (IGlobalContext)GlobalContext);
                         mrc.DrawLine(mun, upperCrossPoint, lowerCrossPoint, (IGlobalContext)GlobalContext);
                         segmentStart = (PlotVector)lowerCrossPoint.__getDeepCopy((IGlobalContext)GlobalContext);
                       } //if ( ((0) == (curRange)) )
@@ -281,7 +281,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
                 
                 // The last piece, from the final crossing to curPoint, takes the new band's
                 // colour. This colour stays set for the marker and for later segments.
-                mun.SetColor(__globCtx.Visufplot.rls( curRange, msy, (IGlobalContext)GlobalContext), (IGlobalContext)GlobalContext);
+                mun.SetColor(__globCtx.Visufplot.GetZonePenColor( curRange, msy, (IGlobalContext)GlobalContext), (IGlobalContext)GlobalContext);
                 mrc.DrawLine(mun, segmentStart, curPoint, (IGlobalContext)GlobalContext);
                 
                 // Starts the new run at curPoint after the mwc flush above.

@@ -163,7 +163,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
           prevPoint = (PlotVector)transform.ApplyToPoint2(prevValue, (IGlobalContext)GlobalContext);
           prevRange = __globCtx.Visufplot.rlw( (float)(prevValue.YValue), msy, (IGlobalContext)GlobalContext);
           
-          Pen.SetColor(__globCtx.Visufplot.rls( prevRange, msy, (IGlobalContext)GlobalContext), (IGlobalContext)GlobalContext);
+          Pen.SetColor(__globCtx.Visufplot.GetZonePenColor( prevRange, msy, (IGlobalContext)GlobalContext), (IGlobalContext)GlobalContext);
           Owner.DrawSeries(mrc, prevPoint, Pen.GetColor( (IGlobalContext)GlobalContext), (IGlobalContext)GlobalContext);
           
           index = startIndex;
@@ -232,7 +232,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
                     upperCrossValue.YValue = (float)( (msy.UpperBound.Value) );
                     upperCrossPoint = (PlotVector)transform.ApplyToPoint2(upperCrossValue, (IGlobalContext)GlobalContext);
                     
-                    Pen.SetColor(__globCtx.Visufplot.rls( 1, msy, (IGlobalContext)GlobalContext), (IGlobalContext)GlobalContext);
+                    Pen.SetColor(__globCtx.Visufplot.GetZonePenColor( 1, msy, (IGlobalContext)GlobalContext), (IGlobalContext)GlobalContext);
                     this.mly(mrc, lowerCrossPoint, upperCrossPoint, lowerCrossValue, upperCrossValue, lineStyle, (IGlobalContext)GlobalContext);
                     segmentStartPoint = (PlotVector)upperCrossPoint.__getDeepCopy((IGlobalContext)GlobalContext);
                     segmentStartValue = (DataPoint)upperCrossValue.__getDeepCopy((IGlobalContext)GlobalContext);
@@ -285,7 +285,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
                         lowerCrossValue.YValue = (float)( (msy.LowerBound.Value) );
                         lowerCrossPoint = (PlotVector)transform.ApplyToPoint2(lowerCrossValue, (IGlobalContext)GlobalContext);
                         
-                        Pen.SetColor(__globCtx.Visufplot.rls( 1, msy, (IGlobalContext)GlobalContext), (IGlobalContext)GlobalContext);
+                        Pen.SetColor(__globCtx.Visufplot.GetZonePenColor( 1, msy, (IGlobalContext)GlobalContext), (IGlobalContext)GlobalContext);
                         this.mly(mrc, upperCrossPoint, lowerCrossPoint, upperCrossValue, lowerCrossValue, lineStyle, (IGlobalContext)GlobalContext);
                         segmentStartPoint = (PlotVector)lowerCrossPoint.__getDeepCopy((IGlobalContext)GlobalContext);
                         segmentStartValue = (DataPoint)lowerCrossValue.__getDeepCopy((IGlobalContext)GlobalContext);
@@ -296,7 +296,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
                 
                 // The piece from the last crossing up to curPoint is drawn in the new band's
                 // colour. This colour stays set for the marker.
-                Pen.SetColor(__globCtx.Visufplot.rls( curRange, msy, (IGlobalContext)GlobalContext), (IGlobalContext)GlobalContext);
+                Pen.SetColor(__globCtx.Visufplot.GetZonePenColor( curRange, msy, (IGlobalContext)GlobalContext), (IGlobalContext)GlobalContext);
                 this.mly(mrc, segmentStartPoint, curPoint, segmentStartValue, curValue, lineStyle, (IGlobalContext)GlobalContext);
               } //else
               

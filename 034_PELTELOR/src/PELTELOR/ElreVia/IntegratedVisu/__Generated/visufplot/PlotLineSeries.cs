@@ -114,14 +114,14 @@ public class PlotLineSeries : PlotSeriesBase2, IPlotDrawable
         firstIndex += 1;
         previousVertex = (PlotVector) transform2.ApplyToPoint2(previousPoint, GlobalContext);
         previousRegion = (GlobalContext as PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext).Visufplot.rlw((float) previousPoint.YValue, config, GlobalContext);
-        Pen.SetColor((GlobalContext as PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext).Visufplot.rls(previousRegion, config, GlobalContext), GlobalContext);
+        Pen.SetColor((GlobalContext as PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext).Visufplot.GetZonePenColor(previousRegion, config, GlobalContext), GlobalContext);
         if ((previousRegion == ((short) 1))) {
           Gradient.Source.SecondaryColor = (config.GradientColor.Source.SecondaryColor & 4294967295L /* DWORD#16#FFFFFFFF */);
           Gradient.Source.PrimaryColor = (config.GradientColor.Source.SecondaryColor & 4294967295L /* DWORD#16#FFFFFFFF */);
           LineColor = (config.Timestamp & 4294967295L /* DWORD#16#FFFFFFFF */);
         } else {
-          Gradient.Source.SecondaryColor = ((GlobalContext as PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext).Visufplot.rls(previousRegion, config, GlobalContext) & 4294967295L /* DWORD#16#FFFFFFFF */);
-          Gradient.Source.PrimaryColor = ((GlobalContext as PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext).Visufplot.rls(previousRegion, config, GlobalContext) & 4294967295L /* DWORD#16#FFFFFFFF */);
+          Gradient.Source.SecondaryColor = ((GlobalContext as PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext).Visufplot.GetZonePenColor(previousRegion, config, GlobalContext) & 4294967295L /* DWORD#16#FFFFFFFF */);
+          Gradient.Source.PrimaryColor = ((GlobalContext as PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext).Visufplot.GetZonePenColor(previousRegion, config, GlobalContext) & 4294967295L /* DWORD#16#FFFFFFFF */);
           LineColor = (Pen.GetColor(GlobalContext) & 4294967295L /* DWORD#16#FFFFFFFF */);
           // The RGB bytes come from the region pen colour and the alpha byte from the configured
           // colour. The fill therefore keeps the configured transparency whatever the region
@@ -174,7 +174,7 @@ public class PlotLineSeries : PlotSeriesBase2, IPlotDrawable
                   // same straight line, starting where the previous split ended.
                   upperCrossing = InterpolateVertex(lowerCrossing, point, ((float) config.UpperBound.Value), GlobalContext);
                   upperCrossingVertex = (PlotVector) transform2.ApplyToPoint2(upperCrossing, GlobalContext);
-                  Pen.SetColor((GlobalContext as PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext).Visufplot.rls(((short) 1), config, GlobalContext), GlobalContext);
+                  Pen.SetColor((GlobalContext as PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext).Visufplot.GetZonePenColor(((short) 1), config, GlobalContext), GlobalContext);
                   Gradient.Source.SecondaryColor = (config.GradientColor.Source.SecondaryColor & 4294967295L /* DWORD#16#FFFFFFFF */);
                   Gradient.Source.PrimaryColor = (config.GradientColor.Source.SecondaryColor & 4294967295L /* DWORD#16#FFFFFFFF */);
                   LineColor = (config.Timestamp & 4294967295L /* DWORD#16#FFFFFFFF */);
@@ -217,7 +217,7 @@ public class PlotLineSeries : PlotSeriesBase2, IPlotDrawable
                 if ((((short) 0) == region)) {
                   lowerCrossing = InterpolateVertex(upperCrossing, point, ((float) config.LowerBound.Value), GlobalContext);
                   lowerCrossingVertex = (PlotVector) transform2.ApplyToPoint2(lowerCrossing, GlobalContext);
-                  Pen.SetColor((GlobalContext as PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext).Visufplot.rls(((short) 1), config, GlobalContext), GlobalContext);
+                  Pen.SetColor((GlobalContext as PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext).Visufplot.GetZonePenColor(((short) 1), config, GlobalContext), GlobalContext);
                   Gradient.Source.SecondaryColor = (config.GradientColor.Source.SecondaryColor & 4294967295L /* DWORD#16#FFFFFFFF */);
                   Gradient.Source.PrimaryColor = (config.GradientColor.Source.SecondaryColor & 4294967295L /* DWORD#16#FFFFFFFF */);
                   LineColor = (config.Timestamp & 4294967295L /* DWORD#16#FFFFFFFF */);
@@ -236,14 +236,14 @@ public class PlotLineSeries : PlotSeriesBase2, IPlotDrawable
               }
               // After any split, the colours are switched to the new region before the shared
               // crossing vertex is added as the first vertex of the next run.
-              Pen.SetColor((GlobalContext as PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext).Visufplot.rls(region, config, GlobalContext), GlobalContext);
+              Pen.SetColor((GlobalContext as PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext).Visufplot.GetZonePenColor(region, config, GlobalContext), GlobalContext);
               if ((region == ((short) 1))) {
                 Gradient.Source.SecondaryColor = (config.GradientColor.Source.SecondaryColor & 4294967295L /* DWORD#16#FFFFFFFF */);
                 Gradient.Source.PrimaryColor = (config.GradientColor.Source.SecondaryColor & 4294967295L /* DWORD#16#FFFFFFFF */);
                 LineColor = (config.Timestamp & 4294967295L /* DWORD#16#FFFFFFFF */);
               } else {
-                Gradient.Source.SecondaryColor = ((GlobalContext as PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext).Visufplot.rls(region, config, GlobalContext) & 4294967295L /* DWORD#16#FFFFFFFF */);
-                Gradient.Source.PrimaryColor = ((GlobalContext as PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext).Visufplot.rls(region, config, GlobalContext) & 4294967295L /* DWORD#16#FFFFFFFF */);
+                Gradient.Source.SecondaryColor = ((GlobalContext as PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext).Visufplot.GetZonePenColor(region, config, GlobalContext) & 4294967295L /* DWORD#16#FFFFFFFF */);
+                Gradient.Source.PrimaryColor = ((GlobalContext as PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext).Visufplot.GetZonePenColor(region, config, GlobalContext) & 4294967295L /* DWORD#16#FFFFFFFF */);
                 LineColor = (Pen.GetColor(GlobalContext) & 4294967295L /* DWORD#16#FFFFFFFF */);
                 LineColor = ((LineColor & 16777215L /* DWORD#16#FFFFFF */ | config.Timestamp & 4278190080L /* DWORD#16#FF000000 */) & 4294967295L /* DWORD#16#FFFFFFFF */);
               }

@@ -110,7 +110,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
 					startIndex = ((int)((startIndex + 1)));
 					prevScreenPoint = ((PlotVector)(vLocalCST2Ref.ApplyToPoint2(((PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IVisuStructLINT_REAL_Vector)(prevRawPoint)) , GlobalContext)));
 					prevRange = __GlobalContextRef.Visufplot.rlw(((float)(prevRawPoint.YValue)) , plf , GlobalContext);
-					Pen.SetColor(__GlobalContextRef.Visufplot.rls(prevRange , plf , GlobalContext) , GlobalContext);
+					Pen.SetColor(__GlobalContextRef.Visufplot.GetZonePenColor(prevRange , plf , GlobalContext) , GlobalContext);
 					Owner.DrawSeries(piv , prevScreenPoint , Pen.GetColor(GlobalContext) , GlobalContext);
 					pointIndex = startIndex;
 					{
@@ -154,7 +154,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
 													upperRawPoint.XValue = rawPoint.XValue;
 													upperRawPoint.YValue = ((float)(plf.UpperBound.Value));
 													upperScreenPoint = ((PlotVector)(vLocalCST2Ref.ApplyToPoint2(((PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IVisuStructLINT_REAL_Vector)(upperRawPoint)) , GlobalContext)));
-													Pen.SetColor(__GlobalContextRef.Visufplot.rls(1 , plf , GlobalContext) , GlobalContext);
+													Pen.SetColor(__GlobalContextRef.Visufplot.GetZonePenColor(1 , plf , GlobalContext) , GlobalContext);
 													pdp(piv , lowerScreenPoint , upperScreenPoint , lowerRawPoint , upperRawPoint , drawMode , GlobalContext);
 													bandScreenPoint = ((PlotVector)(upperScreenPoint.__getDeepCopy(GlobalContext)));
 													bandRawPoint = ((DataPoint)(upperRawPoint.__getDeepCopy(GlobalContext)));
@@ -202,7 +202,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
 														lowerRawPoint.XValue = rawPoint.XValue;
 														lowerRawPoint.YValue = ((float)(plf.LowerBound.Value));
 														lowerScreenPoint = ((PlotVector)(vLocalCST2Ref.ApplyToPoint2(((PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IVisuStructLINT_REAL_Vector)(lowerRawPoint)) , GlobalContext)));
-														Pen.SetColor(__GlobalContextRef.Visufplot.rls(1 , plf , GlobalContext) , GlobalContext);
+														Pen.SetColor(__GlobalContextRef.Visufplot.GetZonePenColor(1 , plf , GlobalContext) , GlobalContext);
 														pdp(piv , upperScreenPoint , lowerScreenPoint , upperRawPoint , lowerRawPoint , drawMode , GlobalContext);
 														bandScreenPoint = ((PlotVector)(lowerScreenPoint.__getDeepCopy(GlobalContext)));
 														bandRawPoint = ((DataPoint)(lowerRawPoint.__getDeepCopy(GlobalContext)));
@@ -211,7 +211,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
 											}
 										}
 									}
-									Pen.SetColor(__GlobalContextRef.Visufplot.rls(range , plf , GlobalContext) , GlobalContext);
+									Pen.SetColor(__GlobalContextRef.Visufplot.GetZonePenColor(range , plf , GlobalContext) , GlobalContext);
 									pdp(piv , bandScreenPoint , screenPoint , bandRawPoint , rawPoint , drawMode , GlobalContext);
 								}
 								Owner.DrawSeries(piv , screenPoint , Pen.GetColor(GlobalContext) , GlobalContext);
