@@ -54,7 +54,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
             /// (FillDateTimeStruct splits the result back into its fields) and visuelemsdatetime_.cs (the value
             /// written to the controller when it differs from GetScaledValue).
             /// </summary>
-            public long zdw(PELTELOR.ElreVia.IntegratedVisu.__Generated.systimertc.SystemTimeDateValues date, int maxYear, IGlobalContext GlobalContext)
+            public long DateToTimestamp(PELTELOR.ElreVia.IntegratedVisu.__Generated.systimertc.SystemTimeDateValues date, int maxYear, IGlobalContext GlobalContext)
             {
                 int year = System.Math.Max(1970, System.Math.Min(date.Year, maxYear));
                 int month = System.Math.Max(1, System.Math.Min(date.Month, 12));

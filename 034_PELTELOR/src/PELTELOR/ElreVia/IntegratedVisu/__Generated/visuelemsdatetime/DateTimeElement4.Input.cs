@@ -98,14 +98,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
                                 if ((Calendar.Row == 1)) {
                                     if ((date.Year > 1970)) {
                                         AddDays(( -1 ), date, GlobalContext);
-                                        Calendar.Elapsed = globals.Visuelemsdatetime.zdw(date, DisplayYear, GlobalContext);
+                                        Calendar.Elapsed = globals.Visuelemsdatetime.DateToTimestamp(date, DisplayYear, GlobalContext);
                                     }
                                 }
                                 else {
                                     if ((Calendar.Row == 2)) {
                                         if ((date.Year >= 1980)) {
                                             AddDays(( -10 ), date, GlobalContext);
-                                            Calendar.Elapsed = globals.Visuelemsdatetime.zdw(date, DisplayYear, GlobalContext);
+                                            Calendar.Elapsed = globals.Visuelemsdatetime.DateToTimestamp(date, DisplayYear, GlobalContext);
                                         }
                                     }
                                 }
@@ -147,7 +147,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
                                 if ((Calendar.Row == 1)) {
                                     if ((date.Year < DisplayYear)) {
                                         AddDays(( 1 ), date, GlobalContext);
-                                        Calendar.Elapsed = globals.Visuelemsdatetime.zdw(date, DisplayYear, GlobalContext);
+                                        Calendar.Elapsed = globals.Visuelemsdatetime.DateToTimestamp(date, DisplayYear, GlobalContext);
                                     }
                                 }
                                 else {
@@ -155,7 +155,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
                                         if ((date.Year < (DisplayYear * 0.1 
                                                         * 10))) {
                                             AddDays(( 10 ), date, GlobalContext);
-                                            Calendar.Elapsed = globals.Visuelemsdatetime.zdw(date, DisplayYear, GlobalContext);
+                                            Calendar.Elapsed = globals.Visuelemsdatetime.DateToTimestamp(date, DisplayYear, GlobalContext);
                                         }
                                     }
                                 }
@@ -190,7 +190,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
                                             return handled;
                                         }
                                     }
-                                    Calendar.Elapsed = globals.Visuelemsdatetime.zdw(date, DisplayYear, GlobalContext);
+                                    Calendar.Elapsed = globals.Visuelemsdatetime.DateToTimestamp(date, DisplayYear, GlobalContext);
                                     if ((Calendar.Row == 1)) {
                                         HighlightCell(( 1 ), GlobalContext);
                                     }
@@ -268,7 +268,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
                                                 //	 rise event
                                                 if ((!(((object)(this.TimeSource)) == globals.Visuelembase.Constants2.NullObject))) {
                                                     date = this.GetSelectedDateInfo(GlobalContext);
-                                                    newValue = globals.Visuelemsdatetime.zdw(date, DisplayYear, GlobalContext);
+                                                    newValue = globals.Visuelemsdatetime.DateToTimestamp(date, DisplayYear, GlobalContext);
                                                     this.CachedDate = __ConversionFunctions.LWORD_TO_LDATE(this.GetCurrentTicks(GlobalContext));
                                                     ApplyTime(newValue, GlobalContext);
                                                     Calendar.Total = __ConversionFunctions.LWORD_TO_LDATE(newValue);
@@ -335,7 +335,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
                                                 date.Month = (__ConversionFunctions.INT_TO_UINT(((short)(((12 - CellCount) - 1)))) 
                                                             & 65535);
                                             }
-                                            Calendar.Elapsed = globals.Visuelemsdatetime.zdw(date, DisplayYear, GlobalContext);
+                                            Calendar.Elapsed = globals.Visuelemsdatetime.DateToTimestamp(date, DisplayYear, GlobalContext);
                                             this.AssignCellTimes(Calendar.Elapsed, GlobalContext);
                                             this.MarkTodayInCalendar(GlobalContext);
                                             HighlightCell(( 1 ), GlobalContext);
@@ -389,7 +389,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
                                                 }
                                                 AddDays(((short)(((dateCode + buttonIndex) 
                                                                 - __ConversionFunctions.UINT_TO_INT(date.Year)))), date, GlobalContext);
-                                                Calendar.Elapsed = globals.Visuelemsdatetime.zdw(date, DisplayYear, GlobalContext);
+                                                Calendar.Elapsed = globals.Visuelemsdatetime.DateToTimestamp(date, DisplayYear, GlobalContext);
                                                 if ((Calendar.Row == 0)) {
                                                     this.AssignCellTimes(Calendar.Elapsed, GlobalContext);
                                                     this.MarkTodayInCalendar(GlobalContext);

@@ -904,7 +904,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 
             // The value is turned into a nanosecond timestamp and then split back into its
             // calendar fields.
-            timestamp = globalContext.Visuelemsdatetime.zdw(values, this.CurrentValue, GlobalContext);
+            timestamp = globalContext.Visuelemsdatetime.DateToTimestamp(values, this.CurrentValue, GlobalContext);
             values.__MOVE(this.ConvertToDateTime(timestamp, GlobalContext), GlobalContext);
             return;
         }

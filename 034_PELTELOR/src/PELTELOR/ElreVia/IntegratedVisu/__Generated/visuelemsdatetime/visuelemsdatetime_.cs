@@ -732,7 +732,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
                     if ((this.IsEditable(GlobalContext) && this.IsActive(GlobalContext))) {
                         currentValue = this.GetScaledValue(GlobalContext);
                         // Duration and time-of-day styles are encoded with zmn and scaled by unit.
-                        // Other styles are encoded with zdw using CurrentValue.
+                        // Other styles are encoded with DateToTimestamp using CurrentValue.
                         if ((((this.State.Style == ctx.Visuelembase.VariableNames.ScalarCodeThirtyTwo) 
                                     || (this.State.Style == 7)) 
                                     || ((this.State.Style == 19) 
@@ -741,7 +741,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
                             newValue = this.ScaleByUnit(newValue, this.State.Style, GlobalContext);
                         }
                         else {
-                            newValue = ctx.Visuelemsdatetime.zdw(this.State.TimerState, this.CurrentValue, GlobalContext);
+                            newValue = ctx.Visuelemsdatetime.DateToTimestamp(this.State.TimerState, this.CurrentValue, GlobalContext);
                         }
                         // Only a real difference from the controller value triggers a read and a
                         // cell refresh.
