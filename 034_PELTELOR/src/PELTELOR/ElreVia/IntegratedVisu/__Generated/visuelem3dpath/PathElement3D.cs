@@ -578,7 +578,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath
 			polygon.Count = (Int16) 0;
 			for (step = 1; step <= __ConversionFunctions.UDINT_TO_DINT(this.PathData.xtk.xtr); step++)
 			{
-				projected = this.Model3D.xsq(this.PathData.xtk.nd[(int) nodeIndex].xpc, GlobalContext);
+				projected = this.Model3D.ProjectPoint(this.PathData.xtk.nd[(int) nodeIndex].xpc, GlobalContext);
 				polygon.Points[(int) polygon.Count].X = __ConversionFunctions.LREAL_TO_INT(projected.X);
 				polygon.Points[(int) polygon.Count].Y = __ConversionFunctions.LREAL_TO_INT(projected.Y);
 				polygon.Count = (Int16) (polygon.Count + 1);
@@ -862,12 +862,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath
 				point = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Vector3D) firstStep.__getDeepCopy(GlobalContext);
 				point.xrc(index, GlobalContext);
 				point.AddScaled(secondStep, secondFrom, GlobalContext);
-				start = Model3D.xsq(point, GlobalContext);
+				start = Model3D.ProjectPoint(point, GlobalContext);
 				
 				point = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Vector3D) firstStep.__getDeepCopy(GlobalContext);
 				point.xrc(index, GlobalContext);
 				point.AddScaled(secondStep, secondTo, GlobalContext);
-				end = Model3D.xsq(point, GlobalContext);
+				end = Model3D.ProjectPoint(point, GlobalContext);
 				
 				line.Points[(int) 0].X = __ConversionFunctions.LREAL_TO_INT(start.X);
 				line.Points[(int) 0].Y = __ConversionFunctions.LREAL_TO_INT(start.Y);
@@ -880,12 +880,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath
 				point = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Vector3D) secondStep.__getDeepCopy(GlobalContext);
 				point.xrc(index, GlobalContext);
 				point.AddScaled(firstStep, firstFrom, GlobalContext);
-				start = Model3D.xsq(point, GlobalContext);
+				start = Model3D.ProjectPoint(point, GlobalContext);
 				
 				point = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Vector3D) secondStep.__getDeepCopy(GlobalContext);
 				point.xrc(index, GlobalContext);
 				point.AddScaled(firstStep, firstTo, GlobalContext);
-				end = Model3D.xsq(point, GlobalContext);
+				end = Model3D.ProjectPoint(point, GlobalContext);
 				
 				line.Points[(int) 0].X = __ConversionFunctions.LREAL_TO_INT(start.X);
 				line.Points[(int) 0].Y = __ConversionFunctions.LREAL_TO_INT(start.Y);
@@ -917,30 +917,30 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath
 				{
 					// Full scale is ±32768. Example: vf = 16384 gives 16384/32768*10 = 5 along
 					// Visu3DPathRoute.xxs.
-					this.Model3D.xsx(g.Visuelem3dpath.Visu3DPathRoute.xxs, (this.InputState.xul.vf / 32768.0) * 10, GlobalContext);
+					this.Model3D.TranslateView(g.Visuelem3dpath.Visu3DPathRoute.xxs, (this.InputState.xul.vf / 32768.0) * 10, GlobalContext);
 				}
 				if(Math.Abs(this.InputState.xul.vg) > 10)
 				{
-					this.Model3D.xsx(g.Visuelem3dpath.Visu3DPathRoute.xxt, (this.InputState.xul.vg / 32768.0) * 10, GlobalContext);
+					this.Model3D.TranslateView(g.Visuelem3dpath.Visu3DPathRoute.xxt, (this.InputState.xul.vg / 32768.0) * 10, GlobalContext);
 				}
 				if(Math.Abs(this.InputState.xul.xun) > 10)
 				{
-					// xun uses the same scale, so 16384 gives 5 for xsj.
-					this.Model3D.xsj((this.InputState.xul.xun / 32768.0) * 10, GlobalContext);
+					// xun uses the same scale, so 16384 gives 5 for ZoomBy.
+					this.Model3D.ZoomBy((this.InputState.xul.xun / 32768.0) * 10, GlobalContext);
 				}
 				if(Math.Abs(this.InputState.xul.xuo) > 10)
 				{
 					// The rotation inputs are scaled more finely. Example: 16384 gives
 					// 16384/32768/25*5 = 0.1.
-					this.Model3D.xss(g.Visuelem3dpath.Visu3DPathRoute.xxs, (this.InputState.xul.xuo / 32768.0) / 25 * 5, GlobalContext);
+					this.Model3D.RotateView(g.Visuelem3dpath.Visu3DPathRoute.xxs, (this.InputState.xul.xuo / 32768.0) / 25 * 5, GlobalContext);
 				}
 				if(Math.Abs(this.InputState.xul.xup) > 10)
 				{
-					this.Model3D.xss(g.Visuelem3dpath.Visu3DPathRoute.xxt, (this.InputState.xul.xup / 32768.0) / 25 * 5, GlobalContext);
+					this.Model3D.RotateView(g.Visuelem3dpath.Visu3DPathRoute.xxt, (this.InputState.xul.xup / 32768.0) / 25 * 5, GlobalContext);
 				}
 				if(Math.Abs(this.InputState.xul.xuq) > 10)
 				{
-					this.Model3D.xss(g.Visuelem3dpath.Visu3DPathRoute.xxu, (this.InputState.xul.xuq / 32768.0) / 25 * 5, GlobalContext);
+					this.Model3D.RotateView(g.Visuelem3dpath.Visu3DPathRoute.xxu, (this.InputState.xul.xuq / 32768.0) / 25 * 5, GlobalContext);
 				}
 				// If xur, xus or xut is set, the view is fitted to the combined bounds of both
 				// paths in a fixed pair of axes. xur takes precedence over xus, and xus over xut.
@@ -958,15 +958,15 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath
 					}
 					if(this.InputState.xul.xur)
 					{
-						this.Model3D.xsb(g.Visuelem3dpath.Visu3DPathRoute.xxs, g.Visuelem3dpath.Visu3DPathRoute.xxt, GlobalContext);
+						this.Model3D.SetRotationRows(g.Visuelem3dpath.Visu3DPathRoute.xxs, g.Visuelem3dpath.Visu3DPathRoute.xxt, GlobalContext);
 					}
 					else if(this.InputState.xul.xus)
 					{
-						this.Model3D.xsb(g.Visuelem3dpath.Visu3DPathRoute.xxu, g.Visuelem3dpath.Visu3DPathRoute.xxt, GlobalContext);
+						this.Model3D.SetRotationRows(g.Visuelem3dpath.Visu3DPathRoute.xxu, g.Visuelem3dpath.Visu3DPathRoute.xxt, GlobalContext);
 					}
 					else if(this.InputState.xul.xut)
 					{
-						this.Model3D.xsb(g.Visuelem3dpath.Visu3DPathRoute.xxs, g.Visuelem3dpath.Visu3DPathRoute.xxu, GlobalContext);
+						this.Model3D.SetRotationRows(g.Visuelem3dpath.Visu3DPathRoute.xxs, g.Visuelem3dpath.Visu3DPathRoute.xxu, GlobalContext);
 					}
 					extent = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Vector3D) limits.Max.__getDeepCopy(GlobalContext);
 					extent.AddScaled(limits.Min, -1, GlobalContext);
@@ -1044,8 +1044,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath
 			// main
 			target = this.Data.PaintBuffer;
 			painter = this.Data.GlobalData.ChartMath;
-			start = this.Model3D.xsv(0, 0, 0, GlobalContext);
-			end = this.Model3D.xsq(axis, GlobalContext);
+			start = this.Model3D.ProjectCoordinates(0, 0, 0, GlobalContext);
+			end = this.Model3D.ProjectPoint(axis, GlobalContext);
 			// Skips an axis that projects to almost a single point, for example one pointing
 			// straight at the viewer, so no zero-length line or head is drawn.
 			if(!((System.Math.Abs(start.X - end.X) + System.Math.Abs(start.Y - end.Y)) < 0.00001))
@@ -1146,7 +1146,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath
 						shift.Y = this.DragAnchor.Y - position.Y;
 						// The pixel shift is divided by xrz, so pans of the same on-screen
 						// distance move the model by less as xrz grows.
-						this.Model3D.xsx(shift, 1.0 / this.Model3D.xrz(GlobalContext), GlobalContext);
+						this.Model3D.TranslateView(shift, 1.0 / this.Model3D.xrz(GlobalContext), GlobalContext);
 						this.DragAnchor = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint) position.__getDeepCopy(GlobalContext);
 						
 						handled = true;
@@ -1367,23 +1367,23 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath
 			// A limit vector of length 1e10 or more counts as unset, and no grid is drawn.
 			if(limits.Min.Length(GlobalContext) < 10000000000)
 			{
-				origin = this.Model3D.xsv(0, 0, 0, GlobalContext);
+				origin = this.Model3D.ProjectCoordinates(0, 0, 0, GlobalContext);
 				// An axis on which the paths have no extent is left out when picking the spacing.
 				if(!(limits.Min.X == limits.Max.X))
 				{
-					unitPoint = this.Model3D.xsv(1, 0, 0, GlobalContext);
+					unitPoint = this.Model3D.ProjectCoordinates(1, 0, 0, GlobalContext);
 					unitPoint.AddScaled(origin, -1, GlobalContext);
 					unitX = unitPoint.Length(GlobalContext);
 				}
 				if(!(limits.Min.Y == limits.Max.Y))
 				{
-					unitPoint = this.Model3D.xsv(0, 1, 0, GlobalContext);
+					unitPoint = this.Model3D.ProjectCoordinates(0, 1, 0, GlobalContext);
 					unitPoint.AddScaled(origin, -1, GlobalContext);
 					unitY = unitPoint.Length(GlobalContext);
 				}
 				if(!(limits.Min.Z == limits.Max.Z))
 				{
-					unitPoint = this.Model3D.xsv(0, 0, 1, GlobalContext);
+					unitPoint = this.Model3D.ProjectCoordinates(0, 0, 1, GlobalContext);
 					unitPoint.AddScaled(origin, -1, GlobalContext);
 					unitZ = unitPoint.Length(GlobalContext);
 				}
@@ -1499,7 +1499,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath
 			// A stepCount of zero or less draws nothing and leaves DashState unchanged.
 			for (step = 1; step <= stepCount; step++)
 			{
-				projected = this.Model3D.xsq(this.SecondaryPath.xug.nd[(int) nodeIndex].xpc, GlobalContext);
+				projected = this.Model3D.ProjectPoint(this.SecondaryPath.xug.nd[(int) nodeIndex].xpc, GlobalContext);
 				polygon.Points[(int) polygon.Count].X = __ConversionFunctions.LREAL_TO_INT(projected.X);
 				polygon.Points[(int) polygon.Count].Y = __ConversionFunctions.LREAL_TO_INT(projected.Y);
 				polygon.Count = (Int16) (polygon.Count + 1);

@@ -57,7 +57,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath {
 		/// true rotation only when ruf and rug are unit length and perpendicular; the rows are not
 		/// normalised here.
 		/// </summary>
-		public virtual void xsb(Vector3D ruf, Vector3D rug, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+		public virtual void SetRotationRows(Vector3D ruf, Vector3D rug, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
 			Vector3D normal = new Vector3D(
 				GlobalContext);
 			normal =  ruf.rsi(rug, GlobalContext);
@@ -145,7 +145,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath {
 		/// doubles. With rma = -20 it halves. A step of +n followed by -n restores the previous
 		/// zoom exactly. rma = 0 leaves the zoom unchanged.
 		/// </summary>
-		public virtual void xsj(double rma, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+		public virtual void ZoomBy(double rma, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
 			double factor = (double)0;
 			factor =  ((double)20 +  System.Math.Abs( rma))/ (double)20;
 			xry *=  rma < (double)0 ? (1/ factor) : factor;
@@ -165,7 +165,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath {
 		/// then places it about the screen centre. Screen y grows downward, so the projected y is
 		/// subtracted.
 		/// </summary>
-		public virtual Vector2D xsq(Vector3D rsj, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+		public virtual Vector2D ProjectPoint(Vector3D rsj, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
 			Vector2D retValue = new Vector2D(
 				GlobalContext);
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Vector3D transformed = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Vector3D(
@@ -183,7 +183,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath {
 		/// rotation, so the new turn is applied after the existing one. The stored matrix is
 		/// replaced by a copy.
 		/// </summary>
-		public virtual double xss(Vector3D rsj, double rum, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+		public virtual double RotateView(Vector3D rsj, double rum, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
 			double retValue = (double)0;
 			Rrx rotation = new Rrx(
 				GlobalContext);
@@ -218,9 +218,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath {
 			return retValue;
 		}
 		/// <summary>
-		/// This does the same as xsq but takes the three coordinates separately.
+		/// This does the same as ProjectPoint but takes the three coordinates separately.
 		/// </summary>
-		public virtual Vector2D xsv(double esw, double cge, double rst, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+		public virtual Vector2D ProjectCoordinates(double esw, double cge, double rst, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
 			Vector2D retValue = new Vector2D(
 				GlobalContext);
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Vector3D transformed = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Vector3D(
@@ -236,7 +236,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath {
 		/// <summary>
 		/// Moves the view translation by rsj × rma in place, through the shared rta object.
 		/// </summary>
-		public virtual bool xsx(Vector3D rsj, double rma, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+		public virtual bool TranslateView(Vector3D rsj, double rma, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
 			bool retValue = false;
 			Vector3D translation = default(Vector3D);
 			translation =  xqs.GetTranslation(GlobalContext);
@@ -290,7 +290,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath {
 			return retValue;
 		}
 		/// <summary>
-		/// Returns the stored translation object, not a copy. xsi and xsx rely on this to change it
+		/// Returns the stored translation object, not a copy. xsi and TranslateView rely on this to change it
 		/// in place.
 		/// </summary>
 		public virtual Vector3D GetTranslation(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
