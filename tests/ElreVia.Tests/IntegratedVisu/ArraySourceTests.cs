@@ -52,10 +52,10 @@ namespace ElreVia.Tests.IntegratedVisu
             BoolWrapper outOfBounds = new BoolWrapper();
 
             Assert.Equal("3.5", source.GetValueAsString(1, 0, type, outOfBounds, context).GetString());
-            Assert.Equal(4.5f, source.bgp(1, 1, type, outOfBounds, context));
+            Assert.Equal(4.5f, source.GetCellReal(1, 1, type, outOfBounds, context));
             Assert.False(outOfBounds.value);
             Assert.Equal(4711L, source.cs(context));
-            source.bgp(2, 0, type, outOfBounds, context);
+            source.GetCellReal(2, 0, type, outOfBounds, context);
             Assert.True(outOfBounds.value);
         }
     }

@@ -239,7 +239,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
 									// With cjp set, the value index is shifted by cjp.de so labels
 									// follow the configured start; the row passed is byr + 1, or 0
 									// when cki is false.
-									float __vvar19= __vvar15.bgp((Int16)((__vvar16 + 1)), (int)((clo_local + cjn.cjp.CurrentValue)), __vvar17, __vvar18, GlobalContext);
+									float __vvar19= __vvar15.GetCellReal((Int16)((__vvar16 + 1)), (int)((clo_local + cjn.cjp.CurrentValue)), __vvar17, __vvar18, GlobalContext);
 									__vvar13 = __vvar17.value;
 									__vvar14 = __vvar18.value;
 									clr_local = (float)__vvar19;
@@ -255,7 +255,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
 								{
 									ShortWrapper __vvar20 = new ShortWrapper(((Int16)(0)));
 									BoolWrapper __vvar21 = new BoolWrapper(false);
-									float __vvar22= __vvar15.bgp((Int16)((__vvar16 + 1)), (int)(((System.Int16)(clo_local))), __vvar20, __vvar21, GlobalContext);
+									float __vvar22= __vvar15.GetCellReal((Int16)((__vvar16 + 1)), (int)(((System.Int16)(clo_local))), __vvar20, __vvar21, GlobalContext);
 									__vvar13 = __vvar20.value;
 									__vvar14 = __vvar21.value;
 									clr_local = (float)__vvar22;

@@ -340,7 +340,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
             }
             lastPoint = cnt(channelIndex, GlobalContext);
             xPosition = cit + margin;
-            // Without cki, channel is set to -1, so bgp below is called with channel + 1 = 0
+            // Without cki, channel is set to -1, so GetCellReal below is called with channel + 1 = 0
             // instead of the channel's own number.
             if (!cki) {
                 channel = -1;
@@ -353,13 +353,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                         if ((object)dataSource != (object)context.Visuelembase.Constants2.NullObject) {
                             // When cjn.cjp is set, its value shifts the sample index, so point 0
                             // reads sample cjp.de.
-                            sampleValue = dataSource.bgp(channel + 1, pointIndex + cjn.cjp.CurrentValue, new global::PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper((short)0), new global::PELTELOR.ElreVia.ConvertedIECCode.BoolWrapper(false), GlobalContext);
+                            sampleValue = dataSource.GetCellReal(channel + 1, pointIndex + cjn.cjp.CurrentValue, new global::PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper((short)0), new global::PELTELOR.ElreVia.ConvertedIECCode.BoolWrapper(false), GlobalContext);
                         } else {
                             sampleValue = 0f;
                         }
                     } else {
                         if ((object)dataSource != (object)context.Visuelembase.Constants2.NullObject) {
-                            sampleValue = dataSource.bgp(channel + 1, (int)pointIndex, new global::PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper((short)0), new global::PELTELOR.ElreVia.ConvertedIECCode.BoolWrapper(false), GlobalContext);
+                            sampleValue = dataSource.GetCellReal(channel + 1, (int)pointIndex, new global::PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper((short)0), new global::PELTELOR.ElreVia.ConvertedIECCode.BoolWrapper(false), GlobalContext);
                         } else {
                             sampleValue = 0f;
                         }

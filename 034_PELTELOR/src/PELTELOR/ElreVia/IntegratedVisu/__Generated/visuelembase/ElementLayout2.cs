@@ -234,7 +234,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 				handleRect.TopLeft = ClientData.GlobalData.ChartMath.ResolveVisuHandle(handleRect.TopLeft, GlobalContext);
 				handleRect.BottomRight = ClientData.GlobalData.ChartMath.ResolveVisuHandle(handleRect.BottomRight, GlobalContext);
 				// The handle is sized from size.X and size.Y, not from the converted rect corners.
-				ClientData.PaintBuffer.byc(handleId, size.X, size.Y, 1, GlobalContext);
+				ClientData.PaintBuffer.CreateBuffer(handleId, size.X, size.Y, 1, GlobalContext);
 			}
 			result = handleId;
 			return result;

@@ -86,7 +86,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
         }
 
         /// <summary>The cell as a REAL.</summary>
-        public virtual float bgp(int x, int y, ShortWrapper type, BoolWrapper outOfBounds, IGlobalContext GlobalContext)
+        public virtual float GetCellReal(int x, int y, ShortWrapper type, BoolWrapper outOfBounds, IGlobalContext GlobalContext)
         {
             Answer(CallGetReal, x, y, type, outOfBounds, GlobalContext);
             return CallParam.RealValue;

@@ -272,12 +272,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 				}
 
 				// The end is computed in unscaled units first. Both corners are then converted
-				// with cgg, and byc receives the size before conversion.
+				// with cgg, and CreateBuffer receives the size before conversion.
 				result.BottomRight.X = (short)( result.TopLeft.X + size.X );
 				result.BottomRight.Y = (short)( result.TopLeft.Y + size.Y );
 				result.TopLeft = ClientData.GlobalData.ChartMath.ResolveVisuHandle(result.TopLeft, GlobalContext);
 				result.BottomRight = ClientData.GlobalData.ChartMath.ResolveVisuHandle(result.BottomRight, GlobalContext);
-				ClientData.PaintBuffer.byc(handle, size.X, size.Y, 1, GlobalContext);
+				ClientData.PaintBuffer.CreateBuffer(handle, size.X, size.Y, 1, GlobalContext);
 			}
 			
 			_ResultObject = handle;

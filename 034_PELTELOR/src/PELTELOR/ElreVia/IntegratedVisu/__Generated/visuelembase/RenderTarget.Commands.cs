@@ -65,7 +65,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
         /// Creates the off-screen buffer id of the size (the lists and tables create one per cell layout, with the id
         /// that the client's slot pool allocates, and release it with ReleaseBuffer before they free the id).
         /// </summary>
-        public virtual bool byc(long id, long width, long height, long kind, IGlobalContext GlobalContext)
+        public virtual bool CreateBuffer(long id, long width, long height, long kind, IGlobalContext GlobalContext)
         {
             return WriteCall(CommandCreateBuffer, GlobalContext, id, width, height, kind);
         }

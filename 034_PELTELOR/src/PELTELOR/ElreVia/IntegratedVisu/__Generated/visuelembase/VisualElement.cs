@@ -349,10 +349,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
         }
 
         /// <summary>
-        /// Opens a clip at the rectangle (its callers close it with auw after painting): the clip becomes its
+        /// Opens a clip at the rectangle (its callers close it with CloseClip after painting): the clip becomes its
         /// part inside the open one, and the paint buffer receives it.
         /// </summary>
-        public virtual void auk(VisuRectangle rect, RenderTarget target, IGlobalContext GlobalContext)
+        public virtual void OpenClip(VisuRectangle rect, RenderTarget target, IGlobalContext GlobalContext)
         {
             bzi(rect, GlobalContext);
             if (BeginCommand(target, CommandPushClip, GlobalContext))
@@ -364,7 +364,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 
         /// <summary>
         /// Opens the renderer's clip at the rectangle without writing a result (its callers hand the paint buffer
-        /// the same rectangle with of just before; auk does both): the clip becomes its part inside the open one.
+        /// the same rectangle with of just before; OpenClip does both): the clip becomes its part inside the open one.
         /// </summary>
         public virtual void bzi(VisuRectangle rect, IGlobalContext GlobalContext)
         {
@@ -421,8 +421,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
             return PendingOutput;
         }
 
-        /// <summary>Closes the clip that auk opened and restores the one before.</summary>
-        public virtual void auw(VisuRectangle rect, RenderTarget target, IGlobalContext GlobalContext)
+        /// <summary>Closes the clip that OpenClip opened and restores the one before.</summary>
+        public virtual void CloseClip(VisuRectangle rect, RenderTarget target, IGlobalContext GlobalContext)
         {
             bzh(GlobalContext);
             if (BeginCommand(target, CommandPopClip, GlobalContext))

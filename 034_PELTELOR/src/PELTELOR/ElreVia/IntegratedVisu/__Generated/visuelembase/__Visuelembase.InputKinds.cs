@@ -6,7 +6,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 	/// <summary>
 	/// The element base library's event and element tests that the input base (visuinputs/VisuFbInputBase2.g.cs) calls.
 	/// ProcessMouseAction swallows an event for an input-locked element where it is a mouse event
-	/// (exs), jhs, jht or hpu: the other input kinds of the EventKind run beside exs' MouseDown/MouseUp/MouseMove.
+	/// (exs), jhs, IsDoubleClick or hpu: the other input kinds of the EventKind run beside exs' MouseDown/MouseUp/MouseMove.
 	/// Each is written in the plainest form of that use; the one-to-one choice of kinds is this build's reading.
 	/// </summary>
 	public partial class __GlobalContext
@@ -14,7 +14,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 		public partial class __Visuelembase
 		{
 			/// <summary>Whether an event is a double click (the input base runs ExecuteMouseDblClick for aki).</summary>
-			public bool jht(cmpvisuhandler.VisuEvent visuEvent, IGlobalContext GlobalContext)
+			public bool IsDoubleClick(cmpvisuhandler.VisuEvent visuEvent, IGlobalContext GlobalContext)
 			{
 				__GlobalContext context = (__GlobalContext) GlobalContext;
 				return visuEvent.Source == context.Cmpvisuhandler.EventKind.aki;

@@ -918,7 +918,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                 this.fyq.fyz.vg = System.Math.Max((short) 0, (short)(frameSize.Y - pDragOverhang.Y));
                 this.fyq.fyz.uc = (short)(System.Math.Min(scrollableSize.X, (short)(frameSize.X + pDragOverhang.X)) - this.fyq.fyz.vf);
                 this.fyq.fyz.ud = (short)(System.Math.Min(scrollableSize.Y, (short)(frameSize.Y + pDragOverhang.Y)) - this.fyq.fyz.vg);
-                this.Data.PaintBuffer.byc(this.fyq.fyy, this.fyq.fyz.uc, this.fyq.fyz.ud, 1, GlobalContext);
+                this.Data.PaintBuffer.CreateBuffer(this.fyq.fyy, this.fyq.fyz.uc, this.fyq.fyz.ud, 1, GlobalContext);
                 this.gmi(null, GlobalContext);
                 // ggd set here tells gmk and gih that a drag has been prepared and the host still
                 // has to be told about it.

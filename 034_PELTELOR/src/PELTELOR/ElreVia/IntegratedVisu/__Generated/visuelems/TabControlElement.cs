@@ -1823,7 +1823,7 @@ public class TabControlElement : InputElement, IVisualElementIEC3, IVisualElemen
 		ElementLook look = new ElementLook(GlobalContext);
 		// Draw order matters: the outer frame is drawn first, then the tab headers, then the
 		// content area under the header, then the selected tab's lower edge, then the scroll
-		// buttons. auk/auw open and close the clip that starts at outerRect.
+		// buttons. OpenClip/CloseClip open and close the clip that starts at outerRect.
 		if( ( ! lg.Visuelembase.Cxl( flags, GlobalContext ) && ComputeVisibility( flags, GlobalContext ) ) )
 		{
 			target = Data.PaintBuffer;
@@ -1839,7 +1839,7 @@ public class TabControlElement : InputElement, IVisualElementIEC3, IVisualElemen
 + ((int) (((int) (((int) (0)) * ((int) (1)))) + ((int) (1)))) - ((int) (((int) (0)) * ((int) (0))))
 + ((int) (((int) (0)) * ((int) (1)))) );
 			ComputeCornerRect( ViewBounds, outerRect, GlobalContext );
-			Data.GlobalData.ChartMath.auk( outerRect, target, GlobalContext );
+			Data.GlobalData.ChartMath.OpenClip( outerRect, target, GlobalContext );
 			LayoutPageTabs( GlobalContext );
 			ViewBounds.X = Position.X;
 			contentSlots = (ChildSlots) Bounds.__getDeepCopy( GlobalContext ); 
@@ -1907,7 +1907,7 @@ public class TabControlElement : InputElement, IVisualElementIEC3, IVisualElemen
 					DrawTabBorders( tabSlots, ActiveStyle, GlobalContext );
 				}
 			}
-			Data.GlobalData.ChartMath.auw( outerRect, target, GlobalContext );
+			Data.GlobalData.ChartMath.CloseClip( outerRect, target, GlobalContext );
 		}
 	}
 	public override bool Paint( long flags, IGlobalContext GlobalContext )

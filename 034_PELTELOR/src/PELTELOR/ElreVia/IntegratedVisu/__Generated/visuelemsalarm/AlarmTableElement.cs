@@ -2359,24 +2359,24 @@ public void SetErrorText(string stError)
 		{
 		this.SelectionState.ListControl.Cells[0].Index = Data.Timer.Allocate( GlobalContext);
 		
-		Data.PaintBuffer.byc( this.SelectionState.ListControl.Cells[0].Index, this.SelectionState.ListControl.Cells[0].size.X, this.SelectionState.ListControl.Cells[0].size.Y, 1L, GlobalContext);
+		Data.PaintBuffer.CreateBuffer( this.SelectionState.ListControl.Cells[0].Index, this.SelectionState.ListControl.Cells[0].size.X, this.SelectionState.ListControl.Cells[0].size.Y, 1L, GlobalContext);
 		
 		if ( this.IsFiltered(GlobalContext) ) {
 			this.SelectionState.ListControl.Cells[1].Index = Data.Timer.Allocate( GlobalContext);
 			
-			Data.PaintBuffer.byc( this.SelectionState.ListControl.Cells[1].Index, this.SelectionState.ListControl.Cells[1].size.X, this.SelectionState.ListControl.Cells[1].size.Y, 1L, GlobalContext);
+			Data.PaintBuffer.CreateBuffer( this.SelectionState.ListControl.Cells[1].Index, this.SelectionState.ListControl.Cells[1].size.X, this.SelectionState.ListControl.Cells[1].size.Y, 1L, GlobalContext);
 		}
 		
 		if ( this.IsSelectable(GlobalContext) ) {
 			this.SelectionState.ListControl.Cells[2].Index = Data.Timer.Allocate( GlobalContext);
 			
-			Data.PaintBuffer.byc( this.SelectionState.ListControl.Cells[2].Index, this.SelectionState.ListControl.Cells[2].size.X, this.SelectionState.ListControl.Cells[2].size.Y, 1L, GlobalContext);
+			Data.PaintBuffer.CreateBuffer( this.SelectionState.ListControl.Cells[2].Index, this.SelectionState.ListControl.Cells[2].size.X, this.SelectionState.ListControl.Cells[2].size.Y, 1L, GlobalContext);
 		}
 		
 		if ( this.IsFiltered(GlobalContext) & this.IsSelectable(GlobalContext) ) {
 			this.SelectionState.ListControl.Cells[3].Index = Data.Timer.Allocate( GlobalContext);
 			
-			Data.PaintBuffer.byc( this.SelectionState.ListControl.Cells[3].Index, this.SelectionState.ListControl.Cells[3].size.X, this.SelectionState.ListControl.Cells[3].size.Y, 1L, GlobalContext);
+			Data.PaintBuffer.CreateBuffer( this.SelectionState.ListControl.Cells[3].Index, this.SelectionState.ListControl.Cells[3].size.X, this.SelectionState.ListControl.Cells[3].size.Y, 1L, GlobalContext);
 		}
 		
 		}

@@ -1553,18 +1553,18 @@ return retValue;
 /// </summary>
 public virtual void tmc(global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext){
 hvc.ryl.kzg[(int)0].byd = Data.Timer.Allocate(GlobalContext);
-Data.PaintBuffer.byc(hvc.ryl.kzg[(int)0].byd, (hvc.ryl.kzg[(int)0].size.vf), (hvc.ryl.kzg[(int)0].size.vg), (long)1, GlobalContext);
+Data.PaintBuffer.CreateBuffer(hvc.ryl.kzg[(int)0].byd, (hvc.ryl.kzg[(int)0].size.vf), (hvc.ryl.kzg[(int)0].size.vg), (long)1, GlobalContext);
 if(liq(GlobalContext)) {
 hvc.ryl.kzg[(int)1].byd = Data.Timer.Allocate(GlobalContext);
-Data.PaintBuffer.byc(hvc.ryl.kzg[(int)1].byd, (hvc.ryl.kzg[(int)1].size.vf), (hvc.ryl.kzg[(int)1].size.vg), (long)1, GlobalContext);
+Data.PaintBuffer.CreateBuffer(hvc.ryl.kzg[(int)1].byd, (hvc.ryl.kzg[(int)1].size.vf), (hvc.ryl.kzg[(int)1].size.vg), (long)1, GlobalContext);
 }
 if(lkt(GlobalContext)) {
 hvc.ryl.kzg[(int)2].byd = Data.Timer.Allocate(GlobalContext);
-Data.PaintBuffer.byc(hvc.ryl.kzg[(int)2].byd, (hvc.ryl.kzg[(int)2].size.vf), (hvc.ryl.kzg[(int)2].size.vg), (long)1, GlobalContext);
+Data.PaintBuffer.CreateBuffer(hvc.ryl.kzg[(int)2].byd, (hvc.ryl.kzg[(int)2].size.vf), (hvc.ryl.kzg[(int)2].size.vg), (long)1, GlobalContext);
 }
 if((liq(GlobalContext)) && (lkt(GlobalContext))) {
 hvc.ryl.kzg[(int)3].byd = Data.Timer.Allocate(GlobalContext);
-Data.PaintBuffer.byc(hvc.ryl.kzg[(int)3].byd, (hvc.ryl.kzg[(int)3].size.vf), (hvc.ryl.kzg[(int)3].size.vg), (long)1, GlobalContext);
+Data.PaintBuffer.CreateBuffer(hvc.ryl.kzg[(int)3].byd, (hvc.ryl.kzg[(int)3].size.vf), (hvc.ryl.kzg[(int)3].size.vg), (long)1, GlobalContext);
 }}
 public override short lsd(short ldy, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots tfy, short tfz, short sat, short lej, PELTELOR.ElreVia.ConvertedIECCode.BoolWrapper sow, global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext){
 short retValue = (short)0;

@@ -518,9 +518,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
             __GlobalContext.Visuelembase.DeflateRegion(corners, inset, inset, inset, inset, GlobalContext);
             clipRect = __GlobalContext.Visuelembase.RegionToRect(Bounds, GlobalContext);
             // Drawing is clipped to the element's bounds and the clip is restored afterwards.
-            Data.GlobalData.ChartMath.auk(clipRect, Data.PaintBuffer, GlobalContext);
+            Data.GlobalData.ChartMath.OpenClip(clipRect, Data.PaintBuffer, GlobalContext);
             Data.GlobalData.ChartMath.DrawRegionEdges(corners, 0, look, fillColors, true, Data, Data.PaintBuffer, GlobalContext);
-            Data.GlobalData.ChartMath.auw(clipRect, Data.PaintBuffer, GlobalContext);
+            Data.GlobalData.ChartMath.CloseClip(clipRect, Data.PaintBuffer, GlobalContext);
             return result;
         }
         public virtual bool MarkTodayInCalendar(IGlobalContext GlobalContext)

@@ -20,10 +20,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
             System.Boolean drawFlag = false;
 
 
-            // The clip rectangle set here is removed again by auw at the end; both calls must stay
+            // The clip rectangle set here is removed again by CloseClip at the end; both calls must stay
             // paired on every path, so no early return may be placed between them.
             clipRect = globalContext.Visuelembase.RegionToRect(this.Bounds, globalContext);
-            this.Data.GlobalData.ChartMath.auk(clipRect, this.Data.PaintBuffer, globalContext);
+            this.Data.GlobalData.ChartMath.OpenClip(clipRect, this.Data.PaintBuffer, globalContext);
             useSingleText = false;
 
             // When baq is set, the last column is not a text cell and is left out of the cell
@@ -243,7 +243,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                 }
             }
 
-            this.Data.GlobalData.ChartMath.auw(clipRect, this.Data.PaintBuffer, globalContext);
+            this.Data.GlobalData.ChartMath.CloseClip(clipRect, this.Data.PaintBuffer, globalContext);
             return;
         }
 

@@ -171,7 +171,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 			short lastIndex = default(short);
 			bool showMessage = false;
 			clip = __globalcontext.Visuelembase.RegionToRect(Bounds,  GlobalContext);
-			Data.GlobalData.ChartMath.auk(clip,Data.PaintBuffer,GlobalContext);
+			Data.GlobalData.ChartMath.OpenClip(clip,Data.PaintBuffer,GlobalContext);
 			showMessage  = false;
 			// With baq set, the last entry of the table is reserved, so one fewer cell counts.
 			if (rki.hwe.baq)
@@ -349,9 +349,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 					}//END_IF
 				}//END_FOR
 			}//END_IF
-			// This ends the clip region opened by auk at the start of the method and must pair
+			// This ends the clip region opened by OpenClip at the start of the method and must pair
 			// with it.
-			Data.GlobalData.ChartMath.auw(clip,Data.PaintBuffer,GlobalContext);
+			Data.GlobalData.ChartMath.CloseClip(clip,Data.PaintBuffer,GlobalContext);
 		}
 
 		public virtual bool ProcessText(
@@ -463,9 +463,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 						if (Data.GlobalData.ChartMath.DrawRegion(rlz,Data,GlobalContext))
 						{
 							frame = __globalcontext.Visuelembase.RegionToRect(rlk.rlv.amh,  GlobalContext);
-							Data.GlobalData.ChartMath.auk(frame,Data.PaintBuffer,GlobalContext);
+							Data.GlobalData.ChartMath.OpenClip(frame,Data.PaintBuffer,GlobalContext);
 							Data.GlobalData.ChartMath.qj(rlz,0,rmb,rma,true,Data,Data.PaintBuffer,GlobalContext);
-							Data.GlobalData.ChartMath.auw(frame,Data.PaintBuffer,GlobalContext);
+							Data.GlobalData.ChartMath.CloseClip(frame,Data.PaintBuffer,GlobalContext);
 						}//END_IF
 					}//END_IF
 					if (clipChanged)

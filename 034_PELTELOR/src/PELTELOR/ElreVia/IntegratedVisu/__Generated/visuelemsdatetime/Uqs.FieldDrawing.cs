@@ -124,8 +124,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
             bool showMessage = default(bool);
             {
                 clip = g.Visuelembase.RegionToRect(this.Bounds, GlobalContext);
-                // The clip pushed here is released by auw at the end, so both calls stay paired.
-                this.Data.GlobalData.ChartMath.auk(clip, this.Data.PaintBuffer, GlobalContext);
+                // The clip pushed here is released by CloseClip at the end, so both calls stay paired.
+                this.Data.GlobalData.ChartMath.OpenClip(clip, this.Data.PaintBuffer, GlobalContext);
                 showMessage = false;
                 if (this.uqz.juf.baq == true) {
                     // Here lastField is a count of drawable fields, and 0 means none can be drawn.
@@ -261,7 +261,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                     this.Data.GlobalData.ChartMath.rv(messageRect, style.uge, textFormat, textColors, this.Data, this.Data.PaintBuffer, GlobalContext);
                     this.Data.GlobalData.ChartMath.DrawText(messageRect, style.rg, this.uqy.value, false, 5, this.Data, this.Data.PaintBuffer, GlobalContext);
                 }
-                this.Data.GlobalData.ChartMath.auw(clip, this.Data.PaintBuffer, GlobalContext);
+                this.Data.GlobalData.ChartMath.CloseClip(clip, this.Data.PaintBuffer, GlobalContext);
             }
         }
         
@@ -690,9 +690,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                     if ((this.utt)) {
                         if (this.Data.GlobalData.ChartMath.DrawRegion(this.utu, this.Data, GlobalContext)) {
                             clip = g.Visuelembase.RegionToRect(this.utf.utq.amh, GlobalContext);
-                            this.Data.GlobalData.ChartMath.auk(clip, this.Data.PaintBuffer, GlobalContext);
+                            this.Data.GlobalData.ChartMath.OpenClip(clip, this.Data.PaintBuffer, GlobalContext);
                             this.Data.GlobalData.ChartMath.qj(this.utu, 0, this.utw, this.utv, true, this.Data, this.Data.PaintBuffer, GlobalContext);
-                            this.Data.GlobalData.ChartMath.auw(clip, this.Data.PaintBuffer, GlobalContext);
+                            this.Data.GlobalData.ChartMath.CloseClip(clip, this.Data.PaintBuffer, GlobalContext);
                         }
                     }
                     if ((hasClip)) {

@@ -455,7 +455,7 @@ result=value;
 return result;} 
 /// <summary>
 /// Paints the calendar while it is open. When a frame was deferred in acc, it is drawn afterwards
-/// with the calendar area excluded between the auk and auw calls.
+/// with the calendar area excluded between the OpenClip and CloseClip calls.
 /// </summary>
 public virtual bool cqn(long nb, IGlobalContext GlobalContext){__GlobalContext __globalContext__=(__GlobalContext)GlobalContext;
 bool result=false;
@@ -465,9 +465,9 @@ wkz.wlf.Paint(nb, GlobalContext);
 if (wli) {
 if (__globalContext__.Visuelembase.iwz(Data, wlj, GlobalContext)){
 calendarRect=__globalContext__.Visuelembase.RegionToRect(wkz.wlf.amh, GlobalContext);
-Data.GlobalData.ChartMath.auk(calendarRect, Data.PaintBuffer, GlobalContext);
+Data.GlobalData.ChartMath.OpenClip(calendarRect, Data.PaintBuffer, GlobalContext);
 Data.GlobalData.ChartMath.DrawRegionEdges(wlj, 0, wll, wlk, true, Data, Data.PaintBuffer, GlobalContext);
-Data.GlobalData.ChartMath.auw(calendarRect, Data.PaintBuffer, GlobalContext);
+Data.GlobalData.ChartMath.CloseClip(calendarRect, Data.PaintBuffer, GlobalContext);
 }}
 }
 return result;} 

@@ -2682,7 +2682,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 					
 					ItemData.status.position.Extra1 = (short)(Data.GlobalData.ChartMath.ForwardIndex((System.Int16)(ItemRect.Extra1), GlobalContext));
 					ItemData.status.position.Extra2 = (short)((short)(bottomOffset + topOffset + (lastRow - ComboState.indexCurrentFirstRow + ((short) (1))) * rowHeight));
-					Data.PaintBuffer.byc(ItemData.status.selectedIndex, (short)(ItemData.status.position.Extra1), (short)(ItemData.status.position.Extra2), (long)(((long) (1))), GlobalContext);
+					Data.PaintBuffer.CreateBuffer(ItemData.status.selectedIndex, (short)(ItemData.status.position.Extra1), (short)(ItemData.status.position.Extra2), (long)(((long) (1))), GlobalContext);
 					// pfn is set only when a buffer handle exists, so a failed allocation leaves
 					// the overlay off and it is tried again on the next call.
 					if (!(ItemData.status.selectedIndex == -1))

@@ -1103,7 +1103,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
                 for (short index = 0; index <= 3; index++)
                 {
                     fxr.ior[index].byd = Data.Timer.dcp(GlobalContext);
-                    Data.PaintBuffer.byc(fxr.ior[index].byd, fxr.ior[index].size.vf, fxr.ior[index].size.vg, 1L, GlobalContext);
+                    Data.PaintBuffer.CreateBuffer(fxr.ior[index].byd, fxr.ior[index].size.vf, fxr.ior[index].size.vg, 1L, GlobalContext);
                 }
                 // Columns are told how many rows fit in the buffer height, e.g. 240 / 20 = 12.
                 jky((short)(size.Y / ColumnCount2), GlobalContext);

@@ -1856,22 +1856,22 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
   public virtual void jpx(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
   {
    fzt.ira[0].byd = Data.Timer.ddw(GlobalContext);
-   Data.PaintBuffer.byc(fzt.ira[0].byd, fzt.ira[0].size.vf, fzt.ira[0].size.vg, 1L, GlobalContext);
+   Data.PaintBuffer.CreateBuffer(fzt.ira[0].byd, fzt.ira[0].size.vf, fzt.ira[0].size.vg, 1L, GlobalContext);
    if ((iza(GlobalContext) == true))
    {
     fzt.ira[1].byd = Data.Timer.ddw(GlobalContext);
-    Data.PaintBuffer.byc(fzt.ira[1].byd, fzt.ira[1].size.vf, fzt.ira[1].size.vg, 1L, GlobalContext);
+    Data.PaintBuffer.CreateBuffer(fzt.ira[1].byd, fzt.ira[1].size.vf, fzt.ira[1].size.vg, 1L, GlobalContext);
    }
    if ((jal(GlobalContext) == true))
    {
     fzt.ira[2].byd = Data.Timer.ddw(GlobalContext);
-    Data.PaintBuffer.byc(fzt.ira[2].byd, fzt.ira[2].size.vf, fzt.ira[2].size.vg, 1L, GlobalContext);
+    Data.PaintBuffer.CreateBuffer(fzt.ira[2].byd, fzt.ira[2].size.vf, fzt.ira[2].size.vg, 1L, GlobalContext);
    }
    if (((iza(GlobalContext) == true) 
                && (jal(GlobalContext) == true)))
    {
     fzt.ira[3].byd = Data.Timer.ddw(GlobalContext);
-    Data.PaintBuffer.byc(fzt.ira[3].byd, fzt.ira[3].size.vf, fzt.ira[3].size.vg, 1L, GlobalContext);
+    Data.PaintBuffer.CreateBuffer(fzt.ira[3].byd, fzt.ira[3].size.vf, fzt.ira[3].size.vg, 1L, GlobalContext);
    }
   }
   

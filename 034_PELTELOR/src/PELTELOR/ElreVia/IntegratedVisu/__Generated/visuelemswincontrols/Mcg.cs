@@ -1936,7 +1936,7 @@ public class Mcg : ComboBoxInteger, IVisualElementIECGenericAccess
 			hll.mcr.mcy = Math.Min((IECINT)(iMinValue + mke(GlobalContext) - 1), (IECINT)(iLastVisibleRow + (iOffsetBottom + iRows) / iRows));
 			hll.mcr.mcv.uc = (IECINT)Data.GlobalData.ChartMath.ForwardIndex(mci.uc, GlobalContext);
 			hll.mcr.mcv.ud = (IECINT)(iOffsetBottom + iOffsetTop + (iLastVisibleRow - mgl.mgn + 1) * iRows);
-			Data.PaintBuffer.byc(hll.mcr.huv, hll.mcr.mcv.uc, hll.mcr.mcv.ud, 1, GlobalContext);
+			Data.PaintBuffer.CreateBuffer(hll.mcr.huv, hll.mcr.mcv.uc, hll.mcr.mcv.ud, 1, GlobalContext);
 			// The list counts as open only when the layer call has left a valid handle.
 			if (!(hll.mcr.huv == -1))
 			{

@@ -818,24 +818,24 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 		public virtual void CreateChildElements (IGlobalContext GlobalContext) 
 		{
 			Cursor.CellLayouts[0].Index = Data.Timer.Allocate(GlobalContext);
-			Data.PaintBuffer.byc(Cursor.CellLayouts[0].Index, Cursor.CellLayouts[0].size.X, Cursor.CellLayouts[0].size.Y, 1L, GlobalContext);
+			Data.PaintBuffer.CreateBuffer(Cursor.CellLayouts[0].Index, Cursor.CellLayouts[0].size.X, Cursor.CellLayouts[0].size.Y, 1L, GlobalContext);
 			
 			if (HasSelection(GlobalContext))
 			{
 				Cursor.CellLayouts[1].Index = Data.Timer.Allocate(GlobalContext);
-				Data.PaintBuffer.byc(Cursor.CellLayouts[1].Index, Cursor.CellLayouts[1].size.X, Cursor.CellLayouts[1].size.Y, 1L, GlobalContext);
+				Data.PaintBuffer.CreateBuffer(Cursor.CellLayouts[1].Index, Cursor.CellLayouts[1].size.X, Cursor.CellLayouts[1].size.Y, 1L, GlobalContext);
 			}
 			
 			if (HasScrollBar(GlobalContext))
 			{
 				Cursor.CellLayouts[2].Index = Data.Timer.Allocate(GlobalContext);
-				Data.PaintBuffer.byc(Cursor.CellLayouts[2].Index, Cursor.CellLayouts[2].size.X, Cursor.CellLayouts[2].size.Y, 1L, GlobalContext);
+				Data.PaintBuffer.CreateBuffer(Cursor.CellLayouts[2].Index, Cursor.CellLayouts[2].size.X, Cursor.CellLayouts[2].size.Y, 1L, GlobalContext);
 			}
 			
 			if (HasSelection(GlobalContext) & HasScrollBar(GlobalContext))
 			{
 				Cursor.CellLayouts[3].Index = Data.Timer.Allocate(GlobalContext);
-				Data.PaintBuffer.byc(Cursor.CellLayouts[3].Index, Cursor.CellLayouts[3].size.X, Cursor.CellLayouts[3].size.Y, 1L, GlobalContext);
+				Data.PaintBuffer.CreateBuffer(Cursor.CellLayouts[3].Index, Cursor.CellLayouts[3].size.X, Cursor.CellLayouts[3].size.Y, 1L, GlobalContext);
 			}
 		}
 

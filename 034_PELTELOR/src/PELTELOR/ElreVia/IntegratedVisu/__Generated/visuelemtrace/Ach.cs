@@ -496,13 +496,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace {
                 }
             }
             // When online, the graphs are painted inside a clip region: from the last axis system
-            // if p is set, or else from the frame rectangle r. The matching auw call after the
-            // graph loop has to stay paired with this auk call.
+            // if p is set, or else from the frame rectangle r. The matching CloseClip call after the
+            // graph loop has to stay paired with this OpenClip call.
             if (this.flg) {
                 if ((p != h.Visuelembase.Constants2.NullObject)) {
                     r = p.hcx(GlobalContext);
                 }
-                qo.GlobalData.ChartMath.auk(r, qp, GlobalContext);
+                qo.GlobalData.ChartMath.OpenClip(r, qp, GlobalContext);
             }
             if ((this.gve.bcf(GlobalContext) > 0)) {
                 n = 0;
@@ -512,7 +512,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace {
                 }
             }
             if (this.flg) {
-                qo.GlobalData.ChartMath.auw(r, qp, GlobalContext);
+                qo.GlobalData.ChartMath.CloseClip(r, qp, GlobalContext);
             }
             return i;
         }
