@@ -1769,9 +1769,9 @@ namespace PELTELOR.ElreVia
                         pdl = pdl.__getDeepCopy();
                         __IecString pgc = new __IecString(10);
                         pmv.FromString("", GlobalContext);
-                        f.Stringutils.umo(((__IecString)pmw).value, pmv.GetChars(GlobalContext), __ConversionFunctions.UINT_TO_INT(paf), GlobalContext);
+                        f.Stringutils.AppendWString(((__IecString)pmw).value, pmv.GetChars(GlobalContext), __ConversionFunctions.UINT_TO_INT(paf), GlobalContext);
                         pgc.__MOVE(__ConversionFunctions.STRING_TO_WSTRING(pdl));
-                        f.Stringutils.umo(((__IecString)pgc).value, pmv.GetChars(GlobalContext), __ConversionFunctions.UINT_TO_INT(paf), GlobalContext);
+                        f.Stringutils.AppendWString(((__IecString)pgc).value, pmv.GetChars(GlobalContext), __ConversionFunctions.UINT_TO_INT(paf), GlobalContext);
                     }
                     
                     public virtual void pgh(short pmx, IGlobalContext GlobalContext)

@@ -48,8 +48,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
             /// Splits the manager's time pattern into its specifiers (aalarmmanager.jno calls it):
             /// jno fills the specifier texts and codes 60 to 65 on the lines where
             /// TimeFormatter fills its nodes, and calls this in the form in which TimeFormatter calls
-            /// Stringutils.vrk (pattern, nodes, 1 + last code - first code, items, at most jpb items, the count);
-            /// so it is vrk over the manager's own records, Amz (code jfd, text jns) and Akm (code jfd, one-based
+            /// Stringutils.SplitDateTimePattern (pattern, nodes, 1 + last code - first code, items, at most jpb items, the count);
+            /// so it is SplitDateTimePattern over the manager's own records, Amz (code jfd, text jns) and Akm (code jfd, one-based
             /// start jfe, length jff, as jpf reads them).
             /// </summary>
             public short jnz(PELTELOR.ElreVia.IntegratedVisu.__Generated.stringutils.CharBufferString pattern, PELTELOR.ElreVia.IntegratedVisu.__Generated.alarmmanager.Amz[] specs, short specCount, PELTELOR.ElreVia.IntegratedVisu.__Generated.alarmmanager.Akm[] items, sbyte maxItems, PELTELOR.ElreVia.ConvertedIECCode.SbyteWrapper count, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
@@ -67,7 +67,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
                 {
                     tokens[index] = new PELTELOR.ElreVia.IntegratedVisu.__Generated.stringutils.FormatToken(GlobalContext);
                 }
-                short status = global.Stringutils.vrk(pattern, nodes, specCount, tokens, maxItems, count, GlobalContext);
+                short status = global.Stringutils.SplitDateTimePattern(pattern, nodes, specCount, tokens, maxItems, count, GlobalContext);
                 for (int index = 0; index < count.value; index++)
                 {
                     items[index].jfd = tokens[index].code;

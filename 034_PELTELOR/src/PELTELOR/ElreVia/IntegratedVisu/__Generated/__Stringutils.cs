@@ -961,7 +961,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
             /// The WSTRING append: source goes to the end of destination only if the result and
             /// its terminator fit in destinationSize characters; otherwise false and no change.
             /// </summary>
-            public bool umo(char[] source, char[] destination, short destinationSize, IGlobalContext GlobalContext)
+            public bool AppendWString(char[] source, char[] destination, short destinationSize, IGlobalContext GlobalContext)
             {
                 __GlobalContext context = (__GlobalContext)GlobalContext;
                 if (source == context.Stringutils.ObjectContainer.Payload || destination == context.Stringutils.ObjectContainer.Payload)
@@ -1016,7 +1016,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
             /// or 1 (TooManyPlaceholders) when more than maxItems placeholders stand in it; count
             /// gets the items found.
             /// </summary>
-            public short vrk(PELTELOR.ElreVia.IntegratedVisu.__Generated.stringutils.CharBufferString pattern, PELTELOR.ElreVia.IntegratedVisu.__Generated.stringutils.FormatNode[] nodes, short nodeCount, PELTELOR.ElreVia.IntegratedVisu.__Generated.stringutils.FormatToken[] items, sbyte maxItems, PELTELOR.ElreVia.ConvertedIECCode.SbyteWrapper count, IGlobalContext GlobalContext)
+            public short SplitDateTimePattern(PELTELOR.ElreVia.IntegratedVisu.__Generated.stringutils.CharBufferString pattern, PELTELOR.ElreVia.IntegratedVisu.__Generated.stringutils.FormatNode[] nodes, short nodeCount, PELTELOR.ElreVia.IntegratedVisu.__Generated.stringutils.FormatToken[] items, sbyte maxItems, PELTELOR.ElreVia.ConvertedIECCode.SbyteWrapper count, IGlobalContext GlobalContext)
             {
                 char[] text = pattern.GetChars(GlobalContext);
                 int textLength = System.Math.Min(eba(text, GlobalContext), pattern.GetCapacity(GlobalContext));

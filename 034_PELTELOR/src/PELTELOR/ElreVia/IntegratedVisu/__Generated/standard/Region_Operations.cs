@@ -630,7 +630,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.stringutils
             buffer.SetBuffer(characters, __ConversionFunctions.INT_TO_UINT(bufferSize), 16, GlobalContext);
             buffer.FromString(pattern.GetString(), GlobalContext);
             count = new SbyteWrapper(((sbyte)(0)));
-            result = __gctx.Stringutils.vrk(buffer, nodes, ((short)((1 + (__gctx.Stringutils.FormatCodeRange.lastCode - __gctx.Stringutils.FormatCodeRange.firstCode)))), items, __ConversionFunctions.INT_TO_SINT(minWidth), count, GlobalContext);
+            result = __gctx.Stringutils.SplitDateTimePattern(buffer, nodes, ((short)((1 + (__gctx.Stringutils.FormatCodeRange.lastCode - __gctx.Stringutils.FormatCodeRange.firstCode)))), items, __ConversionFunctions.INT_TO_SINT(minWidth), count, GlobalContext);
             // itemCount and status come from the parser; at most 10 items fit in the items array.
             itemCount = count.value;
             status = result;

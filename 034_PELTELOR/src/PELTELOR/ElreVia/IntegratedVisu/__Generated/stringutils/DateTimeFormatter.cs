@@ -539,7 +539,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.stringutils
 						{
 							// The third argument is pos plus twice (sourceLength + 1), as this
 							// call expects; pos then moves past the name only, not the terminator.
-							current_Context.Stringutils.umo(sourceText.value, result.value, (System.Int16) (pos + 2 * PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(sourceLength + 1)), GlobalContext);
+							current_Context.Stringutils.AppendWString(sourceText.value, result.value, (System.Int16) (pos + 2 * PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(sourceLength + 1)), GlobalContext);
 							pos += PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(sourceLength);
 						} // if
 					} // if
@@ -555,7 +555,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.stringutils
 					{
 						if (pos + sourceLength + 1 < 255)
 						{
-							current_Context.Stringutils.umo(sourceText.value, result.value, (System.Int16) (pos + 2 * PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(sourceLength + 1)), GlobalContext);
+							current_Context.Stringutils.AppendWString(sourceText.value, result.value, (System.Int16) (pos + 2 * PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(sourceLength + 1)), GlobalContext);
 							pos += PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(sourceLength);
 						} // if
 					} // if
@@ -627,7 +627,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.stringutils
 					{
 						if (pos + sourceLength + 1 < 255)
 						{
-							current_Context.Stringutils.umo(sourceText.value, result.value, (System.Int16) (pos + 2 * PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(sourceLength + 1)), GlobalContext);
+							current_Context.Stringutils.AppendWString(sourceText.value, result.value, (System.Int16) (pos + 2 * PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(sourceLength + 1)), GlobalContext);
 							pos += PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(sourceLength);
 						} // if
 					} // if
@@ -643,7 +643,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.stringutils
 					{
 						if (pos + sourceLength + 1 < 255)
 						{
-							current_Context.Stringutils.umo(sourceText.value, result.value, (System.Int16) (pos + 2 * PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(sourceLength + 1)), GlobalContext);
+							current_Context.Stringutils.AppendWString(sourceText.value, result.value, (System.Int16) (pos + 2 * PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(sourceLength + 1)), GlobalContext);
 							pos += PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(sourceLength);
 						} // if
 					} // if
@@ -1088,7 +1088,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.stringutils
 			buffer.SetBuffer(chars, PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.INT_TO_UINT(this.bufferSize), (System.Int64) 16, GlobalContext);
 			buffer.FromString(((System.String) format.GetString()), GlobalContext);
 			countWrapper = new PELTELOR.ElreVia.ConvertedIECCode.SbyteWrapper((System.SByte) 0);
-			result = current_Context.Stringutils.vrk(buffer, nodes, (System.Int16) (1 + current_Context.Stringutils.FormatCodeRange.symbolEnd - current_Context.Stringutils.FormatCodeRange.firstCode), this.Segments, PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.INT_TO_SINT(this.maxWidth), countWrapper, GlobalContext);
+			result = current_Context.Stringutils.SplitDateTimePattern(buffer, nodes, (System.Int16) (1 + current_Context.Stringutils.FormatCodeRange.symbolEnd - current_Context.Stringutils.FormatCodeRange.firstCode), this.Segments, PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.INT_TO_SINT(this.maxWidth), countWrapper, GlobalContext);
 			this.itemCount = countWrapper.value;
 			// The splitter's result goes into status; bit 0 makes both format methods return the
 			// error text.

@@ -491,7 +491,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.stringutils
             }
 
             // Links each padded token to its one-letter form. These pairs share a prefix, such as
-            // "HH" and "H", and the links are passed to vrk with the nodes.
+            // "HH" and "H", and the links are passed to SplitDateTimePattern with the nodes.
             nodes[1].previous = nodes[0];
             nodes[0].next = nodes[1];
             nodes[3].previous = nodes[2];
@@ -506,7 +506,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.stringutils
             tokenCount = new SbyteWrapper(0);
             // The count passed here is the number of codes assigned above. Its result is kept in
             // status.
-            parseStatus = context.Stringutils.vrk(formatBuffer, nodes, (short) (1 + context.Stringutils.FormatCodeRange.symbolEnd - context.Stringutils.FormatCodeRange.symbolStart), items, __ConversionFunctions.INT_TO_SINT(minWidth), tokenCount, GlobalContext);
+            parseStatus = context.Stringutils.SplitDateTimePattern(formatBuffer, nodes, (short) (1 + context.Stringutils.FormatCodeRange.symbolEnd - context.Stringutils.FormatCodeRange.symbolStart), items, __ConversionFunctions.INT_TO_SINT(minWidth), tokenCount, GlobalContext);
             itemCount = tokenCount.value;
             status = parseStatus;
             // The raw pattern is kept because gaps and trailing text are copied from it, and the

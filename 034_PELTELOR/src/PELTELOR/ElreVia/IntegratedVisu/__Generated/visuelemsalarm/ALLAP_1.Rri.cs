@@ -348,11 +348,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
             ssg = ssg.__getDeepCopy();
             PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString suffix = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(10);
             tge.FromString("", GlobalContext);
-            globals.Stringutils.umo(tgf.value, tge.GetChars(GlobalContext), PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.UINT_TO_INT(sfb), GlobalContext);
+            globals.Stringutils.AppendWString(tgf.value, tge.GetChars(GlobalContext), PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.UINT_TO_INT(sfb), GlobalContext);
             // suffix holds at most 10 characters and is converted to a wide string before it is
             // appended.
             suffix.__MOVE(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.STRING_TO_WSTRING(ssg));
-            globals.Stringutils.umo(suffix.value, tge.GetChars(GlobalContext), PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.UINT_TO_INT(sfb), GlobalContext);
+            globals.Stringutils.AppendWString(suffix.value, tge.GetChars(GlobalContext), PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.UINT_TO_INT(sfb), GlobalContext);
         }
         
         

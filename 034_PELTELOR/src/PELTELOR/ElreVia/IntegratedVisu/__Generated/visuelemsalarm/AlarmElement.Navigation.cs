@@ -276,11 +276,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
             
             target.FromString("", GlobalContext);
             
-            context.Stringutils.umo(text.value, target.GetChars(GlobalContext), __ConversionFunctions.UINT_TO_INT(MaxRecords), GlobalContext);
+            context.Stringutils.AppendWString(text.value, target.GetChars(GlobalContext), __ConversionFunctions.UINT_TO_INT(MaxRecords), GlobalContext);
             
             wideSuffix.__MOVE(__ConversionFunctions.STRING_TO_WSTRING(suffix));
             
-            context.Stringutils.umo(wideSuffix.value, target.GetChars(GlobalContext), __ConversionFunctions.UINT_TO_INT(MaxRecords), GlobalContext);
+            context.Stringutils.AppendWString(wideSuffix.value, target.GetChars(GlobalContext), __ConversionFunctions.UINT_TO_INT(MaxRecords), GlobalContext);
         }
         
         /// <summary>

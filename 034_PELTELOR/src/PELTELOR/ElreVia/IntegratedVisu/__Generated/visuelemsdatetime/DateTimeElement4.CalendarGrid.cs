@@ -423,9 +423,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                 buffer = wideMonthText.value;
                 WriteMonthName(entry.Month, true, wideMonthText.value, GlobalContext);
                 wideText.__MOVE(__GlobalContext.DoubleSpaceText);
-                __GlobalContext.Stringutils.umo(wideText.value, wideMonthText.value, 40, GlobalContext);
+                __GlobalContext.Stringutils.AppendWString(wideText.value, wideMonthText.value, 40, GlobalContext);
                 wideText.__MOVE(__ConversionFunctions.STRING_TO_WSTRING(yearText));
-                __GlobalContext.Stringutils.umo(wideText.value, wideMonthText.value, 40, GlobalContext);
+                __GlobalContext.Stringutils.AppendWString(wideText.value, wideMonthText.value, 40, GlobalContext);
             }
             else
             {

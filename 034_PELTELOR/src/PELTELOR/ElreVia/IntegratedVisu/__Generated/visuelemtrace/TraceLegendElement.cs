@@ -974,8 +974,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
                                                     // baseName is reloaded from the handle for every
                                                     // entry, so text never carries over between entries.
                                                     src.__MOVE(__GlobalContext.QuoteColonSeparator);
-                                                    TargetGlobalContext.Stringutils.umo(src.value, baseName.value, fontIndex, GlobalContext);
-                                                    TargetGlobalContext.Stringutils.umo(dst.value, baseName.value, fontIndex, GlobalContext);
+                                                    TargetGlobalContext.Stringutils.AppendWString(src.value, baseName.value, fontIndex, GlobalContext);
+                                                    TargetGlobalContext.Stringutils.AppendWString(dst.value, baseName.value, fontIndex, GlobalContext);
                                                 }
                                             }
                                             colorScheme.PrimaryColor = ((__Predefined.__ConversionFunctions.DINT_TO_DWORD(this.TraceData.Handles[k].GetGraphColor(((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)))) 
@@ -985,7 +985,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
                                         else {
                                             baseName.__MOVE(new __IecString(255, "Variable"));
                                             src.__MOVE(__Predefined.__ConversionFunctions.INT_TO_STRING(k));
-                                            TargetGlobalContext.Stringutils.umo(src.value, baseName.value, fontIndex, GlobalContext);
+                                            TargetGlobalContext.Stringutils.AppendWString(src.value, baseName.value, fontIndex, GlobalContext);
                                             // k can reach at most nameIndexMax - 1 here, which is
                                             // 24 when placeholders are used, so the 25-entry
                                             // colors and styles tables are never indexed past

@@ -470,11 +470,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 								if (!nameSpaceW.Equals("" ))  // IF
 								{
 									buffer.__MOVE(new __IecString(300, ""));  // WSTRING[300]
-									if (global.Stringutils.umo(nameSpaceW.value, buffer.value, __ConversionFunctions.UINT_TO_INT(301), GlobalContext))  // IF
+									if (global.Stringutils.AppendWString(nameSpaceW.value, buffer.value, __ConversionFunctions.UINT_TO_INT(301), GlobalContext))  // IF
 									{
-										if (global.Stringutils.umo(separator.value, buffer.value, __ConversionFunctions.UINT_TO_INT(301), GlobalContext))  // IF
+										if (global.Stringutils.AppendWString(separator.value, buffer.value, __ConversionFunctions.UINT_TO_INT(301), GlobalContext))  // IF
 										{
-											if (global.Stringutils.umo(ChartState.AxisSettings[(int)(i)].MainPoint.Text.value, buffer.value, __ConversionFunctions.UINT_TO_INT(301), GlobalContext))  // IF
+											if (global.Stringutils.AppendWString(ChartState.AxisSettings[(int)(i)].MainPoint.Text.value, buffer.value, __ConversionFunctions.UINT_TO_INT(301), GlobalContext))  // IF
 											{
 												ChartState.AxisSettings[(int)(i)].MainPoint.Text.__MOVE(buffer);  // STRING[80]
 											}  // END_IF
@@ -598,11 +598,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 										if (!nameSpaceW.Equals("" ))  // IF
 										{
 											buffer.__MOVE(new __IecString(300, ""));  // WSTRING[300]
-											if (global.Stringutils.umo(nameSpaceW.value, buffer.value, __ConversionFunctions.UINT_TO_INT(301), GlobalContext))  // IF
+											if (global.Stringutils.AppendWString(nameSpaceW.value, buffer.value, __ConversionFunctions.UINT_TO_INT(301), GlobalContext))  // IF
 											{
-												if (global.Stringutils.umo(separator.value, buffer.value, __ConversionFunctions.UINT_TO_INT(301), GlobalContext))  // IF
+												if (global.Stringutils.AppendWString(separator.value, buffer.value, __ConversionFunctions.UINT_TO_INT(301), GlobalContext))  // IF
 												{
-													if (global.Stringutils.umo(ChartState.AxisSettings[(int)(i)].Points[j - 1].Text.value, buffer.value, __ConversionFunctions.UINT_TO_INT(301), GlobalContext))  // IF
+													if (global.Stringutils.AppendWString(ChartState.AxisSettings[(int)(i)].Points[j - 1].Text.value, buffer.value, __ConversionFunctions.UINT_TO_INT(301), GlobalContext))  // IF
 													{
 														ChartState.AxisSettings[(int)(i)].Points[j - 1].Text.__MOVE(buffer);  // STRING[80]
 													}  // END_IF
