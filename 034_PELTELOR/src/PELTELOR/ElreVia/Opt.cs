@@ -1071,7 +1071,7 @@ namespace PELTELOR.ElreVia
                         }
                         // The looked-up text is the final caption except in the two numbered
                         // ranges, which append the suffix through pgg.
-                        qh = f.Visuelembase.Hx(f.Visuelemsalarm.Pmr.pmu, fw, GlobalContext);
+                        qh = f.Visuelembase.GetTextListText(f.Visuelemsalarm.Pmr.pmu, fw, GlobalContext);
                         if ((102 <= pck) && (pck <= 110))
                         {
                             pco = (short)(pck - 100);

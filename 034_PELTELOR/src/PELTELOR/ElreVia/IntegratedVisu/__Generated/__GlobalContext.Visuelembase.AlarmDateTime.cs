@@ -60,7 +60,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
             /// with no fallback of their own; so the text in the current language, else the list's default language,
             /// as PlotGraph reads its axis texts.
             /// </summary>
-            public char[] Hx(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString textList, PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString textId, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+            public char[] GetTextListText(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString textList, PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString textId, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
             {
                 __GlobalContext context = (__GlobalContext) GlobalContext;
                 char[] text = context.Cmpdynamictext.DynamicTextGetTextW(textList, textId, GlobalContext).value;

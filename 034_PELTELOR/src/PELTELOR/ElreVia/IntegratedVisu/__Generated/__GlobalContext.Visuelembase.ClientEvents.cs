@@ -18,7 +18,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 			/// (the client's window bounds into PrimaryStore/SecondaryStore), VisualElementBase.ShowTooltip, visuelembase.TooltipAndDialogInfo.cs and
 			/// TooltipController.UpdateSnapshot. A payload shorter than 8 bytes leaves area as it is.
 			/// </summary>
-			public void fdr(VisuEvent visuEvent, short mode, VisuRectangle area, IGlobalContext GlobalContext)
+			public void ReadEventRect(VisuEvent visuEvent, short mode, VisuRectangle area, IGlobalContext GlobalContext)
 			{
 				long size = fby(visuEvent, GlobalContext) & 4294967295L;
 				if ((object) visuEvent.Data == Constants2.NullObject || size < 8L)

@@ -82,12 +82,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 				bool turned = angle % 360 != 0 && (object) origin != null;
 				if (turned)
 				{
-					Cn(region, 360 - angle % 360, origin, GlobalContext);
+					RotateRegion(region, 360 - angle % 360, origin, GlobalContext);
 				}
 				DeflateRegion(region, top, left, top, left, GlobalContext);
 				if (turned)
 				{
-					Cn(region, angle, origin, GlobalContext);
+					RotateRegion(region, angle, origin, GlobalContext);
 				}
 			}
 			/// <summary>
@@ -131,7 +131,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 			}
 			/// <summary>
 			/// Turns each of the polygon's points by angle about the center, in place (the polygon form
-			/// of Cn): VisualElement2.RefreshElementGeometry applies its static rotation to ScreenPolygon with it
+			/// of RotateRegion): VisualElement2.RefreshElementGeometry applies its static rotation to ScreenPolygon with it
 			/// before the rotate animation, on a polygon that UpdateLayout has refilled.
 			/// </summary>
 			public void Cgy(PointList polygon, int angle, cmpvisuhandler.VisuPoint center, IGlobalContext GlobalContext)
@@ -147,9 +147,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 			}
 			/// <summary>
 			/// Whether a paint pass paints the backgrounds: its flags hold VISUENUMPAINTFLAGS.Background (65536) (old
-			/// name Cxm, beside Cxl): GroupElement.PaintPrimaryLayer skips its focus frame and caption where Cxl or
+			/// name Cxm, beside IsPaintInitMeasureString): GroupElement.PaintPrimaryLayer skips its focus frame and caption where IsPaintInitMeasureString or
 			/// Cxm holds, as VisuElement.WithPaint's Paint stops before its frame and caption where the flags hold 65536 or
-			/// Cxl holds.
+			/// IsPaintInitMeasureString holds.
 			/// </summary>
 			public bool Cxm(long paintFlags, IGlobalContext GlobalContext)
 			{

@@ -27,7 +27,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 			/// texts are handed (the spin control and VisualElements.ElementSettings hand none).
 			/// The offset, the flags and the value (GetDisplayValue) are handed in by the callers and read by no line.
 			/// </summary>
-			public bool Cth(VisualElementState state, FilledColorScheme colors, ElementLook look, short offset, short mode, long flags, short value, short shapeMode, ElementTexts texts, TextStyle style, TextVariableElement tooltip, ClientData2 data, ChildSlots region, ElementFlags2 toggle, IGlobalContext GlobalContext)
+			public bool PaintRectangleElement(VisualElementState state, FilledColorScheme colors, ElementLook look, short offset, short mode, long flags, short value, short shapeMode, ElementTexts texts, TextStyle style, TextVariableElement tooltip, ClientData2 data, ChildSlots region, ElementFlags2 toggle, IGlobalContext GlobalContext)
 			{
 				if (toggle.IsEnabled)
 				{

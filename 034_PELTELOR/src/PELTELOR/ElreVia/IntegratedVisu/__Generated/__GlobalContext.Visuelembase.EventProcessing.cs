@@ -163,7 +163,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 
 			/// <summary>
 			/// Acts only on akr events. It updates the client's window flags and bounds, delivers
-			/// them through fdr, marks the client with byte flag 2 and reports the size change. The
+			/// them through ReadEventRect, marks the client with byte flag 2 and reports the size change. The
 			/// return value is always false.
 			/// </summary>
 			public bool HandleClientSizeEvent(__Generated.visuelembase.ClientData2 clientData, __Generated.cmpvisuhandler.VisuEvent elementEvent, IGlobalContext GlobalContext)
@@ -197,7 +197,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 				// skipped.
 				if ((elementEvent.Sequence & ctxt.Visuelembase.VariableNames.StepValue) > 0)
 				{
-					ctxt.Visuelembase.fdr(elementEvent, activeScreenCounter, clientData.SecondaryStore, GlobalContext);
+					ctxt.Visuelembase.ReadEventRect(elementEvent, activeScreenCounter, clientData.SecondaryStore, GlobalContext);
 					return Visu_HandleEditboxResult;
 				}
 				
@@ -210,7 +210,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 					//check position and size
 					windowPosordered = ctxt.Visuelembase.Commands.SettingsManager.GetBoolValue(ctxt.Visuelembase.VariableNames.AutoDetectKey.GetString(), false, GlobalContext);
 					// If dhi is set, the current ago is delivered unchanged. Otherwise ago is
-					// reset from the dictionary sizes and fdr is not called.
+					// reset from the dictionary sizes and ReadEventRect is not called.
 					if (windowPosordered)
 					{
 						callbackComplete = true;
@@ -240,7 +240,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 				// deliver the new position+size back to the instance of visu element window base
 				if (callbackComplete)
 				{
-					ctxt.Visuelembase.fdr(elementEvent, activeScreenCounter, clientData.PrimaryStore, GlobalContext);
+					ctxt.Visuelembase.ReadEventRect(elementEvent, activeScreenCounter, clientData.PrimaryStore, GlobalContext);
 				}
 				
 				// Visu_FctSetByteFlag writes through the wrapper, so agl must be copied in before

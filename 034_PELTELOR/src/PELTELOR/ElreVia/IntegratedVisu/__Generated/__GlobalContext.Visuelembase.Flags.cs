@@ -41,9 +41,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 			/// pass that holds Static, a dynamic one in a pass that holds Dynamic, either in one that holds both (3).
 			/// A pass that names neither, the handler's InitMeasureString (4) and Background (65536), paints none:
 			/// the simple element, the image, the line and VisualElement2 return on 4 before they call it, the frames
-			/// stop on 4 and 65536 before their inline Dn/Do test, GroupElement's primary layer on Cxl or Cxm.
+			/// stop on 4 and 65536 before their inline Dn/Do test, GroupElement's primary layer on IsPaintInitMeasureString or Cxm.
 			/// </summary>
-			public bool Cf(long paintFlags, bool isStatic, IGlobalContext GlobalContext)
+			public bool PaintsInThisPass(long paintFlags, bool isStatic, IGlobalContext GlobalContext)
 			{
 				return Dn(paintFlags, GlobalContext) & !isStatic | Do(paintFlags, GlobalContext) & isStatic;
 			}
@@ -71,7 +71,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 			/// as on a repaint, and visuelems.ElementController's element commits its state outside the normal pass. The background
 			/// pass itself (65536) is Cxm.
 			/// </summary>
-			public bool Crk(long paintFlags, IGlobalContext GlobalContext)
+			public bool IsPaintBackgroundAlways(long paintFlags, IGlobalContext GlobalContext)
 			{
 				return (paintFlags & 131072L) != 0;
 			}

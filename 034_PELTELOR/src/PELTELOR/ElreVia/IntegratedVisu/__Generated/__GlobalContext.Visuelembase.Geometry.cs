@@ -340,7 +340,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 
 			/// <summary>
 			/// The point scaled around origin by a REAL factor, unrounded (GeometryTransform scales each
-			/// point by its REAL scaleY, 1 the unscaled size, where ElementTransform scales by Cp).
+			/// point by its REAL scaleY, 1 the unscaled size, where ElementTransform scales by ScaleAroundOrigin).
 			/// </summary>
 			public Point2D Cba(VisuPoint point, VisuPoint origin, float scale, IGlobalContext GlobalContext)
 			{
@@ -391,7 +391,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 			/// by its state's Scale unless that equals VariableNames.ScaleFactor, 1000, the unscaled size), rounded
 			/// as Co rounds.
 			/// </summary>
-			public VisuPoint Cp(VisuPoint point, VisuPoint origin, int scale, IGlobalContext GlobalContext)
+			public VisuPoint ScaleAroundOrigin(VisuPoint point, VisuPoint origin, int scale, IGlobalContext GlobalContext)
 			{
 				double factor = scale / (double) ((__GlobalContext) GlobalContext).Visuelembase.VariableNames.ScaleFactor;
 				VisuPoint result = new VisuPoint(GlobalContext);
@@ -450,7 +450,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 			/// Turns the region's four corners by angle degrees around origin (an image or element
 			/// turned by its Extra3 angle), each as Co turns a point.
 			/// </summary>
-			public void Cn(ChildSlots region, int angle, VisuPoint origin, IGlobalContext GlobalContext)
+			public void RotateRegion(ChildSlots region, int angle, VisuPoint origin, IGlobalContext GlobalContext)
 			{
 				for (int corner = 0; corner <= 3; corner++)
 				{

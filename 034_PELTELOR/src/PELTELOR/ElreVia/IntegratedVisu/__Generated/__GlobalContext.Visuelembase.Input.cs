@@ -13,10 +13,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 			/// <summary>
 			/// Whether the paint pass is the one that initialises the measured strings, VISUENUMPAINTFLAGS.InitMeasureString
 			/// (4): VisualElement2.Paint returns at once for flags &amp; 4 where TabControlElement, GroupElement
-			/// and ComboBoxElement return when Cxl holds, and TraceElement2 requests its measurement of the texts only
+			/// and ComboBoxElement return when IsPaintInitMeasureString holds, and TraceElement2 requests its measurement of the texts only
 			/// when it holds. The parameter keeps the name that DateTimeElement6 passes it by.
 			/// </summary>
-			public bool Cxl(long vnx, IGlobalContext GlobalContext)
+			public bool IsPaintInitMeasureString(long vnx, IGlobalContext GlobalContext)
 			{
 				return (vnx & 4L) != 0;
 			}

@@ -20,7 +20,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 			/// LineElement, GroupElement, the native element, the XY chart) with their shape's region, its turn
 			/// (Extra3) about their origin, and their two animations, the transform (ElementTransform) and the
 			/// handles (RotationHandles). A copy of the region is placed as ImageElement's Update places its Region
-			/// (turned by Cn, then TransformPoints, then the handles' RotateHandles, which Refresh runs), and the
+			/// (turned by RotateRegion, then TransformPoints, then the handles' RotateHandles, which Refresh runs), and the
 			/// smallest rectangle that holds it comes back; the region itself is not changed. A missing origin is
 			/// the zero point, a missing animation is skipped.
 			/// </summary>
@@ -33,7 +33,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 				}
 				if (angle != 0)
 				{
-					Cn(placed, angle, origin, GlobalContext);
+					RotateRegion(placed, angle, origin, GlobalContext);
 				}
 				if ((object) transform != null)
 				{

@@ -108,14 +108,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
                     && first.FaceName.GetString() == second.FaceName.GetString();
             }
 
-            /// <summary>ByteBuffer.Initialize's cache of Gg: set once the host byte order has been asked.</summary>
+            /// <summary>ByteBuffer.Initialize's cache of IsHostLowByteFirst: set once the host byte order has been asked.</summary>
             public bool ByteOrderChecked, HostLittleEndian;
 
             /// <summary>
             /// The host's byte order, as ByteBuffer.Initialize (byte order 0: the host's), the text editor and its
             /// matcher ask it: true where the host keeps the low byte first.
             /// </summary>
-            public bool Gg(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+            public bool IsHostLowByteFirst(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
             {
                 return System.BitConverter.IsLittleEndian;
             }

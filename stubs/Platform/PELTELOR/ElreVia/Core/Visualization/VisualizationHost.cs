@@ -48,7 +48,7 @@ namespace PELTELOR.ElreVia.Core.Visualization
         // code page, ended by a zero, as GetEditboxInputString reads it), 2 the box left with Escape.
         public const long EventEditboxResult = 512;
         // The client's size (akr): Flags 0 (no best fit, not isotropic), Sequence 0 (the client's own area, PrimaryStore), Data
-        // its rectangle as HandleClientSizeEvent reads it through fdr: four INTs (left, top, right, bottom, the far corner one
+        // its rectangle as HandleClientSizeEvent reads it through ReadEventRect: four INTs (left, top, right, bottom, the far corner one
         // less than the size), one byte in each element, low byte first.
         public const long EventClientSize = 4096;
         private const long EDITBOX_COMMIT = 1;

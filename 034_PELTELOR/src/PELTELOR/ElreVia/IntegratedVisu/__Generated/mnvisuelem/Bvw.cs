@@ -1197,7 +1197,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
             if ((this.bxm.IsEnabled == false)) {
                 VpiCurrent = this.Data.PaintBuffer;
                 this.byk(this.Position, CalcURect, GlobalContext);
-                if ((__Cntxt0_1.Visuelembase.Cf(nb, this.StaticStateSet, GlobalContext) == true)) {
+                if ((__Cntxt0_1.Visuelembase.PaintsInThisPass(nb, this.StaticStateSet, GlobalContext) == true)) {
                     if ((this.Data.GlobalData.ChartMath.DrawRegion(CalcURect, this.Data, GlobalContext) == false)) {
                         return result;
                     }

@@ -19,7 +19,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
             if (bxm.IsEnabled) {
                 return result;
             }
-            if (context.Visuelembase.Cf(timestamp, StaticStateSet, GlobalContext)) {
+            if (context.Visuelembase.PaintsInThisPass(timestamp, StaticStateSet, GlobalContext)) {
                 // Nothing is drawn when cnv reports no points for index 0, the value index still
                 // holds at this point.
                 if (!(cnv(index, GlobalContext) > 0)) {

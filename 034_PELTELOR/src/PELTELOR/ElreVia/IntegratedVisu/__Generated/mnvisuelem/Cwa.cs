@@ -547,7 +547,7 @@ public void SetErrorText(string stError)
             if(!cond) {
                 paintContext = this.Data.PaintBuffer;
                 this.byk(this.Position, elementGeometry, GlobalContext);
-                cond = !(cGlobalContext.Visuelembase.Cf(nb, this.StaticStateSet, (GlobalContext)));
+                cond = !(cGlobalContext.Visuelembase.PaintsInThisPass(nb, this.StaticStateSet, (GlobalContext)));
                 if(!cond) {
                     cond = (this.Data.GlobalData.ChartMath.DrawRegion(elementGeometry, this.Data, (GlobalContext)));
                     if(!cond) {

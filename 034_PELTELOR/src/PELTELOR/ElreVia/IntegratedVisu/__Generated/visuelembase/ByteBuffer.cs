@@ -124,14 +124,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 			// cnf.Length.
 			this.cnh = (int)__ConversionFunctions.UDINT_TO_DINT(doc);
 			this.cng = (int)0;
-			// Gg is evaluated once and cached in the shared context. Every later Initialize reuses
+			// IsHostLowByteFirst is evaluated once and cached in the shared context. Every later Initialize reuses
 			// that answer.
 			if (!__local__.Visuelembase.ByteOrderChecked) {
-				__local__.Visuelembase.HostLittleEndian = __local__.Visuelembase.Gg(GlobalContext);
+				__local__.Visuelembase.HostLittleEndian = __local__.Visuelembase.IsHostLowByteFirst(GlobalContext);
 				__local__.Visuelembase.ByteOrderChecked = true;
 			}
 			// Byte-order flag: a value of 1 forces the first mode, and 0 takes the cached result
-			// of Gg. Any other value selects the second mode. The flag picks the branch in ReadInt and
+			// of IsHostLowByteFirst. Any other value selects the second mode. The flag picks the branch in ReadInt and
 			// ReadLong.
 			this.dnu = (bool)(ayk == (short)1 | ayk == (short)0 & __local__.Visuelembase.HostLittleEndian);
 		}

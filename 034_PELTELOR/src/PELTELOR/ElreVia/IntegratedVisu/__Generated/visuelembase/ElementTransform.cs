@@ -78,7 +78,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
    if( (! (Effect.Scale == context.Visuelembase.VariableNames.ScaleFactor))) { 
   index = (short)0; 
   for(; ! (index > (short)((short)(count - ((short)1)))); index = (short) (index + ((short)1))) { 
-  points[(int)index] = context.Visuelembase.Cp(points[(int)index], origin, Effect.Scale, GlobalContext);
+  points[(int)index] = context.Visuelembase.ScaleAroundOrigin(points[(int)index], origin, Effect.Scale, GlobalContext);
   } 
   } 
   if( (((int)Effect.Rotation) != 0)) { 

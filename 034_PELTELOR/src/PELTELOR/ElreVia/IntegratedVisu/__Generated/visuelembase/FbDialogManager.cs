@@ -1385,7 +1385,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
           vPaint = true;
         }
       }
-      vScaledPaint = vInstanceGlobalContext.Visuelembase.Cxl(pFlags, GlobalContext);
+      vScaledPaint = vInstanceGlobalContext.Visuelembase.IsPaintInitMeasureString(pFlags, GlobalContext);
       if (vScaledPaint && Client.HasFocus && !Client.IsPending)
       {
         vMatrixBackup = Client.GlobalData.ChartMath.GetDrawContext(GlobalContext);

@@ -152,7 +152,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
       #endregion
       #region Implementation
       if (IsEnabled) {
-        if (__globalContext.Visuelembase.Cf(paintContext, StaticStateSet, GlobalContext)) {
+        if (__globalContext.Visuelembase.PaintsInThisPass(paintContext, StaticStateSet, GlobalContext)) {
           if (this.ComputeVisibility(paintContext, GlobalContext)) {
             this.PaintContent(paintContext, GlobalContext);
             

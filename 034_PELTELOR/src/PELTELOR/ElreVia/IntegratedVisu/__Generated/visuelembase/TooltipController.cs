@@ -91,9 +91,9 @@ public class TooltipController
 		__Generated.cmpvisuhandler.VisuRectangle __tmpmessage = new __Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
 		short __fastnumber = 0;
 		__fastnumber = GetStateCode(GlobalContext);
-		((__GlobalContext)GlobalContext).Visuelembase.fdr(elementEvent, __fastnumber, __tmpmessage, GlobalContext);
+		((__GlobalContext)GlobalContext).Visuelembase.ReadEventRect(elementEvent, __fastnumber, __tmpmessage, GlobalContext);
 		// Order matters: Flush runs before CurrentHandler is replaced, so the forced tf call goes
-		// to the previous handle. The handle filled in by fdr only becomes current afterwards.
+		// to the previous handle. The handle filled in by ReadEventRect only becomes current afterwards.
 		Flush(true,
 		      GlobalContext);
 		CurrentHandler = (__Generated.cmpvisuhandler.VisuRectangle)__tmpmessage.__getDeepCopy(GlobalContext);

@@ -375,7 +375,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 
 
     /// <summary>
-    /// Drawing happens only when painting is enabled, Cf allows it for the current static state,
+    /// Drawing happens only when painting is enabled, PaintsInThisPass allows it for the current static state,
     /// and the element's area passes CheckRegion.
     /// </summary>
     public override bool Paint(long pDC, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
@@ -385,7 +385,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 
         if (this.IsPaintEnabled)
         {
-            bool bNoReDraw = __Global.Visuelembase.Cf(pDC, this.IsStaticState, GlobalContext);
+            bool bNoReDraw = __Global.Visuelembase.PaintsInThisPass(pDC, this.IsStaticState, GlobalContext);
             if (bNoReDraw)
             {
                 bool result_CheckRegion = CheckRegion(pDC, GlobalContext);

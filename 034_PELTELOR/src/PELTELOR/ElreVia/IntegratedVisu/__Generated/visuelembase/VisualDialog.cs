@@ -375,7 +375,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 			{
 			    return nLocalResult;
 			}
-			else if (ldl_context.Visuelembase.Cxl( flags, GlobalContext))
+			else if (ldl_context.Visuelembase.IsPaintInitMeasureString( flags, GlobalContext))
 			{
 			    nLocalResult = this.Child.IsMaskSet( flags, GlobalContext);
 			    return nLocalResult;

@@ -145,12 +145,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
             short displayMode = 0;
             
             displayMode = this.GetDisplayMode(GlobalContext);
-            __global.Visuelembase.fdr(visuEvent, displayMode, area, GlobalContext);
+            __global.Visuelembase.ReadEventRect(visuEvent, displayMode, area, GlobalContext);
             // Refresh(true) runs before Area is overwritten, so tf receives the previous area. The
             // new rectangle is stored only afterwards.
             this.Refresh(true, GlobalContext);
             // The area is stored as a deep copy, so later changes to the local rectangle filled by
-            // fdr do not reach this.Area.
+            // ReadEventRect do not reach this.Area.
             this.Area = ((VisuRectangle)(area.__getDeepCopy(GlobalContext)));
             return __ret;
         }

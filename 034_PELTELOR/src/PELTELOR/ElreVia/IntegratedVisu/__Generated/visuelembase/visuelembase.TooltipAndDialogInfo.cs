@@ -288,7 +288,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 			if (!__local__.Visuelembase.EventFlags.IsVisible) {
 				return result;
 			}
-			// Code 4 selects mode 0 for fdr. Every other code selects mode 1.
+			// Code 4 selects mode 0 for ReadEventRect. Every other code selects mode 1.
 			if (ahn == (short)4) {
 				mode = (short)0;
 			}
@@ -298,7 +298,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 			// For this event kind, the previous area is invalidated first and then the new area is
 			// stored. dsr remembers that dsn holds an area still to be redrawn.
 			if (vk.Source == __local__.Cmpvisuhandler.EventKind.akp & vk.Data != __local__.Visuelembase.Constants2.NullObject) {
-				__local__.Visuelembase.fdr(vk, (short)mode, area, GlobalContext);
+				__local__.Visuelembase.ReadEventRect(vk, (short)mode, area, GlobalContext);
 				if (this.dsr) {
 					eha.Invalidate(this.dsn, GlobalContext);
 					this.dsr = false;

@@ -1230,7 +1230,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
 		}
 		
 		/// <summary>
-		/// Repaints the whole meter when the base check Cf allows it for these flags and the static
+		/// Repaints the whole meter when the base check PaintsInThisPass allows it for these flags and the static
 		/// state. The error overlay is handled separately afterwards.
 		/// </summary>
 		public override bool Paint(long flags, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
@@ -1244,7 +1244,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
 			bool drawBackground = false;
 			bool drawForeground = false;
 			bool overlapping = false;
-			if(globals.Visuelembase.Cf(flags, this.StaticStateSet, GlobalContext))
+			if(globals.Visuelembase.PaintsInThisPass(flags, this.StaticStateSet, GlobalContext))
 			{
 				target = this.Data.PaintBuffer;
 				this.GetBoundsRect(this.Bounds, slots, GlobalContext);

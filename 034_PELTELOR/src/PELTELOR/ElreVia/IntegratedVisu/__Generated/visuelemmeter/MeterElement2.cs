@@ -2464,7 +2464,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
             {
                 // forceRepaint is always false here, so only the paint-flags test can trigger a
                 // paint.
-                if(f.Visuelembase.Cf(paintFlags, (bool)(false), GlobalContext) | (forceRepaint & this.IsPaintBlocked(GlobalContext)))
+                if(f.Visuelembase.PaintsInThisPass(paintFlags, (bool)(false), GlobalContext) | (forceRepaint & this.IsPaintBlocked(GlobalContext)))
                 {
                     target = (RenderTarget)(this.Data.PaintBuffer);
                     this.GetElementRect(this.ElementBounds, region, GlobalContext);

@@ -588,7 +588,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter {
         }
         /// <summary>
         /// Returns at once when the Toggle flag is set. isUpdateOnly is never true here, so
-        /// painting depends on the Cf decision for paintFlags and the static state.
+        /// painting depends on the PaintsInThisPass decision for paintFlags and the static state.
         /// </summary>
         public virtual bool DrawElement(long paintFlags, bool offscreen, IGlobalContext GlobalContext)  {
             __GlobalContext globalContext = (__GlobalContext)GlobalContext;
@@ -612,7 +612,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter {
             if (Toggle.IsEnabled) {
                 return __DrawElement_result;
             }
-            if (globalContext.Visuelembase.Cf(paintFlags, IsStaticState, GlobalContext) | isUpdateOnly & IsAlwaysUpdate(GlobalContext)) {
+            if (globalContext.Visuelembase.PaintsInThisPass(paintFlags, IsStaticState, GlobalContext) | isUpdateOnly & IsAlwaysUpdate(GlobalContext)) {
                 if (!(IsAlwaysUpdate(GlobalContext)) & isUpdateOnly) {
                     return __DrawElement_result;
                 }
@@ -2817,7 +2817,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter {
             return __GetUpdateCounter_result;
         }
         /// <summary>
-        /// A static element is passed to Cf in DrawElement, which decides whether it is repainted.
+        /// A static element is passed to PaintsInThisPass in DrawElement, which decides whether it is repainted.
         /// </summary>
         public override bool SetStaticState(IGlobalContext GlobalContext)  {
             bool __SetStaticState_result = false;

@@ -1961,12 +1961,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             // this scene slot. An unchanged element costs one checksum call.
             if (!(checksum==renderScene.Flags))
             {
-                // Cn applies the static rotation Extra3 to Bounds. It runs when Ct.zl is false, or
+                // RotateRegion applies the static rotation Extra3 to Bounds. It runs when Ct.zl is false, or
                 // when there is no fill animation and Extra3 is not 0. When a fill animation is
                 // present, the rotation is applied in Update instead.
                 if (!Global.Visuelembase.Commands.IsRunning | (FillAnimation== Global.Visuelembase.Constants2.NullObject & !(Geometry.Extra3 == 0)))
                 {
-                    Global.Visuelembase.Cn(Bounds,
+                    Global.Visuelembase.RotateRegion(Bounds,
                     Geometry.Extra3,AnchorPoint,GlobalContext);
                 }
                 if (Data.GlobalData.ChartMath.DrawElementHandle(clipRect,GlobalContext))
@@ -2054,7 +2054,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots bounds= Bounds;
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementFlags2 elementFlags = Toggle;
-            bool result = Global.Visuelembase.Cth((
+            bool result = Global.Visuelembase.PaintRectangleElement((
             state),
             ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme)(colorScheme)),
             ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook)(look)),
@@ -2175,7 +2175,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             {
                 return Paint;
             }
-            if (Global.Visuelembase.Cf(flags,
+            if (Global.Visuelembase.PaintsInThisPass(flags,
             false,GlobalContext))
             {
                 if (!Toggle.IsEnabled)

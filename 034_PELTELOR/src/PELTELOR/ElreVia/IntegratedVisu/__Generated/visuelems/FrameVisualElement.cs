@@ -494,7 +494,7 @@ public class FrameVisualElement : PELTELOR.ElreVia.IntegratedVisu.__Generated.vi
 			Data.GlobalData.ChartMath.ClearBuffers(GlobalContext);
 		} // if
 		
-		hasBackGroundUpd = __globalContext.Visuelembase.Crk(flags, GlobalContext);
+		hasBackGroundUpd = __globalContext.Visuelembase.IsPaintBackgroundAlways(flags, GlobalContext);
 		// A background update or a redraw that needs a repaint paints the child with a fixed flag
 		// combination, and then clears the buffers.
 		if ((redraw & NeedsRepaint) | hasBackGroundUpd) {

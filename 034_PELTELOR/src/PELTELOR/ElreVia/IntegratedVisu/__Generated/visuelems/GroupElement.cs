@@ -1917,7 +1917,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots bounds = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
 			System.Char[] text;
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.RenderTarget target = null;
-			if (globals.Visuelembase.Cxl(paintFlags, GlobalContext) || globals.Visuelembase.Cxm(paintFlags, GlobalContext))
+			if (globals.Visuelembase.IsPaintInitMeasureString(paintFlags, GlobalContext) || globals.Visuelembase.Cxm(paintFlags, GlobalContext))
 			{
 				return result;
 			}
@@ -2372,7 +2372,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
 				bottomRight.Y = (System.Int16) (Placement.Y + Placement.Extra2 + OffsetY);
 			}
 			globals.Visuelembase.SetRectangleCorners(topLeft, bottomRight, Bounds, GlobalContext);
-			globals.Visuelembase.Cn(this.Bounds, Placement.Extra3, OffsetVector, GlobalContext);
+			globals.Visuelembase.RotateRegion(this.Bounds, Placement.Extra3, OffsetVector, GlobalContext);
 		}
 		/// <summary>
 		/// Stores the extra size offsets and rebuilds Bounds at once. The offsets only take effect
@@ -2432,7 +2432,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
 			enabled = GetEnabledFlag(GlobalContext);
 			// Certain paint flags force the enabled state off for this pass, and EndRenderPass
 			// does the same so the two calls stay consistent.
-			if (globals.Visuelembase.Cxl(paintFlags, GlobalContext))
+			if (globals.Visuelembase.IsPaintInitMeasureString(paintFlags, GlobalContext))
 			{
 				enabled = false;
 			}
@@ -2551,7 +2551,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
 			System.Boolean enabled = false;
 			area = globals.Visuelembase.RegionToRect(Bounds, GlobalContext);
 			enabled = GetEnabledFlag(GlobalContext);
-			if (globals.Visuelembase.Cxl(paintFlags, GlobalContext))
+			if (globals.Visuelembase.IsPaintInitMeasureString(paintFlags, GlobalContext))
 			{
 				enabled = false;
 			}

@@ -888,12 +888,12 @@ topLeft.Y = (short) ((int) this.amg.Y);
 bottomRight.X = (short) ((int) (short) (((int) this.amg.X)+((int) this.amg.Extra1)));
 bottomRight.Y = (short) ((int) (short) (((int) this.amg.Y)+((int) this.amg.Extra2)));
 context.Visuelembase.SetRectangleCorners(topLeft, bottomRight, this.amh, GlobalContext);
-// A non-zero ahw means a line shape. how fixes the diagonal direction before Cn applies the points
+// A non-zero ahw means a line shape. how fixes the diagonal direction before RotateRegion applies the points
 // in hoh.
 if (((bool) (((int) this.ahw) != ((int) (short) 0))))
 {
 this.how(GlobalContext);
-context.Visuelembase.Cn(this.amh, this.ahw, this.ghw, GlobalContext);
+context.Visuelembase.RotateRegion(this.amh, this.ahw, this.ghw, GlobalContext);
 }
 this.ghl = (bool) false;
 }
@@ -1140,7 +1140,7 @@ bool draw = (bool) false;
 PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots textRect = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
 if (!((bool) this.gjr.IsEnabled))
 {
-if (((bool) context.Visuelembase.Cf(paintFlags, this.amj, GlobalContext)))
+if (((bool) context.Visuelembase.PaintsInThisPass(paintFlags, this.amj, GlobalContext)))
 {
 renderer = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.RenderTarget) this.ami.PaintBuffer;
 rect = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots) this.amh.__getDeepCopy(GlobalContext);

@@ -1401,7 +1401,7 @@ using PELTELOR.ElreVia.VisuGenerated;
                     tmp.Y = ((short)((this.Geometry.Y + this.Geometry.Extra2)));
                 }
                 context.Visuelembase.SetRectangleCorners(tmp1, tmp, this.Region, GlobalContext);
-                context.Visuelembase.Cn(this.Region, this.Geometry.Extra3, this.Origin, GlobalContext);
+                context.Visuelembase.RotateRegion(this.Region, this.Geometry.Extra3, this.Origin, GlobalContext);
                 this.IsDirty = false;
             }
             context.Visuelembase.jkf(this.ElementText, this.Descriptions, this.Caption, this.AltText, this.Visualisation, GlobalContext);
@@ -1513,7 +1513,7 @@ using PELTELOR.ElreVia.VisuGenerated;
                             & (this.MoveAnimation == context.Visuelembase.Constants2.NullObject) 
                             & (this.Geometry.Extra3 != 0) 
                             & this.IsDirty))) {
-                    context.Visuelembase.Cn(this.Region, this.Geometry.Extra3, this.Origin, GlobalContext);
+                    context.Visuelembase.RotateRegion(this.Region, this.Geometry.Extra3, this.Origin, GlobalContext);
                 }
                 if ((this.Data.GlobalData.ChartMath.DrawElementHandle(clipRect, GlobalContext) == true)) {
                     hasClip = true;
@@ -1568,7 +1568,7 @@ using PELTELOR.ElreVia.VisuGenerated;
         
         /// <summary>
         /// colorScheme and look are deep-copied, so the caller's objects are not changed.
-        /// styleTarget and textStyle are one object, so jkw fills textStyle before Cth uses it.
+        /// styleTarget and textStyle are one object, so jkw fills textStyle before PaintRectangleElement uses it.
         /// </summary>
         public virtual bool ProcessText(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.VisualElementState state, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme colorScheme, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook look, short firstValue, short secondValue, long flags, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
             __GlobalContext context = ((__GlobalContext)(GlobalContext));
@@ -1581,7 +1581,7 @@ using PELTELOR.ElreVia.VisuGenerated;
             context.Visuelembase.ResolveTextStyle(this.TextLayout, this.Binding, styleTarget, GlobalContext);
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots tmp = this.Region;
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementFlags2 tmp1 = this.Toggle;
-            bool tmp2 = context.Visuelembase.Cth(state, colorScheme, look, firstValue, secondValue, flags, 0, 0, this.ElementText, textStyle, this.Tooltip, this.Data, tmp, tmp1, GlobalContext);
+            bool tmp2 = context.Visuelembase.PaintRectangleElement(state, colorScheme, look, firstValue, secondValue, flags, 0, 0, this.ElementText, textStyle, this.Tooltip, this.Data, tmp, tmp1, GlobalContext);
             f__tmp1 = tmp2;
             return f__tmp1;
         }
@@ -1696,7 +1696,7 @@ using PELTELOR.ElreVia.VisuGenerated;
         /// <summary>
         /// Paints the image and then the caption. A paintFlags value with bit 4 set returns at
         /// once, with nothing drawn and no error overlay. Image and caption are drawn only when
-        /// Toggle.IsEnabled is false, Cf accepts the flags and the region is on screen. Always
+        /// Toggle.IsEnabled is false, PaintsInThisPass accepts the flags and the region is on screen. Always
         /// returns false.
         /// </summary>
         public override bool Paint(long paintFlags, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
@@ -1716,7 +1716,7 @@ using PELTELOR.ElreVia.VisuGenerated;
                 return f__tmp1;
             }
             if ((this.Toggle.IsEnabled == false)) {
-                if ((context.Visuelembase.Cf(paintFlags, this.IsStatic, GlobalContext) == true)) {
+                if ((context.Visuelembase.PaintsInThisPass(paintFlags, this.IsStatic, GlobalContext) == true)) {
                     renderTarget = this.Data.PaintBuffer;
                     if ((this.IsOnScreen(paintFlags, GlobalContext) == true)) {
                         drawFlags = (this.GetPaintFlags(GlobalContext) & 4294967295);
@@ -1809,7 +1809,7 @@ using PELTELOR.ElreVia.VisuGenerated;
                             + this.OffsetY)));
             }
             context.Visuelembase.SetRectangleCorners(tmp1, tmp, this.Region, GlobalContext);
-            context.Visuelembase.Cn(this.Region, this.Geometry.Extra3, this.Origin, GlobalContext);
+            context.Visuelembase.RotateRegion(this.Region, this.Geometry.Extra3, this.Origin, GlobalContext);
         }
         
         public override char[] GetText(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {

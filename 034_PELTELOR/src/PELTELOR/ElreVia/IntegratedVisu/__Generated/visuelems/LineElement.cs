@@ -1505,7 +1505,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems {
 					// region is rebuilt when zl is false, or when all three conditions on the
 					// right hold together.
 					if (!g.Visuelembase.Commands.IsRunning |(shape==g.Visuelembase.Constants2.NullObject) & !(geometry.Extra3==0) & needsRefresh) {
-						g.Visuelembase.Cn(region, geometry.Extra3, pointValue, GlobalContext);
+						g.Visuelembase.RotateRegion(region, geometry.Extra3, pointValue, GlobalContext);
 					    }
 					if (Data.GlobalData.ChartMath.DrawElementHandle(clipRect, GlobalContext)) {
 						hasClip=true;
@@ -1815,7 +1815,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems {
 		}
 		
 		/// <summary>
-		/// Paint flag 0x4 suppresses drawing entirely. Otherwise the line is drawn only when Cf
+		/// Paint flag 0x4 suppresses drawing entirely. Otherwise the line is drawn only when PaintsInThisPass
 		/// accepts the flags for this static state and HitTest finds the bounds in the paint area.
 		/// </summary>
 		public override bool Paint(long paintFlags, IGlobalContext GlobalContext) {
@@ -1825,7 +1825,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems {
 				return Paint;
 			}
 			if (!(Toggle.IsEnabled)) {
-				if (g.Visuelembase.Cf(paintFlags, isStatic, GlobalContext)) {
+				if (g.Visuelembase.PaintsInThisPass(paintFlags, isStatic, GlobalContext)) {
 					if (HitTest(paintFlags, GlobalContext)) {
 						DrawLine(GlobalContext);
 					}
@@ -1842,7 +1842,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems {
 		public virtual void RefreshGeometry(IGlobalContext GlobalContext) {
 			__GlobalContext g = (__GlobalContext)GlobalContext;
 			g.Visuelembase.ShapeToRectangle(geometry, region, GlobalContext);
-			g.Visuelembase.Cn(region, geometry.Extra3, pointValue, GlobalContext);
+			g.Visuelembase.RotateRegion(region, geometry.Extra3, pointValue, GlobalContext);
 		}
 		
 		public virtual short GetDefaultScale(IGlobalContext GlobalContext) {

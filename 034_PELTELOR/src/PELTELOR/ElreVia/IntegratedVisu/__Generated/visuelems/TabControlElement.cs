@@ -1824,7 +1824,7 @@ public class TabControlElement : InputElement, IVisualElementIEC3, IVisualElemen
 		// Draw order matters: the outer frame is drawn first, then the tab headers, then the
 		// content area under the header, then the selected tab's lower edge, then the scroll
 		// buttons. OpenClip/CloseClip open and close the clip that starts at outerRect.
-		if( ( ! lg.Visuelembase.Cxl( flags, GlobalContext ) && ComputeVisibility( flags, GlobalContext ) ) )
+		if( ( ! lg.Visuelembase.IsPaintInitMeasureString( flags, GlobalContext ) && ComputeVisibility( flags, GlobalContext ) ) )
 		{
 			target = Data.PaintBuffer;
 			colors.SecondaryColor = ActiveStyle.StartTicks & ((long) (4294967295));

@@ -1734,7 +1734,7 @@ public class VisuElement : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
         PaintElement(paintFlags, f_env, GlobalContext);
         // Bit 0x10000, or the context check, stops painting after the child so the frame and
         // caption are not drawn.
-        if ((paintFlags & 65536) == 65536 | f_Context.Visuelembase.Cxl(paintFlags, GlobalContext)) {
+        if ((paintFlags & 65536) == 65536 | f_Context.Visuelembase.IsPaintInitMeasureString(paintFlags, GlobalContext)) {
           return f_Paint;
         }
         if (LayoutMode == 1) {
@@ -1908,7 +1908,7 @@ public class VisuElement : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
     PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TextStyle f_Attrib = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TextStyle(GlobalContext);
 
     if (f_Context.Visuelembase.Commands.IsRunning ==     false) { 
-      f_Context.Visuelembase.Cn(Bounds, Position.Extra3, CenterPoint, GlobalContext);
+      f_Context.Visuelembase.RotateRegion(Bounds, Position.Extra3, CenterPoint, GlobalContext);
     }
     Data.GlobalData.ChartMath.DrawElementFrame(Bounds, 0, look, colorScheme, Data, paintBuffer, GlobalContext);
     Data.GlobalData.ChartMath.DrawText2(Bounds, f_TempVisAttr.Font, f_text.value, false, f_TempVisAttr.Style | f_TempVisAttr.Size | f_Context.Visuelembase.Constants2.biy | f_TempVisAttr.Alignment, Data, paintBuffer, true, GlobalContext);

@@ -2207,7 +2207,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
         
         /// <summary>
         /// Bit 4 of paintFlags suppresses all drawing. The element itself is drawn only while not
-        /// enabled, when Cf accepts the static state and when the widened bounds hit the clip area.
+        /// enabled, when PaintsInThisPass accepts the static state and when the widened bounds hit the clip area.
         /// </summary>
         public override bool Paint(long paintFlags, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
         {
@@ -2219,7 +2219,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             }
             if ((!this.Toggle.IsEnabled))
             {
-                if (__globalcontext.Visuelembase.Cf(paintFlags, this.IsStatic, GlobalContext))
+                if (__globalcontext.Visuelembase.PaintsInThisPass(paintFlags, this.IsStatic, GlobalContext))
                 {
                     if (this.IsVisibleInClip(paintFlags, GlobalContext))
                     {

@@ -1768,7 +1768,7 @@ public class VisualElement : StatefulVisualElement, IElementLayoutHandler, IVisu
             
             ChildSlots cpVisuElem = CurrentRect;
             ElementFlags2 ON0 = Toggle;
-            bool ON = __globalcontext.Visuelembase.Cth(((VisualElementState)(state)), ((FilledColorScheme)(colors)), ((ElementLook)(look)), (short)(offset), (short)(mode), (long)(flags), GetDisplayValue(GlobalContext), DisplayMode, ElementState, DispValue, EventHandler, Data, cpVisuElem, ON0, GlobalContext);
+            bool ON = __globalcontext.Visuelembase.PaintRectangleElement(((VisualElementState)(state)), ((FilledColorScheme)(colors)), ((ElementLook)(look)), (short)(offset), (short)(mode), (long)(flags), GetDisplayValue(GlobalContext), DisplayMode, ElementState, DispValue, EventHandler, Data, cpVisuElem, ON0, GlobalContext);
             
             retVal__ = ON;
             return retVal__;
@@ -1878,7 +1878,7 @@ public class VisualElement : StatefulVisualElement, IElementLayoutHandler, IVisu
                 return retVal__;
             }
             
-            if (__globalcontext.Visuelembase.Cf(flags, IsStatic, GlobalContext)) {
+            if (__globalcontext.Visuelembase.PaintsInThisPass(flags, IsStatic, GlobalContext)) {
                 if (!Toggle.IsEnabled) {
                     if (CanPaint(flags, GlobalContext)) {
                         retVal__ = true;
@@ -1904,7 +1904,7 @@ public class VisualElement : StatefulVisualElement, IElementLayoutHandler, IVisu
             __GlobalContext __globalcontext = (__GlobalContext)GlobalContext;
             
             ComputeBounds(CurrentRect, GlobalContext);
-            __globalcontext.Visuelembase.Cn(CurrentRect, GeometryData.Extra3, AnchorPoint, GlobalContext);
+            __globalcontext.Visuelembase.RotateRegion(CurrentRect, GeometryData.Extra3, AnchorPoint, GlobalContext);
         }
 
         public override char[] GetText(IGlobalContext GlobalContext)

@@ -2146,7 +2146,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                 return ret;
             }
             ret = Context.Visuelembase.GetPointsBoundingRegion(BaseRect, GlobalContext);
-            Context.Visuelembase.Cn(ret, Rotation, RotationCenter, GlobalContext);
+            Context.Visuelembase.RotateRegion(ret, Rotation, RotationCenter, GlobalContext);
             if (!object.ReferenceEquals(RotateAnimation, Context.Visuelembase.Constants2.NullObject) && RotateAnimation.Effect.InteriorRotation != (short)0)
             {
                 PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint Reference1 = RotationCenter;
@@ -2401,7 +2401,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                 CurrentPoints = Context.Visuelembase.GetPointsBoundingRegion(ScreenPolygon, GlobalContext);
                 if (!Toggle.IsEnabled)
                 {
-                    if (Context.Visuelembase.Cf(flags, IsStatic, GlobalContext))
+                    if (Context.Visuelembase.PaintsInThisPass(flags, IsStatic, GlobalContext))
                     {
                         if (RefreshPointsFromAction(flags, GlobalContext))
                         {

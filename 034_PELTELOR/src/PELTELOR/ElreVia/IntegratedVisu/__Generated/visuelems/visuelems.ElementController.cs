@@ -587,8 +587,8 @@ return temp;
 				}
 				if (GetState( GlobalContext) == 0 && GetVisible(GlobalContext))
 				{
-					// The non-short-circuit & always evaluates both IsBlocked and Crk.
-					if (!(IsBlocked(GlobalContext)) & globalContext.Visuelembase.Crk(flags, GlobalContext))
+					// The non-short-circuit & always evaluates both IsBlocked and IsPaintBackgroundAlways.
+					if (!(IsBlocked(GlobalContext)) & globalContext.Visuelembase.IsPaintBackgroundAlways(flags, GlobalContext))
 					{
 						Commit(true, GlobalContext);
 					}

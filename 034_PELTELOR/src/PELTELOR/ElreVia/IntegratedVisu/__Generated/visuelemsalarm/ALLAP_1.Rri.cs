@@ -617,7 +617,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
                     }
                 }
             }
-            char[] text = globals.Visuelembase.Hx(globals.Visuelemsalarm.Svy.swb, textId, GlobalContext);
+            char[] text = globals.Visuelembase.GetTextListText(globals.Visuelemsalarm.Svy.swb, textId, GlobalContext);
             if (((102 <= slk) 
                         && (slk <= 110)))
             {
@@ -639,7 +639,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
                 }
                 else
                 {
-                    // Plain codes return Hx's array as is, without going through buffer.
+                    // Plain codes return GetTextListText's array as is, without going through buffer.
                     result = text;
                 }
             }

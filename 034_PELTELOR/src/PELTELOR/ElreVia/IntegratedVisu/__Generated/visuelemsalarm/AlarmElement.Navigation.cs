@@ -572,14 +572,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
                     }
                     else {
                         
-                        // Unknown ids return before the text lookup, so Hx is never called with an
+                        // Unknown ids return before the text lookup, so GetTextListText is never called with an
                         // empty column name.
                         return result;
                     }
                 }
             }
             
-            char[] text = context.Visuelembase.Hx(context.Visuelemsalarm.AlarmColumnTitles.ColumnTitles, columnName, GlobalContext);
+            char[] text = context.Visuelembase.GetTextListText(context.Visuelemsalarm.AlarmColumnTitles.ColumnTitles, columnName, GlobalContext);
             
             if ((((((102 <= columnId)) && ((columnId <= 110)))) == true)) {
                 

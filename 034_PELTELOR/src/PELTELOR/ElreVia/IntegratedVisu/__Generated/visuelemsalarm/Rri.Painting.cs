@@ -249,7 +249,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 			redrawCells = redrawCellsWrapper.value;
 			redrawOther = redrawOtherWrapper.value;
 			/*Alarm-Eintrag in der Alarmliste stanzen*/
-			if ((IsEnabled && __gCtx.Visuelembase.Cf(nb, StaticStateSet, GlobalContext)) && isVisible)
+			if ((IsEnabled && __gCtx.Visuelembase.PaintsInThisPass(nb, StaticStateSet, GlobalContext)) && isVisible)
 			{
 				renderer = Data.PaintBuffer;
 				/*Hintergrund stanzen*/

@@ -157,7 +157,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
             bScrollBy1 = dobi_BScrollBy1.value;
             bScrollUpBy1 = dobi_BScrollUpBy1.value;
             bScrollDownBy1 = dobi_BScrollDownBy1.value;
-            if(IsEnabled && stGlobalContext.Visuelembase.Cf(nb, StaticStateSet, GlobalContext) && !bViewZoomed && dobi_Result_1 == true)
+            if(IsEnabled && stGlobalContext.Visuelembase.PaintsInThisPass(nb, StaticStateSet, GlobalContext) && !bViewZoomed && dobi_Result_1 == true)
             {
                 CtrlBuff = Data.PaintBuffer;
                 // When the element is active and in mode, only the outline is drawn through qj,

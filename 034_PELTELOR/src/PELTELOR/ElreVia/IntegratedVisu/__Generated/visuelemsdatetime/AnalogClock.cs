@@ -1324,7 +1324,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
         }
         
         /// <summary>
-        /// The static state is always cleared. The static state flag is passed to Cf in Paint.
+        /// The static state is always cleared. The static state flag is passed to PaintsInThisPass in Paint.
         /// </summary>
         public override bool SetStaticState(IGlobalContext GlobalContext)
         {
@@ -1877,9 +1877,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
             scale = 0f;
             offsetX = 0;
             offsetY = 0;
-            // forceRedraw and bufferHandling are both false here, so this test depends on Cf
+            // forceRedraw and bufferHandling are both false here, so this test depends on PaintsInThisPass
             // alone.
-            if ((__globalcontext.Visuelembase.Cf(paintFlags, this.StaticStateSet, GlobalContext) | (forceRedraw & bufferHandling)))
+            if ((__globalcontext.Visuelembase.PaintsInThisPass(paintFlags, this.StaticStateSet, GlobalContext) | (forceRedraw & bufferHandling)))
             {
                 target = this.Data.PaintBuffer;
                 this.GetClockRect(this.Position, clockArea, this.scaleMode, GlobalContext);

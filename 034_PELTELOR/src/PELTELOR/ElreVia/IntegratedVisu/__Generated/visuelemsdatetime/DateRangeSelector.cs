@@ -555,10 +555,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
                 paintInfo.Flags = textStyle.Font.Style & 4294967295L;
                 axisPlotter.DrawAxis(axisProvider, paintInfo, true, GlobalContext);
             }
-            if (globals.Visuelembase.Cxl(flags, GlobalContext)) {
+            if (globals.Visuelembase.IsPaintInitMeasureString(flags, GlobalContext)) {
                 state.yfb = state.stq;
             }
-            if (globals.Visuelembase.Cf(flags, false, GlobalContext) && state.stq) {
+            if (globals.Visuelembase.PaintsInThisPass(flags, false, GlobalContext) && state.stq) {
                 if (CheckRegion(flags, GlobalContext)) {
                     Data.GlobalData.ChartMath.DrawRegionEdges(plotModel.LeftElement, 0, valueProvider.CloneMinuteStyle(GlobalContext), valueProvider.CloneShadowColors(GlobalContext), noClip, Data, Data.PaintBuffer, GlobalContext);
                     frameStyle = 0;

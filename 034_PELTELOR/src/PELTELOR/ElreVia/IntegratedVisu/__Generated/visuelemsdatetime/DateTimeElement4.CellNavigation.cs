@@ -246,7 +246,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                 clip = Bounds.__getDeepCopy(GlobalContext) as ChildSlots;
                 // Content is painted only when the element is enabled, the state check passes, and
                 // the clip region, shrunk by the line width, is still visible.
-                if (Global.Visuelembase.Cf(nb, StaticStateSet, GlobalContext))
+                if (Global.Visuelembase.PaintsInThisPass(nb, StaticStateSet, GlobalContext))
                 {
 					Global.Visuelembase.InflateRegion(clip, LineWidth, GlobalContext);
 	                visible = Data.GlobalData.ChartMath.DrawRegion(clip, Data, GlobalContext);

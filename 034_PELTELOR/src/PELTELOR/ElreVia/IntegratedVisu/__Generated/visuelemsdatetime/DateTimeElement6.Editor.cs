@@ -124,7 +124,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
             __GlobalContext __CONTEXT = (__GlobalContext) GlobalContext;
             global::System.Boolean RETVAL = (global::System.Boolean) false;
             
-            if ((__CONTEXT.Visuelembase.Cxl(
+            if ((__CONTEXT.Visuelembase.IsPaintInitMeasureString(
                     vnx:mask,
                     GlobalContext:GlobalContext)
                  != false))

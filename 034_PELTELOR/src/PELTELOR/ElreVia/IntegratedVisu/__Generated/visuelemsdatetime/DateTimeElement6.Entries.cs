@@ -271,7 +271,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 
             if (this.IsEnabled)
             {
-                if (globalContext.Visuelembase.Cf(paintFlags, this.StaticStateSet, GlobalContext))
+                if (globalContext.Visuelembase.PaintsInThisPass(paintFlags, this.StaticStateSet, GlobalContext))
                 {
                     bounds = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)this.Bounds.__getDeepCopy(GlobalContext);
                     globalContext.Visuelembase.InflateRegion(bounds, this.LineWidth, GlobalContext);

@@ -40,7 +40,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
             // The deep copy lets Bt change lsTmp without touching amh. The clip test rb then
             // decides whether amv paints.
             if (this.IsEnabled) {
-                if (lc_GlobalContext.Visuelembase.Cf(nb, this.StaticStateSet, GlobalContext)) {
+                if (lc_GlobalContext.Visuelembase.PaintsInThisPass(nb, this.StaticStateSet, GlobalContext)) {
                     lsTmp = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)(this.Bounds.__getDeepCopy(GlobalContext)));
                     lc_GlobalContext.Visuelembase.InflateRegion(lsTmp, this.LineWidth, GlobalContext);
                     

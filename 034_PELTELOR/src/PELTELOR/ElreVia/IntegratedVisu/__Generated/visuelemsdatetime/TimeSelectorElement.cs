@@ -983,7 +983,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 			{
 				// {Paint the "none" item behind the last item} 
 				vit = GetItemRect((short)SelectionList.yro.yru, GlobalContext);
-				txt = gctx_0.Visuelembase.Hx(gctx_0.Visuelemsdatetime.Ysm.ysn, noneTextId, GlobalContext);
+				txt = gctx_0.Visuelembase.GetTextListText(gctx_0.Visuelemsdatetime.Ysm.ysn, noneTextId, GlobalContext);
 				DrawSelectorItem(vit, txt, (bool)ValueSelection.ovl.ovq, (bool)on, GlobalContext);
 			}
 			// {Overlay frame for tooltip, if an error occurred} 

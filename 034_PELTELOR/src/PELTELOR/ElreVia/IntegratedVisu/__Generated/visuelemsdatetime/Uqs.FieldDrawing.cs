@@ -38,7 +38,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 
             if (this.IsEnabled)
             {
-                if (g.Visuelembase.Cf(nb, this.StaticStateSet, GlobalContext))
+                if (g.Visuelembase.PaintsInThisPass(nb, this.StaticStateSet, GlobalContext))
                 {
                     // bounds is a deep copy, so Bt can change it without touching amh.
                     bounds = (ChildSlots)(this).Bounds.__getDeepCopy(GlobalContext);

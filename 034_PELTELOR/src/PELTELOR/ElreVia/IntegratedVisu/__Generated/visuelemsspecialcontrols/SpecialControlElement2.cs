@@ -174,7 +174,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsspecialcontrols
 				bottomRight.Y = (short)(Position.Y + Position.Extra2 + OffsetY);
 			}
 			__FileScope.Visuelembase.SetRectangleCorners(topLeft, bottomRight, Bounds, GlobalContext);
-			__FileScope.Visuelembase.Cn(Bounds, Position.Extra3, ViewState, GlobalContext);
+			__FileScope.Visuelembase.RotateRegion(Bounds, Position.Extra3, ViewState, GlobalContext);
 		} //UpdateBounds;
 		public virtual long ApplyFlags(long baseFlags, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 		{

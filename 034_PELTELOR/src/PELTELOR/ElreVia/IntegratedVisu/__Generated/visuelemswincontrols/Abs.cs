@@ -1785,7 +1785,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 			ElementLook 			flw=new ElementLook(GlobalContext);
 			RenderTarget 			flx=((RenderTarget)null);
 			if(!dvv.IsEnabled){
-				if(h.Visuelembase.Cf(nb,amj,GlobalContext)){
+				if(h.Visuelembase.PaintsInThisPass(nb,amj,GlobalContext)){
 					
 					flx=((RenderTarget)ami.PaintBuffer);
 					if(ami.GlobalData.ChartMath.DrawRegion(gbp,ami,GlobalContext)){

@@ -663,7 +663,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
       global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint gradientPoint = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
       global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ShapePoint frameBounds = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ShapePoint(GlobalContext);
       if ((Toggle.IsEnabled == false)) {
-        if ((l.Visuelembase.Cf(nb, isStatic, GlobalContext) == true)) {
+        if ((l.Visuelembase.PaintsInThisPass(nb, isStatic, GlobalContext) == true)) {
           renderTarget = Data.PaintBuffer;
           if ((CanPaint(nb, GlobalContext) == true)) {
             frameBounds = ((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ShapePoint)(bounds.__getDeepCopy(GlobalContext)));
@@ -1129,7 +1129,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
     }
     
     /// <summary>
-    /// An element with no inputAction is treated as static, and Paint passes isStatic on to Cf.
+    /// An element with no inputAction is treated as static, and Paint passes isStatic on to PaintsInThisPass.
     /// </summary>
     public override bool SetStaticState(global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
       __GlobalContext l = ((__GlobalContext)(GlobalContext));

@@ -2967,7 +2967,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 		{
 			__GlobalContext global = (__GlobalContext)GlobalContext;
 			bool result=false;
-			if(global.Visuelembase.Cxl(paintFlags,GlobalContext))
+			if(global.Visuelembase.IsPaintInitMeasureString(paintFlags,GlobalContext))
 			{
 				return result;
 			}

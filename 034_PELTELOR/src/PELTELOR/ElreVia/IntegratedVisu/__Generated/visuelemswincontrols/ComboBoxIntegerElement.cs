@@ -2411,7 +2411,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			ShapePoint selectedRect = new ShapePoint(GlobalContext);
 			FilledColorScheme fillCopy = new FilledColorScheme(GlobalContext);
 			FilledColorScheme rowFill = null;
-			if (globals.Visuelembase.Cxl(flags, GlobalContext))
+			if (globals.Visuelembase.IsPaintInitMeasureString(flags, GlobalContext))
 			{
 					return result;
 			}

@@ -547,7 +547,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			bool s=false;
 			bool t=false;
 			
-			if (f.Visuelembase.Cf(nb,HasUnboundBindings,GlobalContext))
+			if (f.Visuelembase.PaintsInThisPass(nb,HasUnboundBindings,GlobalContext))
 			{
 				s=Data.GlobalData.ChartMath.DrawRegion(ContentEnd,Data,GlobalContext)||HasDirtyItems(GlobalContext);
 				t=true;

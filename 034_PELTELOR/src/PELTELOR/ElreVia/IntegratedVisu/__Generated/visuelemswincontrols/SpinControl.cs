@@ -1338,7 +1338,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 				}
 				PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots region = focusRegion;
 				PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementFlags2 elementFlags = Toggle;
-				bool drawn = __GlobalContext.Visuelembase.Cth(state, colors, look, shapeType, depth, flags, 0, 0, null, null, null, Data, region, elementFlags, GlobalContext);
+				bool drawn = __GlobalContext.Visuelembase.PaintRectangleElement(state, colors, look, shapeType, depth, flags, 0, 0, null, null, null, Data, region, elementFlags, GlobalContext);
 				result = drawn;
 				if (Settings.Index == -1)
 				{

@@ -1996,7 +1996,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
             short index = 0;
             if (!Toggle.IsEnabled)
             {
-                if (_globalcontext.Visuelembase.Cf(nb, IsPendingRefresh, GlobalContext))
+                if (_globalcontext.Visuelembase.PaintsInThisPass(nb, IsPendingRefresh, GlobalContext))
                 {
                     if (!CursorState.IsDirty)
                     {

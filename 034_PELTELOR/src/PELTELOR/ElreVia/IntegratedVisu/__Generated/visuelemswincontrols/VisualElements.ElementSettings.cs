@@ -721,14 +721,14 @@ public class VisualElement : visuelembase.PositionedVisualElement, visuelembase.
     #pragma warning disable 219	// disable `is assigned but never used'
     __GlobalContext GlobalDeviceContext = (__GlobalContext)GlobalContext;
     #pragma warning restore 219
-    // The color scheme and look are deep-copied first, so Cth works on copies and cannot change
+    // The color scheme and look are deep-copied first, so PaintRectangleElement works on copies and cannot change
     // the caller's objects.
     colorScheme = (visuelembase.FilledColorScheme)colorScheme.__getDeepCopy(GlobalContext);
     look = (visuelembase.ElementLook)look.__getDeepCopy(GlobalContext);
     System.Boolean result = false;
     visuelembase.ChildSlots bounds = Bounds;
     visuelembase.ElementFlags2 flags = Toggle;
-    result = GlobalDeviceContext.Visuelembase.Cth(state, ((visuelembase.FilledColorScheme)colorScheme), ((visuelembase.ElementLook)look), ((System.Int16)(arg1)), ((System.Int16)(arg2)), ((System.Int64)(mode)), ((System.Int16)(0)), ((System.Int16)(0)), null, null, null, Data, bounds, flags, GlobalContext);
+    result = GlobalDeviceContext.Visuelembase.PaintRectangleElement(state, ((visuelembase.FilledColorScheme)colorScheme), ((visuelembase.ElementLook)look), ((System.Int16)(arg1)), ((System.Int16)(arg2)), ((System.Int64)(mode)), ((System.Int16)(0)), ((System.Int16)(0)), null, null, null, Data, bounds, flags, GlobalContext);
     return result;
   }
   

@@ -743,7 +743,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TextStyle paramStruct = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TextStyle(GlobalContext);
 			if (!(Toggle.IsEnabled))
 			{
-				if (globalContext.Visuelembase.Cf(paintFlags, IsStatic, GlobalContext))
+				if (globalContext.Visuelembase.PaintsInThisPass(paintFlags, IsStatic, GlobalContext))
 				{
 					paintBuffer = Data.PaintBuffer;
 					visible = Data.GlobalData.ChartMath.DrawRegion(Extent, Data, GlobalContext);

@@ -46,7 +46,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
       __init(GlobalContext);
       // Read only when the object is set up or reinitialised, so it keeps that value until arm
       // runs again.
-      this.gha = (bool) __UseContext.Visuelembase.Gg(GlobalContext);
+      this.gha = (bool) __UseContext.Visuelembase.IsHostLowByteFirst(GlobalContext);
     }
 
     public virtual void ghg(char[] gii, long gce, IGlobalContext GlobalContext)

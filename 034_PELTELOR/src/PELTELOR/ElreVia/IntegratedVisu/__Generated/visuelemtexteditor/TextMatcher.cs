@@ -52,7 +52,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
         {
             __GlobalContext __context = ((__GlobalContext)(GlobalContext));
             this.__init(((IGlobalContext)(GlobalContext)));
-            this.IsFlagged = __context.Visuelembase.Gg(((IGlobalContext)(GlobalContext)));
+            this.IsFlagged = __context.Visuelembase.IsHostLowByteFirst(((IGlobalContext)(GlobalContext)));
         }
         
         /// <summary>

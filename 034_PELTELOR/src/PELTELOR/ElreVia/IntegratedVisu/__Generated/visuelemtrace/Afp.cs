@@ -972,9 +972,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
       VisuRectangle rect = new VisuRectangle(GlobalContext);
       RenderTarget gs = null;
     
-      // Nothing is drawn while cyb.ue is set or when Cf rejects paintParam. The error text check
+      // Nothing is drawn while cyb.ue is set or when PaintsInThisPass rejects paintParam. The error text check
       // below still runs in either case.
-      if ((cyb.IsEnabled == false) && _.Visuelembase.Cf(paintParam, false, GlobalContext))
+      if ((cyb.IsEnabled == false) && _.Visuelembase.PaintsInThisPass(paintParam, false, GlobalContext))
       {
         gs = ami.PaintBuffer;
         geometry = (ChildSlots)(amh.__getDeepCopy(GlobalContext));

@@ -235,7 +235,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
         this.measureState.IsArmed = false;
         this.measureState.IsEnabled = false;
       }
-      if ((context.Visuelembase.Cxl(paintFlags, GlobalContext) && (measurer != context.Visuelembase.Constants2.NullObject)))
+      if ((context.Visuelembase.IsPaintInitMeasureString(paintFlags, GlobalContext) && (measurer != context.Visuelembase.Constants2.NullObject)))
       {
         // A measurement is requested only once. str marks it as pending until HandleInput finishes
         // it and sets IsArmed.
@@ -245,7 +245,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
           this.measureState.IsEnabled = true;
         }
       }
-      if ((!this.Toggle.IsEnabled & context.Visuelembase.Cf(paintFlags, false, GlobalContext)))
+      if ((!this.Toggle.IsEnabled & context.Visuelembase.PaintsInThisPass(paintFlags, false, GlobalContext)))
       {
         target = this.Data.PaintBuffer;
         if (this.CheckRegion(paintFlags, GlobalContext))

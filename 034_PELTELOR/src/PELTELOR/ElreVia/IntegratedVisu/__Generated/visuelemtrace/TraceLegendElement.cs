@@ -1399,7 +1399,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
             long hlp = 0;
             // Painting is skipped entirely when the flags are rejected; otherwise it depends on
             // whether the clip region needs drawing.
-            if ((!(TargetGlobalContext.Visuelembase.Cxl(flags, GlobalContext)))) {
+            if ((!(TargetGlobalContext.Visuelembase.IsPaintInitMeasureString(flags, GlobalContext)))) {
                 _ShouldPaint = Data.GlobalData.ChartMath.DrawRegion(ClipRegion, Data, GlobalContext);
             }
             else {

@@ -889,12 +889,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
 			__GlobalContext f = (__GlobalContext)GlobalContext;
 			bool result = false;
 			// The plot is rebuilt before base.Paint, so base drawing uses the current plot.
-			if (f.Visuelembase.Cxl(nb, GlobalContext) && measureState.IsArmed)
+			if (f.Visuelembase.IsPaintInitMeasureString(nb, GlobalContext) && measureState.IsArmed)
 			{
 				UpdatePlot( GlobalContext);
 			}
 			base.Paint( nb, GlobalContext);
-			if (f.Visuelembase.Cf(nb, false, GlobalContext))
+			if (f.Visuelembase.PaintsInThisPass(nb, false, GlobalContext))
 			{
 				if (ShowTimeStamps)
 				{

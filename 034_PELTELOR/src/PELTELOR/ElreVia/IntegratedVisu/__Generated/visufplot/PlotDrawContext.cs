@@ -300,7 +300,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
                 size = ((short)((bounds.Items[_GlobalContext.Visuelembase.Constants2.CornerBottomLeft].Y - bounds.Items[_GlobalContext.Visuelembase.Constants2.CornerTopLeft].Y)));
                 center.X = ((short)((bounds.Items[_GlobalContext.Visuelembase.Constants2.CornerTopLeft].X + (size / 2))));
                 center.Y = ((short)((bounds.Items[_GlobalContext.Visuelembase.Constants2.CornerTopLeft].Y + (size / 2))));
-                _GlobalContext.Visuelembase.Cn(bounds, 90, center, GlobalContext);
+                _GlobalContext.Visuelembase.RotateRegion(bounds, 90, center, GlobalContext);
                 rotationFlag = (_GlobalContext.Visuelembase.Constants2.biy & 4294967295L);
                 verticalAlign = ((short)(8));
             }

@@ -326,7 +326,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
 				height = __ConversionFunctions.REAL_TO_INT((__I) (textRect.Items[globals.Visuelembase.Constants2.CornerBottomLeft].Y-textRect.Items[globals.Visuelembase.Constants2.CornerTopLeft].Y));
 				center.X = __ConversionFunctions.REAL_TO_INT((__I) (textRect.Items[globals.Visuelembase.Constants2.CornerTopLeft].X+height/2));
 				center.Y = __ConversionFunctions.REAL_TO_INT((__I) (textRect.Items[globals.Visuelembase.Constants2.CornerTopLeft].Y+height/2));
-				globals.Visuelembase.Cn(textRect,90,center,GlobalContext);
+				globals.Visuelembase.RotateRegion(textRect,90,center,GlobalContext);
 				rotationFlag = globals.Visuelembase.Constants2.biy&4294967295L;
 				verticalFlags = 8;
 			}

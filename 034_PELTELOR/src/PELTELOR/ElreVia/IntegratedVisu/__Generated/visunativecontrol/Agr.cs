@@ -302,7 +302,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol
 			// only draws when it is visible and inside the clip rect.
 			if (IsEnabled == true)
 			{
-				if (glctx.Visuelembase.Cf(nb, StaticStateSet,GlobalContext) == true)
+				if (glctx.Visuelembase.PaintsInThisPass(nb, StaticStateSet,GlobalContext) == true)
 				{
 					refRect = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)Bounds.__getDeepCopy(GlobalContext);
 					glctx.Visuelembase.InflateRegion(refRect,LineWidth,GlobalContext);

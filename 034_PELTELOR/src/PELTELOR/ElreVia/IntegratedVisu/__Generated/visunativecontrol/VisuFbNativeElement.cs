@@ -543,7 +543,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol
             // Implementation of method 'Paint':
             if (IsEnabled)
             {
-                if (LocalContext.Visuelembase.Cf(imageHandle, StaticStateSet, GlobalContext))
+                if (LocalContext.Visuelembase.PaintsInThisPass(imageHandle, StaticStateSet, GlobalContext))
                 {
                     slots = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)(Bounds.__getDeepCopy(GlobalContext)));
                     LocalContext.Visuelembase.InflateRegion(slots, LineWidth, GlobalContext);
