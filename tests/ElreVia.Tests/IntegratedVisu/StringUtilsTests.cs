@@ -188,9 +188,9 @@ namespace ElreVia.Tests.IntegratedVisu
         {
             __GlobalContext context = Context();
             context.Standard = new __GlobalContext.__Standard();
-            Assert.True(context.Stringutils.eap(new __IecString(255, "").value, context));
-            Assert.True(context.Stringutils.eap(null, context));
-            Assert.False(context.Stringutils.eap(new __IecString(255, "Visu").value, context));
+            Assert.True(context.Stringutils.IsTextEmpty(new __IecString(255, "").value, context));
+            Assert.True(context.Stringutils.IsTextEmpty(null, context));
+            Assert.False(context.Stringutils.IsTextEmpty(new __IecString(255, "Visu").value, context));
             Assert.Equal("Main", context.Standard.ht(new __IecString("Visu.Main"), 4, context).GetString());
             Assert.Equal("7", context.Standard.ht(new __IecString("7"), 2, context).GetString());
         }

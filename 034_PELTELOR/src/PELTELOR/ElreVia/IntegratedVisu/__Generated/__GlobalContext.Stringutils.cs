@@ -9,12 +9,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
         /// <summary>
         /// The string utilities' character routines that their callers in __Stringutils.cs name
         /// (eba/esg: length of a terminated STRING/WSTRING buffer; ffh: the STRING copy beside
-        /// CopyStringChars; ffu: the upper-case fold that FindIgnoreCase compares through).
+        /// CopyStringChars; ToUpperChar: the upper-case fold that FindIgnoreCase compares through).
         /// </summary>
         public partial class __Stringutils
         {
             /// <summary>Characters before the first terminator (the whole buffer if there is none; 0 for the null object, a
-            /// label without text, as eap reads it empty).</summary>
+            /// label without text, as IsTextEmpty reads it empty).</summary>
             public int eba(char[] text, IGlobalContext GlobalContext)
             {
                 int length = 0;
@@ -29,7 +29,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
             /// True when the buffer holds no text: it is the null object, has no characters, or
             /// begins with the terminator (callers skip a name or prefix that is empty).
             /// </summary>
-            public bool eap(char[] text, IGlobalContext GlobalContext)
+            public bool IsTextEmpty(char[] text, IGlobalContext GlobalContext)
             {
                 return text == ((__GlobalContext)GlobalContext).Stringutils.ObjectContainer.Payload || text.Length == 0 || text[0] == '\0';
             }
@@ -60,7 +60,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
             /// The upper-case partner of a-z, ä, ö and ü (32 code points below, as
             /// EqualsIgnoreCaseChar pairs them); any other character is returned as it is.
             /// </summary>
-            public short ffu(short character, IGlobalContext GlobalContext)
+            public short ToUpperChar(short character, IGlobalContext GlobalContext)
             {
                 if ((character > '`' && character < '{') || character == '\u00e4' || character == '\u00f6' || character == '\u00fc')
                 {

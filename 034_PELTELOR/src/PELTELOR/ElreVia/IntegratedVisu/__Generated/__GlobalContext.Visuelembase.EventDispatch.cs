@@ -234,7 +234,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
                 __Predefined.__IecString token = new __Predefined.__IecString();
                 // When this check holds, nothing is parsed and LevelTwo is returned. Otherwise the
                 // result stays 0.
-                if (context.Stringutils.eap(text.value, GlobalContext)) {
+                if (context.Stringutils.IsTextEmpty(text.value, GlobalContext)) {
                     result = context.Visuelembase.Constants.LevelTwo & 4294967295L;
                     return result;
                 }

@@ -21,7 +21,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
             public PELTELOR.ElreVia.IntegratedVisu.__Generated.stringutils.FormatCodeRange FormatCodeRange;
             /// <summary>
             /// Returns the 1-based position of the first match of pattern at or after startPos,
-            /// comparing characters after passing each through ffu. The result is 0 when nothing
+            /// comparing characters after passing each through ToUpperChar. The result is 0 when nothing
             /// matches or either string is empty, and -1 when either argument is ObjectContainer.Payload.
             /// Example: text "abcabc" and pattern "ca" with startPos 0 give 3.
             /// </summary>
@@ -63,12 +63,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
                         while (textChars[pos] != 0)
                         {
                             offset = 0;
-                            // Only the low 8 bits of each character, before and after ffu, take
+                            // Only the low 8 bits of each character, before and after ToUpperChar, take
                             // part, so characters that differ only above 0xFF compare equal.
                             textChar = (short)((textChars[(pos + offset)] & 255));
                             patternChar = (short)((patternChars[offset] & 255));
-                            textFolded = (short)((context.Stringutils.ffu(textChar, GlobalContext) & 255));
-                            patternFolded = (short)((context.Stringutils.ffu(patternChar, GlobalContext) & 255));
+                            textFolded = (short)((context.Stringutils.ToUpperChar(textChar, GlobalContext) & 255));
+                            patternFolded = (short)((context.Stringutils.ToUpperChar(patternChar, GlobalContext) & 255));
                             // The pattern terminator ends this loop even while the folded values
                             // agree, so offset then equals the pattern length.
                             while (((patternChars[offset] != '\0') & (patternFolded == textFolded)))
@@ -76,8 +76,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
                                 offset++;
                                 textChar = (short)((textChars[(pos + offset)] & 255));
                                 patternChar = (short)((patternChars[offset] & 255));
-                                textFolded = (short)((context.Stringutils.ffu(textChar, GlobalContext) & 255));
-                                patternFolded = (short)((context.Stringutils.ffu(patternChar, GlobalContext) & 255));
+                                textFolded = (short)((context.Stringutils.ToUpperChar(textChar, GlobalContext) & 255));
+                                patternFolded = (short)((context.Stringutils.ToUpperChar(patternChar, GlobalContext) & 255));
                             }
                             if ((patternChars[offset] == 0))
                             {

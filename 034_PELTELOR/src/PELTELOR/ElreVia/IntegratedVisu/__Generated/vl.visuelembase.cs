@@ -254,7 +254,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 				bool finished = default(bool);
 				short count = default(short);
 				PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString token = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString();
-				if (GK.Stringutils.eap(text.value, GlobalContext))
+				if (GK.Stringutils.IsTextEmpty(text.value, GlobalContext))
 				{
 					result = GK.Visuelembase.Constants.LevelTwo & 0xFFFFFFFFL;
 					return result;

@@ -323,7 +323,7 @@ return RESULT;
   short RESULT = 0;
       // EmptyName is returned both for a name dki rejects and for an element equal to
       // p.Visuelembase.Constants2.NullObject.
-      if (p.Stringutils.eap(elementName.value, GlobalContext) || element == p.Visuelembase.Constants2.NullObject)
+      if (p.Stringutils.IsTextEmpty(elementName.value, GlobalContext) || element == p.Visuelembase.Constants2.NullObject)
       {
         RESULT = p.Visuelembase.ResultCodes2.EmptyName;
         return RESULT;
@@ -356,7 +356,7 @@ return RESULT;
   short RESULT = 0;
       int elementIndex = 0;
 
-      if (p.Stringutils.eap(elementName.value, GlobalContext))
+      if (p.Stringutils.IsTextEmpty(elementName.value, GlobalContext))
       {
         RESULT = p.Visuelembase.ResultCodes2.EmptyName;
         return RESULT;

@@ -331,7 +331,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 			// An empty name or a missing element is rejected with hmu before anything is added.
 			// hmr is returned only when the list reports gzz, and every other list result maps to
 			// hmx.
-			if ( ConvertedGlobalContext.Stringutils.eap(aqr.value, GlobalContext) || aqs == ConvertedGlobalContext.Visuelembase.Constants2.NullObject ) {
+			if ( ConvertedGlobalContext.Stringutils.IsTextEmpty(aqr.value, GlobalContext) || aqs == ConvertedGlobalContext.Visuelembase.Constants2.NullObject ) {
 				__FC_RESULT = ConvertedGlobalContext.Visuelembase.ResultCodes2.EmptyName;
 				return __FC_RESULT;
 			}
@@ -352,7 +352,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 			short hmm = 0;
 			int hvv = 0;
 			// An empty name is rejected with hmu before the list is searched.
-			if ( ConvertedGlobalContext.Stringutils.eap(aqr.value, GlobalContext) ) {
+			if ( ConvertedGlobalContext.Stringutils.IsTextEmpty(aqr.value, GlobalContext) ) {
 				__FC_RESULT = ConvertedGlobalContext.Visuelembase.ResultCodes2.EmptyName;
 				return __FC_RESULT;
 			}

@@ -64,15 +64,15 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
             translated = null;
             // Uses the fallback prefix only when the given prefix is empty and the fallback is
             // enabled. A non-empty prefix is never replaced.
-            if ((__globalcontext.Stringutils.eap(__Predefined.__IecString.__toCharArray(textListPrefix), GlobalContext) & (__globalcontext.Visuelembase.EventFlags.UseFallbackText == true))) {
+            if ((__globalcontext.Stringutils.IsTextEmpty(__Predefined.__IecString.__toCharArray(textListPrefix), GlobalContext) & (__globalcontext.Visuelembase.EventFlags.UseFallbackText == true))) {
                 textListPrefix = __globalcontext.Visuelembase.EventFlags.FallbackText.GetString();
             }
             if ((dynamicTexts != ((IVisuStructDynamicTexts)(__globalcontext.Visuelembase.Constants2.NullObject)))) {
-                if ((__globalcontext.Stringutils.eap(((DynamicTexts)(dynamicTexts)).Text.value, GlobalContext) == false)) {
+                if ((__globalcontext.Stringutils.IsTextEmpty(((DynamicTexts)(dynamicTexts)).Text.value, GlobalContext) == false)) {
                     // The prefix is joined as "prefix.text" only when the text does not begin with
                     // the fnp marker. Marked or unprefixed texts are handled in the else branch
                     // below.
-                    if ((__globalcontext.Stringutils.eap(__Predefined.__IecString.__toCharArray(textListPrefix), GlobalContext) == false) 
+                    if ((__globalcontext.Stringutils.IsTextEmpty(__Predefined.__IecString.__toCharArray(textListPrefix), GlobalContext) == false) 
                                 && (!((DynamicTexts)(dynamicTexts)).Text.getCharacter(0).Equals(__globalcontext.Visuelembase.CharCodes.CharDot))) {
                         // Clearing the first character makes keyBuffer an empty string before the
                         // three appends. Each append is bounded to 256.
@@ -108,7 +108,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
                     // instead of calling ixf to split the key again.
                     newstringbuildet = true;
                 }
-                if ((__globalcontext.Stringutils.eap(((DynamicTexts)(dynamicTexts)).BoolTextFalse.value, GlobalContext) == false)) {
+                if ((__globalcontext.Stringutils.IsTextEmpty(((DynamicTexts)(dynamicTexts)).BoolTextFalse.value, GlobalContext) == false)) {
                     // The literal words FALSE and TRUE are replaced by the shared zero and one
                     // texts before the lookup.
                     if (((DynamicTexts)(dynamicTexts)).BoolTextFalse.Equals("FALSE")) {
@@ -138,7 +138,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
                         hasResmsg = true;
                     }
                 }
-                if ((__globalcontext.Stringutils.eap(((DynamicTexts)(dynamicTexts)).AltText.value, GlobalContext) == false)) {
+                if ((__globalcontext.Stringutils.IsTextEmpty(((DynamicTexts)(dynamicTexts)).AltText.value, GlobalContext) == false)) {
                     icoident = ((DynamicTexts)(dynamicTexts)).AltText;
                     if ((newstringbuildet == false)) {
                         __globalcontext.Visuelembase.ixf(new __Predefined.__IecString(textListPrefix), ((DynamicTexts)(dynamicTexts)).AltText, keyBuffer, identBuffer, GlobalContext);
@@ -162,7 +162,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
                         && (defaultCaption != __globalcontext.Visuelembase.Constants2.NullObject))) {
                 // The list key is "prefix." followed by zo; without a prefix, zo alone is the list
                 // key.
-                if ((__globalcontext.Stringutils.eap(__Predefined.__IecString.__toCharArray(textListPrefix), GlobalContext) == false)) {
+                if ((__globalcontext.Stringutils.IsTextEmpty(__Predefined.__IecString.__toCharArray(textListPrefix), GlobalContext) == false)) {
                     keyBuffer.setCharacter(0, ((char)(0)));
                     __globalcontext.Stringutils.AppendChars(__Predefined.__IecString.__toCharArray(textListPrefix), keyBuffer.value, ((int)(256)), GlobalContext);
                     __globalcontext.Stringutils.AppendChars(dotstring.value, keyBuffer.value, ((int)(256)), GlobalContext);
@@ -179,7 +179,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
             }
             if (((hasResico == false) 
                         && (defaultHint != __globalcontext.Visuelembase.Constants2.NullObject))) {
-                if ((__globalcontext.Stringutils.eap(__Predefined.__IecString.__toCharArray(textListPrefix), GlobalContext) == false)) {
+                if ((__globalcontext.Stringutils.IsTextEmpty(__Predefined.__IecString.__toCharArray(textListPrefix), GlobalContext) == false)) {
                     keyBuffer.setCharacter(0, ((char)(0)));
                     __globalcontext.Stringutils.AppendChars(__Predefined.__IecString.__toCharArray(textListPrefix), keyBuffer.value, ((int)(256)), GlobalContext);
                     __globalcontext.Stringutils.AppendChars(dotstring.value, keyBuffer.value, ((int)(256)), GlobalContext);
@@ -190,8 +190,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
                     listKey = __globalcontext.Visuelembase.Commands.GlobalTextListName;
                 }
                 translated = __globalcontext.Visuelembase.fsa(listKey.value, defaultHint, GlobalContext);
-                // Unlike the caption, which is checked with Bs > 0, the hint is tested with eap.
-                if ((__globalcontext.Stringutils.eap(translated, GlobalContext) == false)) {
+                // Unlike the caption, which is checked with Bs > 0, the hint is tested with IsTextEmpty.
+                if ((__globalcontext.Stringutils.IsTextEmpty(translated, GlobalContext) == false)) {
                     ((ElementTexts)(elementTexts)).Hint = translated;
                 }
             }

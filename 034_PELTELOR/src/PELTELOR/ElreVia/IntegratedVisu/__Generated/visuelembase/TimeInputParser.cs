@@ -743,7 +743,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
         /// <summary>
         /// Compares expected against the input at TextPosition without consuming it; the caller
         /// advances by matchLength. matchLength is set even when the match fails. Each character
-        /// pair is compared after both pass through Stringutils.ffu.
+        /// pair is compared after both pass through Stringutils.ToUpperChar.
         /// </summary>
         public virtual bool TryMatchText(char[] expected, PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper matchLength, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
             PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext __FBContext = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext)(GlobalContext));
@@ -757,8 +757,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
             }
             Zug = ((short)(0));
             for (; (Zug <= (matchLength.value - 1)); Zug++) {
-                if ((__FBContext.Stringutils.ffu((short)this.GetWordAt(this.TextBuffer, this.TextLength, ((short)((this.TextPosition + Zug))), GlobalContext), GlobalContext) 
-                            != __FBContext.Stringutils.ffu((short)this.GetWordAt(expected, matchLength.value, Zug, GlobalContext), GlobalContext))) {
+                if ((__FBContext.Stringutils.ToUpperChar((short)this.GetWordAt(this.TextBuffer, this.TextLength, ((short)((this.TextPosition + Zug))), GlobalContext), GlobalContext) 
+                            != __FBContext.Stringutils.ToUpperChar((short)this.GetWordAt(expected, matchLength.value, Zug, GlobalContext), GlobalContext))) {
                     return result;
                 }
             }

@@ -400,7 +400,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 				ErrorText.__MOVE(__globalContext.Visuelembase.Commands.SettingsManager.GetStringValue(__globalContext.Visuelembase.VariableNames.VisuStartupLanguageKey.GetString(), __globalContext.Visuelembase.VariableNames.EmptyKey.GetString(), GlobalContext));
 				// The configured text replaces Ct.Title and Ct.Caption only when it is not empty. An
 				// empty setting keeps the values already there.
-				if (!__globalContext.Stringutils.eap(ErrorText.value, GlobalContext))
+				if (!__globalContext.Stringutils.IsTextEmpty(ErrorText.value, GlobalContext))
 				{
 					__globalContext.Visuelembase.Commands.Title.__MOVE(ErrorText);
 					__globalContext.Visuelembase.Commands.Caption.__MOVE(__globalContext.Visuelembase.Commands.Title);

@@ -457,7 +457,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
             short result = ((short)(0));
             // An empty path or a null frame is rejected as InvalidArgument before the list is
             // touched.
-            if ((__globalContext.Stringutils.eap(path.value, GlobalContext) 
+            if ((__globalContext.Stringutils.IsTextEmpty(path.value, GlobalContext) 
                         | (frame == __globalContext.Visuelembase.Constants2.NullObject)))
             {
                 result = ((short)(__globalContext.Visuelembase.VisuResultCodes.InvalidArgument));
@@ -489,7 +489,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
             path = ((__IecString)(path.__getDeepCopy()));
             short result = ((short)(0));
             int index = 0;
-            if (__globalContext.Stringutils.eap(path.value, GlobalContext))
+            if (__globalContext.Stringutils.IsTextEmpty(path.value, GlobalContext))
             {
                 result = ((short)(__globalContext.Visuelembase.VisuResultCodes.InvalidArgument));
                 return result;

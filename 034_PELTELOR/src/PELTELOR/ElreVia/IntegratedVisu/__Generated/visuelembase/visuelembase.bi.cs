@@ -117,9 +117,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
             short i = 0;
             __IecString str = new __IecString();
             // Registers only once: when a name is set and the array is still absent; an empty name
-            // check in eap can also skip it.
+            // check in IsTextEmpty can also skip it.
             if ((VariableName != globals.Visuelembase.Constants2.NullObject) & (Variables == globals.Visuelembase.Constants2.NullObject)) {
-                if (!globals.Stringutils.eap(__IecString.__toCharArray(VariableName), GlobalContext)) {
+                if (!globals.Stringutils.IsTextEmpty(__IecString.__toCharArray(VariableName), GlobalContext)) {
                     // One slot per index in the inclusive range, e.g. start 3 and end 7 gives 5
                     // slots.
                     Variables = new PELTELOR.ElreVia.VisuGenerated.IVisuOnlineVariable[(EndIndex - StartIndex) + 1];

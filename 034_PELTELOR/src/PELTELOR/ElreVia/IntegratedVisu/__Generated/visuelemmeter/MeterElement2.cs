@@ -2481,7 +2481,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
                     showScale=showScaleRef.value;
                     if(needsPaint)
                     {
-                        if(showValueText & !f.Stringutils.eap(this.ValueText.value, GlobalContext))
+                        if(showValueText & !f.Stringutils.IsTextEmpty(this.ValueText.value, GlobalContext))
                         {
                             textNamespace = f.Visuelemmeter.MeterBuffers.Text;
                             if(!this.IsDefaultTextDisabled(GlobalContext))

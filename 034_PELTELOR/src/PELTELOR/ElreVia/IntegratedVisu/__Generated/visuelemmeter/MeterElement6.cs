@@ -669,7 +669,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter {
                 fullRedraw = fullRedrawWrapper.value;
                 if (visible) {
                     if (!(offscreen)) {
-                        if (drawText & !(globalContext.Stringutils.eap(ValueText.value, GlobalContext))) {
+                        if (drawText & !(globalContext.Stringutils.IsTextEmpty(ValueText.value, GlobalContext))) {
                             textFlags = ((textFlags | globalContext.Visuelembase.Constants2.FourLong)) & 0xFFFFFFFF;
                             textNamespace = globalContext.Visuelemmeter.MeterBuffers.Text;
                             if (!(IsAutoScale(GlobalContext))) {

@@ -2560,9 +2560,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             }
             }
             useTextId= Global.Visuelembase.Commands.IsRunning | Global.Visuelembase.Commands.IsDirty;
-            // The value text is skipped only when eap is true for CurrentText and text IDs are in
+            // The value text is skipped only when IsTextEmpty is true for CurrentText and text IDs are in
             // use. In every other case the value text is drawn.
-            if (!(Global.Stringutils.eap(CurrentText.value,GlobalContext) & useTextId))
+            if (!(Global.Stringutils.IsTextEmpty(CurrentText.value,GlobalContext) & useTextId))
             {
                 textFlags=(long)(0);
                 // TextFormat.Flags 0 and 1 map to their own alignment bits. Any other value falls
@@ -2691,7 +2691,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                 // Each one only applies when the text row or column matches that side.
                 if (LabelOffsetY > 0 | LabelWidth > 0 | LabelHeight > 0 | LabelSpacing > 0)
                 {
-                    if (!Global.Stringutils.eap(CurrentText.value,GlobalContext))
+                    if (!Global.Stringutils.IsTextEmpty(CurrentText.value,GlobalContext))
                     {
                         if (TextFormat.Row==0)
                         {

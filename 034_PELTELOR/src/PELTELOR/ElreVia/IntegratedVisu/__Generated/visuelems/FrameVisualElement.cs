@@ -868,7 +868,7 @@ public class FrameVisualElement : PELTELOR.ElreVia.IntegratedVisu.__Generated.vi
 			if (! inCopyCode) {
 				// Only a non-empty name is unregistered, and the name is then cleared so that a
 				// second call does nothing.
-				if (! __globalContext.Stringutils.eap(FrameName.value, GlobalContext)) {
+				if (! __globalContext.Stringutils.IsTextEmpty(FrameName.value, GlobalContext)) {
 					reg = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.IVisuManager) __globalContext.Visuelembase.Commands.Port).GetFrameState(GlobalContext);
 					if (! ((Object)reg == __globalContext.Visuelembase.Constants2.NullObject)) {
 						erg = reg.RemoveElement(FrameName, GlobalContext);

@@ -612,7 +612,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
 
             if (!baj)
             {
-                if (__globalContext.Stringutils.eap(this.fym.value, GlobalContext) == false)
+                if (__globalContext.Stringutils.IsTextEmpty(this.fym.value, GlobalContext) == false)
                 {
                     cidVisu = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.IVisuManager) __globalContext.Visuelembase.Commands.Port).aei(GlobalContext);
                     if (cidVisu != __globalContext.Visuelembase.Constants2.NullObject)
