@@ -120,7 +120,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 			/// back): the parts are copied field by field (Milliseconds into Millisecond), the finer parts
 			/// start at 0 (WriteTimer sets Microsecond itself after the call), and the offset is the value's UtcOffset.
 			/// </summary>
-			public void jlm(SysTimeDate time, systimertc.SystemTimeDateValues values, ShortWrapper utcOffset, IGlobalContext GlobalContext)
+			public void DateTimeFromParts(SysTimeDate time, systimertc.SystemTimeDateValues values, ShortWrapper utcOffset, IGlobalContext GlobalContext)
 			{
 				time.Year = values.Year;
 				time.Month = values.Month;
@@ -138,10 +138,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 
 			/// <summary>
 			/// A date/time value into its parts (DynamicValue.ReadVariable fills the caller's parts and the
-			/// microsecond and nanosecond wrappers from the value that CreateValue gives): jlm's copy
+			/// microsecond and nanosecond wrappers from the value that CreateValue gives): DateTimeFromParts's copy
 			/// the other way.
 			/// </summary>
-			public void fwu(SysTimeDate source, systimertc.SystemTimeDateValues values, IntWrapper microsecond, IntWrapper nanosecond, IGlobalContext GlobalContext)
+			public void DateTimeToParts(SysTimeDate source, systimertc.SystemTimeDateValues values, IntWrapper microsecond, IntWrapper nanosecond, IGlobalContext GlobalContext)
 			{
 				values.Year = source.Year;
 				values.Month = source.Month;
@@ -234,12 +234,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 			/// <summary>
 			/// The parts of a date/time with their micro- and nanoseconds into the ElementLayout field of the type.
 			/// Caller: DynamicValue.ProcessValue, which then writes the field of
-			/// the type back to the variable. fwq on the parts, as jlm joins them.
+			/// the type back to the variable. fwq on the parts, as DateTimeFromParts joins them.
 			/// </summary>
 			public bool fwv(int microsecond, int nanosecond, short type, systimertc.SystemTimeDateValues values, ElementLayout target, IGlobalContext GlobalContext)
 			{
 				visuelembase.SysTimeDate time = new visuelembase.SysTimeDate(GlobalContext);
-				jlm(time, values, new ShortWrapper((short) 0), GlobalContext);
+				DateTimeFromParts(time, values, new ShortWrapper((short) 0), GlobalContext);
 				time.Microsecond = microsecond;
 				time.Nanosecond = nanosecond;
 				return fwq(type, time, target, GlobalContext);

@@ -39,7 +39,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
             /// True while a range selector handle is dragged: it moved (yeh) or is grabbed (yei), the two flags
             /// that DateRangeSelector.ResetDragFlags clears and that it tests inline for the window handle.
             /// </summary>
-            public bool ykv(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime.DragState drag, IGlobalContext GlobalContext)
+            public bool IsHandleDragged(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime.DragState drag, IGlobalContext GlobalContext)
             {
                 return drag.yeh | drag.yei;
             }

@@ -307,7 +307,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
         }
         
         /// <summary>
-        /// Obtains a SysTimeDate from CreateValue, then lets fwu fill timeValues and the
+        /// Obtains a SysTimeDate from CreateValue, then lets DateTimeToParts fill timeValues and the
         /// microsecond and nanosecond wrappers from it.
         /// </summary>
         public virtual void ReadVariable(PELTELOR.ElreVia.IntegratedVisu.__Generated.systimertc.SystemTimeDateValues timeValues, PELTELOR.ElreVia.ConvertedIECCode.IntWrapper microsecond, PELTELOR.ElreVia.ConvertedIECCode.IntWrapper nanosecond, IGlobalContext GlobalContext) {
@@ -317,7 +317,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
             value = this.CreateValue(GlobalContext);
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.SysTimeDate source = value;
             PELTELOR.ElreVia.IntegratedVisu.__Generated.systimertc.SystemTimeDateValues values = timeValues;
-            context.Visuelembase.fwu(source, values, microsecond, nanosecond, GlobalContext);
+            context.Visuelembase.DateTimeToParts(source, values, microsecond, nanosecond, GlobalContext);
         }
         
         public virtual long GetAsTimeOfDay(IGlobalContext GlobalContext) {

@@ -544,7 +544,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
             __Generated.visuelembase.SysTimeDate __0con2temp = this.Time;
             __Generated.systimertc.SystemTimeDateValues __0str2temp = values;
             global::PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper __0out2temp = new global::PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper(__ret);
-            __context.Visuelembase.jlm(__0con2temp, __0str2temp, __0out2temp, GlobalContext);
+            __context.Visuelembase.DateTimeFromParts(__0con2temp, __0str2temp, __0out2temp, GlobalContext);
             __ret = __0out2temp.value;
         }
         
@@ -554,7 +554,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
             this.SetText(format, GlobalContext);
             __Generated.systimertc.SystemTimeDateValues input = values;
             global::PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper __0out1temp = new global::PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper(utcOffset);
-            __context.Visuelembase.jlm(this.Time, input, __0out1temp, GlobalContext);
+            __context.Visuelembase.DateTimeFromParts(this.Time, input, __0out1temp, GlobalContext);
             utcOffset = __0out1temp.value;
             this.Time.Microsecond = ((int)((time % 1000)));
         }

@@ -434,7 +434,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 		
 		public override void gkj(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 		{
-			this.grl.fwu(GlobalContext);
+			this.grl.DateTimeToParts(GlobalContext);
 		}
 		
 		/// <summary>

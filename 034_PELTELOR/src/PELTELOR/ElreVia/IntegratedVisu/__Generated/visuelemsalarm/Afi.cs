@@ -288,7 +288,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 			return result;
 		}
 		public override void gkj(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
-		{   grl.fwu(GlobalContext);
+		{   grl.DateTimeToParts(GlobalContext);
 		}
 		/// <summary>
 		/// Here and in the other column methods, erl indexes ejm.ejn directly with no bounds check,

@@ -643,7 +643,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
                     DrawRangeBars(pressed, GlobalContext);
                     // The highlighted span rectangle yen is drawn only while one of the two date
                     // pointers is being dragged.
-                    if (globals.Visuelemsdatetime.ykv(state.ydu.yel, GlobalContext) | globals.Visuelemsdatetime.ykv(state.ydu.yem, GlobalContext)) {
+                    if (globals.Visuelemsdatetime.IsHandleDragged(state.ydu.yel, GlobalContext) | globals.Visuelemsdatetime.IsHandleDragged(state.ydu.yem, GlobalContext)) {
                         Data.GlobalData.ChartMath.DrawRegionEdges(state.ydu.yen, 0, valueProvider.CloneDayStyle(GlobalContext), valueProvider.CloneHeaderColors(GlobalContext), noClip, Data, Data.PaintBuffer, GlobalContext);
                     }
                     DrawSelection(GlobalContext);
@@ -2092,7 +2092,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
             NormalizeRange(GlobalContext);
             // A pointer being dragged keeps the handle position set by HandleInput and is not
             // recomputed here.
-            UpdateAxisRects(!globals.Visuelemsdatetime.ykv(state.ydu.yel, GlobalContext), !globals.Visuelemsdatetime.ykv(state.ydu.yem, GlobalContext), GlobalContext);
+            UpdateAxisRects(!globals.Visuelemsdatetime.IsHandleDragged(state.ydu.yel, GlobalContext), !globals.Visuelemsdatetime.IsHandleDragged(state.ydu.yem, GlobalContext), GlobalContext);
             if (!(rangeModel.LowerBound.firstValue == rangeModel.UpperBound.firstValue) | !(rangeModel.LowerBound.secondValue == rangeModel.UpperBound.secondValue)) {
                 NotifyRangeChanged(GlobalContext);
             }
@@ -2171,7 +2171,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
             }
             DrawRectangle(Data.PaintBuffer, look, colors, top, bottom, GlobalContext);
             look = valueProvider.GetSecondStyle(GlobalContext);
-            if (globals.Visuelemsdatetime.ykv(drag, GlobalContext)) {
+            if (globals.Visuelemsdatetime.IsHandleDragged(drag, GlobalContext)) {
                 colors = valueProvider.GetCaptionColors(GlobalContext);
             } else {
                 colors = valueProvider.GetDigitColors(GlobalContext);
@@ -2180,7 +2180,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
             if (visuMode == 8) {
             } else {
                 gripColors = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme)valueProvider.GetSeparatorColors(GlobalContext).__getDeepCopy(GlobalContext);
-                if (globals.Visuelemsdatetime.ykv(drag, GlobalContext)) {
+                if (globals.Visuelemsdatetime.IsHandleDragged(drag, GlobalContext)) {
                     if (visuMode == 9) {
                         gripColors = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme)valueProvider.CloneHighlightColors(GlobalContext).__getDeepCopy(GlobalContext);
                     } else {
@@ -2270,7 +2270,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
                 state.str = false;
             }
             // Move events are ignored unless something is being dragged.
-            if (((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)(object)visuEvent).Source == globals.Cmpvisuhandler.EventKind.MouseMove & !(globals.Visuelemsdatetime.ykv(state.ydu.yef, GlobalContext) | globals.Visuelemsdatetime.ykv(state.ydu.yel, GlobalContext) | globals.Visuelemsdatetime.ykv(state.ydu.yem, GlobalContext))) {
+            if (((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)(object)visuEvent).Source == globals.Cmpvisuhandler.EventKind.MouseMove & !(globals.Visuelemsdatetime.IsHandleDragged(state.ydu.yef, GlobalContext) | globals.Visuelemsdatetime.IsHandleDragged(state.ydu.yel, GlobalContext) | globals.Visuelemsdatetime.IsHandleDragged(state.ydu.yem, GlobalContext))) {
                 return handled;
             } else {
                 position = Data.GlobalData.ChartMath.ResolveVisuHandle(globals.Visuelembase.GetEventPoint((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)(object)visuEvent, GlobalContext), GlobalContext);
@@ -2473,10 +2473,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
                             rangeModel.LowerBound.secondValue = rangeModel.LowerBound.secondValue + endDelta;
                             // After a handle drag the visible span is rescaled around the new
                             // selection, weighted from the side that was dragged.
-                            if (globals.Visuelemsdatetime.ykv(state.ydu.yel, GlobalContext)) {
+                            if (globals.Visuelemsdatetime.IsHandleDragged(state.ydu.yel, GlobalContext)) {
                                 ZoomRange(true, false, GlobalContext);
                             } else {
-                                if (globals.Visuelemsdatetime.ykv(state.ydu.yem, GlobalContext)) {
+                                if (globals.Visuelemsdatetime.IsHandleDragged(state.ydu.yem, GlobalContext)) {
                                     ZoomRange(false, true, GlobalContext);
                                 }
                             }
@@ -2496,7 +2496,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
                                 // rectangle follow the pointer. The time values change on release.
                                 // The start handle stays between the axis start and ShortValue4 px
                                 // before the window end.
-                                if (globals.Visuelemsdatetime.ykv(state.ydu.yel, GlobalContext)) {
+                                if (globals.Visuelemsdatetime.IsHandleDragged(state.ydu.yel, GlobalContext)) {
                                     pointerX = System.Math.Max(plotModel.ValueElement17.Items[(int)globals.Visuelembase.Constants2.CornerBottomLeft].X, state.kca.X);
                                     pointerX = System.Math.Min(pointerX, (short)(rangeModel.LowerBound.element1.Items[(int)globals.Visuelembase.Constants2.CornerBottomRight].X - plotModel.ShortValue4));
                                     topLeft.X = (short)(pointerX - plotModel.ShortValue2 / 2);
@@ -2508,7 +2508,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
                                     bottomRight.X = rangeModel.LowerBound.element1.Items[(int)globals.Visuelembase.Constants2.CornerBottomRight].X;
                                     globals.Visuelembase.SetRectangleCorners(topLeft, bottomRight, state.ydu.yen, GlobalContext);
                                 } else {
-                                    if (globals.Visuelemsdatetime.ykv(state.ydu.yem, GlobalContext)) {
+                                    if (globals.Visuelemsdatetime.IsHandleDragged(state.ydu.yem, GlobalContext)) {
                                         pointerX = System.Math.Min(state.kca.X, plotModel.ValueElement17.Items[(int)globals.Visuelembase.Constants2.CornerBottomRight].X);
                                         pointerX = System.Math.Max(pointerX, (short)(rangeModel.LowerBound.element1.Items[(int)globals.Visuelembase.Constants2.CornerBottomLeft].X + plotModel.ShortValue4));
                                         topLeft.X = (short)(pointerX - plotModel.ShortValue2 / 2);

@@ -137,7 +137,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 			return __result;
 		}
 		/// <summary>
-		/// If ykv already reports true for the ydu side, the result is true regardless of the other
+		/// If IsHandleDragged already reports true for the ydu side, the result is true regardless of the other
 		/// side.
 		/// </summary>
 		public virtual bool HasStartChanged(IGlobalContext GlobalContext)
@@ -145,10 +145,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 			__GlobalContext gtx = (__GlobalContext)GlobalContext;
 			bool __result = false;
 			bool __expr0 = false;
-			__expr0 = (gtx.Visuelemsdatetime.ykv(Current.ydu.yel, GlobalContext));
+			__expr0 = (gtx.Visuelemsdatetime.IsHandleDragged(Current.ydu.yel, GlobalContext));
 			if (! __expr0)
 			{
-				__expr0 = (gtx.Visuelemsdatetime.ykv(Current.yeq.yel, GlobalContext) != gtx.Visuelemsdatetime.ykv(Current.ydu.yel, GlobalContext));
+				__expr0 = (gtx.Visuelemsdatetime.IsHandleDragged(Current.yeq.yel, GlobalContext) != gtx.Visuelemsdatetime.IsHandleDragged(Current.ydu.yel, GlobalContext));
 			}
 			if (! __expr0)
 			{
@@ -186,10 +186,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 			__GlobalContext gtx = (__GlobalContext)GlobalContext;
 			bool __result = false;
 			bool __expr0 = false;
-			__expr0 = (gtx.Visuelemsdatetime.ykv(Current.ydu.yef, GlobalContext));
+			__expr0 = (gtx.Visuelemsdatetime.IsHandleDragged(Current.ydu.yef, GlobalContext));
 			if (! __expr0)
 			{
-				__expr0 = (gtx.Visuelemsdatetime.ykv(Current.yeq.yef, GlobalContext) != gtx.Visuelemsdatetime.ykv(Current.ydu.yef, GlobalContext));
+				__expr0 = (gtx.Visuelemsdatetime.IsHandleDragged(Current.yeq.yef, GlobalContext) != gtx.Visuelemsdatetime.IsHandleDragged(Current.ydu.yef, GlobalContext));
 			}
 			if (! __expr0)
 			{
@@ -235,10 +235,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 			__GlobalContext gtx = (__GlobalContext)GlobalContext;
 			bool __result = false;
 			bool __expr0 = false;
-			__expr0 = (gtx.Visuelemsdatetime.ykv(Current.ydu.yem, GlobalContext));
+			__expr0 = (gtx.Visuelemsdatetime.IsHandleDragged(Current.ydu.yem, GlobalContext));
 			if (! __expr0)
 			{
-				__expr0 = (gtx.Visuelemsdatetime.ykv(Current.yeq.yem, GlobalContext) != gtx.Visuelemsdatetime.ykv(Current.ydu.yem, GlobalContext));
+				__expr0 = (gtx.Visuelemsdatetime.IsHandleDragged(Current.yeq.yem, GlobalContext) != gtx.Visuelemsdatetime.IsHandleDragged(Current.ydu.yem, GlobalContext));
 			}
 			if (! __expr0)
 			{
@@ -283,7 +283,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 			return __result;
 		}
 		/// <summary>
-		/// Covers the same checks as HasEndChanged except the first ykv test of the ydu side alone.
+		/// Covers the same checks as HasEndChanged except the first IsHandleDragged test of the ydu side alone.
 		/// </summary>
 		public virtual bool HasDisplayChanged(IGlobalContext GlobalContext)
 		{
@@ -297,7 +297,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 			}
 			if (! __expr0)
 			{
-				__expr0 = (gtx.Visuelemsdatetime.ykv(Current.yeq.yef, GlobalContext) != gtx.Visuelemsdatetime.ykv(Current.ydu.yef, GlobalContext));
+				__expr0 = (gtx.Visuelemsdatetime.IsHandleDragged(Current.yeq.yef, GlobalContext) != gtx.Visuelemsdatetime.IsHandleDragged(Current.ydu.yef, GlobalContext));
 			}
 			if (! __expr0)
 			{
