@@ -104,7 +104,7 @@ namespace ElreVia.VisualEditorCommands
                     ScaleTime(plot, trace.MinTimestamp, trace.MaxTimestamp, globalContext);
             }
             // The tooltip's lines, by the index of the record's variable: its visibility (15), its name (4) and its value
-            // recorded at the time stamp (5: the last sample at or before it, written in the element's format by 034's umy, as the
+            // recorded at the time stamp (5: the last sample at or before it, written in the element's format by 034's FormatTraceValue, as the
             // trend writes its values; none, or no value of it there: false).
             else if (trace.CallType == 15 && trace.VariableIndex < _record.VariableList.Count)
                 trace.IsVariableVisible = _record.VariableList[(int)trace.VariableIndex].bVisible;
@@ -116,7 +116,7 @@ namespace ElreVia.VisualEditorCommands
                 int nLast = _times.FindLastIndex(lTime => lTime <= trace.Timestamp);
                 if (nVariable < 0 || nLast < 0 || float.IsPositiveInfinity(_values[nLast][nVariable]))
                     return false;
-                trace.ValueChars = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext)globalContext).Visuelemtrace.umy(_values[nLast][nVariable], trace.FormatString, globalContext).GetString().ToCharArray();
+                trace.ValueChars = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext)globalContext).Visuelemtrace.FormatTraceValue(_values[nLast][nVariable], trace.FormatString, globalContext).GetString().ToCharArray();
             }
             else
                 return false;

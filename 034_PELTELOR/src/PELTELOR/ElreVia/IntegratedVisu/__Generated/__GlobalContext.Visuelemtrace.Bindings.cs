@@ -42,7 +42,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
             /// to the variable's name, TrendElement.GetLineText returns it; without a format text the value is
             /// written as REAL_TO_STRING writes it.
             /// </summary>
-            public PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString umy(float value, char[] format, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+            public PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString FormatTraceValue(float value, char[] format, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
             {
                 __GlobalContext context = (__GlobalContext)GlobalContext;
                 if (format == null || format.Length == 0 || format[0] == '\0')

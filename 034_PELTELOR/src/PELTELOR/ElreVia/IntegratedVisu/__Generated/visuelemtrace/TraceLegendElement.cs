@@ -968,7 +968,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
                                             if (((this.TraceData.Values != TargetGlobalContext.Visuelembase.Constants2.NullObject) 
                                                         && this.TraceData.Active)) {
                                                 if ((!(TargetGlobalContext.Visufplot.PlotElements.Legend.IsNullValue(this.TraceData.Values[k], GlobalContext)))) {
-                                                    dst.__MOVE(__Predefined.__ConversionFunctions.STRING_TO_WSTRING(TargetGlobalContext.Visuelemtrace.umy(this.TraceData.Values[k], FormatText, GlobalContext)));
+                                                    dst.__MOVE(__Predefined.__ConversionFunctions.STRING_TO_WSTRING(TargetGlobalContext.Visuelemtrace.FormatTraceValue(this.TraceData.Values[k], FormatText, GlobalContext)));
                                                     // The separator and the formatted value are appended
                                                     // onto baseName, which is limited to 255 characters;
                                                     // baseName is reloaded from the handle for every

@@ -850,7 +850,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
 			// text stays empty and qxm is set to true.
 			if ((!(f.Visuelembase.Constants2.NullObject == TraceData.ParValues) && (qxu < LineCount)))
 			{
-                result.__MOVE(f.Visuelemtrace.umy((float)TraceData.ParValues[qxu], ValueBuffer, GlobalContext));
+                result.__MOVE(f.Visuelemtrace.FormatTraceValue((float)TraceData.ParValues[qxu], ValueBuffer, GlobalContext));
 				qxm.value = f.Visufplot.PlotElements.Legend.IsNullValue((float)(TraceData.ParValues[qxu]), GlobalContext);
 			}
 			else
