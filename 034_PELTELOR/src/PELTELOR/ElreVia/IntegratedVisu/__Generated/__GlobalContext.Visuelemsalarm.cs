@@ -18,7 +18,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
             public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm.AlarmTableConstants AlarmTableConstants;
             public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm.AlarmTableCallCodes AlarmTableCallCodes;
 
-            /// <summary>The last number that wjj gave out.</summary>
+            /// <summary>The last number that NextAlarmReadNumber gave out.</summary>
             private int requestNumber;
 
             /// <summary>
@@ -28,7 +28,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
             /// repeats the number it has; so each call gives the next number, from 1, back to 1 after the DINT's
             /// last value.
             /// </summary>
-            public int wjj(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+            public int NextAlarmReadNumber(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
             {
                 requestNumber = requestNumber == int.MaxValue ? 1 : requestNumber + 1;
                 return requestNumber;
@@ -42,7 +42,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
             /// line: the callers multiply the row height by it (VisuElemsAlarm, AlarmTableColumn.GetRowElement) and
             /// count a row of more than one line as multi-line (AlarmElement.CalculateVisibleHeight).
             /// </summary>
-            public byte wvm(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm.IAlarmTableData table, int row, int first, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+            public byte GetAlarmRowLineCount(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm.IAlarmTableData table, int row, int first, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
             {
                 PELTELOR.ElreVia.VisuInterfaceExtensions.AlarmTable.IAlarmMetaObjectStubSupportsMultiline alarm =
                     table.GetAlarmMetaObjectStub((short)row, (short)first, GlobalContext) as PELTELOR.ElreVia.VisuInterfaceExtensions.AlarmTable.IAlarmMetaObjectStubSupportsMultiline;

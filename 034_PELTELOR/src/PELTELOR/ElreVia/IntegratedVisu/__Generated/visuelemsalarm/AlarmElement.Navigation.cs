@@ -435,7 +435,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
                 
                 totalLines = 0;
                 
-                // The offset starts at -1 so that the first pass through the loop asks wvm for
+                // The offset starts at -1 so that the first pass through the loop asks GetAlarmRowLineCount for
                 // offset 0 relative to first.
                 offset = ((short)((0 - ((short)(1)))));
                 
@@ -443,9 +443,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
                     
                     offset = ((short)((offset + ((short)(1)))));
                     
-                    // The line count comes from wvm as USINT and is widened to INT, so it is never
+                    // The line count comes from GetAlarmRowLineCount as USINT and is widened to INT, so it is never
                     // negative. It is summed in a short.
-                    lines = __ConversionFunctions.USINT_TO_INT(context.Visuelemsalarm.wvm(table, offset, first, GlobalContext));
+                    lines = __ConversionFunctions.USINT_TO_INT(context.Visuelemsalarm.GetAlarmRowLineCount(table, offset, first, GlobalContext));
                     
                     if ((lines > ((short)(1)))) {
                         

@@ -260,7 +260,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm {
                             | ((inputState == 1) 
                             & counterChanged));
                 if (refresh) {
-                    SelectionState.TimeoutMs = ___GlobalContext.Visuelemsalarm.wjj(GlobalContext);
+                    SelectionState.TimeoutMs = ___GlobalContext.Visuelemsalarm.NextAlarmReadNumber(GlobalContext);
                 }
                 // The storage read also runs while the latch is still set from an earlier
                 // unfinished read.
@@ -347,7 +347,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm {
                             | (entered 
                             | left))));
                 if (refresh) {
-                    SelectionState.RetryCount = ___GlobalContext.Visuelemsalarm.wjj(GlobalContext);
+                    SelectionState.RetryCount = ___GlobalContext.Visuelemsalarm.NextAlarmReadNumber(GlobalContext);
                 }
                 if (((HasPendingUpdate2(GlobalContext) 
                             | (!IsEditable(GlobalContext))) 

@@ -309,12 +309,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 					while((int) row <= (int) (short) ((int) rowIndex - (int) (short) 1))
 					{
 						// Only the low byte of the line count is used, so the count is 0 to 255.
-						lineCount = (short) ((int) _GC.Visuelemsalarm.wvm((IAlarmTableData) tableData, (int) (short) row, (int) firstRow, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext) GlobalContext) & 255);
+						lineCount = (short) ((int) _GC.Visuelemsalarm.GetAlarmRowLineCount((IAlarmTableData) tableData, (int) (short) row, (int) firstRow, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext) GlobalContext) & 255);
 						offset = (short) (int) ((int) offset + (int) (rowHeight * (short) PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.USINT_TO_INT((byte) lineCount)));
 						row++;
 					}
 				}
-				lineCount = (short) ((int) _GC.Visuelemsalarm.wvm((IAlarmTableData) tableData, (int) (short) rowIndex, (int) firstRow, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext) GlobalContext) & 255);
+				lineCount = (short) ((int) _GC.Visuelemsalarm.GetAlarmRowLineCount((IAlarmTableData) tableData, (int) (short) rowIndex, (int) firstRow, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext) GlobalContext) & 255);
 				height = (short) (rowHeight * (short) PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.USINT_TO_INT((byte) lineCount));
 				top = (short) ((int) this.Bounds.Header.Items[(int) _GC.Visuelembase.Constants2.CornerBottomLeft].Y + (int) offset);
 				// This guard only protects the shift. The next line reads ClientData without any

@@ -1723,7 +1723,7 @@ public void SetErrorText(string stError)
 		
 		alarmTable = GetTableData(GlobalContext);
 		if ( ((PELTELOR.ElreVia.VisuInterfaceExtensions.AlarmTable.IAlarmDataBlockBase2)alarmTable).HasAlarms((ConvertedIECCode.IGlobalContext) GlobalContext) ) {
-			maximumAlarmSections = __ConversionFunctions.USINT_TO_INT(globals.Visuelemsalarm.wvm(alarmTable, row, firstRow, GlobalContext));
+			maximumAlarmSections = __ConversionFunctions.USINT_TO_INT(globals.Visuelemsalarm.GetAlarmRowLineCount(alarmTable, row, firstRow, GlobalContext));
 		}
 		
 		rowCount = (short) (maximumAlarmSections * GetFirstVisibleRow(GlobalContext));

@@ -699,7 +699,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
                     while(!(i > iLastPossible))
                     {
                         lINIndx++;
-                        iCurRowHeight = __ConversionFunctions.USINT_TO_INT( stGlobalContext.Visuelemsalarm.wvm( lVis, lINIndx, Rows.__getFirstVisibleRow2( GlobalContext ), GlobalContext ) );
+                        iCurRowHeight = __ConversionFunctions.USINT_TO_INT( stGlobalContext.Visuelemsalarm.GetAlarmRowLineCount( lVis, lINIndx, Rows.__getFirstVisibleRow2( GlobalContext ), GlobalContext ) );
                         // A row taller than one unit means the partial-bottom-row correction below
                         // is skipped.
                         if(iCurRowHeight > 1)

@@ -176,14 +176,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 			if (!((alarmdt == OwnGlobalContext.Visuelembase.Constants2.NullObject))&!((ah == OwnGlobalContext.Visuelembase.Constants2.NullObject)))
 			{
 				rowCount = ah.GetRowCount(GlobalContext);
-				// Each alarm subtracts rowHeight times its line span, as reported by wvm, from the
+				// Each alarm subtracts rowHeight times its line span, as reported by GetAlarmRowLineCount, from the
 				// remaining height until the height runs out; i is then stepped back one so it
 				// counts only alarms that fitted before the height ran out.
 				while (((i <= rowCount) & !(isFound)))
 				{
 					if (height > (short)(0))
 					{
-						height = (short)((height - (rowHeight * __Predefined.__ConversionFunctions.USINT_TO_INT(OwnGlobalContext.Visuelemsalarm.wvm(alarmdt, i, Rows.__getFirstVisibleRow2(GlobalContext), GlobalContext)))));
+						height = (short)((height - (rowHeight * __Predefined.__ConversionFunctions.USINT_TO_INT(OwnGlobalContext.Visuelemsalarm.GetAlarmRowLineCount(alarmdt, i, Rows.__getFirstVisibleRow2(GlobalContext), GlobalContext)))));
 						i++;
 						continue;
 					}
@@ -633,7 +633,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 						for (j = temp2; j <= ((int)(temp3)); j++)
 						{
 							k++;
-							RowSpan = __Predefined.__ConversionFunctions.USINT_TO_INT(OwnGlobalContext.Visuelemsalarm.wvm(alarmdb, k, Rows.__getFirstVisibleRow2(GlobalContext), GlobalContext));
+							RowSpan = __Predefined.__ConversionFunctions.USINT_TO_INT(OwnGlobalContext.Visuelemsalarm.GetAlarmRowLineCount(alarmdb, k, Rows.__getFirstVisibleRow2(GlobalContext), GlobalContext));
 							yOffset = (short)((yOffset + (short) (RowSpan)));
 						}
 						// Threshold is the first visible row plus the total line span of the
