@@ -6,9 +6,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 
     public class ClientChannel
     {
-        /// <summary>The retries that the channel counted since the last recovery (eyf reads it, eyh sets it, eyk counts one).</summary>
+        /// <summary>The retries that the channel counted since the last recovery (eyf reads it, eyh sets it, CountRetry counts one).</summary>
         public short RetryCount;
-        /// <summary>The flushes that the channel was asked for (eyd): the host takes the client's paint buffer on each.</summary>
+        /// <summary>The flushes that the channel was asked for (FlushPaintBuffer): the host takes the client's paint buffer on each.</summary>
         public int FlushCount;
 
         public ClientChannel(IGlobalContext GlobalContext)
@@ -37,7 +37,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
         }
 
         /// <summary>Flushes the client's painted buffer through the channel (VisuController's exception screen, by client kind).</summary>
-        public virtual void eyd(IGlobalContext GlobalContext)
+        public virtual void FlushPaintBuffer(IGlobalContext GlobalContext)
         {
             this.FlushCount++;
         }
@@ -57,7 +57,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
         /// Counts a retry: the element handler calls it for a kind 4 client whose cycle did not run, so that its
         /// retry state advances.
         /// </summary>
-        public virtual void eyk(IGlobalContext GlobalContext)
+        public virtual void CountRetry(IGlobalContext GlobalContext)
         {
             this.RetryCount++;
         }

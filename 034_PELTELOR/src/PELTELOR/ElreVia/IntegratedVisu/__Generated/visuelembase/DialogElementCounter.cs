@@ -7,7 +7,7 @@ using PELTELOR.ElreVia.VisuGenerated;
 namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 {
     /// <summary>
-    /// Adds up kyj over every element of every dialog passed to it. The total builds up across
+    /// Adds up GetElementSlotCount over every element of every dialog passed to it. The total builds up across
     /// calls until Reset.
     /// </summary>
     public class DialogElementCounter : IDialogArrayNotifier
@@ -81,7 +81,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
                 {
                     // The sum is kept as int. Each notification adds to the total again, so
                     // reporting the same dialogs twice counts them twice.
-                    this.TotalCount = (int)(this.TotalCount + GlobalContextImpl.Visuelembase.kyj(ele[j], GlobalContext));
+                    this.TotalCount = (int)(this.TotalCount + GlobalContextImpl.Visuelembase.GetElementSlotCount(ele[j], GlobalContext));
                 }
             }
         }

@@ -7,7 +7,7 @@ using PELTELOR.ElreVia.VisuGenerated;
 namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 {
     /// <summary>
-    /// Keeps the largest value ever reported by kyg over all visualisation change notifications.
+    /// Keeps the largest value ever reported by GetLargestElementCount over all visualisation change notifications.
     /// </summary>
     public class ElementCountTracker : IVisualisationArrayNotifier
     {
@@ -60,9 +60,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 
             int i = 0;
 
-            // kyg takes the array and Count. MaxCount only ever grows until the next Reset, e.g.
+            // GetLargestElementCount takes the array and Count. MaxCount only ever grows until the next Reset, e.g.
             // reports of 5, 3 and 8 leave 8.
-            i = GlobalContextImpl.Visuelembase.kyg(visualisations, Count, GlobalContext);
+            i = GlobalContextImpl.Visuelembase.GetLargestElementCount(visualisations, Count, GlobalContext);
             if (i > this.MaxCount)
             {
                 this.MaxCount = i;

@@ -205,7 +205,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 			this.TryResize( oldY + ( this.ieb.iee - this.htd.GlobalData.ChartMath.ForwardCode( position.Y, GlobalContext ) ), GlobalContext );
 			
 			// ieg is brought forward only if the view was in sync before this event. A redraw that
-			// was already pending stays pending, because ieq keeps seeing a difference.
+			// was already pending stays pending, because HasChangedSincePaint keeps seeing a difference.
 			if ( this.ieg == checksum )
 			{
 				this.ieg = ((System.Int64) (this.cs(GlobalContext) & 0xFFFFFFFFL));
@@ -249,7 +249,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 		/// This is true when the current state differs from the state recorded at the last paint or
 		/// resync. Paint uses it to decide whether to redraw.
 		/// </summary>
-		public virtual System.Boolean ieq(IGlobalContext GlobalContext)
+		public virtual System.Boolean HasChangedSincePaint(IGlobalContext GlobalContext)
 		{
 			System.Boolean _ResultObject = default(System.Boolean);
 			
@@ -359,7 +359,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 			// A redraw happens if Dn accepts the flags (the dynamic pass), if the state changed since the last
 			// paint, or if flag bit 32 is set. The checksum is stored before drawing, so this same
 			// state does not trigger another redraw.
-			if ( InternalContext.Visuelembase.Dn(paintFlags, GlobalContext) || this.ieq(GlobalContext) || ( paintFlags & 32 ) != 0 )
+			if ( InternalContext.Visuelembase.Dn(paintFlags, GlobalContext) || this.HasChangedSincePaint(GlobalContext) || ( paintFlags & 32 ) != 0 )
 			{
 				this.ieg = ((System.Int64) (this.cs(GlobalContext) & 0xFFFFFFFFL));
 				

@@ -618,13 +618,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 		
 		
 		/// <summary>
-		/// Caf fills the Target member from source. PointCount is then forced to source.Flags
+		/// LoadPolygonData fills the Target member from source. PointCount is then forced to source.Flags
 		/// before PointCount and Points are handed on to target.
 		/// </summary>
 		public  virtual bool Connect(PointList source,PolygonData target,IGlobalContext GlobalContext){
 			__GlobalContext global = (__GlobalContext)GlobalContext;
 			bool result = false;
-			global.Visuelembase.Caf(source.Count,source.Points,Target,GlobalContext);
+			global.Visuelembase.LoadPolygonData(source.Count,source.Points,Target,GlobalContext);
 			Target.PointCount = source.Count;
 			target.PointCount = Target.PointCount;
 			target.Points = Target.Points;

@@ -300,12 +300,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 				// than 4 or 8 flushes nothing here.
 				if (client.GlobalData.ahn == 4)
 				{
-					client.GlobalData.exv.eyd(GlobalContext);
+					client.GlobalData.exv.FlushPaintBuffer(GlobalContext);
 				}
 				else
 					if (client.GlobalData.ahn == 8)
 				{
-					client.GlobalData.fiv.eyd(GlobalContext);
+					client.GlobalData.fiv.FlushPaintBuffer(GlobalContext);
 				}
 				client.GlobalData.Canvas.Reset(GlobalContext);
 			}

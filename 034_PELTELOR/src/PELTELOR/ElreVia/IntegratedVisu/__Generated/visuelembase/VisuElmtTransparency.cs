@@ -93,7 +93,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 			Point2D pivot = new Point2D(GlobalContext);
 			short index = new short(); /*INT*/
 
-			// Order matters. Caf first loads Transform from the points. The scaleY step then
+			// Order matters. LoadPolygonData first loads Transform from the points. The scaleY step then
 			// rewrites vertices from the original points, not from Transform, so it replaces
 			// rather than compounds. scaleX shifts the result, and scaleZ and offset are applied
 			// last.

@@ -508,7 +508,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 				} //end of if
 				else if (ClientData.GlobalData.ahn == 4)
 				{
-					ClientData.GlobalData.exv.eyk(GlobalContext);
+					ClientData.GlobalData.exv.CountRetry(GlobalContext);
 				}
 			} //end of if
 			ClientData.GlobalData.fiq = false;

@@ -12,7 +12,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 			/// dialog, as GetElementCount's callers keep "the sum over the dialogs"): one for the element, and, for an element
 			/// that is itself a visualisation, one more for each element that it holds.
 			/// </summary>
-			public int kyj(IVisualElementIEC element, IGlobalContext GlobalContext)
+			public int GetElementSlotCount(IVisualElementIEC element, IGlobalContext GlobalContext)
 			{
 				IVisualisationIEC visualisation = element as IVisualisationIEC;
 				if (visualisation == null)
@@ -26,7 +26,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 			/// The largest element count of the first count visualisations (ElementCountTracker keeps the largest
 			/// that it is handed, "the largest count of the registered visualisations").
 			/// </summary>
-			public int kyg(IVisualisationIEC[] visualisations, short count, IGlobalContext GlobalContext)
+			public int GetLargestElementCount(IVisualisationIEC[] visualisations, short count, IGlobalContext GlobalContext)
 			{
 				int largest = 0;
 				for (int index = 0; visualisations != null && index < count && index < visualisations.Length; index++)

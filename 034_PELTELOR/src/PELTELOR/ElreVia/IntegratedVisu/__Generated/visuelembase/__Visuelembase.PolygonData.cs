@@ -15,7 +15,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 			/// list and then sets the point count itself). It runs PointsToPolygon's lines on
 			/// PolygonData's Points; the array is made when it is missing or shorter than count, and reused otherwise.
 			/// </summary>
-			public void Caf(short count, VisuPoint[] points, PolygonData target, IGlobalContext GlobalContext)
+			public void LoadPolygonData(short count, VisuPoint[] points, PolygonData target, IGlobalContext GlobalContext)
 			{
 				if (target.Points == null || target.Points.Length < count)
 				{

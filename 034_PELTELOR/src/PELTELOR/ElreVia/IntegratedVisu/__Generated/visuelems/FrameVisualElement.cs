@@ -1995,7 +1995,7 @@ public class FrameVisualElement : PELTELOR.ElreVia.IntegratedVisu.__Generated.vi
 			__GlobalContext __globalContext = (__GlobalContext) GlobalContext;
 			
 			int __result = 0;
-		__result = __globalContext.Visuelembase.kyg(this.ChildElements.Elements, this.ChildElements.Level, GlobalContext);
+		__result = __globalContext.Visuelembase.GetLargestElementCount(this.ChildElements.Elements, this.ChildElements.Level, GlobalContext);
 		return __result;
 		}
 		

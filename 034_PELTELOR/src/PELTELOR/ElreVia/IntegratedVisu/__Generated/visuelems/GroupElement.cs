@@ -2475,7 +2475,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
 			childIndex = (short) 0;
 			for (; !(childIndex > this.ChildElements.Flags - 1); childIndex++)
 			{
-				total += globals.Visuelembase.kyj(this.ChildElements.Elements[(int)childIndex], GlobalContext);
+				total += globals.Visuelembase.GetElementSlotCount(this.ChildElements.Elements[(int)childIndex], GlobalContext);
 			}
 			result = total;
 			return result;
