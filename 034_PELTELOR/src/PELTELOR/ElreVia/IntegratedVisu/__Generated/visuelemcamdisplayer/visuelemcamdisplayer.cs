@@ -140,7 +140,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemcamdisplayer
         /// gives 5 per part, so d10 = 0 and upq = 6. A range of 10 gives 0.5 per part, so d10 = -1,
         /// the scaled value is 5 and the spacing is 0.6.
         /// </summary>
-        public virtual void uqe(double upt, double upr, double upu, double ups, IGlobalContext GlobalContext)
+        public virtual void SetValueRanges(double upt, double upr, double upu, double ups, IGlobalContext GlobalContext)
         {
             __GlobalContext exec = ((__GlobalContext)(GlobalContext));
             double delta = default(double);

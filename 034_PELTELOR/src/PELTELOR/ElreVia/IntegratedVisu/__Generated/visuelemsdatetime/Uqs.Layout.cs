@@ -277,7 +277,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
             __GlobalContext context = (__GlobalContext)GlobalContext;
             Int64 seconds = (Int64)0;
 
-            seconds = context.Visuelemsdatetime.uqe(dateTime, uiy, GlobalContext) & 0xFFFFFFFFL;
+            seconds = context.Visuelemsdatetime.SetValueRanges(dateTime, uiy, GlobalContext) & 0xFFFFFFFFL;
             dateTime.__MOVE(uxe(__ConversionFunctions.DWORD_TO_DATE(seconds), GlobalContext), GlobalContext);
         } // uxl
         public virtual Int16 uxm(Int16 partIndex, IGlobalContext GlobalContext)

@@ -180,7 +180,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
                         }
                         // Change polling is skipped while uyb is set. The stored parts are
                         // converted back to a stamp: types 32, 7 and 19 use uyu with the type, and
-                        // the others use uqe with uiy. jag is reread only if that stamp differs.
+                        // the others use SetValueRanges with uiy. jag is reread only if that stamp differs.
                         if ((ugv.usz &  __globalContext.Visuelemsdatetime.DateTimeMasks.Bit0) == 0) {
                             if (((object)jag != __globalContext.Visuelembase.Constants2.NullObject)  & usw) {
                                 currentStamp = (long)(jag.bvw(GlobalContext) & (long)4294967295L /*UDINT_2_ULINT_STDOP*/);
@@ -189,7 +189,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
                                     if (((uri == 32)  | (uri == 7) )  | (uri == 19)) {
                                         shownStamp = (long)(__globalContext.Visuelemsdatetime.uyu(ugv.uta, ugv.utb, ugv.utc, uri, GlobalContext) & (long)4294967295L /*UDINT_2_ULINT_STDOP*/);
                                     } else {
-                                        shownStamp = (long)(__globalContext.Visuelemsdatetime.uqe(ugv.uta, uiy, GlobalContext) & (long)4294967295L /*UDINT_2_ULINT_STDOP*/);
+                                        shownStamp = (long)(__globalContext.Visuelemsdatetime.SetValueRanges(ugv.uta, uiy, GlobalContext) & (long)4294967295L /*UDINT_2_ULINT_STDOP*/);
                                     }
                                     if ((currentStamp != shownStamp)) {
                                         IntWrapper rcWrapper = new IntWrapper(rc);
