@@ -154,7 +154,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
                 IAxisValueFormatter2 formatter = null;
                 bool hasFormatter = false;
                 LinearTickScale linearScale = new LinearTickScale(GlobalContext);
-                Tkt dateScale = new Tkt(GlobalContext);
+                CalendarTickScale dateScale = new CalendarTickScale(GlobalContext);
                 IPlotAxisScale scale = null;
                 IPlotAxisScaleExtended extendedScale = null;
                 float lastLabelX = 0f;

@@ -9,15 +9,15 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
         /// LinearTickScale: the step is rounded up to whole days (in milliseconds where UseMilliseconds is set, else in
         /// seconds), so the ticks fall on day boundaries; the rest is LinearTickScale's.
         /// </summary>
-        public class Tkt : LinearTickScale
+        public class CalendarTickScale : LinearTickScale
         {
-            public Tkt(IGlobalContext GlobalContext) : base(GlobalContext)
+            public CalendarTickScale(IGlobalContext GlobalContext) : base(GlobalContext)
             {
             }
 
             public override object __getDeepCopy(IGlobalContext GlobalContext)
             {
-                Tkt p = new Tkt(GlobalContext);
+                CalendarTickScale p = new CalendarTickScale(GlobalContext);
                 p.__MOVE(this, GlobalContext);
                 return p;
             }
