@@ -4,11 +4,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
 	//
 	// CLASS VisuPlotBrush
 	//
-	public class Agb : IBrush {
+	public class VisuPlotBrush : IBrush {
 
 		public long hys;
 
-		public Agb(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+		public VisuPlotBrush(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
 			__GlobalContext __GLOBAL = (__GlobalContext) GlobalContext;
 			arm(false, false, GlobalContext);
 		}
@@ -20,13 +20,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
 
 		public virtual object __getDeepCopy(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
 			__GlobalContext __GLOBAL = (__GlobalContext) GlobalContext;
-			Agb __getDeepCopy = new Agb(GlobalContext);
+			VisuPlotBrush __getDeepCopy = new VisuPlotBrush(GlobalContext);
 			__getDeepCopy.__MOVE(this, GlobalContext);
 			return (object) __getDeepCopy;
 		}
 
 		public virtual void __MOVE(object obj, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
-			Agb agb = (Agb) obj;
+			VisuPlotBrush agb = (VisuPlotBrush) obj;
 			this.hys = (long) agb.hys;
 		}
 
