@@ -1863,7 +1863,7 @@ namespace PELTELOR.ElreVia
                         char[] sm;
                         int sn;
                         visuelembase.TextStyle pgj = new visuelembase.TextStyle(GlobalContext);
-                        visuelembase.Ds pgk = new visuelembase.Ds(GlobalContext);
+                        visuelembase.FrameColorSet pgk = new visuelembase.FrameColorSet(GlobalContext);
                         if (!f.Visuelembase.Commands.IsRunning)
                         {
                             k = (short)(Bounds.Items[(int)(f.Visuelembase.Constants2.CornerTopRight)].X - Bounds.Items[(int)(f.Visuelembase.Constants2.CornerTopLeft)].X);
@@ -1886,7 +1886,7 @@ namespace PELTELOR.ElreVia
                                 if (jbo(h, GlobalContext))
                                 {
                                     i = pip(h, GlobalContext);
-                                    pgk = (visuelembase.Ds)gcj.owk(GlobalContext).__getDeepCopy(GlobalContext);
+                                    pgk = (visuelembase.FrameColorSet)gcj.owk(GlobalContext).__getDeepCopy(GlobalContext);
                                     if (f.Visuelembase.Commands.IsRunning)
                                     {
                                         if (pdh(h, GlobalContext))
@@ -4123,14 +4123,14 @@ namespace PELTELOR.ElreVia
                         __IecString ph = new __IecString(10);
                         stringutils.CharBufferString pgr = new stringutils.CharBufferString(0, oxm, GlobalContext);
                         char[] pgs;
-                        visuelembase.Ds pgt;
+                        visuelembase.FrameColorSet pgt;
                         visuelembase.FilledColorScheme pdb;
                         visuelembase.ElementLook pfj;
                         short pca;
                         int[] ejk;
                         ejk = new int[] {161};
                         pgs = __ArrayCopy.__CREATE_24(ejk, GlobalContext);
-                        pgt = new visuelembase.Ds(GlobalContext);
+                        pgt = new visuelembase.FrameColorSet(GlobalContext);
                         pdb = new visuelembase.FilledColorScheme(GlobalContext);
                         pfj = new visuelembase.ElementLook(GlobalContext);
                         pca = (short)160;
@@ -4153,7 +4153,7 @@ namespace PELTELOR.ElreVia
                                         j.Items[(int)(f.Visuelembase.Constants2.CornerBottomLeft)].X = j.Items[(int)(f.Visuelembase.Constants2.CornerTopLeft)].X;
                                         j.Items[(int)(f.Visuelembase.Constants2.CornerBottomLeft)].Y = (short)(j.Items[(int)(f.Visuelembase.Constants2.CornerBottomLeft)].Y + 1);
                                         j.Items[(int)(f.Visuelembase.Constants2.CornerBottomRight)].Y = (short)(j.Items[(int)(f.Visuelembase.Constants2.CornerBottomRight)].Y + 1);
-                                        pgt = (visuelembase.Ds)gcj.owk(GlobalContext).__getDeepCopy(GlobalContext);
+                                        pgt = (visuelembase.FrameColorSet)gcj.owk(GlobalContext).__getDeepCopy(GlobalContext);
                                         if ((isr == 8))
                                         {
                                             pdb = gcj.owo(pgt.tw, l, (((object)bff.opz != f.Visuelembase.Constants2.NullObject)), GlobalContext);

@@ -3,7 +3,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
     // The types that the painter interfaces of visuinterfaces.cs (IElementPainter.FormatTextWithSource's source,
     // IAdvancedElementPainter.DrawFrame's settings, IElementGroup.MoveElement's bounds) take.
     // Nothing implements or calls those members: they stand under the names that the
-    // interfaces give them, Ekn and ScaledRect with no members (none is read), Ds with the three colours that the
+    // interfaces give them, Ekn and ScaledRect with no members (none is read), FrameColorSet with the three colours that the
     // lists read and write.
 
     /// <summary>The text source that IElementPainter.FormatTextWithSource takes beside FormatText's arguments.</summary>
@@ -17,13 +17,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
     /// Element-Control-Color, lh from its -Bright form and afj from lh, and deep-copy it; the alarm table reads tw. The
     /// three colours are created at 0 and copied.
     /// </summary>
-    public class Ds
+    public class FrameColorSet
     {
         public long tw;
         public long lh;
         public long afj;
 
-        public Ds(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+        public FrameColorSet(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
         {
             this.__init(GlobalContext);
         }
@@ -37,14 +37,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 
         public virtual object __getDeepCopy(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
         {
-            Ds copy = new Ds(GlobalContext);
+            FrameColorSet copy = new FrameColorSet(GlobalContext);
             copy.__MOVE(this, GlobalContext);
             return copy;
         }
 
         public virtual void __MOVE(object obj, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
         {
-            Ds source = (Ds)obj;
+            FrameColorSet source = (FrameColorSet)obj;
             this.tw = source.tw;
             this.lh = source.lh;
             this.afj = source.afj;

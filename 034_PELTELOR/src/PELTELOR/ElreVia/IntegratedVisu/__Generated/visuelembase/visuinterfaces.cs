@@ -114,7 +114,7 @@ public interface IAdvancedElementPainter : PELTELOR.ElreVia.IntegratedVisu.__Gen
 {
 	bool
 	DrawFrame(bool firstFlag, bool secondFlag, short frameType, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots area, bool forceRedraw, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2 clientData,
-	PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.RenderTarget commandBuffer, Ds settings,
+	PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.RenderTarget commandBuffer, FrameColorSet settings,
 	PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
 	/// <summary>
 	/// Same signature as IVisuStateHandler.TransformPoint. A class implementing both gets one

@@ -111,7 +111,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
 			}
 		}
 
-		public virtual bool ri(bool oj, bool ok, short ol, visuelembase.ChildSlots rj, bool qn, visuelembase.ClientData2 qo, visuelembase.RenderTarget qp, visuelembase.Ds on, IGlobalContext GlobalContext)
+		public virtual bool ri(bool oj, bool ok, short ol, visuelembase.ChildSlots rj, bool qn, visuelembase.ClientData2 qo, visuelembase.RenderTarget qp, visuelembase.FrameColorSet on, IGlobalContext GlobalContext)
 		{
 			rj = (visuelembase.ChildSlots)rj.__getDeepCopy(GlobalContext);
 			bool VisuElemInit = false;

@@ -236,7 +236,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
         public virtual bool Initialize(IVisualisationIEC adv, IGlobalContext GlobalContext) 
         {
             bool __result = false;
-            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ds scrollBarColors = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ds(GlobalContext);
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FrameColorSet scrollBarColors = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FrameColorSet(GlobalContext);
             amm = adv;
             dyu.Initialize(adv, GlobalContext);
             egu.Initialize(adv, GlobalContext);
@@ -253,7 +253,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
             ehe.SetVariable("m_ihorizontalscrollbarpagesize", this, GlobalContext);
             ehe.dg = 1;
             egu.ebt = ehe;
-            scrollBarColors = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ds)gar.gbj(GlobalContext).__getDeepCopy(GlobalContext);
+            scrollBarColors = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FrameColorSet)gar.gbj(GlobalContext).__getDeepCopy(GlobalContext);
 			// default custom colors of scroll bars
             dyu.cih.ColorMaskHigh = scrollBarColors.tw & 0xFFFFFFFFL;
             egu.cih.ColorMaskHigh = scrollBarColors.tw & 0xFFFFFFFFL;

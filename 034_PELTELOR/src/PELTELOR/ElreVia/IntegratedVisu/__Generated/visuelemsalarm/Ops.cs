@@ -1910,7 +1910,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
             char[] vVAR74_812_25 = ((char[])(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ArrayCopy.__CREATE_24(new int[] {
                         161}, GlobalContext)));
             short vVAR75_812_29 = 0;
-            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ds vVAR76_812_33 = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ds(GlobalContext);
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FrameColorSet vVAR76_812_33 = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FrameColorSet(GlobalContext);
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme vVAR77_812_37 = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme(GlobalContext);
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook vVAR78_812_41 = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook(GlobalContext);
             short vVAR79_812_45 = 160;
@@ -1967,7 +1967,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 
                     // A deep copy, so that changing tw for alternating rows does not alter the
                     // shared style returned by owk.
-                    vVAR76_812_33 = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ds)(this.gcj.owk(GlobalContext).__getDeepCopy(GlobalContext)));
+                    vVAR76_812_33 = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FrameColorSet)(this.gcj.owk(GlobalContext).__getDeepCopy(GlobalContext)));
                     // isr selects the row look. In mode 8 only the fill colour comes from owo. In
                     // modes 9 and 10 the whole cell is drawn from owo's result by rv. In every
                     // other mode amx draws with the copied style.

@@ -2988,7 +2988,7 @@ public class Phb : __Generated.visuelemsalarm.Phc, __Generated.visuelembase.Ie, 
     // 161 chars: the 160-char text area plus one for the terminator. dxu gets the same 161.
     char[] textBuffer = __Generated.__Predefined.__ArrayCopy.__CREATE_24(new int[] { 161 }, GlobalContext);
     short lastLine = 0;
-    __Generated.visuelembase.Ds style = new __Generated.visuelembase.Ds(GlobalContext);
+    __Generated.visuelembase.FrameColorSet style = new __Generated.visuelembase.FrameColorSet(GlobalContext);
 
     __Generated.visuelembase.FilledColorScheme fill = new __Generated.visuelembase.FilledColorScheme(GlobalContext);
 
@@ -3046,7 +3046,7 @@ public class Phb : __Generated.visuelemsalarm.Phc, __Generated.visuelembase.Ie, 
           rect.Items[(int) context.Visuelembase.Constants2.CornerBottomLeft].Y = amh.ahu[(int) context.Visuelembase.Constants2.CornerBottomRight].Y;
         }
 
-        style = (__Generated.visuelembase.Ds) grm.gvc(GlobalContext).__getDeepCopy(GlobalContext);
+        style = (__Generated.visuelembase.FrameColorSet) grm.gvc(GlobalContext).__getDeepCopy(GlobalContext);
         // Style 8 keeps its frame and takes only the row colour. Styles 9 and 10 fill the cell
         // instead of drawing the frame.
         if (jfa == 8)

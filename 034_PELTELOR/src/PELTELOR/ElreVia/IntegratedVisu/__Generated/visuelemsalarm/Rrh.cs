@@ -2384,7 +2384,7 @@ PELTELOR.ElreVia.IntegratedVisu.__Generated.stringutils.CharBufferString formatt
 // to the formatter.
 char[] buffer = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ArrayCopy.__CREATE_23(new int[]{161}, GlobalContext);
 short lineCount = (short)0;
-PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ds textStyle = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ds(GlobalContext);
+PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FrameColorSet textStyle = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FrameColorSet(GlobalContext);
 PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme colors = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme(GlobalContext);
 PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook style = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook(GlobalContext);
 PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.RenderTarget drawBuffer = null;
@@ -2430,7 +2430,7 @@ if(!(((rect.Items[(int)f.Visuelembase.Constants2.CornerBottomRight]).Y) < (Bound
 }
 if((rb(rect, nb, GlobalContext)))
 {
-textStyle = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ds)(hxq.idd(GlobalContext).__getDeepCopy(GlobalContext));
+textStyle = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FrameColorSet)(hxq.idd(GlobalContext).__getDeepCopy(GlobalContext));
 // kvr 8 only recolours the text style. kvr 9 and 10 fill the cell with alternating colours. All
 // other values draw a plain box. The same three values also select a zero border in lqc.
 if(kvr == 8)

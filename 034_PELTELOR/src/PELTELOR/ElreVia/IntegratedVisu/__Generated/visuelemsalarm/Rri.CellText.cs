@@ -587,7 +587,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 			// The array holds 161 chars, which is maxLength 160 plus one, the size passed to fkz
 			// below.
 			char[] chars = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ArrayCopy.__CREATE_23(new int[] { 161 }, GlobalContext);
-			global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ds style = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ds(GlobalContext);
+			global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FrameColorSet style = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FrameColorSet(GlobalContext);
 			global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme colors = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme(GlobalContext);
 			global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook imageInfo = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook(GlobalContext);
 			global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.RenderTarget clip = null;
@@ -626,7 +626,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 							if (this.rb(rect, drawHandle, GlobalContext))
 							{
 								// Copied so the tw change below stays local to this row.
-								style = (global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ds) this.hxq.idd(GlobalContext).__getDeepCopy(GlobalContext);
+								style = (global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FrameColorSet) this.hxq.idd(GlobalContext).__getDeepCopy(GlobalContext);
 								// kvr 8 recolours the style, 9 and 10 draw through qj with the
 								// computed colours, and every other value draws with amx.
 								if (this.kvr == 8)

@@ -253,7 +253,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 			char[] headerText;
 			int textLength = (int)(0);
 			TextStyle fontStyle = new TextStyle(GlobalContext);
-			Ds frameStyle = new Ds(GlobalContext);
+			FrameColorSet frameStyle = new FrameColorSet(GlobalContext);
 			RenderTarget renderer = null;
 			bool drawOption = (bool)(false);
 			
@@ -290,7 +290,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 						// Only headers that overlap the render context are drawn.
 						if (rb(headerRect, renderContext, GlobalContext))
 						{
-							frameStyle = (Ds)(hxq.idd(GlobalContext).__getDeepCopy(GlobalContext));
+							frameStyle = (FrameColorSet)(hxq.idd(GlobalContext).__getDeepCopy(GlobalContext));
 							if (__globalContext.Visuelembase.Commands.IsRunning)
 							{
 								if (spl(column, GlobalContext))

@@ -24,7 +24,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 	public class Acu
 	{
 		public FilledColorScheme gas;
-		public Ds exo;
+		public FrameColorSet exo;
 		public FilledColorScheme gat;
 		public ElementLook gau;
 		public ElementLook gav;
@@ -47,7 +47,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 			public virtual void __init(IGlobalContext GlobalContext) {
 				__GlobalContext context = (__GlobalContext)GlobalContext;
 				gas = new FilledColorScheme(GlobalContext);
-				exo = new Ds(GlobalContext);
+				exo = new FrameColorSet(GlobalContext);
 				gat = new FilledColorScheme(GlobalContext);
 				gau = new ElementLook(GlobalContext);
 				gav = new ElementLook(GlobalContext);
@@ -76,7 +76,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 			public virtual void __MOVE(Object obj, IGlobalContext GlobalContext) {
 				Acu source = (Acu)obj;
 				gas = (FilledColorScheme)source.gas.__getDeepCopy(GlobalContext);
-				exo = (Ds)source.exo.__getDeepCopy(GlobalContext);
+				exo = (FrameColorSet)source.exo.__getDeepCopy(GlobalContext);
 				gat = (FilledColorScheme)source.gat.__getDeepCopy(GlobalContext);
 				gau = (ElementLook)source.gau.__getDeepCopy(GlobalContext);
 				gav = (ElementLook)source.gav.__getDeepCopy(GlobalContext);
@@ -108,11 +108,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 			/// Returns a deep copy, so a caller that edits the result leaves the stored settings
 			/// unchanged. The same holds for the other part getters.
 			/// </summary>
-			public virtual Ds gbj(IGlobalContext GlobalContext) {
-				Ds result = new Ds(GlobalContext);
-				Ds value = new Ds(GlobalContext);
-				value = (Ds)exo.__getDeepCopy(GlobalContext);
-				result = (Ds)value.__getDeepCopy(GlobalContext);
+			public virtual FrameColorSet gbj(IGlobalContext GlobalContext) {
+				FrameColorSet result = new FrameColorSet(GlobalContext);
+				FrameColorSet value = new FrameColorSet(GlobalContext);
+				value = (FrameColorSet)exo.__getDeepCopy(GlobalContext);
+				result = (FrameColorSet)value.__getDeepCopy(GlobalContext);
 				return result;
 			}
 			public virtual FilledColorScheme gbk(IGlobalContext GlobalContext) {

@@ -52,7 +52,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
         
         public long rlx;
         
-        public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ds kai;
+        public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FrameColorSet kai;
         
         public bool rly;
         
@@ -168,7 +168,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
             this.rlk = new Rll(GlobalContext);
             this.rlw = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
             this.rlx = 0L;
-            this.kai = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ds(GlobalContext);
+            this.kai = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FrameColorSet(GlobalContext);
             this.rly = false;
             this.rlz = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
             this.rma = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme(GlobalContext);
@@ -259,7 +259,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
             this.rlk = ((Rll)(__ref.rlk.__getDeepCopy(GlobalContext)));
             this.rlw = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)(__ref.rlw.__getDeepCopy(GlobalContext)));
             this.rlx = ((long)(__ref.rlx));
-            this.kai = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ds)(__ref.kai.__getDeepCopy(GlobalContext)));
+            this.kai = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FrameColorSet)(__ref.kai.__getDeepCopy(GlobalContext)));
             this.rly = ((bool)(__ref.rly));
             this.rlz = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)(__ref.rlz.__getDeepCopy(GlobalContext)));
             this.rma = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme)(__ref.rma.__getDeepCopy(GlobalContext)));

@@ -138,7 +138,7 @@ public class Mcg : ComboBoxInteger, IVisualElementIECGenericAccess
 		mcj = (ShapePoint)vn.mcj.__getDeepCopy(GlobalContext);
 		mck = (BOOL)vn.mck;
 		izm.__MOVE(vn.izm);
-		hox = (Ds)vn.hox.__getDeepCopy(GlobalContext);
+		hox = (FrameColorSet)vn.hox.__getDeepCopy(GlobalContext);
 		hkw = (ElementFlags2)vn.hkw.__getDeepCopy(GlobalContext);
 		lyf = (visuelembase.FontSettings)vn.lyf.__getDeepCopy(GlobalContext);
 		ipx.__MOVE(vn.ipx);

@@ -115,7 +115,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
    mnh = (ShapePoint)__s.mnh.__getDeepCopy(GlobalContext);
    mni = __s.mni;
    jju.__MOVE(__s.jju);
-   hxq = (Ds)__s.hxq.__getDeepCopy(GlobalContext);
+   hxq = (FrameColorSet)__s.hxq.__getDeepCopy(GlobalContext);
    htr = (ElementFlags2)__s.htr.__getDeepCopy(GlobalContext);
    mjd = (visuelembase.FontSettings)__s.mjd.__getDeepCopy(GlobalContext);
    jah.__MOVE(__s.jah);
