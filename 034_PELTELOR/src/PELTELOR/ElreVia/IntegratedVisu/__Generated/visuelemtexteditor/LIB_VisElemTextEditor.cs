@@ -4,7 +4,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
     /// Holds a font default: aha starts as "Courier New" and ahb as 12 whenever __init runs, which
     /// the constructor always triggers through arm.
     /// </summary>
-    public class Kzl
+    public class TextEditorFontDefaults
         {
         public PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString aha;
         public short ahb;
@@ -13,7 +13,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
         /// The constructor calls arm, which calls __init, so every new instance already holds the
         /// defaults before any __MOVE overwrites them.
         /// </summary>
-        public Kzl(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) { __GlobalContext l = (__GlobalContext)GlobalContext; this.arm(false, false, GlobalContext); }
+        public TextEditorFontDefaults(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) { __GlobalContext l = (__GlobalContext)GlobalContext; this.arm(false, false, GlobalContext); }
         public virtual void __init(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
             {
             __GlobalContext l = (__GlobalContext)GlobalContext;
@@ -23,13 +23,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
         public virtual object __getDeepCopy(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
             {
             __GlobalContext l = (__GlobalContext)GlobalContext;
-            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor.Kzl l0 = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor.Kzl(GlobalContext);
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor.TextEditorFontDefaults l0 = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor.TextEditorFontDefaults(GlobalContext);
             l0.__MOVE(this, GlobalContext);
             return l0;
             }
         public virtual void __MOVE(object obj, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
             {
-            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor.Kzl l = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor.Kzl)obj;
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor.TextEditorFontDefaults l = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor.TextEditorFontDefaults)obj;
             // aha is copied through its own __MOVE into this instance's existing string object, so
             // the two instances never share one __IecString.
             this.aha.__MOVE(l.aha);

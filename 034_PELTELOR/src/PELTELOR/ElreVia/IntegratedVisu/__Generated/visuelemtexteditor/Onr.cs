@@ -11,12 +11,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor {
 	/// and ons the hint to the lowest free slot. Both arrays start null after __init and must be
 	/// assigned before use.
 	/// </summary>
-	public class Onr {
+	public class NamedClientRegistry {
 		public short ons;
 		public __IecString[] ont;
 		public ClientData2[] onu;
 		public short onv;
-		public Onr (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+		public NamedClientRegistry (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
 		    __GlobalContext context = (__GlobalContext) GlobalContext;
 			arm(false,false,GlobalContext);
 		}
@@ -34,7 +34,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor {
 
 		public virtual object __getDeepCopy(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
 		    __GlobalContext context = (__GlobalContext) GlobalContext;
-			Onr copy = new Onr(GlobalContext);
+			NamedClientRegistry copy = new NamedClientRegistry(GlobalContext);
 			copy.__MOVE(this,GlobalContext);
 			return copy;
 		}
@@ -45,7 +45,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor {
 		/// slot tables and edits through either are seen by both.
 		/// </summary>
 		public virtual void __MOVE (object obj, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
-			Onr source = (Onr) obj;
+			NamedClientRegistry source = (NamedClientRegistry) obj;
 			ons = (short)source.ons;
 			ont = source.ont;
 			onu = source.onu;
