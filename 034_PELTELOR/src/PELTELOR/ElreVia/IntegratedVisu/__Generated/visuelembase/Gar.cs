@@ -6,7 +6,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
     /// into gas, gav and gaw, and writes the result into a shared output buffer whose size limit is
     /// kept in gax.
     /// </summary>
-    public class Gar
+    public class DateTimePlaceholderExpander
     {
         public char[] enz = default;
         public short eoa = default;
@@ -15,7 +15,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
         public int gaw = default;
         public short gax = default;
         public short eob = default;
-        public Gar(IGlobalContext GlobalContext)
+        public DateTimePlaceholderExpander(IGlobalContext GlobalContext)
         {
             var __CurrentContext = (__GlobalContext) GlobalContext;
             arm(false, false, GlobalContext);
@@ -35,13 +35,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
         public virtual object __getDeepCopy(IGlobalContext GlobalContext)
         {
             var __CurrentContext = (__GlobalContext) GlobalContext;
-            var _Result = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Gar(GlobalContext);
+            var _Result = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.DateTimePlaceholderExpander(GlobalContext);
             _Result.__MOVE(this, GlobalContext);
             return _Result;
         }
         public virtual void __MOVE(object obj, IGlobalContext GlobalContext)
         {
-            var other = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Gar) obj;
+            var other = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.DateTimePlaceholderExpander) obj;
             // enz is shared with the source rather than copied, while gas is deep-copied, so a
             // copy reads the same text but keeps its own clock values.
             enz = other.enz;

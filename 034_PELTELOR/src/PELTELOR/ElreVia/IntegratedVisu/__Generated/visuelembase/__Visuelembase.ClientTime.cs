@@ -7,7 +7,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 		public partial class __Visuelembase
 		{
 			/// <summary>
-			/// Reads the system time into a text's time parts (Gar.Initialize hands it its SystemTimeDateValues
+			/// Reads the system time into a text's time parts (DateTimePlaceholderExpander.Initialize hands it its SystemTimeDateValues
 			/// when it takes a text, the one time source of the text's date and time codes): the
 			/// status-free form of GetSystemTime, whose callers read no status either.
 			/// </summary>
