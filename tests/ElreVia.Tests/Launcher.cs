@@ -11,7 +11,7 @@ namespace ElreVia.Tests
     {
         public static readonly string Root = FindRoot();
 
-        public static readonly string BinFolder = Path.Combine(Root, "078_ElreVia", "bin", "Debug");
+        public static readonly string BinFolder = Path.Combine(Root, "ElreVia", "bin", "Debug");
 
         private static string FindRoot()
         {

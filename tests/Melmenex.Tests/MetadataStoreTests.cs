@@ -19,7 +19,7 @@ public class MetadataStoreTests
             _ => ""
         };
         var xml = Path.Combine(Path.GetDirectoryName(typeof(DataConnectionApi).Assembly.Location)!
-            .Replace(Path.Combine("tests", "Melmenex.Tests"), "114_MelmenexDBService"), "demo.xml");
+            .Replace(Path.Combine("tests", "Melmenex.Tests"), "Melmenex.DBService"), "demo.xml");
         if (store == "Xml") File.Delete(xml);
         try
         {

@@ -28,7 +28,7 @@ public sealed class ServiceHost : IDisposable
         var port = ((IPEndPoint)listener.LocalEndpoint).Port;
         listener.Stop();
         var dir = Path.GetDirectoryName(typeof(DataConnectionApi).Assembly.Location)!
-            .Replace(Path.Combine("tests", "Melmenex.Tests"), "114_MelmenexDBService");
+            .Replace(Path.Combine("tests", "Melmenex.Tests"), "Melmenex.DBService");
         var start = new ProcessStartInfo("dotnet", "Melmenex.DBService.dll")
         {
             WorkingDirectory = dir,

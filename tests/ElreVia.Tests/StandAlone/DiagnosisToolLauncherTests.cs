@@ -17,7 +17,7 @@ namespace ElreVia.Tests.StandAlone
         [Fact]
         public void LaunchedProgramStreamsProfilerDataAndTakesAMarker()
         {
-            Environment.SetEnvironmentVariable("LD_PRELOAD", Path.Combine(Tool.Folder("061_DiagnosisToolLauncher"), "DiagnosisToolEngine.so"));
+            Environment.SetEnvironmentVariable("LD_PRELOAD", Path.Combine(Tool.Folder("DiagnosisToolLauncher"), "DiagnosisToolEngine.so"));
             try
             {
                 using (MainForm form = new MainForm())

@@ -8,7 +8,7 @@ namespace ElreVia.Tests.StandAlone
     /// <summary>CoreInstallerSupport.exe (099) as the installer runs it.</summary>
     public class InstallerSupportTests
     {
-        private const string Part = "099_PELTELORElreViaCoreInstallerSupp";
+        private const string Part = "CoreInstallerSupport";
         private const string Exe = "CoreInstallerSupport.exe";
         private static readonly string PlatformDll = Path.Combine(Launcher.BinFolder, "PELTELOR.ElreVia.Platform.dll");
 

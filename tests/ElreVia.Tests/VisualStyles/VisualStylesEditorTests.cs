@@ -119,7 +119,7 @@ namespace ElreVia.Tests.VisualStyles
         public void StartupIsHandedToTheAssemblyThatTheConfigurationNames()
         {
             string stFolder = Tool.TempFolder();
-            foreach (string stFile in Directory.GetFiles(Tool.Folder("036_PELTELORVisualStylesEditor")))
+            foreach (string stFile in Directory.GetFiles(Tool.Folder("VisualStylesEditor")))
                 File.Copy(stFile, Path.Combine(stFolder, Path.GetFileName(stFile)));
             File.Copy(typeof(VisualStylesEditorTests).Assembly.Location, Path.Combine(stFolder, "External.dll"));
             string stConfig = Path.Combine(stFolder, "VisualStylesEditor.exe.config");
