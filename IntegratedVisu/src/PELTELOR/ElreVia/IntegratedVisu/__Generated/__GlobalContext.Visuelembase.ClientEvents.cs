@@ -74,7 +74,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 				/// The refresh after a configuration change (DataBinding.Refresh calls it after it takes a new
 				/// snapshot of the element count, the pool's capacity and the two settings).
 				/// </summary>
-				public virtual void gse(IGlobalContext GlobalContext)
+				public virtual void RefreshConfiguration(IGlobalContext GlobalContext)
 				{
 				}
 			}

@@ -251,7 +251,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 			/// handle an event, and then clears the slot. The event is the one that ToggleInputElement, the input base and the
 			/// scroll list take as the special release: EventKind.akl with VariableNames.StepTwo.
 			/// </summary>
-			public void gba(ClientData2 client, ElementBinding binding, IGlobalContext GlobalContext)
+			public void SendSpecialRelease(ClientData2 client, ElementBinding binding, IGlobalContext GlobalContext)
 			{
 				__GlobalContext context = (__GlobalContext) GlobalContext;
 				cmpvisuhandler.VisuEvent release = new cmpvisuhandler.VisuEvent(GlobalContext);

@@ -217,10 +217,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 			/// The elements' default input handling, for an element without an input, or whose input defers to
 			/// it (GetElementInfo reports Fg.ali: ImageElement, VisuElementMisc). An event that the element's own handling
 			/// reported for this client is consumed: SliderElement returns Gv's result after it reported its press and
-			/// release; any other event for the client drops the report. Else a pointer event (exs: down, up, move) over the
+			/// release; any other event for the client drops the report. Else a pointer event (IsMouseEvent: down, up, move) over the
 			/// element registers it in the client's pointer register (InputData.Timers.AttachElement, whose CurrentElement's
 			/// tooltip the client shows), as VisuFbInputBase2.DispatchMouseEvent registers an element with an input on every
-			/// exs event, and is consumed where the element has a tooltip.
+			/// IsMouseEvent event, and is consumed where the element has a tooltip.
 			/// </summary>
 			public bool Gv(cmpvisuhandler.VisuEvent visuEvent, ClientData2 clientData, PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC element, IGlobalContext GlobalContext)
 			{
@@ -233,7 +233,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 						return true;
 					}
 				}
-				if ((object) element == Constants2.NullObject || (object) clientData == Constants2.NullObject || !exs(visuEvent, GlobalContext))
+				if ((object) element == Constants2.NullObject || (object) clientData == Constants2.NullObject || !IsMouseEvent(visuEvent, GlobalContext))
 				{
 					return false;
 				}
@@ -404,7 +404,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 			/// ComboBoxIntegerElement skip their touch part. It holds where the
 			/// visualisation handles no touch input (IsMultiTouchEnabled).
 			/// </summary>
-			public bool kus(object element, IGlobalContext GlobalContext)
+			public bool IsTouchHandlingDisabled(object element, IGlobalContext GlobalContext)
 			{
 				return !IsMultiTouchEnabled(GlobalContext);
 			}

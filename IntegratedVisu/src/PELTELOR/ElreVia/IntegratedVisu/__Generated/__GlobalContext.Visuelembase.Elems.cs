@@ -73,7 +73,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 			/// and VisuElement2 draw the element twice, into buffer slots 0 and 1, with the first and then the second
 			/// value. They are the element's two colour masks, low then high; the action is handed in and read by no line.
 			/// </summary>
-			public void lgh(ColorMasks colors, FlaggedValue action, LongWrapper first, LongWrapper second, IGlobalContext GlobalContext)
+			public void GetTwoPassColors(ColorMasks colors, FlaggedValue action, LongWrapper first, LongWrapper second, IGlobalContext GlobalContext)
 			{
 				first.value = colors.ColorMaskLow & 4294967295L;
 				second.value = colors.ColorMaskHigh & 4294967295L;
@@ -114,7 +114,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 			/// the new screen, which it makes current with SetVisuFlagsInternal(DefaultOneAlt (1), 1); the old screen's flag
 			/// 1 is cleared the same way.
 			/// </summary>
-			public void ino(ClientData2 data, PELTELOR.ElreVia.VisuGenerated.IVisualisationIEC visualisation, IGlobalContext GlobalContext)
+			public void NotifyVisuInactive(ClientData2 data, PELTELOR.ElreVia.VisuGenerated.IVisualisationIEC visualisation, IGlobalContext GlobalContext)
 			{
 				visualisation.SetVisuFlagsInternal(0L, 1L, GlobalContext);
 			}
@@ -152,7 +152,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 			/// RefreshFrame calls it with the client data and null before ApplyFrameUpdate, which does the frame's work.
 			/// The body is empty.
 			/// </summary>
-			public void kuw(ClientData2 data, object argument, IGlobalContext GlobalContext)
+			public void RefreshClientFrame(ClientData2 data, object argument, IGlobalContext GlobalContext)
 			{
 			}
 
@@ -162,7 +162,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 			/// and otherwise opens the state's element and compares its path. A state that names no element has nothing
 			/// to open.
 			/// </summary>
-			public bool kuy(VisualElementState state, IGlobalContext GlobalContext)
+			public bool StateHasNoElement(VisualElementState state, IGlobalContext GlobalContext)
 			{
 				return (object) state.Element == Constants2.NullObject;
 			}
@@ -172,7 +172,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 			/// GroupElement calls it with the table's SetRange answer for the child at the selected
 			/// index where it would hand the event to the child straight; a child that the table does not enable takes none.
 			/// </summary>
-			public bool ldv(VisuEvent inputEvent, PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC child, bool enabled, IGlobalContext GlobalContext)
+			public bool HandleInputIfEnabled(VisuEvent inputEvent, PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC child, bool enabled, IGlobalContext GlobalContext)
 			{
 				return enabled && child.HandleInput(inputEvent, GlobalContext);
 			}

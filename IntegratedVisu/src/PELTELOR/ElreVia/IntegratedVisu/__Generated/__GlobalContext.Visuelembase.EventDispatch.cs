@@ -71,7 +71,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
                         // Bounds are copied once and shared by every Layout and Direct commit pair
                         // below.
                         bounds = ((cmpvisuhandler.VisuRectangle)(clientData.PrimaryStore.__getDeepCopy(GlobalContext)));
-                        if (!handled & context.Visuelembase.exs(visuEvent, GlobalContext)) {
+                        if (!handled & context.Visuelembase.IsMouseEvent(visuEvent, GlobalContext)) {
                             // CommitElementLayout and CommitElementDirect always bracket the event
                             // handling between them. Keep each pair together.
                             context.Visuelembase.ApplyLayoutCore(visualisation, clientData, true, bounds, GlobalContext);

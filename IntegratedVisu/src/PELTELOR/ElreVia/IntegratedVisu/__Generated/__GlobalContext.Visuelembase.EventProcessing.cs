@@ -552,9 +552,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 						clientData.InputData.Bindings.HandleEvent(elementEvent, GlobalContext);
 					}
 					
-					// exs gates both NotifyInputEvent here and the fec call on bni below, so an
+					// IsMouseEvent gates both NotifyInputEvent here and the fec call on bni below, so an
 					// event passes through fea and, if still unhandled, through fec.
-					if (ctxt.Visuelembase.exs(elementEvent, GlobalContext))
+					if (ctxt.Visuelembase.IsMouseEvent(elementEvent, GlobalContext))
 					{
 						ctxt.Visuelembase.NotifyInputEvent(elementEvent, clientData, GlobalContext);
 					}
@@ -596,7 +596,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 							resultModified = element.HandleInput(elementEvent, GlobalContext);
 						}
 						
-						if (!resultModified & ctxt.Visuelembase.exs(elementEvent, GlobalContext))
+						if (!resultModified & ctxt.Visuelembase.IsMouseEvent(elementEvent, GlobalContext))
 						{
 							__Generated.cmpvisuhandler.VisuEvent returnEvent = elementEvent;
 							clientData.InputData.Timers.HandleHit(returnEvent, GlobalContext);

@@ -484,7 +484,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 			/// Y in the lower 16 bits, as GetEventPoint reads it back: VisualElement3.RequestMode sets the centre of the
 			/// focused element into the event before it dispatches it as a press.
 			/// </summary>
-			public void iju(VisuPoint point, VisuEvent visuEvent, IGlobalContext GlobalContext)
+			public void SetEventPoint(VisuPoint point, VisuEvent visuEvent, IGlobalContext GlobalContext)
 			{
 				visuEvent.Flags = ((((long) point.X) & 65535L) << 16) | (((long) point.Y) & 65535L);
 			}

@@ -81,7 +81,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 			/// handler binds them before it updates them. argument is the first dialog slot that the handler hands with the host;
 			/// Paint takes the flags alone.
 			/// </summary>
-			public bool hgx(IVisualisationIEC visualisation, ElementCommand command, long eventMask, int argument, ClientData2 clientData, IGlobalContext GlobalContext)
+			public bool PaintForClient(IVisualisationIEC visualisation, ElementCommand command, long eventMask, int argument, ClientData2 clientData, IGlobalContext GlobalContext)
 			{
 				if ((object)visualisation != null)
 				{
@@ -113,7 +113,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 			/// The element handler calls it each cycle while the client's edit box is pending (IsPending2): the edit
 			/// box hands the dialog state that it keeps to the client (CopyToClientData, which no other line calls).
 			/// </summary>
-			public bool hhn(ClientData2 clientData, IGlobalContext GlobalContext)
+			public bool CopyEditBoxStateToClient(ClientData2 clientData, IGlobalContext GlobalContext)
 			{
 				clientData.InputData.EditboxInput.CopyToClientData(clientData, GlobalContext);
 				return false;
@@ -123,7 +123,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 			/// The element handler calls it when a ready client's cycle painted and left invalid regions; it
 			/// does nothing (the buffer sends the invalid regions with pi).
 			/// </summary>
-			public bool hij(IVisualisationIEC visualisation, ClientData2 clientData, IGlobalContext GlobalContext)
+			public bool HandleInvalidRegions(IVisualisationIEC visualisation, ClientData2 clientData, IGlobalContext GlobalContext)
 			{
 				return false;
 			}

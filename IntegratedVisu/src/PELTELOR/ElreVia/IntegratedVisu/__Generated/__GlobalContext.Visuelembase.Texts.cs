@@ -68,10 +68,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 			/// <summary>
 			/// Whether an event is a mouse event, one that carries its point in Flags (the
 			/// older copy of the input loop, vl.visuelembase.cs, runs __GlobalContext.Visuelembase.EventDispatch.cs' lines with eeo where
-			/// they have exs): MouseDown, MouseUp or MouseMove, the kinds that IsSimpleKind groups. The callers take
+			/// they have IsMouseEvent): MouseDown, MouseUp or MouseMove, the kinds that IsSimpleKind groups. The callers take
 			/// the point of such an event (GetEventPoint, ext) and track the pointer's entering and leaving with it.
 			/// </summary>
-			public bool exs(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent visuEvent, IGlobalContext GlobalContext)
+			public bool IsMouseEvent(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent visuEvent, IGlobalContext GlobalContext)
 			{
 				__GlobalContext context = (__GlobalContext) GlobalContext;
 				return visuEvent.Source == context.Cmpvisuhandler.EventKind.MouseDown

@@ -95,7 +95,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 				// Taken once, so every ApplyLayoutCore/ApplyLayoutAltCore pair below uses the same
 				// handle even if ago changes during processing.
 				savedHandle = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle) clientData.PrimaryStore.__getDeepCopy(GlobalContext);
-				if (!processed & GK.Visuelembase.exs(evt, GlobalContext))
+				if (!processed & GK.Visuelembase.IsMouseEvent(evt, GlobalContext))
 				{
 					// Each processing step is bracketed by ApplyLayoutCore before and
 					// ApplyLayoutAltCore after.

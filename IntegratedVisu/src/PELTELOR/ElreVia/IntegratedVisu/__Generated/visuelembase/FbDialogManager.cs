@@ -1863,7 +1863,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
       int vCounterDialog = 0;
       ListEntry vActiveDialog = null;
       ElementOwner vElementOwner = null;
-      if (vInstanceGlobalContext.Visuelembase.exs(vk, GlobalContext))
+      if (vInstanceGlobalContext.Visuelembase.IsMouseEvent(vk, GlobalContext))
       {
         for (vCounterDialog = ElementTree.Tracker.GetCount(GlobalContext) - 1; vCounterDialog >= 0; vCounterDialog--)
         {

@@ -121,7 +121,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
             else if (this.Kind == __globalCtx.Cmpvisuhandler.EventKind.MouseMove)
             {
                 // After a move, any pointer event counts as long as it stays close.
-                if (__globalCtx.Visuelembase.exs(evt, GlobalContext))
+                if (__globalCtx.Visuelembase.IsMouseEvent(evt, GlobalContext))
                 {
                     result = IsWithinReach(evt, GlobalContext);
                     return result;
@@ -176,7 +176,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
             }
             else
             {
-                accepted = (bool)(__globalCtx.Visuelembase.exs(evt, GlobalContext));
+                accepted = (bool)(__globalCtx.Visuelembase.IsMouseEvent(evt, GlobalContext));
                 if (!accepted)
                 {
                     accepted = (bool)(evt.Source == __globalCtx.Cmpvisuhandler.EventKind.akm || evt.Source == __globalCtx.Cmpvisuhandler.EventKind.akn);

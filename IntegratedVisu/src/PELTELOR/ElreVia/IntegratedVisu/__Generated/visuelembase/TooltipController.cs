@@ -238,7 +238,7 @@ public class TooltipController
 		{
 			// Other events flush without force, so tf is sent only if a Reset or Cancel left
 			// IsPending set.
-			if (__globalcontext.Visuelembase.exs(elementEvent, GlobalContext))
+			if (__globalcontext.Visuelembase.IsMouseEvent(elementEvent, GlobalContext))
 			{
 				Flush(false,
 				      GlobalContext);

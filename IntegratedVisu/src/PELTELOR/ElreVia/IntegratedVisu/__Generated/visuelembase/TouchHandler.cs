@@ -888,7 +888,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 					previousTransform = this.PushClientArea(GlobalContext);
 					// A touch on the corner square counts as handled and reaches neither bar.
 					// Otherwise the horizontal bar gets the first chance, then the vertical one.
-					if (__global.Visuelembase.exs(elementEvent, GlobalContext) && this.scrollState.iog.ior(GlobalContext) && this.scrollState.ipa.ior(GlobalContext))
+					if (__global.Visuelembase.IsMouseEvent(elementEvent, GlobalContext) && this.scrollState.iog.ior(GlobalContext) && this.scrollState.ipa.ior(GlobalContext))
 					{
 						cornerArea = this.clientData.GlobalData.ChartMath.CloneBounds(this.cornerRect, GlobalContext);
 						result = __global.Visuelembase.IsPointInRect(__global.Visuelembase.ext(elementEvent.Flags, GlobalContext), cornerArea, GlobalContext);

@@ -622,7 +622,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
                 // The corner square only takes the event when both bars are shown. After that, the
                 // horizontal bar and then the vertical bar get a chance, and each is consulted
                 // only if nothing before it handled the event.
-                if ((LocalContext.Visuelembase.exs(evt, GlobalContext) & 
+                if ((LocalContext.Visuelembase.IsMouseEvent(evt, GlobalContext) & 
                        View.PrimaryScroll.GetVisible(GlobalContext)) & 
                       View.SecondaryScroll.GetVisible(GlobalContext)) {
                     clientRect = 

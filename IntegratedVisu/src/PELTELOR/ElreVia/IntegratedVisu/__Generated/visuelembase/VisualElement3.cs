@@ -509,7 +509,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 					rect = ((VisuRectangle)(clientData.InputData.Animation.TempStore.__getDeepCopy(GlobalContext)));
 					point = globals.Visuelembase.GetRectangleCenter(rect, GlobalContext);
 					VisuEvent eventRef = paintEvent;
-					globals.Visuelembase.iju(point, eventRef, GlobalContext);
+					globals.Visuelembase.SetEventPoint(point, eventRef, GlobalContext);
 					paintEvent.Sequence = ((paintEvent.Sequence | globals.Visuelembase.Constants2.StepEight) & 4294967295L);
 					// For an akg source, hpm is called first with the akj source and then again
 					// with akg, so the element is painted in both modes.

@@ -297,15 +297,15 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
             __GlobalContext __global = ((__GlobalContext)(GlobalContext));
             bool __ret = false;
             
-            // An akp event that carries data shows the tooltip and returns without evaluating exs.
-            // Every other event refreshes only when exs accepts it.
+            // An akp event that carries data shows the tooltip and returns without evaluating IsMouseEvent.
+            // Every other event refreshes only when IsMouseEvent accepts it.
             if (((visuEvent.Source == __global.Cmpvisuhandler.EventKind.akp) && (visuEvent.Data != __global.Visuelembase.Constants2.NullObject)))
             {
             this.ShowTooltip(visuEvent, GlobalContext);
             }
             else
             {
-            if (__global.Visuelembase.exs(visuEvent, GlobalContext))
+            if (__global.Visuelembase.IsMouseEvent(visuEvent, GlobalContext))
             {
             this.Refresh(false, GlobalContext);
             }

@@ -81,7 +81,7 @@ CurrentElement = default(PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC);
 }
 /// <summary>
 /// Before the slot is cleared, an element still bound to it is handed ClientData2 and the binding
-/// is passed to gba. ClearSlot then leaves the slot alone if its ElementFlags entry is set.
+/// is passed to SendSpecialRelease. ClearSlot then leaves the slot alone if its ElementFlags entry is set.
 /// </summary>
 public virtual void DetachSlot(System.Int16 slotIndex, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 {
@@ -90,7 +90,7 @@ if (! (Object.ReferenceEquals(Slots[slotIndex].Binding.blu,__InternalContext.Vis
 Slots[slotIndex].Binding.blu.SetClientData(ClientData2,GlobalContext);
 PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementBinding value;
 value = Slots[slotIndex].Binding;
-__InternalContext.Visuelembase.gba(ClientData2,value,GlobalContext);
+__InternalContext.Visuelembase.SendSpecialRelease(ClientData2,value,GlobalContext);
 }
 ClearSlot(slotIndex,GlobalContext);
 }

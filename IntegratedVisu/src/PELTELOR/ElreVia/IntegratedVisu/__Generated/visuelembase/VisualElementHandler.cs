@@ -72,7 +72,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 		{
 			__GlobalContext __globalContext = (__GlobalContext)GlobalContext;
 			bool result = false;
-			__globalContext.Visuelembase.hgx(visualisation, command, eventMask, argument, ClientData, GlobalContext);
+			__globalContext.Visuelembase.PaintForClient(visualisation, command, eventMask, argument, ClientData, GlobalContext);
 			return result;
 		} //end of ForwardToVisuElement
 		public virtual void SetStage(short stage, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
@@ -268,7 +268,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 					}
 					if (ClientData.InputData.EditboxInput.IsPending2(GlobalContext))
 					{
-						__globalContext.Visuelembase.hhn(ClientData, GlobalContext);
+						__globalContext.Visuelembase.CopyEditBoxStateToClient(ClientData, GlobalContext);
 					}
 					__globalContext.Visuelembase.CheckClientData(ClientData, GlobalContext);
 					UpdateStatusBits(GlobalContext);
@@ -400,7 +400,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 						}
 						if (ClientData.IsReady & !(event_mask == (uint)ClientData.PaintBuffer.pt(GlobalContext)) & ClientData.GlobalData.Canvas.GetCount(GlobalContext) > 0 & !ClientData.GlobalData.eyq)
 						{
-							__globalContext.Visuelembase.hij(Visualisation, ClientData, GlobalContext);
+							__globalContext.Visuelembase.HandleInvalidRegions(Visualisation, ClientData, GlobalContext);
 						}
 						__globalContext.Visuelembase.Commands.Log.UnregisterElement(ClientData, GlobalContext);
 						// aez is re-sent through nt only when it differs from the last sent value

@@ -307,7 +307,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 				this.dsr = true;
 				return result;
 			}
-			if (__local__.Visuelembase.exs(vk, GlobalContext)) {
+			if (__local__.Visuelembase.IsMouseEvent(vk, GlobalContext)) {
 				if (this.dsq) {
 					eha.Invalidate(this.dsn, GlobalContext);
 					this.dsq = false;
@@ -346,7 +346,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 				}
 			}
 			else {
-				// Losing hover resets the shown state and arms dsq, so that the next exs match
+				// Losing hover resets the shown state and arms dsq, so that the next IsMouseEvent match
 				// invalidates the old area through tf.
 				this.dsp = false;
 				this.dsq = true;

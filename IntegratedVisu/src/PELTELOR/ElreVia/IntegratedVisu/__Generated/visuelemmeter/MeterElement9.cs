@@ -302,9 +302,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter {
             } else {
                 // A focused element ignores pointer input completely and returns false.
                 if (!Toggle.IsFocused) {
-                    // Events that exs rejects return before Data is touched, so mth runs only for
+                    // Events that IsMouseEvent rejects return before Data is touched, so mth runs only for
                     // events this element goes on to process.
-                    if (!context.Visuelembase.exs((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)(object)visuEvent, GlobalContext)) {
+                    if (!context.Visuelembase.IsMouseEvent((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)(object)visuEvent, GlobalContext)) {
                         return result;
                     }
                     context.Visuelembase.BeginInputHandling(Data, GlobalContext);

@@ -2983,7 +2983,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             {
                 PELTELOR.ElreVia.ConvertedIECCode.LongWrapper firstOut = new PELTELOR.ElreVia.ConvertedIECCode.LongWrapper(firstValue);
                 PELTELOR.ElreVia.ConvertedIECCode.LongWrapper secondOut = new PELTELOR.ElreVia.ConvertedIECCode.LongWrapper(secondValue);
-                Global.Visuelembase.lgh(Colors,Action,firstOut,secondOut,
+                Global.Visuelembase.GetTwoPassColors(Colors,Action,firstOut,secondOut,
                 GlobalContext);
                 firstValue = firstOut.value;
                 secondValue = secondOut.value;

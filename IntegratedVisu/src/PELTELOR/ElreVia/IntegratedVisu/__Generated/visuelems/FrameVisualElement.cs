@@ -603,7 +603,7 @@ public class FrameVisualElement : PELTELOR.ElreVia.IntegratedVisu.__Generated.vi
 				// Templates are offered to the sink only when there is no layout handler and there
 				// are scrollable screens. Mask 1 marks active scrolling, and mask 8 marks its
 				// absence.
-				if ((! (__globalContext.Visuelembase.kus(this, GlobalContext))) && (((HasScrollableChildren(GlobalContext))))) {
+				if ((! (__globalContext.Visuelembase.IsTouchHandlingDisabled(this, GlobalContext))) && (((HasScrollableChildren(GlobalContext))))) {
 					if (IsScrollActive(GlobalContext)) {
 						ChildTemplate.SetMask(1, GlobalContext);
 					} else {
@@ -624,7 +624,7 @@ public class FrameVisualElement : PELTELOR.ElreVia.IntegratedVisu.__Generated.vi
 		public virtual void RefreshFrame(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
 			__GlobalContext __globalContext = (__GlobalContext) GlobalContext;
 			
-			__globalContext.Visuelembase.kuw(Data, null, GlobalContext);
+			__globalContext.Visuelembase.RefreshClientFrame(Data, null, GlobalContext);
 			ApplyFrameUpdate(GlobalContext);
 		}
 
@@ -663,7 +663,7 @@ public class FrameVisualElement : PELTELOR.ElreVia.IntegratedVisu.__Generated.vi
 			PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC th=null;
 			
 			now = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.VisualElementState)Data.InputData.Animation.__getDeepCopy(GlobalContext));
-			if (__globalContext.Visuelembase.kuy(now, GlobalContext)) {
+			if (__globalContext.Visuelembase.StateHasNoElement(now, GlobalContext)) {
 				// Do nothing at the moment, so my own state will not be changed
 			} else {
 				// IsRefreshing stays true during the manager call, so hit computation triggered by
@@ -1462,7 +1462,7 @@ public class FrameVisualElement : PELTELOR.ElreVia.IntegratedVisu.__Generated.vi
 					// True means the index really changed. Setting the same index again returns
 					// false and sends no notification.
 					__result = true;
-					__globalContext.Visuelembase.ino((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2)clientData, ChildElements.Elements[ins.StartIndex], GlobalContext); // notify old visu of inactive state
+					__globalContext.Visuelembase.NotifyVisuInactive((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2)clientData, ChildElements.Elements[ins.StartIndex], GlobalContext); // notify old visu of inactive state
 					ins.StartIndex = index;
 				} // if
 			} // if
@@ -1729,7 +1729,7 @@ public class FrameVisualElement : PELTELOR.ElreVia.IntegratedVisu.__Generated.vi
 			if ((IsOnlineMode(GlobalContext)) && (! ((Object)LayoutHandler == __globalContext.Visuelembase.Constants2.NullObject))) {
 				LayoutHandler.Leave(this, batch, GlobalContext);
 			} else {
-				if (!(__globalContext.Visuelembase.kus(this, GlobalContext)) && (HasScrollableChildren(GlobalContext))) {
+				if (!(__globalContext.Visuelembase.IsTouchHandlingDisabled(this, GlobalContext)) && (HasScrollableChildren(GlobalContext))) {
 					imFlags = batch.RouteEventWithFocus(8L, (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)GetCompleteSurroundingRect(GlobalContext), GlobalContext);
 				} // if
 				// While active, the frame's own area is excluded from the background redraw. The
@@ -2607,7 +2607,7 @@ public class FrameVisualElement : PELTELOR.ElreVia.IntegratedVisu.__Generated.vi
 		// Focused or enabled-toggle frames pass no input to the active screen.
 		if ((! Toggle.IsEnabled) && (! (Toggle.IsFocused))) {
     			tastNotThrough = (IsActive6) & 
-    					 ((((__globalContext.Visuelembase.exs(((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)evt), GlobalContext)) || (((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)evt).Source == __globalContext.Cmpvisuhandler.EventKind.bvf))));
+    					 ((((__globalContext.Visuelembase.IsMouseEvent(((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)evt), GlobalContext)) || (((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)evt).Source == __globalContext.Cmpvisuhandler.EventKind.bvf))));
     			lockedVp = IsActive(GlobalContext)&!((((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)evt).Source == __globalContext.Cmpvisuhandler.EventKind.bvf) | (((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)evt).Source == __globalContext.Cmpvisuhandler.EventKind.MouseDown));
     			keyNotLegal = (lockedVp) | 
     						!(((((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)evt).Sequence&__globalContext.Visuelembase.Constants2.StepFour) == 0));

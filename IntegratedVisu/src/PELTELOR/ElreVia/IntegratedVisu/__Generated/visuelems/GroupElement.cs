@@ -1843,7 +1843,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
 					// With a visibility table, the event goes through a helper that also receives
 					// the child's state from the table for the selected index, instead of going
 					// straight to the child.
-					handled = globals.Visuelembase.ldv(inputEvent, this.ChildElements.Elements[(int)childIndex], VisibilityTable.SetRange(SelectedIndex, childIndex, GlobalContext), GlobalContext);
+					handled = globals.Visuelembase.HandleInputIfEnabled(inputEvent, this.ChildElements.Elements[(int)childIndex], VisibilityTable.SetRange(SelectedIndex, childIndex, GlobalContext), GlobalContext);
 					if (handled)
 					{
 						handled = true;

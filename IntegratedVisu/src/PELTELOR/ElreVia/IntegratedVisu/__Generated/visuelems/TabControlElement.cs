@@ -634,7 +634,7 @@ public class TabControlElement : InputElement, IVisualElementIEC3, IVisualElemen
 	public virtual void ApplyTo( IItemsSink sink, IGlobalContext GlobalContext )
 	{
 		__GlobalContext lg = (__GlobalContext) GlobalContext;
-		if ( ! lg.Visuelembase.kus( this, GlobalContext ) && InnerFrame.HasScrollableChildren( GlobalContext ) )
+		if ( ! lg.Visuelembase.IsTouchHandlingDisabled( this, GlobalContext ) && InnerFrame.HasScrollableChildren( GlobalContext ) )
 		{
 			Drawer.SetMask( ((long) (8)), GlobalContext );
 			Drawer.SetAnchor( Position.X, GlobalContext );

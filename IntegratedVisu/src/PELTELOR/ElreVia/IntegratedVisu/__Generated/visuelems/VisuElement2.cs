@@ -2793,7 +2793,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             {
                 PELTELOR.ElreVia.ConvertedIECCode.LongWrapper __temp23=new PELTELOR.ElreVia.ConvertedIECCode.LongWrapper(0);
                 PELTELOR.ElreVia.ConvertedIECCode.LongWrapper __temp24=new PELTELOR.ElreVia.ConvertedIECCode.LongWrapper(0);
-                __globalcontext.Visuelembase.lgh(this.Colors, this.ColorVariable, __temp23, __temp24, GlobalContext);
+                __globalcontext.Visuelembase.GetTwoPassColors(this.Colors, this.ColorVariable, __temp23, __temp24, GlobalContext);
                 v1=__temp23.value;
                 v2=__temp24.value;
                 LongColumn = ((this.ErrorCodeValue) & (4294967295L));

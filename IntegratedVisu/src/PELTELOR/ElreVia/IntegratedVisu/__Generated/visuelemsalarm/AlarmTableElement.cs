@@ -2249,7 +2249,7 @@ public void SetErrorText(string stError)
 		PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint margin = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
 		bool oldVirtualLoop = false;
 		// twf -1 means no draw result; TryHandleEvent later passes twf to hpz.
-		if ( (globals.Visuelembase.kus(this, GlobalContext) || ! this.CanHandleInput(GlobalContext)) ) {
+		if ( (globals.Visuelembase.IsTouchHandlingDisabled(this, GlobalContext) || ! this.CanHandleInput(GlobalContext)) ) {
 			if ( this.SelectionState != globals.Visuelembase.Constants2.NullObject ) {
 				this.SelectionState.ListControl.Handle = -1;
 			}

@@ -3138,7 +3138,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 
 			if ((ItemData.isInitialized & ComboState.showScrollbar) & !((Object)ItemData == globals.Visuelembase.Constants2.NullObject) && !IsListBoxActive(GlobalContext))
 			{
-					if (globals.Visuelembase.kus(this, GlobalContext))
+					if (globals.Visuelembase.IsTouchHandlingDisabled(this, GlobalContext))
 					{
 							ItemData.status.flags = -1;
 							return result;

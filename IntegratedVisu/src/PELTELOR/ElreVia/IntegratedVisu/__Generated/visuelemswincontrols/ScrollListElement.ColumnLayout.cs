@@ -351,7 +351,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 	            return result;
 	        }
 	
-	        if ((context.Visuelembase.exs(evt, GlobalContext) | specialRelease))
+	        if ((context.Visuelembase.IsMouseEvent(evt, GlobalContext) | specialRelease))
 	        {
 	            // A press inside the bounds that is neither akg nor the special release starts
 	            // capture and resets the input bindings.
@@ -415,9 +415,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 	    {
 	        __GlobalContext context = (__GlobalContext)GlobalContext;
 	        bool result = false;
-	        // When kus accepts this element, the cursor's nlq is reset to -1 and no content is
+	        // When IsTouchHandlingDisabled accepts this element, the cursor's nlq is reset to -1 and no content is
 	        // attached. The method then returns false.
-	        if (context.Visuelembase.kus(this, GlobalContext))
+	        if (context.Visuelembase.IsTouchHandlingDisabled(this, GlobalContext))
 	        {
 	            if (!(Object.ReferenceEquals(Cursor, context.Visuelembase.Constants2.NullObject)))
 	            {

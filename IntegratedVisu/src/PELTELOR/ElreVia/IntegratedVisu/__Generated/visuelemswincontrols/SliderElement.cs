@@ -883,13 +883,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 			this.UpdateLayout(GlobalContext);
 		}
 		/// <summary>
-		/// Routes event 128 with the widened hit area psy, unless kus reports the element as
+		/// Routes event 128 with the widened hit area psy, unless IsTouchHandlingDisabled reports the element as
 		/// excluded.
 		/// </summary>
 		public virtual bool ApplyBounds(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.IElementBatch batch, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
 			__GlobalContext context = (__GlobalContext)GlobalContext;
 			bool result = false;
-			if (!context.Visuelembase.kus(this, GlobalContext)) {
+			if (!context.Visuelembase.IsTouchHandlingDisabled(this, GlobalContext)) {
 				batch.RouteEventWithFocus(128, context.Visuelembase.RegionToRect(Geometry.psy, GlobalContext), GlobalContext);
 			}
 			return result;

@@ -2488,7 +2488,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
             bottomRight.X = (short)(topLeft.X + Geometry.Extra1);
             bottomRight.Y = (short)(topLeft.Y + Geometry.Extra2);
             _globalcontext.Visuelembase.SetRectangleCorners(topLeft, bottomRight, esh, GlobalContext);
-            if (_globalcontext.Visuelembase.exs(vk, GlobalContext))
+            if (_globalcontext.Visuelembase.IsMouseEvent(vk, GlobalContext))
             {
                 eventPoint = _globalcontext.Visuelembase.GetEventPoint(vk, GlobalContext);
                 regionRect = Data.GlobalData.ChartMath.GetRegionOffset(esh, GlobalContext);

@@ -712,7 +712,7 @@ public virtual bool ApplyBounds(PELTELOR.ElreVia.IntegratedVisu.__Generated.visu
 	int index = -1;
 	// The event is routed only when the check on this element fails. Otherwise HighlightIndex
 	// becomes -1, and the result is always false.
-	if (!__gctx.Visuelembase.kus(this,GlobalContext))
+	if (!__gctx.Visuelembase.IsTouchHandlingDisabled(this,GlobalContext))
 	{
 		index = (int)(batch.RouteEventWithFocus((long)16,Connection,GlobalContext));
 	}

@@ -102,7 +102,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuinputs
                     PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent captureEvent = visuEvent;
                     clientData.InputData.Palette.RegisterInputEvent(element, captureEvent, GlobalContext);
                 }
-                if (globals.Visuelembase.exs(visuEvent, GlobalContext))
+                if (globals.Visuelembase.IsMouseEvent(visuEvent, GlobalContext))
                 {
                     PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent trackEvent = visuEvent;
                     clientData.InputData.Timers.AttachElement(element, trackEvent, GlobalContext);
@@ -125,7 +125,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuinputs
             {
                 if (wasCaptured)
                 {
-                    if (globals.Visuelembase.exs(visuEvent, GlobalContext))
+                    if (globals.Visuelembase.IsMouseEvent(visuEvent, GlobalContext))
                     {
                         PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent leaveEvent = visuEvent;
                         clientData.InputData.Timers.ReleaseElement(element, leaveEvent, GlobalContext);
@@ -155,7 +155,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuinputs
             bool canReceive = false;
             PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent eventCopy = visuEvent;
             bool isSpecialEvent = globals.Visuelembase.hpu(eventCopy, GlobalContext);
-            if (this.IsElementEnabled(element, visuEvent, GlobalContext) & (globals.Visuelembase.exs(visuEvent, GlobalContext) | globals.Visuelembase.jhs(visuEvent, GlobalContext) | globals.Visuelembase.IsDoubleClick(visuEvent, GlobalContext) | isSpecialEvent))
+            if (this.IsElementEnabled(element, visuEvent, GlobalContext) & (globals.Visuelembase.IsMouseEvent(visuEvent, GlobalContext) | globals.Visuelembase.jhs(visuEvent, GlobalContext) | globals.Visuelembase.IsDoubleClick(visuEvent, GlobalContext) | isSpecialEvent))
             {
                 handled = true;
                 return handled;
