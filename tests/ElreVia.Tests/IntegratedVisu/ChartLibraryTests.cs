@@ -24,7 +24,7 @@ namespace ElreVia.Tests.IntegratedVisu
 
             char[] buffer = new char[81];
             short[] lineStarts = new short[10];
-            Assert.Equal(2, context.Visuelemxychart.abie("ab\r\ncd\nef".ToCharArray(), buffer, lineStarts, context));
+            Assert.Equal(2, context.Visuelemxychart.CopyTextAndCountLineBreaks("ab\r\ncd\nef".ToCharArray(), buffer, lineStarts, context));
             Assert.Equal("ab\ncd\nef", new string(buffer, 0, 8));
             Assert.Equal(new short[] { 3, 6 }, new[] { lineStarts[0], lineStarts[1] });
         }

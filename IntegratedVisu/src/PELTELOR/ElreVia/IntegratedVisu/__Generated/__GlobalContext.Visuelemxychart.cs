@@ -35,7 +35,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
             /// Whether a REAL is a usable number (no other stands): the range pass skips samples
             /// that fail it, and an axis whose min or max limit fails it is not scaled.
             /// </summary>
-            public bool abiu(float value, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+            public bool IsValidReal(float value, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
             {
                 return !float.IsNaN(value) && !float.IsInfinity(value);
             }
@@ -44,7 +44,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
             /// The same for an LREAL (no other stands): the axis layout stops when its
             /// computed min or max fails it, and the pixel-to-value pass keeps its old range then.
             /// </summary>
-            public bool abhi(double value, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+            public bool IsValidLReal(double value, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
             {
                 return !double.IsNaN(value) && !double.IsInfinity(value);
             }
@@ -91,7 +91,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
             /// many as it holds), and the result is the number of LFs, which MeasureText stores in the label's Row and
             /// XYChartElement.DataLabels/.AxisLayout/.Layout read as the lines beyond the first (height times 1 + Row).
             /// </summary>
-            public short abie(char[] text, char[] buffer, short[] lineStarts, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+            public short CopyTextAndCountLineBreaks(char[] text, char[] buffer, short[] lineStarts, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
             {
                 short breaks = 0;
                 int length = 0;

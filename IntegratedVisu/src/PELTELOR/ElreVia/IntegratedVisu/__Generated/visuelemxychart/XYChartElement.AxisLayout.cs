@@ -4,7 +4,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
     /// Lays out one value axis: optionally auto-scales its range from enabled curve data, places
     /// the scale and label rectangles, configures the plot element, and records the space used so
     /// later axes stack beside it. Returns early without touching state if the axis or its plot
-    /// element is missing, a limit fails the abiu check, or the min and max limits are equal.
+    /// element is missing, a limit fails the IsValidReal check, or the min and max limits are equal.
     /// </summary>
     public virtual void LayoutChartAxis(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle area, short axisIndex, bool skipHalfTextOffset, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
       __GlobalContext globals = (__GlobalContext)GlobalContext;
@@ -83,7 +83,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
       if (!(axisData == globals.Visuelembase.Constants2.NullObject || axis == globals.Visuelembase.Constants2.NullObject)) {
         plotElement = axisData.CurrentPlotSettings;
         if (plotElement != globals.Visuelembase.Constants2.NullObject) {
-          if (!globals.Visuelemxychart.abiu(axisData.MinLimit, GlobalContext) || !globals.Visuelemxychart.abiu(axisData.MaxLimit, GlobalContext)) {
+          if (!globals.Visuelemxychart.IsValidReal(axisData.MinLimit, GlobalContext) || !globals.Visuelemxychart.IsValidReal(axisData.MaxLimit, GlobalContext)) {
             return;
           }
           autoScale = axisData.VisuSettings.AutoScale;
@@ -170,7 +170,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
                     startIndex = firstIndex;
                     // The first sample overall seeds min and max so a later extreme is never
                     // compared against the 0.0 start values. The seed is consumed even if it fails
-                    // the abiu check, in which case min and max stay at 0.
+                    // the IsValidReal check, in which case min and max stay at 0.
                     if (firstSample) {
                       firstSample = false;
                       if (!isXAxis) {
@@ -179,7 +179,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
                       else {
                         sample = (float)curve.DataProvider.GetDataXUnchecked(firstIndex, GlobalContext);
                       }
-                      if (globals.Visuelemxychart.abiu(sample, GlobalContext)) {
+                      if (globals.Visuelemxychart.IsValidReal(sample, GlobalContext)) {
                         dataMin = sample;
                         dataMax = sample;
                       }
@@ -193,7 +193,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
                       else {
                         sample = (float)curve.DataProvider.GetDataXUnchecked(sampleIndex, GlobalContext);
                       }
-                      if (globals.Visuelemxychart.abiu(sample, GlobalContext)) {
+                      if (globals.Visuelemxychart.IsValidReal(sample, GlobalContext)) {
                         if (sample < dataMin) {
                           dataMin = sample;
                         }
@@ -219,8 +219,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
                 maxValue = dataMin;
               }
             }
-            // A result that fails the abhi check stops the layout before any geometry is computed.
-            if (!globals.Visuelemxychart.abhi(minValue, GlobalContext) || !globals.Visuelemxychart.abhi(maxValue, GlobalContext)) {
+            // A result that fails the IsValidLReal check stops the layout before any geometry is computed.
+            if (!globals.Visuelemxychart.IsValidLReal(minValue, GlobalContext) || !globals.Visuelemxychart.IsValidLReal(maxValue, GlobalContext)) {
               return;
             }
           }

@@ -596,9 +596,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 				// an extent of 200 a maximum of 100.
 				minimum = start - slope * startPixel;
 				maximum = minimum + slope * extent;
-				// The results are written only when both ends pass abhi. Otherwise the outputs
+				// The results are written only when both ends pass IsValidLReal. Otherwise the outputs
 				// keep their earlier values.
-				if (__GC.Visuelemxychart.abhi(minimum, GlobalContext) & __GC.Visuelemxychart.abhi(maximum, GlobalContext))
+				if (__GC.Visuelemxychart.IsValidLReal(minimum, GlobalContext) & __GC.Visuelemxychart.IsValidLReal(maximum, GlobalContext))
 				{
 					axisMin.value = (float)(minimum);
 					axisMax.value = (float)(maximum);

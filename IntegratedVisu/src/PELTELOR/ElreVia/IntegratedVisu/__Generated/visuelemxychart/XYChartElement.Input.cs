@@ -35,11 +35,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 				label.Row = 0;
 				length = __ConversionFunctions.DINT_TO_INT(globals.Stringutils.esg(label.Glyphs, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext));
 				// Text that is longer than one glyph and shorter than 80 is first passed through
-				// abie into the chart caption, and that result is what gets measured; other
+				// CopyTextAndCountLineBreaks into the chart caption, and that result is what gets measured; other
 				// lengths are measured as they are.
 				if ((length > 1) & (length < 80))
 				{
-					label.Row = globals.Visuelemxychart.abie((char[])label.Glyphs, (char[])ChartState.Caption.value, ChartState.MarkerValues, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext);
+					label.Row = globals.Visuelemxychart.CopyTextAndCountLineBreaks((char[])label.Glyphs, (char[])ChartState.Caption.value, ChartState.MarkerValues, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext);
 					text = ChartState.Caption.value;
 					length = __ConversionFunctions.DINT_TO_INT(globals.Stringutils.esg((char[])text, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext));
 				}
@@ -350,13 +350,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 														yValue = (float)0.0;
 														xValue = (float)0.0;
 													}
-													// Values rejected by abiu are plotted at 0 rather
+													// Values rejected by IsValidReal are plotted at 0 rather
 													// than passed to ScaleValue.
-													if ( ! globals.Visuelemxychart.abiu((float)xValue, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext))
+													if ( ! globals.Visuelemxychart.IsValidReal((float)xValue, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext))
 													{
 														xValue = (float)0.0;
 													}
-													if ( ! globals.Visuelemxychart.abiu((float)yValue, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext))
+													if ( ! globals.Visuelemxychart.IsValidReal((float)yValue, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext))
 													{
 														yValue = (float)0.0;
 													}
@@ -439,11 +439,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 																	offset = (int)(offset * 2);
 																	xValue = (float)subValues[offset];
 																	yValue = (float)subValues[offset + 1];
-																	if ( ! globals.Visuelemxychart.abiu((float)xValue, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext))
+																	if ( ! globals.Visuelemxychart.IsValidReal((float)xValue, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext))
 																	{
 																		xValue = (float)0.0;
 																	}
-																	if ( ! globals.Visuelemxychart.abiu((float)yValue, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext))
+																	if ( ! globals.Visuelemxychart.IsValidReal((float)yValue, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext))
 																	{
 																		yValue = (float)0.0;
 																	}

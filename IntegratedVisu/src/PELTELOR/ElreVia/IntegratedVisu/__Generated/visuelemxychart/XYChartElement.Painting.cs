@@ -490,7 +490,7 @@ public partial class XYChartElement : RectangleElement, IVisualElementIEC3, ICli
 
     /// <summary>
     /// Pushes the axis limits to the plot, but only when the axis and its plot exist, both limits
-    /// pass the abiu check, and they differ. If the limits are equal nothing happens, so the plot
+    /// pass the IsValidReal check, and they differ. If the limits are equal nothing happens, so the plot
     /// keeps its last range instead of getting a zero span.
     /// </summary>
     public virtual void UpdateAxisRange(short axisIndex, ConvertedIECCode.IGlobalContext GlobalContext) {
@@ -508,7 +508,7 @@ public partial class XYChartElement : RectangleElement, IVisualElementIEC3, ICli
             return;
         }
 
-        if ( ! globals.Visuelemxychart.abiu( ( float ) axis.MinLimit, GlobalContext ) | ! globals.Visuelemxychart.abiu( ( float ) axis.MaxLimit, GlobalContext ) ) {
+        if ( ! globals.Visuelemxychart.IsValidReal( ( float ) axis.MinLimit, GlobalContext ) | ! globals.Visuelemxychart.IsValidReal( ( float ) axis.MaxLimit, GlobalContext ) ) {
             return;
         }
 
