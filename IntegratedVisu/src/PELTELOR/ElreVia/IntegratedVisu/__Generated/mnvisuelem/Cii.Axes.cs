@@ -101,7 +101,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
 			Int16 bhb_local = 0;
 			visuelembase.ArrayAnalyzer cok_local = default(visuelembase.ArrayAnalyzer);
 			Int16 cjd_local = 0;
-			cok_local = cod(byr, false, GlobalContext);
+			cok_local = GetSeriesColor(byr, false, GlobalContext);
 			cjd_local = byr;
 			if (((cki) != true))
 			{
@@ -122,7 +122,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
 					bhc_local = __ConversionFunctions.DINT_TO_INT(cok_local.IndexTo);
 				}
 			}
-			// Equal limits, including both left at 0 when cod returns yd, yield 0 instead of 1, so
+			// Equal limits, including both left at 0 when GetSeriesColor returns yd, yield 0 instead of 1, so
 			// callers draw nothing.
 			if (((bhc_local - bhb_local) != 0))
 			{
@@ -170,7 +170,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
 			Boolean __vvar14 = false;
 			visuelembase.ArrayAnalyzer __vvar15 = default(visuelembase.ArrayAnalyzer);
 			Int16 __vvar16 = 0;
-			__vvar15 = cod(byr, false, GlobalContext);
+			__vvar15 = GetSeriesColor(byr, false, GlobalContext);
 			__vvar16 = byr;
 			if (((ckw.cky.cel[byr].cll) == true))
 			{
@@ -304,11 +304,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
 			Int16 __retVal = 0;
 			Int16 bhc_local = 0;
 			// A start of 0 and end of 100 stay in force when neither cjp/cjq nor the range from
-			// cod supplies a limit, giving 100 divisions.
+			// GetSeriesColor supplies a limit, giving 100 divisions.
 			Int16 bhb_local = 100;
 			visuelembase.ArrayAnalyzer cok_local = default(visuelembase.ArrayAnalyzer);
 			Int16 cjd_local = 0;
-			cok_local = cod(byr, false, GlobalContext);
+			cok_local = GetSeriesColor(byr, false, GlobalContext);
 			cjd_local = byr;
 			if (((cki) != true))
 			{

@@ -195,7 +195,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
         /// Recomputes the plot area and the divisions of both axes from the element bounds. Run it
         /// before drawing series or ticks, since they read cis, ciq, cit and cip.
         /// </summary>
-        public virtual bool cob(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+        public virtual bool UpdatePlotArea(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
         {
             PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext __GlobalContext = (PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext)GlobalContext;
             bool result = default(bool);
@@ -361,7 +361,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
         /// Draws minor tick marks between two major marks starting at cmr, spaced cmq apart. Ticks
         /// 1 to cin - 1 are drawn, so cin of 0 or 1 draws none.
         /// </summary>
-        public virtual bool coc(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.RenderTarget qp, short cmr, float cmq, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+        public virtual bool DrawMinorTicks(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.RenderTarget qp, short cmr, float cmq, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
         {
             bool result = default(bool);
             short tickLength;
@@ -440,7 +440,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
         /// Picks a series colour. cki overrides everything with cda, and cok takes ckj.ckl next.
         /// Indices 0 to 9 map to their own colour, and any other index returns the default.
         /// </summary>
-        public virtual PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ArrayAnalyzer cod(short mm, bool cok, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+        public virtual PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ArrayAnalyzer GetSeriesColor(short mm, bool cok, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
         {
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ArrayAnalyzer color = default(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ArrayAnalyzer);
             if (cki)

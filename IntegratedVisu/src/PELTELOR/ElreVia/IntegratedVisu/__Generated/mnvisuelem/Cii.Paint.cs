@@ -43,7 +43,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                     }
                     cja = cdf.cdu;
                     cjb = cdf.cdv;
-                    cob(GlobalContext);
+                    UpdatePlotArea(GlobalContext);
                     // The area from the previous frame is taken before amh is replaced below, so
                     // both the old and new regions are known.
                     oldArea = context.Visuelembase.RegionToRect(Bounds, GlobalContext);
@@ -75,7 +75,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                     // and cnu. Every channel finishes its first-pass drawing before any channel
                     // starts the second pass.
                     for (index = 0; index <= ckw.cky.cem - 1; index++) {
-                        dataSource = cod(index, false, GlobalContext);
+                        dataSource = GetSeriesColor(index, false, GlobalContext);
                         // yd acts as the "no data source" marker. For a channel without a source,
                         // cjc is reset to 0 so a value from the previous channel does not carry
                         // over.
@@ -90,7 +90,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                         cmg(index, canvas, GlobalContext);
                     }
                     for (index = 0; index <= ckw.cky.cem - 1; index++) {
-                        dataSource = cod(index, false, GlobalContext);
+                        dataSource = GetSeriesColor(index, false, GlobalContext);
                         if ((object)dataSource != (object)context.Visuelembase.Constants2.NullObject) {
                             cjc = global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(dataSource.IndexTo);
                         } else {
@@ -107,7 +107,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                     }
                     cff(canvas, GlobalContext);
                     if (((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContextMnVisuElements)(object)context.GetGlobalInstances("MnVisuElements")).Mnvisuelem.Cby.cbx) {
-                        cgx(canvas, GlobalContext);
+                        DrawBackgroundImage(canvas, GlobalContext);
                     }
                 }
             }
@@ -228,7 +228,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                         Data.GlobalData.ChartMath.DrawPolygonEdges(polyline, (short)0, lineStyle, colors, true, false, Data, canvas, GlobalContext);
                     }
                     if (cja > 0) {
-                        dataSource = cod(0, true, GlobalContext);
+                        dataSource = GetSeriesColor(0, true, GlobalContext);
                         // A data-source label is used only when a source exists and the tick value
                         // is below cjg. Otherwise the plain number is printed.
                         if ((object)dataSource != (object)context.Visuelembase.Constants2.NullObject & global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_DWORD(value) < cjg) {
@@ -281,10 +281,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                                 // When cjr is 0 and the step cjv equals cjw, no subticks are
                                 // drawn.
                                 if (cjn.cjv != cjn.cjw) {
-                                    coc(canvas, x, subSpacing, GlobalContext);
+                                    DrawMinorTicks(canvas, x, subSpacing, GlobalContext);
                                 }
                             } else if (ckb.cjr == 1) {
-                                coc(canvas, x, subSpacing, GlobalContext);
+                                DrawMinorTicks(canvas, x, subSpacing, GlobalContext);
                             }
                         }
                     }
@@ -311,7 +311,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
             if (cnt(channelIndex, GlobalContext) <= 0 | cnv(channel, GlobalContext) <= 0) {
                 return result;
             }
-            dataSource = cod(channelIndex, false, GlobalContext);
+            dataSource = GetSeriesColor(channelIndex, false, GlobalContext);
             channel = channelIndex;
             if (context.Visuelembase.Commands.IsRunning) {
                 // When Ct.zl is set, the first and last samples sit on the plot edges, so N

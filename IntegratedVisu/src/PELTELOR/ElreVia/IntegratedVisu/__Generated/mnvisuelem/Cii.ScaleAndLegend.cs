@@ -136,7 +136,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
         /// Draws the element's background image from a fixed literal into amh, with an empty style
         /// path and the zm flag passed through.
         /// </summary>
-        public virtual bool cgx(global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.RenderTarget qp, IGlobalContext GlobalContext) {
+        public virtual bool DrawBackgroundImage(global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.RenderTarget qp, IGlobalContext GlobalContext) {
             __GlobalContext globalContext = ((__GlobalContext)(GlobalContext));
             bool res = false;
             global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FontSettings imageInfo = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FontSettings(GlobalContext);
