@@ -132,7 +132,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
                 context.Visuelembase.EventFlags.IsLocked = false;
                 // This follow-up runs after the handling and the unlock.
                 if (visuEvent.Source == context.Cmpvisuhandler.EventKind.bve) {
-                    clientData.GlobalData.ChartMath.dhh(clientData, GlobalContext);
+                    clientData.GlobalData.ChartMath.CloseTextRecordBatch(clientData, GlobalContext);
                 }
                 return result;
             }

@@ -25,7 +25,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 			/// Whether the paint pass redraws everything, VISUENUMPAINTFLAGS.All (16):
 			/// Idz.Paint and ScrollListElement.Cursor's ApplyValue redraw where it holds though the checksum and the
 			/// rectangle are unchanged, beside the InitClientObject flag (32) that Idz tests itself; ItemListElement hands it
-			/// on as its cells' clip flag. The list's bracket of its paint with flag 16 (bzv/bzw) is the same request.
+			/// on as its cells' clip flag. The list's bracket of its paint with flag 16 (BeginFullPaint/EndFullPaint) is the same request.
 			/// </summary>
 			public bool IsPaintAll(long paintFlags, IGlobalContext GlobalContext)
 			{

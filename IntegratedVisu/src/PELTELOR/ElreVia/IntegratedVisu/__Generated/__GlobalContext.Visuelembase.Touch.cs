@@ -15,7 +15,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 			/// such an event to its gesture path (hpz), ScrollListElement.PointerInput takes no pointer hit from it,
 			/// VisuFbInputBase2 counts it among the pointer events that an enabled element takes.
 			/// </summary>
-			public bool jhs(cmpvisuhandler.VisuEvent visuEvent, IGlobalContext GlobalContext)
+			public bool IsGestureEvent(cmpvisuhandler.VisuEvent visuEvent, IGlobalContext GlobalContext)
 			{
 				cmpvisuhandler.EventKind kinds = ((__GlobalContext) GlobalContext).Cmpvisuhandler.EventKind;
 				long source = visuEvent.Source;
@@ -32,7 +32,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 			/// </summary>
 			public bool hpz(long handle, cmpvisuhandler.VisuEvent visuEvent, IGlobalContext GlobalContext)
 			{
-				return handle != -1 && jhs(visuEvent, GlobalContext) && (int) visuEvent.Flags == (int) handle;
+				return handle != -1 && IsGestureEvent(visuEvent, GlobalContext) && (int) visuEvent.Flags == (int) handle;
 			}
 
 			/// <summary>

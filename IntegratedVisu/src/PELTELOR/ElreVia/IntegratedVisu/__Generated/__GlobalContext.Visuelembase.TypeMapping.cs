@@ -400,14 +400,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 					}
 				}
 				// Runs whether or not the read succeeded. Each call decrements exe down to 0, and
-				// when it reaches 0 the client is passed to ahg.dhh. A counter already at 0
+				// when it reaches 0 the client is passed to ahg.CloseTextRecordBatch. A counter already at 0
 				// triggers the call again.
 				if ((0 < clientData.GlobalData.exe)) {
 					clientData.GlobalData.exe = ((short) ((clientData.GlobalData.exe - 1)));
 				}
 				if ((0 == clientData.GlobalData.exe)) {
 					visuelembase.ClientData2 releasedClient = clientData;
-					clientData.GlobalData.ChartMath.dhh(releasedClient, GlobalContext);
+					clientData.GlobalData.ChartMath.CloseTextRecordBatch(releasedClient, GlobalContext);
 				}
 				return success;
 			}

@@ -58,7 +58,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler
         /// The drag kinds and bve: bvf a press that starts a drag (the frames treat it as MouseDown, the tables
         /// start a copy on it inside their frame), bvg its release (the tables end the copy); bve the host's answer to a
         /// batch of VisualElement.AppendTextRecord records (the text field and the XY chart read it with ReadWordArray,
-        /// which reads no other kind, and the input dispatcher closes the batch after it with dhh). Their values are this build's own, in declaration order
+        /// which reads no other kind, and the input dispatcher closes the batch after it with CloseTextRecordBatch). Their values are this build's own, in declaration order
         /// above awh and the sources InputSource/deu (2^21, 2^22).
         /// </summary>
         public long bve;

@@ -373,7 +373,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
     /// after a page step), 7 COMPLETE_JUMP, 0 NONE. Fyi and ScrollBarElement test it for non-zero;
     /// the text editor derives 1, 2 or 6 itself when it is 0.
     /// </summary>
-    public virtual short bam(IGlobalContext GlobalContext)
+    public virtual short GetScrollBarInteraction(IGlobalContext GlobalContext)
     {
       return this.Dragging.GetStateCode(GlobalContext);
     }
@@ -381,7 +381,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
     /// <summary>
     /// True while the user holds the bar and pages it (ScrollBarElement.IsActive).
     /// </summary>
-    public virtual bool jwc(IGlobalContext GlobalContext)
+    public virtual bool IsPaging(IGlobalContext GlobalContext)
     {
       return this.Dragging.IsActive(GlobalContext);
     }
@@ -390,7 +390,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
     /// Moves the bar to value (ScrollBarElement.SetOffsetFromPosition): clamped to
     /// the range, written to the value variable.
     /// </summary>
-    public virtual void kfz(float value, IGlobalContext GlobalContext)
+    public virtual void MoveToValue(float value, IGlobalContext GlobalContext)
     {
       this.WriteBarValue(value, GlobalContext);
     }

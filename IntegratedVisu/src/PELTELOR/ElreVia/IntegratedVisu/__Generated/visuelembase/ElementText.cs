@@ -122,10 +122,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
         /// Begins a paint of the whole element: the list
         /// (ScrollListElement.Painting, ComboBoxIntegerElement, Len) and the alarm table (AlarmElement.Painting) bracket a paint with them
         /// while they add the paint flag All (16) and drop it after. Inside the bracket the whole client counts as invalid,
-        /// so every piece tested against this area is drawn; bzw gives back the area that stood before. Brackets nest (Fyi
-        /// opens two and closes both): the outermost bzv saves the area, the outermost bzw gives it back.
+        /// so every piece tested against this area is drawn; EndFullPaint gives back the area that stood before. Brackets nest (Fyi
+        /// opens two and closes both): the outermost BeginFullPaint saves the area, the outermost EndFullPaint gives it back.
         /// </summary>
-        public virtual void bzv(IGlobalContext GlobalContext)
+        public virtual void BeginFullPaint(IGlobalContext GlobalContext)
         {
             if (this.savedDepth++ == 0)
             {
@@ -135,7 +135,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
             this.IsInfinite = true;
         }
 
-        public virtual void bzw(IGlobalContext GlobalContext)
+        public virtual void EndFullPaint(IGlobalContext GlobalContext)
         {
             if (this.savedDepth > 0 && --this.savedDepth == 0)
             {

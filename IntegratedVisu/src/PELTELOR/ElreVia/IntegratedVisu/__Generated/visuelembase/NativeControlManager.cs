@@ -148,7 +148,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 				{
 					// The client's PaintBuffer is notified with the entry's id before the entry is
 					// dropped.
-					client.PaintBuffer.ann(entry.Timestamp, context.Visuelembase.Constants2.btm, GlobalContext);
+					client.PaintBuffer.SendNativeControlMessage(entry.Timestamp, context.Visuelembase.Constants2.btm, GlobalContext);
                     SecondaryRegistry.RemoveAt(index, GlobalContext);
                     // RemoveAt shifts later entries down by one. Stepping index back makes the
                     // next pass re-read the same slot, so an adjacent match is not skipped.

@@ -41,7 +41,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
         public const long CommandSubmitRegion = 103;
         /// <summary>This build's own number for app's result.</summary>
         public const long CommandApp = 104;
-        /// <summary>This build's own number for ann's result (the next free after VisualElement.CommandAun).</summary>
+        /// <summary>This build's own number for SendNativeControlMessage's result (the next free after VisualElement.CommandAun).</summary>
         public const long CommandAnn = 106;
         /// <summary>This build's own number for amb's result.</summary>
         public const long CommandAmb = 107;
@@ -252,7 +252,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
         /// NativeControlManager sends Constants2.btm, the redraw or removal, with the entry's id before it drops
         /// the entry. One result with the id and the message, as the buffer's other calls write theirs.
         /// </summary>
-        public virtual bool ann(long id, long message, IGlobalContext GlobalContext)
+        public virtual bool SendNativeControlMessage(long id, long message, IGlobalContext GlobalContext)
         {
             return WriteCall(CommandAnn, GlobalContext, id, message);
         }

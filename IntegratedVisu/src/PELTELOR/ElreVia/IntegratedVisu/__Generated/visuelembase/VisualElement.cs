@@ -843,7 +843,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
         /// the input dispatcher calls it after each bve event, ReadWordArray when the last waiting record has read its
         /// answer. The client's phase goes back to idle (cdd 0), so the next pass starts a new batch.
         /// </summary>
-        public virtual void dhh(ClientData2 clientData, IGlobalContext GlobalContext)
+        public virtual void CloseTextRecordBatch(ClientData2 clientData, IGlobalContext GlobalContext)
         {
             clientData.GlobalData.cdd = 0;
             clientData.GlobalData.exe = 0;

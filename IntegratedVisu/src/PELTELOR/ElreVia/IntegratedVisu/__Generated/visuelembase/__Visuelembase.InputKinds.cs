@@ -6,7 +6,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 	/// <summary>
 	/// The element base library's event and element tests that the input base (visuinputs/VisuFbInputBase2.g.cs) calls.
 	/// ProcessMouseAction swallows an event for an input-locked element where it is a mouse event
-	/// (IsMouseEvent), jhs, IsDoubleClick or hpu: the other input kinds of the EventKind run beside IsMouseEvent' MouseDown/MouseUp/MouseMove.
+	/// (IsMouseEvent), IsGestureEvent, IsDoubleClick or hpu: the other input kinds of the EventKind run beside IsMouseEvent's MouseDown/MouseUp/MouseMove.
 	/// Each is written in the plainest form of that use; the one-to-one choice of kinds is this build's reading.
 	/// </summary>
 	public partial class __GlobalContext

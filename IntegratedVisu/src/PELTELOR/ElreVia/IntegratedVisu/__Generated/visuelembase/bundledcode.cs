@@ -161,7 +161,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
          /// 10, uzz = 3 and uq = 5: 3 + 5 + 1 = 9 fits, dest[3..7] receive the text, dest[8] gets
          /// 0, and uzz becomes 8.
          /// </summary>
-         public virtual bool uzv(char[] gvg, char[] gvh, short uq, short uzy, PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper uzz, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+         public virtual bool AppendCharRange(char[] gvg, char[] gvh, short uq, short uzy, PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper uzz, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
          {
             __GlobalContext __globalContext = (__GlobalContext) GlobalContext;
             bool __result = false;
@@ -199,8 +199,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
          {
          }
          /// <summary>
-         /// Sets the capacity that uzv checks against. It comes from Ct.btq when Ct.btp is set, and
-         /// from E.ye otherwise. Call this before uzv, because until then uzu is 0 and every append
+         /// Sets the capacity that AppendCharRange checks against. It comes from Ct.btq when Ct.btp is set, and
+         /// from E.ye otherwise. Call this before AppendCharRange, because until then uzu is 0 and every append
          /// is rejected.
          /// </summary>
          public virtual void uzw(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
@@ -218,7 +218,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
          /// <summary>
          /// Appends the text of gvg to gvh at offset uzz.value. When emg returns a non-empty result
          /// (Bs greater than 0), that result is copied with its own length. Otherwise the raw value
-         /// is copied using the length from dos. Both paths go through uzv, so its capacity check
+         /// is copied using the length from dos. Both paths go through AppendCharRange, so its capacity check
          /// applies and an over-long text leaves the buffer unchanged.
          /// </summary>
          public virtual bool uzx(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString gvg, char[] gvh, short uzy, PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper uzz, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
@@ -233,11 +233,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
             _prj_visuelembase_Uzt_2_uzx_remainingcnt_0 = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(__globalContext.Visuelembase.GetStringLength(_prj_visuelembase_Uzt_2_uzx_src_0, GlobalContext));
             if (_prj_visuelembase_Uzt_2_uzx_remainingcnt_0 > ((short) 0))
             {
-               this.uzv(_prj_visuelembase_Uzt_2_uzx_src_0, gvh, _prj_visuelembase_Uzt_2_uzx_remainingcnt_0, 0, uzz, GlobalContext);
+               this.AppendCharRange(_prj_visuelembase_Uzt_2_uzx_src_0, gvh, _prj_visuelembase_Uzt_2_uzx_remainingcnt_0, 0, uzz, GlobalContext);
             }
             else
             {
-               this.uzv(gvg.value, gvh, _prj_visuelembase_Uzt_2_uzx_cnt_0, 0, uzz, GlobalContext);
+               this.AppendCharRange(gvg.value, gvh, _prj_visuelembase_Uzt_2_uzx_cnt_0, 0, uzz, GlobalContext);
             }
             return __result;
          }

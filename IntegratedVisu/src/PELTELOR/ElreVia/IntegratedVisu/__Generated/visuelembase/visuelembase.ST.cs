@@ -163,7 +163,7 @@ public class ScrollBarElement : IActivatable
   {
     bool __result = false;
     bool __functemp2 = false;
-    __functemp2 = Slider.jwc(GlobalContext);
+    __functemp2 = Slider.IsPaging(GlobalContext);
     __result = __functemp2;
     return __result;
   }
@@ -205,7 +205,7 @@ public class ScrollBarElement : IActivatable
     bool __result = false;
     float range = 0.0f;
     range = (float)System.Math.Max(0.0, (double)(float)(Slider.MaxValue-Slider.MinValue));
-    Slider.kfz((float)(position-range) ,GlobalContext);
+    Slider.MoveToValue((float)(position-range) ,GlobalContext);
     return __result;
   }
 
@@ -234,7 +234,7 @@ public class ScrollBarElement : IActivatable
     bool __result = false;
     bool __functemp3 = false;
     // The element is scrollable whenever the slider state is non-zero.
-    __functemp3 = !(Slider.bam(GlobalContext) == (short)0);
+    __functemp3 = !(Slider.GetScrollBarInteraction(GlobalContext) == (short)0);
     __result = __functemp3;
     return __result;
   }
@@ -254,7 +254,7 @@ public class ScrollBarElement : IActivatable
   {
     short __result = (short)0;
     short __functemp5 = (short)0;
-    __functemp5 = Slider.bam(GlobalContext);
+    __functemp5 = Slider.GetScrollBarInteraction(GlobalContext);
     __result = __functemp5;
     return __result;
   }

@@ -295,7 +295,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             {
                 this.Data.GlobalData.ChartMath.ClearBuffers(GlobalContext);
                 qp.byg(this.fyq.fyy, GlobalContext);
-                this.Data.GlobalData.Canvas.bzv(GlobalContext);
+                this.Data.GlobalData.Canvas.BeginFullPaint(GlobalContext);
             }
             return retVal;
 
@@ -421,7 +421,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
 
             if ((this.fzb != __globalContext.Visuelembase.Constants2.NullObject) && this.fzb.ggd)
             {
-                this.Data.GlobalData.Canvas.bzv(GlobalContext);
+                this.Data.GlobalData.Canvas.BeginFullPaint(GlobalContext);
             }
             return retVal;
 
@@ -1739,10 +1739,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                 this.fzb.gfx.SetVisible(false, GlobalContext);
                 this.fzb.gfy.SetVisible(false, GlobalContext);
 
-                // Precedence per axis: a change made by the user on the bar (bam != 0) wins. Next
+                // Precedence per axis: a change made by the user on the bar (GetScrollBarInteraction != 0) wins. Next
                 // comes a change of the bound variable. Only then is the bar reset to the stored
                 // offset. Each case returns at once, so only one source is applied per cycle.
-                if (this.fzb.fzd.bam(GlobalContext) != 0)
+                if (this.fzb.fzd.GetScrollBarInteraction(GlobalContext) != 0)
                 {
                     this.fyo.fxs(ahe, (float) this.fzb.fzd.azx.GetValue(GlobalContext), GlobalContext);
                     if (this.gha.ghd != __globalContext.Visuelembase.Constants2.NullObject)
@@ -1760,7 +1760,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                     this.fyo.fxs(ahe, (float) this.fzb.fzd.azx.GetValue(GlobalContext), GlobalContext);
                     return;
                 }
-                if (this.fzb.gfw.bam(GlobalContext) != 0)
+                if (this.fzb.gfw.GetScrollBarInteraction(GlobalContext) != 0)
                 {
                     this.fyo.fxu(ahe, (float) this.fzb.gfw.azx.GetValue(GlobalContext), GlobalContext);
                     if (this.gha.ghc != __globalContext.Visuelembase.Constants2.NullObject)
@@ -1793,7 +1793,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                 this.fzb.gfx.SetVisible(true, GlobalContext);
                 this.fzb.gfy.SetVisible(false, GlobalContext);
 
-                if (this.fzb.gfx.bam(GlobalContext) != 0)
+                if (this.fzb.gfx.GetScrollBarInteraction(GlobalContext) != 0)
                 {
                     this.fyo.fxs(ahe, (float) this.fzb.gfx.azx.GetValue(GlobalContext), GlobalContext);
                     if (this.gha.ghd != __globalContext.Visuelembase.Constants2.NullObject)
@@ -1821,7 +1821,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                 this.fzb.gfx.SetVisible(false, GlobalContext);
                 this.fzb.gfy.SetVisible(true, GlobalContext);
 
-                if (this.fzb.gfy.bam(GlobalContext) != 0)
+                if (this.fzb.gfy.GetScrollBarInteraction(GlobalContext) != 0)
                 {
                     this.fyo.fxu(ahe, (float) this.fzb.gfy.azx.GetValue(GlobalContext), GlobalContext);
                     if (this.gha.ghc != __globalContext.Visuelembase.Constants2.NullObject)
@@ -2097,12 +2097,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             // drag is still pending.
             if ((qp != __globalContext.Visuelembase.Constants2.NullObject) && (this.fzb != __globalContext.Visuelembase.Constants2.NullObject) && this.fyq.fyx)
             {
-                this.Data.GlobalData.Canvas.bzw(GlobalContext);
+                this.Data.GlobalData.Canvas.EndFullPaint(GlobalContext);
                 qp.byh(this.fyq.fyy, GlobalContext);
                 this.Data.GlobalData.ChartMath.ClearBuffers(GlobalContext);
                 if (this.fzb.ggd)
                 {
-                    this.Data.GlobalData.Canvas.bzw(GlobalContext);
+                    this.Data.GlobalData.Canvas.EndFullPaint(GlobalContext);
                 }
             }
             return retVal;

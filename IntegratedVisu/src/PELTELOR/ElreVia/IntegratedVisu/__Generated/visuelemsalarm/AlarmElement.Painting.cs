@@ -376,17 +376,17 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 					SelectionState.Sound.IsToggled = true;
 				}
 			}
-			// In list mode, bit 16 is set only for base.Paint and is cleared right after. bzv and
-			// bzw bracket that call, so the caller's flags stay unchanged. vfn is cleared once
+			// In list mode, bit 16 is set only for base.Paint and is cleared right after. BeginFullPaint and
+			// EndFullPaint bracket that call, so the caller's flags stay unchanged. vfn is cleared once
 			// painting is done.
 			if ((object)SelectionState != instanceGlobalContext.Visuelembase.Constants2.NullObject && SelectionState.ListControl.IsDragging) {
-				GetBaseElement(GlobalContext).bzv(GlobalContext);
+				GetBaseElement(GlobalContext).BeginFullPaint(GlobalContext);
 				paintFlags = (paintFlags | 16L) & 4294967295L;
 			}
 			base.Paint(paintFlags, GlobalContext);
 			if ((object)SelectionState != instanceGlobalContext.Visuelembase.Constants2.NullObject && SelectionState.ListControl.IsDragging) {
 				paintFlags = paintFlags & -17L & 4294967295L;
-				GetBaseElement(GlobalContext).bzw(GlobalContext);
+				GetBaseElement(GlobalContext).EndFullPaint(GlobalContext);
 				SelectionState.ListControl.IsResizing = false;
 			}
 			return result;

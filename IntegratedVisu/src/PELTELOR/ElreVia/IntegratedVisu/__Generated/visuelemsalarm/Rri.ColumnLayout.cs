@@ -573,7 +573,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
         /// <summary>
         /// Always returns false. Representative characters are measured only when bit 4 of nb is
         /// set, and setting qbg makes later paints skip the measurement. When hvc.ryl.rxd holds,
-        /// base.Paint runs between bzv and bzw with bit 16 added to nb, and ryo is cleared
+        /// base.Paint runs between BeginFullPaint and EndFullPaint with bit 16 added to nb, and ryo is cleared
         /// afterwards.
         /// </summary>
         public override bool Paint ( long nb , IGlobalContext GlobalContext )
@@ -590,14 +590,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
             }
             if ( ! ( (object) hvc == f.Visuelembase.Constants2.NullObject ) && hvc.ryl.rxd )
             {
-                spd ( GlobalContext ).bzv ( GlobalContext );
+                spd ( GlobalContext ).BeginFullPaint ( GlobalContext );
                 nb = (long) ( ( nb | 16 ) & 4294967295 );
             }
             base.Paint ( nb , GlobalContext );
             if ( ! ( (object) hvc == f.Visuelembase.Constants2.NullObject ) && hvc.ryl.rxd )
             {
                 nb = (long) ( ( nb & ~16 ) & 4294967295 );
-                spd ( GlobalContext ).bzw ( GlobalContext );
+                spd ( GlobalContext ).EndFullPaint ( GlobalContext );
                 hvc.ryl.ryo = false;
             }
             return i;

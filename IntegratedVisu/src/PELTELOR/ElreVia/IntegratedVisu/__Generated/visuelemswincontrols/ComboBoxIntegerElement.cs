@@ -2730,7 +2730,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 					target.byg(ItemData.status.selectedIndex, GlobalContext);
 					if (ItemData.status.isActive)
 					{
-							Data.GlobalData.Canvas.bzv(GlobalContext);
+							Data.GlobalData.Canvas.BeginFullPaint(GlobalContext);
 					}
 			}
 		}
@@ -3965,7 +3965,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 					target.byh(ItemData.status.selectedIndex, GlobalContext);
 					if (ItemData.status.isActive)
 					{
-							Data.GlobalData.Canvas.bzw(GlobalContext);
+							Data.GlobalData.Canvas.EndFullPaint(GlobalContext);
 							ItemData.status.isActive = false;
 					}
 			}
@@ -4119,7 +4119,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			VisuFbInputBase input = InputBinding;
 			VisuRectangle region = new VisuRectangle(GlobalContext);
 			result = false;
-			if (globals.Visuelembase.jhs((VisuEvent)visuEvent, GlobalContext))
+			if (globals.Visuelembase.IsGestureEvent((VisuEvent)visuEvent, GlobalContext))
 			{
 				return result;
 			}

@@ -792,7 +792,7 @@ public class Mcg : ComboBoxInteger, IVisualElementIECGenericAccess
 			qp.byh(hll.mcr.huv, GlobalContext);
 			if (hll.mcr.mcu)
 			{
-				Data.GlobalData.Canvas.bzw(GlobalContext);
+				Data.GlobalData.Canvas.EndFullPaint(GlobalContext);
 				hll.mcr.mcu = (BOOL)false;
 			}
 		}
@@ -2576,7 +2576,7 @@ public class Mcg : ComboBoxInteger, IVisualElementIECGenericAccess
 			qp.byg(hll.mcr.huv, GlobalContext);
 			if (hll.mcr.mcu)
 			{
-				Data.GlobalData.Canvas.bzv(GlobalContext);
+				Data.GlobalData.Canvas.BeginFullPaint(GlobalContext);
 			}
 		}
 	}

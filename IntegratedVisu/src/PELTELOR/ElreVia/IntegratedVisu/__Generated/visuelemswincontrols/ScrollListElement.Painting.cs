@@ -560,7 +560,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 				{
 					if ((object)Cursor!=f.Visuelembase.Constants2.NullObject&&Cursor.FlagD)
 					{
-						Data.GlobalData.Canvas.bzv(GlobalContext);
+						Data.GlobalData.Canvas.BeginFullPaint(GlobalContext);
 						// Flag bit 16 is set while the cursor requests it, and cleared again at
 						// 604 once painting is done.
 						nb=(nb|16L)&4294967295;
@@ -667,7 +667,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 					if ((object)Cursor!=f.Visuelembase.Constants2.NullObject&&Cursor.FlagD)
 					{
 						nb=nb&(16L^4294967295);
-						Data.GlobalData.Canvas.bzw(GlobalContext);
+						Data.GlobalData.Canvas.EndFullPaint(GlobalContext);
 						Cursor.FlagD=false;
 					}
 				}

@@ -110,7 +110,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 				area = this.Data.GlobalData.ChartMath.GetRegionOffset(this.Bounds, GlobalContext);
 				// Item handling runs only when the point lies in the bounds, there are elements,
 				// and neither the scrollbar nor the slider already took the event.
-				if ((!ctx.Visuelembase.jhs(evt, GlobalContext) && ctx.Visuelembase.IsPointInRegion(point, area, GlobalContext)) & this.HasElements(GlobalContext) & !scrollHit) {
+				if ((!ctx.Visuelembase.IsGestureEvent(evt, GlobalContext) && ctx.Visuelembase.IsPointInRegion(point, area, GlobalContext)) & this.HasElements(GlobalContext) & !scrollHit) {
 					if (this.IsScrollable(GlobalContext)) {
 					}
 					this.IsDisabled = true;

@@ -2598,7 +2598,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
                     // A mode the scrollbar reports takes priority. Otherwise the mode comes from
                     // the jump size: a jump of more than one line is mode 6, and one line is mode
                     // 2 (down) or mode 1 (up).
-                    scrollMode = this.esu.bam(GlobalContext);
+                    scrollMode = this.esu.GetScrollBarInteraction(GlobalContext);
                     if (0 == scrollMode)
                     {
                         if (1 < System.Math.Abs(this.eth.gix - this.eth.gjj.gix))

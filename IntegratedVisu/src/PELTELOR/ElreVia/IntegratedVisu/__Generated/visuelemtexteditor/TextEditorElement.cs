@@ -3087,7 +3087,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
                 }
                 if (!(state.FirstVisibleRow == state.Selection.Row))
                 {
-                    scrollCommand = this.verticalScrollBar.bam(GlobalContext);
+                    scrollCommand = this.verticalScrollBar.GetScrollBarInteraction(GlobalContext);
                     // With no command from the scroll bar, the command is derived from the row
                     // change: 1 step down gives 2, 1 step up gives 1, more gives 6.
                     if ((0) == scrollCommand)
@@ -3799,7 +3799,7 @@ linesRead;
             // moves of which it takes until the release. Keys only while the editor has the focus:
             // the navigation keys (33 to 40), Backspace and Delete, and the typed characters.
             VisuEvent visuEvent = (VisuEvent)inputEvent;
-            // The scroll bars (the children of GetChildElements; Process reads the vertical one's last action, bam) take
+            // The scroll bars (the children of GetChildElements; Process reads the vertical one's last action, GetScrollBarInteraction) take
             // the pointer events on them and those of a press they hold, as the alarm table hands its bars theirs.
             if ((visuEvent.Source == Temp.Cmpvisuhandler.EventKind.MouseDown || visuEvent.Source == Temp.Cmpvisuhandler.EventKind.MouseUp || visuEvent.Source == Temp.Cmpvisuhandler.EventKind.MouseMove) && !isSelecting
                 && (this.verticalScrollBar.HandleInput(visuEvent, GlobalContext) || this.horizontalScrollBar.HandleInput(visuEvent, GlobalContext)))

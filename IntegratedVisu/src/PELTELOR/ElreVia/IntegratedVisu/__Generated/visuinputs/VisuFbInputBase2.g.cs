@@ -155,7 +155,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuinputs
             bool canReceive = false;
             PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent eventCopy = visuEvent;
             bool isSpecialEvent = globals.Visuelembase.hpu(eventCopy, GlobalContext);
-            if (this.IsElementEnabled(element, visuEvent, GlobalContext) & (globals.Visuelembase.IsMouseEvent(visuEvent, GlobalContext) | globals.Visuelembase.jhs(visuEvent, GlobalContext) | globals.Visuelembase.IsDoubleClick(visuEvent, GlobalContext) | isSpecialEvent))
+            if (this.IsElementEnabled(element, visuEvent, GlobalContext) & (globals.Visuelembase.IsMouseEvent(visuEvent, GlobalContext) | globals.Visuelembase.IsGestureEvent(visuEvent, GlobalContext) | globals.Visuelembase.IsDoubleClick(visuEvent, GlobalContext) | isSpecialEvent))
             {
                 handled = true;
                 return handled;
