@@ -948,7 +948,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath
 				{
 					if((object) this.PathData.xtk != g.Visuelembase.Constants2.NullObject)
 					{
-						// limits is new and is not reset with eqh here, unlike in DrawGrid. It
+						// limits is new and is not reset with ResetToEmpty here, unlike in DrawGrid. It
 						// starts from its default values before the paths widen it.
 						this.PathData.xtk.xtu(limits, GlobalContext);
 					}
@@ -1351,9 +1351,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath
 			Int16 minZ = (Int16) 0;
 			Int16 maxZ = (Int16) 0;
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.BoundingBox3D limits = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.BoundingBox3D(GlobalContext);
-			// eqh resets the limits before both paths widen them. When neither path is assigned,
+			// ResetToEmpty resets the limits before both paths widen them. When neither path is assigned,
 			// the limits keep the reset values.
-			limits.eqh(GlobalContext);
+			limits.ResetToEmpty(GlobalContext);
 			path = this.PathData.xtk;
 			if((object) path != g.Visuelembase.Constants2.NullObject)
 			{

@@ -173,7 +173,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath {
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Vector2D projected = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Vector2D(
 				GlobalContext);
 			transformed =  xqs.rtd( rsj.X,  rsj.Y,  rsj.Z, GlobalContext);
-			projected = rub( transformed, GlobalContext);
+			projected = ProjectOrthographic( transformed, GlobalContext);
 			retValue.X = (short)rrr + projected.X;
 			retValue.Y = (short)rrs - projected.Y;
 			return retValue;
@@ -210,7 +210,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath {
 		/// An orthographic projection: depth (Z) is dropped and x and y are only scaled by the
 		/// zoom.
 		/// </summary>
-		public virtual Vector2D rub(Vector3D rul, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+		public virtual Vector2D ProjectOrthographic(Vector3D rul, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
 			Vector2D retValue = new Vector2D(
 				GlobalContext);
 			retValue.X =  xry * rul.X;
@@ -228,7 +228,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath {
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Vector2D projected = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Vector2D(
 				GlobalContext);
 			transformed =  xqs.rtd( esw,  cge,  rst, GlobalContext);
-			projected =  rub( transformed, GlobalContext);
+			projected =  ProjectOrthographic( transformed, GlobalContext);
 			retValue.X = (short)rrr + projected.X;
 			retValue.Y = (short)rrs - projected.Y;
 			return retValue;
@@ -652,7 +652,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath {
 		/// <summary>
 		/// Resets the box to the same inverted empty state as initialisation.
 		/// </summary>
-		public virtual void eqh(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+		public virtual void ResetToEmpty(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
 			Max.X = (double)-1E+20;
 			Max.Y = (double)-1E+20;
 			Max.Z = (double)-1E+20;
