@@ -12,7 +12,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
             /// an error id, an info id, a count, the text): hands class, ids and text to the visualisation
             /// instance's LogMessage, which raises it to the host, as the element base library's LogMessage does.
             /// </summary>
-            public void evk(long logClass, __IecString component, int errorId, short infoId, int count, __IecString text, IGlobalContext GlobalContext)
+            public void AddLogMessage(long logClass, __IecString component, int errorId, short infoId, int count, __IecString text, IGlobalContext GlobalContext)
             {
                 __GlobalContext context = (__GlobalContext)GlobalContext;
                 if (context.__theglobalvisualizationinstance__ != null)

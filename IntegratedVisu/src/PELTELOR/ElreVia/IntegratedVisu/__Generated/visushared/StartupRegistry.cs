@@ -71,7 +71,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visushared
 				// element is dropped and an error is logged.
 				if (!(this.NextSlot < this.Capacity))
 				{
-					c.Cmplog.evk (c.Cmplog.EventFlags.FlagC, new __IecString (12, "VisuElemBase"), __ConversionFunctions.UDINT_TO_DINT(c.Cmplog.EventFlags.FlagC), (short)0, 0, __IecString.__CONCAT("Visu: ","Could not register an instance for startupinitialization. No more slots!"), GlobalContext);
+					c.Cmplog.AddLogMessage (c.Cmplog.EventFlags.FlagC, new __IecString (12, "VisuElemBase"), __ConversionFunctions.UDINT_TO_DINT(c.Cmplog.EventFlags.FlagC), (short)0, 0, __IecString.__CONCAT("Visu: ","Could not register an instance for startupinitialization. No more slots!"), GlobalContext);
 					return result;
 				}
 				this.Elements[this.NextSlot] = element;
