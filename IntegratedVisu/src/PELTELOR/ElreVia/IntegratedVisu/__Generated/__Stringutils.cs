@@ -983,7 +983,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
             /// Compares first with second as CompareStrings does, over at most length characters
             /// (0: the whole strings): -1, 0 or 1.
             /// </summary>
-            public short sfo(PELTELOR.ElreVia.IntegratedVisu.__Generated.stringutils.CharBufferString first, PELTELOR.ElreVia.IntegratedVisu.__Generated.stringutils.CharBufferString second, int length, IGlobalContext GlobalContext)
+            public short CompareStringsUpTo(PELTELOR.ElreVia.IntegratedVisu.__Generated.stringutils.CharBufferString first, PELTELOR.ElreVia.IntegratedVisu.__Generated.stringutils.CharBufferString second, int length, IGlobalContext GlobalContext)
             {
                 char[] a = first.GetChars(GlobalContext);
                 char[] b = second.GetChars(GlobalContext);

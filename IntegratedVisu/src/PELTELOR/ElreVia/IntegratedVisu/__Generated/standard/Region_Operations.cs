@@ -131,7 +131,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.stringutils
         public virtual System.Int16 CompareFrom(CharBufferString other, System.Int32 length, IGlobalContext GlobalContext) {
             __GlobalContext __gctx = ((__GlobalContext)(GlobalContext));
             System.Int16 ReturnValue = default(System.Int16);
-            ReturnValue = __gctx.Stringutils.sfo(this, other, length, GlobalContext);
+            ReturnValue = __gctx.Stringutils.CompareStringsUpTo(this, other, length, GlobalContext);
             return ReturnValue;
         }
         
