@@ -213,7 +213,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
             /// The name under which a trace variable is shown: TraceLegendElement writes it before the
             /// variable's current value; a variable that does not give its name shows an empty one.
             /// </summary>
-            public PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString umi(PELTELOR.ElreVia.VisuInterfaceExtensions.Trace.ITraceMgrVariable variable, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+            public PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString GetTraceVariableName(PELTELOR.ElreVia.VisuInterfaceExtensions.Trace.ITraceMgrVariable variable, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
             {
                 PELTELOR.ElreVia.VisuInterfaceExtensions.Trace.ITraceMgrVariable2 named = variable as PELTELOR.ElreVia.VisuInterfaceExtensions.Trace.ITraceMgrVariable2;
                 return new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(named == null ? "" : named.GetVariableName(GlobalContext));

@@ -961,7 +961,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
                                         TargetGlobalContext.Visuelembase.SetRectangleCorners(lo, ru, textRect, GlobalContext);
                                         fontIndex = ((short)(__Predefined.__ConversionFunctions.UINT_TO_INT(256)));
                                         if (TargetGlobalContext.Visuelembase.Commands.IsRunning) {
-                                            baseName.__MOVE(TargetGlobalContext.Visuelemtrace.umi(this.TraceData.Handles[k], GlobalContext));
+                                            baseName.__MOVE(TargetGlobalContext.Visuelemtrace.GetTraceVariableName(this.TraceData.Handles[k], GlobalContext));
                                             // The current value is appended only while samples
                                             // exist and tracing is active; values that fail the
                                             // check below are left off, so only the name is shown.
