@@ -14,7 +14,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 			/// (AlarmTableElement's update, the one caller, hands it SelectionState.SortOrder and a fresh wrapper
 			/// that it reads nothing from). It changes nothing.
 			/// </summary>
-			public void xiv(short sortColumn, ShortWrapper result, IGlobalContext GlobalContext)
+			public void NotifySortColumn(short sortColumn, ShortWrapper result, IGlobalContext GlobalContext)
 			{
 			}
 		}

@@ -3459,7 +3459,7 @@ public void SetErrorText(string stError)
 				this.SelectionState.IsGrouped = ( this.SelectionState.SortOrder == this.SelectionState.RowState.Kind ) & ! ( this.SelectionState.IsSorted == this.SelectionState.RowState.IsDirty );
 			}
 			
-			globals.Visuelemsalarm.xiv(this.SelectionState.SortOrder, new ConvertedIECCode.ShortWrapper((short)0), GlobalContext);
+			globals.Visuelemsalarm.NotifySortColumn(this.SelectionState.SortOrder, new ConvertedIECCode.ShortWrapper((short)0), GlobalContext);
 		}
 		
 		}
