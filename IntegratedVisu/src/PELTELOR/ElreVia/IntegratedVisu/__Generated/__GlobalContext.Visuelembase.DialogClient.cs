@@ -161,7 +161,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 			/// Callers: TimeInputParser.StoreValue (the parsed value; false fails the parse), TextWriterElement (an LTIME
 			/// into Duration, read as nanoseconds) and fwv. The fields are those that DynamicValue.ProcessValue reads back per
 			/// type: DATE 18 Rotation, DT 20 Scale (seconds since 1970, as DateTimeVariable's split scales them by 1E9), LDATE
-			/// 33 Shift, LDT 34 Spacing (nanoseconds since 1970), TIME 7 Opacity, TOD 19 Delay (milliseconds, as zmn counts
+			/// 33 Shift, LDT 34 Spacing (nanoseconds since 1970), TIME 7 Opacity, TOD 19 Delay (milliseconds, as DurationToRawValue counts
 			/// them), LTIME 32 Duration, LTOD 35 Extent (nanoseconds, with the parts' micro- and nanoseconds). A duration counts
 			/// its days, a time of day not, a date not its time. False for any other type and a date that is none.
 			/// </summary>

@@ -15,7 +15,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
             /// over a day in Day. Caller: visuelemsdatetime_.cs, which scales the result by ScaleByUnit and compares it
             /// with GetScaledValue, the controller's raw value scaled the same way.
             /// </summary>
-            public long zmn(systimertc.SystemTimeDateValues time, int microsecond, int nanosecond, short type, IGlobalContext GlobalContext)
+            public long DurationToRawValue(systimertc.SystemTimeDateValues time, int microsecond, int nanosecond, short type, IGlobalContext GlobalContext)
             {
                 __GlobalContext context = (__GlobalContext) GlobalContext;
                 long milliseconds = (((((long) time.Day * 24 + time.Hour) * 60 + time.Minute) * 60 + time.Second) * 1000) + time.Milliseconds;

@@ -811,7 +811,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 		/// (visuelemsdatetime_.cs, the one caller, then updates the footer). It changes nothing,
 		/// and the footer's Update that follows does the work.
 		/// </summary>
-		public virtual void yyu(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+		public virtual void OnDropdownOpened(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 		{
 		}
 	}

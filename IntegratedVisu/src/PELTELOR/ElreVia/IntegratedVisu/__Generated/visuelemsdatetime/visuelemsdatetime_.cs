@@ -702,7 +702,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
                         if (hasTransform) {
                             this.Data.GlobalData.ChartMath.CloneSummary(savedTransform, GlobalContext);
                         }
-                        this.Host.Footer.yyu(GlobalContext);
+                        this.Host.Footer.OnDropdownOpened(GlobalContext);
                     }
                     this.Host.Footer.Update(GlobalContext);
                     if (this.Host.Footer.ConsumeDataChanged(GlobalContext)) {
@@ -731,13 +731,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
                             == 0)) {
                     if ((this.IsEditable(GlobalContext) && this.IsActive(GlobalContext))) {
                         currentValue = this.GetScaledValue(GlobalContext);
-                        // Duration and time-of-day styles are encoded with zmn and scaled by unit.
+                        // Duration and time-of-day styles are encoded with DurationToRawValue and scaled by unit.
                         // Other styles are encoded with DateToTimestamp using CurrentValue.
                         if ((((this.State.Style == ctx.Visuelembase.VariableNames.ScalarCodeThirtyTwo) 
                                     || (this.State.Style == 7)) 
                                     || ((this.State.Style == 19) 
                                     || (this.State.Style == ctx.Visuelembase.VariableNames.ScalarCodeThirtyFive)))) {
-                            newValue = ctx.Visuelemsdatetime.zmn(this.State.TimerState, this.State.Year, this.State.Month, this.State.Style, GlobalContext);
+                            newValue = ctx.Visuelemsdatetime.DurationToRawValue(this.State.TimerState, this.State.Year, this.State.Month, this.State.Style, GlobalContext);
                             newValue = this.ScaleByUnit(newValue, this.State.Style, GlobalContext);
                         }
                         else {
