@@ -36,7 +36,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath
 		public Boolean IsEnabled2;
 		public Boolean IsDragging;
 		public Boolean IsHighlighted;
-		public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Xtj PathData;
+		public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.MainPathSettings PathData;
 		public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Xuf SecondaryPath;
 		public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Xuk InputState;
 		public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Xuv Options;
@@ -82,7 +82,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath
 			IsEnabled2 = (Boolean) false;
 			IsDragging = (Boolean) false;
 			IsHighlighted = (Boolean) false;
-			PathData = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Xtj(GlobalContext);
+			PathData = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.MainPathSettings(GlobalContext);
 			SecondaryPath = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Xuf(GlobalContext);
 			InputState = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Xuk(GlobalContext);
 			Options = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Xuv(GlobalContext);
@@ -138,7 +138,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath
 			IsEnabled2 = instance.IsEnabled2;
 			IsDragging = instance.IsDragging;
 			IsHighlighted = instance.IsHighlighted;
-			PathData = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Xtj) instance.PathData.__getDeepCopy(GlobalContext);
+			PathData = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.MainPathSettings) instance.PathData.__getDeepCopy(GlobalContext);
 			SecondaryPath = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Xuf) instance.SecondaryPath.__getDeepCopy(GlobalContext);
 			InputState = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Xuk) instance.InputState.__getDeepCopy(GlobalContext);
 			Options = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Xuv) instance.Options.__getDeepCopy(GlobalContext);
@@ -176,8 +176,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath
 						// silently. Other types go through Convert.ToInt64, which throws on
 						// overflow or on values that cannot be converted; the inner catch swallows
 						// that.
-						if (rawValue is System.String && Int64.TryParse((string)rawValue, out val)) PathData.xtw = val;
-						else if (!(rawValue is System.String)) PathData.xtw = Convert.ToInt64(rawValue);
+						if (rawValue is System.String && Int64.TryParse((string)rawValue, out val)) PathData.PathColor = val;
+						else if (!(rawValue is System.String)) PathData.PathColor = Convert.ToInt64(rawValue);
 					} catch {}
 				}
 				hash = 2037495321L;
@@ -196,8 +196,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath
 					try {
 						rawValue = values[hash];
 						Int16 val;
-						if (rawValue is System.String && Int16.TryParse((string)rawValue, out val)) PathData.xty = val;
-						else if (!(rawValue is System.String)) PathData.xty = Convert.ToInt16(rawValue);
+						if (rawValue is System.String && Int16.TryParse((string)rawValue, out val)) PathData.NodeMarkerKind = val;
+						else if (!(rawValue is System.String)) PathData.NodeMarkerKind = Convert.ToInt16(rawValue);
 					} catch {}
 				}
 				hash = 81205988L;
@@ -611,7 +611,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath
 					}
 					else
 					{
-						colors.PrimaryColor = this.PathData.xtw & 0xFFFFFFFF;
+						colors.PrimaryColor = this.PathData.PathColor & 0xFFFFFFFF;
 					}
 					// Keeps the last point in the scratch slot. Line 519 copies it into slot 0 so
 					// the next piece starts where this one ended and the line has no gap.
@@ -632,12 +632,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath
 						polygon.Count = (Int16) 1;
 					}
 				}
-				// Bit 0 of xto marks the node when xty is not 0. A value of 1 draws a 5x5 square
+				// Bit 0 of xto marks the node when NodeMarkerKind is not 0. A value of 1 draws a 5x5 square
 				// frame (±2 px), 3 draws a plus and 2 draws an x, both 5 px wide. Any other
 				// non-zero value draws nothing.
-				if(((this.PathData.xty != (Int16) 0)) && __BitAccess.isBitSet(this.PathData.xtk.nd[(int) nodeIndex].xto, (Int32) 0))
+				if(((this.PathData.NodeMarkerKind != (Int16) 0)) && __BitAccess.isBitSet(this.PathData.xtk.nd[(int) nodeIndex].xto, (Int32) 0))
 				{
-					if(this.PathData.xty == (Int16) 1)
+					if(this.PathData.NodeMarkerKind == (Int16) 1)
 					{
 						marker.Items[(int) 0].X = (Int16) (__ConversionFunctions.LREAL_TO_INT(projected.X) - 2);
 						marker.Items[(int) 0].Y = (Int16) (__ConversionFunctions.LREAL_TO_INT(projected.Y) - 2);
@@ -651,7 +651,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath
 						// Before the first flush, colors holds its defaults.
 						painter.DrawElementFrame(marker, 2, look, colors, this.Data, target, GlobalContext);
 					}
-					else if(this.PathData.xty == (Int16) 3)
+					else if(this.PathData.NodeMarkerKind == (Int16) 3)
 					{
 						line.Points[(int) 0].X = (Int16) (__ConversionFunctions.LREAL_TO_INT(projected.X) - 2);
 						line.Points[(int) 0].Y = __ConversionFunctions.LREAL_TO_INT(projected.Y);
@@ -668,7 +668,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath
 						line.Count = (Int16) 2;
 						painter.DrawPolygon(line, 1, look, colors, this.Data, target, GlobalContext);
 					}
-					else if(this.PathData.xty == (Int16) 2)
+					else if(this.PathData.NodeMarkerKind == (Int16) 2)
 					{
 						line.Points[(int) 0].X = (Int16) (__ConversionFunctions.LREAL_TO_INT(projected.X) - 2);
 						line.Points[(int) 0].Y = (Int16) (__ConversionFunctions.LREAL_TO_INT(projected.Y) - 2);
@@ -685,7 +685,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath
 					}
 				}
 				// Bit 2 draws a larger 7x7 frame (±3 px) in the fixed marker colour. It is
-				// independent of xty.
+				// independent of NodeMarkerKind.
 				if(__BitAccess.isBitSet(this.PathData.xtk.nd[(int) nodeIndex].xto, (Int32) 2))
 				{
 					marker.Items[(int) 0].X = (Int16) (__ConversionFunctions.LREAL_TO_INT(projected.X) - 3);
