@@ -4,8 +4,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
     {
         public partial class __Alarmmanager
         {
-            /// <summary>The manager's change stamp, as AlarmElement.Navigation reads it (see Wkd).</summary>
-            public PELTELOR.ElreVia.IntegratedVisu.__Generated.alarmmanager.Wkd Wkd = new PELTELOR.ElreVia.IntegratedVisu.__Generated.alarmmanager.Wkd();
+            /// <summary>The manager's change stamp, as AlarmElement.Navigation reads it (see AlarmChangeStamp).</summary>
+            public PELTELOR.ElreVia.IntegratedVisu.__Generated.alarmmanager.AlarmChangeStamp AlarmChangeStamp = new PELTELOR.ElreVia.IntegratedVisu.__Generated.alarmmanager.AlarmChangeStamp();
 
             /// <summary>
             /// An alarm's value (current value or latch variable) as text, written into buffer by the manager's

@@ -644,9 +644,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
             __GlobalContext context = ((__GlobalContext)(GlobalContext));
             bool result = default(bool);
             
-            if ((LastAlarmStamp != context.Alarmmanager.Wkd.wus)) {
+            if ((LastAlarmStamp != context.Alarmmanager.AlarmChangeStamp.wus)) {
                 
-                LastAlarmStamp = context.Alarmmanager.Wkd.wus;
+                LastAlarmStamp = context.Alarmmanager.AlarmChangeStamp.wus;
                 
                 CallData.CallType = context.Visuelemsalarm.AlarmTableCallCodes.njs;
                 
