@@ -10,7 +10,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemcamdisplayer
     /// (krp..krs), tick spacings (upp, upq), a value and its pixel (baw/bax to vf/vg), and the
     /// value under a pixel (upx/upy). The constructor resets every field to zero through arm.
     /// </summary>
-    public class Upk
+    public class CurveDiagramState
     {
         
         public double upl;
@@ -45,7 +45,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemcamdisplayer
         
         public double upy;
         
-        public Upk(IGlobalContext GlobalContext)
+        public CurveDiagramState(IGlobalContext GlobalContext)
         {
             __GlobalContext exec = ((__GlobalContext)(GlobalContext));
             this.arm(false, false, GlobalContext);
@@ -75,14 +75,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemcamdisplayer
         public virtual object __getDeepCopy(IGlobalContext GlobalContext)
         {
             __GlobalContext exec = ((__GlobalContext)(GlobalContext));
-            Upk __dcSelf = new Upk(GlobalContext);
+            CurveDiagramState __dcSelf = new CurveDiagramState(GlobalContext);
             __dcSelf.__MOVE(this, GlobalContext);
             return __dcSelf;
         }
         
         public virtual void __MOVE(object obj, IGlobalContext GlobalContext)
         {
-            Upk orig = ((Upk)(obj));
+            CurveDiagramState orig = ((CurveDiagramState)(obj));
             this.upl = orig.upl;
             this.upm = orig.upm;
             this.upn = orig.upn;
