@@ -113,7 +113,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemcamdisplayer
             return rd;
         }
         
-        public virtual short upz(IGlobalContext GlobalContext)
+        public virtual short GetPixelYMax(IGlobalContext GlobalContext)
         {
             __GlobalContext exec = ((__GlobalContext)(GlobalContext));
             short rd = ((short)(default(short)));
@@ -123,7 +123,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemcamdisplayer
             return rd;
         }
         
-        public virtual short uqa(IGlobalContext GlobalContext)
+        public virtual short GetPixelXMax(IGlobalContext GlobalContext)
         {
             __GlobalContext exec = ((__GlobalContext)(GlobalContext));
             short rd = ((short)(default(short)));
@@ -265,10 +265,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemcamdisplayer
         
         /// <summary>
         /// Takes the drawing area's pixel corners from a deep copy of rd, so later changes to rd do
-        /// not reach this object until uqf is called again. The vn corner gives the minimum pixels
+        /// not reach this object until SetPixelArea is called again. The vn corner gives the minimum pixels
         /// and the vo corner gives the maximum pixels.
         /// </summary>
-        public virtual void uqf(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle rd, IGlobalContext GlobalContext)
+        public virtual void SetPixelArea(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle rd, IGlobalContext GlobalContext)
         {
             __GlobalContext exec = ((__GlobalContext)(GlobalContext));
             PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle cp = default(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle);
@@ -288,7 +288,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemcamdisplayer
         /// pixel lies inside the drawing area, bounds included. The mapping is done even for points
         /// outside the area, so upx and upy can fall outside their ranges.
         /// </summary>
-        public virtual bool uqg(short uqp, short uqq, IGlobalContext GlobalContext)
+        public virtual bool PixelToValues(short uqp, short uqq, IGlobalContext GlobalContext)
         {
             __GlobalContext exec = ((__GlobalContext)(GlobalContext));
             bool rd = ((bool)(default(bool)));
@@ -311,7 +311,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemcamdisplayer
             return rd;
         }
         
-        public virtual double uqh(IGlobalContext GlobalContext)
+        public virtual double GetXMin(IGlobalContext GlobalContext)
         {
             __GlobalContext exec = ((__GlobalContext)(GlobalContext));
             double rd = ((double)(default(double)));
@@ -321,7 +321,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemcamdisplayer
             return rd;
         }
         
-        public virtual double uqi(IGlobalContext GlobalContext)
+        public virtual double GetYMin(IGlobalContext GlobalContext)
         {
             __GlobalContext exec = ((__GlobalContext)(GlobalContext));
             double rd = ((double)(default(double)));
@@ -352,7 +352,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemcamdisplayer
         }
         
         /// <summary>
-        /// The inverse of uqg: turns the values baw and bax into pixel positions vf and vg. For
+        /// The inverse of PixelToValues: turns the values baw and bax into pixel positions vf and vg. For
         /// example, with upl = 0, upm = 100, krp = 10, krq = 210 and baw = 25, vf = 10 + 50 = 60.
         /// Positions are rounded by LREAL_TO_INT. A zero value span leaves the previous pixel in
         /// place.
@@ -384,7 +384,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemcamdisplayer
             return rd;
         }
         
-        public virtual double uqm(IGlobalContext GlobalContext)
+        public virtual double GetXTickSpacing(IGlobalContext GlobalContext)
         {
             __GlobalContext exec = ((__GlobalContext)(GlobalContext));
             double rd = ((double)(default(double)));
@@ -394,7 +394,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemcamdisplayer
             return rd;
         }
         
-        public virtual short uqn(IGlobalContext GlobalContext)
+        public virtual short GetPixelYMin(IGlobalContext GlobalContext)
         {
             __GlobalContext exec = ((__GlobalContext)(GlobalContext));
             short rd = ((short)(default(short)));
@@ -404,7 +404,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemcamdisplayer
             return rd;
         }
         
-        public virtual short uqo(IGlobalContext GlobalContext)
+        public virtual short GetPixelXMin(IGlobalContext GlobalContext)
         {
             __GlobalContext exec = ((__GlobalContext)(GlobalContext));
             short rd = ((short)(default(short)));
