@@ -5,7 +5,7 @@ using System.Collections.Generic;
 namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 {
     /// <summary>
-    /// List of Clr records. Entries added through cls are copies, but __MOVE shares the same entry
+    /// List of Clr records. Entries added through AddRecordCopy are copies, but __MOVE shares the same entry
     /// objects between both lists.
     /// </summary>
     public class Clq
@@ -69,7 +69,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
         /// reach the stored entry. abs and fll are still shared references. A null fco throws on
         /// the field read.
         /// </summary>
-        public long cls(Clr fco, IGlobalContext GlobalContext)
+        public long AddRecordCopy(Clr fco, IGlobalContext GlobalContext)
         {
             Clr copyToAdd = new Clr(GlobalContext);
             copyToAdd.__MOVE(fco, GlobalContext);
@@ -81,7 +81,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
         /// Out of range returns null instead of throwing, so callers must check the result; the
         /// entry returned is the stored object itself, not a copy.
         /// </summary>
-        public Clr clt(int byd, IGlobalContext GlobalContext)
+        public Clr GetRecord(int byd, IGlobalContext GlobalContext)
         {
             if (byd < 0 || byd >= _vector.Count)
                 return null;
@@ -223,7 +223,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
         /// <summary>
         /// Returns -1 when aec is not in the list; with duplicates it returns the first position.
         /// </summary>
-        public int clx(IVisualisationIEC aec, IGlobalContext GlobalContext)
+        public int IndexOfVisualization(IVisualisationIEC aec, IGlobalContext GlobalContext)
         {
             return _vector.IndexOf(aec);
         }
@@ -232,7 +232,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
         /// Returns 1 and leaves the order unchanged if either index is out of range, 0 after a
         /// swap. Equal indexes are a valid no-op swap.
         /// </summary>
-        public long cly(int index1, int index2, IGlobalContext GlobalContext)
+        public long SwapVisualizations(int index1, int index2, IGlobalContext GlobalContext)
         {
             if (index1 < 0 || index1 >= _vector.Count || 
                 index2 < 0 || index2 >= _vector.Count)
