@@ -669,10 +669,10 @@ namespace __Generated.visuelemsalarm
                     this.FirstColumnBinding.SetVariable( "m_ifirstvisiblecolumn", this.TableStateValue, GlobalContext );
                 } // if
                 this.ColumnScrollBar.MaxValue = this.TableStateValue.Layout.Offset;
-                this.RowScrollBar.beu( true, GlobalContext );
+                this.RowScrollBar.SetForced( true, GlobalContext );
                 this.RowScrollBar.SetModified( true, GlobalContext );
                 this.RowScrollBar.Update( GlobalContext );
-                this.ColumnScrollBar.beu( true, GlobalContext );
+                this.ColumnScrollBar.SetForced( true, GlobalContext );
                 this.ColumnScrollBar.SetModified( true, GlobalContext );
                 this.ColumnScrollBar.Update( GlobalContext );
             } // if

@@ -414,7 +414,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
             bool result = default(bool);
             PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle rect = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
             rect = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)(GetSurroundingRect(GlobalContext)));
-            result = Data.GlobalData.Canvas.ant(rect, ccr, ccr, GlobalContext);
+            result = Data.GlobalData.Canvas.PartNeedsRepaint(rect, ccr, ccr, GlobalContext);
             return result;
         }
         /// <summary>

@@ -335,7 +335,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
     /// they bind new variables or client data (AlarmScrollBox.SetTableState,
     /// TextEditorElement.SetClientData, ScrollBarElement.Initialize).
     /// </summary>
-    public virtual void beu(bool forced, IGlobalContext GlobalContext)
+    public virtual void SetForced(bool forced, IGlobalContext GlobalContext)
     {
       __GlobalContext __globalContext = ((__GlobalContext)(GlobalContext));
       if (forced)

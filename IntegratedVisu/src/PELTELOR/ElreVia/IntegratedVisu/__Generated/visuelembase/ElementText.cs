@@ -208,7 +208,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
         /// joins to its DrawRegion test) hand one rectangle twice. A part to be drawn again is one that an
         /// invalid rectangle reaches inside the surrounding; the whole client invalid reaches every part.
         /// </summary>
-        public virtual bool ant(VisuRectangle surrounding, VisuRectangle current, VisuRectangle previous, IGlobalContext GlobalContext)
+        public virtual bool PartNeedsRepaint(VisuRectangle surrounding, VisuRectangle current, VisuRectangle previous, IGlobalContext GlobalContext)
         {
             if (this.IsInfinite)
             {

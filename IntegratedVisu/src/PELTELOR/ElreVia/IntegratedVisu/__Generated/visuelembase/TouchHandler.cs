@@ -960,7 +960,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 				}
 				clientRect = this.GetClientRect(GlobalContext);
 				// Only relative mode clips to the client rectangle.
-				this.clientData.GlobalData.ChartMath.bzi(clientRect, GlobalContext);
+				this.clientData.GlobalData.ChartMath.OpenRendererClip(clientRect, GlobalContext);
 			}
 			transform.SetWithDivisors(offsetX, offsetY, (float)transform.ScaleX, (float)transform.ScaleY, 1.0f, 1.0f, GlobalContext);
 			this.clientData.GlobalData.ChartMath.CloneSummary(transform, GlobalContext);

@@ -1194,7 +1194,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
                 ComputeBounds(
                   GlobalContext
                 );
-            Client.GlobalData.ChartMath.bzi(bounds, GlobalContext);
+            Client.GlobalData.ChartMath.OpenRendererClip(bounds, GlobalContext);
         }
         drawing.SetWithDivisors(
           (float)

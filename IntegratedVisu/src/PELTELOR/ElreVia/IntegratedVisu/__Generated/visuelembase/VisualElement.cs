@@ -354,7 +354,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
         /// </summary>
         public virtual void OpenClip(VisuRectangle rect, RenderTarget target, IGlobalContext GlobalContext)
         {
-            bzi(rect, GlobalContext);
+            OpenRendererClip(rect, GlobalContext);
             if (BeginCommand(target, CommandPushClip, GlobalContext))
             {
                 WriteRect(target, Clip, GlobalContext);
@@ -366,7 +366,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
         /// Opens the renderer's clip at the rectangle without writing a result (its callers hand the paint buffer
         /// the same rectangle with of just before; OpenClip does both): the clip becomes its part inside the open one.
         /// </summary>
-        public virtual void bzi(VisuRectangle rect, IGlobalContext GlobalContext)
+        public virtual void OpenRendererClip(VisuRectangle rect, IGlobalContext GlobalContext)
         {
             savedClips.Add(Clip);
             savedHasClip.Add(HasClip);
@@ -379,7 +379,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
             HasClip = true;
         }
 
-        /// <summary>Closes the clip that bzi opened and restores the one before (after the paint buffer's ps).</summary>
+        /// <summary>Closes the clip that OpenRendererClip opened and restores the one before (after the paint buffer's ps).</summary>
         public virtual void bzh(IGlobalContext GlobalContext)
         {
             if (savedClips.Count > 0)

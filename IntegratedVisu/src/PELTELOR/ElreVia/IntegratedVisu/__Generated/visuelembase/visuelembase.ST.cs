@@ -188,7 +188,7 @@ public class ScrollBarElement : IActivatable
     Slider.MaxValue = 10.0f;
     Slider.Initialize(visualisation ,GlobalContext);
     Slider.SetVisible(false ,GlobalContext);
-    Slider.beu(true ,GlobalContext);
+    Slider.SetForced(true ,GlobalContext);
   }
 
   public virtual void Render(ZoomableElement transform ,PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)

@@ -1186,7 +1186,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
 			bool result = false;
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle surrounding = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
 			surrounding = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle) (this.GetSurroundingRect(GlobalContext)));
-			result = this.Data.GlobalData.Canvas.ant(surrounding, this.ScratchRect, this.ScratchRect, GlobalContext);
+			result = this.Data.GlobalData.Canvas.PartNeedsRepaint(surrounding, this.ScratchRect, this.ScratchRect, GlobalContext);
 			return result;
 		}
 		

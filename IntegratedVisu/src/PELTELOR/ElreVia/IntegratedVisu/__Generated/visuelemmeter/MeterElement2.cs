@@ -1124,7 +1124,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
         public virtual bool IsRedrawNeeded(IGlobalContext GlobalContext)
         {
             bool  ret = default(bool);  
-            ret = (bool)(this.Data.GlobalData.Canvas.ant(this.SurroundingBounds, this.PreviousBounds, this.PreviousBounds, GlobalContext));
+            ret = (bool)(this.Data.GlobalData.Canvas.PartNeedsRepaint(this.SurroundingBounds, this.PreviousBounds, this.PreviousBounds, GlobalContext));
             return ret;
         }
         

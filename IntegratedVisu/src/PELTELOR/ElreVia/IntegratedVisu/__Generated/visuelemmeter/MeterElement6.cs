@@ -2774,7 +2774,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter {
             } else {
                 range = (cmpvisuhandler.VisuRectangle) RangeRectA.__getDeepCopy(GlobalContext);
             }
-            __HitTestArea_result = Data.GlobalData.Canvas.ant(surrounding, range, RangeRectC, GlobalContext);
+            __HitTestArea_result = Data.GlobalData.Canvas.PartNeedsRepaint(surrounding, range, RangeRectC, GlobalContext);
             return __HitTestArea_result;
         }
         public virtual short GetCenterPercent(IGlobalContext GlobalContext)  {

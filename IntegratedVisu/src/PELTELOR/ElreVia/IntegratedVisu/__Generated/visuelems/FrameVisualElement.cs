@@ -322,7 +322,7 @@ public class FrameVisualElement : PELTELOR.ElreVia.IntegratedVisu.__Generated.vi
     		/* Add the visu-area to the area which will be partially repainted later */
     		pCb.of(surroundingRec, GlobalContext);
     	} // if
-    	renderer.bzi(surroundingRec, GlobalContext);
+    	renderer.OpenRendererClip(surroundingRec, GlobalContext);
     } // if
     PELTELOR.ElreVia.ConvertedIECCode.BoolWrapper enableVirt = new PELTELOR.ElreVia.ConvertedIECCode.BoolWrapper(false);
     PELTELOR.ElreVia.ConvertedIECCode.BoolWrapper xCenterVirt = new PELTELOR.ElreVia.ConvertedIECCode.BoolWrapper(false);

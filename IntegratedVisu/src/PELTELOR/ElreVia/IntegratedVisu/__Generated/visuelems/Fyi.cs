@@ -1192,7 +1192,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                     surroundingrect = this.Data.GlobalData.ChartMath.CloneBounds(rect, GlobalContext);
                 }
                 qp.of(surroundingrect, GlobalContext);
-                this.Data.GlobalData.ChartMath.bzi(surroundingrect, GlobalContext);
+                this.Data.GlobalData.ChartMath.OpenRendererClip(surroundingrect, GlobalContext);
             }
 
             PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle lparect = rect;
@@ -1675,7 +1675,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                 if (qp != __globalContext.Visuelembase.Constants2.NullObject)
                 {
                     qp.of(rect, GlobalContext);
-                    this.Data.GlobalData.ChartMath.bzi(rect, GlobalContext);
+                    this.Data.GlobalData.ChartMath.OpenRendererClip(rect, GlobalContext);
                 }
                 this.fzb.gge = this.Data.GlobalData.ChartMath.GetDrawContext(GlobalContext);
 

@@ -2501,7 +2501,7 @@ public class Phb : __Generated.visuelemsalarm.Phc, __Generated.visuelembase.Ie, 
       ami.GlobalData.ChartMath.ss(transform, GlobalContext);
       rect = jnn(GlobalContext);
       qp.of(rect, GlobalContext);
-      ami.GlobalData.ChartMath.bzi(rect, GlobalContext);
+      ami.GlobalData.ChartMath.OpenRendererClip(rect, GlobalContext);
       transform.deq(vf, vg, (float) gox.pnq.jdf.ddz, (float) gox.pnq.jdf.dea, (float) gox.pnq.jdf.deb, (float) gox.pnq.jdf.dec, GlobalContext);
       ami.GlobalData.ChartMath.ss(transform, GlobalContext);
     }

@@ -2400,14 +2400,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
             surroundingRect = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)((object)(GetSurroundingRect(GlobalContext))));
             // The surrounding rectangle is passed through CloneBounds before the checks.
             surroundingRect = this.Data.GlobalData.ChartMath.CloneBounds(surroundingRect, GlobalContext);
-            msg = this.Data.GlobalData.Canvas.ant(surroundingRect, this.hourHandRect, this.hourHandOldRect, GlobalContext);
+            msg = this.Data.GlobalData.Canvas.PartNeedsRepaint(surroundingRect, this.hourHandRect, this.hourHandOldRect, GlobalContext);
             if ((!(msg)))
             {
-                msg = this.Data.GlobalData.Canvas.ant(surroundingRect, this.minuteHandRect, this.minuteHandOldRect, GlobalContext);
+                msg = this.Data.GlobalData.Canvas.PartNeedsRepaint(surroundingRect, this.minuteHandRect, this.minuteHandOldRect, GlobalContext);
             }
             if ((!(msg)))
             {
-                msg = this.Data.GlobalData.Canvas.ant(surroundingRect, this.secondHandRect, this.secondHandOldRect, GlobalContext);
+                msg = this.Data.GlobalData.Canvas.PartNeedsRepaint(surroundingRect, this.secondHandRect, this.secondHandOldRect, GlobalContext);
             }
             return msg;
         }

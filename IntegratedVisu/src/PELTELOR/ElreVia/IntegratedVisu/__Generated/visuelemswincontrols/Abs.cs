@@ -1561,7 +1561,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 			// must match a case in GetValueAsDouble or WriteValueAsDouble.
 			gbm.SetVariable("m_ihorizontalpagesize",this,GlobalContext);
 			gbm.dg=PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.INT_TO_DWORD(((short)(1)))&4294967295;
-			gbm.beu(((bool)(true)),GlobalContext);
+			gbm.SetForced(((bool)(true)),GlobalContext);
 			gbd.bac=gbm;
 		}
 		public virtual bool gjj(short ggd,IGlobalContext GlobalContext){
@@ -3194,7 +3194,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 			gbc.bab=((float)(((float)(((short)(((fvw-gft))))))));
 			gbl.SetVariable("m_icountvisiblerows",this,GlobalContext);
 			gbl.dg=PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.INT_TO_DWORD(((short)(1)))&4294967295;
-			gbl.beu(((bool)(true)),GlobalContext);
+			gbl.SetForced(((bool)(true)),GlobalContext);
 			gbc.bac=gbl;
 			// The thumb size is the visible share of rows. It is skipped for an empty table to
 			// avoid 0/0.
@@ -3303,9 +3303,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 			gbc.bad.bbu=((short)(0));
 			gbd.bad.bbs=((short)(0));
 			gbd.bad.bbt=((short)(0));
-			gbj.beu(((bool)(true)),GlobalContext);
+			gbj.SetForced(((bool)(true)),GlobalContext);
 			gbc.azx=gbj;
-			gbk.beu(((bool)(true)),GlobalContext);
+			gbk.SetForced(((bool)(true)),GlobalContext);
 			gbd.azx=gbk;
 			// Binds the scrollbars by variable name to this element's first visible row and
 			// column. The names must match GetValueAsDouble and WriteValueAsDouble.

@@ -3352,10 +3352,10 @@ public class Mcg : ComboBoxInteger, IVisualElementIECGenericAccess
 			sWert = new __IecString(g.Visuelembase.Commands.Style.GetString(g.Visuelembase.StyleKeys.ComboBoxIntegerGrayBackground.GetString(), sSelectionText.GetString(), null, GlobalContext));
 			mgf.hpc((IECBOOL)true, GlobalContext);
 			mgf.azx = mgj;
-			mgj.beu((IECBOOL)true, GlobalContext);
+			mgj.SetForced((IECBOOL)true, GlobalContext);
 			mgj.dg = (IECDWORD)((IECLONGINT)__ConversionFunctions.INT_TO_DWORD(1) & 4294967295L);
 			mgk.SetVariable("m_ipagesize", this, GlobalContext);
-			mgk.beu((IECBOOL)true, GlobalContext);
+			mgk.SetForced((IECBOOL)true, GlobalContext);
 			mgk.dg = (IECDWORD)((IECLONGINT)__ConversionFunctions.INT_TO_DWORD(1) & 4294967295L);
 			mgf.bac = mgk;
 			mci = (ShapePoint)Position.__getDeepCopy(GlobalContext);

@@ -898,7 +898,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
           }
 
           target.of(boundtooffrect, GlobalContext);
-          this.Data.GlobalData.ChartMath.bzi(boundtooffrect, GlobalContext);
+          this.Data.GlobalData.ChartMath.OpenRendererClip(boundtooffrect, GlobalContext);
         }
       }
 

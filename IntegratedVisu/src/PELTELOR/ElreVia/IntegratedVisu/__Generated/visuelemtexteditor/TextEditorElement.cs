@@ -1620,10 +1620,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
             {
                 editorContext.SetEditor(state, GlobalContext);
                 elementUpdater.SetElement(state, GlobalContext);
-                verticalScrollBar.beu(true, GlobalContext);
+                verticalScrollBar.SetForced(true, GlobalContext);
                 verticalScrollBar.SetModified(true, GlobalContext);
                 verticalScrollBar.Update(GlobalContext);
-                horizontalScrollBar.beu(true, GlobalContext);
+                horizontalScrollBar.SetForced(true, GlobalContext);
                 horizontalScrollBar.SetModified(true, GlobalContext);
                 horizontalScrollBar.Update(GlobalContext);
                 this.CheckFileOpen(GlobalContext);
