@@ -6,7 +6,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
 /// Plain date record in which every field starts at zero, so month 0 and day 0 mean the date is not
 /// set.
 /// </summary>
-public class Suj //date
+public class CalendarDate //date
   {
   public long ofz; //  VAR day: UINT;  END_VAR 
   public int oro; //  VAR month: INT;  END_VAR 
@@ -16,9 +16,9 @@ public class Suj //date
   /// Weekday also held as a 64-bit value, separately from orq.
   /// </summary>
   public long suk; //  VAR weekday_: ULINT;  END_VAR 
-  public Suj (IGlobalContext GlobalContext)
+  public CalendarDate (IGlobalContext GlobalContext)
   { __GlobalContext f = (__GlobalContext) GlobalContext; arm(false, false, GlobalContext); }
-  public Suj () {  }
+  public CalendarDate () {  }
   public virtual void __init(IGlobalContext GlobalContext)
       {
     __GlobalContext f = (__GlobalContext)GlobalContext;
@@ -32,11 +32,11 @@ public class Suj //date
       {
     __GlobalContext f = (__GlobalContext)GlobalContext;
     // Built without __init, since __MOVE then sets all five fields.
-    Suj newInstance = new Suj();newInstance.__MOVE(this,GlobalContext);return newInstance;
+    CalendarDate newInstance = new CalendarDate();newInstance.__MOVE(this,GlobalContext);return newInstance;
     }
   public virtual void __MOVE(object obj,IGlobalContext GlobalContext)
     {
-    Suj source = (Suj) obj;
+    CalendarDate source = (CalendarDate) obj;
     ofz = source.ofz;
     oro = source.oro;
     orp = source.orp;

@@ -5,13 +5,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
 /// <summary>
 /// Year-width element state: three sub-records built fresh by __init, and sxh, which starts at 0.
 /// </summary>
-public class Sxg //yearwidth
+public class YearWidth //yearwidth
   {
   public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FontSettings rg; //  VAR recentInfoStruct: visuelembase.FontSettings;  END_VAR 
   public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook qm; //  VAR recentLocalStruct: ElementLook;  END_VAR 
   public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme ahd; //  VAR cmpaabtn: FilledColorScheme;  END_VAR 
   public short sxh; //  VAR number: INT := 0;  END_VAR 
-  public Sxg(IGlobalContext GlobalContext)
+  public YearWidth(IGlobalContext GlobalContext)
   { __GlobalContext f = (__GlobalContext) GlobalContext; arm(false, false, GlobalContext); }
   public virtual void __init(IGlobalContext GlobalContext)
       {
@@ -24,14 +24,14 @@ public class Sxg //yearwidth
   public virtual object __getDeepCopy(IGlobalContext GlobalContext)
       {
     __GlobalContext f = (__GlobalContext)GlobalContext;
-    Sxg newInstance = new Sxg(GlobalContext);newInstance.__MOVE(this,GlobalContext);return newInstance;
+    YearWidth newInstance = new YearWidth(GlobalContext);newInstance.__MOVE(this,GlobalContext);return newInstance;
     }
   /// <summary>
   /// Each sub-record is cloned, so the copy and the source share no references.
   /// </summary>
   public virtual void __MOVE(object obj,IGlobalContext GlobalContext)
     {
-    Sxg source = (Sxg) obj;
+    YearWidth source = (YearWidth) obj;
     rg = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FontSettings)source.rg.__getDeepCopy(GlobalContext);
     qm = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook)source.qm.__getDeepCopy(GlobalContext);
     ahd = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme)source.ahd.__getDeepCopy(GlobalContext);

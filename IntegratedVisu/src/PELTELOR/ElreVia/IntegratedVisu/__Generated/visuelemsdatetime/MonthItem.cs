@@ -5,7 +5,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
 /// <summary>
 /// Same date fields as Ssp, plus a selection flag and a selection index ahead of them.
 /// </summary>
-public class Ssz //monthitem
+public class MonthItem //monthitem
   {
   public bool sta; //  VAR selected: BOOL;  END_VAR 
   public short stb; //  VAR selectedindex: INT;  END_VAR 
@@ -22,7 +22,7 @@ public class Ssz //monthitem
   public short sss; //  VAR year: INT;  END_VAR 
   public short sst; //  VAR weekday: SINT;  END_VAR 
   public short vi; //  VAR day: USINT := 1;  END_VAR 
-  public Ssz(IGlobalContext GlobalContext)
+  public MonthItem(IGlobalContext GlobalContext)
   { __GlobalContext f = (__GlobalContext) GlobalContext; arm(false, false, GlobalContext); }
   /// <summary>
   /// Selection starts cleared, with index 0, and the day starts at 1.
@@ -47,14 +47,14 @@ public class Ssz //monthitem
   public virtual object __getDeepCopy(IGlobalContext GlobalContext)
       {
     __GlobalContext f = (__GlobalContext)GlobalContext;
-    Ssz newInstance = new Ssz(GlobalContext);newInstance.__MOVE(this,GlobalContext);return newInstance;
+    MonthItem newInstance = new MonthItem(GlobalContext);newInstance.__MOVE(this,GlobalContext);return newInstance;
     }
   /// <summary>
   /// Clones rg and copies every scalar by value, including the selection state.
   /// </summary>
   public virtual void __MOVE(object obj,IGlobalContext GlobalContext)
     {
-    Ssz source = (Ssz) obj;
+    MonthItem source = (MonthItem) obj;
     sta = source.sta;
     stb = source.stb;
     rg = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FontSettings)source.rg.__getDeepCopy(GlobalContext);
