@@ -282,7 +282,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
         ///  VisuElements.Cii.DrawArc
         ///  
         /// </summary>
-        public virtual bool cmg(short byr, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.RenderTarget qp, global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+        public virtual bool DrawArc(short byr, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.RenderTarget qp, global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
             // Draws one scale range, selected by byr, in the shape given by its arc type. Arc
             // types 0 to 3 are drawn as rectangles laid along the offsets in cir, 4 and 5 as
             // vertex arrays, and 6 as square blocks. Any other type draws nothing.

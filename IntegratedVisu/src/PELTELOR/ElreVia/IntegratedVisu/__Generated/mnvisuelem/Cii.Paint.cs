@@ -71,7 +71,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                     // rk and sn bracket all curve drawing with the same size, area and flags, so
                     // they must stay paired around both channel loops.
                     Data.GlobalData.ChartMath.PushDialog(size, newArea, redrawMode == 0, redrawMode == 2, active, option, canvas, GlobalContext);
-                    // The first pass calls cmg for every channel, and the second pass calls coa
+                    // The first pass calls DrawArc for every channel, and the second pass calls coa
                     // and cnu. Every channel finishes its first-pass drawing before any channel
                     // starts the second pass.
                     for (index = 0; index <= ckw.cky.cem - 1; index++) {
@@ -87,7 +87,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                         // cnn rebuilds cir for this channel. It must run again in each pass
                         // because cir is shared by all channels.
                         cnn(index, offset, GlobalContext);
-                        cmg(index, canvas, GlobalContext);
+                        DrawArc(index, canvas, GlobalContext);
                     }
                     for (index = 0; index <= ckw.cky.cem - 1; index++) {
                         dataSource = GetSeriesColor(index, false, GlobalContext);
