@@ -100,7 +100,7 @@ public class Phb : __Generated.visuelemsalarm.Phc, __Generated.visuelembase.Ie, 
     ptg = fbTmp.ptg;
     oac.__MOVE(fbTmp.oac);
     oad.__MOVE(fbTmp.oad);
-    pub = (__Generated.visuelemsalarm.Puc) fbTmp.pub.__getDeepCopy(GlobalContext);
+    pub = (__Generated.visuelemsalarm.AlarmFilterSettings) fbTmp.pub.__getDeepCopy(GlobalContext);
     jgq = fbTmp.jgq;
     fyg = fbTmp.fyg;
     qrx = fbTmp.qrx;
@@ -337,7 +337,7 @@ public class Phb : __Generated.visuelemsalarm.Phc, __Generated.visuelembase.Ie, 
       if (values.ContainsKey (key))
       {
         value = values[key];
-        pub.pud = new __Generated.__Predefined.__IecString((string) value);
+        pub.AlarmClassFilter = new __Generated.__Predefined.__IecString((string) value);
       }
 
       key = 4057817052L;
@@ -358,7 +358,7 @@ public class Phb : __Generated.visuelemsalarm.Phc, __Generated.visuelembase.Ie, 
       if (values.ContainsKey (key))
       {
         value = values[key];
-        pub.pug = new __Generated.__Predefined.__IecString((string) value);
+        pub.AlarmGroupFilter = new __Generated.__Predefined.__IecString((string) value);
       }
 
       key = 1890135627L;

@@ -3,13 +3,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 	/// <summary>
 	/// keep a little bit longer for upward compatibility
 	/// </summary>
-	public class Puc
+	public class AlarmFilterSettings
 	{
 		
 		/// <summary>
 		/// Alarm Class or '__All/__None'
 		/// </summary>
-		public PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString pud;
+		public PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString AlarmClassFilter;
 		
 		/// <summary>
 		/// Priority from
@@ -24,13 +24,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 		/// <summary>
 		/// Alarm group or '__All/__None'
 		/// </summary>
-		public PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString pug;
+		public PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString AlarmGroupFilter;
 		
 		/// <summary>
 		/// Construction runs the same reset as arm, so a new instance starts with both filters set
 		/// to "__All" and the priority range 0 to 255.
 		/// </summary>
-		public Puc(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)         {
+		public AlarmFilterSettings(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)         {
             __GlobalContext f = ((__GlobalContext)(GlobalContext));
 			this.arm(false, false, GlobalContext);
 		}
@@ -39,17 +39,17 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
             __GlobalContext f = ((__GlobalContext)(GlobalContext));
 			// The filter strings hold at most 255 characters, and "__All" means no filtering by
 			// alarm class.
-			this.pud = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(((int)(255)), "__All");
+			this.AlarmClassFilter = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(((int)(255)), "__All");
 			this.pue = ((short)(0));
 			// The range 0 to 255 spans every priority, so a fresh filter lets all priorities
 			// through.
 			this.puf = ((short)(255));
-			this.pug = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(((int)(255)), "__All");
+			this.AlarmGroupFilter = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(((int)(255)), "__All");
 		}
 		
 		public virtual object __getDeepCopy(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)         {
             __GlobalContext f = ((__GlobalContext)(GlobalContext));
-			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm.Puc i = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm.Puc(GlobalContext);
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm.AlarmFilterSettings i = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm.AlarmFilterSettings(GlobalContext);
 			i.__MOVE(this, GlobalContext);
 			return i;
 		}
@@ -60,11 +60,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 		/// </summary>
 		public virtual void __MOVE(object obj, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)         {
             __GlobalContext f = ((__GlobalContext)(GlobalContext));
-			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm.Puc tmp = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm.Puc)(obj));
-			this.pud.__MOVE(tmp.pud);
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm.AlarmFilterSettings tmp = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm.AlarmFilterSettings)(obj));
+			this.AlarmClassFilter.__MOVE(tmp.AlarmClassFilter);
 			this.pue = tmp.pue;
 			this.puf = tmp.puf;
-			this.pug.__MOVE(tmp.pug);
+			this.AlarmGroupFilter.__MOVE(tmp.AlarmGroupFilter);
 		}
 		
 		/// <summary>
