@@ -74,8 +74,8 @@ namespace ElreVia.Tests.IntegratedVisu
                 _host.PostKeyText(cTyped);
                 Cycles(2);
                 // The client's record of its last input (ElementSnapshot.Capture) holds the typed character.
-                Assert.Equal(32L, data.InputData.dfl.Kind);
-                Assert.Equal((long)cTyped, data.InputData.dfl.FirstCode);
+                Assert.Equal(32L, data.InputData.LastInputEvent.Kind);
+                Assert.Equal((long)cTyped, data.InputData.LastInputEvent.FirstCode);
                 _host.PostKey(false, char.ToUpperInvariant(cTyped), false, false);
                 Cycles(1);
             }

@@ -41,7 +41,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
                         context.Visuelembase.RefreshAndRoute(clientData, visuEvent, step, GlobalContext);
                         bool matches = context.Visuelembase.MatchesDintValue(clientData.GlobalData.ffm, visuEvent, GlobalContext);
                         if (matches) {
-                            clientData.GlobalData.bkc.Dispatch(step, GlobalContext);
+                            clientData.GlobalData.PositionTracker.Dispatch(step, GlobalContext);
                         }
                     }
                     // Re-read because the step may have changed the event.

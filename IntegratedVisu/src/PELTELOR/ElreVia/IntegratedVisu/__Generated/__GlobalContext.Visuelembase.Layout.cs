@@ -316,14 +316,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
                     }
                 }
                 // An untransformed view box ends the method here.
-                if (!context.Visuelembase.IsTransformed(clientData.GlobalData.bkc.State, GlobalContext)) {
+                if (!context.Visuelembase.IsTransformed(clientData.GlobalData.PositionTracker.State, GlobalContext)) {
                     return result;
                 }
-                layoutState.ght = clientData.GlobalData.bkc.State;
+                layoutState.ght = clientData.GlobalData.PositionTracker.State;
                 layoutState.ghu = rect;
                 layoutState.alb(GlobalContext);
                 // egs and rect are read back only after alb has run on layoutState.
-                clientData.GlobalData.bkc.State = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ValueState)layoutState.ght.__getDeepCopy(GlobalContext));
+                clientData.GlobalData.PositionTracker.State = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ValueState)layoutState.ght.__getDeepCopy(GlobalContext));
                 rect = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)layoutState.ghu.__getDeepCopy(GlobalContext));
                 // This call always uses rk with the boy argument true, whichever of cli or rk ran
                 // above.
@@ -381,13 +381,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
                         clientData.GlobalData.ChartMath.PopDialog((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)(object)visu.GetSize(GlobalContext), rect, clientData.IsReady, false, false, PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(0), null, GlobalContext);
                     }
                 }
-                if (!context.Visuelembase.IsTransformed(clientData.GlobalData.bkc.State, GlobalContext)) {
+                if (!context.Visuelembase.IsTransformed(clientData.GlobalData.PositionTracker.State, GlobalContext)) {
                     return result;
                 }
-                layoutState.ght = clientData.GlobalData.bkc.State;
+                layoutState.ght = clientData.GlobalData.PositionTracker.State;
                 layoutState.ghu = rect;
                 layoutState.alb(GlobalContext);
-                clientData.GlobalData.bkc.State = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ValueState)layoutState.ght.__getDeepCopy(GlobalContext));
+                clientData.GlobalData.PositionTracker.State = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ValueState)layoutState.ght.__getDeepCopy(GlobalContext));
                 rect = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)layoutState.ghu.__getDeepCopy(GlobalContext));
                 clientData.GlobalData.ChartMath.PopDialog(layoutState.size, layoutState.rd, true, false, false, PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(0), null, GlobalContext);
                 return result;

@@ -55,7 +55,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 					if (matches)
 					{
 						PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChangeArgs notifyArgs = changeArgs;
-						clientData.GlobalData.bkc.egv(notifyArgs, GlobalContext);
+						clientData.GlobalData.PositionTracker.egv(notifyArgs, GlobalContext);
 					}
 					
 				}

@@ -1046,7 +1046,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
                 Client.InputData.Timers.Reset(GlobalContext);
                 VisuInputData vInputData = Client.InputData;
                 Client.InputData.Bindings.Reset(vInputData, GlobalContext);
-                Client.GlobalData.eys.MarkDirty(GlobalContext);
+                Client.GlobalData.DrawBatch.MarkDirty(GlobalContext);
                 bool vPendingClose = IsPendingClose(DialogEntries[ix], GlobalContext);
                 // A pending-close entry stays locked, so it can apply to more than one client.
                 // Each client runs it only once: the client's DialogElements timestamp is set to
@@ -1112,7 +1112,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
                 // the area the dialog covered.
                 vNewRect = BuildElementRect(vActiveDialogInList.Payload.Dialog, vDialogRect, vFlags, Client.IsPending && Client.HasFocus, GlobalContext);
                 InsertDialogRect(vActiveDialogInList.Payload.Dialog, vDialogRect, vNewRect, vActiveDialogInList.Payload.Timestamp, GlobalContext);
-                Client.GlobalData.fig = (sbyte)(Client.GlobalData.fig + 1);
+                Client.GlobalData.ViewChangeCount = (sbyte)(Client.GlobalData.ViewChangeCount + 1);
                 // vDest is still the index of the match here, because the break below stops the
                 // search. Removing the entry shifts the tracker entries above it down by one.
                 ElementTree.Tracker.RemoveAt(vDest, GlobalContext);
@@ -2135,7 +2135,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
         if (!vActiveDialog.Payload.IsEnabled)
         {
           vDialogRect = BuildElementRect(vActiveDialog.Payload.Dialog, vActiveDialog.Payload.StateHandler, vActiveDialog.Payload.Timestamp, Client.IsPending && Client.HasFocus, GlobalContext);
-          Client.GlobalData.eys.ComputeDrawResult(2048L, vDialogRect, false, GlobalContext);
+          Client.GlobalData.DrawBatch.ComputeDrawResult(2048L, vDialogRect, false, GlobalContext);
         }
       }
       return ret;
@@ -2432,7 +2432,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
         PaintDialog(null, vActiveDialog.Payload.Dialog, vActiveDialog.Payload.StateHandler, vActiveDialog.Payload.Timestamp, 0L, GlobalContext);
         if (vCounterDialog == ElementTree.Tracker.GetCount(GlobalContext) - 1)
         {
-          Client.GlobalData.eys.RenderFrame(Client, vActiveDialog.Payload.Dialog, null, GlobalContext);
+          Client.GlobalData.DrawBatch.RenderFrame(Client, vActiveDialog.Payload.Dialog, null, GlobalContext);
         }
         ShowDialogWindow(null, vActiveDialog.Payload.Dialog, vActiveDialog.Payload.StateHandler, vActiveDialog.Payload.Timestamp, 0L, GlobalContext);
       }
@@ -2729,7 +2729,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
           ret = vFoundIndex;
           // DialogChangeCounter is an sbyte, so the increment wraps past 127. Readers can use it
           // only to detect a change, not as a count.
-          pVisuClientData.GlobalData.fig = (sbyte)(pVisuClientData.GlobalData.fig + 1);
+          pVisuClientData.GlobalData.ViewChangeCount = (sbyte)(pVisuClientData.GlobalData.ViewChangeCount + 1);
           return ret;
         }
       }
@@ -2887,7 +2887,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
             Client.InputData.Timers.Reset(GlobalContext);
             VisuInputData vInputData = Client.InputData;
             Client.InputData.Bindings.Reset(vInputData, GlobalContext);
-            Client.GlobalData.eys.MarkDirty(GlobalContext);
+            Client.GlobalData.DrawBatch.MarkDirty(GlobalContext);
             bool vPendingClose = IsPendingClose(DialogEntries[ix], GlobalContext);
             if (vPendingClose)
             {

@@ -377,13 +377,13 @@ public class Fbc
 				fbj(PiPth, GlobalContext);
 				fcd(evh.IsPending, GlobalContext);
 				evh.PaintBuffer.Reset(GlobalContext);
-				// Per-visu setup (bbn, fea, bkc reset, the name passed to azs, bkg) runs only when
+				// Per-visu setup (bbn, fea, PositionTracker reset, the name passed to azs, bkg) runs only when
 				// fbd differs from the visu stored in ahp; ahp is updated right after, so it runs
 				// once per change.
 				if (!((Object)fbd == (Object)evh.GlobalData.RootVisu)) {
 					__oevctx.Visuelembase.Commands.StyleFallback.ClearTarget(evh, GlobalContext);
 					__oevctx.Visuelembase.fea(evh, fbd, GlobalContext);
-					evh.GlobalData.bkc.Reset(GlobalContext);
+					evh.GlobalData.PositionTracker.Reset(GlobalContext);
 					evh.GlobalData.ChartMath.azs(new __Predefined.__IecString(fbd.GetName(true, GlobalContext)), evh.PaintBuffer, GlobalContext);
 					evh.GlobalData.dli.bkg(GlobalContext);
 				}
@@ -401,7 +401,7 @@ public class Fbc
 					__oevctx.Visuelembase.fas(evh, evh.GlobalData.dkr, GlobalContext);
 				}
 				__oevctx.Visuelembase.feb(evh, GlobalContext);
-				bStatusLineChange = evh.GlobalData.bkc.dmo(GlobalContext);
+				bStatusLineChange = evh.GlobalData.PositionTracker.dmo(GlobalContext);
 				// Either flag bit 2 or a status-line change leads to the byte-flag call and eyx;
 				// bkg is called only for a real status-line change.
 				if (__oevctx.Visuelembase.fau(evh.Flags, 2, GlobalContext) | bStatusLineChange) {

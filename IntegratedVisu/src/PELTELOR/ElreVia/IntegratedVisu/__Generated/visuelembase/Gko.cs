@@ -258,7 +258,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 					gmd( euo.IsPending, GlobalContext);
 					euo.cuc.dta(GlobalContext);
 					
-					// Reference comparison: the per-visualisation setup (aqh.bbn, gmm, bkc reset,
+					// Reference comparison: the per-visualisation setup (aqh.bbn, gmm, PositionTracker reset,
 					// name sent to ahg) runs only when the shown visualisation changed since the
 					// last cycle; ahp is updated right after.
 					if (!((object)gkp == (object)euo.GlobalData.RootVisu))
@@ -267,7 +267,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 						
 						global.Visuelembase.gmm( euo, gkp, GlobalContext);
 						
-						euo.GlobalData.bkc.Reset(GlobalContext);
+						euo.GlobalData.PositionTracker.Reset(GlobalContext);
 						
 						euo.GlobalData.ChartMath.azs(new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(gkp.GetName( true, GlobalContext)), euo.PaintBuffer, GlobalContext);
 						euo.GlobalData.Application.OnDialogClosing(GlobalContext);
@@ -402,7 +402,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 						
 						if (!euo.GlobalData.Canvas.ckw(GlobalContext))
 						{
-							refreshFlag = euo.GlobalData.bkc.dxm(GlobalContext);
+							refreshFlag = euo.GlobalData.PositionTracker.dxm(GlobalContext);
 							
 							// Flag 2 is set here, before gmv and glt, so glz reports it for the
 							// rest of this cycle.

@@ -18,7 +18,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
         /// The client's draw batch: marked dirty when the shown visualisation changes or the
         /// status bits are sent, and while dirty the input routing draws the frame through it (RenderFrame).
         /// </summary>
-        public VisualContainer eys;
+        public VisualContainer DrawBatch;
         /// <summary>
         /// The output channels of the clients of kind 4 and 8 (ClientChannel.cs):
         /// VisuController flushes the exception screen through the one of the client's kind, the element handler logs
@@ -27,29 +27,29 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
         public ClientChannel exv;
         public ClientChannel fiv;
         /// <summary>
-        /// The client's last input event (as VisuInputData.dfl): an ElementSnapshot, whose Capture is exp; the
+        /// The client's last input event (as VisuInputData.LastInputEvent): an ElementSnapshot, whose Capture is exp; the
         /// element handler hands it each event that it has sent.
         /// </summary>
-        public ElementSnapshot exf;
+        public ElementSnapshot LastInputEvent;
 
         partial void __initCore(IGlobalContext GlobalContext)
         {
             ChartMath = new VisualElement(GlobalContext);
             DialogElements = new ElementList2(GlobalContext);
-            eys = new VisualContainer(GlobalContext);
+            DrawBatch = new VisualContainer(GlobalContext);
             exv = new ClientChannel(GlobalContext);
             fiv = new ClientChannel(GlobalContext);
-            exf = new ElementSnapshot(GlobalContext);
+            LastInputEvent = new ElementSnapshot(GlobalContext);
         }
 
         partial void __MOVECore(GlobalData source, IGlobalContext GlobalContext)
         {
             ChartMath = (VisualElement)source.ChartMath.__getDeepCopy(GlobalContext);
             DialogElements = (ElementList2)source.DialogElements.__getDeepCopy(GlobalContext);
-            eys = (VisualContainer)source.eys.__getDeepCopy(GlobalContext);
+            DrawBatch = (VisualContainer)source.DrawBatch.__getDeepCopy(GlobalContext);
             exv = (ClientChannel)source.exv.__getDeepCopy(GlobalContext);
             fiv = (ClientChannel)source.fiv.__getDeepCopy(GlobalContext);
-            exf = (ElementSnapshot)source.exf.__getDeepCopy(GlobalContext);
+            LastInputEvent = (ElementSnapshot)source.LastInputEvent.__getDeepCopy(GlobalContext);
         }
     }
 }

@@ -4,7 +4,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
     public partial class GlobalData
     {
         /// <summary>
-        /// The key code (a DINT) on which the input step of HandleInputEvent hands the step to bkc.Dispatch
+        /// The key code (a DINT) on which the input step of HandleInputEvent hands the step to PositionTracker.Dispatch
         /// (MatchesDintValue compares it with the event's Flags). It stays -1, which no key code takes.
         /// </summary>
         public int ffm = -1;

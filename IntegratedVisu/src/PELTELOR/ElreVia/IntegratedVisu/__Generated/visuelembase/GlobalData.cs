@@ -46,7 +46,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
         /// The count of changes of what the client shows (raised on a new view, a frame's screen switch, a dialog opened or
         /// closed: the moved-in dialog manager's DialogChangeCounter); fih keeps it at a press, and a release after a change is swallowed.
         /// </summary>
-        public sbyte fig;
+        public sbyte ViewChangeCount;
         public sbyte fih;
         public bool fiq;
         public bool fir;
@@ -64,10 +64,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
         /// </summary>
         public RingBuffer by;
         /// <summary>
-        /// The tracker of the client's position and scale (bkc: the layout pushes and pops of the visualisation's
+        /// The tracker of the client's position and scale (PositionTracker: the layout pushes and pops of the visualisation's
         /// transform read and set its State, the input step hands it a StepCommand).
         /// </summary>
-        public ObjectTracker bkc;
+        public ObjectTracker PositionTracker;
         /// <summary>
         /// The count of open dialogs that are RestorableDialog (the dialog manager raises it when it opens one and lowers it,
         /// while positive, when it closes one); no line reads it beyond those, none declared it.
@@ -103,7 +103,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
             exe = 0;
             eyl = false;
             eyq = false;
-            fig = 0;
+            ViewChangeCount = 0;
             fih = 0;
             fiq = false;
             fir = false;
@@ -114,7 +114,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
             dwe = false;
             Canvas = new ElementText(GlobalContext);
             by = new RingBuffer(GlobalContext);
-            bkc = new ObjectTracker(GlobalContext);
+            PositionTracker = new ObjectTracker(GlobalContext);
             RestorableCount = 0;
             fil = false;
             fiu = 0;
@@ -149,7 +149,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
             exe = source.exe;
             eyl = source.eyl;
             eyq = source.eyq;
-            fig = source.fig;
+            ViewChangeCount = source.ViewChangeCount;
             fih = source.fih;
             fiq = source.fiq;
             fir = source.fir;
@@ -160,7 +160,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
             dwe = source.dwe;
             Canvas = (ElementText)source.Canvas.__getDeepCopy(GlobalContext);
             by = (RingBuffer)source.by.__getDeepCopy(GlobalContext);
-            bkc = (ObjectTracker)source.bkc.__getDeepCopy(GlobalContext);
+            PositionTracker = (ObjectTracker)source.PositionTracker.__getDeepCopy(GlobalContext);
             fil = source.fil;
             fiu = source.fiu;
             __MOVECore(source, GlobalContext);

@@ -4,7 +4,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
     using PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler;
 
     /// <summary>
-    /// The block that applies the client's view state (the offset and scale that GlobalData.bkc tracks) to the area that a
+    /// The block that applies the client's view state (the offset and scale that GlobalData.PositionTracker tracks) to the area that a
     /// visualisation is laid out in.
     /// ApplyLayoutCore and its two partners hand it the view state (ght) and the
     /// area (ghu), run alb, read both back and push the transformed area: the size of the area (size) into the scaled and

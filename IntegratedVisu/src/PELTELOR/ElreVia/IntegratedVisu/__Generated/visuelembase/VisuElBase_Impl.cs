@@ -473,7 +473,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 			clientData.GlobalData.bcb = null;
 			if (hadTarget)
 			{
-				clientData.GlobalData.eys.MarkDirty(GlobalContext);
+				clientData.GlobalData.DrawBatch.MarkDirty(GlobalContext);
 			}
 		}
 		public virtual void SetLink(ITimeNotifier notifier, IGlobalContext GlobalContext)

@@ -26,20 +26,20 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 		public System.Int64 Ticks;
 		public System.Boolean IsCaptured;
 		/// <summary>
-		/// The client's input flags: cxn is
+		/// The client's input flags: IsReplayingClick is
 		/// set while the page holder replays a focused element's click (VisualElement3.RequestMode), cxp asks the element
 		/// handler to replace the page once.
 		/// </summary>
-		public System.Boolean cxn;
+		public System.Boolean IsReplayingClick;
 		public System.Boolean cxp;
 		/// <summary>An element that the element handler clears at the start of each painting cycle (nothing reads it).</summary>
 		public PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC cro;
 		/// <summary>
-		/// The client's last input event (GlobalData.exf is the same): the element handler hands each event that it
+		/// The client's last input event (GlobalData.LastInputEvent is the same): the element handler hands each event that it
 		/// has sent to the visualisation to its exp, which is ElementSnapshot.Capture (Image.Runtime.visu.cs: it keeps the
 		/// pointer and key events and drops the others; nothing else created an ElementSnapshot).
 		/// </summary>
-		public ElementSnapshot dfl;
+		public ElementSnapshot LastInputEvent;
 		/// <summary>The layer that WinControlElement2.Paint sets before it paints (the name it writes; no other line reads it).</summary>
 		public ElementLayer Paint;
 		
@@ -76,10 +76,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 			IsLocked = false;
 			Ticks = 0;
 			IsCaptured = false;
-			cxn = false;
+			IsReplayingClick = false;
 			cxp = false;
 			cro = null;
-			dfl = new ElementSnapshot(GlobalContext);
+			LastInputEvent = new ElementSnapshot(GlobalContext);
 			Paint = new ElementLayer(GlobalContext);
 		}
 		public virtual object __getDeepCopy(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext){
@@ -119,10 +119,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 			IsLocked = _inst_.IsLocked;
 			Ticks = _inst_.Ticks;
 			IsCaptured = _inst_.IsCaptured;
-			cxn = _inst_.cxn;
+			IsReplayingClick = _inst_.IsReplayingClick;
 			cxp = _inst_.cxp;
 			cro = _inst_.cro;
-			dfl = (ElementSnapshot)_inst_.dfl.__getDeepCopy(GlobalContext);
+			LastInputEvent = (ElementSnapshot)_inst_.LastInputEvent.__getDeepCopy(GlobalContext);
 			Paint = (ElementLayer)_inst_.Paint.__getDeepCopy(GlobalContext);
 		}
 		/// <summary>

@@ -438,7 +438,7 @@ public virtual Int16 SetMainVisu(VisuGenerated.IVisuStructClientData clientData,
 						((ClientData2)clientData).GlobalData.by.Push(index, GlobalContext);
 						this.RefreshNames(((ClientData2)clientData), GlobalContext);
 						((ClientData2)clientData).GlobalData.by.SetStopPoint(GlobalContext);
-						((ClientData2)clientData).GlobalData.fig = (SByte)(((ClientData2)clientData).GlobalData.fig + 1);
+						((ClientData2)clientData).GlobalData.ViewChangeCount = (SByte)(((ClientData2)clientData).GlobalData.ViewChangeCount + 1);
 					}; // end_if
 					// The first main view set is kept as the client's starting view and never
 					// replaced here.

@@ -668,7 +668,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 			// Only children that support visibility editing are updated. Client must be set.
 			if ((llm_echild = this.Child as PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.IVisibilityEditor) != null)
 			{
-			    llm_echild.EditVisibility( this.Client.GlobalData.eys, GlobalContext);
+			    llm_echild.EditVisibility( this.Client.GlobalData.DrawBatch, GlobalContext);
 			}	
 	    }
 	    

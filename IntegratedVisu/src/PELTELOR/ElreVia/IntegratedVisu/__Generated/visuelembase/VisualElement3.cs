@@ -490,7 +490,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 				command = ((IVisuManager)globals.Visuelembase.Commands.Port).GetDialogHost(GlobalContext);
 				command.SetClientData(clientData, GlobalContext);
 				// The source is saved and restored before returning, so the caller's event comes
-				// back with its original source even though it is rewritten below; cxn is true
+				// back with its original source even though it is rewritten below; IsReplayingClick is true
 				// only for the duration of that processing.
 				savedSource = paintEvent.Source & 4294967295L;
 				if (paintEvent.Source == globals.Cmpvisuhandler.EventKind.akn )
@@ -501,7 +501,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 				{
 					paintEvent.Source = globals.Cmpvisuhandler.EventKind.MouseDown & 4294967295L; 
 				}
-				clientData.InputData.cxn = true;
+				clientData.InputData.IsReplayingClick = true;
 				// Painting is skipped when the rewritten source already equals currentMode.
 				if ( ! (this.currentMode == paintEvent.Source) )
 				{
@@ -526,7 +526,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 					}
 				}
 				paintEvent.Source = savedSource & 4294967295L; 
-				clientData.InputData.cxn = false;
+				clientData.InputData.IsReplayingClick = false;
 			}
 			return result;
 		} // RequestMode

@@ -239,9 +239,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 					{
 						__globalContext.Visuelembase.Commands.StyleFallback.ClearTarget(ClientData, GlobalContext);
 						__globalContext.Visuelembase.SetElementIdArray(ClientData, Visualisation, GlobalContext);
-						ClientData.GlobalData.bkc.Reset(GlobalContext);
+						ClientData.GlobalData.PositionTracker.Reset(GlobalContext);
 						ClientData.GlobalData.ChartMath.azs(new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(Visualisation.GetName(true, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext)), ClientData.PaintBuffer, GlobalContext);
-						ClientData.GlobalData.eys.MarkDirty(GlobalContext);
+						ClientData.GlobalData.DrawBatch.MarkDirty(GlobalContext);
 					}
 					ClientData.GlobalData.RootVisu = Visualisation;
 					if (!(IsPrimary == ClientData.IsChanged))
@@ -378,7 +378,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 						event_mask = (uint)ClientData.PaintBuffer.pt(GlobalContext);
 						if (!ClientData.GlobalData.Canvas.IsRedrawSuppressed(GlobalContext))
 						{
-							LayoutForkTriggered = ClientData.GlobalData.bkc.ConsumeDirty(GlobalContext);
+							LayoutForkTriggered = ClientData.GlobalData.PositionTracker.ConsumeDirty(GlobalContext);
 							if (IsFlagTwoSet(GlobalContext) | LayoutForkTriggered)
 							{
 								PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper changedFlagWrapper = new PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper();
@@ -393,7 +393,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 								ApplyFlagsIfNeeded(GlobalContext);
 								if (LayoutForkTriggered)
 								{
-									ClientData.GlobalData.eys.MarkDirty(GlobalContext);
+									ClientData.GlobalData.DrawBatch.MarkDirty(GlobalContext);
 								}
 							}
 							ForwardToVisuElement(Visualisation, null, 65536, 0, GlobalContext);
@@ -618,7 +618,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementOwner owner = null;
 			// Input is routed only when gxp is nonzero and IsDirty is true. Both operands are
 			// evaluated because & is used.
-			if (!(!(__globalContext.Visuelembase.EventFlags.gxp == 0) & ClientData.GlobalData.eys.IsDirty(GlobalContext)))
+			if (!(!(__globalContext.Visuelembase.EventFlags.gxp == 0) & ClientData.GlobalData.DrawBatch.IsDirty(GlobalContext)))
 			{
 				return result;
 			}
@@ -634,7 +634,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 				}
 			}
 			dialog_host = command as PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.IDialogHost;
-			ClientData.GlobalData.eys.RenderFrame(ClientData, Visualisation, dialog_host, GlobalContext);
+			ClientData.GlobalData.DrawBatch.RenderFrame(ClientData, Visualisation, dialog_host, GlobalContext);
 			return result;
 		} //end of RouteInputEvent
 		public virtual bool HasPendingTouch(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
@@ -692,8 +692,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 				up_event.Source = (uint)__globalContext.Cmpvisuhandler.EventKind.MouseUp;
 				__globalContext.Visuelembase.DispatchInputEvent(Visualisation, ClientData, up_event, command, commandParam, GlobalContext);
 			} //end of if 
-			ClientData.GlobalData.exf.Capture(visuEvent, GlobalContext);
-			ClientData.InputData.dfl.Capture(visuEvent, GlobalContext);
+			ClientData.GlobalData.LastInputEvent.Capture(visuEvent, GlobalContext);
+			ClientData.InputData.LastInputEvent.Capture(visuEvent, GlobalContext);
 		} //end of SendEventToVisu
 		public virtual void SetBusy(bool value, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 		{
@@ -846,11 +846,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 		{
 			__GlobalContext __globalContext = (__GlobalContext)GlobalContext;
 			bool result = false;
-			if (!(!(__globalContext.Visuelembase.EventFlags.gxp == 0) & ClientData.GlobalData.eys.IsDirty(GlobalContext)))
+			if (!(!(__globalContext.Visuelembase.EventFlags.gxp == 0) & ClientData.GlobalData.DrawBatch.IsDirty(GlobalContext)))
 			{
 				return result;
 			}
-			ClientData.GlobalData.eys.RenderFrame(ClientData, Visualisation, null, GlobalContext);
+			ClientData.GlobalData.DrawBatch.RenderFrame(ClientData, Visualisation, null, GlobalContext);
 			return result;
 		} //end of ClearInput
 		public virtual bool IsFlagTwoSet(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
@@ -899,7 +899,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 				{
 					ClientData.PaintBuffer.dif(GlobalContext);
 				}
-				ClientData.GlobalData.eys.MarkDirty(GlobalContext);
+				ClientData.GlobalData.DrawBatch.MarkDirty(GlobalContext);
 			}
 		} //end of UpdateStatusBits
 		public virtual void Prepare(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
@@ -987,15 +987,15 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 			}
 			if (visuEvent.Source == __globalContext.Cmpvisuhandler.EventKind.MouseDown || visuEvent.Source == __globalContext.Cmpvisuhandler.EventKind.akm)
 			{
-				ClientData.GlobalData.fih = ClientData.GlobalData.fig;
+				ClientData.GlobalData.fih = ClientData.GlobalData.ViewChangeCount;
 			}
 			else if (visuEvent.Source == __globalContext.Cmpvisuhandler.EventKind.MouseUp || visuEvent.Source == __globalContext.Cmpvisuhandler.EventKind.akn)
 			{
 				PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__GenericWrapper positionWrapper = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__GenericWrapper();
 				bool isInside = ClientData.InputData.Palette.TryLookupElement(visuEvent, positionWrapper, GlobalContext);
-				// A release (akh/akn) is swallowed when fig differs from the value saved at the
+				// A release (akh/akn) is swallowed when ViewChangeCount differs from the value saved at the
 				// last press, hsi is false, and blw reports the point as not inside.
-				if (!(ClientData.GlobalData.fig == ClientData.GlobalData.fih) & (__globalContext.Visuelembase.EventFlags.hsi == false) & !isInside)
+				if (!(ClientData.GlobalData.ViewChangeCount == ClientData.GlobalData.fih) & (__globalContext.Visuelembase.EventFlags.hsi == false) & !isInside)
 				{
 					repeat = true;
 					ClientData.InputData.IsEnabled = false;

@@ -80,7 +80,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 		/// sequence as one character): false, as its STRINGs hold one
 		/// character per char.
 		/// </summary>
-		public bool dhn;
+		public bool StringsAreUtf8;
 		/// <summary>
 		/// The element range that the dialog manager invalidates for a dialog that draws its own elements
 		/// (FullRangeStart..FullRangeEnd) and the lowest paint level that it asserts before it paints its dialogs

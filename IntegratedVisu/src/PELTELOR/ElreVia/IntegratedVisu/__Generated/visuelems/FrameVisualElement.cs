@@ -1196,7 +1196,7 @@ public class FrameVisualElement : PELTELOR.ElreVia.IntegratedVisu.__Generated.vi
 					flagsVirt.value = Data.Flags;
 					__globalContext.Visuelembase.Visu_FctSetByteFlag(flagsVirt, 2, GlobalContext);
 					Data.Flags = flagsVirt.value;
-					Data.GlobalData.eys.MarkDirty(GlobalContext);
+					Data.GlobalData.DrawBatch.MarkDirty(GlobalContext);
 
 					if (! ((Object)__globalContext.Visuelems.Kvc.kvb == __globalContext.Visuelembase.Constants2.NullObject)) {
 						__globalContext.Visuelems.Kvc.kvb.kxc(true, GlobalContext);
@@ -1264,7 +1264,7 @@ public class FrameVisualElement : PELTELOR.ElreVia.IntegratedVisu.__Generated.vi
 					// The repaint counter is raised only when there are several screens and the
 					// stored point lies inside the frame.
 					if ((ChildElements.Level > 1) && (__globalContext.Visuelembase.IsPointInRect(Data.InputData.Timers.Handler, recVirt, GlobalContext))) {
-						Data.GlobalData.fig++;
+						Data.GlobalData.ViewChangeCount++;
 					} // if
 					RefreshRootRegionFlags(false, GlobalContext);
 					

@@ -2887,7 +2887,7 @@ public void SetErrorText(string stError)
 			
 			this.ScrollBy( movement, GlobalContext);
 			
-			this.Data.GlobalData.eys.MarkDirty( GlobalContext);
+			this.Data.GlobalData.DrawBatch.MarkDirty( GlobalContext);
 			result = true;
 		}
 		

@@ -746,7 +746,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
         {
             if(IsPagingEnabled( GlobalContext ))
             {
-                Data.GlobalData.eys.MarkDirty( GlobalContext );
+                Data.GlobalData.DrawBatch.MarkDirty( GlobalContext );
             }
         }
         

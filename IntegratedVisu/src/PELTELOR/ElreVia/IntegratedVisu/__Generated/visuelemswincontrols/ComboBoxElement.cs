@@ -2641,7 +2641,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			this.RefreshState=(short)(0);
 			if(this.CanShowDropDown(GlobalContext))
 			{
-				this.Data.GlobalData.eys.MarkDirty(GlobalContext);
+				this.Data.GlobalData.DrawBatch.MarkDirty(GlobalContext);
 			}
 			this.Core.ResetCursor(GlobalContext);
 			return result;

@@ -1333,7 +1333,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			// The overlay buffer is freed only when CanShowDropDown holds.
 			if (CanShowDropDown(GlobalContext))
 			{
-				Data.GlobalData.eys.MarkDirty(GlobalContext);
+				Data.GlobalData.DrawBatch.MarkDirty(GlobalContext);
 				ReleaseOverlay(GlobalContext);
 			}
 			
@@ -3702,7 +3702,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 					movement.Y = (short)(-movement.Y);
 					ScrollRows(movement.Y, GlobalContext);
 					ClearOverlay(GlobalContext);
-					Data.GlobalData.eys.MarkDirty(GlobalContext);
+					Data.GlobalData.DrawBatch.MarkDirty(GlobalContext);
 					result = true;
 			}
 			return result;

@@ -9,10 +9,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
         /// <summary>
         /// Textpuffer zum Speichern des aktuellen Typnamens
         /// </summary>
-        public __IecString kvs;
+        public __IecString TypeNameBuffer;
 
         /// <summary>
-        /// Runs the implicit initialisation so kvs is never null after construction; agz stays null
+        /// Runs the implicit initialisation so TypeNameBuffer is never null after construction; agz stays null
         /// until assigned.
         /// </summary>
         public Kvr(IGlobalContext GlobalContext) {
@@ -22,12 +22,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 
         public virtual void __init(IGlobalContext GlobalContext) {
             __GlobalContext f = ((__GlobalContext)(GlobalContext));
-            kvs = new __IecString();
+            TypeNameBuffer = new __IecString();
         }
 
         public virtual System.Object __getDeepCopy(IGlobalContext GlobalContext) {
             __GlobalContext f = ((__GlobalContext)(GlobalContext));
-            // The copy gets its own fresh kvs before the transfer, so text is moved into a
+            // The copy gets its own fresh TypeNameBuffer before the transfer, so text is moved into a
             // separate buffer.
             Kvr i = new Kvr(GlobalContext);
             i.__MOVE(this, GlobalContext);
@@ -39,8 +39,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
             // Only the array reference is shared; both objects then point at the same character
             // buffer.
             agz = f.agz;
-            // Copies text into the existing kvs, so this needs kvs already initialised.
-            kvs.__MOVE(f.kvs);
+            // Copies text into the existing TypeNameBuffer, so this needs TypeNameBuffer already initialised.
+            TypeNameBuffer.__MOVE(f.TypeNameBuffer);
         }
 
         public virtual System.Boolean arm(System.Boolean initRetains, System.Boolean inCopyCode, IGlobalContext GlobalContext) {

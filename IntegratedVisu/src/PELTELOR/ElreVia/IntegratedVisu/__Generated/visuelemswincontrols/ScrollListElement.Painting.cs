@@ -324,7 +324,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 				k.Y=(System.Int16)(-k.Y);
 				CommitPendingItems(GlobalContext);
 				ApplyDragDelta(k,GlobalContext);
-				Data.GlobalData.eys.MarkDirty(GlobalContext);
+				Data.GlobalData.DrawBatch.MarkDirty(GlobalContext);
 			}
 			
 			return i;

@@ -77,7 +77,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
                         Cursor.PointA.X = 0;
                         EndColumn.SetModified(true, GlobalContext);
                         EndColumn.Update(GlobalContext);
-                        Data.GlobalData.eys.MarkDirty(GlobalContext);
+                        Data.GlobalData.DrawBatch.MarkDirty(GlobalContext);
                     }
                 }
                 if (horizontal) {
@@ -92,7 +92,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
                         // The visible rows are recalculated after a horizontal extent change
                         // because the content element has just been resized.
                         CalculateVisibleRows(false, GlobalContext);
-                        Data.GlobalData.eys.MarkDirty(GlobalContext);
+                        Data.GlobalData.DrawBatch.MarkDirty(GlobalContext);
                     }
                 }
             }

@@ -1720,7 +1720,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
             bool isUnicode = false;
             // Type 31 text in narrow mode with multi-byte support enabled is converted and handled
             // as wide text.
-            if (AnimationBinding.GetType(GlobalContext) == 31 & !_globalcontext.Visuelembase.Commands.IsPaused & _globalcontext.Visuelembase.Commands.dhn)
+            if (AnimationBinding.GetType(GlobalContext) == 31 & !_globalcontext.Visuelembase.Commands.IsPaused & _globalcontext.Visuelembase.Commands.StringsAreUtf8)
             {
                 isUnicode = true;
             }
@@ -1816,7 +1816,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
                 wideText.__MOVE(__ConversionFunctions.STRING_TO_WSTRING(narrowSource));
                 textLength = __IecString.__LEN(wideText);
             }
-            else if (_globalcontext.Visuelembase.Commands.dhn)
+            else if (_globalcontext.Visuelembase.Commands.StringsAreUtf8)
             {
                 narrowSource = new __IecString(bxz);
                 narrowText.__MOVE(narrowSource);
@@ -1831,7 +1831,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
             cursorPos = CursorState.Position.Left;
             if (CursorState.Position.IsBold)
             {
-                if (_globalcontext.Visuelembase.Commands.dhn & !_globalcontext.Visuelembase.Commands.IsPaused & !IsUnicodeText(GlobalContext))
+                if (_globalcontext.Visuelembase.Commands.StringsAreUtf8 & !_globalcontext.Visuelembase.Commands.IsPaused & !IsUnicodeText(GlobalContext))
                 {
                     selection.__MOVE(__ConversionFunctions.STRING_TO_WSTRING(narrowText));
                 }
@@ -1871,7 +1871,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
                     }
                     // In narrow multi-byte mode the parts are cut by byte and then widened, so
                     // positions here are byte positions rather than character positions.
-                    if (_globalcontext.Visuelembase.Commands.dhn & !_globalcontext.Visuelembase.Commands.IsPaused & !IsUnicodeText(GlobalContext))
+                    if (_globalcontext.Visuelembase.Commands.StringsAreUtf8 & !_globalcontext.Visuelembase.Commands.IsPaused & !IsUnicodeText(GlobalContext))
                     {
                         if (1 < selStart & selEnd <= textLength)
                         {
@@ -1931,7 +1931,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
                     result |= 8;
                     if (1 == cursorPos)
                     {
-                        if (_globalcontext.Visuelembase.Commands.dhn & !_globalcontext.Visuelembase.Commands.IsPaused & !IsUnicodeText(GlobalContext))
+                        if (_globalcontext.Visuelembase.Commands.StringsAreUtf8 & !_globalcontext.Visuelembase.Commands.IsPaused & !IsUnicodeText(GlobalContext))
                         {
                             afterSelection.__MOVE(__ConversionFunctions.STRING_TO_WSTRING(narrowText));
                         }
@@ -1942,7 +1942,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
                     }
                     else if (cursorPos == textLength + 1)
                     {
-                        if (_globalcontext.Visuelembase.Commands.dhn & !_globalcontext.Visuelembase.Commands.IsPaused & !IsUnicodeText(GlobalContext))
+                        if (_globalcontext.Visuelembase.Commands.StringsAreUtf8 & !_globalcontext.Visuelembase.Commands.IsPaused & !IsUnicodeText(GlobalContext))
                         {
                             beforeSelection.__MOVE(__ConversionFunctions.STRING_TO_WSTRING(narrowText));
                         }
@@ -1953,7 +1953,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
                     }
                     else
                     {
-                        if (_globalcontext.Visuelembase.Commands.dhn & !_globalcontext.Visuelembase.Commands.IsPaused & !IsUnicodeText(GlobalContext))
+                        if (_globalcontext.Visuelembase.Commands.StringsAreUtf8 & !_globalcontext.Visuelembase.Commands.IsPaused & !IsUnicodeText(GlobalContext))
                         {
                             beforeSelection.__MOVE(__ConversionFunctions.STRING_TO_WSTRING(__IecString.__LEFT(narrowText, cursorPos - 1)));
                             afterSelection.__MOVE(__ConversionFunctions.STRING_TO_WSTRING(__IecString.__RIGHT(narrowText, 1 + textLength - cursorPos)));
@@ -2195,7 +2195,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
                         index--;
                     }
                 }
-                if (_globalcontext.Visuelembase.Commands.dhn & !_globalcontext.Visuelembase.Commands.IsPaused & !IsUnicodeText(GlobalContext))
+                if (_globalcontext.Visuelembase.Commands.StringsAreUtf8 & !_globalcontext.Visuelembase.Commands.IsPaused & !IsUnicodeText(GlobalContext))
                 {
                     textString = new __IecString(_globalcontext.Visuelembase.GetPaintedCaption(AnimationBinding, Visualisation, Text, GlobalContext));
                     bytePos = 0;
@@ -2264,7 +2264,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
                     step = 1;
                     // Moving right in narrow multi-byte mode skips the whole byte sequence that
                     // starts at the caret.
-                    if (_globalcontext.Visuelembase.Commands.dhn & !_globalcontext.Visuelembase.Commands.IsPaused & !IsUnicodeText(GlobalContext) & CursorState.Position.Left > 0)
+                    if (_globalcontext.Visuelembase.Commands.StringsAreUtf8 & !_globalcontext.Visuelembase.Commands.IsPaused & !IsUnicodeText(GlobalContext) & CursorState.Position.Left > 0)
                     {
                         textString = new __IecString(_globalcontext.Visuelembase.GetPaintedCaption(AnimationBinding, Visualisation, Text, GlobalContext));
                         currentChar = (short)textString.getCharacter(CursorState.Position.Left - 1);
@@ -2306,7 +2306,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
                     step = 1;
                     // Moving left steps back over every continuation byte to the start of the
                     // previous character.
-                    if (_globalcontext.Visuelembase.Commands.dhn & !_globalcontext.Visuelembase.Commands.IsPaused & !IsUnicodeText(GlobalContext) & CursorState.Position.Left > 2)
+                    if (_globalcontext.Visuelembase.Commands.StringsAreUtf8 & !_globalcontext.Visuelembase.Commands.IsPaused & !IsUnicodeText(GlobalContext) & CursorState.Position.Left > 2)
                     {
                         textString = new __IecString(_globalcontext.Visuelembase.GetPaintedCaption(AnimationBinding, Visualisation, Text, GlobalContext));
                         step = CountPreviousCharacters((short)(CursorState.Position.Left - 2), textString, GlobalContext);
@@ -2453,7 +2453,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
             __IecString textString = null;
             short currentChar = 0;
             short limit = 0;
-            if (_globalcontext.Visuelembase.Commands.dhn & !_globalcontext.Visuelembase.Commands.IsPaused & !IsUnicodeText(GlobalContext) & position > 0)
+            if (_globalcontext.Visuelembase.Commands.StringsAreUtf8 & !_globalcontext.Visuelembase.Commands.IsPaused & !IsUnicodeText(GlobalContext) & position > 0)
             {
                 textString = new __IecString(_globalcontext.Visuelembase.GetPaintedCaption(AnimationBinding, Visualisation, Text, GlobalContext));
                 // The caret advances past at most four continuation bytes and never beyond the
@@ -2920,7 +2920,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
             lastSegment = (short)(CursorState.Rotation - 2);
             offset = (short)(njf.X - ozk);
             lastCenter = ComputeSegmentCenter(lastSegment, GlobalContext);
-            if (_globalcontext.Visuelembase.Commands.dhn & !IsUnicodeText(GlobalContext))
+            if (_globalcontext.Visuelembase.Commands.StringsAreUtf8 & !IsUnicodeText(GlobalContext))
             {
                 textString = new __IecString(_globalcontext.Visuelembase.GetPaintedCaption(AnimationBinding, Visualisation, Text, GlobalContext));
             }
@@ -2949,7 +2949,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
                     }
                 }
                 segmentCenter = ComputeSegmentCenter(segment, GlobalContext);
-                if (_globalcontext.Visuelembase.Commands.dhn & !_globalcontext.Visuelembase.Commands.IsPaused & !IsUnicodeText(GlobalContext) & !(CursorState.Index == CursorState.Counter))
+                if (_globalcontext.Visuelembase.Commands.StringsAreUtf8 & !_globalcontext.Visuelembase.Commands.IsPaused & !IsUnicodeText(GlobalContext) & !(CursorState.Index == CursorState.Counter))
                 {
                     bytePos = 0;
                     charCount = 0;
@@ -2974,7 +2974,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
                 {
                     charIndex = (short)(segment + 1);
                 }
-                else if (_globalcontext.Visuelembase.Commands.dhn & !_globalcontext.Visuelembase.Commands.IsPaused & !IsUnicodeText(GlobalContext) & !(CursorState.Index == CursorState.Counter))
+                else if (_globalcontext.Visuelembase.Commands.StringsAreUtf8 & !_globalcontext.Visuelembase.Commands.IsPaused & !IsUnicodeText(GlobalContext) & !(CursorState.Index == CursorState.Counter))
                 {
                     charIndex = (short)(segment + _globalcontext.Visuelembase.GetUtf8SequenceLength((short)textString.getCharacter(bytePos), GlobalContext) + 1);
                 }
@@ -2985,7 +2985,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
             }
             else
             {
-                if (_globalcontext.Visuelembase.Commands.dhn & !_globalcontext.Visuelembase.Commands.IsPaused & !IsUnicodeText(GlobalContext))
+                if (_globalcontext.Visuelembase.Commands.StringsAreUtf8 & !_globalcontext.Visuelembase.Commands.IsPaused & !IsUnicodeText(GlobalContext))
                 {
                     charIndex = (short)(__ConversionFunctions.DINT_TO_INT(_globalcontext.Stringutils.eba(textString.value, GlobalContext)) + 1);
                 }
