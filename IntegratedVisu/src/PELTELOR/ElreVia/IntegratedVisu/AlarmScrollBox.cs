@@ -810,7 +810,7 @@ namespace __Generated.visuelemsalarm
             return __RESULT;
         }//__getFirstVisibleRow2//
         /// <summary>
-        /// Returns true whenever Daq holds. Otherwise it returns true when there is no client, when
+        /// Returns true whenever IsMultitouchWithScrollbars holds. Otherwise it returns true when there is no client, when
         /// the client's dwe flag is clear, or when IsMultiTouchEnabled is false.
         /// </summary>
         public virtual bool IsVisible(IGlobalContext GlobalContext)
@@ -818,7 +818,7 @@ namespace __Generated.visuelemsalarm
             __GlobalContext __ctxt = (__GlobalContext)GlobalContext;
             bool __RESULT = false;
             bool return_0 = false;
-            if( __ctxt.Visuelembase.Daq( GlobalContext ) ) {
+            if( __ctxt.Visuelembase.IsMultitouchWithScrollbars( GlobalContext ) ) {
                 return_0 = true;
             } else {
                 return_0 = !( this.Client != __ctxt.Visuelembase.Constants2.NullObject && this.Client.GlobalData.dwe ) || !__ctxt.Visuelembase.IsMultiTouchEnabled( GlobalContext );

@@ -82,7 +82,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 
 			/// <summary>
 			/// Whether a client scrolls by touch (FrameVisualElement returns its raw overflow without scroll-bar
-			/// margins where it holds and Daq does not, TouchHandlingElement marks its view dirty by it where Daq does not
+			/// margins where it holds and IsMultitouchWithScrollbars does not, TouchHandlingElement marks its view dirty by it where IsMultitouchWithScrollbars does not
 			/// hold). No field of the client data holds it: the visualisation's touch handling
 			/// setting (IsMultiTouchEnabled, EventFlags.gxp) serves every client.
 			/// </summary>

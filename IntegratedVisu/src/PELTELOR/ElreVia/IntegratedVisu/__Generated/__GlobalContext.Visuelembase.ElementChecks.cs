@@ -134,7 +134,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 			/// of RotateRegion): VisualElement2.RefreshElementGeometry applies its static rotation to ScreenPolygon with it
 			/// before the rotate animation, on a polygon that UpdateLayout has refilled.
 			/// </summary>
-			public void Cgy(PointList polygon, int angle, cmpvisuhandler.VisuPoint center, IGlobalContext GlobalContext)
+			public void RotatePolygon(PointList polygon, int angle, cmpvisuhandler.VisuPoint center, IGlobalContext GlobalContext)
 			{
 				if (angle % 360 == 0)
 				{

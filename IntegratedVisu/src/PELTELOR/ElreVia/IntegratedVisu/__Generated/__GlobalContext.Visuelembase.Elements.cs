@@ -88,9 +88,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 			/// Whether touch input keeps the scroll bars: the setting General.MultitouchWithScrollbars,
 			/// which VisuController reads once at its first run into EventFlags.gxq, the one flag that no other line
 			/// reads. The callers keep their scroll bars, list box and scroll margins where it holds, and fall back
-			/// to the client's touch scrolling (kpr, Cgl, IsMultiTouchEnabled) where it does not.
+			/// to the client's touch scrolling (kpr, ClientScrollsByTouch, IsMultiTouchEnabled) where it does not.
 			/// </summary>
-			public bool Daq(IGlobalContext GlobalContext)
+			public bool IsMultitouchWithScrollbars(IGlobalContext GlobalContext)
 			{
 				return EventFlags.gxq;
 			}
@@ -98,9 +98,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 			/// <summary>
 			/// Whether the visualisation handles touch input: the setting
 			/// General.TouchhandlingFlags, which VisuController reads once at its first run into EventFlags.gxp, the
-			/// one touch setting besides Daq's that no other line reads; nonzero where touch handling is on. Where it
+			/// one touch setting besides IsMultitouchWithScrollbars's that no other line reads; nonzero where touch handling is on. Where it
 			/// holds, a pressed switch in a visualisation is released only by the touch that pressed it.
-			/// The lists, combo boxes and alarm tables scroll by touch where it holds with Cgl (Daq's
+			/// The lists, combo boxes and alarm tables scroll by touch where it holds with ClientScrollsByTouch (IsMultitouchWithScrollbars's
 			/// callers fall back to it).
 			/// </summary>
 			public bool IsMultiTouchEnabled(IGlobalContext GlobalContext)
@@ -117,7 +117,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 			/// itself (ShouldRedraw &amp; the hit, for every command). A hit is recorded with SetFocusedElement on the
 			/// element's surrounding rectangle; otherwise LevelOne, the search goes on.
 			/// </summary>
-			public long Ctn(ClientData2 clientData, VisualElementState currentState, VisualElementState candidateState, long direction, short[] path, PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC sourceElement, short elementIndex, short elementId, short level, PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC element, IGlobalContext GlobalContext)
+			public long LeafFocusSearchStep(ClientData2 clientData, VisualElementState currentState, VisualElementState candidateState, long direction, short[] path, PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC sourceElement, short elementIndex, short elementId, short level, PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC element, IGlobalContext GlobalContext)
 			{
 				bool hit;
 				if (direction == Constants.StatusNine)
@@ -416,7 +416,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 			/// holds the move as an origin and an offset in client units (StepCommand.Run converts them the same way): the
 			/// offset is mapped through the view as ComputeDelta does.
 			/// </summary>
-			public cmpvisuhandler.VisuPoint Cal(StepCommand step, ZoomableElement view, IGlobalContext GlobalContext)
+			public cmpvisuhandler.VisuPoint TouchMoveToElementUnits(StepCommand step, ZoomableElement view, IGlobalContext GlobalContext)
 			{
 				return step.ComputeDelta(step.Data.Move.Origin, step.Data.Move.Target, view, GlobalContext);
 			}

@@ -81,7 +81,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 
 			/// <summary>
 			/// Makes the update rectangle hold the region too:
-			/// VisualElement (kind 1) and ImageElement (kind 2) call it after Deq has grown the rectangle of the region,
+			/// VisualElement (kind 1) and ImageElement (kind 2) call it after InflateByOutlineWidth has grown the rectangle of the region,
 			/// before they invalidate it, so that no corner of the region is left out. The kind is read by no line.
 			/// </summary>
 			public void IncludeRegionInRect(short kind, VisuRectangle rect, ChildSlots region, IGlobalContext GlobalContext)
@@ -97,7 +97,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 			/// whose bottom-right corner it takes; the first count elements' surrounding rectangles, united. The flag is
 			/// handed in as true and read by no line.
 			/// </summary>
-			public VisuRectangle Dao(PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC[] elements, short count, bool all, IGlobalContext GlobalContext)
+			public VisuRectangle GetElementsBoundingRect(PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC[] elements, short count, bool all, IGlobalContext GlobalContext)
 			{
 				VisuRectangle result = new VisuRectangle(GlobalContext);
 				for (int index = 0; index < count; index++)
@@ -201,7 +201,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 			/// ContainsPoint with its points, line width and style. A point hits where it lies within half the line width,
 			/// and at least 2, of a segment; the style is handed in and read by no line.
 			/// </summary>
-			public bool Btc(VisuPoint point, ChildSlots points, short lineWidth, short lineStyle, IGlobalContext GlobalContext)
+			public bool IsPointOnPolyline(VisuPoint point, ChildSlots points, short lineWidth, short lineStyle, IGlobalContext GlobalContext)
 			{
 				double tolerance = System.Math.Max(lineWidth / 2.0, 2.0);
 				for (int index = 0; index + 1 < points.Items.Length; index++)
@@ -226,7 +226,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 			/// VisualElement2 calls it where a nonzero scaleZ says that they apply on top of the turned base shape;
 			/// each corner is moved by its point.
 			/// </summary>
-			public void Cas(PointQuad quad, ChildSlots region, IGlobalContext GlobalContext)
+			public void ApplySubTransformPoints(PointQuad quad, ChildSlots region, IGlobalContext GlobalContext)
 			{
 				for (int index = 0; index < 4 && index < region.Items.Length; index++)
 				{
@@ -239,7 +239,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 			/// A transform's polygon as a region: VisualElement2 takes
 			/// it where the transform is not applied on top of the base shape; the first four vertices, rounded.
 			/// </summary>
-			public ChildSlots Cac(PolygonShape shape, IGlobalContext GlobalContext)
+			public ChildSlots PolygonToRegion(PolygonShape shape, IGlobalContext GlobalContext)
 			{
 				ChildSlots region = new ChildSlots(GlobalContext);
 				for (int index = 0; index < 4 && index < shape.kind && index < region.Items.Length; index++)
@@ -254,7 +254,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 			/// A transform's polygon in reverse order: VisualElement2
 			/// reads the result's kind points where its ReverseDirection is set, and the plain polygon otherwise.
 			/// </summary>
-			public void Cai(PolygonShape shape, PolygonShape reversed, IGlobalContext GlobalContext)
+			public void ReversePolygon(PolygonShape shape, PolygonShape reversed, IGlobalContext GlobalContext)
 			{
 				reversed.kind = shape.kind;
 				reversed.vertices = new Point2D[shape.vertices.Length];
@@ -270,9 +270,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 
 			/// <summary>
 			/// Whether the client data is set up: visuelems.ElementController's
-			/// element is visible where it and Cgl hold; the client data's IsReady.
+			/// element is visible where it and ClientScrollsByTouch hold; the client data's IsReady.
 			/// </summary>
-			public bool Dil(ClientData2 data, IGlobalContext GlobalContext)
+			public bool IsClientDataReady(ClientData2 data, IGlobalContext GlobalContext)
 			{
 				return data.IsReady;
 			}
@@ -280,9 +280,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 			/// <summary>
 			/// Whether the client scrolls by touch: the combo box
 			/// allows its drop-down, the scroll list takes its off-screen path and visuelems.ElementController's element is visible where it
-			/// holds and Daq does not; the alarm lists test it beside IsMultiTouchEnabled: a client that exists.
+			/// holds and IsMultitouchWithScrollbars does not; the alarm lists test it beside IsMultiTouchEnabled: a client that exists.
 			/// </summary>
-			public bool Cgl(ClientData2 data, IGlobalContext GlobalContext)
+			public bool ClientScrollsByTouch(ClientData2 data, IGlobalContext GlobalContext)
 			{
 				return data != null;
 			}

@@ -80,7 +80,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 			/// Whether a paint pass's flags hold the given flag: visuelems.ElementController's blocked element unlocks
 			/// and commits where the pass holds both Static (1) and Dynamic (2), as gwr tests one bit of a value.
 			/// </summary>
-			public bool Crl(long paintFlags, long flag, IGlobalContext GlobalContext)
+			public bool HasPaintFlag(long paintFlags, long flag, IGlobalContext GlobalContext)
 			{
 				return (paintFlags & flag) != 0;
 			}

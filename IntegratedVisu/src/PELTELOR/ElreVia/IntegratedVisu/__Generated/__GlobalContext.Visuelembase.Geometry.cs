@@ -342,7 +342,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 			/// The point scaled around origin by a REAL factor, unrounded (GeometryTransform scales each
 			/// point by its REAL scaleY, 1 the unscaled size, where ElementTransform scales by ScaleAroundOrigin).
 			/// </summary>
-			public Point2D Cba(VisuPoint point, VisuPoint origin, float scale, IGlobalContext GlobalContext)
+			public Point2D ScalePoint2DAroundOrigin(VisuPoint point, VisuPoint origin, float scale, IGlobalContext GlobalContext)
 			{
 				Point2D result = new Point2D(GlobalContext);
 				result.X = origin.X + (point.X - origin.X) * scale;
@@ -493,9 +493,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 			/// Whether a region holds no area: its corners lie on one horizontal or one vertical line.
 			/// SliderElement skips its paint for such bounds and takes a
 			/// ratio of 0 for such a thumb before it divides by the thumb's height or width; visuelems/VisualElement
-			/// draws such an outline as the line from corner 0 to corner 2 where Cgt holds too.
+			/// draws such an outline as the line from corner 0 to corner 2 where IsRegionEmptyOrInverted holds too.
 			/// </summary>
-			public bool Cgs(ChildSlots region, IGlobalContext GlobalContext)
+			public bool IsRegionDegenerate(ChildSlots region, IGlobalContext GlobalContext)
 			{
 				VisuRectangle rect = RegionToRect(region, GlobalContext);
 				return rect.BottomRight.X == rect.TopLeft.X || rect.BottomRight.Y == rect.TopLeft.Y;
@@ -505,9 +505,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 			/// Whether a region's bottom right corner lies at or before its top left one on either axis, so that
 			/// the region holds nothing, an inverted one included.
 			/// SliderElement skips a tick label whose rectangle so fails (the label space less its margins);
-			/// visuelems/VisualElement tests an outline with Cgs and Cgt before it draws it as a line.
+			/// visuelems/VisualElement tests an outline with IsRegionDegenerate and IsRegionEmptyOrInverted before it draws it as a line.
 			/// </summary>
-			public bool Cgt(ChildSlots region, IGlobalContext GlobalContext)
+			public bool IsRegionEmptyOrInverted(ChildSlots region, IGlobalContext GlobalContext)
 			{
 				VisuPoint topLeft = region.Items[Constants2.CornerTopLeft];
 				VisuPoint bottomRight = region.Items[Constants2.CornerBottomRight];

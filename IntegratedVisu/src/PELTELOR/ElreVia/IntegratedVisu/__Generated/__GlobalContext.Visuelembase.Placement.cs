@@ -80,7 +80,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 			/// themselves. The rectangle is inflated
 			/// by the line width (2 more where the client's djw flag holds, which VisuElement2 adds before the call).
 			/// </summary>
-			public void Deq(cmpvisuhandler.VisuRectangle rect, VisualElementState animation, short width, IElementLayoutHandler element, ShortWrapper inflation, IGlobalContext GlobalContext)
+			public void InflateByOutlineWidth(cmpvisuhandler.VisuRectangle rect, VisualElementState animation, short width, IElementLayoutHandler element, ShortWrapper inflation, IGlobalContext GlobalContext)
 			{
 				InflateRect(rect, width, GlobalContext);
 				inflation.value = width;

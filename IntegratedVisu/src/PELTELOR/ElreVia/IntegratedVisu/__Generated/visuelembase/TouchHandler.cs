@@ -1005,7 +1005,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 			short frameEnd = 0;
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle clientRect = new  PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle frameRect = new  PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
-			clientRect = __global.Visuelembase.Cls(this.elementRect, this.elementOrigin, GlobalContext);
+			clientRect = __global.Visuelembase.GetClientRectAtOrigin(this.elementRect, this.elementOrigin, GlobalContext);
 			if (this.elementRect.Level != 0)
 			{
 				// The frame width is split between the two sides. Level 3 gives halfFrame 2 and

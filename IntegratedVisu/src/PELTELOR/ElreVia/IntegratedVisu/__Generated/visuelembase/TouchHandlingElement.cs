@@ -1106,13 +1106,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
         return VAR_OUTPUT;
     }
     /// <summary>
-    /// True when Daq holds. Otherwise it is true only when View is set and not dirty.
+    /// True when IsMultitouchWithScrollbars holds. Otherwise it is true only when View is set and not dirty.
     /// </summary>
     public virtual bool IsActive4(
              PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
         __GlobalContext LocalContext = (__GlobalContext) GlobalContext;
         bool VAR_OUTPUT = false;
-        if (LocalContext.Visuelembase.Daq(GlobalContext)) {
+        if (LocalContext.Visuelembase.IsMultitouchWithScrollbars(GlobalContext)) {
             VAR_OUTPUT = true;
         }
         else {
@@ -1255,7 +1255,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
         cmpvisuhandler.VisuRectangle frame = 
           new cmpvisuhandler.VisuRectangle(GlobalContext);
         rect = 
-            LocalContext.Visuelembase.Cls(
+            LocalContext.Visuelembase.GetClientRectAtOrigin(
               Bounds,
               Position,
               GlobalContext
@@ -1352,9 +1352,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
              PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
         __GlobalContext LocalContext = (__GlobalContext) GlobalContext;
         short slot = (short)0;
-        // When Daq is true, View is never marked dirty. Otherwise the dirty state comes from kpr
+        // When IsMultitouchWithScrollbars is true, View is never marked dirty. Otherwise the dirty state comes from kpr
         // for this client.
-        if (! LocalContext.Visuelembase.Daq(GlobalContext)) {
+        if (! LocalContext.Visuelembase.IsMultitouchWithScrollbars(GlobalContext)) {
             View.IsDirty = 
               LocalContext.Visuelembase.kpr(
                 Client,

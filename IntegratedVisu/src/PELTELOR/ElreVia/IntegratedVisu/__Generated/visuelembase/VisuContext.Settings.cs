@@ -18,7 +18,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
         public bool gxo;
         /// <summary>General.TouchhandlingFlags: the element handler routes touch input only while it is nonzero.</summary>
         public int gxp;
-        /// <summary>General.MultitouchWithScrollbars (read through Daq).</summary>
+        /// <summary>General.MultitouchWithScrollbars (read through IsMultitouchWithScrollbars).</summary>
         public bool gxq;
         /// <summary>General.ResponsiveVisualizationSize.</summary>
         public bool gwy;

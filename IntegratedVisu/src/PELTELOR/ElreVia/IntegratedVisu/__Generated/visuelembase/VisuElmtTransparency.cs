@@ -103,7 +103,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 			{
 				for( index = 0 ; index <= count - 1 ; index++)
 				{
-					Transform.vertices[index] = context.Visuelembase.Cba(points[index], center, (float) Parameters.scaleY, GlobalContext);
+					Transform.vertices[index] = context.Visuelembase.ScalePoint2DAroundOrigin(points[index], center, (float) Parameters.scaleY, GlobalContext);
 				}
 			}
 			if (!(Parameters.scaleX == 0))

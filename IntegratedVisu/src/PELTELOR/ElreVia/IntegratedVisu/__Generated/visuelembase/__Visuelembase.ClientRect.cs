@@ -18,7 +18,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 			/// Bounds and Position, TouchHandler its elementRect and elementOrigin): the rectangle of the bounds' size with its
 			/// top left at the origin.
 			/// </summary>
-			public VisuRectangle Cls(VisuRectangle bounds, VisuPoint origin, IGlobalContext GlobalContext)
+			public VisuRectangle GetClientRectAtOrigin(VisuRectangle bounds, VisuPoint origin, IGlobalContext GlobalContext)
 			{
 				VisuRectangle result = new VisuRectangle(GlobalContext);
 				result.TopLeft.X = origin.X;

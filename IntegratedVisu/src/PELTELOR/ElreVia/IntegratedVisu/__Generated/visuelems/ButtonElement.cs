@@ -1980,7 +1980,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                 updateRect.BottomRight.X= (short)((updateRect.BottomRight.X + (1)));
                 updateRect.BottomRight.Y= (short)((updateRect.BottomRight.Y + (1)));
                 PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper expandOut = new PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper(expand);
-                Global.Visuelembase.Deq(updateRect,
+                Global.Visuelembase.InflateByOutlineWidth(updateRect,
                 (Data.InputData.Animation),0,
                 (this),
                 expandOut,GlobalContext);
@@ -2115,7 +2115,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             long ComputeHitMask = 0;
             
             
-            ComputeHitMask= Global.Visuelembase.Ctn(
+            ComputeHitMask= Global.Visuelembase.LeafFocusSearchStep(
             (clientData),
             state,
             oldState,

@@ -1072,7 +1072,7 @@ public class FrameVisualElement : PELTELOR.ElreVia.IntegratedVisu.__Generated.vi
 			elemCnt=elemCnt_1_virt.value;
 			elems=elems_virt;
 			
-			rect = __globalContext.Visuelembase.Dao(elems, elemCnt, true, GlobalContext);
+			rect = __globalContext.Visuelembase.GetElementsBoundingRect(elems, elemCnt, true, GlobalContext);
 			__result = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint) rect.BottomRight.__getDeepCopy(GlobalContext));
 		} else {
 			__result = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)ChildElements.Elements[GetCurrentElementIndex(GlobalContext)].GetSize((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext));
@@ -1166,7 +1166,7 @@ public class FrameVisualElement : PELTELOR.ElreVia.IntegratedVisu.__Generated.vi
 				} // if
 				
 				PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper auxInvMaskVirt = new PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper((short)0);
-				__globalContext.Visuelembase.Deq(lRect, Data.InputData.Animation, LineWidth, this, auxInvMaskVirt, GlobalContext);
+				__globalContext.Visuelembase.InflateByOutlineWidth(lRect, Data.InputData.Animation, LineWidth, this, auxInvMaskVirt, GlobalContext);
 				auxInvMask2 = auxInvMaskVirt.value;
 					
 				Data.GlobalData.Canvas.Invalidate(lRect, GlobalContext);
@@ -2039,7 +2039,7 @@ public class FrameVisualElement : PELTELOR.ElreVia.IntegratedVisu.__Generated.vi
 		sbxWanted = ((horizontal.value > 0) && (vertical.value > 0)); // got already scrollbars
 
 		// In this state the raw overflow is returned without the second pass that adds margins.
-		if ((__globalContext.Visuelembase.kpr(Data, GlobalContext)) && (! (__globalContext.Visuelembase.Daq(GlobalContext)))) {
+		if ((__globalContext.Visuelembase.kpr(Data, GlobalContext)) && (! (__globalContext.Visuelembase.IsMultitouchWithScrollbars(GlobalContext)))) {
 			return __result;
 		} // if
 		// A scroll bar on one axis takes space on the other axis, so each axis is computed again,

@@ -1513,7 +1513,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
 				area = globals.Visuelembase.RegionToRect(Data.GlobalData.ChartMath.GetRegionOffset(this.Bounds, GlobalContext), GlobalContext);
 				{
 					ShortWrapper subResultWrapper = new ShortWrapper(subResult);
-					globals.Visuelembase.Deq(area,Data.InputData.Animation,LayoutState.Layer,this,subResultWrapper,GlobalContext);
+					globals.Visuelembase.InflateByOutlineWidth(area,Data.InputData.Animation,LayoutState.Layer,this,subResultWrapper,GlobalContext);
 					subResult=subResultWrapper.value;
 				}
 				if (hasClip)

@@ -1521,7 +1521,7 @@ using PELTELOR.ElreVia.VisuGenerated;
                 tmp = this.Data.GlobalData.ChartMath.GetRegionOffset(this.Region, GlobalContext);
                 updateRect = context.Visuelembase.RegionToRect(tmp, GlobalContext);
                 ShortWrapper Error_X_value = new PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper(((short)(0)));
-                context.Visuelembase.Deq(updateRect, this.Data.InputData.Animation, this.Location.Layer, this, Error_X_value, GlobalContext);
+                context.Visuelembase.InflateByOutlineWidth(updateRect, this.Data.InputData.Animation, this.Location.Layer, this, Error_X_value, GlobalContext);
                 Error_4Byte = Error_X_value.value;
                 PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle tmp1 = updateRect;
                 PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots tmp2 = tmp;
@@ -1603,7 +1603,7 @@ using PELTELOR.ElreVia.VisuGenerated;
         public virtual long ComputeHitMask(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2 clientData, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.VisualElementState state, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.VisualElementState otherState, long flags, long extraFlags, short[] indices, PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC element, short valueA, short valueB, short valueC, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
             __GlobalContext context = ((__GlobalContext)(GlobalContext));
             long f__tmp1 = 0;
-            f__tmp1 = (context.Visuelembase.Ctn(clientData, state, otherState, flags, indices, element, valueA, valueB, valueC, this, GlobalContext) & 4294967295);
+            f__tmp1 = (context.Visuelembase.LeafFocusSearchStep(clientData, state, otherState, flags, indices, element, valueA, valueB, valueC, this, GlobalContext) & 4294967295);
             return f__tmp1;
         }
         

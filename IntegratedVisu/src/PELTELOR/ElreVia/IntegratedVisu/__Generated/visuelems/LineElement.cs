@@ -1539,7 +1539,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems {
 						g.Visuelembase.GrowRectByLineWidth(updateRect, (short)1, (float)g.Visuelembase.gnk(Data, GlobalContext), GlobalContext);
 					}
 					ShortWrapper flagsWrapper=new ShortWrapper((short)0);
-					g.Visuelembase.Deq(updateRect, Data.InputData.Animation, (short)0, (IElementLayoutHandler)this, flagsWrapper, GlobalContext);
+					g.Visuelembase.InflateByOutlineWidth(updateRect, Data.InputData.Animation, (short)0, (IElementLayoutHandler)this, flagsWrapper, GlobalContext);
 					redrawFlags=flagsWrapper.value;
 					// Clipping to the current clip rectangle happens after the layout handler has
 					// adjusted the area, so the clip limits the final result.
@@ -1620,7 +1620,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems {
 			bool ContainsPoint = false;
 			ChildSlots points=new ChildSlots(GlobalContext);
 			points=(ChildSlots)(Data.GlobalData.ChartMath.GetRegionOffset(region, GlobalContext));
-			ContainsPoint=g.Visuelembase.Btc((VisuPoint)point, points, lineWidth, lineStyle, GlobalContext);
+			ContainsPoint=g.Visuelembase.IsPointOnPolyline((VisuPoint)point, points, lineWidth, lineStyle, GlobalContext);
 			return ContainsPoint;
 		}
 		
@@ -1801,7 +1801,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems {
 		public virtual long ComputeHitMask(ClientData2 clientData, VisualElementState state, VisualElementState otherState, long flags, long extraFlags, short[] mask, IVisualElementIEC element, short param1, short param2, short param3, IGlobalContext GlobalContext) {
 			__GlobalContext g = (__GlobalContext)GlobalContext;
 			long ComputeHitMask = 0L;
-			ComputeHitMask=(g.Visuelembase.Ctn(clientData, state, otherState, flags, mask, element, param1, param2, param3, this, GlobalContext))&0xffffffff;
+			ComputeHitMask=(g.Visuelembase.LeafFocusSearchStep(clientData, state, otherState, flags, mask, element, param1, param2, param3, this, GlobalContext))&0xffffffff;
 			return ComputeHitMask;
 		}
 		

@@ -1780,14 +1780,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                         xrcArea = __globalcontext.Visuelembase.RegionToRect(this.Data.GlobalData.ChartMath.GetRegionOffset(this.Bounds, GlobalContext), GlobalContext);
                     }
                     // The border margin starts at the line width and grows by 2 when the global
-                    // eyp flag is set. Deq may then replace it through the wrapper.
+                    // eyp flag is set. InflateByOutlineWidth may then replace it through the wrapper.
                     borderOffet = this.LineWidth;
                     if (this.Data.GlobalData.eyp)
                     {
                         borderOffet = ((short)(borderOffet + 2));
                     }
                     PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper __temp0=new PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper(((short)(0)));
-                    __globalcontext.Visuelembase.Deq(xrcArea, this.Data.InputData.Animation, borderOffet, this, __temp0, GlobalContext);
+                    __globalcontext.Visuelembase.InflateByOutlineWidth(xrcArea, this.Data.InputData.Animation, borderOffet, this, __temp0, GlobalContext);
                     borderOffet=__temp0.value;
                     // With rotation active, the area is combined with the measured rotation
                     // rectangle, so the rotated line is fully covered.
@@ -2147,14 +2147,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
         }
 
         /// <summary>
-        /// Delegates hit-mask computation to Ctn and keeps the lower 32 bits. The mask argument is
+        /// Delegates hit-mask computation to LeafFocusSearchStep and keeps the lower 32 bits. The mask argument is
         /// not passed on.
         /// </summary>
         public virtual long ComputeHitMask(visuelembase.ClientData2 clientData, visuelembase.VisualElementState state, visuelembase.VisualElementState oldState, long flags, long mask, short[] hitArray, VisuGenerated.IVisualElementIEC element, short x, short y, short z, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
         {
             __GlobalContext __globalcontext = ((__GlobalContext)(GlobalContext));
             long __result = default(long);
-            __result = ((__globalcontext.Visuelembase.Ctn(clientData, state, oldState, flags, hitArray, element, x, y, z, this, GlobalContext)) & (4294967295L));
+            __result = ((__globalcontext.Visuelembase.LeafFocusSearchStep(clientData, state, oldState, flags, hitArray, element, x, y, z, this, GlobalContext)) & (4294967295L));
             return __result;
         }
         

@@ -1471,7 +1471,7 @@ public class VisualElement : StatefulVisualElement, IElementLayoutHandler, IVisu
                     }
                     
                     ShortWrapper __lw_var_precision = new ShortWrapper(precision);
-                    __globalcontext.Visuelembase.Deq(RectElement, Data.InputData.Animation, PlacementInfo.Version, this, __lw_var_precision, GlobalContext);
+                    __globalcontext.Visuelembase.InflateByOutlineWidth(RectElement, Data.InputData.Animation, PlacementInfo.Version, this, __lw_var_precision, GlobalContext);
                     precision = __lw_var_precision.value;
 
                     VisuRectangle ON = RectElement;
@@ -1808,7 +1808,7 @@ public class VisualElement : StatefulVisualElement, IElementLayoutHandler, IVisu
 
             
             long retVal__ = 0;
-            retVal__ = __globalcontext.Visuelembase.Ctn(((ClientData2)clientData), ((VisualElementState)state), ((VisualElementState)previousState), (long)(param1), ((short[])indices), ((IVisualElementIEC)element), (short)(x), (short)(y), (short)(mode), this, GlobalContext) & 0xFFFFFFFF;
+            retVal__ = __globalcontext.Visuelembase.LeafFocusSearchStep(((ClientData2)clientData), ((VisualElementState)state), ((VisualElementState)previousState), (long)(param1), ((short[])indices), ((IVisualElementIEC)element), (short)(x), (short)(y), (short)(mode), this, GlobalContext) & 0xFFFFFFFF;
             return retVal__;
         }
         public virtual GeometryTransform GetElementState(IGlobalContext GlobalContext)
@@ -1990,9 +1990,9 @@ public class VisualElement : StatefulVisualElement, IElementLayoutHandler, IVisu
             }
             if (bAllowSubpixel) {
                 ChildSlots ON0 = CurrentRect;
-                bool temp__45 = __globalcontext.Visuelembase.Cgs(ON0, GlobalContext);
+                bool temp__45 = __globalcontext.Visuelembase.IsRegionDegenerate(ON0, GlobalContext);
                 ChildSlots ON1 = CurrentRect;
-                bool temp__46 = __globalcontext.Visuelembase.Cgt(ON1, GlobalContext);
+                bool temp__46 = __globalcontext.Visuelembase.IsRegionEmptyOrInverted(ON1, GlobalContext);
                 // When both checks hold for the outline, only a two-point line from corner 0 to
                 // corner 2 is drawn, and the caption is skipped.
                 if (temp__45 & temp__46) {

@@ -1849,7 +1849,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                         // the line-width inflation above.
                         if (this.ElementRect.Version > (short)1) Context.Visuelembase.DeflateRect(_EMS_, -4, -4, -4, -4, GlobalContext);
                         var param1 = new PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper((short)0);
-                        Context.Visuelembase.Deq(_EMS_, Data.InputData.Animation, 0, this, param1, GlobalContext);
+                        Context.Visuelembase.InflateByOutlineWidth(_EMS_, Data.InputData.Animation, 0, this, param1, GlobalContext);
                         i = param1.value;
                         if (renewBackground)
                         {
@@ -2318,7 +2318,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
         {
             PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext Context = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext)(GlobalContext));
             long ret = 0L;
-            ret = (Context.Visuelembase.Ctn(clientData, state, previousState, flags, hitValues, element, x, y, index, this, GlobalContext) & 4294967295L);
+            ret = (Context.Visuelembase.LeafFocusSearchStep(clientData, state, previousState, flags, hitValues, element, x, y, index, this, GlobalContext) & 4294967295L);
             return ret;
         }
 
@@ -2428,7 +2428,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             // The static rotation is applied first and the rotate animation second, both in place
             // on ScreenPolygon. UpdateLayout must refill ScreenPolygon before this runs, or the
             // rotations would stack on every call.
-            Context.Visuelembase.Cgy(ScreenPolygon, this.Rotation, this.RotationCenter, GlobalContext);
+            Context.Visuelembase.RotatePolygon(ScreenPolygon, this.Rotation, this.RotationCenter, GlobalContext);
             if (!IsStatic)
             {
                 if (!object.ReferenceEquals(RotateAnimation, Context.Visuelembase.Constants2.NullObject))
@@ -2493,14 +2493,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                     PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint Reference1 = RotationCenter;
                     RotateAnimation.TransformPoints(4, tempPoly.Items, Reference1, GlobalContext);
                     tPath = ActiveData.GetSubTransforms(GlobalContext);
-                    Context.Visuelembase.Cas(tPath, tempPoly, GlobalContext);
+                    Context.Visuelembase.ApplySubTransformPoints(tPath, tempPoly, GlobalContext);
                     ret = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)tempPoly.__getDeepCopy(GlobalContext);
                     return ret;
                 }
             }
             if (!object.ReferenceEquals(ActiveData, Context.Visuelembase.Constants2.NullObject))
             {
-                ret = Context.Visuelembase.Cac(ActiveData.GetTransformCopy(GlobalContext), GlobalContext);
+                ret = Context.Visuelembase.PolygonToRegion(ActiveData.GetTransformCopy(GlobalContext), GlobalContext);
             }
             else
             {
@@ -3001,7 +3001,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             short i = (short)0;
             if (this.ReverseDirection & !object.ReferenceEquals(ActiveData, Context.Visuelembase.Constants2.NullObject))
             {
-                Context.Visuelembase.Cai(ActiveData.GetTransformCopy(GlobalContext), pl, GlobalContext);
+                Context.Visuelembase.ReversePolygon(ActiveData.GetTransformCopy(GlobalContext), pl, GlobalContext);
                 i = (short)0;
                 for (; !(((int)i) > ((int)(pl.kind - (short)1))); ++i)
                 {

@@ -392,7 +392,7 @@ return temp;
 			}
 			/// <summary>
 			/// element must be non-null, because ItemCount is read from element.Info.ItemCount. The
-			/// element counts as visible only when both Dil and Cgl return true.
+			/// element counts as visible only when both IsClientDataReady and ClientScrollsByTouch return true.
 			/// </summary>
 			public virtual bool Initialize(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2 element, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementCollection elements, ElementState data, short kind, IGlobalContext GlobalContext)
 			{
@@ -403,7 +403,7 @@ return temp;
 				this.Kind = kind;
 				this.Data = data;
 				this.ItemCount = this.Element.Info.ItemCount;
-				this.IsVisible = globalContext.Visuelembase.Dil( this.Element, GlobalContext) && globalContext.Visuelembase.Cgl( this.Element, GlobalContext);
+				this.IsVisible = globalContext.Visuelembase.IsClientDataReady( this.Element, GlobalContext) && globalContext.Visuelembase.ClientScrollsByTouch( this.Element, GlobalContext);
 				return Initialize;
 			}
 			/// <summary>
@@ -592,7 +592,7 @@ return temp;
 					{
 						Commit(true, GlobalContext);
 					}
-					else if (IsBlocked(GlobalContext) & globalContext.Visuelembase.Crl(flags, 1, GlobalContext) & globalContext.Visuelembase.Crl(flags, 2, GlobalContext))
+					else if (IsBlocked(GlobalContext) & globalContext.Visuelembase.HasPaintFlag(flags, 1, GlobalContext) & globalContext.Visuelembase.HasPaintFlag(flags, 2, GlobalContext))
 					{
 						Unlock(true, GlobalContext);
 						Commit(false, GlobalContext);

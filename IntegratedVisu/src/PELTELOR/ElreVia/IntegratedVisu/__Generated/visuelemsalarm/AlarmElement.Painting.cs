@@ -465,8 +465,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 			bool result = false;
 			bool canHandle = false;
 			canHandle = false;
-			if (!instanceGlobalContext.Visuelembase.Daq(GlobalContext)) {
-				canHandle = instanceGlobalContext.Visuelembase.Cgl(Data, GlobalContext);
+			if (!instanceGlobalContext.Visuelembase.IsMultitouchWithScrollbars(GlobalContext)) {
+				canHandle = instanceGlobalContext.Visuelembase.ClientScrollsByTouch(Data, GlobalContext);
 			}
 			result = canHandle;
 			return result;

@@ -2877,7 +2877,7 @@ public void SetErrorText(string stError)
 		visuEvent = stepCommand.Info;
 		
 		if ( stepCommand.HasMove ) {
-			movement = globals.Visuelembase.Cal( stepCommand, this.Data.GlobalData.ChartMath.GetDrawContext(GlobalContext), GlobalContext);
+			movement = globals.Visuelembase.TouchMoveToElementUnits( stepCommand, this.Data.GlobalData.ChartMath.GetDrawContext(GlobalContext), GlobalContext);
 			
 			movement.X = (short) (0 - movement.X);
 			

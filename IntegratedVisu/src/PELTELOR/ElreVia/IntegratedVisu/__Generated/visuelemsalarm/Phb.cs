@@ -2421,7 +2421,7 @@ public class Phb : __Generated.visuelemsalarm.Phc, __Generated.visuelembase.Ie, 
     bls = gesture.cvz;
     if (gesture.dhx)
     {
-      delta = context.Visuelembase.Cal(gesture, ami.GlobalData.ChartMath.GetDrawContext(GlobalContext), GlobalContext);
+      delta = context.Visuelembase.TouchMoveToElementUnits(gesture, ami.GlobalData.ChartMath.GetDrawContext(GlobalContext), GlobalContext);
       // The gesture delta is negated to scroll the content. qwp first releases any fixed-area
       // layout.
       delta.X = ((short) (-delta.X));
@@ -2518,7 +2518,7 @@ public class Phb : __Generated.visuelemsalarm.Phc, __Generated.visuelembase.Ie, 
 
     if (!context.Visuelemsalarm.Pqh.pqv)
     {
-      if (context.Visuelembase.IsMultiTouchEnabled(GlobalContext) & context.Visuelembase.Cgl(ami, GlobalContext))
+      if (context.Visuelembase.IsMultiTouchEnabled(GlobalContext) & context.Visuelembase.ClientScrollsByTouch(ami, GlobalContext))
       {
         __Generated.cmpvisuhandler.VisuEvent checkedEvent = vk;
         // An active gesture takes the event before any click handling.

@@ -1332,7 +1332,7 @@ originY = (short)((kwe.Items[(int)f.Visuelembase.Constants2.CornerTopLeft]).Y);
 transform.SetWithDivisors(-hvc.ryl.kze.auv(originX, GlobalContext) + vf, -hvc.ryl.kze.auu(originY, GlobalContext) + vg, (float)hvc.ryl.kze.dpd, (float)hvc.ryl.kze.dpe, (float)hvc.ryl.kze.dpk, (float)hvc.ryl.kze.dpl, GlobalContext);
 Data.GlobalData.ChartMath.CloneSummary(transform, GlobalContext);
 }
-if((f.Visuelembase.IsMultiTouchEnabled(GlobalContext)) & (f.Visuelembase.Cgl(Data, GlobalContext)))
+if((f.Visuelembase.IsMultiTouchEnabled(GlobalContext)) & (f.Visuelembase.ClientScrollsByTouch(Data, GlobalContext)))
 {
 Data.GlobalData.ChartMath.cgb((bool)true, GlobalContext);
 }}
@@ -1657,7 +1657,7 @@ __GlobalContext f = (__GlobalContext) GlobalContext;
 if((((hvc) != (f.Visuelembase.Constants2.NullObject)) && (hvc.ryl.rxd))) {
 Data.GlobalData.ChartMath.CloneSummary(hvc.ryl.kze, GlobalContext);
 }
-if((f.Visuelembase.IsMultiTouchEnabled(GlobalContext)) & (f.Visuelembase.Cgl(Data, GlobalContext))) {
+if((f.Visuelembase.IsMultiTouchEnabled(GlobalContext)) & (f.Visuelembase.ClientScrollsByTouch(Data, GlobalContext))) {
 Data.GlobalData.ChartMath.cgb((bool)false, GlobalContext);
 }}
 /// <summary>
@@ -1906,7 +1906,7 @@ dragInfo.dyo = bls;
 dragInfo.alb(GlobalContext);
 bls = dragInfo.dyo;
 if(dragInfo.dyh) {
-delta = f.Visuelembase.Cal(dragInfo, Data.GlobalData.ChartMath.GetDrawContext(GlobalContext), GlobalContext);
+delta = f.Visuelembase.TouchMoveToElementUnits(dragInfo, Data.GlobalData.ChartMath.GetDrawContext(GlobalContext), GlobalContext);
 delta.X = (short)(-delta.X);
 delta.Y = (short)(-delta.Y);
 tlh(GlobalContext);
@@ -2113,7 +2113,7 @@ __GlobalContext f = (__GlobalContext) GlobalContext;
 bool retValue = (bool)false;
 PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle frame = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
 PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint point = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
-if((f.Visuelembase.IsMultiTouchEnabled(GlobalContext)) & (f.Visuelembase.Cgl(Data, GlobalContext))) {
+if((f.Visuelembase.IsMultiTouchEnabled(GlobalContext)) & (f.Visuelembase.ClientScrollsByTouch(Data, GlobalContext))) {
 PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent input = vk;
 bool isScrollInput = (bool)(f.Visuelembase.gov(hvc.ryl.ryn, input, GlobalContext));
 if(isScrollInput) {

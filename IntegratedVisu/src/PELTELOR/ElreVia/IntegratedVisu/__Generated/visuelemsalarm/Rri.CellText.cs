@@ -275,7 +275,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 			this.lac.SetClientData((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2) clientData, GlobalContext);
 			if (!(this.hwv == -1))
 			{
-				this.hvc.rws.rwu = context.Visuelembase.IsMultiTouchEnabled(GlobalContext) & context.Visuelembase.Cgl(this.Data, GlobalContext);
+				this.hvc.rws.rwu = context.Visuelembase.IsMultiTouchEnabled(GlobalContext) & context.Visuelembase.ClientScrollsByTouch(this.Data, GlobalContext);
 				this.rvb.nuq(this.hvc, GlobalContext);
 				// The rwo flag makes son(-1) and the -1 assignments run only once for this hvc.
 				if (!this.hvc.rwo)

@@ -414,7 +414,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 			bool HasMultiLineText;
 			bool HasMultiLineText_2;
 			HasMultiLineText_2 = false;
-			if (!(OwnGlobalContext.Visuelembase.Daq(GlobalContext)))
+			if (!(OwnGlobalContext.Visuelembase.IsMultitouchWithScrollbars(GlobalContext)))
 			{
 				HasMultiLineText_2 = OwnGlobalContext.Visuelembase.IsMultiTouchEnabled(GlobalContext);
 			}

@@ -448,11 +448,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			bool result=false;
 			bool allowed=false;
 			allowed=false;
-			// Cgl is consulted only when Daq returns false; otherwise the drop-down is not
+			// ClientScrollsByTouch is consulted only when IsMultitouchWithScrollbars returns false; otherwise the drop-down is not
 			// allowed.
-			if(!globals.Visuelembase.Daq(GlobalContext))
+			if(!globals.Visuelembase.IsMultitouchWithScrollbars(GlobalContext))
 			{
-				allowed=globals.Visuelembase.Cgl(Data,GlobalContext);
+				allowed=globals.Visuelembase.ClientScrollsByTouch(Data,GlobalContext);
 			}
 			result=allowed;
 			return result;
@@ -604,8 +604,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			bool result=false;
 			bool allowed=false;
 			allowed=false;
-			// IsMultiTouchEnabled is consulted only when Daq returns false; otherwise closing is refused.
-			if(!globals.Visuelembase.Daq(GlobalContext))
+			// IsMultiTouchEnabled is consulted only when IsMultitouchWithScrollbars returns false; otherwise closing is refused.
+			if(!globals.Visuelembase.IsMultitouchWithScrollbars(GlobalContext))
 			{
 				allowed=globals.Visuelembase.IsMultiTouchEnabled(GlobalContext);
 			}

@@ -3185,7 +3185,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			__GlobalContext globals = (__GlobalContext)GlobalContext;
 			bool result = false;
 			bool isActive = false;
-			if (globals.Visuelembase.Daq(GlobalContext))
+			if (globals.Visuelembase.IsMultitouchWithScrollbars(GlobalContext))
 			{
 					isActive = true;
 			}
@@ -3698,7 +3698,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			visuEvent = (VisuEvent)(step.Info.__getDeepCopy(GlobalContext));
 			if (step.HasMove)
 			{
-					movement = globals.Visuelembase.Cal(step, Data.GlobalData.ChartMath.GetDrawContext(GlobalContext), GlobalContext);
+					movement = globals.Visuelembase.TouchMoveToElementUnits(step, Data.GlobalData.ChartMath.GetDrawContext(GlobalContext), GlobalContext);
 					movement.Y = (short)(-movement.Y);
 					ScrollRows(movement.Y, GlobalContext);
 					ClearOverlay(GlobalContext);

@@ -2195,7 +2195,7 @@ public class Mcg : ComboBoxInteger, IVisualElementIECGenericAccess
 		bls = (VisuHandler.VisuEvent)i_param.dvk;
 		if (i_param.dvd)
 		{
-			i_extendedOffset = g.Visuelembase.Cal(i_param, Data.GlobalData.ChartMath.GetDrawContext(GlobalContext), GlobalContext);
+			i_extendedOffset = g.Visuelembase.TouchMoveToElementUnits(i_param, Data.GlobalData.ChartMath.GetDrawContext(GlobalContext), GlobalContext);
 			// The vertical offset is negated before it is applied, so the list content moves
 			// against the direction of the gesture.
 			i_extendedOffset.Y = (IECINT)(-i_extendedOffset.Y);

@@ -280,10 +280,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
             bool udResult = false;
             bool result;
             result = false;
-            // The result is taken from Cgl only when Daq reports false, and is false otherwise.
-            if (!context.Visuelembase.Daq(GlobalContext))
+            // The result is taken from ClientScrollsByTouch only when IsMultitouchWithScrollbars reports false, and is false otherwise.
+            if (!context.Visuelembase.IsMultitouchWithScrollbars(GlobalContext))
             {
-                result = context.Visuelembase.Cgl(ami, GlobalContext);
+                result = context.Visuelembase.ClientScrollsByTouch(ami, GlobalContext);
             }
             udResult = result;
             return udResult;

@@ -317,7 +317,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			
 			if (j.HasMove)
 			{
-				k=f.Visuelembase.Cal(j,Data.GlobalData.ChartMath.GetDrawContext(GlobalContext),GlobalContext);
+				k=f.Visuelembase.TouchMoveToElementUnits(j,Data.GlobalData.ChartMath.GetDrawContext(GlobalContext),GlobalContext);
 				// The drag vector is negated, so content moves opposite to the gesture before the
 				// delta is applied.
 				k.X=(System.Int16)(-k.X);

@@ -142,7 +142,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 			bool result = default(bool);
 			bool allowed = default(bool);
 			allowed = false;
-			if (context.Visuelembase.Daq(GlobalContext) == false) {
+			if (context.Visuelembase.IsMultitouchWithScrollbars(GlobalContext) == false) {
 				allowed = context.Visuelembase.IsMultiTouchEnabled(GlobalContext);
 			}
 			result = allowed;
@@ -354,8 +354,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 			bool result = default(bool);
 			bool allowed = default(bool);
 			allowed = false;
-			if (context.Visuelembase.Daq(GlobalContext) == false) {
-				allowed = context.Visuelembase.Cgl(Data, GlobalContext);
+			if (context.Visuelembase.IsMultitouchWithScrollbars(GlobalContext) == false) {
+				allowed = context.Visuelembase.ClientScrollsByTouch(Data, GlobalContext);
 			}
 			result = allowed;
 			return result;

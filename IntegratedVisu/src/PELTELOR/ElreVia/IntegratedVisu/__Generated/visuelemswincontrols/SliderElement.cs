@@ -679,7 +679,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 		/// <summary>
 		/// Paint order matters: the track comes first, then the snap highlight, the thumb, the
 		/// ticks and the caption, so the thumb covers the track and the ticks are not hidden by it.
-		/// An element whose bounds Cgs reports as empty draws nothing.
+		/// An element whose bounds IsRegionDegenerate reports as empty draws nothing.
 		/// </summary>
 		public override bool PaintContent(long paintFlags, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
 			__GlobalContext context = (__GlobalContext)GlobalContext;
@@ -690,7 +690,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.RenderTarget target = null;
 			target = Data.PaintBuffer;
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots bounds = Bounds;
-			bool isEmpty = context.Visuelembase.Cgs(bounds, GlobalContext);
+			bool isEmpty = context.Visuelembase.IsRegionDegenerate(bounds, GlobalContext);
 			if (isEmpty) {
 				return result;
 			}
@@ -1022,9 +1022,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 							labelRect.Items[context.Visuelembase.Constants2.CornerTopRight].Y = (short)(position - halfLabel);
 						}
 						PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots checkRect = labelRect;
-						// A label whose rectangle Cgt reports as empty is skipped, for example
+						// A label whose rectangle IsRegionEmptyOrInverted reports as empty is skipped, for example
 						// when the reserved label space is 4 px or less.
-						bool isEmpty = context.Visuelembase.Cgt(checkRect, GlobalContext);
+						bool isEmpty = context.Visuelembase.IsRegionEmptyOrInverted(checkRect, GlobalContext);
 						if (!isEmpty) {
 							painter.DrawCharText(labelRect, TextStyle.Font, text, context.Visuelembase.Commands.IsPaused, alignment, true, Data, target, GlobalContext);
 						}
@@ -1565,7 +1565,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 							labelRect.Items[context.Visuelembase.Constants2.CornerTopRight].X = (short)(position + halfLabel);
 						}
 						PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots checkRect = labelRect;
-						bool isEmpty = context.Visuelembase.Cgt(checkRect, GlobalContext);
+						bool isEmpty = context.Visuelembase.IsRegionEmptyOrInverted(checkRect, GlobalContext);
 						if (!isEmpty) {
 							painter.DrawCharText(labelRect, TextStyle.Font, text, context.Visuelembase.Commands.IsPaused, alignment, true, Data, target, GlobalContext);
 						}
@@ -1741,7 +1741,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 						ratio = (Position.Extra1 / Position.Extra2) - 1;
 					} else {
 						PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots thumbRect = Geometry.psx;
-						bool isEmpty = context.Visuelembase.Cgs(thumbRect, GlobalContext);
+						bool isEmpty = context.Visuelembase.IsRegionDegenerate(thumbRect, GlobalContext);
 						if (isEmpty) {
 							ratio = 0;
 						} else {
@@ -1774,7 +1774,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 						ratio = (Position.Extra2 / Position.Extra1) - 1;
 					} else {
 						PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots thumbRect = Geometry.psx;
-						bool isEmpty = context.Visuelembase.Cgs(thumbRect, GlobalContext);
+						bool isEmpty = context.Visuelembase.IsRegionDegenerate(thumbRect, GlobalContext);
 						if (isEmpty) {
 							ratio = 0;
 						} else {

@@ -1745,7 +1745,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
             __GlobalContext _globalcontext = (__GlobalContext)GlobalContext;
             long hitMask = 0L;
             VisuGenerated.IVisualElementIEC self = null;
-            hitMask = _globalcontext.Visuelembase.Ctn(clientData, previousState, currentState, acf, ach, aci, ada, adb, adc, this, GlobalContext) & 4294967295L;
+            hitMask = _globalcontext.Visuelembase.LeafFocusSearchStep(clientData, previousState, currentState, acf, ach, aci, ada, adb, adc, this, GlobalContext) & 4294967295L;
             self = this;
             if ((object)currentState.Element == (object)self)
             {

@@ -742,7 +742,7 @@ public class VisualElement : visuelembase.PositionedVisualElement, visuelembase.
     System.Int64 result = 0;
     // The mask keeps only the low 32 bits of the result. For example, -1 becomes 4294967295, so
     // the result is never negative.
-    result = GlobalDeviceContext.Visuelembase.Ctn(clientData, oldState, newState, mask1, values, element, arg1, arg2, arg3, this, GlobalContext) & ((System.Int64)(4294967295));
+    result = GlobalDeviceContext.Visuelembase.LeafFocusSearchStep(clientData, oldState, newState, mask1, values, element, arg1, arg2, arg3, this, GlobalContext) & ((System.Int64)(4294967295));
     return result;
   }
   

@@ -1853,7 +1853,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
             long result;
             result = 0;
             IVisualElementIEC self;
-            result = (Temp.Visuelembase.Ctn(clientData, currentState, focusState, mask, hits, element, x, y, level, this, GlobalContext) & 4294967295);
+            result = (Temp.Visuelembase.LeafFocusSearchStep(clientData, currentState, focusState, mask, hits, element, x, y, level, this, GlobalContext) & 4294967295);
             self = this;
             // A click that moves focus away from this focused editor drops its focus, but only
             // while a text variable is bound.

@@ -308,7 +308,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
       __GlobalContext ctx=(__GlobalContext)GlobalContext;
    var result=(long)0L;
    PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC self=null;
-      result = ctx.Visuelembase.Ctn( clientData, oldState, newState, eventType, values, target, posX, posY, extra, this, GlobalContext )&4294967295;
+      result = ctx.Visuelembase.LeafFocusSearchStep( clientData, oldState, newState, eventType, values, target, posX, posY, extra, this, GlobalContext )&4294967295;
       self = this;
       // The active-client reset applies only when this element is the new target of the event.
       if ( ReferenceEquals(newState.Element,self) ) {

@@ -222,7 +222,7 @@ public partial class XYChartElement : RectangleElement, IVisualElementIEC3, ICli
 
                 rect = globals.Visuelembase.RegionToRect( Data.GlobalData.ChartMath.GetRegionOffset( slots, GlobalContext ), GlobalContext );
                 ShortWrapper rectIndexWrapper = new ShortWrapper( 0 );
-                globals.Visuelembase.Deq( rect, Data.InputData.Animation, Priority, this, rectIndexWrapper, GlobalContext );
+                globals.Visuelembase.InflateByOutlineWidth( rect, Data.InputData.Animation, Priority, this, rectIndexWrapper, GlobalContext );
                 rectIndex = rectIndexWrapper.value;
                 if ( hasPrevious ) {
                     rect = globals.Visuelembase.IntersectRects( rect, previousRect, GlobalContext );
@@ -242,7 +242,7 @@ public partial class XYChartElement : RectangleElement, IVisualElementIEC3, ICli
                 slots = ( visuelembase.ChildSlots ) ChartState.PreviousBounds.__getDeepCopy( GlobalContext );
                 globals.Visuelembase.DeflateRegion( slots, -1, -1, -1, -1, GlobalContext );
                 rect = globals.Visuelembase.RegionToRect( Data.GlobalData.ChartMath.GetRegionOffset( slots, GlobalContext ), GlobalContext );
-                // rectIndex is the slot that Deq filled in above. If no change happened in this
+                // rectIndex is the slot that InflateByOutlineWidth filled in above. If no change happened in this
                 // call, it is still 0.
                 globals.Visuelembase.InflateRect( rect, rectIndex, GlobalContext );
                 Data.GlobalData.Canvas.Invalidate( rect, GlobalContext );

@@ -131,8 +131,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuinputs
       __GlobalContext __GLOBAL = (__GlobalContext) GlobalContext;
       long ext = (long) 0;
       // The mask keeps only the low 32 bits, so the returned long is always in 0..4294967295; the
-      // mask argument itself is not passed to Ctn.
-      ext = (long) (__GLOBAL.Visuelembase.Ctn(clientData, currentState, newState, flags, hitValues, element, x, y, index, this, GlobalContext) & 4294967295L);
+      // mask argument itself is not passed to LeafFocusSearchStep.
+      ext = (long) (__GLOBAL.Visuelembase.LeafFocusSearchStep(clientData, currentState, newState, flags, hitValues, element, x, y, index, this, GlobalContext) & 4294967295L);
       return (long) ext;
     }
     public override void Deactivate( IGlobalContext GlobalContext)
