@@ -717,7 +717,7 @@ namespace PELTELOR.ElreVia
                     }
                     
                     /// <summary>
-                    /// Lets the base helper Bl handle the element-info request, then handles two
+                    /// Lets the base helper AnswerElementInfo handle the element-info request, then handles two
                     /// cases: zd re-runs the layout (ly), and yy forwards a focus-type change to
                     /// the handler with iey = true unless aff is 1 or 3.
                     /// </summary>
@@ -729,8 +729,8 @@ namespace PELTELOR.ElreVia
                         bool pcw = false;
                         IntWrapper l = new IntWrapper(LastIndex);
                         visuelembase.ShapePoint m = Position;
-                        short n = f.Visuelembase.Bl((visuelembase.ElementInfo)(Object)nd, pcy.IsEnabled, pcy.IsFocused, false, l, m, GlobalContext);
-                        // Bl may update amn through the wrapper, so it is copied back.
+                        short n = f.Visuelembase.AnswerElementInfo((visuelembase.ElementInfo)(Object)nd, pcy.IsEnabled, pcy.IsFocused, false, l, m, GlobalContext);
+                        // AnswerElementInfo may update amn through the wrapper, so it is copied back.
                         LastIndex = l.value;
                         ElementInfo = n;
                         if (f.Visuelembase.InfoCodeSet.zd == ((visuelembase.ElementInfo)(Object)nd).RequestedInfo)

@@ -49,7 +49,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 			/// True when the rectangle touches the region to redraw: the meter's CheckRedraw redraws
 			/// its labels when the area meets either range rectangle.
 			/// </summary>
-			public bool Ch(ChildSlots area, VisuRectangle rect, IGlobalContext GlobalContext)
+			public bool RectTouchesRedrawArea(ChildSlots area, VisuRectangle rect, IGlobalContext GlobalContext)
 			{
 				return RectsIntersect(RegionToRect(area, GlobalContext), rect, GlobalContext);
 			}

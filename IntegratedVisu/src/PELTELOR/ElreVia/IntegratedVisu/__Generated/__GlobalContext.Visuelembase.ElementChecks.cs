@@ -160,7 +160,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 			/// Numbers elements in order from a first number (GroupElement, for its children, on the numbering request
 			/// InfoCodeSet.zb: it then moves the request's Param1 on by CountElements, so that the next sibling goes on
 			/// after its subtree). Each element gets the numbering request with its number in Param1, which it keeps
-			/// (FrameVisualElement's LastIndex, Bl's index wrapper) or hands on to its own children (GroupElement,
+			/// (FrameVisualElement's LastIndex, AnswerElementInfo's index wrapper) or hands on to its own children (GroupElement,
 			/// TabControlElement); the number then moves on by the element and its subtree, as CountElements counts
 			/// them: the element's answer to InfoCodeSet.ze plus one where it answers, else one.
 			/// </summary>

@@ -173,9 +173,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 			}
 
 			/// <summary>
-			/// The event last reported handled, for each client (BeginInputHandling, EndInputHandling); Gv consumes it.
+			/// The event last reported handled, for each client (BeginInputHandling, EndInputHandling); DefaultHandleInput consumes it.
 			/// A report lives only as long as its event: the next event seen for the client (in EndInputHandling or
-			/// Gv) drops it, so it cannot consume a later event.
+			/// DefaultHandleInput) drops it, so it cannot consume a later event.
 			/// </summary>
 			public System.Collections.Generic.Dictionary<ClientData2, cmpvisuhandler.VisuEvent> InputReports = new System.Collections.Generic.Dictionary<ClientData2, cmpvisuhandler.VisuEvent>();
 
@@ -216,13 +216,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 			/// <summary>
 			/// The elements' default input handling, for an element without an input, or whose input defers to
 			/// it (GetElementInfo reports Fg.ali: ImageElement, VisuElementMisc). An event that the element's own handling
-			/// reported for this client is consumed: SliderElement returns Gv's result after it reported its press and
+			/// reported for this client is consumed: SliderElement returns DefaultHandleInput's result after it reported its press and
 			/// release; any other event for the client drops the report. Else a pointer event (IsMouseEvent: down, up, move) over the
 			/// element registers it in the client's pointer register (InputData.Timers.AttachElement, whose CurrentElement's
 			/// tooltip the client shows), as VisuFbInputBase2.DispatchMouseEvent registers an element with an input on every
 			/// IsMouseEvent event, and is consumed where the element has a tooltip.
 			/// </summary>
-			public bool Gv(cmpvisuhandler.VisuEvent visuEvent, ClientData2 clientData, PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC element, IGlobalContext GlobalContext)
+			public bool DefaultHandleInput(cmpvisuhandler.VisuEvent visuEvent, ClientData2 clientData, PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC element, IGlobalContext GlobalContext)
 			{
 				cmpvisuhandler.VisuEvent reported;
 				if ((object) clientData != Constants2.NullObject && InputReports.TryGetValue(clientData, out reported))
@@ -247,9 +247,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 
 			/// <summary>
 			/// An element's answer to the info requests that its ElementInfo leaves to the library:
-			/// Bl's answer, where the element takes input if it has an input that does not defer to
+			/// AnswerElementInfo's answer, where the element takes input if it has an input that does not defer to
 			/// the default handling (GetElementInfo for the element's client and number is not Fg.ali), as Fyi, Hof and Bvw
-			/// work out the flag that they hand Bl.
+			/// work out the flag that they hand AnswerElementInfo.
 			/// </summary>
 			public short HandleElementInfo(ElementInfo info, bool invisible, bool inputDisabled, IElementInfoProvider2 input, PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC element, IntWrapper inputIndex, ShapePoint position, IGlobalContext GlobalContext)
 			{
@@ -259,17 +259,17 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 				{
 					inputManaged = context.Visuinputs.Fg.ali == input.GetElementInfo((ClientData2) element.GetClientData(GlobalContext), element, inputIndex.value, GlobalContext);
 				}
-				return Bl(info, invisible, inputDisabled, (object) input != Constants2.NullObject && !inputManaged, inputIndex, position, GlobalContext);
+				return AnswerElementInfo(info, invisible, inputDisabled, (object) input != Constants2.NullObject && !inputManaged, inputIndex, position, GlobalContext);
 			}
 
 			/// <summary>
 			/// The element-info requests that the library answers for an element (the older library's form, called by Bvw,
 			/// Cwa and Acg), as the frames answer them inline (FrameVisualElement, Fyi): zb hands the element its number,
 			/// which the callers keep through the index wrapper; za asks for the pointer's look over it: 0 where it takes
-			/// input (visible, input enabled, with an input), else 1, as XYChartElement answers za; zd goes to Gf with the
+			/// input (visible, input enabled, with an input), else 1, as XYChartElement answers za; zd goes to HandlePositionRequest with the
 			/// element's position; ToggleState reads the input-disabled flag into Param1. Any other request is AccessNone.
 			/// </summary>
-			public short Bl(ElementInfo info, bool invisible, bool inputDisabled, bool hasInput, IntWrapper inputIndex, ShapePoint position, IGlobalContext GlobalContext)
+			public short AnswerElementInfo(ElementInfo info, bool invisible, bool inputDisabled, bool hasInput, IntWrapper inputIndex, ShapePoint position, IGlobalContext GlobalContext)
 			{
 				short result = InfoCodeSet.AccessNone;
 				if (info.RequestedInfo == InfoCodeSet.zb)
@@ -283,7 +283,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 				}
 				else if (info.RequestedInfo == InfoCodeSet.zd)
 				{
-					result = Gf(info, position, GlobalContext);
+					result = HandlePositionRequest(info, position, GlobalContext);
 				}
 				else if (info.RequestedInfo == InfoCodeSet.ToggleState)
 				{
@@ -295,12 +295,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 
 			/// <summary>
 			/// The element-position request (zd) that an element's ElementInfo hands the library with its position (stood
-			/// nowhere; called by Bl, FrameVisualElement, Fyi, TextEditorElement and Abh): the tab control sends it with
+			/// nowhere; called by AnswerElementInfo, FrameVisualElement, Fyi, TextEditorElement and Abh): the tab control sends it with
 			/// WriteAccess and its page rectangle in Param2Object to place its inner frame, which then attaches its
 			/// visualisation again (InputElement). With WriteAccess the position takes that rectangle (AccessWrite); without
 			/// it the rectangle receives the position (AccessRead); AccessNone when Param2Object holds no rectangle.
 			/// </summary>
-			public short Gf(ElementInfo info, ShapePoint position, IGlobalContext GlobalContext)
+			public short HandlePositionRequest(ElementInfo info, ShapePoint position, IGlobalContext GlobalContext)
 			{
 				ShapePoint given = info.Param2Object as ShapePoint;
 				if (given == null)

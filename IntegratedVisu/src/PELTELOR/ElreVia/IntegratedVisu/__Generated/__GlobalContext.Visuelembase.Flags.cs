@@ -21,9 +21,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 
 			/// <summary>
 			/// Whether a paint pass paints the dynamic elements: its flags hold VISUENUMPAINTFLAGS.Dynamic (2)
-			/// (the frames paint their placeholder where Dn equals !static or Do equals static).
+			/// (the frames paint their placeholder where PaintsDynamic equals !static or Do equals static).
 			/// </summary>
-			public bool Dn(long paintFlags, IGlobalContext GlobalContext)
+			public bool PaintsDynamic(long paintFlags, IGlobalContext GlobalContext)
 			{
 				return (paintFlags & 2L) != 0;
 			}
@@ -41,11 +41,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 			/// pass that holds Static, a dynamic one in a pass that holds Dynamic, either in one that holds both (3).
 			/// A pass that names neither, the handler's InitMeasureString (4) and Background (65536), paints none:
 			/// the simple element, the image, the line and VisualElement2 return on 4 before they call it, the frames
-			/// stop on 4 and 65536 before their inline Dn/Do test, GroupElement's primary layer on IsPaintInitMeasureString or Cxm.
+			/// stop on 4 and 65536 before their inline PaintsDynamic/Do test, GroupElement's primary layer on IsPaintInitMeasureString or Cxm.
 			/// </summary>
 			public bool PaintsInThisPass(long paintFlags, bool isStatic, IGlobalContext GlobalContext)
 			{
-				return Dn(paintFlags, GlobalContext) & !isStatic | Do(paintFlags, GlobalContext) & isStatic;
+				return PaintsDynamic(paintFlags, GlobalContext) & !isStatic | Do(paintFlags, GlobalContext) & isStatic;
 			}
 
 			/// <summary>

@@ -1103,10 +1103,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                         && (this.LastIndex >= 0))) {
                 visibleToChild = (handlerInstance.GetElementInfo(this.Data, this, this.LastIndex, GlobalContext) == __Cntxt0_1.Visuinputs.Fg.ali);
             }
-            // The wrapper lets Bl update amn, which is written back after the call.
+            // The wrapper lets AnswerElementInfo update amn, which is written back after the call.
             PELTELOR.ElreVia.ConvertedIECCode.IntWrapper currentInstance = new PELTELOR.ElreVia.ConvertedIECCode.IntWrapper(this.LastIndex);
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ShapePoint Hull1 = this.Position;
-            result = __Cntxt0_1.Visuelembase.Bl(nd, this.bxm.IsEnabled, this.bxm.IsFocused, (((this.bxk != __Cntxt0_1.Visuelembase.Constants2.NullObject) 
+            result = __Cntxt0_1.Visuelembase.AnswerElementInfo(nd, this.bxm.IsEnabled, this.bxm.IsFocused, (((this.bxk != __Cntxt0_1.Visuelembase.Constants2.NullObject) 
                             && (visibleToChild == false)) == true), currentInstance, Hull1, GlobalContext);
             this.LastIndex = currentInstance.value;
             return result;

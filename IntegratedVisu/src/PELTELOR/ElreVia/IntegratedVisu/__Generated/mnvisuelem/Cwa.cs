@@ -1060,7 +1060,7 @@ public void SetErrorText(string stError)
             bool ff = false;
             global::PELTELOR.ElreVia.ConvertedIECCode.IntWrapper wrapper = new global::PELTELOR.ElreVia.ConvertedIECCode.IntWrapper(LastIndex);
             global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ShapePoint geometry = this.Position;
-            System.Int16 info = cGlobalContext.Visuelembase.Bl(((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo)(nd)), this.bxm.IsEnabled, this.bxm.IsFocused, false, wrapper, geometry, GlobalContext);
+            System.Int16 info = cGlobalContext.Visuelembase.AnswerElementInfo(((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo)(nd)), this.bxm.IsEnabled, this.bxm.IsFocused, false, wrapper, geometry, GlobalContext);
             this.LastIndex = wrapper.value;
             ElementInfo = info;
             return ElementInfo;

@@ -2287,7 +2287,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
             PaintElement(nb, vActiveDialog, GlobalContext);
           }
           ShowDialogWindow(Client.PaintBuffer, vActiveDialog.Payload.Dialog, vActiveDialog.Payload.StateHandler, vActiveDialog.Payload.Timestamp, nb, GlobalContext);
-          if (vInstanceGlobalContext.Visuelembase.Dn(nb, GlobalContext))
+          if (vInstanceGlobalContext.Visuelembase.PaintsDynamic(nb, GlobalContext))
           {
             // After a full redraw, bit 1 of Offset is cleared, so the next GetUpdateRects does not
             // invalidate the whole range again.

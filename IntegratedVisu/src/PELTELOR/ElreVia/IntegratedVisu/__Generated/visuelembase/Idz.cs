@@ -356,10 +356,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 		{
 			__GlobalContext InternalContext = ((__GlobalContext) GlobalContext);
 			
-			// A redraw happens if Dn accepts the flags (the dynamic pass), if the state changed since the last
+			// A redraw happens if PaintsDynamic accepts the flags (the dynamic pass), if the state changed since the last
 			// paint, or if flag bit 32 is set. The checksum is stored before drawing, so this same
 			// state does not trigger another redraw.
-			if ( InternalContext.Visuelembase.Dn(paintFlags, GlobalContext) || this.HasChangedSincePaint(GlobalContext) || ( paintFlags & 32 ) != 0 )
+			if ( InternalContext.Visuelembase.PaintsDynamic(paintFlags, GlobalContext) || this.HasChangedSincePaint(GlobalContext) || ( paintFlags & 32 ) != 0 )
 			{
 				this.ieg = ((System.Int64) (this.cs(GlobalContext) & 0xFFFFFFFFL));
 				

@@ -300,7 +300,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
       #pragma warning restore 219
       #endregion
       #region Implementation
-      HandleInput = __globalContext.Visuelembase.Gv((cmpvisuhandler.VisuEvent)(visuEvent), Data, Owner, GlobalContext);
+      HandleInput = __globalContext.Visuelembase.DefaultHandleInput((cmpvisuhandler.VisuEvent)(visuEvent), Data, Owner, GlobalContext);
       return HandleInput;
       #endregion
     }

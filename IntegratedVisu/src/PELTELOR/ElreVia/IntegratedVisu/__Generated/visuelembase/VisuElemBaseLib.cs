@@ -512,7 +512,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
         __GlobalContext __Global = (__GlobalContext)GlobalContext;
         bool retVal = false;
 
-        retVal = __Global.Visuelembase.Gv((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)(object)vEvent, Data, Owner, GlobalContext);
+        retVal = __Global.Visuelembase.DefaultHandleInput((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)(object)vEvent, Data, Owner, GlobalContext);
 
         return retVal;
     }

@@ -103,7 +103,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 		
 		/// <summary>
 		/// Paints every open dialog, bottom first. Only the topmost entry sets eeb, so only the top
-		/// dialog draws with that flag. After a Dn pass, bit 1 of ecl is cleared.
+		/// dialog draws with that flag. After a PaintsDynamic pass, bit 1 of ecl is cleared.
 		/// </summary>
 		public virtual bool Paint(long nb, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
 			__GlobalContext __global = ((__GlobalContext)(GlobalContext));
@@ -125,7 +125,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 						this.csd.GlobalData.RedrawState.ForceRedraw = true;
 					}
 					this.fxo(nb, xa, GlobalContext);
-					if (__global.Visuelembase.Dn(nb, GlobalContext)) {
+					if (__global.Visuelembase.PaintsDynamic(nb, GlobalContext)) {
 						xa.Payload.Offset = ((xa.Payload.Offset & ((long)(-2))) & 4294967295);
 					}
 					// A dialog with flag bit 4 is painted a second time through afc.enw the first

@@ -1720,7 +1720,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
 			// Input is forwarded only when there is at least one entry to show.
 			if(this.GetSeriesCount(GlobalContext) > 0)
 			{
-				result = globals.Visuelembase.Gv(((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent) (inputEvent)), this.Data, this.Owner, GlobalContext);
+				result = globals.Visuelembase.DefaultHandleInput(((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent) (inputEvent)), this.Data, this.Owner, GlobalContext);
 			}
 			return result;
 		}

@@ -3085,7 +3085,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
         {
             __GlobalContext f = (__GlobalContext)GlobalContext;
             bool  ret = default(bool);  
-            ret = (bool)(f.Visuelembase.Gv((VisuEvent)(object)visuEvent, this.Data, this.Owner, GlobalContext));
+            ret = (bool)(f.Visuelembase.DefaultHandleInput((VisuEvent)(object)visuEvent, this.Data, this.Owner, GlobalContext));
             return ret;
         }
         

@@ -504,7 +504,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter {
             } else {
                 rect = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle) RangeRectA.__getDeepCopy(GlobalContext);
             }
-            if ((globalContext.Visuelembase.Ch(area, RangeRectC, GlobalContext) | globalContext.Visuelembase.Ch(area, rect, GlobalContext))) {
+            if ((globalContext.Visuelembase.RectTouchesRedrawArea(area, RangeRectC, GlobalContext) | globalContext.Visuelembase.RectTouchesRedrawArea(area, rect, GlobalContext))) {
                 __CheckRedraw_result = true;
             }
             return __CheckRedraw_result;
@@ -3249,7 +3249,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter {
         public override bool HandleInput(IVisuStructEvent inputEvent, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)  {
             __GlobalContext globalContext = (__GlobalContext)GlobalContext;
             bool __HandleInput_result = false;
-            __HandleInput_result = globalContext.Visuelembase.Gv(((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent) inputEvent), Data, Owner, GlobalContext);
+            __HandleInput_result = globalContext.Visuelembase.DefaultHandleInput(((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent) inputEvent), Data, Owner, GlobalContext);
             return __HandleInput_result;
         }
         public override bool GetTextProperties(PELTELOR.ElreVia.VisuGenerated.IVisuStructFont font, PELTELOR.ElreVia.ConvertedIECCode.LongWrapper flags, PELTELOR.ElreVia.ConvertedIECCode.LongWrapper color, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)  {

@@ -774,7 +774,7 @@ public class FrameVisualElement : PELTELOR.ElreVia.IntegratedVisu.__Generated.vi
 		
 		PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ShapePoint positionVirt=Position;
 		
-		__result = __globalContext.Visuelembase.Gf(((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo) info), positionVirt, GlobalContext);
+		__result = __globalContext.Visuelembase.HandlePositionRequest(((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo) info), positionVirt, GlobalContext);
 	} // if
 	else
 	if (((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo) info).RequestedInfo == __globalContext.Visuelembase.InfoCodeSet.ToggleState) {

@@ -437,7 +437,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             retVal = __globalContext.Visuelembase.InfoCodeSet.AccessNone;
             if ((input != __globalContext.Visuelembase.Constants2.NullObject) && (this.LastIndex >= 0))
             {
-                // inputManaged is true when the input service reports ali. Bl is then told not to
+                // inputManaged is true when the input service reports ali. AnswerElementInfo is then told not to
                 // take over the input itself.
                 inputManaged = __globalContext.Visuinputs.Fg.ali == input.GetElementInfo(this.Data, this, this.LastIndex, GlobalContext);
             }
@@ -448,7 +448,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             if (((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo) nd).RequestedInfo == __globalContext.Visuelembase.InfoCodeSet.zb)
             {
                 // The zb request stores the input slot as DINT and returns zf. The zd request
-                // first calls aov so that the scrollbars exist, and then also goes through Gf.
+                // first calls aov so that the scrollbars exist, and then also goes through HandlePositionRequest.
                 this.LastIndex = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DWORD_TO_DINT(((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo) nd).Param1);
                 retVal = __globalContext.Visuelembase.InfoCodeSet.AccessRead;
             }
@@ -494,7 +494,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                                         {
                                             PELTELOR.ElreVia.ConvertedIECCode.IntWrapper __inputSelfPtr_tmp = new PELTELOR.ElreVia.ConvertedIECCode.IntWrapper(this.LastIndex);
                                             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ShapePoint pointer = this.Position;
-                                            Int16 __retVal_tmp = __globalContext.Visuelembase.Bl(((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo) nd), this.frp.IsEnabled, this.frp.IsFocused, (((input != __globalContext.Visuelembase.Constants2.NullObject) && (inputManaged == false))), __inputSelfPtr_tmp, pointer, GlobalContext);
+                                            Int16 __retVal_tmp = __globalContext.Visuelembase.AnswerElementInfo(((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo) nd), this.frp.IsEnabled, this.frp.IsFocused, (((input != __globalContext.Visuelembase.Constants2.NullObject) && (inputManaged == false))), __inputSelfPtr_tmp, pointer, GlobalContext);
                                             this.LastIndex = __inputSelfPtr_tmp.value;
                                             retVal = __retVal_tmp;
                                         }
@@ -503,7 +503,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                                             if (((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo) nd).RequestedInfo == __globalContext.Visuelembase.InfoCodeSet.zd)
                                             {
                                                 PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ShapePoint pointer = this.Position;
-                                                Int16 __retVal_tmp = __globalContext.Visuelembase.Gf(((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo) nd), pointer, GlobalContext);
+                                                Int16 __retVal_tmp = __globalContext.Visuelembase.HandlePositionRequest(((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo) nd), pointer, GlobalContext);
                                                 retVal = __retVal_tmp;
                                             }
                                             else

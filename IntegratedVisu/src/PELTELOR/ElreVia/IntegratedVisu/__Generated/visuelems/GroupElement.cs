@@ -2319,7 +2319,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
 				{
 					// In this mode the children are not painted here. Frame and caption are drawn
 					// only in the paint pass that matches the element's static or dynamic state.
-					if (globals.Visuelembase.Dn(paintFlags, GlobalContext) == !IsStatic | globals.Visuelembase.Do(paintFlags, GlobalContext) == IsStatic)
+					if (globals.Visuelembase.PaintsDynamic(paintFlags, GlobalContext) == !IsStatic | globals.Visuelembase.Do(paintFlags, GlobalContext) == IsStatic)
 					{
 						colors.PrimaryColor = LastChecksum & 0xFFFFFFFFL;
 						look.ValueB = LayoutState.Offset & 0xFFFFFFFFL;

@@ -1410,10 +1410,10 @@ if (context.Visuelembase.InfoCodeSet.ToggleState == ((PELTELOR.ElreVia.Integrate
 result = (short) ((int) context.Visuelembase.InfoCodeSet.AccessRead);
 return result;
 }
-// Bl can change the index through the wrapper, and the new value is written back to amn.
+// AnswerElementInfo can change the index through the wrapper, and the new value is written back to amn.
 PELTELOR.ElreVia.ConvertedIECCode.IntWrapper indexWrapper = new PELTELOR.ElreVia.ConvertedIECCode.IntWrapper(this.amn);
 PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ShapePoint position = this.amg;
-short status = (short) ((int) context.Visuelembase.Bl((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo) info, (bool) this.gjr.IsEnabled, (bool) this.gjr.IsFocused, (bool) (((bool) !((object) this.gio == context.Visuelembase.Constants2.NullObject)) && ((bool) !((bool) inputDisabled))), indexWrapper, position, GlobalContext));
+short status = (short) ((int) context.Visuelembase.AnswerElementInfo((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo) info, (bool) this.gjr.IsEnabled, (bool) this.gjr.IsFocused, (bool) (((bool) !((object) this.gio == context.Visuelembase.Constants2.NullObject)) && ((bool) !((bool) inputDisabled))), indexWrapper, position, GlobalContext));
 this.amn = (int) indexWrapper.value;
 result = (short) status;
 return result;

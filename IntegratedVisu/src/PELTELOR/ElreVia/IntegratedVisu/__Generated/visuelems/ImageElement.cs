@@ -1966,18 +1966,18 @@ using PELTELOR.ElreVia.VisuGenerated;
                             != ((object)(context.Visuelembase.Constants2.NullObject))) 
                             && (this.ElementIndex >= 0)) {
                     // GetElementInfo is queried before dispatching. When it reports Fg.ali, the
-                    // default handler Gv runs after InputHandler and its result replaces the
+                    // default handler DefaultHandleInput runs after InputHandler and its result replaces the
                     // handler's.
                     useDefaultHandling = (this.InputHandler.GetElementInfo(this.Data, this, this.ElementIndex, GlobalContext) == context.Visuinputs.Fg.ali);
                     f__tmp1 = this.InputHandler.DispatchMouseEvent(((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)(visuEvent)), this.Data, this, this.ElementIndex, GlobalContext);
                 }
-                // Without an InputHandler, events fall back to Gv. The same happens when
+                // Without an InputHandler, events fall back to DefaultHandleInput. The same happens when
                 // ElementIndex is negative and a handler is set, only if useDefaultHandling was
                 // set, which it is not then.
                 if ((((object)(this.InputHandler)) 
                             == ((object)(context.Visuelembase.Constants2.NullObject))) 
                             | (useDefaultHandling == true)) {
-                    f__tmp1 = context.Visuelembase.Gv(((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)(visuEvent)), this.Data, this, GlobalContext);
+                    f__tmp1 = context.Visuelembase.DefaultHandleInput(((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)(visuEvent)), this.Data, this, GlobalContext);
                 }
             }
             return f__tmp1;

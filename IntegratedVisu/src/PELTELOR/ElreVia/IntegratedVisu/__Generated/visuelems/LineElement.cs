@@ -2213,7 +2213,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems {
 				if (inputHandler==g.Visuelembase.Constants2.NullObject |handled) {
 					// In alternate mode the default handling is skipped.
 					if (!(useAlternateMode)) {
-						HandleInput=g.Visuelembase.Gv((VisuEvent)(inputEvent), Data, (StatefulVisualElement)this, GlobalContext);
+						HandleInput=g.Visuelembase.DefaultHandleInput((VisuEvent)(inputEvent), Data, (StatefulVisualElement)this, GlobalContext);
 					}
 				}
 			}

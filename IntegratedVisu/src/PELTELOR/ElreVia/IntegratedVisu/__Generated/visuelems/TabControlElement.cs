@@ -1946,7 +1946,7 @@ public class TabControlElement : InputElement, IVisualElementIEC3, IVisualElemen
 			{
 				if( Data.GlobalData.ChartMath.DrawRegion( Bounds, Data, GlobalContext ) )
 				{
-					if( ( ( lg.Visuelembase.Dn( flags, GlobalContext ) == ( ! StaticStateSet ) ) | ( lg.Visuelembase.Do( flags, GlobalContext ) == StaticStateSet ) ) )
+					if( ( ( lg.Visuelembase.PaintsDynamic( flags, GlobalContext ) == ( ! StaticStateSet ) ) | ( lg.Visuelembase.Do( flags, GlobalContext ) == StaticStateSet ) ) )
 					{
 						PaintInnerFrame( flags, GlobalContext );
 					}
@@ -2388,7 +2388,7 @@ public class TabControlElement : InputElement, IVisualElementIEC3, IVisualElemen
 			}
 			if( ( ! result & (((Object) (Owner2)) == lg.Visuelembase.Constants2.NullObject) ) )
 			{
-				result = lg.Visuelembase.Gv( visuEvent, Data, Owner, GlobalContext );
+				result = lg.Visuelembase.DefaultHandleInput( visuEvent, Data, Owner, GlobalContext );
 			}
 		}
 		return result;

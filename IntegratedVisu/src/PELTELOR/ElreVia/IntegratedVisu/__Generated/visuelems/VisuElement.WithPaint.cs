@@ -1753,7 +1753,7 @@ public class VisuElement : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
       }
       else {
         // The placeholder is drawn only in the pass that matches the element's static state.
-        if (f_Context.Visuelembase.Dn(paintFlags, GlobalContext) == !StaticStateSet | f_Context.Visuelembase.Do(paintFlags, GlobalContext) == StaticStateSet) {
+        if (f_Context.Visuelembase.PaintsDynamic(paintFlags, GlobalContext) == !StaticStateSet | f_Context.Visuelembase.Do(paintFlags, GlobalContext) == StaticStateSet) {
           PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme f_fillColors = f_PaintFlags;
           PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook f_look = f_PaintAttribute;
           PaintPlaceholder(f_env, f_fillColors, f_look, GlobalContext);

@@ -229,7 +229,7 @@ DWORD_TO_INT(LayoutState.Offset);
 		    bool Paint = false;
 		    // The extra repaint happens only when HasPaintFlags accepts the flags. If it rejects
 		    // them, the focus change stays pending until a later paint passes.
-		    if(__global.Visuelembase.Dn(
+		    if(__global.Visuelembase.PaintsDynamic(
 				    flags,__GLOBAL) && State.LastFocused != 
 			    Toggle.IsFocused)
 		    {

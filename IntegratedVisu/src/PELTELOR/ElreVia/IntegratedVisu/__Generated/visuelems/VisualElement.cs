@@ -2351,7 +2351,7 @@ public class VisualElement : StatefulVisualElement, IElementLayoutHandler, IVisu
 					{
 						if (PlacementInfo.ValueA == __ConversionFunctions.DINT_TO_DWORD(0)) 
 						{
-							retVal__ = __globalcontext.Visuelembase.Gv(((VisuEvent)ev), Data, this, GlobalContext);
+							retVal__ = __globalcontext.Visuelembase.DefaultHandleInput(((VisuEvent)ev), Data, this, GlobalContext);
 						}
 					}
 				}

@@ -2984,7 +2984,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                     // input handler exists or when the handler reports ali.
                     if (ElementState == 0 & ElementRect.ValueA == PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.INT_TO_DWORD(0))
                     {
-                        ret = Context.Visuelembase.Gv((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)visuEvent, Data, this, GlobalContext);
+                        ret = Context.Visuelembase.DefaultHandleInput((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)visuEvent, Data, this, GlobalContext);
                     }
                 }
             }

@@ -2080,7 +2080,7 @@ short __RESULT = 0;
 PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementFlags2 rect = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementFlags2(GlobalContext);
 PELTELOR.ElreVia.ConvertedIECCode.IntWrapper nNewChildID = new PELTELOR.ElreVia.ConvertedIECCode.IntWrapper(this.LastIndex);
 PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ShapePoint amgTmp = this.Position;
-short returnnNewChildIDGLOBAL_ARM_unique_43visuelembaseBldndamhectnNewChildIDamgTmpGlobalContext = GLOBAL_ARM_unique_43.Visuelembase.Bl( (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo) nd, rect.IsEnabled, rect.IsFocused,false,nNewChildID,amgTmp,GlobalContext);
+short returnnNewChildIDGLOBAL_ARM_unique_43visuelembaseBldndamhectnNewChildIDamgTmpGlobalContext = GLOBAL_ARM_unique_43.Visuelembase.AnswerElementInfo( (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo) nd, rect.IsEnabled, rect.IsFocused,false,nNewChildID,amgTmp,GlobalContext);
 this.LastIndex = nNewChildID.value;
 __RESULT = returnnNewChildIDGLOBAL_ARM_unique_43visuelembaseBldndamhectnNewChildIDamgTmpGlobalContext;
 if (GLOBAL_ARM_unique_43.Visuelembase.InfoCodeSet.zd == ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo) nd).RequestedInfo)

@@ -307,13 +307,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 			short result = 0;
 			global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementFlags2 elementState = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementFlags2(GlobalContext);
 			bool pressed = false;
-			// Flags pass through a wrapper so Bl can change them, and the new value is written
+			// Flags pass through a wrapper so AnswerElementInfo can change them, and the new value is written
 			// back to amn.
 			global::PELTELOR.ElreVia.ConvertedIECCode.IntWrapper flagsWrapper = new global::PELTELOR.ElreVia.ConvertedIECCode.IntWrapper(this.LastIndex);
 			global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ShapePoint elementData = this.Position;
-			short infoResult = context.Visuelembase.Bl((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo) info, elementState.IsEnabled, elementState.IsFocused, false, flagsWrapper, elementData, GlobalContext);
+			short infoResult = context.Visuelembase.AnswerElementInfo((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo) info, elementState.IsEnabled, elementState.IsFocused, false, flagsWrapper, elementData, GlobalContext);
 			this.LastIndex = flagsWrapper.value;
-			// The result is Bl's result, whatever afl is.
+			// The result is AnswerElementInfo's result, whatever afl is.
 			result = infoResult;
 			if (context.Visuelembase.InfoCodeSet.zd == ((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo) info).RequestedInfo)
 			{

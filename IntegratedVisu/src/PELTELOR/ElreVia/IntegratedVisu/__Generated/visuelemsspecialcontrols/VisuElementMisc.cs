@@ -210,12 +210,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsspecialcontrols
                         fcall_retVal = input.DispatchMouseEvent((VisuEvent)visuEvent, this.Data, this, this.LastIndex, GlobalContext);
                     }
                 }
-                // The default handler Gv runs when there is no input element, or when the input
+                // The default handler DefaultHandleInput runs when there is no input element, or when the input
                 // element reports ali for this element, which defers to the default handling.
                 if (((input == __globalContext.Visuelembase.Constants2.NullObject)
                             | useDefaultHandling))
                 {
-                    fcall_retVal = __globalContext.Visuelembase.Gv((VisuEvent)visuEvent, this.Data, this.Owner, GlobalContext);
+                    fcall_retVal = __globalContext.Visuelembase.DefaultHandleInput((VisuEvent)visuEvent, this.Data, this.Owner, GlobalContext);
                 }
             }
             return fcall_retVal;

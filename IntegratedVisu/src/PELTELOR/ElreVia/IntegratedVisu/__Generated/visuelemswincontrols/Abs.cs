@@ -1319,7 +1319,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 			else{
 				IntWrapper fzi=new IntWrapper(amn);
 				ShapePoint fzj=((ShapePoint)(amg));
-				Result=h.Visuelembase.Bl(((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo)(nd)),dvv.IsEnabled,dvv.IsFocused,((((((VisuFbInputBase)(dux))!=h.Visuelembase.Constants2.NullObject) && ((!(fzh)))))),fzi,fzj,GlobalContext);
+				Result=h.Visuelembase.AnswerElementInfo(((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo)(nd)),dvv.IsEnabled,dvv.IsFocused,((((((VisuFbInputBase)(dux))!=h.Visuelembase.Constants2.NullObject) && ((!(fzh)))))),fzi,fzj,GlobalContext);
 				amn=fzi.value;
 				if(h.Visuelembase.InfoCodeSet.zd==((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo)(nd)).RequestedInfo){
 					ly(GlobalContext);
@@ -2232,7 +2232,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 				}
 				// Events the table did not take are handed to the default handling.
 				if(!(Result)){
-					Result=((bool)(h.Visuelembase.Gv(vk,ami,amo,GlobalContext)));
+					Result=((bool)(h.Visuelembase.DefaultHandleInput(vk,ami,amo,GlobalContext)));
 				}
 			}
 			return Result;

@@ -598,7 +598,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
       __GlobalContext l = ((__GlobalContext)(GlobalContext));
       bool _3s_internal_hi = false;
       if ((Toggle.IsEnabled == false)) {
-        _3s_internal_hi = l.Visuelembase.Gv(((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)(vk)), Data, Owner, GlobalContext);
+        _3s_internal_hi = l.Visuelembase.DefaultHandleInput(((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)(vk)), Data, Owner, GlobalContext);
       }
       return _3s_internal_hi;
     }

@@ -252,7 +252,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 				// Keine Inside, NoInside
 				if (!handled) {
 					// If nothing above handled the event, the base handler gets it.
-					handled = ctx.Visuelembase.Gv(evt, this.Data, this.Owner, GlobalContext);
+					handled = ctx.Visuelembase.DefaultHandleInput(evt, this.Data, this.Owner, GlobalContext);
 				}
 				// Handled events of these two sources commit pending items last, after focus and
 				// fallback handling.

@@ -2505,7 +2505,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 						Geometry.psl = false;
 					}
 				}
-				result = context.Visuelembase.Gv(mouseEvent, Data, Owner, GlobalContext);
+				result = context.Visuelembase.DefaultHandleInput(mouseEvent, Data, Owner, GlobalContext);
 				return result;
 			}
 			return result;

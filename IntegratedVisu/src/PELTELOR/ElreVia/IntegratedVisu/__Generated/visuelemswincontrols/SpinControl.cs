@@ -1893,7 +1893,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 				// Anything not handled so far falls through to the shared default event handling.
 				if (!result)
 				{
-					result = __GlobalContext.Visuelembase.Gv((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)(object)inputEvent, Data, Owner, GlobalContext);
+					result = __GlobalContext.Visuelembase.DefaultHandleInput((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)(object)inputEvent, Data, Owner, GlobalContext);
 				}
 			}
 			return result;

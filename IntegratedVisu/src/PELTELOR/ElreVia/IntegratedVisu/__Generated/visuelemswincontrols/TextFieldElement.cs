@@ -2843,7 +2843,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
                     }
                     else
                     {
-                        handled = _globalcontext.Visuelembase.Gv(visuEvent, Data, Owner, GlobalContext);
+                        handled = _globalcontext.Visuelembase.DefaultHandleInput(visuEvent, Data, Owner, GlobalContext);
                     }
                 }
             }

@@ -1602,7 +1602,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
             result = context.Visuelembase.InfoCodeSet.AccessNone;
             IntWrapper idWrapper = new IntWrapper(this.LastIndex);
             ShapePoint position = this.Position;
-            short status = context.Visuelembase.Bl((ElementInfo)nd, defaults.IsEnabled, defaults.IsFocused, false, idWrapper, position, GlobalContext);
+            short status = context.Visuelembase.AnswerElementInfo((ElementInfo)nd, defaults.IsEnabled, defaults.IsFocused, false, idWrapper, position, GlobalContext);
             this.LastIndex = idWrapper.value;
             result = status;
             if (((ElementInfo)nd).RequestedInfo == context.Visuelembase.InfoCodeSet.zb)
@@ -1613,7 +1613,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
             else if (((ElementInfo)nd).RequestedInfo == context.Visuelembase.InfoCodeSet.zd)
             {
                 ShapePoint bounds = this.Position;
-                short state = context.Visuelembase.Gf((ElementInfo)nd, bounds, GlobalContext);
+                short state = context.Visuelembase.HandlePositionRequest((ElementInfo)nd, bounds, GlobalContext);
                 result = state;
                 this.gsr(GlobalContext);
             }

@@ -1755,7 +1755,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
                 ShapePoint newPosition;
                 newPosition = Position;
                 short layoutResult;
-                layoutResult = Temp.Visuelembase.Gf((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo)info, newPosition, GlobalContext);
+                layoutResult = Temp.Visuelembase.HandlePositionRequest((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo)info, newPosition, GlobalContext);
                 result = layoutResult;
                 this.LayoutScrollBars(GlobalContext);
             }

@@ -769,7 +769,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
 		ShapePoint __VISU_structClientSize = new ShapePoint(GlobalContext); 
 			IntWrapper __VAR_TEMP1 = new IntWrapper(this.amn);
 			ShapePoint __VAR_TEMP2 = __VISU_structClientSize;
-			ret = __ctxt.Visuelembase.Bl(((ElementInfo) nd), this.cwg.IsEnabled, this.cwg.IsFocused, false, __VAR_TEMP1, __VAR_TEMP2, GlobalContext); this.amn = __VAR_TEMP1.value;
+			ret = __ctxt.Visuelembase.AnswerElementInfo(((ElementInfo) nd), this.cwg.IsEnabled, this.cwg.IsFocused, false, __VAR_TEMP1, __VAR_TEMP2, GlobalContext); this.amn = __VAR_TEMP1.value;
 		
 		return ret;
 	}

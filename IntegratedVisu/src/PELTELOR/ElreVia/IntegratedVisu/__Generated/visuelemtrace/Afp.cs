@@ -1054,10 +1054,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
       short retval = 0;
       ShapePoint locDummyEo = new ShapePoint(GlobalContext);
     
-      // Bl can reassign amn. The value is passed through the wrapper and then written back.
+      // AnswerElementInfo can reassign amn. The value is passed through the wrapper and then written back.
       IntWrapper __amn = new IntWrapper(amn);
       ShapePoint __locDummyEo = locDummyEo;
-      retval = _.Visuelembase.Bl((ElementInfo)elementInfo, cyb.IsEnabled, cyb.IsFocused, false, __amn, __locDummyEo, GlobalContext);
+      retval = _.Visuelembase.AnswerElementInfo((ElementInfo)elementInfo, cyb.IsEnabled, cyb.IsFocused, false, __amn, __locDummyEo, GlobalContext);
       amn = __amn.value;
       return retval;
     }

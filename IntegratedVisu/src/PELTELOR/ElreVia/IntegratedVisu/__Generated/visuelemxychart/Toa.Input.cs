@@ -922,7 +922,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
                 }
             }
             // Events the chart did not use are forwarded: to the bar graph gio when one exists and
-            // amn is not negative, and otherwise to Gv.
+            // amn is not negative, and otherwise to DefaultHandleInput.
             if ((((bool)(Result)) != true)) {
                 if ((gxj != _globalContext.Visuelembase.Constants2.NullObject)) {
                     if ((gio != _globalContext.Visuelembase.Constants2.NullObject)) {
@@ -931,7 +931,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
                         }
                     }
                     else {
-                        Result = ((bool)(_globalContext.Visuelembase.Gv(((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)(vk)), Data, Owner, GlobalContext)));
+                        Result = ((bool)(_globalContext.Visuelembase.DefaultHandleInput(((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)(vk)), Data, Owner, GlobalContext)));
                     }
                 }
             }

@@ -1749,7 +1749,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 					}
 					else
 					{
-						handled = (bool)(ctx.Visuelembase.Gv((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)visuEvent, Data, Owner, GlobalContext));
+						handled = (bool)(ctx.Visuelembase.DefaultHandleInput((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)visuEvent, Data, Owner, GlobalContext));
 					}
 				}
 			}

@@ -4,7 +4,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuinputs
     /// <summary>
     /// The input library's element info values.
     /// ali is the info that an input handler's GetElementInfo compares
-    /// with: equal, the input defers and the default handling (Gv) replaces its result (ImageElement,
+    /// with: equal, the input defers and the default handling (DefaultHandleInput) replaces its result (ImageElement,
     /// VisualElement2, Hof); other values are the input's own. ali is 1, what the do-nothing input Nop's
     /// GetElementInfo returns (visuelemswincontrols/VisuElemNop.g.cs, "info = 1"), the one input whose
     /// info is a fixed value.

@@ -765,7 +765,7 @@ _hxyret = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectan
 			base.ElementInfo((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo)nd,GlobalContext);
 			PELTELOR.ElreVia.ConvertedIECCode.IntWrapper cacheIndex = new PELTELOR.ElreVia.ConvertedIECCode.IntWrapper(LastIndex);
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ShapePoint position = Position;
-			short infoResult = glctx.Visuelembase.Bl( (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo)nd,cyb.IsEnabled,cyb.IsFocused,false,cacheIndex,position,GlobalContext);
+			short infoResult = glctx.Visuelembase.AnswerElementInfo( (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo)nd,cyb.IsEnabled,cyb.IsFocused,false,cacheIndex,position,GlobalContext);
 LastIndex = cacheIndex.value;
 			ElementInforet2 = infoResult;
 			_ElementInforet = ElementInforet2;
