@@ -122,7 +122,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu
 				/// Writes in place when index is below Count, otherwise appends at the end, so an
 				/// index of 10 on a list of 3 lands at position 3, not 10.
 				/// </summary>
-				public void diq(long index, LongWrapper value, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+				public void SetOrAppend(long index, LongWrapper value, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 				{
 				   { if (this._vector.Count > index) { this._vector[(int)index] = value.value; return; } else { this.dip(value, GlobalContext); return; } }
 				}

@@ -203,7 +203,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
          /// from E.ye otherwise. Call this before AppendCharRange, because until then uzu is 0 and every append
          /// is rejected.
          /// </summary>
-         public virtual void uzw(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+         public virtual void SetAppendCapacity(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
          {
             __GlobalContext __globalContext = (__GlobalContext) GlobalContext;
             if (!((object) __globalContext.Visuelembase.Commands.StackBuffer == (object) __globalContext.Visuelembase.Constants2.NullObject))

@@ -69,7 +69,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
 		/// Returns a copy of ral, so callers cannot change the stored value. It is copied twice;
 		/// one copy would give the same result.
 		/// </summary>
-		public virtual __Generated.visuelembase.FilledColorScheme rap(IGlobalContext GlobalContext)
+		public virtual __Generated.visuelembase.FilledColorScheme GetFillColors(IGlobalContext GlobalContext)
 		{
 			__Generated.visuelembase.FilledColorScheme Result = new __Generated.visuelembase.FilledColorScheme(GlobalContext);
 			__Generated.visuelembase.FilledColorScheme __retVar = new __Generated.visuelembase.FilledColorScheme(GlobalContext);
@@ -80,9 +80,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
 		}
 
 		/// <summary>
-		/// Returns a copy of ram, made the same way as in rap.
+		/// Returns a copy of ram, made the same way as in GetFillColors.
 		/// </summary>
-		public virtual __Generated.visuelembase.ElementLook raq(IGlobalContext GlobalContext)
+		public virtual __Generated.visuelembase.ElementLook GetLineLook(IGlobalContext GlobalContext)
 		{
 			__Generated.visuelembase.ElementLook Result = new __Generated.visuelembase.ElementLook(GlobalContext);
 			__Generated.visuelembase.ElementLook __retVar = new __Generated.visuelembase.ElementLook(GlobalContext);

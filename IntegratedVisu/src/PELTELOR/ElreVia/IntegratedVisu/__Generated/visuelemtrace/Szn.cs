@@ -138,7 +138,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
 		/// The order of outputs is low X, low Y, high X, high Y, which differs from the field order
 		/// szo, szp, szq, szr.
 		/// </summary>
-		public virtual void tas(PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper Tbo, PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper tbp, PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper tbq, PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper tbr, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+		public virtual void GetBoxCorners(PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper Tbo, PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper tbp, PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper tbq, PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper tbr, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 		{
 		    Tbo.value=(szo);
 			tbp.value=(szq);
