@@ -11,7 +11,7 @@ public class Lat : Kpb, IVisualElementIECGenericAccess
 
 	public Lau kzl;
 
-	public Lax kgw;
+	public SelectionLinks kgw;
 
 	public Lay laa;
 	
@@ -32,7 +32,7 @@ public class Lat : Kpb, IVisualElementIECGenericAccess
 		__GlobalContext context = (__GlobalContext)GlobalContext;
 		kfk = null;
 		kzl = new Lau(GlobalContext);
-		kgw = new Lax(GlobalContext);
+		kgw = new SelectionLinks(GlobalContext);
 		laa = new Lay(GlobalContext);
 	}
 
@@ -134,7 +134,7 @@ public class Lat : Kpb, IVisualElementIECGenericAccess
 		// kfk is copied by reference, so the copy and the source share the same value object.
 		kfk = source.kfk;
 		kzl = (Lau)source.kzl.__getDeepCopy(GlobalContext);
-		kgw = (Lax)source.kgw.__getDeepCopy(GlobalContext);
+		kgw = (SelectionLinks)source.kgw.__getDeepCopy(GlobalContext);
 		laa = (Lay)source.laa.__getDeepCopy(GlobalContext);
 	}
 

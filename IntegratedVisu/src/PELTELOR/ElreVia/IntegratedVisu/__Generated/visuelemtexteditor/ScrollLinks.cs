@@ -5,7 +5,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
     /// Holds the scroll links: three Af value links, one boolean link and the client data ami
     /// passed along with every write.
     /// </summary>
-    public class Lan
+    public class ScrollLinks
         {
         public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2 ami;
         public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.OnlineVariableValue lao;
@@ -13,7 +13,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
         public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.OnlineVariableValue laq;
         public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.BoolVariable lar;
 
-        public Lan(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) { __GlobalContext l = (__GlobalContext)GlobalContext; this.arm(false, false, GlobalContext); }
+        public ScrollLinks(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) { __GlobalContext l = (__GlobalContext)GlobalContext; this.arm(false, false, GlobalContext); }
         public virtual void __init(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
             {
             __GlobalContext l = (__GlobalContext)GlobalContext;
@@ -26,13 +26,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
         public virtual object __getDeepCopy(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
             {
             __GlobalContext l = (__GlobalContext)GlobalContext;
-            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor.Lan l0 = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor.Lan(GlobalContext);
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor.ScrollLinks l0 = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor.ScrollLinks(GlobalContext);
             l0.__MOVE(this, GlobalContext);
             return l0;
             }
         public virtual void __MOVE(object obj, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
             {
-            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor.Lan l = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor.Lan)obj;
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor.ScrollLinks l = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor.ScrollLinks)obj;
             this.ami = l.ami;
             this.lao = l.lao;
             this.lap = l.lap;

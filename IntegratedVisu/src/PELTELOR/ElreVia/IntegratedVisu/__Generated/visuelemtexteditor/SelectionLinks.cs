@@ -5,7 +5,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
     /// Holds selection links and client data; every operation here is an empty body or returns a
     /// fixed 0 or false, so the links are only stored and copied.
     /// </summary>
-    public class Lax
+    public class SelectionLinks
         {
         public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2 ami;
         public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.OnlineVariableValue lay;
@@ -17,7 +17,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
         public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.OnlineVariableValue lbe;
         public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.BoolVariable lbf;
 
-        public Lax(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) { __GlobalContext l = (__GlobalContext)GlobalContext; this.arm(false, false, GlobalContext); }
+        public SelectionLinks(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) { __GlobalContext l = (__GlobalContext)GlobalContext; this.arm(false, false, GlobalContext); }
         public virtual void __init(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
             {
             __GlobalContext l = (__GlobalContext)GlobalContext;
@@ -34,13 +34,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
         public virtual object __getDeepCopy(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
             {
             __GlobalContext l = (__GlobalContext)GlobalContext;
-            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor.Lax l0 = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor.Lax(GlobalContext);
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor.SelectionLinks l0 = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor.SelectionLinks(GlobalContext);
             l0.__MOVE(this, GlobalContext);
             return l0;
             }
         public virtual void __MOVE(object obj, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
             {
-            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor.Lax l = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor.Lax)obj;
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor.SelectionLinks l = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor.SelectionLinks)obj;
             this.ami = l.ami;
             this.lay = l.lay;
             this.laz = l.laz;

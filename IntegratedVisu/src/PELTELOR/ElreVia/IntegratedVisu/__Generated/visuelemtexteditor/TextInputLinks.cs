@@ -6,7 +6,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
     /// boolean links. Every reader checks its link against l.Visuelembase.Constants2.NullObject and falls back to a
     /// default when they are equal.
     /// </summary>
-    public class Kzp
+    public class TextInputLinks
         {
         public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2 ami;
         public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.OnlineVariableBinding kzq;
@@ -15,7 +15,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
         public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.BoolVariable kzw;
         public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.BoolVariable kzx;
 
-        public Kzp(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) { __GlobalContext l = (__GlobalContext)GlobalContext; this.arm(false, false, GlobalContext); }
+        public TextInputLinks(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) { __GlobalContext l = (__GlobalContext)GlobalContext; this.arm(false, false, GlobalContext); }
         public virtual void __init(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
             {
             __GlobalContext l = (__GlobalContext)GlobalContext;
@@ -29,14 +29,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
         public virtual object __getDeepCopy(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
             {
             __GlobalContext l = (__GlobalContext)GlobalContext;
-            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor.Kzp l0 = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor.Kzp(GlobalContext);
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor.TextInputLinks l0 = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor.TextInputLinks(GlobalContext);
             l0.__MOVE(this, GlobalContext);
             return l0;
             }
         public virtual void __MOVE(object obj, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
             {
-            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor.Kzp l = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor.Kzp)obj;
-            // All fields are copied as references; a deep copy of Kzp shares its link objects with
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor.TextInputLinks l = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor.TextInputLinks)obj;
+            // All fields are copied as references; a deep copy of TextInputLinks shares its link objects with
             // the source.
             this.ami = l.ami;
             this.kzq = l.kzq;

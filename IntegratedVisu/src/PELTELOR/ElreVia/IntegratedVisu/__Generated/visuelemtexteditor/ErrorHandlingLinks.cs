@@ -4,11 +4,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
     /// <summary>
     /// Holds the error reporting link lbr.
     /// </summary>
-    public class Lbq
+    public class ErrorHandlingLinks
         {
         public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.OnlineVariableValue lbr;
 
-        public Lbq(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) { __GlobalContext l = (__GlobalContext)GlobalContext; this.arm(false, false, GlobalContext); }
+        public ErrorHandlingLinks(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) { __GlobalContext l = (__GlobalContext)GlobalContext; this.arm(false, false, GlobalContext); }
         public virtual void __init(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
             {
             __GlobalContext l = (__GlobalContext)GlobalContext;
@@ -17,13 +17,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
         public virtual object __getDeepCopy(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
             {
             __GlobalContext l = (__GlobalContext)GlobalContext;
-            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor.Lbq l0 = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor.Lbq(GlobalContext);
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor.ErrorHandlingLinks l0 = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor.ErrorHandlingLinks(GlobalContext);
             l0.__MOVE(this, GlobalContext);
             return l0;
             }
         public virtual void __MOVE(object obj, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
             {
-            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor.Lbq l = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor.Lbq)obj;
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor.ErrorHandlingLinks l = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor.ErrorHandlingLinks)obj;
             this.lbr = l.lbr;
             }
         public virtual bool arm(bool clb, bool baj, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
