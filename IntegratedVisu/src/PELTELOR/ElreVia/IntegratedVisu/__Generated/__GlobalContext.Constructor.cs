@@ -118,7 +118,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 			this.Alarmmanager.Ama = new PELTELOR.ElreVia.IntegratedVisu.__Generated.alarmmanager.Ama(this);
 			this.Visufplot.Poe = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.Poe(this);
 			this.Visuelemsdatetime.Xcy = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime.Xcy(this);
-			this.Visuelemxychart.Trg = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart.Trg(this);
+			this.Visuelemxychart.ChartErrorCodes = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart.ChartErrorCodes(this);
 			this.Visuelemxychart.Xdh = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart.Xdh(this);
 			this.Alarmmanager.Messages = new PELTELOR.ElreVia.IntegratedVisu.__Generated.alarmmanager.AlarmManagerData(this);
 			this.Stringutils.FormatCodeRange = new PELTELOR.ElreVia.IntegratedVisu.__Generated.stringutils.FormatCodeRange(this);
@@ -649,7 +649,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 			this.Alarmmanager.Ama.__Init(this);
 			this.Visufplot.Poe.__Init(this);
 			this.Visuelemsdatetime.Xcy.__Init(this);
-			this.Visuelemxychart.Trg.__Init(this);
+			this.Visuelemxychart.ChartErrorCodes.__Init(this);
 			this.Visuelemxychart.Xdh.__Init(this);
 			this.Visuelemsdatetime.DefaultRange.__Init(this);
 			this.Visuelemsdatetime.VisuDateTimeFormat.__Init(this);

@@ -14,7 +14,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
         /// </summary>
         public partial class __Visuelemxychart
         {
-            public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart.Trg Trg;
+            public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart.ChartErrorCodes ChartErrorCodes;
 
             public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart.Xdh Xdh;
 

@@ -361,25 +361,25 @@ public partial class Toa : PositionedVisualElement, IClientManagerListener, IEle
 			handled = uer . ElementCall ( this , Visualisation , bff , GlobalContext );
 			if ( ! ( handled ) ) 
 			{
-				textId = globals.Visuelemxychart.Trg.tri;
+				textId = globals.Visuelemxychart.ChartErrorCodes.tri;
 				argument . __MOVE ( __GlobalContext.__lit120 );
 				if ( bff . tqt == globals.Visuelemxychart.Uws.uwu ) 
 				{
-					textId = globals.Visuelemxychart.Trg.tsb;
+					textId = globals.Visuelemxychart.ChartErrorCodes.tsb;
 					argument . __MOVE ( __ConversionFunctions . INT_TO_STRING ( bff . jjl ) );
 				}
 				else
 				{
 					if ( bff . tqt == globals.Visuelemxychart.Uws.uwv ) 
 					{
-						textId = globals.Visuelemxychart.Trg.tsc;
+						textId = globals.Visuelemxychart.ChartErrorCodes.tsc;
 						argument . __MOVE ( __ConversionFunctions . INT_TO_STRING ( bff . tqv ) );
 					}
 					else
 					{
 						if ( bff . tqt == globals.Visuelemxychart.Uws.uwx ) 
 						{
-							textId = globals.Visuelemxychart.Trg.tsc;
+							textId = globals.Visuelemxychart.ChartErrorCodes.tsc;
 						}
 					}
 				}

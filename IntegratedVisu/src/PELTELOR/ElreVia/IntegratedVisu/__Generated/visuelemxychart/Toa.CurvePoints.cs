@@ -215,7 +215,7 @@ for (j= 0; !(j > this.tuj - 1); j++)
                                                 // message. Here it is zero-based, while Initialize
                                                 // reports j + 1.
                                                 ab.__MOVE( __ConversionFunctions.INT_TO_STRING( j));
-                                                f.Visuelembase.Gd( this.uel, this.trc.ttc(f.Visuelemxychart.Trg.trp,(Boolean)false, GlobalContext), ab, f.Visuelemxychart.Uvk.djo, GlobalContext);
+                                                f.Visuelembase.Gd( this.uel, this.trc.ttc(f.Visuelemxychart.ChartErrorCodes.trp,(Boolean)false, GlobalContext), ab, f.Visuelemxychart.Uvk.djo, GlobalContext);
                                             }
                                             o+= 1;
                                         }
@@ -228,7 +228,7 @@ for (j= 0; !(j > this.tuj - 1); j++)
                                         at.SampleCount= 0;
                                         this.gxj.tpa[j].tqo= 0;
                                         ab.__MOVE( __ConversionFunctions.INT_TO_STRING( j));
-                                        f.Visuelembase.Gd( this.uel, this.trc.ttc(f.Visuelemxychart.Trg.trp,(Boolean)false, GlobalContext), ab, f.Visuelemxychart.Uvk.djo, GlobalContext);
+                                        f.Visuelembase.Gd( this.uel, this.trc.ttc(f.Visuelemxychart.ChartErrorCodes.trp,(Boolean)false, GlobalContext), ab, f.Visuelemxychart.Uvk.djo, GlobalContext);
                                     }
                                 }
                                 
@@ -616,7 +616,7 @@ if (this.gyy==-1)
     this.gyy= 0;
     if (this.gyy==-1)
     {
-        f.Visuelembase.ReportError( uel, trc.ttc( f.Visuelemxychart.Trg.trj, true, GlobalContext), f.Visuelemxychart.Uvk.djo, GlobalContext);
+        f.Visuelembase.ReportError( uel, trc.ttc( f.Visuelemxychart.ChartErrorCodes.trj, true, GlobalContext), f.Visuelemxychart.Uvk.djo, GlobalContext);
     }
 }
 if (this.suh==-1)
@@ -628,7 +628,7 @@ if (this.suh==-1)
         this.suh= 0;
         if (this.suh==-1)
         {
-            f.Visuelembase.ReportError( uel, trc.ttc( f.Visuelemxychart.Trg.trk, true, GlobalContext), f.Visuelemxychart.Uvk.djo, GlobalContext);
+            f.Visuelembase.ReportError( uel, trc.ttc( f.Visuelemxychart.ChartErrorCodes.trk, true, GlobalContext), f.Visuelemxychart.Uvk.djo, GlobalContext);
         }
     }
 }
@@ -661,7 +661,7 @@ while (!(j > this.tuj - 1))
     if (!q)
     {
         k.__MOVE( __ConversionFunctions.INT_TO_STRING((Int16)( j+ 1)));
-        f.Visuelembase.Gd( f.Visuelemxychart.Uvi.uel, this.trc.ttc(f.Visuelemxychart.Trg.tro,(Boolean)false, GlobalContext), k, f.Visuelemxychart.Uvk.djo, GlobalContext);
+        f.Visuelembase.Gd( f.Visuelemxychart.Uvi.uel, this.trc.ttc(f.Visuelemxychart.ChartErrorCodes.tro,(Boolean)false, GlobalContext), k, f.Visuelemxychart.Uvk.djo, GlobalContext);
     }
     else
     {
@@ -1002,7 +1002,7 @@ while (!(i > this.uen - 1))
 // is reported.
 if (i > this.uen - 1)
 {
-    f.Visuelembase.ReportError( uel, trc.ttc(f.Visuelemxychart.Trg.tru,false, GlobalContext), f.Visuelemxychart.Uvk.djn, GlobalContext);
+    f.Visuelembase.ReportError( uel, trc.ttc(f.Visuelemxychart.ChartErrorCodes.tru,false, GlobalContext), f.Visuelemxychart.Uvk.djn, GlobalContext);
 }
 }
 

@@ -78,7 +78,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 			{
 			if (globals.Visuelemxychart.uwi(tue, tzh, GlobalContext) < 0)
 			{
-			globals.Visuelembase.ReportError(globals.Visuelemxychart.Uvi.uel, trc.ttc(globals.Visuelemxychart.Trg.trz, true, GlobalContext), globals.Visuelemxychart.Uvk.djn, GlobalContext);
+			globals.Visuelembase.ReportError(globals.Visuelemxychart.Uvi.uel, trc.ttc(globals.Visuelemxychart.ChartErrorCodes.trz, true, GlobalContext), globals.Visuelemxychart.Uvk.djn, GlobalContext);
 			tzh.__MOVE(__GlobalContext.__lit0);
 			}
 			}
@@ -181,7 +181,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 			// Only a result of -1 is reported. Other non-zero results clear the label silently.
 			if (parseResult == -1)
 			{
-			globals.Visuelembase.ReportError(globals.Visuelemxychart.Uvi.uel, trc.ttc(globals.Visuelemxychart.Trg.tsa, true, GlobalContext), globals.Visuelemxychart.Uvk.djn, GlobalContext);
+			globals.Visuelembase.ReportError(globals.Visuelemxychart.Uvi.uel, trc.ttc(globals.Visuelemxychart.ChartErrorCodes.tsa, true, GlobalContext), globals.Visuelemxychart.Uvk.djn, GlobalContext);
 			}
 			}
 			}
@@ -222,7 +222,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 			if (globals.Visuelemxychart.uwi(new __IecString(80, axis.ulk), resolvedText, GlobalContext) < 0)
 			{
 			axis.Tag = "";
-			globals.Visuelembase.ReportError(globals.Visuelemxychart.Uvi.uel, trc.ttc(globals.Visuelemxychart.Trg.trz, true, GlobalContext), globals.Visuelemxychart.Uvk.djn, GlobalContext);
+			globals.Visuelembase.ReportError(globals.Visuelemxychart.Uvi.uel, trc.ttc(globals.Visuelemxychart.ChartErrorCodes.trz, true, GlobalContext), globals.Visuelemxychart.Uvk.djn, GlobalContext);
 			}
 			else
 			{
@@ -268,7 +268,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 			gxj.toz[(int)i].tqc[j-1].toh = (short)0;
 			if (parseResult == -1)
 			{
-			globals.Visuelembase.ReportError(globals.Visuelemxychart.Uvi.uel, trc.ttc(globals.Visuelemxychart.Trg.tsa, true, GlobalContext), globals.Visuelemxychart.Uvk.djn, GlobalContext);
+			globals.Visuelembase.ReportError(globals.Visuelemxychart.Uvi.uel, trc.ttc(globals.Visuelemxychart.ChartErrorCodes.tsa, true, GlobalContext), globals.Visuelemxychart.Uvk.djn, GlobalContext);
 			}
 			}
 			}

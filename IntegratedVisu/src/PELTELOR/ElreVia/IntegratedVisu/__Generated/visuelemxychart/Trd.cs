@@ -14,7 +14,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
     /// </summary>
     public class Trd
     {
-        public Trf[] tre = default(Trf[]);
+        public ChartErrorMessage[] tre = default(ChartErrorMessage[]);
 
         public Trd(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
         {
@@ -27,60 +27,60 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
             __GlobalContext _context = (__GlobalContext)GlobalContext;
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart.Trd _this = this;
             System.Int32 i = 0;
-            // The table size of 22 must match Trg.tse, since ttc loops up to tse - 1 and does no
+            // The table size of 22 must match ChartErrorCodes.tse, since ttc loops up to tse - 1 and does no
             // separate length check.
             tre = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ArrayCopy.__CREATE_56(new System.Int32[] { 22 }, GlobalContext);
             for (i = 0; i < 22; i++)
             {
-                tre[i] = new Trf(GlobalContext);
+                tre[i] = new ChartErrorMessage(GlobalContext);
             }
-            // Each entry pairs a literal text with its code from Trg. Entry i gets code i, because
-            // Trg numbers trh..tsd as 0..21 in the same order. Reordering either list would break
+            // Each entry pairs a literal text with its code from ChartErrorCodes. Entry i gets code i, because
+            // ChartErrorCodes numbers trh..tsd as 0..21 in the same order. Reordering either list would break
             // the pairing between text and code.
             tre[0].Ptr.__MOVE(__GlobalContext.EmptyText);
-            tre[0].bid = _context.Visuelemxychart.Trg.trh;
+            tre[0].bid = _context.Visuelemxychart.ChartErrorCodes.trh;
             tre[1].Ptr.__MOVE(__GlobalContext.UnknownMessageText);
-            tre[1].bid = _context.Visuelemxychart.Trg.tri;
+            tre[1].bid = _context.Visuelemxychart.ChartErrorCodes.tri;
             tre[2].Ptr.__MOVE(__GlobalContext.RegisterClientDataFailedOne);
-            tre[2].bid = _context.Visuelemxychart.Trg.trj;
+            tre[2].bid = _context.Visuelemxychart.ChartErrorCodes.trj;
             tre[3].Ptr.__MOVE(__GlobalContext.RegisterClientDataFailedTwo);
-            tre[3].bid = _context.Visuelemxychart.Trg.trk;
+            tre[3].bid = _context.Visuelemxychart.ChartErrorCodes.trk;
             tre[4].Ptr.__MOVE(__GlobalContext.MeasureCharactersNotDoneMessage);
-            tre[4].bid = _context.Visuelemxychart.Trg.trl;
+            tre[4].bid = _context.Visuelemxychart.ChartErrorCodes.trl;
             tre[5].Ptr.__MOVE(__GlobalContext.MeasureCharactersNotDoneSecondMessage);
-            tre[5].bid = _context.Visuelemxychart.Trg.trm;
+            tre[5].bid = _context.Visuelemxychart.ChartErrorCodes.trm;
             tre[6].Ptr.__MOVE(__GlobalContext.MeasureStringAllocationFailure);
-            tre[6].bid = _context.Visuelemxychart.Trg.trn;
+            tre[6].bid = _context.Visuelemxychart.ChartErrorCodes.trn;
             tre[7].Ptr.__MOVE(__GlobalContext.CurveDataIncompleteMessage);
-            tre[7].bid = _context.Visuelemxychart.Trg.tro;
+            tre[7].bid = _context.Visuelemxychart.ChartErrorCodes.tro;
             tre[8].Ptr.__MOVE(__GlobalContext.CurveAllocationFailure);
-            tre[8].bid = _context.Visuelemxychart.Trg.trp;
+            tre[8].bid = _context.Visuelemxychart.ChartErrorCodes.trp;
             tre[9].Ptr.__MOVE(__GlobalContext.ReferenceCurveAllocationFailure);
-            tre[9].bid = _context.Visuelemxychart.Trg.trq;
+            tre[9].bid = _context.Visuelemxychart.ChartErrorCodes.trq;
             tre[10].Ptr.__MOVE(__GlobalContext.HeapCurveAllocationFailure);
-            tre[10].bid = _context.Visuelemxychart.Trg.trr;
+            tre[10].bid = _context.Visuelemxychart.ChartErrorCodes.trr;
             tre[11].Ptr.__MOVE(__GlobalContext.ClientDestroyedMessage);
-            tre[11].bid = _context.Visuelemxychart.Trg.trs;
+            tre[11].bid = _context.Visuelemxychart.ChartErrorCodes.trs;
             tre[12].Ptr.__MOVE(__GlobalContext.ClientCreatedMessage);
-            tre[12].bid = _context.Visuelemxychart.Trg.trt;
+            tre[12].bid = _context.Visuelemxychart.ChartErrorCodes.trt;
             tre[13].Ptr.__MOVE(__GlobalContext.ClientHandlingSpaceMessage);
-            tre[13].bid = _context.Visuelemxychart.Trg.tru;
+            tre[13].bid = _context.Visuelemxychart.ChartErrorCodes.tru;
             tre[14].Ptr.__MOVE(__GlobalContext.CurveProgrammingAllocationFailure);
-            tre[14].bid = _context.Visuelemxychart.Trg.trv;
+            tre[14].bid = _context.Visuelemxychart.ChartErrorCodes.trv;
             tre[15].Ptr.__MOVE(__GlobalContext.CurvesCsInitialAllocationFailure);
-            tre[15].bid = _context.Visuelemxychart.Trg.trw;
+            tre[15].bid = _context.Visuelemxychart.ChartErrorCodes.trw;
             tre[16].Ptr.__MOVE(__GlobalContext.AxesCsInitialAllocationFailure);
-            tre[16].bid = _context.Visuelemxychart.Trg.trx;
+            tre[16].bid = _context.Visuelemxychart.ChartErrorCodes.trx;
             tre[17].Ptr.__MOVE(__GlobalContext.ImageNameUnicodeMessage);
-            tre[17].bid = _context.Visuelemxychart.Trg.trz;
+            tre[17].bid = _context.Visuelemxychart.ChartErrorCodes.trz;
             tre[18].Ptr.__MOVE(__GlobalContext.LabelTextUnicodeMessage);
-            tre[18].bid = _context.Visuelemxychart.Trg.tsa;
+            tre[18].bid = _context.Visuelemxychart.ChartErrorCodes.tsa;
             tre[19].Ptr.__MOVE(__GlobalContext.InvalidGeneratedCodeCallMessage);
-            tre[19].bid = _context.Visuelemxychart.Trg.tsb;
+            tre[19].bid = _context.Visuelemxychart.ChartErrorCodes.tsb;
             tre[20].Ptr.__MOVE(__GlobalContext.InvalidCurveCallMessage);
-            tre[20].bid = _context.Visuelemxychart.Trg.tsc;
+            tre[20].bid = _context.Visuelemxychart.ChartErrorCodes.tsc;
             tre[21].Ptr.__MOVE(__GlobalContext.InvalidConversionMessage);
-            tre[21].bid = _context.Visuelemxychart.Trg.tsd;
+            tre[21].bid = _context.Visuelemxychart.ChartErrorCodes.tsd;
         }
 
         public virtual object __getDeepCopy(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
@@ -107,9 +107,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
         }
 
         /// <summary>
-        /// Returns the text for error code ttd, looked up by id in tre. A code equal to Trg.trh
+        /// Returns the text for error code ttd, looked up by id in tre. A code equal to ChartErrorCodes.trh
         /// gives an empty string, with no suffix even when tte is set. A code not found in the
-        /// table falls back to the entry at index Trg.tri. When tte is true, the code is appended
+        /// table falls back to the entry at index ChartErrorCodes.tri. When tte is true, the code is appended
         /// after the text, e.g. code 5 gives the text of entry 5 followed by " (msgId: 5)".
         /// </summary>
         public virtual PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString ttc(System.Int16 ttd, System.Boolean tte, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
@@ -121,18 +121,18 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
             PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString tti = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString();
             // Checked before the search, so code 0 returns the empty ttf at once rather than the
             // text stored at tre[0].
-            if (ttd == _context.Visuelemxychart.Trg.trh)
+            if (ttd == _context.Visuelemxychart.ChartErrorCodes.trh)
             {
                 return ttf;
             }
             // Default result index for an unknown code. It is set before the loop, so a failed
             // search leaves it in place and the text at tre[1] is returned.
-            tth = _context.Visuelemxychart.Trg.tri;
+            tth = _context.Visuelemxychart.ChartErrorCodes.tri;
             ttg = 0;
-            // Scans indexes 0 to Trg.tse - 1, which is 0 to 21. This relies on tre holding at
-            // least Trg.tse entries; __init creates exactly 22, so raising tse alone would index
+            // Scans indexes 0 to ChartErrorCodes.tse - 1, which is 0 to 21. This relies on tre holding at
+            // least ChartErrorCodes.tse entries; __init creates exactly 22, so raising tse alone would index
             // past the end.
-            for (; !(ttg > _context.Visuelemxychart.Trg.tse - 1); ttg += 1)
+            for (; !(ttg > _context.Visuelemxychart.ChartErrorCodes.tse - 1); ttg += 1)
             {
                 // The first match wins. A duplicate bid later in the table is never reached.
                 if (tre[ttg].bid == ttd)

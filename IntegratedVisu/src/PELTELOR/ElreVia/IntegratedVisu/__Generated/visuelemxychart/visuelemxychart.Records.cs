@@ -298,12 +298,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
     /// <summary>
     /// One message table entry: Ptr holds the text and bid holds the error code it belongs to.
     /// </summary>
-    public class Trf
+    public class ChartErrorMessage
     {
         public PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString Ptr = default(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString);
         public System.Int16 bid = 0;
 
-        public Trf(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+        public ChartErrorMessage(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
         {
             __GlobalContext _context = (__GlobalContext)GlobalContext;
             arm(false, false, GlobalContext);
@@ -319,14 +319,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
         public virtual object __getDeepCopy(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
         {
             __GlobalContext _context = (__GlobalContext)GlobalContext;
-            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart.Trf _res = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart.Trf(GlobalContext);
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart.ChartErrorMessage _res = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart.ChartErrorMessage(GlobalContext);
             _res.__MOVE(this, GlobalContext);
             return _res;
         }
 
         public virtual void __MOVE(System.Object obj, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
         {
-            Trf _MOVE_S = (Trf)(obj);
+            ChartErrorMessage _MOVE_S = (ChartErrorMessage)(obj);
             // The text is moved into this entry's own Ptr rather than assigned, so two entries
             // never share a string instance through __MOVE.
             Ptr.__MOVE(_MOVE_S.Ptr);
@@ -345,7 +345,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
     /// The error code numbers, 0..21, plus tse = 22, which is the entry count that ttc uses as its
     /// loop bound. The codes are set in the constructor, not in __Init.
     /// </summary>
-    public class Trg
+    public class ChartErrorCodes
     {
         public System.Int16 trh = 0;
         public System.Int16 tri = 0;
@@ -371,7 +371,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
         public System.Int16 tsd = 0;
         public System.Int16 tse = 0;
 
-        public Trg(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+        public ChartErrorCodes(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
         {
             // These values double as indexes into Trd.tre, because code n is stored at index n.
             // Any renumbering has to keep that mapping or change the lookup.
