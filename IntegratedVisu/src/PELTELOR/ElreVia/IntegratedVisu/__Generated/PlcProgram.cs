@@ -1214,7 +1214,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 			__GlobalContext context=(__GlobalContext)((IGlobalContext)GlobalContext);
 			// This step runs first. The second call comes only after it returns, and if it throws,
 			// the second step is never run.
-			context.Visuelembase.Gul.alb(GlobalContext);
+			context.Visuelembase.FirstSetupStep.alb(GlobalContext);
 			// This runs only after the step above has completed without an exception.
 			context.Visuelembase.drm(GlobalContext);
 		}

@@ -49,18 +49,18 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 			/// The first of the two setup steps that PlcProgram.Initialize runs:
 			/// a block whose alb is run once before drm.
 			/// </summary>
-			public SetupStep Gul = new SetupStep();
+			public SetupStep FirstSetupStep = new SetupStep();
 
 			/// <summary>
 			/// The second setup step of PlcProgram.Initialize: it runs
-			/// after Gul and reports whether Gul has run.
+			/// after FirstSetupStep and reports whether FirstSetupStep has run.
 			/// </summary>
 			public bool drm(IGlobalContext GlobalContext)
 			{
-				return Gul.HasRun;
+				return FirstSetupStep.HasRun;
 			}
 
-			/// <summary>The block of Gul (see there): alb marks that the step has run.</summary>
+			/// <summary>The block of FirstSetupStep (see there): alb marks that the step has run.</summary>
 			public class SetupStep
 			{
 				public bool HasRun;

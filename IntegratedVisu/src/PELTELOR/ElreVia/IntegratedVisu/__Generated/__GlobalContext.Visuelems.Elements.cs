@@ -13,7 +13,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 			/// The frame's screen-switch listener. Nothing
 			/// sets its kvb: the host may hand one in, and in this build it stays null.
 			/// </summary>
-			public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems.ScreenSwitchHook Kvc = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems.ScreenSwitchHook();
+			public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems.ScreenSwitchHook ScreenSwitchListener = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems.ScreenSwitchHook();
 
 			/// <summary>
 			/// Pulls the element's bound enabled/focused state into its flags: the state's

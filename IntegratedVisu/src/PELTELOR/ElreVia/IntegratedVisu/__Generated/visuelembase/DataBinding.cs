@@ -113,7 +113,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
             __GlobalContext __globCtx = ((__GlobalContext)(GlobalContext));
             bool result = false;
             this.Initialize(GlobalContext);
-            __globCtx.Visuelembase.Gul.RefreshConfiguration(GlobalContext);
+            __globCtx.Visuelembase.FirstSetupStep.RefreshConfiguration(GlobalContext);
             return result;
         }
 

@@ -1198,8 +1198,8 @@ public class FrameVisualElement : PELTELOR.ElreVia.IntegratedVisu.__Generated.vi
 					Data.Flags = flagsVirt.value;
 					Data.GlobalData.DrawBatch.MarkDirty(GlobalContext);
 
-					if (! ((Object)__globalContext.Visuelems.Kvc.kvb == __globalContext.Visuelembase.Constants2.NullObject)) {
-						__globalContext.Visuelems.Kvc.kvb.kxc(true, GlobalContext);
+					if (! ((Object)__globalContext.Visuelems.ScreenSwitchListener.kvb == __globalContext.Visuelembase.Constants2.NullObject)) {
+						__globalContext.Visuelems.ScreenSwitchListener.kvb.kxc(true, GlobalContext);
 					} // if
 					
 					SetElementVisibility(GetCurrentIndex(GlobalContext), false, false, GlobalContext);
@@ -1255,8 +1255,8 @@ public class FrameVisualElement : PELTELOR.ElreVia.IntegratedVisu.__Generated.vi
 					
 					ChildElements.Elements[GetCurrentElementIndex(GlobalContext)].SetVisuFlagsInternal(__globalContext.Visuelembase.Constants2.DefaultOneAlt, 1L, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext);
 					SetElementVisibility(GetCurrentIndex(GlobalContext), true, false, GlobalContext);
-					if (! ((Object)__globalContext.Visuelems.Kvc.kvb == __globalContext.Visuelembase.Constants2.NullObject)) {
-						__globalContext.Visuelems.Kvc.kvb.kxa(GlobalContext);
+					if (! ((Object)__globalContext.Visuelems.ScreenSwitchListener.kvb == __globalContext.Visuelembase.Constants2.NullObject)) {
+						__globalContext.Visuelems.ScreenSwitchListener.kvb.kxa(GlobalContext);
 					} // if
 
 					RefreshRootRegion(false, GlobalContext);
