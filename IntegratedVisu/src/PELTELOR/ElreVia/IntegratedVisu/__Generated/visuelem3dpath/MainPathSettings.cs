@@ -5,7 +5,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath
     
     /// <summary>
     /// The main path of PathElement3D: the path xtk, its colour PathColor, the line look xtx and the
-    /// marker kind NodeMarkerKind, as the setter keys fill them (Xuf, the second path, without the marker).
+    /// marker kind NodeMarkerKind, as the setter keys fill them (SecondaryPathSettings, the second path, without the marker).
     /// </summary>
     public class MainPathSettings
     {

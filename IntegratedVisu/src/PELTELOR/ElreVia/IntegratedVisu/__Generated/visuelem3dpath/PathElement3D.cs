@@ -37,7 +37,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath
 		public Boolean IsDragging;
 		public Boolean IsHighlighted;
 		public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.MainPathSettings PathData;
-		public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Xuf SecondaryPath;
+		public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.SecondaryPathSettings SecondaryPath;
 		public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Xuk InputState;
 		public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Xuv Options;
 		public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Xva Display;
@@ -83,7 +83,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath
 			IsDragging = (Boolean) false;
 			IsHighlighted = (Boolean) false;
 			PathData = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.MainPathSettings(GlobalContext);
-			SecondaryPath = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Xuf(GlobalContext);
+			SecondaryPath = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.SecondaryPathSettings(GlobalContext);
 			InputState = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Xuk(GlobalContext);
 			Options = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Xuv(GlobalContext);
 			Display = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Xva(GlobalContext);
@@ -139,7 +139,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath
 			IsDragging = instance.IsDragging;
 			IsHighlighted = instance.IsHighlighted;
 			PathData = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.MainPathSettings) instance.PathData.__getDeepCopy(GlobalContext);
-			SecondaryPath = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Xuf) instance.SecondaryPath.__getDeepCopy(GlobalContext);
+			SecondaryPath = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.SecondaryPathSettings) instance.SecondaryPath.__getDeepCopy(GlobalContext);
 			InputState = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Xuk) instance.InputState.__getDeepCopy(GlobalContext);
 			Options = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Xuv) instance.Options.__getDeepCopy(GlobalContext);
 			Display = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Xva) instance.Display.__getDeepCopy(GlobalContext);

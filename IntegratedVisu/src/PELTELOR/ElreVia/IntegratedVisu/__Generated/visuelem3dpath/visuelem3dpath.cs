@@ -5,7 +5,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath
     
     public class Xtl
     {
-        public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Ruj[] nd;
+        public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.PathNode3D[] nd;
         
         public long xtp;
         
@@ -113,7 +113,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath
     /// One entry of the nd buffer in Xtl: a 3D point xpc plus two counters. The copy made by __MOVE
     /// clones xpc, so entries do not share their point.
     /// </summary>
-    public class Ruj
+    public class PathNode3D
     {
         public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Vector3D xpc;
         
@@ -121,7 +121,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath
         
         public long xto;
         
-        public Ruj(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+        public PathNode3D(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
         {
             PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext ActContext = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext)(GlobalContext));
             arm(false, false, GlobalContext);
@@ -141,7 +141,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath
         public virtual object __getDeepCopy(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
         {
             PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext ActContext = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext)(GlobalContext));
-            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Ruj TmpCopy = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Ruj(GlobalContext);
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.PathNode3D TmpCopy = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.PathNode3D(GlobalContext);
             TmpCopy.__MOVE(this, GlobalContext);
             return TmpCopy;
         }
@@ -150,7 +150,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath
         #region ================================  __MOVE  =================================
         public virtual void __MOVE(object obj, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
         {
-            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Ruj obj_cast = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Ruj)(obj));
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.PathNode3D obj_cast = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.PathNode3D)(obj));
             // xpc is deep-copied, unlike the references copied in Xtl.__MOVE; changing the copy's
             // point leaves the source's point unchanged.
             this.xpc = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Vector3D)(obj_cast.xpc.__getDeepCopy(GlobalContext)));
@@ -173,7 +173,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath
     /// Holds a Xtl reference with an integer colour-like default and a small count. __MOVE copies
     /// xug as a reference, so a copy still shares the same Xtl.
     /// </summary>
-    public class Xuf
+    public class SecondaryPathSettings
     {
         public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Xtl xug;
         
@@ -181,7 +181,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath
         
         public short xui;
         
-        public Xuf(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+        public SecondaryPathSettings(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
         {
             PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext ActContext = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext)(GlobalContext));
             arm(false, false, GlobalContext);
@@ -201,7 +201,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath
         public virtual object __getDeepCopy(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
         {
             PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext ActContext = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext)(GlobalContext));
-            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Xuf TmpCopy = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Xuf(GlobalContext);
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.SecondaryPathSettings TmpCopy = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.SecondaryPathSettings(GlobalContext);
             TmpCopy.__MOVE(this, GlobalContext);
             return TmpCopy;
         }
@@ -210,7 +210,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath
         #region ================================  __MOVE  =================================
         public virtual void __MOVE(object obj, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
         {
-            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Xuf obj_cast = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Xuf)(obj));
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.SecondaryPathSettings obj_cast = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.SecondaryPathSettings)(obj));
             this.xug = obj_cast.xug;
             this.xuh = obj_cast.xuh;
             this.xui = obj_cast.xui;
