@@ -52,7 +52,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
             /// so it is SplitDateTimePattern over the manager's own records, Amz (code jfd, text jns) and Akm (code jfd, one-based
             /// start jfe, length jff, as jpf reads them).
             /// </summary>
-            public short jnz(PELTELOR.ElreVia.IntegratedVisu.__Generated.stringutils.CharBufferString pattern, PELTELOR.ElreVia.IntegratedVisu.__Generated.alarmmanager.Amz[] specs, short specCount, PELTELOR.ElreVia.IntegratedVisu.__Generated.alarmmanager.Akm[] items, sbyte maxItems, PELTELOR.ElreVia.ConvertedIECCode.SbyteWrapper count, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+            public short SplitAlarmTimePattern(PELTELOR.ElreVia.IntegratedVisu.__Generated.stringutils.CharBufferString pattern, PELTELOR.ElreVia.IntegratedVisu.__Generated.alarmmanager.Amz[] specs, short specCount, PELTELOR.ElreVia.IntegratedVisu.__Generated.alarmmanager.Akm[] items, sbyte maxItems, PELTELOR.ElreVia.ConvertedIECCode.SbyteWrapper count, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
             {
                 __GlobalContext global = (__GlobalContext) GlobalContext;
                 PELTELOR.ElreVia.IntegratedVisu.__Generated.stringutils.FormatNode[] nodes = new PELTELOR.ElreVia.IntegratedVisu.__Generated.stringutils.FormatNode[specs.Length];

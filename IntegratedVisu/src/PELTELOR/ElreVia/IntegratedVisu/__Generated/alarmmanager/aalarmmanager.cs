@@ -288,7 +288,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.alarmmanager
 			// The specifier count is 1 + jks - jkr, so codes 60 to 65 give 6. At most jpb (6)
 			// column descriptions go into jnf. The number found comes back through specCount and
 			// the status is returned.
-			status = g.Alarmmanager.jnz(formatString, specs, (short)(1 + g.Alarmmanager.Ama.jks - g.Alarmmanager.Ama.jkr), jnf, __ConversionFunctions.INT_TO_SINT(jpb), specCount, GlobalContext);
+			status = g.Alarmmanager.SplitAlarmTimePattern(formatString, specs, (short)(1 + g.Alarmmanager.Ama.jks - g.Alarmmanager.Ama.jkr), jnf, __ConversionFunctions.INT_TO_SINT(jpb), specCount, GlobalContext);
 			// jng bounds the loop in jpf. It starts at -1 in __init, so jpf emits only the
 			// terminator until a format has been parsed here.
 			jng = specCount.value;
