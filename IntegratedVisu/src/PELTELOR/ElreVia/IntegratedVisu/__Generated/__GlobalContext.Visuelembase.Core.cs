@@ -78,7 +78,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
             /// The same with a fourth text ("Frame: ", the frame's name, ", " and a message, a number;
             /// "Logmessage: ", the message and two empty texts).
             /// </summary>
-            public void Ge(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString source, PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString message, PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString detail, PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString detail2, long logClass, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+            public void ReportErrorWithDetails(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString source, PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString message, PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString detail, PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString detail2, long logClass, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
             {
                 Gd(source, message, PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString.__CONCAT(detail, detail2), logClass, GlobalContext);
             }

@@ -890,7 +890,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 			this.csj.__MOVE(csj);
 			this.csi = (Int16)csi;
 			this.qo = (ClientData2)qo;
-			gctx.Visuelembase.Ge(new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(12, "Logmessage: "), csj, new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(0, ""), new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(0, ""), gctx.Cmplog.EventFlags.FlagB, GlobalContext);
+			gctx.Visuelembase.ReportErrorWithDetails(new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(12, "Logmessage: "), csj, new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(0, ""), new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(0, ""), gctx.Cmplog.EventFlags.FlagB, GlobalContext);
 			return (Boolean)result;
 		}
 		/// <summary>

@@ -90,7 +90,7 @@ this.Message.__MOVE(message);
 this.Severity=severity;		
 this.Client=client;		
  // The message is written out here, before Send runs, with a fixed "Logmessage: " prefix.
- __parentContext.Visuelembase.Ge((new __IecString(12, "Logmessage: ")), message, (new __IecString(0, "")), (new __IecString(0, "")),__parentContext.Cmplog.EventFlags.FlagB, GlobalContext);
+ __parentContext.Visuelembase.ReportErrorWithDetails((new __IecString(12, "Logmessage: ")), message, (new __IecString(0, "")), (new __IecString(0, "")),__parentContext.Cmplog.EventFlags.FlagB, GlobalContext);
 
 			// Always returns false.
 			return result;

@@ -2527,7 +2527,7 @@ public class FrameVisualElement : PELTELOR.ElreVia.IntegratedVisu.__Generated.vi
 			message = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString) message.__getDeepCopy());
 
 			bool __result = false;
-			__globalContext.Visuelembase.Ge(new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(7, "Frame: "),
+			__globalContext.Visuelembase.ReportErrorWithDetails(new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(7, "Frame: "),
 					FrameName,
 					PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString.__CONCAT(", ", message),
 					PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.INT_TO_STRING(code),

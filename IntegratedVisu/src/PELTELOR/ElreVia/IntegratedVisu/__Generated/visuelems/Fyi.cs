@@ -1527,7 +1527,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             gnd = gnd.__getDeepCopy();
             Boolean retVal = false; // 返回值初始化
 
-            __globalContext.Visuelembase.Ge(new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(7, "Frame: "), this.fym, PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString.__CONCAT(", ", gnd), PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.INT_TO_STRING(gne), __globalContext.Cmplog.EventFlags.FlagA, GlobalContext);
+            __globalContext.Visuelembase.ReportErrorWithDetails(new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(7, "Frame: "), this.fym, PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString.__CONCAT(", ", gnd), PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.INT_TO_STRING(gne), __globalContext.Cmplog.EventFlags.FlagA, GlobalContext);
             return retVal;
         }
 
