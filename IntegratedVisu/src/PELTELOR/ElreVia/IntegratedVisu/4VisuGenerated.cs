@@ -12,7 +12,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu
 		namespace visufplot
 		{
 
-			public class Dio : PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IUDINTEnumerator, PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IUDINTEnumerable
+			public class UdintVector : PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IUDINTEnumerator, PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IUDINTEnumerable
 			{
 				/// <summary>
 				/// -1 means before the first element; MoveNext advances it before checking, so the
@@ -22,7 +22,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu
 				private List<long> _vector;
 
 
-				public Dio(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+				public UdintVector(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 				{
 					this._vector = new List<long>();
 					this._DICURRINDEX = -1;			
@@ -30,14 +30,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu
 
 				public object __getDeepCopy(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 				{
-					Dio result = new Dio(GlobalContext);
+					UdintVector result = new UdintVector(GlobalContext);
 					result.__MOVE(this, GlobalContext);
 					return result;
 				}
 
 				public void __MOVE(object source, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 				{
-					Dio _from = (Dio)source;
+					UdintVector _from = (UdintVector)source;
 					this._vector.Clear();
 					// Copies the elements and the cursor position, so a copy taken mid-iteration
 					// continues from the same element.

@@ -750,9 +750,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler {
     
     
     /// <summary>
-    /// Input range limits. afk is set to 1 here, and to 2 in Eoj, which adds a maximum length.
+    /// Input range limits. afk is set to 1 here, and to 2 in InputChecks2, which adds a maximum length.
     /// </summary>
-    public class Eoe : PELTELOR.ElreVia.VisuGenerated.IVisu_InputChecks {
+    public class InputChecks : PELTELOR.ElreVia.VisuGenerated.IVisu_InputChecks {
         
         public short afk;
         
@@ -760,7 +760,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler {
         
         public char[] eog;
         
-        public Eoe(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+        public InputChecks(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
             PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext __local__GlobalContext = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext)(GlobalContext));
             this.arm(false, false, GlobalContext);
         }
@@ -772,13 +772,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler {
 
         public virtual object __getDeepCopy(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
             PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext __local__GlobalContext = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext)(GlobalContext));
-            PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Eoe __deepCopy = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Eoe(GlobalContext);
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.InputChecks __deepCopy = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.InputChecks(GlobalContext);
             __deepCopy.__MOVE(this, GlobalContext);
             return __deepCopy;
         }
 
         public virtual void __MOVE(object obj, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
-            PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Eoe __dest = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Eoe)(obj));
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.InputChecks __dest = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.InputChecks)(obj));
             this.afk = __dest.afk;
             // The char arrays are assigned by reference, so after a copy both objects share the
             // same min and max arrays, and a change to one array shows in both.
@@ -807,7 +807,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler {
 namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler {
     
     
-    public class Eoj : PELTELOR.ElreVia.VisuGenerated.IVisu_InputChecks2, PELTELOR.ElreVia.VisuGenerated.IVisu_InputChecks {
+    public class InputChecks2 : PELTELOR.ElreVia.VisuGenerated.IVisu_InputChecks2, PELTELOR.ElreVia.VisuGenerated.IVisu_InputChecks {
         
         public short afk;
         
@@ -817,7 +817,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler {
         
         public int eok;
         
-        public Eoj(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+        public InputChecks2(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
             PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext __local__GlobalContext = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext)(GlobalContext));
             this.arm(false, false, GlobalContext);
         }
@@ -831,15 +831,15 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler {
 
         public virtual object __getDeepCopy(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
             PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext __local__GlobalContext = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext)(GlobalContext));
-            PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Eoj __deepCopy = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Eoj(GlobalContext);
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.InputChecks2 __deepCopy = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.InputChecks2(GlobalContext);
             __deepCopy.__MOVE(this, GlobalContext);
             return __deepCopy;
         }
 
         public virtual void __MOVE(object obj, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
-            PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Eoj __dest = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Eoj)(obj));
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.InputChecks2 __dest = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.InputChecks2)(obj));
             this.afk = __dest.afk;
-            // As in Eoe, the arrays are shared by reference and not duplicated.
+            // As in InputChecks, the arrays are shared by reference and not duplicated.
             this.eof = __dest.eof;
             this.eog = __dest.eog;
             this.eok = __dest.eok;

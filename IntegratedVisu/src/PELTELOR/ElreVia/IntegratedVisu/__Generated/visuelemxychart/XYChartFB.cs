@@ -344,13 +344,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
         public Xji() {}
     }
     
-    public class Xne : IXYChartFont
+    public class XYChartFont : IXYChartFont
     {
     	public String aha;
     	public Int16 ahb;
     	public System.Int64 agl;
     	public System.Int64 ahd;
-        public Xne(IGlobalContext GlobalContext)
+        public XYChartFont(IGlobalContext GlobalContext)
         {
             __GlobalContext __globalcontext = (__GlobalContext) GlobalContext;
             arm(false, false, GlobalContext);
@@ -366,7 +366,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
         public virtual Object __getDeepCopy(IGlobalContext GlobalContext)
         {
             __GlobalContext __globalcontext = (__GlobalContext) GlobalContext;
-            Xne __result = new Xne(GlobalContext);
+            XYChartFont __result = new XYChartFont(GlobalContext);
             __result.__MOVE(this, GlobalContext);
             return __result;
         }
@@ -376,7 +376,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
         /// </summary>
         public virtual void __MOVE(Object obj, IGlobalContext GlobalContext)
         {
-            Xne copyVar = (Xne) obj;
+            XYChartFont copyVar = (XYChartFont) obj;
             aha = copyVar.aha;
             ahb = copyVar.ahb;
             agl = copyVar.agl;
