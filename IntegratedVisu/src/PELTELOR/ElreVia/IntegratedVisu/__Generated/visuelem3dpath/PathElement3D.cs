@@ -771,7 +771,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath
 				{
 					// Model3D is fitted to the current bounds before any projection, so every
 					// point projected below uses the current element size.
-					this.Model3D.xst(this.Bounds, GlobalContext);
+					this.Model3D.SetViewBounds(this.Bounds, GlobalContext);
 					viewRect.TopLeft = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint) frame.Items[(int) 0].__getDeepCopy(GlobalContext);
 					viewRect.BottomRight = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint) frame.Items[(int) 2].__getDeepCopy(GlobalContext);
 					painter.ReadElementValue(viewRect, target, GlobalContext);

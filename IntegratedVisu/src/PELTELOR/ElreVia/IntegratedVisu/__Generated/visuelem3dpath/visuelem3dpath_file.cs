@@ -197,7 +197,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath {
 		/// The centre is the midpoint of points 0 and 1 in x and of points 0 and 2 in y, truncated
 		/// to short.
 		/// </summary>
-		public virtual bool xst(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots kvk, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+		public virtual bool SetViewBounds(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots kvk, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
 			kvk =  (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)kvk.__getDeepCopy( GlobalContext);
 			bool retValue = false;
 			rd =  (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)kvk.__getDeepCopy( GlobalContext);
