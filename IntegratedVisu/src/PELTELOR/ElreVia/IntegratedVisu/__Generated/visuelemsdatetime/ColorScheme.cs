@@ -5,7 +5,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
 /// <summary>
 /// Colour scheme ids 0 to 5; sso, value 5, is the default scheme.
 /// </summary>
-public class Tbz //colorscheme
+public class ColorScheme //colorscheme
   {
   public const short ssx = 0; //  VAR CONSTANT CS_VISU: SINT := 0;  END_VAR 
   public const short ssy = 1; //  VAR CONSTANT CS_ELREVIA: SINT := 1;  END_VAR 
