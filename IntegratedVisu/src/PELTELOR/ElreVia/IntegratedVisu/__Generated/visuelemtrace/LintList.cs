@@ -28,13 +28,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
             this._vector.Clear();
             this._vector.AddRange(fv._vector);
             }
-        public virtual int cfs(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+        public virtual int GetCapacity(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
             {
-            // Returns the allocated Capacity, not the number of items, so it can exceed cft's
+            // Returns the allocated Capacity, not the number of items, so it can exceed GetCount's
             // count.
             return this._vector.Capacity;
             }
-        public virtual int cft(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+        public virtual int GetCount(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
             {
             return this._vector.Count;
             }
