@@ -129,7 +129,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
 			return __result;
 		}
 
-		public virtual void tar(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2 qo, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+		public virtual void SetOwner(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2 qo, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 		{
 			tak=(qo);
 		}
@@ -146,7 +146,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
 			tbr.value=(szr);
 		}
 
-		public virtual bool tat(System.Int16 taq, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+		public virtual bool SetUpdateCount(System.Int16 taq, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 		{
 			bool __result = false;
 			tam=(taq);
@@ -349,7 +349,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
 		{
 		}
 
-		public virtual bool tbj(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+		public virtual bool IsFree(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 		{
 		    __GlobalContext __globalContext = ((__GlobalContext)(GlobalContext));
 			bool __result = false;
@@ -420,7 +420,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
 			return __result;
 		}
 
-		public virtual void tbn(PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper tbb, PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper tbd, PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper tbc, PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper tbe, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+		public virtual void GetEdgeValues(PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper tbb, PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper tbd, PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper tbc, PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper tbe, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 		{
 		    tbb.value=(szs);
 			tbd.value=(szu);
