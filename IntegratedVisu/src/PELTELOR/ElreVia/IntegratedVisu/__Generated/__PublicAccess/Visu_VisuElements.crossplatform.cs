@@ -523,10 +523,10 @@ public object[] CreateArray(string stTypeName, int iLength, PELTELOR.ElreVia.Con
 	}
 	else if ((stTypeName.ToLowerInvariant().Equals("VisuFbRadioButtonEntry".ToLowerInvariant())))
 	{
-		newArray = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols.Mau[iLength];
+		newArray = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols.RadioButtonEntry[iLength];
 		for (int iCreatePtrClass = 0; iCreatePtrClass < iLength; iCreatePtrClass++)
 		{
-			newArray[iCreatePtrClass] = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols.Mau(GlobalContext);;
+			newArray[iCreatePtrClass] = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols.RadioButtonEntry(GlobalContext);;
 		}
 	}
 	else if ((stTypeName.ToLowerInvariant().Equals("VisuFbTableColumnSimpleComboBoxArray".ToLowerInvariant())))
@@ -745,7 +745,7 @@ string     typeName = stTypeName.ToLowerInvariant();
 	}
 	else if (typeName.Equals("visufbradiobuttonentry"))
 	{
-		newInstance = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols.Mau(GlobalContext);
+		newInstance = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols.RadioButtonEntry(GlobalContext);
 	}
 	else if (typeName.Equals("visufbtablecolumnsimplecomboboxarray"))
 	{

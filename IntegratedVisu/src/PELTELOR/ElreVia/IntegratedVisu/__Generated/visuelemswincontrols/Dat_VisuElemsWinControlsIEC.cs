@@ -24,11 +24,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
     }
   }
 
-  public class Mav
+  public class RadioButtonEntryTexts
   {
     public char[] np;
     public PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString irn;
-    public Mav(IGlobalContext GlobalContext)
+    public RadioButtonEntryTexts(IGlobalContext GlobalContext)
     {
       __GlobalContext context = (__GlobalContext)GlobalContext;
       arm(false,false,GlobalContext);
@@ -39,12 +39,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
     }
     public virtual object __getDeepCopy(IGlobalContext GlobalContext)   {
       __GlobalContext context = (__GlobalContext)GlobalContext;
-      Mav copy = new Mav(GlobalContext);
+      RadioButtonEntryTexts copy = new RadioButtonEntryTexts(GlobalContext);
       copy.__MOVE(this,GlobalContext);
       return copy;
     }
     public virtual void __MOVE(object obj, IGlobalContext GlobalContext)   {
-      Mav source = (Mav)obj;
+      RadioButtonEntryTexts source = (RadioButtonEntryTexts)obj;
       // The char array is shared by reference, not cloned; text and tooltip buffers stay common to
       // the copy and its source.
       np = (char[])source.np;
@@ -59,11 +59,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
     }
   }
 
-  public class Maw
+  public class RadioButtonEntryTooltip
   {
     public char[] agz;
     public PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString max;
-    public Maw(IGlobalContext GlobalContext)
+    public RadioButtonEntryTooltip(IGlobalContext GlobalContext)
     {
       __GlobalContext context = (__GlobalContext)GlobalContext;
       arm(false,false,GlobalContext);
@@ -74,12 +74,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
     }
     public virtual object __getDeepCopy(IGlobalContext GlobalContext)   {
       __GlobalContext context = (__GlobalContext)GlobalContext;
-      Maw copy = new Maw(GlobalContext);
+      RadioButtonEntryTooltip copy = new RadioButtonEntryTooltip(GlobalContext);
       copy.__MOVE(this,GlobalContext);
       return copy;
     }
     public virtual void __MOVE(object obj, IGlobalContext GlobalContext)   {
-      Maw source = (Maw)obj;
+      RadioButtonEntryTooltip source = (RadioButtonEntryTooltip)obj;
       agz = (char[])source.agz;
       max.__MOVE((__IecString)source.max);
     }

@@ -9,7 +9,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 
   public class Mat
   {
-    public Mau[] jci;
+    public RadioButtonEntry[] jci;
     public Int16 jcj;
     public Mat(IGlobalContext GlobalContext)
     {
@@ -20,7 +20,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
       __GlobalContext context = (__GlobalContext)GlobalContext;
       // jci starts as the array held in context.Visuelembase.Constants2.NullObject, so every new Mat shares that
       // same array.
-      jci = (Mau[])context.Visuelembase.Constants2.NullObject;
+      jci = (RadioButtonEntry[])context.Visuelembase.Constants2.NullObject;
       jcj = 0;
     }
     public virtual object __getDeepCopy(IGlobalContext GlobalContext)   {

@@ -463,9 +463,9 @@ using PELTELOR.ElreVia.IntegratedVisu.__Generated.visuinputs;
                     try
                     {
                         value = values[id]; 
-                        // The cast fails unless the value is exactly a Mau array,
+                        // The cast fails unless the value is exactly a RadioButtonEntry array,
                         // and then Items keeps its previous value.
-                        Children.mas.jci = (Mau[])value; 
+                        Children.mas.jci = (RadioButtonEntry[])value; 
                     }
                     catch
                     {
@@ -1989,7 +1989,7 @@ if (!Toggle.IsEnabled)
  index = 0;
   for (; !(index > Children.mas.jcj - 1); index++)
   {
-  	Children.mas.jci[index].maz(Visualisation, GlobalContext);
+  	Children.mas.jci[index].TranslateTexts(Visualisation, GlobalContext);
   }
 }
  IsEnabled = !Toggle.IsEnabled;

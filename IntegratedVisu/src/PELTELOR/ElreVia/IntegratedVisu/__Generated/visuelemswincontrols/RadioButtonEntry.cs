@@ -11,15 +11,15 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
   /// Holds one text-bearing control: position in gyn, raw text and tooltip in ut and aey, the
   /// translated result in bwu, and a pixel offset in may.
   /// </summary>
-  public class Mau : IGenericSetterProvider, IGenericGetterProvider
+  public class RadioButtonEntry : IGenericSetterProvider, IGenericGetterProvider
   {
     public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementTexts bwu;
     public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ShapePoint gyn;
-    public Mav ut;
-    public Maw aey;
+    public RadioButtonEntryTexts ut;
+    public RadioButtonEntryTooltip aey;
     public Int16 may;
 
-    public Mau(IGlobalContext GlobalContext)
+    public RadioButtonEntry(IGlobalContext GlobalContext)
     {
       __GlobalContext context = (__GlobalContext)GlobalContext;
       arm(false,false,GlobalContext);
@@ -28,24 +28,24 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
       __GlobalContext context = (__GlobalContext)GlobalContext;
       bwu = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementTexts (GlobalContext);
       gyn = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ShapePoint (GlobalContext);
-      ut = new Mav (GlobalContext);
-      aey = new Maw (GlobalContext);
+      ut = new RadioButtonEntryTexts (GlobalContext);
+      aey = new RadioButtonEntryTooltip (GlobalContext);
       may = (Int16)0;
     }
     public virtual object __getDeepCopy(IGlobalContext GlobalContext)   {
       __GlobalContext context = (__GlobalContext)GlobalContext;
-      Mau copy = new Mau(GlobalContext);
+      RadioButtonEntry copy = new RadioButtonEntry(GlobalContext);
       copy.__MOVE(this,GlobalContext);
       return copy;
     }
     public virtual void __MOVE(object obj, IGlobalContext GlobalContext)   {
-      Mau source = (Mau)obj;
-      // Each nested member is copied deeply, so a copied Mau can be changed without touching the
+      RadioButtonEntry source = (RadioButtonEntry)obj;
+      // Each nested member is copied deeply, so a copied RadioButtonEntry can be changed without touching the
       // source's nested objects; char arrays inside them stay shared.
       bwu = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementTexts)source.bwu.__getDeepCopy(GlobalContext);
       gyn = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ShapePoint)source.gyn.__getDeepCopy(GlobalContext);
-      ut = (Mav)source.ut.__getDeepCopy(GlobalContext);
-      aey = (Maw)source.aey.__getDeepCopy(GlobalContext);
+      ut = (RadioButtonEntryTexts)source.ut.__getDeepCopy(GlobalContext);
+      aey = (RadioButtonEntryTooltip)source.aey.__getDeepCopy(GlobalContext);
       may = (Int16)source.may;
     }
 
@@ -168,7 +168,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
     }
     public virtual void alb(IGlobalContext GlobalContext)   {
     }
-    public virtual void maz(IVisualisationIEC amm,IGlobalContext GlobalContext)   {
+    public virtual void TranslateTexts(IVisualisationIEC amm,IGlobalContext GlobalContext)   {
       __GlobalContext context = (__GlobalContext)GlobalContext;
       IVisuTextTranslator laf = null;
       laf = amm.GetTranslator(GlobalContext);
