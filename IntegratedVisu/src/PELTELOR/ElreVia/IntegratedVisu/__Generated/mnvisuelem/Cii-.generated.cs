@@ -546,7 +546,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                         __global.Visuelembase.SetRectangleCorners(ArcOffset.TopLeft, ArcOffset.BottomRight, Bounds1, GlobalContext);
                         
                         // IF NOT cii.RangeRenderData.EnableAutoOutline THEN
-                        if((!ckw.cky.cel[byr].clo)) {
+                        if((!ckw.cky.cel[byr].DrawFrameInBack)) {
                             
                             // RenderOptions.Style.LineWidth := 5;
                             RenderOptions.ValueB = 5L;
@@ -713,7 +713,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                             RenderArray.Points = cir;
                             
                             // IF NOT cii.RangeRenderData.EnableAutoOutline THEN
-                            if((!ckw.cky.cel[byr].clo)) {
+                            if((!ckw.cky.cel[byr].DrawFrameInBack)) {
                                 
                                 // RenderOptions.Style.LineWidth := 5;
                                 RenderOptions.ValueB = 5L;
@@ -788,7 +788,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                             __global.Visuelembase.SetRectangleCorners(ArcOffset.TopLeft, ArcOffset.BottomRight, Bounds1, GlobalContext);
                             
                             // IF NOT cii.RangeRenderData.EnableAutoOutline THEN
-                            if((!ckw.cky.cel[byr].clo)) {
+                            if((!ckw.cky.cel[byr].DrawFrameInBack)) {
                                 
                                 // RenderOptions.Style.LineWidth := 5;
                                 RenderOptions.ValueB = 5L;

@@ -40,7 +40,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
 		///<summary> 
 		///             The frame elements (rounded rectangle) is drawn in the back of the element.
 		///         </summary>
-		public bool clo; // Declaration in Global Context
+		public bool DrawFrameInBack; // Declaration in Global Context
 		///<summary> 
 		///             The width of the lines used to draw the frame( in pixels)
 		///         </summary>
@@ -122,7 +122,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
 				}
 				else if (lowerkey.Equals("m_bdrawframeinback"))
 				{
-					clo = (bool)value;
+					DrawFrameInBack = (bool)value;
 				}
 				else if (lowerkey.Equals("iframewidth"))
 				{
@@ -212,7 +212,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
 			bxl = typeddestinationObj.bxl;
 			clm = typeddestinationObj.clm;
 			cln = typeddestinationObj.cln;
-			clo = typeddestinationObj.clo;
+			DrawFrameInBack = typeddestinationObj.DrawFrameInBack;
 			rq = typeddestinationObj.rq;
 			cjk = typeddestinationObj.cjk;
 			qv = typeddestinationObj.qv;
@@ -231,7 +231,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
 			// wide, and the colours come from the shared context constants.
 			clm = 60L;
 			cln = true;
-			clo = true;
+			DrawFrameInBack = true;
 			rq = 1;
 			cjk = 0;
 			qv = context.Visuelembase.Constants2.ColorArgbSilver;
