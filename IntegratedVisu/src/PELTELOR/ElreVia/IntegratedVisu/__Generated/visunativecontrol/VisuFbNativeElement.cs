@@ -606,7 +606,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol
                         // The client index is the item's position plus baseIndex, masked to 32
                         // bits.
                         index = ((__ConversionFunctions.INT_TO_DWORD(i) + baseIndex) & 4294967295L);
-                        binder.WriteTextRecord(ResourceId, index, container.Ports.Items[((int)(i))].urc, container.Ports.Items[((int)(i))].aco.urg, container.Ports.Items[((int)(i))].urh, target, (LocalContext));
+                        binder.WriteTextRecord(ResourceId, index, container.Ports.Items[((int)(i))].MethodName, container.Ports.Items[((int)(i))].aco.MethodParameters, container.Ports.Items[((int)(i))].urh, target, (LocalContext));
                         if (notifyDrawn)
                         {
                             OnElementDrawn(i, (LocalContext));
@@ -736,9 +736,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol
                 {
                     primary.Ports.Items[((int)(i))].urh.AttachElement(this, (LocalContext));
                 }
-                for (j = 0; j <= (primary.Ports.Items[((int)(i))].aco.urg.ElementCount - 1); j++)
+                for (j = 0; j <= (primary.Ports.Items[((int)(i))].aco.MethodParameters.ElementCount - 1); j++)
                 {
-                    primary.Ports.Items[((int)(i))].aco.urg.Elements[((int)(j))].AttachElement(this, (LocalContext));
+                    primary.Ports.Items[((int)(i))].aco.MethodParameters.Elements[((int)(j))].AttachElement(this, (LocalContext));
                 }
             }
             last = ((short)((leading.Ports.Count - 1)));
@@ -748,9 +748,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol
                 {
                     leading.Ports.Items[((int)(i))].urh.AttachElement(this, (LocalContext));
                 }
-                for (j = 0; j <= (leading.Ports.Items[((int)(i))].aco.urg.ElementCount - 1); j++)
+                for (j = 0; j <= (leading.Ports.Items[((int)(i))].aco.MethodParameters.ElementCount - 1); j++)
                 {
-                    leading.Ports.Items[((int)(i))].aco.urg.Elements[((int)(j))].AttachElement(this, (LocalContext));
+                    leading.Ports.Items[((int)(i))].aco.MethodParameters.Elements[((int)(j))].AttachElement(this, (LocalContext));
                 }
             }
             last = ((short)((secondary.Ports.Count - 1)));
@@ -764,9 +764,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol
                 {
                     secondary.Ports.Items[((int)(i))].urd.TryBindElement(this, (LocalContext));
                 }
-                for (j = 0; j <= (secondary.Ports.Items[((int)(i))].aco.urg.ElementCount - 1); j++)
+                for (j = 0; j <= (secondary.Ports.Items[((int)(i))].aco.MethodParameters.ElementCount - 1); j++)
                 {
-                    secondary.Ports.Items[((int)(i))].aco.urg.Elements[((int)(j))].AttachElement(this, (LocalContext));
+                    secondary.Ports.Items[((int)(i))].aco.MethodParameters.Elements[((int)(j))].AttachElement(this, (LocalContext));
                 }
             }
             return returnValue_02;

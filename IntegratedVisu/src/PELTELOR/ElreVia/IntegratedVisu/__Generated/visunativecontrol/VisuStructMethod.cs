@@ -154,7 +154,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol {
 	/// </summary>
 	public class MethodCallStruct : PELTELOR.ElreVia.ConvertedIECCode.IGenericSetterProvider {
 		
-		public PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString urc;
+		public PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString MethodName;
 		
 		public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.BoolVariable urd;
 		
@@ -171,7 +171,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol {
 
 		public virtual void __init(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
 			__GlobalContext context = ((__GlobalContext)(GlobalContext));
-			this.urc = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString();
+			this.MethodName = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString();
 			this.urd = null;
 			this.ure = null;
 			this.aco = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol.Txx(GlobalContext);
@@ -187,7 +187,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol {
 		
 		public virtual void __MOVE(object obj, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol.MethodCallStruct source = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol.MethodCallStruct)(obj));
-			this.urc.__MOVE(source.urc);
+			this.MethodName.__MOVE(source.MethodName);
 			// urd, ure and urh are shared with the source. Only the name string and the parameter
 			// block aco are copied.
 			this.urd = source.urd;
@@ -205,7 +205,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol {
 			try {
 				string lowerKey = key.ToLowerInvariant();
 				if (lowerKey.Equals("stmethod")) {
-					urc = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString((string)value);
+					MethodName = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString((string)value);
 				}
 				else if (lowerKey.Equals("m_pcall")) {
 					urd = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.BoolVariable)value;
@@ -214,10 +214,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol {
 					ure = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.AnalyzeTimeVar)value;
 				}
 				else if (lowerKey.Equals("parameters.methodparameters.parameters")) {
-					aco.urg.Elements = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.OnlineVariableElement2[])value;
+					aco.MethodParameters.Elements = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.OnlineVariableElement2[])value;
 				}
 				else if (lowerKey.Equals("parameters.methodparameters.iparametercount")) {
-					aco.urg.ElementCount = Convert.ToInt16(value);
+					aco.MethodParameters.ElementCount = Convert.ToInt16(value);
 				}
 				else if (lowerKey.Equals("resultparameter")) {
 					urh = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.OnlineVariableElement2)value;
@@ -245,7 +245,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol {
 	/// </summary>
 	public class Txx {
 		
-		public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementList3 urg;
+		public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementList3 MethodParameters;
 		
 		public Txx(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
 			__GlobalContext context = ((__GlobalContext)(GlobalContext));
@@ -254,7 +254,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol {
 
 		public virtual void __init(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
 			__GlobalContext context = ((__GlobalContext)(GlobalContext));
-			this.urg = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementList3(GlobalContext);
+			this.MethodParameters = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementList3(GlobalContext);
 		}
 		
 		public virtual object __getDeepCopy(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
@@ -266,7 +266,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol {
 		
 		public virtual void __MOVE(object obj, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol.Txx source = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol.Txx)(obj));
-			this.urg = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementList3)(source.urg.__getDeepCopy(GlobalContext)));
+			this.MethodParameters = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementList3)(source.MethodParameters.__getDeepCopy(GlobalContext)));
 		}
 		
 		public virtual bool arm(bool initRetains, bool inCopyCode, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {

@@ -596,13 +596,13 @@ public override bool Activate(
 					PrimaryLink.Ports.Count = 3;
 					
 					// 0 = URL
-					this.ActionItems[0].urc.__MOVE(__GlobalContext.WebbrowserNavigateCommand);
+					this.ActionItems[0].MethodName.__MOVE(__GlobalContext.WebbrowserNavigateCommand);
 					this.ActionItems[0].urd = DataBinding.ChildA;
-					this.ActionItems[0].aco.urg.Elements = ElementStates;
+					this.ActionItems[0].aco.MethodParameters.Elements = ElementStates;
 					// Only the navigate command carries an argument: the one address variable in
 					// ElementStates. The back and forward commands carry none, so their count is
 					// 0.
-					this.ActionItems[0].aco.urg.ElementCount = 1;
+					this.ActionItems[0].aco.MethodParameters.ElementCount = 1;
 
 					ClientPorts[0].qml = DataBinding.ChildA;
 					if (DataBinding.ValueSource != null)
@@ -626,14 +626,14 @@ public override bool Activate(
 					}
 					
 					// 1 = go back
-					this.ActionItems[1].urc.__MOVE(__GlobalContext.WebbrowserGoBackCommand);
+					this.ActionItems[1].MethodName.__MOVE(__GlobalContext.WebbrowserGoBackCommand);
 					this.ActionItems[1].urd = DataBinding.ChildB;
-					this.ActionItems[1].aco.urg.ElementCount = 0;
+					this.ActionItems[1].aco.MethodParameters.ElementCount = 0;
 					
 					// 2 = go forward
-					this.ActionItems[2].urc.__MOVE(__GlobalContext.WebbrowserGoForwardCommand);
+					this.ActionItems[2].MethodName.__MOVE(__GlobalContext.WebbrowserGoForwardCommand);
 					this.ActionItems[2].urd = DataBinding.ChildC;
-					this.ActionItems[2].aco.urg.ElementCount = 0;
+					this.ActionItems[2].aco.MethodParameters.ElementCount = 0;
 			}
 			
 			retVal = base.RefreshContent(GlobalContext);
