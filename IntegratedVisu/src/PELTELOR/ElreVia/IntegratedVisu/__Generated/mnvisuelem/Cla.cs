@@ -14,7 +14,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
 		///<summary> 
 		///             An item is identified by optional caption text.
 		///         </summary>
-		public Clc clb; // Declaration in Global Context
+		public ItemCaption clb; // Declaration in Global Context
 		///<summary> 
 		///             The type of element (text, symbol, ...)
 		///         </summary>
@@ -204,7 +204,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
 			Cla typeddestinationObj = (Cla)obj;
 			// The caption and the gradient settings are deep-copied, so the copy can change them
 			// without touching the source. The source's clb and cep must be non-null.
-			clb = (Clc)typeddestinationObj.clb.__getDeepCopy(GlobalContext);
+			clb = (ItemCaption)typeddestinationObj.clb.__getDeepCopy(GlobalContext);
 			cld = typeddestinationObj.cld;
 			cll = typeddestinationObj.cll;
 			// bxl is shared with the source object, not deep-copied. Changes to the state
@@ -223,7 +223,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
 		public virtual void __init(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 		{
 			__GlobalContext context = (__GlobalContext)GlobalContext;
-			clb = new Clc(GlobalContext);
+			clb = new ItemCaption(GlobalContext);
 			cld = 0;
 			cll = false;
 			bxl = null;

@@ -3,9 +3,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
 	#region Global Types
 
 
-	public class Clc // Declaration in Global Context
+	public class ItemCaption // Declaration in Global Context
 	{
-		public Clc(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+		public ItemCaption(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 		{
 			__GlobalContext context = (__GlobalContext)GlobalContext;
 			arm(false, false, GlobalContext);
@@ -27,13 +27,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
 		public virtual object __getDeepCopy(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 		{
 			__GlobalContext context = (__GlobalContext)GlobalContext;
-			Clc ret = new Clc(GlobalContext);
+			ItemCaption ret = new ItemCaption(GlobalContext);
 			ret.__MOVE(this, GlobalContext);
 			return ret;
 		}
 		public virtual void __MOVE(object obj, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 		{
-			Clc typeddestinationObj = (Clc)obj;
+			ItemCaption typeddestinationObj = (ItemCaption)obj;
 			// The unit array is shared by reference. It is never set in __init, so it stays null
 			// until assigned.
 			cdp = typeddestinationObj.cdp;
