@@ -10,7 +10,7 @@ public class Suc //yearandmonth
   public int orp; //  VAR month: INT := 1;  END_VAR 
   public int orq; //  VAR year: INT := 2015;  END_VAR 
   public short awj; //  VAR yearwidth: INT;  END_VAR 
-  public short jgf; //  VAR monthheight: INT := 28;  END_VAR 
+  public short MonthHeight; //  VAR monthheight: INT := 28;  END_VAR 
   public short sud; //  VAR _month: INT;  END_VAR 
   public short sue; //  VAR _year: INT;  END_VAR 
   /// <summary>
@@ -30,7 +30,7 @@ public class Suc //yearandmonth
     orp = 1;
     orq = 2015;
     awj = 0;
-    jgf = 28;
+    MonthHeight = 28;
     sud = 0;
     sue = 0;
     suf = -1;
@@ -48,7 +48,7 @@ public class Suc //yearandmonth
     orp = source.orp;
     orq = source.orq;
     awj = source.awj;
-    jgf = source.jgf;
+    MonthHeight = source.MonthHeight;
     sud = source.sud;
     sue = source.sue;
     suf = source.suf;

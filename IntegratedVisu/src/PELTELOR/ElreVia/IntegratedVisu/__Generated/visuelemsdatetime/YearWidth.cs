@@ -3,14 +3,14 @@ using System_Drawing = global::System.Drawing;
 using System_Windows_Forms = global::System.Windows.Forms;
 namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
 /// <summary>
-/// Year-width element state: three sub-records built fresh by __init, and sxh, which starts at 0.
+/// Year-width element state: three sub-records built fresh by __init, and Number, which starts at 0.
 /// </summary>
 public class YearWidth //yearwidth
   {
   public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FontSettings rg; //  VAR recentInfoStruct: visuelembase.FontSettings;  END_VAR 
   public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook qm; //  VAR recentLocalStruct: ElementLook;  END_VAR 
   public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme ahd; //  VAR cmpaabtn: FilledColorScheme;  END_VAR 
-  public short sxh; //  VAR number: INT := 0;  END_VAR 
+  public short Number; //  VAR number: INT := 0;  END_VAR 
   public YearWidth(IGlobalContext GlobalContext)
   { __GlobalContext f = (__GlobalContext) GlobalContext; arm(false, false, GlobalContext); }
   public virtual void __init(IGlobalContext GlobalContext)
@@ -19,7 +19,7 @@ public class YearWidth //yearwidth
     rg = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FontSettings(GlobalContext);
     qm = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook(GlobalContext);
     ahd = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme(GlobalContext);
-    sxh = 0;
+    Number = 0;
     }
   public virtual object __getDeepCopy(IGlobalContext GlobalContext)
       {
@@ -35,7 +35,7 @@ public class YearWidth //yearwidth
     rg = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FontSettings)source.rg.__getDeepCopy(GlobalContext);
     qm = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook)source.qm.__getDeepCopy(GlobalContext);
     ahd = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme)source.ahd.__getDeepCopy(GlobalContext);
-    sxh = source.sxh;
+    Number = source.Number;
     }
   public virtual bool arm(bool crs,bool baj, IGlobalContext GlobalContext)
     {
