@@ -291,7 +291,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 		/// get flag
 		/// </summary>
 		/// <param name="GlobalContext">A reference to the global context.</param>
-		public virtual bool ijx(IGlobalContext GlobalContext)
+		public virtual bool GetFlag(IGlobalContext GlobalContext)
 		{
 			__GlobalContext __gc__ = (__GlobalContext) GlobalContext;
 			bool retVal = false;
