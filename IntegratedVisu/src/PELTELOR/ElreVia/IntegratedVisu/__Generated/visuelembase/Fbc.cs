@@ -161,12 +161,12 @@ public class Fbc
 				paintFlags = (paintFlags | ((__GlobalContext)GlobalContext).Visuelembase.BaseFlag2) & 0xffffffff;
 			}
 			paintFlags = (paintFlags | ((__GlobalContext)GlobalContext).Visuelembase.BaseFlag4 | ((__GlobalContext)GlobalContext).Visuelembase.BaseFlag8) & 0xffffffff;
-			evh.PaintBuffer.bhz(paintFlags, GlobalContext);
+			evh.PaintBuffer.SendEventMask(paintFlags, GlobalContext);
 			// Values cho and chp are scaled by 100 before REAL_TO_DWORD. Example: 1.25 is sent as
 			// 125.
-			evh.PaintBuffer.cfr(((__GlobalContext)GlobalContext).Visuelembase.BaseMode1, __Predefined.__ConversionFunctions.REAL_TO_DWORD((float)(__oevctx.Visuelembase.Commands.Gain * 100d)), GlobalContext);
-			evh.PaintBuffer.cfr(((__GlobalContext)GlobalContext).Visuelembase.BaseMode2, __Predefined.__ConversionFunctions.REAL_TO_DWORD((float)(__oevctx.Visuelembase.Commands.Threshold * 100d)), GlobalContext);
-			evh.PaintBuffer.cfr(((__GlobalContext)GlobalContext).Visuelembase.BaseMode3, __Predefined.__ConversionFunctions.BOOL_TO_DWORD(__oevctx.Visuelembase.Commands.IsEnabled), GlobalContext);
+			evh.PaintBuffer.SendSetting(((__GlobalContext)GlobalContext).Visuelembase.BaseMode1, __Predefined.__ConversionFunctions.REAL_TO_DWORD((float)(__oevctx.Visuelembase.Commands.Gain * 100d)), GlobalContext);
+			evh.PaintBuffer.SendSetting(((__GlobalContext)GlobalContext).Visuelembase.BaseMode2, __Predefined.__ConversionFunctions.REAL_TO_DWORD((float)(__oevctx.Visuelembase.Commands.Threshold * 100d)), GlobalContext);
+			evh.PaintBuffer.SendSetting(((__GlobalContext)GlobalContext).Visuelembase.BaseMode3, __Predefined.__ConversionFunctions.BOOL_TO_DWORD(__oevctx.Visuelembase.Commands.IsEnabled), GlobalContext);
 			evh.GlobalData.dli.bkg(GlobalContext);
 		}
 	}

@@ -175,13 +175,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
         }
 
         /// <summary>The events that the client is to send (the bits BaseFlag1..8 that the element handler sets).</summary>
-        public virtual bool bhz(long eventMask, IGlobalContext GlobalContext)
+        public virtual bool SendEventMask(long eventMask, IGlobalContext GlobalContext)
         {
             return WriteCall(CommandEventMask, GlobalContext, eventMask);
         }
 
         /// <summary>One client setting, its number (BaseMode1..4) and value (gains scaled by 100, flags as 0/1).</summary>
-        public virtual bool cfr(short setting, long value, IGlobalContext GlobalContext)
+        public virtual bool SendSetting(short setting, long value, IGlobalContext GlobalContext)
         {
             return WriteCall(CommandSetting, GlobalContext, setting, value);
         }

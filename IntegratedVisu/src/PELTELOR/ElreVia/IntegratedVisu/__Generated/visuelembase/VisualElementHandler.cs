@@ -888,12 +888,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 				}
 				SetStage(0, GlobalContext);
 				new_event_bitmask = (uint)(new_event_bitmask | __globalContext.Visuelembase.BaseFlag4 | __globalContext.Visuelembase.BaseFlag8);
-				ClientData.PaintBuffer.bhz(new_event_bitmask, GlobalContext);
+				ClientData.PaintBuffer.SendEventMask(new_event_bitmask, GlobalContext);
 				// The values are scaled by 100 before conversion. Example: a cho of 1.25 is sent
 				// as 125.
-				ClientData.PaintBuffer.cfr(__globalContext.Visuelembase.BaseMode1, __ConversionFunctions.REAL_TO_DWORD((float)(__globalContext.Visuelembase.Commands.Gain * 100d)), GlobalContext);
-				ClientData.PaintBuffer.cfr(__globalContext.Visuelembase.BaseMode2, __ConversionFunctions.REAL_TO_DWORD((float)(__globalContext.Visuelembase.Commands.Threshold * 100d)), GlobalContext);
-				ClientData.PaintBuffer.cfr(__globalContext.Visuelembase.BaseMode3, __ConversionFunctions.BOOL_TO_DWORD(__globalContext.Visuelembase.Commands.IsEnabled), GlobalContext);
+				ClientData.PaintBuffer.SendSetting(__globalContext.Visuelembase.BaseMode1, __ConversionFunctions.REAL_TO_DWORD((float)(__globalContext.Visuelembase.Commands.Gain * 100d)), GlobalContext);
+				ClientData.PaintBuffer.SendSetting(__globalContext.Visuelembase.BaseMode2, __ConversionFunctions.REAL_TO_DWORD((float)(__globalContext.Visuelembase.Commands.Threshold * 100d)), GlobalContext);
+				ClientData.PaintBuffer.SendSetting(__globalContext.Visuelembase.BaseMode3, __ConversionFunctions.BOOL_TO_DWORD(__globalContext.Visuelembase.Commands.IsEnabled), GlobalContext);
 				// When ahn is 4, dif is skipped.
 				if (__ConversionFunctions.INT_TO_UINT(ClientData.GlobalData.ahn) != 4)
 				{
@@ -918,7 +918,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 			// Bit 1 of the same priority value sets the ehn entry to 1.
 			if ((__ConversionFunctions.DINT_TO_UDINT(vis_prio) & 2) != 0)
 			{
-				ClientData.PaintBuffer.cfr(__globalContext.Visuelembase.BaseMode4, __ConversionFunctions.USINT_TO_DWORD(1), GlobalContext);
+				ClientData.PaintBuffer.SendSetting(__globalContext.Visuelembase.BaseMode4, __ConversionFunctions.USINT_TO_DWORD(1), GlobalContext);
 			}
 		} //end of SetSpecialFlag
 		public virtual void RequestUpdate(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementCommand command, bool sync, bool partial, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
