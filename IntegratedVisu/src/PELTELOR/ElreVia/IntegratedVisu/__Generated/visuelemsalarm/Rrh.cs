@@ -922,12 +922,12 @@ if(rwb(GlobalContext)) {
 if((sqb(GlobalContext)) == ((short)-1)) {
     return retValue;
 }
-if(mdf.tiu(GlobalContext)) {
+if(mdf.HasAlarmId(GlobalContext)) {
     // Only the low 16 bits of the id are kept. Example: 0x12345 becomes 0x2345. The same mask is
     // used everywhere ids are compared.
     sel = (int)(mdf.tis(GlobalContext) & (int)65535);
-    if(mdf.tiw(GlobalContext)) {
-    sem.__MOVE(mdf.tix(GlobalContext));
+    if(mdf.HasAlarmGroup(GlobalContext)) {
+    sem.__MOVE(mdf.GetAlarmGroup(GlobalContext));
     }
     sen = (bool)(true);
     return retValue;
@@ -1295,10 +1295,10 @@ alarmGroup.__MOVE(__GlobalContext.__lit0);
 }
 // The client data must be set before the group, id, row and validity are passed on.
 mdf.SetClientData(Data, GlobalContext);
-mdf.tiv(alarmGroup, GlobalContext);
-mdf.tit((int)(alarmId), GlobalContext);
-mdf.ktx(sod, GlobalContext);
-mdf.ktz(valid, GlobalContext);
+mdf.SetAlarmGroup(alarmGroup, GlobalContext);
+mdf.SetAlarmId((int)(alarmId), GlobalContext);
+mdf.SetRow(sod, GlobalContext);
+mdf.SetValid(valid, GlobalContext);
 }
 /// <summary>
 /// Installs the scroll transform for section tnr before drawing into it. Slot 0 uses the scroll
@@ -1405,7 +1405,7 @@ if(sen) {
 if((0 <= sqb(GlobalContext)) & (!(rvb.sbb(GlobalContext) == rvb.__getFirstVisibleRow2(GlobalContext))) & (!hvc.ryl.rxd))
 {
 if(mdf.kug(GlobalContext)) {
-    row = (int)(mdf.kuf(GlobalContext));
+    row = (int)(mdf.GetRow(GlobalContext));
 } else {
 row = (int)(rvb.sbb(GlobalContext) + sqb(GlobalContext));
 }
@@ -1999,7 +1999,7 @@ remainingRows = (int)(alarmCount - rvb.__getFirstVisibleRow2(GlobalContext) - (i
 if(remainingRows < PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.INT_TO_DINT(relativeRow))
 {
 son(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(alarmCount - 1), GlobalContext);
-if(mdf.tiu(GlobalContext))
+if(mdf.HasAlarmId(GlobalContext))
 {
 svt(alarmCount - 1, GlobalContext);
 }}
@@ -2009,7 +2009,7 @@ svt(alarmCount - 1, GlobalContext);
 // selectionChanged.
 if(!(hvc.ryl.rxd)) {
 if(mdf.kug(GlobalContext)) {
-hvc.rwp = mdf.kuf(GlobalContext);
+hvc.rwp = mdf.GetRow(GlobalContext);
 if(!(hvc.nqw.rwp == hvc.rwp)) {
     selectedRow = (int)(hvc.rwp);
 selectionChanged = (bool)(true);
@@ -2342,7 +2342,7 @@ son(index, GlobalContext);
 return;
 }
 }
-if(mdf.tiu(GlobalContext))
+if(mdf.HasAlarmId(GlobalContext))
 {
 if(rowCount > sqb(GlobalContext)) {
     svt((int)((short)(sqb(GlobalContext))), GlobalContext);

@@ -56,7 +56,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm {
 			return result;
 		}
 
-		public virtual bool ktu(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+		public virtual bool GetValid(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
 			__GlobalContext context = (__GlobalContext) GlobalContext;
 			bool result = false;
 			// ktt is only read when it differs from the shared unbound marker; otherwise the
@@ -80,7 +80,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm {
 			return result;
 		}
 
-		public virtual void tit(int value, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+		public virtual void SetAlarmId(int value, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
 			__GlobalContext context = (__GlobalContext) GlobalContext;
 			if (!(tir == context.Visuelembase.Constants2.NullObject)) {
 				// The int is widened to float before the write, so large magnitudes can lose low
@@ -89,28 +89,28 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm {
 			}
 		}
 
-		public virtual void ktz(bool value, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+		public virtual void SetValid(bool value, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
 			__GlobalContext context = (__GlobalContext) GlobalContext;
 			if (!(ktt == context.Visuelembase.Constants2.NullObject)) {
 				ktt.ApplyValue(value, ami, 11, GlobalContext);
 			}
 		}
 
-		public virtual bool tiu(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+		public virtual bool HasAlarmId(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
 			__GlobalContext context = (__GlobalContext) GlobalContext;
 			bool result = false;
 			result = !(tir == context.Visuelembase.Constants2.NullObject);
 			return result;
 		}
 
-		public virtual void ktx(int value, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+		public virtual void SetRow(int value, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
 			__GlobalContext context = (__GlobalContext) GlobalContext;
 			if (!(ktr == context.Visuelembase.Constants2.NullObject)) {
 				ktr.WriteValue((float) value, ami, 10, GlobalContext);
 			}
 		}
 
-		public virtual void tiv(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString text, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+		public virtual void SetAlarmGroup(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString text, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
 			__GlobalContext context = (__GlobalContext) GlobalContext;
 			// The text is copied before it is handed on, so the caller's string and the bound
 			// value never share one instance.
@@ -120,14 +120,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm {
 			}
 		}
 
-		public virtual bool tiw(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+		public virtual bool HasAlarmGroup(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
 			__GlobalContext context = (__GlobalContext) GlobalContext;
 			bool result = false;
 			result = !(tiq == context.Visuelembase.Constants2.NullObject);
 			return result;
 		}
 
-		public virtual PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString tix(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+		public virtual PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString GetAlarmGroup(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
 			__GlobalContext context = (__GlobalContext) GlobalContext;
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString result = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString();
 			if (!(tiq == context.Visuelembase.Constants2.NullObject)) {
@@ -147,7 +147,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm {
 		public virtual void alb(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
 		}
 
-		public virtual int kuf(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+		public virtual int GetRow(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
 			__GlobalContext context = (__GlobalContext) GlobalContext;
 			int result = 0;
 			if (!(ktr == context.Visuelembase.Constants2.NullObject)) {
