@@ -236,7 +236,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 			return value;
 		}
 		//METH .ReadBytes
-		public virtual object dob(int dod, int dep, bool doe, BoolWrapper ddc, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+		public virtual object ReadBytes(int dod, int dep, bool doe, BoolWrapper ddc, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
 			var __local__ = (__GlobalContext)GlobalContext;
 			object result = null;
 			return result;

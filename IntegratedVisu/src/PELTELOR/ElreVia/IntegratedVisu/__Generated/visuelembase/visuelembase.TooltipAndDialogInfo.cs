@@ -280,7 +280,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 			return result;
 		}
 		//METH .Mouse
-		public virtual bool dsu(VisuEvent vk, short ahn, ElementText eha, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+		public virtual bool Mouse(VisuEvent vk, short ahn, ElementText eha, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
 			var __local__ = (__GlobalContext)GlobalContext;
 			bool result = false;
 			var area = new VisuRectangle(GlobalContext);
@@ -316,7 +316,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 			return result;
 		}
 		//METH .Tooltip
-		public virtual bool dsv(VisuInputData agk, ElementText ehe, RenderTarget qp, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+		public virtual bool Tooltip(VisuInputData agk, ElementText ehe, RenderTarget qp, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
 			var __local__ = (__GlobalContext)GlobalContext;
 			bool            result = false;
 			char[] tooltip;
