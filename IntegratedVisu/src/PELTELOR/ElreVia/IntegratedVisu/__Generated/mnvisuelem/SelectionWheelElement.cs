@@ -600,7 +600,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
             
             if (cda != __GlobalContext.Visuelembase.Constants2.NullObject) {
                 // Without a list object there are no values to count, so the count is zero.
-                valueCount =  __Predefined.__ConversionFunctions.DINT_TO_INT(((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ArrayAnalyzer)cda).bfw(GlobalContext));
+                valueCount =  __Predefined.__ConversionFunctions.DINT_TO_INT(((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ArrayAnalyzer)cda).GetIndexTo(GlobalContext));
             } else {
                 valueCount =  0;
             }

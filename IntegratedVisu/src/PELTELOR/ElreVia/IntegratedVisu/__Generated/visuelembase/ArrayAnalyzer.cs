@@ -61,7 +61,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
         }
 
         /// <summary>The highest row that the elements read, counted from row 0.</summary>
-        public virtual int bfw(IGlobalContext GlobalContext)
+        public virtual int GetIndexTo(IGlobalContext GlobalContext)
         {
             return IndexTo;
         }
