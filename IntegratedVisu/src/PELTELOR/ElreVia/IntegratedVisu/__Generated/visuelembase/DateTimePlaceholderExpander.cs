@@ -65,7 +65,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
         /// chosen by the hour, and a run of two adds eoy after it. A longer run is copied into the
         /// output unchanged.
         /// </summary>
-        public virtual bool gaz(char[] qa, ShortWrapper mm, ShortWrapper gbg, IGlobalContext GlobalContext)
+        public virtual bool WriteAmPm(char[] qa, ShortWrapper mm, ShortWrapper gbg, IGlobalContext GlobalContext)
         {
             var __CurrentContext = (__GlobalContext) GlobalContext;
             bool _RETVAL = false;
@@ -1046,7 +1046,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
                         {
                             ShortWrapper indexRef = new ShortWrapper(index);
                             ShortWrapper lengthRef = new ShortWrapper(outLength);
-                            gaz(buffer, indexRef, lengthRef, GlobalContext);
+                            WriteAmPm(buffer, indexRef, lengthRef, GlobalContext);
                             index = indexRef.value;
                             outLength = lengthRef.value;
                         }
