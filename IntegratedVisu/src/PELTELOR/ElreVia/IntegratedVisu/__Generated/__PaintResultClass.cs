@@ -72,7 +72,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
             {
                 get
                 {
-                    return _baseBuffer.azp(_globalContext);
+                    return _baseBuffer.GetUsedBufferSize(_globalContext);
                 }
             }
 

@@ -20,7 +20,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
             return (int)Storage.SecondaryValue;
         }
 
-        public virtual int azp(IGlobalContext GlobalContext)
+        public virtual int GetUsedBufferSize(IGlobalContext GlobalContext)
         {
             return (int)Storage.TertiaryValue;
         }
