@@ -1051,7 +1051,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath
 			if(!((System.Math.Abs(start.X - end.X) + System.Math.Abs(start.Y - end.Y)) < 0.00001))
 			{
 				clipper.xwb(start, end, true, false, GlobalContext);
-				clipArea = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots) this.Model3D.xsk(GlobalContext).__getDeepCopy(GlobalContext);
+				clipArea = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots) this.Model3D.GetViewBounds(GlobalContext).__getDeepCopy(GlobalContext);
 				// When xsp reports no clipped point, the unclipped end is used instead.
 				if(!(clipper.xsp(clipArea, clippedEnd, GlobalContext)))
 				{

@@ -150,7 +150,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath {
 			factor =  ((double)20 +  System.Math.Abs( rma))/ (double)20;
 			xry *=  rma < (double)0 ? (1/ factor) : factor;
 		}
-		public virtual PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots xsk(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+		public virtual PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots GetViewBounds(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots retValue = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(
 				GlobalContext);
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots copy = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(
