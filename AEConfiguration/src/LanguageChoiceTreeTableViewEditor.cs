@@ -46,8 +46,7 @@ namespace AEConfiguration
 			if(view == null)
 				throw new ArgumentException("The node is not associated with a view.");
 		
-			// Read before building the combo box, but the value is never used to preselect an
-			// entry, so the list opens with nothing selected.
+			// Read before building the combo box; the entry equal to it is preselected below.
 			object value = node.CellValues[nColumnIndex];
 			
 			// always create a new control
@@ -74,6 +73,7 @@ namespace AEConfiguration
 					cb.Items.Add(itemStr);
 				}
 			}
+			cb.SelectedItem = value;
 			
 			return cb;
 		}

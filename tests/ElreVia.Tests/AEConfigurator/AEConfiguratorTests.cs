@@ -175,6 +175,21 @@ namespace ElreVia.Tests.AEConfigurator
         }
 
         [Fact]
+        public void LanguageEditorOpensOnTheCellsLanguageAndKeepsItWhenLeft()
+        {
+            var model = new ModelTreeViewStrings();
+            model.AddNode(new StringNode("de-de", "Hoch", AlarmSubEntryType.Hi));
+            using (var view = new TreeTableView { Model = model })
+            {
+                TreeTableViewNode row = view.GetViewNode(model.Sentinel.GetChild(0));
+                ITreeTableViewEditor editor = model.Columns[0].Editor;
+                bool bComplete = false;
+                using (Control combo = editor.BeginEdit(row, 0, '\0', ref bComplete))
+                    Assert.Equal("DE-DE", editor.AcceptEdit(row, combo));
+            }
+        }
+
+        [Fact]
         public void SymbolsOfTheServerAreBrowsedAndConnectedToAnAlarm()
         {
             string stServers = StandAlone.Tool.TempFolder();
