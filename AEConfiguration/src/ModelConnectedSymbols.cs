@@ -70,8 +70,7 @@ namespace AEConfiguration
         }
 
         /// <summary>
-        /// Returns the matching node, or, when none matches, the last node scanned, or null if the
-        /// table is empty.
+        /// Returns the matching node, or null when none matches.
         /// </summary>
         internal TreeNodeConnectedSymbols GetTreeNodeAlarm(ICheckable checkableObj)
         {
@@ -86,10 +85,10 @@ namespace AEConfiguration
                 alarmItem = treeNodeAlarm.ConnectedAlarmItem;
                 if (alarmItem.Equals(checkableObj)) 
                 {
-                    break;
+                    return treeNodeAlarm;
                 }
             }
-            return treeNodeAlarm;
+            return null;
 
         }
     }

@@ -228,6 +228,9 @@ namespace ElreVia.Tests.AEConfigurator
                     Assert.Equal("PumpFault", pressure.ConnectedAlarm.Alarm.Name);
                     Assert.Equal("PumpFault", pressure.GetValue(1));
                     Assert.Equal(new[] { "PLC1.Application.GVL.level", "PLC1.GVL.pressure" }, Organizer.ConnectedAlarmList.Cast<ConnectedAlarmItem>().Select(i => i.SymbolName));
+                    var connected = (ModelConnectedSymbols)((TreeTableView)control.Controls.Find("_treeViewConnected", true).Single()).Model;
+                    var find = typeof(ModelConnectedSymbols).GetMethod("GetTreeNodeAlarm", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
+                    Assert.Null(find.Invoke(connected, new object[] { new ConnectedAlarmItem("PLC1.Motor.speed", null) }));
                     form.Controls.Remove(control);
                 }
             }, text => stShown = stShown ?? text);
