@@ -175,7 +175,8 @@ namespace PELTELOR.ElreVia.VisualObject.VisualUserManagement
 
             string st = string.Empty;
             // first the version
-            textwriter.WriteLine(VERSION_VISUUSERMGMTDB);
+            textwriter.Write(VERSION_VISUUSERMGMTDB);
+            textwriter.Write("\r\n");
             st += VERSION_VISUUSERMGMTDB;
             st += "\r\n";
 

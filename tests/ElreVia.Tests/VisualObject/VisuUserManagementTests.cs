@@ -41,7 +41,8 @@ namespace ElreVia.Tests.VisualObject
             Assert.Equal("V1.0.0.0", lines[0]);
             Assert.Equal("anna;Anna Berg;" + mgmt.GetMD5Hash("secret") + ";" + operators.Id + ";FALSE", lines[1]);
             Assert.Equal("bob;Bob;" + mgmt.GetMD5Hash("") + ";" + mgmt.GetGroups()["Admins"].Id + ";TRUE", lines[2]);
-            Assert.Equal(32, lines[3].Length);
+            string text = file.ToString();
+            Assert.Equal(mgmt.GetMD5Hash(text.Substring(0, text.Length - 32) + "{4712A705-E674-41EB-896F-79D48077A18C}"), lines[3]);
         }
 
         [Fact]
