@@ -557,20 +557,20 @@ namespace PELTELOR.ElreVia.CFCEditor
 					{
 						Pen currentPen = null;
 						type = null;
+						// On a partial refresh a stale entry is removed first; otherwise the
+						// Add below would throw for a reused connection id.
+						if (removeAddedConnections)
+						{
+							//remove previously added entry - necessary after a added&removed and re-added connection
+							if (_connectionColorTable.ContainsKey(connection.Id))
+							{
+								_connectionColorTable.Remove(connection.Id);
+							}
+						}
 						if (bIncludeColorMapping)
 						{
 							// OutPin is needed
 							outPin = connection.SourcePin != null ? connection.SourcePin : Host.ImplementationObject.Find(connection.SourcePinId) as ICFCPin;
-							// On a partial refresh a stale entry is removed first; otherwise the
-							// Add below would throw for a reused connection id.
-							if (removeAddedConnections)
-							{
-								//remove previously added entry - necessary after a added&removed and re-added connection
-								if (_connectionColorTable.ContainsKey(connection.Id))
-								{
-									_connectionColorTable.Remove(connection.Id);
-								}
-							}
 							try
 							{
 								if (outPin != null)

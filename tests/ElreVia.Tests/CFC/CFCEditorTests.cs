@@ -130,6 +130,22 @@ namespace ElreVia.Tests.CFC
         }
 
         [Fact]
+        public void RefillingTheColorsOfConnectionsAlreadyInTheTableReplacesTheirEntries()
+        {
+            Ide.Start();
+            string stName = AddChart("nA>nOut", "nB>nCopy");
+            CFCEditor editor = Open(stName);
+            MethodInfo refill = editor.ViewModel.GetType().GetMethod("RefillConnectionColorTable", BindingFlags.NonPublic | BindingFlags.Instance);
+            IList<ICFCConnection> connections = Chart(stName).Items.OfType<ICFCConnection>().ToList();
+            // A paint first takes the colours of the options; the refills below are partial ones.
+            Parts(editor).OfType<GfxEdControl>().First().Refresh();
+            refill.Invoke(editor.ViewModel, new object[] { connections, false });
+            refill.Invoke(editor.ViewModel, new object[] { connections, false });
+            MethodInfo penFor = editor.ViewModel.GetType().GetMethod("GetPenForConnection", BindingFlags.NonPublic | BindingFlags.Instance);
+            Assert.All(connections, c => Assert.Equal(System.Drawing.Color.Black, ((System.Drawing.Pen)penFor.Invoke(editor.ViewModel, new object[] { new[] { c.Id }, System.Drawing.Pens.Red })).Color));
+        }
+
+        [Fact]
         public void InTheWindowTheToolboxItemAndAClickInTheChartPlaceAnElement()
         {
             Ide.Start(true);
