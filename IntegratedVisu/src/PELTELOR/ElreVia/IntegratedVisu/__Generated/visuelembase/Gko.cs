@@ -72,7 +72,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 		{
 			bool result = false;
 			
-			euo.GlobalData.Canvas.ckx( false, GlobalContext);
+			euo.GlobalData.Canvas.ckx( gmh, GlobalContext);
 			return result;
 		}
 		
