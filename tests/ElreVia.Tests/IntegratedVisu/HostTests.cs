@@ -92,5 +92,23 @@ namespace ElreVia.Tests.IntegratedVisu
             Assert.True(0 < element.Answer[0] && element.Answer[0] < element.Answer[1] && element.Answer[1] < element.Answer[2]);
             Assert.True(element.Answer[3] > 0);
         }
+
+        /// <summary>The client cursor takes the handle of each event's client, whatever it took before: the host's one client
+        /// is 0, an event of no client (all bits set) has none.</summary>
+        [Fact]
+        public void TheClientCursorFetchesTheClientOfEachEvent()
+        {
+            G.__GlobalContext context = (G.__GlobalContext)new VisualizationHost().GlobalContext;
+            G.visuelembase.ClientCursor cursor = new G.visuelembase.ClientCursor(context);
+            cursor.RefreshClient(context);
+            cursor.Current = new G.cmpvisuhandler.VisuEvent(context) { ClientId = 0 };
+            cursor.RefreshClient(context);
+            Assert.Equal(0, cursor.ClientHandle);
+            Assert.NotNull(cursor.Client);
+            cursor.Current = new G.cmpvisuhandler.VisuEvent(context);
+            cursor.RefreshClient(context);
+            Assert.Equal(-1, cursor.ClientHandle);
+            Assert.Null(cursor.Client);
+        }
     }
 }

@@ -95,6 +95,7 @@ public virtual void RefreshClient(PELTELOR.ElreVia.ConvertedIECCode.IGlobalConte
     // When there is no current event, Client is cleared and the handle is set to -1.
     if (!(Current == __global.Visuelembase.Constants2.NullObject))
     {
+        ClientHandle = __Predefined.__ConversionFunctions.UDINT_TO_INT(Current.ClientId);
         // The client data is fetched only when hae accepts the handle. Otherwise Client becomes
         // null, but the handle is kept.
         if (__global.Visuelembase.hae(ClientHandle, GlobalContext))
