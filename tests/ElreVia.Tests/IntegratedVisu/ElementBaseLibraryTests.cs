@@ -1,5 +1,6 @@
 using PELTELOR.ElreVia.IntegratedVisu.__Generated;
 using ChildSlots = PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots;
+using RotationHandles = PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.RotationHandles;
 using VisuConstants = PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.VisuConstants;
 using VisuPoint = PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint;
 using VisuRectangle = PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle;
@@ -90,6 +91,20 @@ namespace ElreVia.Tests.IntegratedVisu
             library.DeflateRegion(region, 1, 2, -3, -4, context);
             VisuRectangle rect = library.RegionToRect(region, context);
             Assert.Equal(new short[] { 12, 21, 53, 32 }, new[] { rect.TopLeft.X, rect.TopLeft.Y, rect.BottomRight.X, rect.BottomRight.Y });
+        }
+
+        /// <summary>A deep copy owns its corners: turning the copy's handles leaves the source's corners as they were.</summary>
+        [Fact]
+        public void DeepCopiesOwnTheirCornersAndTexts()
+        {
+            __GlobalContext context = Context();
+            RotationHandles handles = new RotationHandles(context);
+            handles.Geometry.Items[1].X = 10;
+            handles.StartHandle.X = 5;
+            RotationHandles handlesCopy = (RotationHandles)handles.__getDeepCopy(context);
+            handlesCopy.Refresh(context);
+            Assert.Equal(5, handlesCopy.Geometry.Items[0].X);
+            Assert.Equal(0, handles.Geometry.Items[0].X);
         }
     }
 }

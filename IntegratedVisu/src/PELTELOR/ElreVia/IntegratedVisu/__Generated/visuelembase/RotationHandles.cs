@@ -43,8 +43,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
   RotationHandles __srcObj = (RotationHandles)obj;
   StartHandle = (cmpvisuhandler.VisuPoint)__srcObj.StartHandle.__getDeepCopy(GlobalContext);
   EndHandle = (cmpvisuhandler.VisuPoint)__srcObj.EndHandle.__getDeepCopy(GlobalContext);
-  // Geometry is shared, not copied, so RotateHandles on the copy moves the source's corners too.
-  Geometry = __srcObj.Geometry;
+  Geometry = (ChildSlots)__srcObj.Geometry.__getDeepCopy(GlobalContext);
  }
 
  public virtual long __checksum() {
