@@ -1,6 +1,7 @@
 using PELTELOR.ElreVia.IntegratedVisu.__Generated;
 using ChildSlots = PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots;
 using RotationHandles = PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.RotationHandles;
+using TypedValue = PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TypedValue;
 using VisuConstants = PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.VisuConstants;
 using VisuPoint = PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint;
 using VisuRectangle = PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle;
@@ -93,7 +94,8 @@ namespace ElreVia.Tests.IntegratedVisu
             Assert.Equal(new short[] { 12, 21, 53, 32 }, new[] { rect.TopLeft.X, rect.TopLeft.Y, rect.BottomRight.X, rect.BottomRight.Y });
         }
 
-        /// <summary>A deep copy owns its corners: turning the copy's handles leaves the source's corners as they were.</summary>
+        /// <summary>A deep copy owns its corners and texts: turning the copy's handles or changing its caption leaves the
+        /// source as it was.</summary>
         [Fact]
         public void DeepCopiesOwnTheirCornersAndTexts()
         {
@@ -105,6 +107,12 @@ namespace ElreVia.Tests.IntegratedVisu
             handlesCopy.Refresh(context);
             Assert.Equal(5, handlesCopy.Geometry.Items[0].X);
             Assert.Equal(0, handles.Geometry.Items[0].X);
+
+            TypedValue value = new TypedValue(context);
+            value.Buffer.Caption = "A".ToCharArray();
+            TypedValue valueCopy = (TypedValue)value.__getDeepCopy(context);
+            valueCopy.Buffer.Caption = "B".ToCharArray();
+            Assert.Equal("A", new string(value.Buffer.Caption));
         }
     }
 }

@@ -62,7 +62,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
             this.RawValue = __soTypeCast.RawValue;
             this.Seconds = __soTypeCast.Seconds;
             this.TypeCode = __soTypeCast.TypeCode;
-            this.Buffer = __soTypeCast.Buffer;
+            this.Buffer = ((ElementTexts)(__soTypeCast.Buffer.__getDeepCopy(GlobalContext)));
             this.Characters = __soTypeCast.Characters;
             this.Length = __soTypeCast.Length;
         }

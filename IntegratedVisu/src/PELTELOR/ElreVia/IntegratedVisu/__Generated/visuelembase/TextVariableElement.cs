@@ -83,7 +83,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
   RawValue = __srcObj.RawValue;
   Seconds = __srcObj.Seconds;
   TypeCode = __srcObj.TypeCode;
-  Buffer = __srcObj.Buffer;
+  Buffer = (ElementTexts)__srcObj.Buffer.__getDeepCopy(GlobalContext);
   Characters = __srcObj.Characters;
   Length = __srcObj.Length;
   ValueVariable = __srcObj.ValueVariable;

@@ -42,13 +42,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
     public override void __MOVE(object obj, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
     {
       TypedValue __obj = (TypedValue)obj;
-      // The base fields are assigned directly, so Buffer and Characters refer to the same objects
-      // as in the source.
+      // The base fields are assigned directly; Characters refers to the same characters as in the
+      // source, Buffer is copied.
       this.IsDirty = __obj.IsDirty;
       this.RawValue = __obj.RawValue;
       this.Seconds = __obj.Seconds;
       this.TypeCode = __obj.TypeCode;
-      this.Buffer = __obj.Buffer;
+      this.Buffer = ((ElementTexts)(__obj.Buffer.__getDeepCopy(GlobalContext)));
       this.Characters = __obj.Characters;
       this.Length = __obj.Length;
       this.DataType = ((short)__obj.DataType);
