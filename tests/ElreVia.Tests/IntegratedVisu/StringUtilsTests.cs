@@ -131,6 +131,19 @@ namespace ElreVia.Tests.IntegratedVisu
         }
 
         [Fact]
+        public void FromStringTellsWhetherTheTextFitsTheBuffer()
+        {
+            __GlobalContext context = Context();
+            foreach (long kind in new long[] { 16, 17 }) // STRING, WSTRING
+            {
+                Assert.True(new CharBufferString(4, kind, context).FromString("Mot", context));
+                CharBufferString buffer = new CharBufferString(4, kind, context);
+                Assert.False(buffer.FromString("Motor", context));
+                Assert.Equal("Mot", Text(buffer, context));
+            }
+        }
+
+        [Fact]
         public void FindGivesTheOneBasedPositionZeroForNoMatchAndMinusOneForNoString()
         {
             __GlobalContext context = Context();

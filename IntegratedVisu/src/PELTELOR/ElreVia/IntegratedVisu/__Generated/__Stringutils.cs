@@ -752,9 +752,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
                 }
                 if (result)
                 {
-                    requiredSize = (int)((context.Stringutils.AssignString(target, buffer, GlobalContext)));
-                    // requiredSize is the count AssignString reports, including the terminator,
-                    // measured against target.czp.
+                    context.Stringutils.AssignString(target, buffer, GlobalContext);
+                    // requiredSize is the text's length with its terminator, measured against the
+                    // target's capacity; the copy above truncates to what fits.
+                    requiredSize = (int)((context.Stringutils.GetLength(buffer, GlobalContext) + 1));
                     result = (bool)((requiredSize <= target.GetCapacity(GlobalContext)));
                 }
                 return result;
