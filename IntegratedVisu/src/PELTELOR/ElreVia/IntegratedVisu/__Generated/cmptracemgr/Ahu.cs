@@ -24,10 +24,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.stringutils
         {
             __init(GlobalContext);
             bool Result = false;
-			// Only the low 16 bits of the length are kept, so the buffer size is bis modulo 65536.
+			// Only the low 16 bits of the length are kept, so the capacity is bis modulo 65536; the
+			// array holds one more slot for the terminator.
 			ihu = bis & 0xffff;
 			eyv = iht;
-			got = new char[ihu];
+			got = new char[ihu + 1];
             return Result;
         }
 
