@@ -103,6 +103,26 @@ namespace ElreVia.Tests.IntegratedVisu
         }
 
         [Theory]
+        [InlineData(false, false, true)]
+        [InlineData(true, false, false)]
+        [InlineData(false, true, false)]
+        public void AHiddenOrInputDisabledLibrarySliderStartsNoDrag(bool bHidden, bool bInputDisabled, bool bDrags)
+        {
+            Context.AddExtensionInstance("MnVisuElements", new G.__GlobalContextMnVisuElements(Context));
+            G.mnvisuelem.SliderElement slider = new G.mnvisuelem.SliderElement(Context);
+            slider.SetValuesGeneric(new Hashtable { { 1649127785L, 100 }, { 357335551L, 50 }, { 2422045748L, 300 }, { 2134141914L, 40 } });
+            ElementPage page = new ElementPage("Page", Context);
+            page.Add(slider, Context);
+            page.Register(Context);
+            slider.bxm.IsEnabled = bHidden;
+            slider.bxm.IsFocused = bInputDisabled;
+            Cycles(3);
+            _host.PostPointer(VisualizationHost.EventMouseDown, 250, 70);
+            Cycles(2);
+            Assert.Equal(bDrags, slider.bwc);
+        }
+
+        [Theory]
         [InlineData(75, 5)]
         [InlineData(125, 3)]
         public void ASpinControlWritesNoStepBeyondItsLimits(int nButtonY, short sExpected)

@@ -1006,9 +1006,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
             if (((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)(vk)).Source == __dummyGlobalContext.Cmpvisuhandler.EventKind.MouseUp) {
                 this.bwc = false;
             }
-            // Input is skipped only when both ue and agy of bxm are set. Either flag alone still
-            // lets input through.
-            if (this.bxm.IsEnabled == false || this.bxm.IsFocused == false) {
+            // Input is skipped when ue or agy of bxm is set.
+            if (this.bxm.IsEnabled == false && this.bxm.IsFocused == false) {
                 tPoint = __dummyGlobalContext.Visuelembase.GetEventPoint(((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)(vk)), GlobalContext);
                 MousePoint = this.Data.GlobalData.ChartMath.ResolveVisuHandle(tPoint, GlobalContext);
                 // The mouse position is made relative to the element's top-left corner. Everything
