@@ -80,6 +80,31 @@ namespace ElreVia.Tests.IntegratedVisu
             Assert.EndsWith("-Off", pushSwitch.ActiveText.GetString());
         }
 
+        [Theory]
+        [InlineData(false, false, true)]
+        [InlineData(true, false, false)]
+        [InlineData(false, true, false)]
+        public void AHiddenOrInputDisabledLibraryButtonPassesNoClickToItsInput(bool bHidden, bool bInputDisabled, bool bToggled)
+        {
+            VisualizationHost host = new VisualizationHost();
+            host.Variables["PLC_PRG.bInput"] = false;
+            G.__GlobalContext context = (G.__GlobalContext)host.GlobalContext;
+            context.AddExtensionInstance("MnVisuElements", new G.__GlobalContextMnVisuElements(context));
+            G.visuinputs.ToggleInputElement input = new G.visuinputs.ToggleInputElement(context);
+            input.Behavior = (G.visuinputs.ToggleInput)new __PublicObjectFactory().CreateComplexInput("visu_toggleinput", context);
+            ((G.visuinputs.ToggleInputVariable)input.Behavior).SetValuesGeneric(new Hashtable { { 1186196937L, "PLC_PRG.bInput" } });
+            G.mnvisuelem.Bvw button = new G.mnvisuelem.Bvw(context);
+            button.SetValuesGeneric(new Hashtable { { 1649127785L, 100 }, { 357335551L, 100 }, { 2422045748L, 200 }, { 2134141914L, 150 }, { 2831247615L, input } });
+            ElementPage page = new ElementPage("Page", context);
+            page.Add(button, context);
+            page.Register(context);
+            button.bxm.IsEnabled = bHidden;
+            button.bxm.IsFocused = bInputDisabled;
+            host.RunCycle();
+            Click(host);
+            Assert.Equal(bToggled, host.Variables["PLC_PRG.bInput"]);
+        }
+
         private static void Click(VisualizationHost host)
         {
             host.PostPointer(VisualizationHost.EventMouseDown, 150, 150);

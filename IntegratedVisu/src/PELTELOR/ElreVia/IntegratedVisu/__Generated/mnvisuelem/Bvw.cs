@@ -950,8 +950,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
         }
         
         /// <summary>
-        /// The implicit handler is called only when it exists, amn is a valid index, and bxm.ue or
-        /// bxm.agy is false.
+        /// The implicit handler is called only when it exists, amn is a valid index, and bxm.ue and
+        /// bxm.agy are both false.
         /// </summary>
         public override bool HandleInput(PELTELOR.ElreVia.VisuGenerated.IVisuStructEvent vk, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
             PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext __Cntxt0_1 = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext)(GlobalContext));
@@ -960,7 +960,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
             PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint Ptin = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
             // Check, if implicit inputs available 
             if (((this.bxm.IsEnabled == false) 
-                        || (this.bxm.IsFocused == false))) {
+                        && (this.bxm.IsFocused == false))) {
                 if ((this.bxk != __Cntxt0_1.Visuelembase.Constants2.NullObject)) {
                     if ((this.LastIndex >= 0)) {
                         result = handlerInstance.DispatchMouseEvent(((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)(vk)), this.Data, this, this.LastIndex, GlobalContext);
