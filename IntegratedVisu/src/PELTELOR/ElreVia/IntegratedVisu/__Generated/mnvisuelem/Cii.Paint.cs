@@ -336,7 +336,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
             if ((object)ckb.ckd != (object)context.Visuelembase.Constants2.NullObject) {
                 cje = (float)ckb.ckd.CurrentValue;
             } else {
-                cjd = (float)civ;
+                cje = (float)ciu;
             }
             lastPoint = cnt(channelIndex, GlobalContext);
             xPosition = cit + margin;
