@@ -89,6 +89,29 @@ namespace ElreVia.Tests.RepTool
         }
 
         [Fact]
+        public void ABasePathWithoutBranchesIsRefusedWithAWarning()
+        {
+            string stWarning = null;
+            using (ReleaseLibrariesUI form = new ReleaseLibrariesUI())
+            using (Timer timer = new Timer { Interval = 50 })
+            {
+                timer.Tick += (s, e) =>
+                {
+                    Form box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Text == "Settings not correct" && f.Visible);
+                    if (box != null)
+                    {
+                        stWarning = box.Text;
+                        box.Close();
+                    }
+                };
+                timer.Start();
+                Set(form, "_stLibrariesBasePath", StandAlone.Tool.TempFolder());
+                Call(form, "RefreshList");
+            }
+            Assert.Equal("Settings not correct", stWarning);
+        }
+
+        [Fact]
         public void SettingsTakeTheEditedValuesOnlyOnOk()
         {
             using (ReleaseLibSettings settings = new ReleaseLibSettings("/libs", "", "svnuser", "pw", "libuser", "lpw"))

@@ -40,15 +40,14 @@ namespace PELTELOR.ElreVia.RepTool
         private void RefreshList()
         {
             // Settings_Show also runs on Shown, so this is reached when the list is refreshed
-            // before a base path has been accepted.
-            if (_stLibrariesBasePath.Equals(String.Empty))
+            // before a base path has been accepted, or with a base path without "branches".
+            if (_stLibrariesBasePath.Equals(String.Empty) || !Directory.Exists(Path.Combine(_stLibrariesBasePath, "branches")))
             {
                 System.Windows.Forms.MessageBox.Show("The library base path is not available, please select an exisiting path with the settings dialog.", "Settings not correct", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 return;
             }
 
-            // Only the "branches" subfolder is searched, recursively. Directory.GetFiles throws if
-            // that folder does not exist under the base path.
+            // Only the "branches" subfolder is searched, recursively.
             String[] files = System.IO.Directory.GetFiles(Path.Combine(_stLibrariesBasePath,"branches"), "*.library", SearchOption.AllDirectories);
             _librariesListBox.Items.Clear();
 
