@@ -89,26 +89,39 @@ namespace ElreVia.Tests.RepTool
         }
 
         [Fact]
-        public void ABasePathWithoutBranchesIsRefusedWithAWarning()
+        public void ABasePathWithoutBranchesAndALibraryWithoutProjectInformationAreReported()
         {
-            string stWarning = null;
+            Host.Start();
+            List<string> boxes = new List<string>();
+            string stBase = StandAlone.Tool.TempFolder();
             using (ReleaseLibrariesUI form = new ReleaseLibrariesUI())
             using (Timer timer = new Timer { Interval = 50 })
             {
                 timer.Tick += (s, e) =>
                 {
-                    Form box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Text == "Settings not correct" && f.Visible);
+                    Form box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f != form && f.Visible);
                     if (box != null)
                     {
-                        stWarning = box.Text;
+                        boxes.Add(box.Text);
                         box.Close();
                     }
                 };
                 timer.Start();
-                Set(form, "_stLibrariesBasePath", StandAlone.Tool.TempFolder());
+                Set(form, "_stLibrariesBasePath", stBase);
                 Call(form, "RefreshList");
+                string stPlain = Path.Combine(stBase, "branches", "CurrentDeliveryVersion", "Motion", "Plain", "Plain.library");
+                Directory.CreateDirectory(Path.GetDirectoryName(stPlain));
+                using (Stream stream = File.Create(stPlain))
+                {
+                    XmlArchiveWriter writer = new XmlArchiveWriter();
+                    writer.Initialize(stream, Encoding.UTF8);
+                    writer.Save(new Dictionary<string, object>());
+                }
+                Call(form, "RefreshList");
+                ((CheckedListBox)form.GetType().GetField("_librariesListBox", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form)).SetItemChecked(0, true);
+                Call(form, "_releaseSelectedLibsButton_Click");
             }
-            Assert.Equal("Settings not correct", stWarning);
+            Assert.Equal(new[] { "Settings not correct", "ReleaseLibsUI" }, boxes);
         }
 
         [Fact]

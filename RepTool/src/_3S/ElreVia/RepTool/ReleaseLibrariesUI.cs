@@ -112,8 +112,7 @@ namespace PELTELOR.ElreVia.RepTool
                 {
                     Core.Objects.IMetaObjectStub projectInfoStub = RepTool.FindProjectInfoObject(proj.Handle);
 
-                    // Not caught in this method. After the finally closes the project, it ends the
-                    // handler and the remaining checked libraries are not processed.
+                    // Caught below: the library is reported and skipped, the others go on.
                     if (projectInfoStub == null)
                         throw new InvalidOperationException("Invalid library, no project info");
 
@@ -132,6 +131,10 @@ namespace PELTELOR.ElreVia.RepTool
                     {
                         MessageBox.Show(ex.ToString());
                     }
+                }
+                catch (InvalidOperationException ex)
+                {
+                    MessageBox.Show(ex.Message, "ReleaseLibsUI", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 }
                 finally
                 {
