@@ -89,7 +89,7 @@ namespace ElreVia.Tests.RepTool
         }
 
         [Fact]
-        public void ABasePathWithoutBranchesAndALibraryWithoutProjectInformationAreReported()
+        public void ABasePathWithoutBranchesAndALibraryWithoutProjectInformationOrGroupFolderAreReported()
         {
             Host.Start();
             List<string> boxes = new List<string>();
@@ -117,11 +117,15 @@ namespace ElreVia.Tests.RepTool
                     writer.Initialize(stream, Encoding.UTF8);
                     writer.Save(new Dictionary<string, object>());
                 }
+                // A library without a group folder: without a library user it is refused with code 3.
+                WriteLibrary(Path.Combine(stBase, "branches", "CurrentDeliveryVersion", "Solo", "Solo.library"), "Solo", "1.0.0.0");
                 Call(form, "RefreshList");
-                ((CheckedListBox)form.GetType().GetField("_librariesListBox", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form)).SetItemChecked(0, true);
+                CheckedListBox list = (CheckedListBox)form.GetType().GetField("_librariesListBox", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form);
+                list.SetItemChecked(0, true);
+                list.SetItemChecked(1, true);
                 Call(form, "_releaseSelectedLibsButton_Click");
             }
-            Assert.Equal(new[] { "Settings not correct", "ReleaseLibsUI" }, boxes);
+            Assert.Equal(new[] { "Settings not correct", "ReleaseLibsUI", "ReleaseLibsUI" }, boxes);
         }
 
         [Fact]

@@ -102,9 +102,9 @@ namespace PELTELOR.ElreVia.RepTool
                 // "Util.library" gives "Util".
                 stLibraryName = format3Info.Name.Replace(format3Info.Extension, "");
                 // This is the folder above the library's own folder, relative to the working copy.
-                // Substring(1) drops the leading separator. Example: <wc>\A\B\Util.library gives
-                // "A". The file must lie at least one folder below the working copy.
-                stRelativeFolder = format3Info.Directory.Parent.FullName.Replace(Path.Combine(_stLibrariesBasePath, "branches", "CurrentDeliveryVersion"), "").Substring(1);
+                // TrimStart drops the leading separator. Example: <wc>\A\B\Util.library gives
+                // "A", and <wc>\Util\Util.library gives "".
+                stRelativeFolder = format3Info.Directory.Parent.FullName.Replace(Path.Combine(_stLibrariesBasePath, "branches", "CurrentDeliveryVersion"), "").TrimStart(Path.DirectorySeparatorChar);
 
                 Core.IProject proj = Core.SystemInstances.Engine.Projects.OpenProject(stFileName, new Guid[] { Core.ProjectAttributes.Primary });
 
