@@ -179,6 +179,19 @@ namespace ElreVia.Tests.DeviceCommunication
         }
 
         [Fact]
+        public void ADriverSavedAndThenDeletedIsGoneAfterTheNextSave()
+        {
+            RouterPage page = Open();
+            MenuItem(page, Categories(page)[0]).PerformActivate();
+            page.Save();
+            Assert.Contains("Com.2.Name=COM port 3", Config());
+            MenuItem(page, Driver(page, "COM port 3")).PerformActivate();
+            page.Save();
+            Assert.Equal("Configuration saved to the gateway.", page.Status);
+            Assert.DoesNotContain(Config(), l => l.StartsWith("Com.2."));
+        }
+
+        [Fact]
         public void AWrongAddressOrAClashingOrReservedNameIsNotSavedAndAnUnreachableGatewayIsReported()
         {
             RouterPage page = Open();

@@ -503,7 +503,8 @@ namespace PELTELOR.ElreVia.DeviceCommunicationEditor.GatewayConfig.Editors
 			foreach(ComPortDrv comPort in _comPorts)
 			{
 				// Instances are rewritten at indices 0..n-1. Indices from n up to the count seen
-				// at load are then deleted. Loaded 3, now 1: update 0, delete 1 and 2.
+				// at load or at the last save are then deleted. Loaded 3, now 1: update 0, delete
+				// 1 and 2.
 				_gatewayData.UpdateComPortInstance(idx, comPort);
 				idx++;
 
@@ -519,6 +520,7 @@ namespace PELTELOR.ElreVia.DeviceCommunicationEditor.GatewayConfig.Editors
 			{
 				_gatewayData.DeleteComPortInstance(i);
 			}
+			this._numComPorts = _comPorts.Count;
 		}
 		
 		private void SaveUdpDrivers()
@@ -539,6 +541,7 @@ namespace PELTELOR.ElreVia.DeviceCommunicationEditor.GatewayConfig.Editors
 			{
 				_gatewayData.DeleteUdpDriverInstance(i);
 			}
+			this._numUdpDrivers = _udpDrivers.Count;
 		}
 
 		private void SaveShmDrivers()
@@ -554,6 +557,7 @@ namespace PELTELOR.ElreVia.DeviceCommunicationEditor.GatewayConfig.Editors
 			{
 				_gatewayData.DeleteShmDriverInstance(i);
 			}
+			this._numShmDrivers = _shmDrivers.Count;
 		}
 
 		private void SaveRouters()
