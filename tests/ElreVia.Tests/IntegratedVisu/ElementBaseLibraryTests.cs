@@ -1,8 +1,14 @@
+using PELTELOR.ElreVia.ConvertedIECCode;
 using PELTELOR.ElreVia.IntegratedVisu.__Generated;
+using PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined;
+using PELTELOR.ElreVia.VisuGenerated;
+using ObjectContainer = PELTELOR.ElreVia.IntegratedVisu.__Generated.stringutils.ObjectContainer;
 using ChildSlots = PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots;
 using RotationHandles = PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.RotationHandles;
 using TypedValue = PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TypedValue;
 using VisuConstants = PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.VisuConstants;
+using VisuFrameManager = PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.VisuFrameManager;
+using VisuResultCodes = PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.VisuResultCodes;
 using VisuPoint = PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint;
 using VisuRectangle = PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle;
 using Xunit;
@@ -113,6 +119,31 @@ namespace ElreVia.Tests.IntegratedVisu
             TypedValue valueCopy = (TypedValue)value.__getDeepCopy(context);
             valueCopy.Buffer.Caption = "B".ToCharArray();
             Assert.Equal("A", new string(value.Buffer.Caption));
+        }
+
+        private sealed class Frame : IFrameElement
+        {
+            public short __getVisualizationCount(IGlobalContext GlobalContext) { return 2; }
+            public IVisualisationIEC GetVisualization(short index, IGlobalContext GlobalContext) { return null; }
+            public short GetVisuIndex(IVisuStructClientData clientData, IGlobalContext GlobalContext) { return 0; }
+            public bool SetVisuIndex(IVisuStructClientData clientData, short index, IGlobalContext GlobalContext) { return true; }
+        }
+
+        /// <summary>Removing a frame name that was never registered (a frame with one screen registers none) reports
+        /// NotFound and leaves the registered frames.</summary>
+        [Fact]
+        public void RemovingAnUnregisteredFrameReportsNotFound()
+        {
+            __GlobalContext context = Context();
+            context.Stringutils = new __GlobalContext.__Stringutils();
+            context.Stringutils.ObjectContainer = new ObjectContainer(context);
+            context.Visuelembase.VisuResultCodes = new VisuResultCodes(context);
+            VisuFrameManager frames = new VisuFrameManager(context);
+            frames.AddElement(new __IecString(255, "Main.Frame1"), new Frame(), context);
+            Assert.Equal(-1, frames.RemoveElement(new __IecString(255, "Main.Frame2"), context));
+            Assert.Equal(1, frames.GetElementCount(context));
+            Assert.Equal(0, frames.RemoveElement(new __IecString(255, "Main.Frame1"), context));
+            Assert.Equal(0, frames.GetElementCount(context));
         }
     }
 }

@@ -497,10 +497,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
             else
             {
                 index = ((int)(this.Elements.IndexOfPath(path, GlobalContext)));
-                // Treats every index of -1 or above as present, so a path IndexOfPath does not
-                // report still reaches RemoveAt with that index; NotFound only results for values
-                // below -1.
-                if ((index >= -1))
+                // IndexOfPath gives -1 for a path that is not in the list: NotFound.
+                if ((index >= 0))
                 {
                     _ = this.Elements.RemoveAt(index, GlobalContext);
                     result = ((short)(__globalContext.Visuelembase.VisuResultCodes.Success));
