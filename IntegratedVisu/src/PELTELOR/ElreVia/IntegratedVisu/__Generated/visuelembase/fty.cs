@@ -552,7 +552,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 					fyv.TopLeft.X = ((short)((ctl.TopLeft.X + ((short)(((ctl.BottomRight.X - ctl.TopLeft.X) 
 											/ 2))))));
 					fyv.TopLeft.X = ((short)((fyv.TopLeft.X - (fxm.MaxWidth / 2))));
-					fyv.BottomRight.X = ((short)((ctl.TopLeft.X + fxm.MaxWidth)));
+					fyv.BottomRight.X = ((short)((fyv.TopLeft.X + fxm.MaxWidth)));
 				}
 				else {
 					if ((fxm.Step == ((short)(2)))) {
