@@ -1302,7 +1302,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 		/// <summary>
 		/// Moves the highlight one row per arrow key and returns Handled, NotHandled or Repeat. At
 		/// the top (row 0, scroll top 0) VkUp is consumed and nothing moves; at the bottom (scroll
-		/// top plus highlight equal to the item count of column 0) VkDown is consumed. Moving past
+		/// top plus highlight equal to the last item of column 0) VkDown is consumed. Moving past
 		/// the first or last visible row scrolls by one and returns Repeat instead of moving the
 		/// highlight.
 		/// </summary>
@@ -1340,8 +1340,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 				{
 					if (k.Visuelembase.StatesEqual(state, previousState, posX, posY, depth, GlobalContext))
 					{
-						// Item count of column 0, used as the bottom limit. With a scroll top of 3
-						// and 7 items, the highlight stops at row 4 (3 + 4 = 7).
+						// Item count of column 0; its last item is the bottom limit. With a scroll top
+						// of 3 and 7 items, the highlight stops at row 3 (3 + 3 = 6).
 						iMul = GetItemSpacing(0, GlobalContext);
 						if (eventCode == k.Visuelembase.Constants.StatusSix | eventCode == k.Visuelembase.Constants.StatusFive)
 						{
@@ -1378,7 +1378,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 							if (eventCode == k.Visuelembase.Constants.StatusEight || eventCode == k.Visuelembase.Constants.StatusSeven)
 							{
 								//VK_DOWN, VK_RIGHT
-								if (GetFirstVisibleRow(GlobalContext) + iItemToHighlight == iMul)
+								if (GetFirstVisibleRow(GlobalContext) + iItemToHighlight == iMul - 1)
 								{
 									// As with VkUp, only VkDown is consumed at the bottom; VkRight
 									// falls through to the redraw.
