@@ -345,11 +345,11 @@ ChildSlots viewBounds = new ChildSlots(GlobalContext);
 short left=0;
 short right=0;
 
-// A mouse-down on a non-selectable list leaves view null, so the dereference below throws.
+// Only a selectable list has a child view whose rows are hit tested; a mouse-down on any other list
+// finds no row.
 if(HasScrollBar(GlobalContext) & eventType==f.Cmpvisuhandler.EventKind.MouseDown){
 if(IsSelectable(GlobalContext)){
 view=GetChildView(GlobalContext);
-}
 viewBounds=(ChildSlots)view.Bounds.__getDeepCopy(GlobalContext);
 left=viewBounds.Items[(int)f.Visuelembase.Constants2.CornerTopLeft].X;
 right=viewBounds.Items[(int)f.Visuelembase.Constants2.CornerTopRight].X;
@@ -367,6 +367,7 @@ UpdateScrollPosition(false, f.Visuelemswincontrols.VisuConstants.UnsetValueB, Gl
 }
 else {
 row=(short)(row+1);
+}
 }
 }
 }
