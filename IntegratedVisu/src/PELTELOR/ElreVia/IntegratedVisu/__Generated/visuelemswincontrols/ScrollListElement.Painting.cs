@@ -380,7 +380,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 				m=CreateFrameBounds(false,GlobalContext);
 				// Visible height is the bounds height less the top and bottom frame deltas and the
 				// frame bounds height.
-				k=(System.Int16)(Bounds.Items[(int)f.Visuelembase.Constants2.CornerBottomLeft].Y-Bounds.Items[(int)f.Visuelembase.Constants2.CornerTopLeft].Y-l.TopLeft.X-l.BottomRight.X-m.Y);
+				k=(System.Int16)(Bounds.Items[(int)f.Visuelembase.Constants2.CornerBottomLeft].Y-Bounds.Items[(int)f.Visuelembase.Constants2.CornerTopLeft].Y-l.TopLeft.Y-l.BottomRight.Y-m.Y);
 				
 				if (HasSelection(GlobalContext))
 				{
