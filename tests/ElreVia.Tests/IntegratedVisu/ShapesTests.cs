@@ -114,6 +114,15 @@ namespace ElreVia.Tests.IntegratedVisu
             Assert.True(Holds(host.Picture, Color.FromArgb(unchecked((int)lColor)), nLeft, nTop, nRight, nBottom));
         }
 
+        /// <summary>A frame whose list of screens is empty (no screen to show) draws its placeholder frame.</summary>
+        [Fact]
+        public void AFrameWithoutScreensDrawsItsPlaceholder()
+        {
+            VisualizationHost host = new VisualizationHost();
+            Run(host, "visufbframe", new Hashtable { { 1547928903L, new IVisualisationIEC[0] }, { 87295452L, (short)0 } });
+            Assert.True(Holds(host.Picture, Color.FromArgb(unchecked((int)0xFFD4D0C8L)), 98, 98, 102, 102));
+        }
+
         /// <summary>A tab control of two pages whose selected-page variable holds a page that it lacks (5) runs its cycles
         /// and draws its frame.</summary>
         [Fact]

@@ -1712,7 +1712,7 @@ public class VisuElement : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
     if (Toggle.IsEnabled ==     false) { 
       // Painting stops here when the shown child reports itself valid, so its drawing is not
       // covered.
-      if ((ChildElements.Elements != f_Context.Visuelembase.Constants2.NullObject) && ((System.Object)ChildElements.Elements[GetCurrentElementIndex(GlobalContext)] != f_Context.Visuelembase.Constants2.NullObject) && (f_FrameChildComponent = ChildElements.Elements[GetCurrentElementIndex(GlobalContext)] as PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.IValidatable) != null) {
+      if ((ChildElements.Elements != f_Context.Visuelembase.Constants2.NullObject) && GetCurrentElementIndex(GlobalContext) >= 0 && GetCurrentElementIndex(GlobalContext) < ChildElements.Level && ((System.Object)ChildElements.Elements[GetCurrentElementIndex(GlobalContext)] != f_Context.Visuelembase.Constants2.NullObject) && (f_FrameChildComponent = ChildElements.Elements[GetCurrentElementIndex(GlobalContext)] as PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.IValidatable) != null) {
         if (f_FrameChildComponent.IsValid(GlobalContext)) {
           return f_Paint;
         }
