@@ -114,6 +114,24 @@ namespace ElreVia.Tests.IntegratedVisu
             Assert.True(Holds(host.Picture, Color.FromArgb(unchecked((int)lColor)), nLeft, nTop, nRight, nBottom));
         }
 
+        /// <summary>A group (and a group box) given its children's index and offset arrays under the second group of ids keeps
+        /// each array in its own place.</summary>
+        [Theory]
+        [InlineData("visufbgroup")]
+        [InlineData("visufbgroupbox")]
+        public void AGroupKeepsItsChildIndicesAndOffsetsApart(string stType)
+        {
+            VisualizationHost host = new VisualizationHost();
+            G.__GlobalContext context = (G.__GlobalContext)host.GlobalContext;
+            G.visuelems.GroupElement group = (G.visuelems.GroupElement)new __VisuElementFactory().CreateElement(stType, context);
+            short[] indices = { 1, 2 };
+            short[] offsets = { 10, 20 };
+            group.GetType().GetMethod("SetValuesGeneric", new[] { typeof(Hashtable) }).Invoke(group,
+                new object[] { new Hashtable { { 9223372036854775798L, indices }, { 9223372036854775796L, offsets } } });
+            Assert.Same(indices, group.GetElementIdArray(new PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper(0), context));
+            Assert.Same(offsets, group.GetArray(new PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper(0), context));
+        }
+
         /// <summary>A frame whose list of screens is empty (no screen to show) draws its placeholder frame.</summary>
         [Fact]
         public void AFrameWithoutScreensDrawsItsPlaceholder()

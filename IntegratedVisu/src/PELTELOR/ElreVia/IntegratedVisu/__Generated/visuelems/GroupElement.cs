@@ -1111,7 +1111,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
 					{
 					}
 				}
-				key = 9223372036854775796L;
+				key = 9223372036854775798L;
 				if (values.ContainsKey(key))
 				{
 					try

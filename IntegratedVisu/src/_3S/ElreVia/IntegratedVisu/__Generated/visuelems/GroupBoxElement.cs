@@ -1454,7 +1454,7 @@ namespace _3S.ElreVia.IntegratedVisu.__Generated.visuelems
                     {
                     }
                 }
-                rhs = 9223372036854775796L;
+                rhs = 9223372036854775798L;
                 if (values.ContainsKey(rhs))
                 {
                     try
