@@ -153,6 +153,27 @@ namespace ElreVia.Tests.IntegratedVisu
         }
 
         [Fact]
+        public void ThePickerKeepsTheWholeTextBeforeTheFirstFieldOfItsFormat()
+        {
+            // "On: dd.MM.yyyy": the text before the day is a cell of its own, all 4 characters of it and as wide as them.
+            VisualizationHost host = new VisualizationHost();
+            host.Variables["PLC_PRG.dtValue"] = 1700000000.0;
+            host.VariableTypes["PLC_PRG.dtValue"] = 20;
+            G.__GlobalContext context = (G.__GlobalContext)host.GlobalContext;
+            G.visuelemsdatetime.DateTimeElement6 picker = (G.visuelemsdatetime.DateTimeElement6)new __VisuElementFactory().CreateElement("visufbdatetimepicker", context);
+            Hashtable values = new Hashtable { { 1649127785L, 100 }, { 357335551L, 50 }, { 2422045748L, 300 }, { 2134141914L, 40 },
+                { 2234502574L, "PLC_PRG.dtValue" }, { 1880513200L, "On: dd.MM.yyyy" } };
+            picker.CreateAnimationInstances(values, context);
+            picker.SetValuesGeneric(values);
+            ElementPage page = new ElementPage("Page", context);
+            page.Add(picker, context);
+            page.Register(context);
+            Cycles(host);
+            Assert.Equal("On: ", picker.Cells[0].Text.GetString());
+            Assert.Equal(4, picker.Cells[0].Alignment);
+        }
+
+        [Fact]
         public void ThePickersDropdownOpensOnTheArrowAndWritesTheDayClicked()
         {
             // A click on the arrow opens the calendar of 14.11.2023 below the field (at 175,91; weeks from Monday, cells 32 x 27

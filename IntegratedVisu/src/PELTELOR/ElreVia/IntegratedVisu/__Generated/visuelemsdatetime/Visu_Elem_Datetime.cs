@@ -368,7 +368,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
                     start = 0;
                     if ((tokenIndex == 0)) {
                         if (((this.rmg.Segments[((int)(tokenIndex))].startIndex - 1) > 0)) {
-                            length = ((short)((this.rmg.Segments[((int)(tokenIndex))].length - 1)));
+                            length = ((short)((this.rmg.Segments[((int)(tokenIndex))].startIndex - 1)));
                             start = 0;
                             charIndex = 0;
                             for (; (charIndex <= (length - 1)); charIndex = ((short)((charIndex + 1)))) {

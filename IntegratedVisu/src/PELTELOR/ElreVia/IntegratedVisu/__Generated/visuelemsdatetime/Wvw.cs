@@ -217,7 +217,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 					{
 						if (wws.wwt[tokenIndex].rzu-((short) 1) > 0)
 						{
-							length = (short)(wws.wwt[tokenIndex].rzv-((short) 1));
+							length = (short)(wws.wwt[tokenIndex].rzu-((short) 1));
 							start = (short)0;
 							charIndex = (short)0;
 							while (!(charIndex>length-((short) 1)))

@@ -340,7 +340,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
                     if ((segment == 0)) {
                         // Text in front of the first field becomes a literal cell of its own.
                         if ((this.DataSource.Segments[segment].startIndex - 1) > 0) {
-                            count = ((short)((this.DataSource.Segments[segment].length - 1)));
+                            count = ((short)((this.DataSource.Segments[segment].startIndex - 1)));
                             start = 0;
                             pos = 0;
                             for (; (pos <= (count - 1)); pos = ((short)((pos + 1)))) {
