@@ -1006,9 +1006,9 @@ else
                 if (isDragging & !(dataSeries.Points == __GlobalContext.Visuelembase.Constants2.NullObject))
                 {
                     // After an input, further drag moves are ignored for 500 ms. This is measured
-                    // against lastInputTime using Environment.TickCount, which wraps roughly every
-                    // 24.9 days.
-                    if (System.Environment.TickCount - lastInputTime > 500L)
+                    // against lastInputTime using Environment.TickCount, taken as 32 bits without
+                    // sign, so the count keeps counting after it turns negative at about 24.9 days.
+                    if (((System.Environment.TickCount - lastInputTime) & 4294967295L) > 500L)
                     {
                         point = __GlobalContext.Visuelembase.GetEventPoint(inputEvent, GlobalContext);
                         if (activeCurveIndex == 0)
@@ -1083,7 +1083,7 @@ else
                     handled = true;
                     // The refresh signal is only raised outside the 500 ms quiet window. A release
                     // right after an accepted move does not re-trigger it.
-                    if (System.Environment.TickCount - lastInputTime > 500L)
+                    if (((System.Environment.TickCount - lastInputTime) & 4294967295L) > 500L)
                     {
                         refreshSignal.Target.SetValue(true, GlobalContext);
                     }
