@@ -154,6 +154,40 @@ namespace ElreVia.Tests.IntegratedVisu
         }
 
         [Fact]
+        public void TheTimedBannerStepsOncePerInterval()
+        {
+            VisualizationHost host = new VisualizationHost();
+            G.__GlobalContext context = (G.__GlobalContext)host.GlobalContext;
+            AlarmTableCall alarms = new AlarmTableCall(context);
+            alarms.Raise(1, "Pump 1 overheated", 1000);
+            alarms.Raise(2, "Tank 2 empty", 2000);
+            alarms.Raise(3, "Valve 3 stuck", 3000);
+            G.visuelemsalarm.AlarmVisualElement banner = (G.visuelemsalarm.AlarmVisualElement)new __VisuElementFactory().CreateElement("visufbelemalarmbanner", context);
+            // Timed stepping every 40 seconds.
+            Hashtable values = new Hashtable { { ElementCallKey, alarms }, { 327898218L, true }, { 1584889895L, "PLC_PRG.iInterval" } };
+            banner.CreateAnimationInstances(values, context);
+            banner.SetValuesGeneric(values);
+            host.Variables["PLC_PRG.iInterval"] = 40;
+            banner.Position.X = 20;
+            banner.Position.Y = 20;
+            banner.Position.Extra1 = 400;
+            banner.Position.Extra2 = 30;
+            ElementPage page = new ElementPage("Page", context);
+            page.Add(banner, context);
+            page.Register(context);
+            int steps = 0;
+            int shown = banner.SelectionState.TimeStamp.Seconds;
+            for (int i = 0; i < 6; i++)
+            {
+                host.RunCycle();
+                if (banner.SelectionState.TimeStamp.Seconds != shown)
+                    steps++;
+                shown = banner.SelectionState.TimeStamp.Seconds;
+            }
+            Assert.True(steps <= 1, steps + " steps in six cycles");
+        }
+
+        [Fact]
         public void TheStateColumnDrawsTheRaisedAlarmsState()
         {
             VisualizationHost host = new VisualizationHost();

@@ -1014,9 +1014,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
           if (0 < (int)interval)
           {
             // The interval is in seconds and is scaled to milliseconds before conversion. The
-            // product is cast to short, so intervals above 32 seconds overflow. For example, 40 s
-            // gives 40000, which wraps to -25536.
-            period = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.INT_TO_TIME((short)(1000 * (int)interval));
+            // product is kept as a DINT, so 40 s gives 40000.
+            period = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_TIME(1000 * (int)interval);
             // Environment.TickCount is in milliseconds since system start and wraps to negative
             // after about 24.9 days. The comparison below uses the stored stamp as is.
             currentTime = (long)System.Environment.TickCount;

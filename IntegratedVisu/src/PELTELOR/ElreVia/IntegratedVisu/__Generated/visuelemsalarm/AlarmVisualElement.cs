@@ -407,9 +407,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm {
 					{
 						// The level is scaled from seconds to milliseconds to match
 						// Environment.TickCount below, e.g. a level of 5 gives 5000. The product
-						// is cast to short before conversion, so it has to stay within 32767,
-						// which means a level of at most 32.
-						Interval_int = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.INT_TO_TIME( (short)(1000 * CurrentLevel_int));
+						// is kept as a DINT, so a level of 40 gives 40000.
+						Interval_int = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_TIME( 1000 * CurrentLevel_int);
 						CurrentTime_int = System.Environment.TickCount;
 						
 						// A step is due once at least one interval has passed since the last step
