@@ -154,6 +154,39 @@ namespace ElreVia.Tests.IntegratedVisu
         }
 
         [Fact]
+        public void ATouchScrollSidewaysStartsTheTableAtTheColumnScrolledTo()
+        {
+            VisualizationHost host = new VisualizationHost();
+            G.__GlobalContext context = (G.__GlobalContext)host.GlobalContext;
+            AlarmTableCall alarms = new AlarmTableCall(context);
+            alarms.Raise(1, "Pump 1 overheated", 1000);
+            G.visuelemsalarm.AlarmTableElement table = Table(context, alarms);
+            G.visuelemsalarm.AlarmTableHeaderColumn state = (G.visuelemsalarm.AlarmTableHeaderColumn)new __PublicObjectFactory().CreateInstance("visufbalarmtablecolumn", context);
+            state.SetValueGeneric("width", 100);
+            state.SetValueGeneric("datatype", 10);
+            state.SetValueGeneric("selected", true);
+            table.ItemCollection.Columns = new[] { table.ItemCollection.Columns[0], state };
+            table.ItemCollection.SelectedIndex = 2;
+            ElementPage page = new ElementPage("Page", context);
+            page.Add(table, context);
+            page.Register(context);
+            host.RunCycle();
+            // Touch handling on (General.TouchhandlingFlags), then a drag of 310 to the left: 10 into the state column.
+            context.Visuelembase.EventFlags.gxp = 1;
+            host.RunCycle();
+            table.ScrollBy(new G.cmpvisuhandler.VisuPoint(context) { X = 310 }, context);
+            Assert.Equal(1, table.Rows.GetSelectedRow(context));
+            Assert.Equal(10, table.SelectionState.ListControl.Header.X);
+            // A touch copy of the table started and ended: the table comes back at the same column.
+            table.SelectionState.ListControl.IsHovered = true;
+            host.RunCycle();
+            table.SelectionState.ListControl.IsHovered = false;
+            host.RunCycle();
+            Assert.Equal(1, table.Rows.GetSelectedRow(context));
+            Assert.Equal(10, table.SelectionState.ListControl.Header.X);
+        }
+
+        [Fact]
         public void TheTimedBannerStepsOncePerInterval()
         {
             VisualizationHost host = new VisualizationHost();

@@ -330,6 +330,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm {
                     ShortWrapper rowStart = new ShortWrapper(((short)(0)));
                     ShortWrapper rowEnd = new ShortWrapper(((short)(0)));
                     FindRowAtOffset(offset, rowStart, rowEnd, GlobalContext);
+                    selectionRow = rowStart.value;
                     targetRow = rowEnd.value;
                     SelectionState.ListControl.IsDragging = false;
                     TryAcknowledge(__ConversionFunctions.DINT_TO_INT(((int)((-columnOffset)))), GlobalContext);

@@ -2677,6 +2677,8 @@ public void SetErrorText(string stError)
 		ConvertedIECCode.ShortWrapper deviationWrapper = new ConvertedIECCode.ShortWrapper((short)0);
 		
 		this.FindRowAtOffset( offsetX, rowWrapper, deviationWrapper, GlobalContext);
+		relInd = rowWrapper.value;
+		relDev = deviationWrapper.value;
 		this.Rows.SetFirstRowSelection(__ConversionFunctions.DINT_TO_INT(relInd), GlobalContext);
 		this.TryShowRow(__ConversionFunctions.DINT_TO_INT(relDev), GlobalContext);
 		
