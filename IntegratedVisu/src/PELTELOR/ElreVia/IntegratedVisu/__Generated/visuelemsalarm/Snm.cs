@@ -160,10 +160,10 @@ public class Snm : PositionedVisualElement, IVisualElementIEC, IVisualElementIEC
         short k = 0;
         
         // The value from sux is used only when iqn is set and sva is true; otherwise ltv is
-        // returned.
+        // returned, or 0 while iqn is unset.
         if ((object)iqn != context.Visuelembase.Constants2.NullObject && iqn.sux.sva) {
             k = iqn.sux.lsv;
-        } else {
+        } else if ((object)iqn != context.Visuelembase.Constants2.NullObject) {
             k = iqn.ltv;
         }
         Result = k;
