@@ -312,13 +312,12 @@ namespace _3S.ElreVia.IntegratedVisu.__Generated.visuelembase {
 				
 				// Check whether the drag handle was moved
 				delta = __globalContext.Visuelembase.Cal(step, ClientData.GlobalData.ahg.bio(GlobalContext), GlobalContext);
+				// Get new mouse "position"
+				previousX = (int)GetWidth(GlobalContext);
+				previousY = (int)GetHeight(GlobalContext);
 				// A move with zero delta on both axes still falls through to the repaint and
-				// notify steps below, with previousX and previousY left at 0.
+				// notify steps below, which then send a change of 0.
 				if (((delta.X != 0) | (delta.Y != 0))) {
-					// Get new mouse "position"
-					previousX = (int)GetWidth(GlobalContext);
-					previousY = (int)GetHeight(GlobalContext);
-					
 					// Set new value
 					((global::_3S.ElreVia.IntegratedVisu.__Generated.visuelembase.IElementView)this).TryMove(previousX - delta.X, GlobalContext);
 					((global::_3S.ElreVia.IntegratedVisu.__Generated.visuelembase.IElementView)this).TryResize(previousY - delta.Y, GlobalContext);
