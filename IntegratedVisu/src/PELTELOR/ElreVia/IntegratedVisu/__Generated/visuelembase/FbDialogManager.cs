@@ -2160,6 +2160,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
       IShortHandler vScaler = null;
       short vScaleFactor = 1000;
       bool vKeepProportion = false;
+      bool vScale = false;
       bool vForce = false;
       ElementInfo vElementInfo = new ElementInfo(GlobalContext);
       vDialogRectSize = (cmpvisuhandler.VisuPoint)((IVisualisationIEC)pActiveDialog).GetSize(GlobalContext);
@@ -2170,6 +2171,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
       }
       else
       {
+        vScale = true;
         vKeepProportion = true;
         vOrigSize = (cmpvisuhandler.VisuPoint)vDialogRectSize.__getDeepCopy(GlobalContext);
         if ((vScaler = pActiveDialog as IShortHandler) != null)
@@ -2194,11 +2196,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
       vElementInfo.RequestedInfo = vInstanceGlobalContext.Visuelembase.InfoCodeSet.TypeReference;
       if (((IVisualElementIEC)pActiveDialog).ElementInfo((IVisu_StructElementInfo)vElementInfo, GlobalContext) == vInstanceGlobalContext.Visuelembase.InfoCodeSet.AccessRead && vElementInfo.Param1 >= 1L)
       {
-        Client.GlobalData.ChartMath.PopScaledDialog(vDialogRectSize, vNewPos, true, vKeepProportion, vForce, 0, pTarget, GlobalContext);
+        Client.GlobalData.ChartMath.PopScaledDialog(vDialogRectSize, vNewPos, vScale, vKeepProportion, vForce, 0, pTarget, GlobalContext);
       }
       else
       {
-        Client.GlobalData.ChartMath.PopDialog(vDialogRectSize, vNewPos, true, vKeepProportion, vForce, 0, pTarget, GlobalContext);
+        Client.GlobalData.ChartMath.PopDialog(vDialogRectSize, vNewPos, vScale, vKeepProportion, vForce, 0, pTarget, GlobalContext);
       }
       // With flag bit 16 set, PaintDialog replaced the matrix with DefaultLayer and saved the
       // previous one in SavedLayer. It is restored here, after the pop.

@@ -2144,6 +2144,7 @@ namespace _3S.ElreVia.IntegratedVisu.__Generated.visuelembase
       IShortHandler vScaler = null;
       short vScaleFactor = 1000;
       bool vKeepProportion = false;
+      bool vScale = false;
       bool vForce = false;
       ElementInfo vElementInfo = new ElementInfo(GlobalContext);
       vDialogRectSize = (VisuPoint)((IVisualisationIEC)pActiveDialog).GetSize(GlobalContext);
@@ -2154,6 +2155,7 @@ namespace _3S.ElreVia.IntegratedVisu.__Generated.visuelembase
       }
       else
       {
+        vScale = true;
         vKeepProportion = true;
         vOrigSize = (VisuPoint)vDialogRectSize.__getDeepCopy(GlobalContext);
         if ((vScaler = pActiveDialog as IShortHandler) != null)
@@ -2178,11 +2180,11 @@ namespace _3S.ElreVia.IntegratedVisu.__Generated.visuelembase
       vElementInfo.RequestedInfo = vInstanceGlobalContext.Visuelembase.ElementInfoTypes.DialogScaling;
       if (((IVisualElementIEC)pActiveDialog).ElementInfo((IVisu_StructElementInfo)vElementInfo, GlobalContext) == vInstanceGlobalContext.Visuelembase.ElementInfoTypes.Ok && vElementInfo.Param1 >= 1L)
       {
-        Client.GlobalData.Transform.PopScaledDialog(vDialogRectSize, vNewPos, true, vKeepProportion, vForce, 0, pTarget, GlobalContext);
+        Client.GlobalData.Transform.PopScaledDialog(vDialogRectSize, vNewPos, vScale, vKeepProportion, vForce, 0, pTarget, GlobalContext);
       }
       else
       {
-        Client.GlobalData.Transform.PopDialog(vDialogRectSize, vNewPos, true, vKeepProportion, vForce, 0, pTarget, GlobalContext);
+        Client.GlobalData.Transform.PopDialog(vDialogRectSize, vNewPos, vScale, vKeepProportion, vForce, 0, pTarget, GlobalContext);
       }
       // With flag bit 16 set, PaintDialog replaced the matrix with DefaultLayer and saved the
       // previous one in SavedLayer. It is restored here, after the pop.
