@@ -200,6 +200,32 @@ namespace ElreVia.Tests.IntegratedVisu
             Assert.Equal("L0\nLX1\nL2\nL3\nL4\nL5\nL6\nL7\nL8\nL9\nL10\nL11", host.Variables[VARIABLE]);
         }
 
+        [Fact]
+        public void AClickOnTheVerticalBarsUpperButtonScrollsAScrolledTextBackByARow()
+        {
+            VisualizationHost host = new VisualizationHost();
+            G.__GlobalContext context = (G.__GlobalContext)host.GlobalContext;
+            host.Variables[VARIABLE] = "L0\nL1\nL2\nL3\nL4\nL5\nL6\nL7\nL8\nL9\nL10\nL11";
+            Editor(host, context);
+            // Two clicks on the vertical bar's lower button, then one on its upper button.
+            foreach (int y in new[] { 218, 218, 62 })
+            {
+                host.PostPointer(VisualizationHost.EventMouseDown, 388, y);
+                host.RunCycle();
+                host.PostPointer(VisualizationHost.EventMouseUp, 388, y);
+                host.RunCycle();
+            }
+            // The first row shows the text's second line again: a character typed after its first one goes there.
+            host.PostPointer(VisualizationHost.EventMouseDown, 115, 60);
+            host.RunCycle();
+            host.PostPointer(VisualizationHost.EventMouseUp, 115, 60);
+            host.RunCycle();
+            host.PostKeyText('X');
+            for (int i = 0; i < 3; i++)
+                host.RunCycle();
+            Assert.Equal("L0\nLX1\nL2\nL3\nL4\nL5\nL6\nL7\nL8\nL9\nL10\nL11", host.Variables[VARIABLE]);
+        }
+
         /// <summary>The sunken frame stays whole once the rows are drawn (after the host answered the font's measuring): its
         /// dark inner lines on the top edge and on the left edge beside the first row (the rows' areas start at the
         /// element's corner; their backgrounds covered the edges).</summary>
