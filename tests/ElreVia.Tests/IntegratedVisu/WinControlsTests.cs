@@ -122,6 +122,25 @@ namespace ElreVia.Tests.IntegratedVisu
             Assert.Equal(bDrags, slider.bwc);
         }
 
+        [Fact]
+        public void AWebBrowsersCopyTakesTheNavigateCommandThatFollowsOneTheOriginalTook()
+        {
+            _host.Variables["PLC_PRG.bNavigate"] = false;
+            G.visunativecontrol.WebBrowserElement browser = Place<G.visunativecontrol.WebBrowserElement>("visufbwebbrowser", 100, 50, 300, 200);
+            Hashtable values = new Hashtable { { 2179181546L, "PLC_PRG.bNavigate" } };
+            browser.CreateAnimationInstances(values, Context);
+            browser.SetValuesGeneric(values);
+            Cycles(3);
+            G.visunativecontrol.WebBrowserElement copy = (G.visunativecontrol.WebBrowserElement)browser.__getDeepCopy(Context);
+            // The original takes a navigate command (and clears the variable), then the command is given again: the copy
+            // counts it once.
+            _host.Variables["PLC_PRG.bNavigate"] = true;
+            browser.GetUpdateCounter(Context);
+            _host.Variables["PLC_PRG.bNavigate"] = true;
+            long lCommand = copy.GetUpdateCounter(Context);
+            Assert.NotEqual(copy.GetUpdateCounter(Context), lCommand);
+        }
+
         [Theory]
         [InlineData(75, 5)]
         [InlineData(125, 3)]

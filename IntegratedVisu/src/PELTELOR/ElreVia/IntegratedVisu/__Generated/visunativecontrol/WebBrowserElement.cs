@@ -91,8 +91,7 @@ public override void __MOVE(object obj, IGlobalContext GlobalContext)
 	this.Data = other.Data;
 	this.Visualisation = other.Visualisation;
 	this.Owner = other.Owner;
-	// Nested structures are deep-copied here. ValueSlots, by contrast, is assigned by reference,
-	// so the copy and the original share the same edge state.
+	// Nested structures are deep-copied here, ValueSlots too, so the copy keeps its own edge state.
 	this.Toggle = (ElementFlags2)other.Toggle.__getDeepCopy(GlobalContext);
 	this.StaticStateSet = other.StaticStateSet;
 	this.IsEnabled = other.IsEnabled;
@@ -124,7 +123,7 @@ public override void __MOVE(object obj, IGlobalContext GlobalContext)
 	this.SecondaryLink = (PortContainer)other.SecondaryLink.__getDeepCopy(GlobalContext);
 	__ArrayCopy.__MOVE(other.ActionItems, this.ActionItems, GlobalContext);
 	__ArrayCopy.__MOVE((VariableBase2[])other.ElementStates, (VariableBase2[])this.ElementStates, GlobalContext);
-	this.ValueSlots = other.ValueSlots;
+	this.ValueSlots = (BoolStatePair)other.ValueSlots.__getDeepCopy(GlobalContext);
 	this.ClientRegistrationId = other.ClientRegistrationId;
 	__ArrayCopy.__MOVE(other.ClientPorts, this.ClientPorts, GlobalContext);
 	this.LastText.__MOVE(other.LastText);
