@@ -274,10 +274,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace {
                     j = (j + 1);
                 }
             }
-            // This loop runs while j <= count, one step more than the number of axis systems, so
-            // the last bcc call receives an index equal to the count.
+            // This loop runs once for each axis system, from index 0 to the count minus 1.
             j = 0;
-            for (; (j <= this.gvx.bcf(GlobalContext)); j = (j + 1)) {
+            for (; (j < this.gvx.bcf(GlobalContext)); j = (j + 1)) {
                 k = this.gvx.bcc(j, GlobalContext);
                 k.hbf(this, GlobalContext);
             }
