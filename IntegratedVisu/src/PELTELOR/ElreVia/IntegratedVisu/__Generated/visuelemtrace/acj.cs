@@ -189,10 +189,11 @@ public class Acj : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace.Ack
 		System.Single fEvalNum = 0;
 		hfj = hep;
 		hfk = heq;
-		// Setting FillData here has no effect, because it is set to true at the end. With an empty
-		// table, the GetValue(0,0) reads below still run.
+		// An empty table leaves the bounds and the axis system untouched and reports false; the
+		// reads of element 0,0 below need a first sample in each table.
 		if (hfj.GetCount(GlobalContext) == 0 || hfk.GetCount(GlobalContext) == 0) {
 			FillData = false;
+			return FillData;
 		}
 		// Both the minimum and the maximum start at the first sample of each table, so a table
 		// with one sample gives min equal to max.
