@@ -89,5 +89,27 @@ namespace ElreVia.Tests.IntegratedVisu
 
             Assert.Equal(2, scale.GetDivisionCount(context));
         }
+
+        [Fact]
+        public void AnEnumeratorOverMoreThan32767ValuesEndsAfterTheLastOne()
+        {
+            __GlobalContext context = Context();
+            UdintList values = new UdintList(context);
+            for (int i = 1; i <= 40000; i++)
+                values.AddValue(new LongWrapper(i), context);
+            UdintListEnumerator enumerator = new UdintListEnumerator(context);
+            enumerator.Initialize(values, new UdintList(context), context);
+
+            int count = 0;
+            long last = 0;
+            while (count < 50000 && enumerator.MoveNext(context))
+            {
+                count++;
+                last = enumerator.GetCurrent(context);
+            }
+
+            Assert.Equal(40000, count);
+            Assert.Equal(1L, last);
+        }
     }
 }

@@ -16,10 +16,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
         public PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.UdintList Values;
         /// <summary>
         /// This is -1 before the first MoveNext, runs 0 to count-1 over Values, and then stays at
-        /// count while the inner enumerator supplies the elements. Because it is a short, lists
-        /// longer than 32767 entries cannot be walked.
+        /// count while the inner enumerator supplies the elements.
         /// </summary>
-        public short Position;
+        public int Position;
         public PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IUDINTEnumerator InnerEnumerator;
         public PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IUDINTEnumerator SelfEnumerator;
 
@@ -108,7 +107,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
             else if ((int) 0 <= (int) this.Position & (int) this.Position < this.Values.GetCount(GlobalContext))
             {
                 PELTELOR.ElreVia.ConvertedIECCode.LongWrapper read = new PELTELOR.ElreVia.ConvertedIECCode.LongWrapper(0L);
-                long fetched = this.Values.GetUDINT(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.INT_TO_UDINT(this.Position), read, GlobalContext);
+                long fetched = this.Values.GetUDINT(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_UDINT(this.Position), read, GlobalContext);
                 current = (long) (fetched & 4294967295L);
             }
             else
@@ -132,7 +131,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
             // element.
             if (this.Position < this.Values.GetCount(GlobalContext))
             {
-                this.Position = (short) (((int) this.Position) + 1);
+                this.Position = (int) (((int) this.Position) + 1);
                 moved = true;
                 if (this.Position == this.Values.GetCount(GlobalContext))
                 {
