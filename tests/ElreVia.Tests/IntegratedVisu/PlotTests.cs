@@ -91,6 +91,18 @@ namespace ElreVia.Tests.IntegratedVisu
         }
 
         [Fact]
+        public void ACopiedPlotControllerHandsOutTheDrawContextThatItsBeginDrawingMade()
+        {
+            __GlobalContext context = Context();
+            PlotController copy = (PlotController)new PlotController(context).__getDeepCopy(context);
+
+            PlotDrawContext drawContext = (PlotDrawContext)copy.BeginDrawing(10, 20, 300, 200, context).GetDrawContext(context);
+
+            Assert.NotNull(drawContext);
+            Assert.Equal(new[] { 10, 20, 300, 200 }, new[] { drawContext.RectLeft, drawContext.RectTop, drawContext.RectRight, drawContext.RectBottom });
+        }
+
+        [Fact]
         public void AnEnumeratorOverMoreThan32767ValuesEndsAfterTheLastOne()
         {
             __GlobalContext context = Context();

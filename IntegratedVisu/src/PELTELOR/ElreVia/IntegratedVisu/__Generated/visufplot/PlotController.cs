@@ -66,11 +66,11 @@ public class PlotController
 	{
 		PlotController __src = (PlotController)obj;
 		// DisplayDriver, DrawState and Element get their own deep copies. ActiveDriver and
-		// ActiveDrawing below are copied as references from the source.
+		// ActiveDrawing below point at the copy's own driver and draw state, as after __init.
 		this.DisplayDriver = (PlotDisplayDriver)__src.DisplayDriver.__getDeepCopy(GlobalContext);
 		this.DrawState = (PlotDrawState)__src.DrawState.__getDeepCopy(GlobalContext);
-		this.ActiveDriver = __src.ActiveDriver;
-		this.ActiveDrawing = __src.ActiveDrawing;
+		this.ActiveDriver = this.DisplayDriver;
+		this.ActiveDrawing = this.DrawState;
 		this.Element = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ShapePoint)__src.Element.__getDeepCopy(GlobalContext);
 	}
 	public virtual bool Activate(bool initRetains, bool inCopyCode, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)

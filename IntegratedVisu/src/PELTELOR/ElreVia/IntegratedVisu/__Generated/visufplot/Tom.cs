@@ -39,12 +39,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
 
 		public virtual void __MOVE(object obj, IGlobalContext GlobalContext) {
 			Tom from = (Tom) obj;
-			// Deep-copies the measurer holder and the context object, but rdi and toz keep
-			// pointing at the source's objects, not at the copies made on the two lines above.
+			// Deep-copies the measurer holder and the context object; rdi and toz point at the
+			// copies made on the two lines above, as after __init.
 			this.rsn = (Rso) from.rsn.__getDeepCopy(GlobalContext);
 			this.ton = (Too) from.ton.__getDeepCopy(GlobalContext);
-			this.rdi = from.rdi;
-			this.toz = from.toz;
+			this.rdi = this.rsn;
+			this.toz = this.ton;
 			this.ojf = (ShapePoint) from.ojf.__getDeepCopy(GlobalContext);
 		}
 
