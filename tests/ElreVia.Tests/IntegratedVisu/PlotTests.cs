@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using PELTELOR.ElreVia.ConvertedIECCode;
+using PELTELOR.ElreVia.Core.Visualization;
 using PELTELOR.ElreVia.IntegratedVisu.__Generated;
 using PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot;
 using PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot;
@@ -122,6 +123,17 @@ namespace ElreVia.Tests.IntegratedVisu
 
             Assert.Equal(40000, count);
             Assert.Equal(1L, last);
+        }
+
+        [Fact]
+        public void AValueIsPrintedWithTheGivenDecimalsAndTrailingZerosAreTrimmed()
+        {
+            __GlobalContext context = (__GlobalContext)new VisualizationHost().GlobalContext;
+            ValueFormatter formatter = new ValueFormatter(context);
+
+            Assert.Equal("3.14", formatter.FormatValue(3.14159, 2, false, context).GetString());
+            Assert.Equal("2.5", formatter.FormatValue(2.5, 8, true, context).GetString());
+            Assert.Equal("3", formatter.FormatValue(3.0, 8, true, context).GetString());
         }
     }
 }

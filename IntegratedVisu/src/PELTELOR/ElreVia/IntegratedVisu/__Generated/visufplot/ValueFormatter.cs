@@ -87,11 +87,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
 			{
 				formatText.SetBuffer( formatChars, (ushort)(((short)(formatSize+((short)1)))),16, GlobalContext);
 				valueText.SetBuffer( FormatBuffer, (ushort)(((short)(Precision+((short)1)))),16, GlobalContext);
-				// With decimals = 2 this builds "%.2f". The format text is filled in here, but the
-				// value below comes from LREAL_TO_STRING.
+				// With decimals = 2 this builds "%.2f", and the value is printed with it.
 				formatString.__MOVE( __IecString.__CONCAT("%.", __IecString.__CONCAT(__ConversionFunctions.INT_TO_STRING(decimals), "f")) );
 				formatText.FromString(formatString.GetString(), GlobalContext);
-				valueText.FromString( __ConversionFunctions.LREAL_TO_STRING(value).GetString(), GlobalContext );
+				__glob.Stringutils.Printf( valueText, formatText, value, 15L, GlobalContext );
 
 				// Trimming runs only when decimals is nonzero and trimZeros is set. The &
 				// evaluates both sides, which is harmless here.
@@ -120,12 +119,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
 							{
 								if (((int)valueText.GetCharAt( index, GlobalContext ))==((int)__glob.Visufplot.CharCodes.Period))
 								{
-									valueText.DeleteRange( ((short)1), index, GlobalContext);
+									valueText.DeleteRange( index, ((short)1), GlobalContext);
 								}
 								break;
 							}
 
-							valueText.DeleteRange( ((short)1), index, GlobalContext);
+							valueText.DeleteRange( index, ((short)1), GlobalContext);
 						}
 					}
 				}
