@@ -126,6 +126,28 @@ namespace ElreVia.Tests.IntegratedVisu
         }
 
         [Fact]
+        public void ACopiedEnumeratorWalksItsOwnValues()
+        {
+            __GlobalContext context = Context();
+            UdintList values = new UdintList(context);
+            values.AddValue(new LongWrapper(5), context);
+            values.AddValue(new LongWrapper(7), context);
+            UdintListEnumerator source = new UdintListEnumerator(context);
+            source.Initialize(values, new UdintList(context), context);
+            UdintListEnumerator copy = (UdintListEnumerator)source.__getDeepCopy(context);
+            values.Clear(context);
+            values.AddValue(new LongWrapper(9), context);
+            source.Initialize(values, new UdintList(context), context);
+
+            IUDINTEnumerator walk = copy.GetEnumerator(context);
+            List<long> walked = new List<long>();
+            while (walked.Count < 5 && walk.MoveNext(context))
+                walked.Add(walk.GetCurrent(context));
+
+            Assert.Equal(new[] { 7L, 5L }, walked);
+        }
+
+        [Fact]
         public void AValueIsPrintedWithTheGivenDecimalsAndTrailingZerosAreTrimmed()
         {
             __GlobalContext context = (__GlobalContext)new VisualizationHost().GlobalContext;

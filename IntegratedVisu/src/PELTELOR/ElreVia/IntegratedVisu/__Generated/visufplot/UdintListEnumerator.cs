@@ -51,7 +51,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
             this.Values = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.UdintList) (PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.UdintList) source.Values.__getDeepCopy(GlobalContext);
             this.Position = source.Position;
             this.InnerEnumerator = source.InnerEnumerator;
-            this.SelfEnumerator = source.SelfEnumerator;
+            this.SelfEnumerator = this;
         }
 
         public virtual bool Prepare(bool initRetains, bool inCopyCode, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)

@@ -443,7 +443,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
 		{
 			CircularUdintEnumerator _other = (CircularUdintEnumerator) obj;
 			Position = _other.Position;
-			SelfEnumerator = _other.SelfEnumerator;
+			SelfEnumerator = this;
 			// The copy refers to the same Values array as the source.
 			Values = _other.Values;
 			Length = _other.Length;
