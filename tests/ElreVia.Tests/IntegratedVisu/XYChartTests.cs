@@ -88,5 +88,14 @@ namespace ElreVia.Tests.IntegratedVisu
             Assert.Equal(bOutOfRange, chart.GetCurveRange(0, lower, upper, context));
             Assert.Equal(new[] { nLower, nUpper }, new[] { lower.value, upper.value });
         }
+
+        [Fact]
+        public void AnXYChartRefreshedWithoutADataProviderReturnsAtItsCheck()
+        {
+            VisualizationHost host = new VisualizationHost();
+            G.__GlobalContext context = (G.__GlobalContext)host.GlobalContext;
+            G.visuelemxychart.XYChartElement chart = (G.visuelemxychart.XYChartElement)new __VisuElementFactory().CreateElement("visufbelemxychart", context);
+            Assert.Null(Record.Exception(() => chart.RefreshChartData(true, context)));
+        }
     }
 }

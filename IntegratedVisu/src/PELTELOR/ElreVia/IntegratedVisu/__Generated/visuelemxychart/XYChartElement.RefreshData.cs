@@ -54,7 +54,6 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 				__IecString buffer = new __IecString(300);  // WSTRING[300]
 				__IecString  separator = new __IecString(".");  // STRING[1]
 				ChartStyle style = null;  // @PNT_APPVIEW_DATA
-				style = (ChartStyle)DataProvider.GetPntData((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext);
 			
 				if (initialize)  // IF
 				{
@@ -68,12 +67,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 					SlotIndex = AxisConfig.TitleStyle;  // INT
 					Rotation = AxisConfig.MarkerSize;  // INT
 				}  // END_IF
-				// The initialize block above runs even when DataProvider is null. The style lookup
-				// before it also calls DataProvider, so that call comes before this check.
+				// The initialize block above runs even when DataProvider is null.
 				if ((object)DataProvider == global.Visuelembase.Constants2.NullObject)  // IF
 				{
 					return;
 				}  // END_IF
+				style = (ChartStyle)DataProvider.GetPntData((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext);
 				nameSpace = new __IecString(Visualisation.GetNamespace((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext));  // STRING
 				forceTextUpdate = false;  // BOOL
 				// A language change sets forceTextUpdate. This makes every axis label, sub-label
