@@ -97,5 +97,38 @@ namespace ElreVia.Tests.IntegratedVisu
             G.visuelemxychart.XYChartElement chart = (G.visuelemxychart.XYChartElement)new __VisuElementFactory().CreateElement("visufbelemxychart", context);
             Assert.Null(Record.Exception(() => chart.RefreshChartData(true, context)));
         }
+
+        /// <summary>A data provider that has no working data for its first axis.</summary>
+        private class NoFirstAxisData : XYChartDataProvider, PELTELOR.ElreVia.VisuInterfaceExtensions.XYChart.IXYChartDataProvider
+        {
+            public NoFirstAxisData(VisualizationHost host) : base(host.Variables, (G.__GlobalContext)host.GlobalContext) { }
+
+            public new PELTELOR.ElreVia.VisuInterfaceExtensions.XYChart.IXYChartStructWorkingDataAxis GetPntWorkingDataAxis(short index, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext context)
+                => index == 0 ? null : base.GetPntWorkingDataAxis(index, context);
+        }
+
+        [Fact]
+        public void AnXYChartWhoseCurvesAxisHasNoWorkingDataIsDrawn()
+        {
+            // The curve keeps its default colour, which follows its axis; that axis has no working data (and no scale to draw the
+            // curve on). The chart is laid out and drawn with its X axis along its foot.
+            VisualizationHost host = new VisualizationHost();
+            host.Variables["PLC_PRG.aX"] = new float[] { 0, 50, 100 };
+            host.Variables["PLC_PRG.aY"] = new float[] { 0, 100, 0 };
+            G.__GlobalContext context = (G.__GlobalContext)host.GlobalContext;
+            NoFirstAxisData provider = new NoFirstAxisData(host);
+            provider.AddAxis("Y", 0, 100, context);
+            provider.AddAxis("X", 0, 100, context);
+            provider.AddCurve("Curve", "Y", "PLC_PRG.aX", "PLC_PRG.aY", context);
+            G.visuelemxychart.XYChartElement chart = (G.visuelemxychart.XYChartElement)new __VisuElementFactory().CreateElement("visufbelemxychart", context);
+            chart.SetValuesGeneric(new Hashtable { { 1649127785L, (short)50 }, { 357335551L, (short)40 }, { 2422045748L, (short)400 },
+                { 2134141914L, (short)300 }, { 1147327394L, provider } });
+            ElementPage page = new ElementPage("Page", context);
+            page.Add(chart, context);
+            page.Register(context);
+            for (int i = 0; i < 6; i++)
+                host.RunCycle();
+            Assert.True(Enumerable.Range(300, 20).Any(y => host.Picture.GetPixel(200, y).ToArgb() == Color.Black.ToArgb()));
+        }
     }
 }

@@ -302,12 +302,19 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 			if (curve.VisuData.Color == globals.Visufplot.ColorPalette.NoColor)
 			{
 			// uqr gives the axis index for curve i, or -1. A curve left at the default colour
-			// follows that axis, or uses ihr when there is none.
+			// follows that axis, or uses ihr when there is none or it has no working data.
 			j = this.uqr(i, GlobalContext);
 			if (j != -1)
 			{
 			axis = (XyChartAxisWorkingData)tra.GetPntWorkingDataAxis(j, GlobalContext);
+			if (axis != globals.Visuelembase.Constants2.NullObject)
+			{
 			color = axis.Ordinal & 16777215L & 4294967295L;
+			}
+			else
+			{
+			color = (__ConversionFunctions.DINT_TO_DWORD(globals.Visufplot.ColorPalette.ihr) & 4294967295L);
+			}
 			}
 			else
 			{

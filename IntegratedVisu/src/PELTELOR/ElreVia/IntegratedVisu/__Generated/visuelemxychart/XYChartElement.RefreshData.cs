@@ -685,14 +685,20 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 						else
 						{
 							// A curve without its own colour takes the colour of its axis.
-							// GetCurveAxisIndex returns -1 when there is no axis, and then the
-							// default foreground is used. The axis data fetched here is not
-							// checked for null before Ordinal is read.
+							// GetCurveAxisIndex returns -1 when there is no axis, and then, as
+							// for an axis without working data, the default foreground is used.
 							j = GetCurveAxisIndex(i, GlobalContext);  // INT
 							if (!(j == -1))  // IF
 							{
 								axisData = (XyChartAxisWorkingData)DataProvider.GetPntWorkingDataAxis(j, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext);  // @AXISDATA
-								dw = axisData.Ordinal & 16777215L & 4294967295L;  // UDINT
+								if (!(axisData == (XyChartAxisWorkingData)global.Visuelembase.Constants2.NullObject))  // IF
+								{
+									dw = axisData.Ordinal & 16777215L & 4294967295L;  // UDINT
+								}
+								else
+								{
+									dw = __ConversionFunctions.DINT_TO_DWORD(global.Visufplot.ColorPalette.DefaultForeground) & 4294967295L;  // UDINT
+								}  // END_IF
 							}
 							else
 							{
