@@ -47,9 +47,9 @@ public override bool RefreshContent(PELTELOR.ElreVia.ConvertedIECCode.IGlobalCon
 	{
 	workingCurve = 
 	(__Generated.visuelemxychart.Zla)(this.ynv.GetPntWorkingDataCurve(index, GlobalContext));
-	curveValid = true;
+	curveValid = !Equals(workingCurve,ctx.Visuelembase.Constants2.NullObject);
 	// Each curve is checked only on the first pass. A curve is valid when its working data is
-	// absent, or when zld is not -1 and zle is set.
+	// present, zld is not -1 and zle is set.
 	if( !Equals(workingCurve,ctx.Visuelembase.Constants2.NullObject) )
 	{
 	if( workingCurve.zld == (-1) )
