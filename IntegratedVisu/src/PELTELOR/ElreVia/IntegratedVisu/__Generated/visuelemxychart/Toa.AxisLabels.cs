@@ -199,7 +199,7 @@ public partial class Toa : PositionedVisualElement, IClientManagerListener, IEle
 									if ( labelRect . TopLeft . Y <= gxj . tou . TopLeft . Y ) 
 									{
 										labelRect . TopLeft . Y = gxj . tou . TopLeft . Y;
-										labelRect . BottomRight . Y = (Int16)( labelRect . BottomRight . Y + rectWidth );
+										labelRect . BottomRight . Y = (Int16)( labelRect . TopLeft . Y + rectWidth );
 									}
 									hasLabel = true ;
 								}
@@ -252,7 +252,7 @@ public partial class Toa : PositionedVisualElement, IClientManagerListener, IEle
 									if ( labelRect . TopLeft . X <= gxj . tou . TopLeft . X ) 
 									{
 										labelRect . TopLeft . X = gxj . tou . TopLeft . X;
-										labelRect . BottomRight . X = (Int16)( labelRect . BottomRight . X + rectWidth );
+										labelRect . BottomRight . X = (Int16)( labelRect . TopLeft . X + rectWidth );
 									}
 									hasLabel = true ;
 								}
