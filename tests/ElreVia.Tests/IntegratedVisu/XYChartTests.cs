@@ -130,5 +130,42 @@ namespace ElreVia.Tests.IntegratedVisu
                 host.RunCycle();
             Assert.True(Enumerable.Range(300, 20).Any(y => host.Picture.GetPixel(200, y).ToArgb() == Color.Black.ToArgb()));
         }
+
+        /// <summary>The chart as <see cref="Draw"/> draws it, with a red curve through aX and aY on its Y axis.</summary>
+        private static G.visuelemxychart.XYChartElement DrawCurve(out VisualizationHost host)
+        {
+            host = new VisualizationHost();
+            G.__GlobalContext context = (G.__GlobalContext)host.GlobalContext;
+            G.visuelemxychart.XYChartElement chart = (G.visuelemxychart.XYChartElement)new __VisuElementFactory().CreateElement("visufbelemxychart", context);
+            host.Variables["PLC_PRG.aX"] = new float[] { 0, 50, 100 };
+            host.Variables["PLC_PRG.aY"] = new float[] { 0, 100, 0 };
+            XYChartDataProvider provider = new XYChartDataProvider(host.Variables, context);
+            provider.AddAxis("Y", 0, 100, context);
+            provider.AddAxis("X", 0, 100, context);
+            G.visuelemxychart.CurveVisuData curve = provider.AddCurve("Curve", "Y", "PLC_PRG.aX", "PLC_PRG.aY", context);
+            curve.Color = unchecked((int)0xFFFF0000);
+            curve.PointStyle = 1;
+            chart.SetValuesGeneric(new Hashtable { { 1649127785L, (short)50 }, { 357335551L, (short)40 }, { 2422045748L, (short)400 },
+                { 2134141914L, (short)300 }, { 1147327394L, provider } });
+            ElementPage page = new ElementPage("Page", context);
+            page.Add(chart, context);
+            page.Register(context);
+            for (int i = 0; i < 6; i++)
+                host.RunCycle();
+            return chart;
+        }
+
+        [Fact]
+        public void TheXYChartRedrawsItsCurveWhenItsValuesChange()
+        {
+            VisualizationHost host;
+            DrawCurve(out host);
+            host.Variables["PLC_PRG.aY"] = new float[] { 0, 50, 0 };
+            for (int i = 0; i < 4; i++)
+                host.RunCycle();
+            // The point (50, 50) is marked half way up the plot, and (50, 100) no longer at its top.
+            Assert.NotEqual(Color.Red.ToArgb(), host.Picture.GetPixel(259, 52).ToArgb());
+            Assert.True(Enumerable.Range(170, 30).Any(y => host.Picture.GetPixel(259, y).ToArgb() == Color.Red.ToArgb()));
+        }
     }
 }

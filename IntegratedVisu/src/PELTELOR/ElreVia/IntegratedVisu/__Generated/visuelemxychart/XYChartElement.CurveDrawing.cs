@@ -56,6 +56,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
             ctx.Visuelembase.Commands.ClientManager.BeginIteration( GlobalContext );
             client = (ClientData2)ctx.Visuelembase.Commands.ClientManager.GetNextClient( GlobalContext );
             while ( !ReferenceEquals(client,ctx.Visuelembase.Constants2.NullObject) ) {
+               // The runtime has a single client, and its chart state is ChartState.
+               clientState = ChartState;
                if ( !ReferenceEquals(clientState,ctx.Visuelembase.Constants2.NullObject) ) {
                   clientState.HasSelection = true;
                   // IsDragging is only ever set here, never cleared, so a data change seen earlier
@@ -229,6 +231,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
                ctx.Visuelembase.Commands.ClientManager.BeginIteration( GlobalContext );
                client = (ClientData2)ctx.Visuelembase.Commands.ClientManager.GetNextClient( GlobalContext );
                while ( !ReferenceEquals(client,ctx.Visuelembase.Constants2.NullObject) ) {
+                  clientState = ChartState;
                   // The current client's own state is skipped, because its values are already the
                   // source.
                   if ( !ReferenceEquals(clientState,ctx.Visuelembase.Constants2.NullObject) & !ReferenceEquals(clientState,ChartState) ) {

@@ -67,8 +67,8 @@ namespace _3S.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 		
 					while (!((object)client == globals.Visuelembase.E.yd))
 					{
-						// clientData is never assigned inside this loop. The body only acts when
-						// it is non-null.
+						// The runtime has a single client, and its chart state is jlf.
+						clientData = jlf;
 						if (!((object)clientData == globals.Visuelembase.E.yd))
 						{
 							clientData.ykk = true;
@@ -285,6 +285,7 @@ namespace _3S.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 		
 					while (!((object)client == globals.Visuelembase.E.yd))
 					{
+						clientData = jlf;
 						if (!((object)clientData == globals.Visuelembase.E.yd) & !((object)clientData == (object)jlf))
 						{
 							if (!(clientData.ykn == globals.Visuelembase.E.yd))
