@@ -167,5 +167,17 @@ namespace ElreVia.Tests.IntegratedVisu
             Assert.NotEqual(Color.Red.ToArgb(), host.Picture.GetPixel(259, 52).ToArgb());
             Assert.True(Enumerable.Range(170, 30).Any(y => host.Picture.GetPixel(259, y).ToArgb() == Color.Red.ToArgb()));
         }
+
+        [Fact]
+        public void AClickInTheXYChartsPlotMakesItsStateTheActiveOne()
+        {
+            VisualizationHost host;
+            G.visuelemxychart.XYChartElement chart = DrawCurve(out host);
+            host.PostPointer(VisualizationHost.EventMouseDown, 200, 150);
+            host.RunCycle();
+            host.PostPointer(VisualizationHost.EventMouseUp, 200, 150);
+            host.RunCycle();
+            Assert.Same(chart.ChartState, chart.FindActiveClient((G.__GlobalContext)host.GlobalContext));
+        }
     }
 }

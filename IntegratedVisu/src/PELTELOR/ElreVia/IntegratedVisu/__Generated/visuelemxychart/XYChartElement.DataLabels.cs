@@ -470,6 +470,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 			client = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2)((PELTELOR.ElreVia.VisuGenerated.IClientManager)globals.Visuelembase.Commands.ClientManager).GetNextClient(GlobalContext);
 			while (!(client == globals.Visuelembase.Constants2.NullObject)) {
 				if (!(this.ListenerHandle == -1)) {
+					// The runtime has a single client, and its chart state is ChartState.
+					state = this.ChartState;
 					if (!(state == globals.Visuelembase.Constants2.NullObject)) {
 						if (state.ShowLegend) {
 							result = state;

@@ -603,6 +603,8 @@ public virtual Yjo zrf(IGlobalContext GlobalContext) {
     client = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2)(((IClientManager)ctx.Visuelembase.Commands.ClientManager).GetNextClient(GlobalContext)));
     while (!(client == ctx.Visuelembase.Constants2.NullObject)) {
         if (!(jmy == -1)) {
+            // The runtime has a single client, and its chart state is jlf.
+            candidate = jlf;
             if (!(candidate == ctx.Visuelembase.Constants2.NullObject)) {
                 if (candidate.yjy) {
                     result = candidate;
