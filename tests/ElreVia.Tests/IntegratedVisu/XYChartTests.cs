@@ -179,5 +179,16 @@ namespace ElreVia.Tests.IntegratedVisu
             host.RunCycle();
             Assert.Same(chart.ChartState, chart.FindActiveClient((G.__GlobalContext)host.GlobalContext));
         }
+
+        [Fact]
+        public void AChangedXYChartMarksItsClientForARedraw()
+        {
+            VisualizationHost host;
+            G.visuelemxychart.XYChartElement chart = DrawCurve(out host);
+            chart.MarkDirtyClients(true, false, (G.__GlobalContext)host.GlobalContext);
+            Assert.True(chart.ChartState.IsFrozen);
+            chart.MarkDirtyClients(false, true, (G.__GlobalContext)host.GlobalContext);
+            Assert.True(chart.ChartState.NeedsRedraw);
+        }
     }
 }

@@ -634,6 +634,8 @@ public virtual void ulq(bool invalidate, bool invalidateAll, PELTELOR.ElreVia.Co
  {
   if (!(gyy == -1))
   {
+   // The runtime has a single client, and its chart state is gxj.
+   chartState = gxj; //POINTER
    if (invalidate)
    {
     // A lone client whose agg.ahn is not 8 gets the lighter flag tol. More clients, or an agg.ahn

@@ -392,6 +392,8 @@ using System.Drawing;
             {
                 if ((this.ListenerHandle != (-1)))
                 {
+                    // The runtime has a single client, and its chart state is ChartState.
+                    state = this.ChartState;
                     if (markRedraw)
                     {
                         // A redraw request sets NeedsRedraw when the client's ahn equals 8 or when
