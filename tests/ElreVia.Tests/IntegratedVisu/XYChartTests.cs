@@ -190,5 +190,20 @@ namespace ElreVia.Tests.IntegratedVisu
             chart.MarkDirtyClients(false, true, (G.__GlobalContext)host.GlobalContext);
             Assert.True(chart.ChartState.NeedsRedraw);
         }
+
+        [Fact]
+        public void ASecondClickInTheXYChartsPlotKeepsItsLegendShown()
+        {
+            VisualizationHost host;
+            G.visuelemxychart.XYChartElement chart = DrawCurve(out host);
+            for (int i = 0; i < 2; i++)
+            {
+                host.PostPointer(VisualizationHost.EventMouseDown, 200, 150);
+                host.RunCycle();
+                host.PostPointer(VisualizationHost.EventMouseUp, 200, 150);
+                host.RunCycle();
+            }
+            Assert.True(chart.ChartState.ShowLegend);
+        }
     }
 }

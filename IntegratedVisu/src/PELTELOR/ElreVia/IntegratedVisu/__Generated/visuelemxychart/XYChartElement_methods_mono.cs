@@ -613,6 +613,8 @@ using System.Drawing;
                         this.ActiveClient.InputData.Animation.IsLocked = false;
                         if ((this.ListenerHandle != (-1)))
                         {
+                            // The runtime has a single client, and its chart state is ChartState.
+                            state = this.ChartState;
                             state.ShowLegend = false;
                         }
                     }
