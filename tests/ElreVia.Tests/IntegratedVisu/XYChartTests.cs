@@ -205,5 +205,27 @@ namespace ElreVia.Tests.IntegratedVisu
             }
             Assert.True(chart.ChartState.ShowLegend);
         }
+
+        /// <summary>A zoom to a dragged rectangle (its corners in the padding fields) is applied to the axes once: the next
+        /// cycles keep the zoomed range.</summary>
+        [Fact]
+        public void TheXYChartZoomsToADraggedRectangleOnce()
+        {
+            VisualizationHost host;
+            G.visuelemxychart.XYChartElement chart = DrawCurve(out host);
+            G.__GlobalContext context = (G.__GlobalContext)host.GlobalContext;
+            G.visuelemxychart.XyChartAxisVisuSettings axis = (G.visuelemxychart.XyChartAxisVisuSettings)chart.DataProvider.GetPntAxis(0, context);
+            chart.ChartState.PaddingLeft = 100;
+            chart.ChartState.PaddingRight = 300;
+            chart.ChartState.PaddingTop = 100;
+            chart.ChartState.PaddingBottom = 250;
+            chart.ChartState.ShowAxisLabels = true;
+            host.RunCycle();
+            float[] zoomed = { axis.RangeMin, axis.RangeMax };
+            for (int i = 0; i < 3; i++)
+                host.RunCycle();
+            Assert.NotEqual(new float[] { 0, 100 }, zoomed);
+            Assert.Equal(zoomed, new[] { axis.RangeMin, axis.RangeMax });
+        }
     }
 }

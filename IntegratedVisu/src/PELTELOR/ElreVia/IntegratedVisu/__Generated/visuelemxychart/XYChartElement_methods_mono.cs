@@ -816,6 +816,8 @@ using System.Drawing;
             client = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2)(((PELTELOR.ElreVia.VisuGenerated.IClientManager)(__applContext.Visuelembase.Commands.ClientManager)).GetNextClient(((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)))));
             while ((client != __applContext.Visuelembase.Constants2.NullObject))
             {
+                // The runtime has a single client, and its chart state is ChartState.
+                state = this.ChartState;
                 if ((state != __applContext.Visuelembase.Constants2.NullObject))
                 {
                     state.ShowAxisLabels = false;
