@@ -15,16 +15,18 @@ namespace ElreVia.Tests.IntegratedVisu
     /// </summary>
     public class XYChartTests
     {
-        /// <summary>The chart at 50, 40 (400 x 300) on a page, its data provider over the host's arrays aX (0, 50, 100) and
-        /// aY (0, 100, 0) filled by 'fill', after six cycles of the host.</summary>
-        private static VisualizationHost Draw(System.Action<XYChartDataProvider, G.__GlobalContext> fill)
+        /// <summary>The chart at 50, 40 (400 x 300) on a page, its data provider (the host's, or the one that 'makeProvider'
+        /// makes) over the host's arrays aX (0, 50, 100) and aY (0, 100, 0) filled by 'fill', after six cycles of the
+        /// host.</summary>
+        private static VisualizationHost Draw(System.Action<XYChartDataProvider, G.__GlobalContext> fill, out G.visuelemxychart.XYChartElement chart,
+            System.Func<VisualizationHost, XYChartDataProvider> makeProvider = null)
         {
             VisualizationHost host = new VisualizationHost();
             G.__GlobalContext context = (G.__GlobalContext)host.GlobalContext;
-            G.visuelemxychart.XYChartElement chart = (G.visuelemxychart.XYChartElement)new __VisuElementFactory().CreateElement("visufbelemxychart", context);
+            chart = (G.visuelemxychart.XYChartElement)new __VisuElementFactory().CreateElement("visufbelemxychart", context);
             host.Variables["PLC_PRG.aX"] = new float[] { 0, 50, 100 };
             host.Variables["PLC_PRG.aY"] = new float[] { 0, 100, 0 };
-            XYChartDataProvider provider = new XYChartDataProvider(host.Variables, context);
+            XYChartDataProvider provider = makeProvider == null ? new XYChartDataProvider(host.Variables, context) : makeProvider(host);
             fill(provider, context);
             chart.SetValuesGeneric(new Hashtable { { 1649127785L, (short)50 }, { 357335551L, (short)40 }, { 2422045748L, (short)400 },
                 { 2134141914L, (short)300 }, { 1147327394L, provider } });
@@ -36,17 +38,20 @@ namespace ElreVia.Tests.IntegratedVisu
             return host;
         }
 
+        /// <summary>The Y and X axis (0..100) and a red curve with marked points through aX and aY on the Y axis.</summary>
+        private static void AxesAndARedCurve(XYChartDataProvider provider, G.__GlobalContext context)
+        {
+            provider.AddAxis("Y", 0, 100, context);
+            provider.AddAxis("X", 0, 100, context);
+            G.visuelemxychart.CurveVisuData curve = provider.AddCurve("Curve", "Y", "PLC_PRG.aX", "PLC_PRG.aY", context);
+            curve.Color = unchecked((int)0xFFFF0000);
+            curve.PointStyle = 1;
+        }
+
         [Fact]
         public void TheXYChartDrawsItsAxesAndItsCurveThroughTheGivenPoints()
         {
-            VisualizationHost host = Draw((provider, context) =>
-            {
-                provider.AddAxis("Y", 0, 100, context);
-                provider.AddAxis("X", 0, 100, context);
-                G.visuelemxychart.CurveVisuData curve = provider.AddCurve("Curve", "Y", "PLC_PRG.aX", "PLC_PRG.aY", context);
-                curve.Color = unchecked((int)0xFFFF0000);
-                curve.PointStyle = 1;
-            });
+            VisualizationHost host = Draw(AxesAndARedCurve, out _);
             // The point (50, 100) is marked in the curve's red at the top of the plot, the X axis runs along its foot in black;
             // the curve's line (line type 0) joins (0, 0) at (70, 314) to it.
             Assert.Equal(Color.Red.ToArgb(), host.Picture.GetPixel(259, 52).ToArgb());
@@ -59,7 +64,7 @@ namespace ElreVia.Tests.IntegratedVisu
         public void AnXYChartWhoseProviderHasNoAxesIsLaidOutAndDrawn()
         {
             // A provider with a curve but no axis yet: the chart's layout finds no axis at its X axis index and goes on.
-            VisualizationHost host = Draw((provider, context) => provider.AddCurve("Curve", "Y", "PLC_PRG.aX", "PLC_PRG.aY", context));
+            VisualizationHost host = Draw((provider, context) => provider.AddCurve("Curve", "Y", "PLC_PRG.aX", "PLC_PRG.aY", context), out _);
             Assert.True(Enumerable.Range(50, 400).Any(x => host.Picture.GetPixel(x, 40).ToArgb() != Color.White.ToArgb()));
         }
 
@@ -112,54 +117,19 @@ namespace ElreVia.Tests.IntegratedVisu
         {
             // The curve keeps its default colour, which follows its axis; that axis has no working data (and no scale to draw the
             // curve on). The chart is laid out and drawn with its X axis along its foot.
-            VisualizationHost host = new VisualizationHost();
-            host.Variables["PLC_PRG.aX"] = new float[] { 0, 50, 100 };
-            host.Variables["PLC_PRG.aY"] = new float[] { 0, 100, 0 };
-            G.__GlobalContext context = (G.__GlobalContext)host.GlobalContext;
-            NoFirstAxisData provider = new NoFirstAxisData(host);
-            provider.AddAxis("Y", 0, 100, context);
-            provider.AddAxis("X", 0, 100, context);
-            provider.AddCurve("Curve", "Y", "PLC_PRG.aX", "PLC_PRG.aY", context);
-            G.visuelemxychart.XYChartElement chart = (G.visuelemxychart.XYChartElement)new __VisuElementFactory().CreateElement("visufbelemxychart", context);
-            chart.SetValuesGeneric(new Hashtable { { 1649127785L, (short)50 }, { 357335551L, (short)40 }, { 2422045748L, (short)400 },
-                { 2134141914L, (short)300 }, { 1147327394L, provider } });
-            ElementPage page = new ElementPage("Page", context);
-            page.Add(chart, context);
-            page.Register(context);
-            for (int i = 0; i < 6; i++)
-                host.RunCycle();
+            VisualizationHost host = Draw((provider, context) =>
+            {
+                provider.AddAxis("Y", 0, 100, context);
+                provider.AddAxis("X", 0, 100, context);
+                provider.AddCurve("Curve", "Y", "PLC_PRG.aX", "PLC_PRG.aY", context);
+            }, out _, h => new NoFirstAxisData(h));
             Assert.True(Enumerable.Range(300, 20).Any(y => host.Picture.GetPixel(200, y).ToArgb() == Color.Black.ToArgb()));
-        }
-
-        /// <summary>The chart as <see cref="Draw"/> draws it, with a red curve through aX and aY on its Y axis.</summary>
-        private static G.visuelemxychart.XYChartElement DrawCurve(out VisualizationHost host)
-        {
-            host = new VisualizationHost();
-            G.__GlobalContext context = (G.__GlobalContext)host.GlobalContext;
-            G.visuelemxychart.XYChartElement chart = (G.visuelemxychart.XYChartElement)new __VisuElementFactory().CreateElement("visufbelemxychart", context);
-            host.Variables["PLC_PRG.aX"] = new float[] { 0, 50, 100 };
-            host.Variables["PLC_PRG.aY"] = new float[] { 0, 100, 0 };
-            XYChartDataProvider provider = new XYChartDataProvider(host.Variables, context);
-            provider.AddAxis("Y", 0, 100, context);
-            provider.AddAxis("X", 0, 100, context);
-            G.visuelemxychart.CurveVisuData curve = provider.AddCurve("Curve", "Y", "PLC_PRG.aX", "PLC_PRG.aY", context);
-            curve.Color = unchecked((int)0xFFFF0000);
-            curve.PointStyle = 1;
-            chart.SetValuesGeneric(new Hashtable { { 1649127785L, (short)50 }, { 357335551L, (short)40 }, { 2422045748L, (short)400 },
-                { 2134141914L, (short)300 }, { 1147327394L, provider } });
-            ElementPage page = new ElementPage("Page", context);
-            page.Add(chart, context);
-            page.Register(context);
-            for (int i = 0; i < 6; i++)
-                host.RunCycle();
-            return chart;
         }
 
         [Fact]
         public void TheXYChartRedrawsItsCurveWhenItsValuesChange()
         {
-            VisualizationHost host;
-            DrawCurve(out host);
+            VisualizationHost host = Draw(AxesAndARedCurve, out _);
             host.Variables["PLC_PRG.aY"] = new float[] { 0, 50, 0 };
             for (int i = 0; i < 4; i++)
                 host.RunCycle();
@@ -171,8 +141,8 @@ namespace ElreVia.Tests.IntegratedVisu
         [Fact]
         public void AClickInTheXYChartsPlotMakesItsStateTheActiveOne()
         {
-            VisualizationHost host;
-            G.visuelemxychart.XYChartElement chart = DrawCurve(out host);
+            G.visuelemxychart.XYChartElement chart;
+            VisualizationHost host = Draw(AxesAndARedCurve, out chart);
             host.PostPointer(VisualizationHost.EventMouseDown, 200, 150);
             host.RunCycle();
             host.PostPointer(VisualizationHost.EventMouseUp, 200, 150);
@@ -183,8 +153,8 @@ namespace ElreVia.Tests.IntegratedVisu
         [Fact]
         public void AChangedXYChartMarksItsClientForARedraw()
         {
-            VisualizationHost host;
-            G.visuelemxychart.XYChartElement chart = DrawCurve(out host);
+            G.visuelemxychart.XYChartElement chart;
+            VisualizationHost host = Draw(AxesAndARedCurve, out chart);
             chart.MarkDirtyClients(true, false, (G.__GlobalContext)host.GlobalContext);
             Assert.True(chart.ChartState.IsFrozen);
             chart.MarkDirtyClients(false, true, (G.__GlobalContext)host.GlobalContext);
@@ -194,8 +164,8 @@ namespace ElreVia.Tests.IntegratedVisu
         [Fact]
         public void ASecondClickInTheXYChartsPlotKeepsItsLegendShown()
         {
-            VisualizationHost host;
-            G.visuelemxychart.XYChartElement chart = DrawCurve(out host);
+            G.visuelemxychart.XYChartElement chart;
+            VisualizationHost host = Draw(AxesAndARedCurve, out chart);
             for (int i = 0; i < 2; i++)
             {
                 host.PostPointer(VisualizationHost.EventMouseDown, 200, 150);
@@ -211,8 +181,8 @@ namespace ElreVia.Tests.IntegratedVisu
         [Fact]
         public void TheXYChartZoomsToADraggedRectangleOnce()
         {
-            VisualizationHost host;
-            G.visuelemxychart.XYChartElement chart = DrawCurve(out host);
+            G.visuelemxychart.XYChartElement chart;
+            VisualizationHost host = Draw(AxesAndARedCurve, out chart);
             G.__GlobalContext context = (G.__GlobalContext)host.GlobalContext;
             G.visuelemxychart.XyChartAxisVisuSettings axis = (G.visuelemxychart.XyChartAxisVisuSettings)chart.DataProvider.GetPntAxis(0, context);
             chart.ChartState.PaddingLeft = 100;
