@@ -131,7 +131,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
             // element.
             if (this.Position < this.Values.GetCount(GlobalContext))
             {
-                this.Position = (int) (((int) this.Position) + 1);
+                this.Position = this.Position + 1;
                 moved = true;
                 if (this.Position == this.Values.GetCount(GlobalContext))
                 {
