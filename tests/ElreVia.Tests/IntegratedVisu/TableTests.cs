@@ -137,5 +137,20 @@ namespace ElreVia.Tests.IntegratedVisu
             Assert.Equal(Color.Blue.ToArgb(), _host.Picture.GetPixel(210, 76).ToArgb());
             Assert.Equal(Color.White.ToArgb(), _host.Picture.GetPixel(110, 76).ToArgb());
         }
+
+        [Fact]
+        public void ATableWithRowHeadersAndOnlyTheLabelsThatWideTextDoesNotUseDrawsItsCells()
+        {
+            // The row header shown, its row buttons, rows shown and in all, and the labels that wide text does not use.
+            __PublicObjectFactory objects = new __PublicObjectFactory();
+            Hashtable values = new Hashtable
+            {
+                { 3866084034L, true }, { 1032896603L, objects.CreateArray("VisuFbElemButton", Rows, Context) }, { 135702470L, Rows },
+                { 2444347858L, Rows }, { 3195096111L, objects.CreateArray("__IecString", Rows, Context) },
+            };
+            G.visuelemswincontrols.TableVisualElement table = Table(values);
+            Cycles(3);
+            Assert.Equal("11", new string(table.Columns.Children[0].GetSlots(Context)[1].Buffer.Caption).TrimEnd('\0'));
+        }
     }
 }

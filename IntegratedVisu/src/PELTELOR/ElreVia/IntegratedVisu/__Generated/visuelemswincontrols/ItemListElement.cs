@@ -393,8 +393,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
       secondaryLabels = GetSecondaryLabels(GlobalContext);
       primaryLabels = GetPrimaryLabels(GlobalContext);
       // Work is done only when visible, when elements exist, and when the label array that the
-      // Ct.zm flag selects below is present. The primary array is needed only when Ct.zm is set.
-      if (this.Visible && (elements != __g.Visuelembase.Constants2.NullObject) && ((secondaryLabels != __g.Visuelembase.Constants2.NullObject) || ((primaryLabels != __g.Visuelembase.Constants2.NullObject) && __g.Visuelembase.Commands.IsPaused)))
+      // Ct.zm flag selects below is present: the primary array when Ct.zm is set, else the secondary.
+      if (this.Visible && (elements != __g.Visuelembase.Constants2.NullObject) && ((secondaryLabels != __g.Visuelembase.Constants2.NullObject && !__g.Visuelembase.Commands.IsPaused) || ((primaryLabels != __g.Visuelembase.Constants2.NullObject) && __g.Visuelembase.Commands.IsPaused)))
       {
         j = (short)(row - firstRow);
         // Only the upper bound is checked here. The row count may come from
