@@ -716,8 +716,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 					textBuffer.SetBuffer(buffer, __ConversionFunctions.INT_TO_UINT((short)(bufferLength + 1)), AlarmClassId, GlobalContext);
 					focusedOffset = __ConversionFunctions.DINT_TO_INT(GetFirstRow(GlobalContext) - Rows.__getFirstVisibleRow2(GlobalContext));
 					rowOffset = 0;
-					// rowOffset only advances when TryScrollTo succeeds. Rows that fail do not
-					// take up a screen line.
+					// rowOffset advances on every row, so an entry that TryScrollTo fails is
+					// skipped and not tried again for the rows after it.
 					for (row = Rows.__getFirstVisibleRow2(GlobalContext); row <= Rows.GetVerticalOffset(GlobalContext); row++)
 					{
 						anyRow = true;
@@ -770,8 +770,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 									}
 								}
 							}
-							rowOffset++;
 						}
+						rowOffset++;
 					}
 					OnOwnerChanged(target, 0, GlobalContext);
 				}

@@ -56,9 +56,9 @@ namespace _3S.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 					// including the value returned by GetVerticalOffset are visited.
 					for (; !( row > Rows.GetVerticalOffset(GlobalContext) );row++)
 					{
-						// rowIndex is the position relative to the first visible row; it and
-						// rowNumber are incremented only inside this branch, so a failed
-						// TryScrollTo leaves both unchanged for the next iteration.
+						// rowIndex is the position relative to the first visible row and
+						// advances on every row, as in the checksum loop; rowNumber is
+						// incremented only inside this branch.
 						if ( scroller.TryScrollTo(rowIndex, Rows.__getFirstVisibleRow2(GlobalContext), GlobalContext) )
 						{
 							rowBounds = CreateRowBounds(rowIndex, Rows.GetSelectedRow(GlobalContext), 2, GlobalContext);
@@ -119,9 +119,9 @@ namespace _3S.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 												Data.cb,
 												GlobalContext);
 							}
-							rowIndex++;
 							rowNumber++;
 						}
+						rowIndex++;
 					}
 					// Paired with OnItemRendered above; it runs only when rendering started, that
 					// is, when alarms exist.
@@ -263,7 +263,7 @@ namespace _3S.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 					row = Rows.__getFirstVisibleRow2(GlobalContext);
 					for (; !( row > Rows.GetVerticalOffset(GlobalContext) );row++)
 					{
-						// Unlike the drawing loop, index advances on every row, even when
+						// As in the drawing loop, index advances on every row, even when
 						// TryScrollTo fails, so each index lines up with the same entry in
 						// Behavior.Values.
 						if ( scroller.TryScrollTo(index, Rows.__getFirstVisibleRow2(GlobalContext), GlobalContext) )
