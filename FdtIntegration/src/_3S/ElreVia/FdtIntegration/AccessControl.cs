@@ -140,13 +140,11 @@ namespace PELTELOR.ElreVia.FdtIntegration
 			string UserId = _session.LoggedOnUserId;
 			PELTELOR.ElreVia.UserManagement.IUsers iUsers = UserManagement.GetUsers(ProjectHandle);
 			_currentUser = iUsers[_session.LoggedOnUserId];
-			// Subscribers are notified before the users-defined flag is recomputed, so
-			// CurrentUserInfo in this event still sees the previous value.
+			// The users-defined flag is computed before subscribers are notified, as it shapes
+			// the info that CurrentUserInfo produces for a null user.
+			_bUsersDefined = CheckUsersDefined();
 			FireUserChanged();
 
-			// The flag keeps the value from the previous Init until this line runs, which shapes
-			// the info produced for a null user above.
-			_bUsersDefined = CheckUsersDefined();
 			if (_fdt.UseFdtUserManagement)
 			{
 				UpdateGroups();
