@@ -41,9 +41,10 @@ namespace PELTELOR.ElreVia.ProfinetIO.ConfigControls
 
                 List<PortAdapter> ports = new List<PortAdapter>();
                 
-                // Add all configured ports
-                List<PDevConfig> pdevs = PDevConfig.Create(slaveConfig);
-                // Ports come from this node's own device configuration, flattened across all
+                // Add all configured ports of the peer station; none while the port has no peer device
+                SlaveConfig peerConfig = topoNode.PortSubmodule.peerPort == null ? null : pnioConfig.slaveDevices.Find(s => s.slaveCom.StationName == topoNode.PortSubmodule.peerPort.StationName);
+                List<PDevConfig> pdevs = peerConfig != null ? PDevConfig.Create(peerConfig) : new List<PDevConfig>();
+                // Ports come from the peer station's device configuration, flattened across all
                 // PDevConfig entries.
                 foreach (PDevConfig pdev in pdevs)
                 {
