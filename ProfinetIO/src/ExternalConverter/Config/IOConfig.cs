@@ -170,9 +170,9 @@ namespace PELTELOR.ElreVia.ProfinetIO.ExternalConverter.Config
             switch (dataItemType)
             {
                 case DataItemTypeEnumT.Integer8:
-                    return IoDataType.BYTE;
-                case DataItemTypeEnumT.Integer16:
                     return IoDataType.SINT;
+                case DataItemTypeEnumT.Integer16:
+                    return IoDataType.INT;
                 case DataItemTypeEnumT.Integer32:
                     return IoDataType.DINT;
                 case DataItemTypeEnumT.Unsigned8:
