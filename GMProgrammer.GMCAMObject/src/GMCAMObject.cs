@@ -1426,12 +1426,12 @@ _metaObject.Name);
             //Set position X of start point out of range (CAM.Dimension.dMasterStart, CAM.Dimension.dMasterEnd)
             if (GetPoint(0).X != Dimension.dMasterStart)
             {
-                // Points left of the new master start are dropped together with the segments that
-                // start there, and then the first point is pinned to dMasterStart.
+                // Segments that end left of the new master start are dropped together with their
+                // two points, and then the first point is pinned to dMasterStart.
                 while (GetPoint(1).X < Dimension.dMasterStart)
                 {
-                    _points.RemoveAt(1);
-                    _segments.RemoveAt(1);
+                    _points.RemoveRange(0, 2);
+                    _segments.RemoveAt(0);
                     flag = true;
                 }
 
@@ -1451,8 +1451,8 @@ _metaObject.Name);
                     // to dMasterEnd.
                     while (GetPoint(NumberOfPoints - 2).X > Dimension.dMasterEnd)
                     {
-                        _points.RemoveAt(NumberOfPoints - 2);
-                        _segments.RemoveAt(NumberOfPoints - 2);
+                        _points.RemoveRange(NumberOfPoints - 2, 2);
+                        _segments.RemoveAt(NumberOfSegments - 1);
                         flag = true;
                     }
 
@@ -1468,16 +1468,16 @@ _metaObject.Name);
                 {
                     if ((GetPoint(i).Y > Dimension.dSlaveEnd) || (GetPoint(i).Y < Dimension.dSlaveStart))
                     {
-                        // Y values outside the slave range are clamped into it, and both segments
-                        // touching the point are refitted.
+                        // Y values outside the slave range are clamped into it, and the segment
+                        // that owns the point is refitted.
                         GetPoint(i).Y = Math.Min(Math.Max(Dimension.dSlaveStart, GetPoint(i).Y), Dimension.dSlaveEnd);
-                        if (i > 0)
+                        if (i % 2 == 1)
                         {
-                            GetSegment(i - 1).SetPoints(GetPoint(i - 1), GetPoint(i));
+                            GetSegment(i / 2).SetPoints(GetPoint(i - 1), GetPoint(i));
                         }
-                        if (i < NumberOfPoints - 1)
+                        if (i % 2 == 0)
                         {
-                            GetSegment(i).SetPoints(GetPoint(i), GetPoint(i + 1));
+                            GetSegment(i / 2).SetPoints(GetPoint(i), GetPoint(i + 1));
                         }
                         flag = true;
                     }

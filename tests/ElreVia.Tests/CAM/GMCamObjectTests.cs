@@ -61,6 +61,28 @@ namespace ElreVia.Tests.CAM
         }
 
         [Fact]
+        public void TheCheckDropsTheSegmentsThatStartPastTheMasterEnd()
+        {
+            const string cam = " Device/Application/GMCam";
+            var run = Run("object addbelow Device/Application \"GM Cam\"\ngmcam insertpoint" + cam + " 400 380\ngmcam insertpoint" + cam + " 500 400\n"
+                + "gmcam check" + cam + "\ngmcam show" + cam + "\n");
+            Assert.Contains("Dimension: points were moved into 0..360 x 0..360", run);
+            Assert.Contains("2: Poly5 240:240:1:0 .. 360:360:0:0", run);
+            Assert.DoesNotContain("4: unknown", run);
+        }
+
+        [Fact]
+        public void TheCheckClampsAPointAboveTheSlaveRangeInItsOwnSegment()
+        {
+            const string cam = " Device/Application/GMCam";
+            var run = Run("object addbelow Device/Application \"GM Cam\"\ngmcam clear" + cam + "\ngmcam segment" + cam + " Line 0:0 100:100\n"
+                + "gmcam segment" + cam + " Line 200:200 360:360\ngmcam insertpoint" + cam + " 150 500\ngmcam check" + cam + "\ngmcam show" + cam + "\n");
+            Assert.Contains("Dimension: points were moved into 0..360 x 0..360", run);
+            Assert.Contains("1: unknown 100:100:1:0 .. 150:360:0:0 (not complete)", run);
+            Assert.Contains("2: Line 100:100:1:0 .. 360:360:1:0", run);
+        }
+
+        [Fact]
         public void ARotaryKnifeProfileReplacesTheSegmentsWhenTheUserAgrees()
         {
             const string cam = " Device/Application/GMCam";
