@@ -338,9 +338,9 @@ namespace PELTELOR.ElreVia.IECTextEditor
 				}
 			}
 
-			// Has no upper bound check; termination relies on a line beyond the statement yielding
+			// Stops at the last line of the document, or where a line beyond the statement yields
 			// a different or null expression.
-			while (true)
+			while (true == (iLastLine < textDocument.LineCount - 1))
 			{
 				iLastLine++;
 				iPosition = DetermineSourcePositionOfLine(textDocument, iLastLine);
