@@ -309,8 +309,8 @@ namespace ApplicationComposerAlarmGenerator
         /// </summary>
         public void visit(IExpressionStatement expstat)
         {
-            // The statement is passed back to this visitor unchanged.
-            expstat.AcceptVisitor(this);
+            // The expression of the statement is visited.
+            expstat.Expr.AcceptVisitor(this);
         }
 
         /// <summary>
