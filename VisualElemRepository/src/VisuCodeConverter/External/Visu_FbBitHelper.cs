@@ -30,8 +30,8 @@ namespace PELTELOR.ElreVia.VisualElemRepository.VisuCodeConverter.External
             if (stFunctionName != null && stFunctionName.Equals(normalizedName))
             {
                 stBuilder.AppendLine(string.Format("\t\tshort[] __retVal = null;"));
-                stBuilder.AppendLine(string.Format("\t\t{0} = null;", idGenerator.GetNormalizedIdentifier("_pData", IdentifierType.Variable)));
                 stBuilder.AppendLine(string.Format("\t\t__retVal = {0};", idGenerator.GetNormalizedIdentifier("_pData", IdentifierType.Variable)));
+                stBuilder.AppendLine(string.Format("\t\t{0} = null;", idGenerator.GetNormalizedIdentifier("_pData", IdentifierType.Variable)));
                 // The bit count is reset to 0 together with the data pointer.
                 stBuilder.AppendLine(string.Format("\t\t{0} = (int)0;", idGenerator.GetNormalizedIdentifier("_DIARRAYSIZEBITS", IdentifierType.Variable)));
                 stBuilder.AppendLine(string.Format("\t\treturn __retVal;"));
