@@ -232,11 +232,13 @@ namespace PELTELOR.ElreVia.DeviceEditorCIP
                 if (typeof(PELTELOR.ElreVia.Controls.Controls.FixedChoiceCellTreeTableViewCellData).IsAssignableFrom(value.GetType()))
                 {
                     PELTELOR.ElreVia.Controls.Controls.FixedChoiceCellTreeTableViewCellData cellSelect = ((PELTELOR.ElreVia.Controls.Controls.FixedChoiceCellTreeTableViewCellData)value);
-                    // Selection indexes EnumtypeList directly, so it is only valid for the
-                    // enum-list choice cell. The bit-string cell has a single entry at index 0 and
-                    // the unmatched cell starts at -1, so both map into EnumtypeList by position
-                    // rather than by meaning.
-                    _param.SetEnumValue(_param.EnumtypeList[cellSelect.Selection].lEnumValue.ToString(), _param.Datatype.IsBitString());
+                    // Selection indexes EnumtypeList directly, so it is only used for the
+                    // enum-list choice cell. The bit-string cell only shows the stored value, and
+                    // -1 means that no entry was chosen: both keep the stored value.
+                    if (!_param.Datatype.IsBitString() && cellSelect.Selection != -1)
+                    {
+                        _param.SetEnumValue(_param.EnumtypeList[cellSelect.Selection].lEnumValue.ToString(), false);
+                    }
                 }
                 else
                 {
