@@ -32,6 +32,15 @@ namespace ElreVia.Tests.DeviceEditorCIP
         }
 
         [Fact]
+        public void APlaceholderInThePadOfAPaddedWordSegmentKeepsItsSegment()
+        {
+            // a connection's path read back padded from its placeholder form, as a parameter edit does
+            EPath path = new EPath();
+            Assert.True(path.SetEPath("20 04 25 [Param3] 2C 64", false));
+            Assert.Equal("20 04 25 [Param3] 2C 64", path.ToString());
+        }
+
+        [Fact]
         public void AParameterWithoutAPathIsReachedThroughItsInstanceOfTheParameterObject()
         {
             CIPEDSFile eds = EdsTests.Read(EdsTests.Adapter.Replace("[Assembly]", "Param300 = 0, , , 0x0000, 0xC6, 1, \"Level\", \"\", \"\", 0, 2, 1, , , , , , , , ;\r\n\r\n[Assembly]"));

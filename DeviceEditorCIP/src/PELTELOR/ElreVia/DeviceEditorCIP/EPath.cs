@@ -375,10 +375,9 @@ namespace PELTELOR.ElreVia.DeviceEditorCIP
 									if (TryParsePlaceholder(s, out placeholderKey, out b))
 									{
 										// A placeholder in the pad position becomes the whole
-										// segment content. The continue skips listSegments.Add, so
-										// this segment is not added to the result.
+										// segment content, and the segment is added as it is.
 										seg.astSegment = new List<string>() { s};
-										continue;
+										break;
 									}
 									else
 									{
