@@ -392,6 +392,7 @@ namespace PELTELOR.ElreVia.CFCEditor
         if (InlineEditor is ISingleLineIECTextEditor3)
           ((ISingleLineIECTextEditor3)InlineEditor).TextChanged -= new EventHandler(EditorTextChanged);
 
+        _panel.Dispose();
         _panel = null;
 
         // When the edit is closed by keyboard, the selection moves from the text to its parent

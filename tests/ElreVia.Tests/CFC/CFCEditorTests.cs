@@ -206,6 +206,31 @@ namespace ElreVia.Tests.CFC
         }
 
         [Fact]
+        public void EscapeClosesTheInlineEditorOfAClickedTextAndDisposesIt()
+        {
+            Ide.Start(true);
+            Frame frame = (Frame)SystemInstances.Engine.Frame;
+            try
+            {
+                CFCEditor editor = Open(NewCfcPou(impl => Place(Simple(impl, INPUT, "nA"), 4, 4)));
+                frame.Show();
+                GfxEdControl chart = Parts(editor).OfType<GfxEdControl>().First();
+                System.Drawing.Rectangle text = chart.RectangleToControl(chart.Cells.Cast<GfxCell>().Single().Cells.Cast<GfxCell>().Last().AbsoluteBounds);
+                foreach (string stHandler in new[] { "OnMouseDown", "OnMouseClick" })
+                    typeof(Control).GetMethod(stHandler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(chart, new object[] { new MouseEventArgs(MouseButtons.Left, 1, text.Left + text.Width / 2, text.Top + text.Height / 2, 0) });
+                Panel panel = chart.Controls.OfType<Panel>().Single();
+                typeof(Control).GetMethod("OnKeyPress", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(Parts(panel).OfType<TextBox>().Single(), new object[] { new KeyPressEventArgs((char)27) });
+                Assert.Empty(chart.Controls.OfType<Panel>());
+                Assert.True(panel.IsDisposed);
+            }
+            finally
+            {
+                frame.Dispose();
+                Ide.CloseWindow();
+            }
+        }
+
+        [Fact]
         public void AnInputAndAnOutputFromTheToolboxAreLaidOutInAChartWithoutPages()
         {
             Ide.Start(true);
