@@ -144,6 +144,11 @@ namespace PELTELOR.ElreVia.CFCEditor
         /// </summary>
         private static void UpdateGdiObjects()
         {
+            // The objects of the last rebuild are released; the gray border brush and pen are system objects.
+            foreach (IDisposable gdiObject in new IDisposable[] { s_font, s_foregroundBrush, s_backgroundBrush, s_borderBrush, s_borderPen, s_stringFormat,
+                s_brushFlowControlReachedForeground, s_brushFlowControlReachedForegroundForced, s_brushFlowControlReachedBackground, s_brushFlowControlReachedBorder, s_penFlowControlReachedBorder,
+                s_brushFlowControlNotReachedForeground, s_brushFlowControlNotReachedForegroundForced, s_brushFlowControlNotReachedBackground })
+                gdiObject?.Dispose();
             s_font = new Font(OptionsHelper.Font, 0.85f * OptionsHelper.FontSize);
             s_foregroundBrush = new SolidBrush(System.Drawing.Color.FromArgb(128, OptionsHelper.MonitoringForegroundColor));
             s_backgroundBrush = new SolidBrush(System.Drawing.Color.FromArgb(128, OptionsHelper.MonitoringBackgroundColor));
