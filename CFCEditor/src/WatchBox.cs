@@ -769,7 +769,7 @@ namespace PELTELOR.ElreVia.CFCEditor
                 }
                 else
                 {
-                    if (_onlineVarRef.Forced)
+                    if (_onlineVarRef != null && _onlineVarRef.Forced)
                         return s_brushFlowControlNotReachedForegroundForced;
 
                     return s_brushFlowControlNotReachedForeground;
